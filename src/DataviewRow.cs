@@ -1,0 +1,9 @@
+namespace Veldazo
+{
+	/// <summary>
+	/// This has no members.
+	/// </summary>
+	public struct DataviewRow
+	{
+	}
+}

@@ -1,0 +1,1 @@
+namespace Veldazo { static class Program { [System.STAThread] static void Main(string[] args) { } } }

@@ -1,0 +1,1 @@
+namespace Veldazo.SqlServerStandIn { static class Program { static int Main(string[] args) { return 0; } } }

@@ -1,0 +1,2 @@
+using Xunit;
+namespace Veldazo.Tests { public class SmokeTests { [Fact] public void Builds() { Assert.True(true); } } }

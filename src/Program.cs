@@ -1,1 +1,27 @@
-namespace Veldazo { static class Program { [System.STAThread] static void Main(string[] args) { } } }
+using System;
+using System.Configuration;
+using System.Windows.Forms;
+
+namespace Veldazo
+{
+	static class Program
+	{
+		/// <summary>
+		/// Signs in as the user that App.config names and runs the main window; the first argument,
+		/// where given, names a screen to open at start.
+		/// </summary>
+		[STAThread]
+		static void Main(string[] args)
+		{
+			Application.EnableVisualStyles();
+			Application.SetCompatibleTextRenderingDefault(false);
+			ClientApplicationManager.Instance.Login(ConfigurationManager.AppSettings["StartUser"]);
+			MainForm mainForm = new MainForm();
+			if (args.Length > 0)
+			{
+				mainForm.Shown += delegate { mainForm.OpenScreen(args[0]); };
+			}
+			Application.Run(mainForm);
+		}
+	}
+}

@@ -1,0 +1,199 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+
+namespace Veldazo
+{
+	/// <summary>
+	/// The program's MDI main window: one menu per module, each item opening a screen that stands on
+	/// its own. A screen that is not part of this build is left off its menu.
+	/// </summary>
+	public class MainForm : Form
+	{
+		public static readonly Dictionary<string, string[]> ModuleScreens = new Dictionary<string, string[]>
+		{
+			{ "Admin", new string[] {
+				"AuditEdit", "AuditReportEdit", "BackupEdit", "BranchBrowse", "CompanyBrowse", "CompanyConsolidateForm",
+				"ConsolidateRALBEDORForm", "DepartmentBrowse", "EndOfDayForm", "LLPaperTypeBrowse", "LLPrinterBrowse",
+				"ProcessGSTChangeForm", "QuickAddBarcodeForm", "ReportListBrowse", "ResetTradingTermDatesForm",
+				"SecurityGroupBrowse", "SecurityRoleConsolidateForm", "StaffBrowse", "StaffConsolidateForm",
+				"StaffReportEdit", "StaffTeamBrowse", "StaffTeamConsolidateForm", "UserBrowse" } },
+
+			{ "Entities", new string[] {
+				"ChannelBrowse", "CommunicationTypeBrowse", "ContactPointBrowse", "CountryBrowse",
+				"CreateMonthlyPointLettersForm", "CurrencyBrowse", "EntityBrowse", "EntityConsolidateForm",
+				"EntityGroupBrowse", "EntityNewOrganisationForm", "EntityOrganisationReportEdit",
+				"EntityPhoneListReportEdit", "IndustryBrowse", "LetterMasterBrowse", "MatrixBrowse",
+				"OrganisationBrowse", "PeopleMatchingForm", "RegionBrowse", "RelationTypeBrowse", "SourceABrowse",
+				"TradingChainBrowse" } },
+
+			{ "Accounts", new string[] {
+				"AccountBrowse", "AccountDirectCreditBankAccountChangeReportEdit", "AccountImportForm",
+				"AccountInterestProfileBrowse", "AccountMonthTrendSummaryReportEdit", "AccountPointRewardBrowse",
+				"AccountPointRewardSummaryStatementReportEdit", "AccountPointSecondaryStatementReportEdit",
+				"AccountPointsLevelAutoCreateForm", "AccountTransactionAnalysisReportEdit",
+				"AccountTransactionImportForm", "AccountTransactionReportEdit", "AccountTransactionTypeBrowse",
+				"AccountTransactionTypeConsolidateForm", "AccountTypeConsolidateForm", "AccountTypeGroupBrowse",
+				"BankAccountBrowse", "BankAccountChangeReportEdit", "BankAccountConsolidateForm", "DirectDebitBrowse",
+				"DirectDebitCreateCashBookTransactionForm", "ManageAccountTransactionForm",
+				"UnallocatedSettlorAccountReportEdit" } },
+
+			{ "General Ledger", new string[] {
+				"BranchProfitAndLossReportEdit", "BranchStatementOfFinancialPerformanceReportEdit",
+				"ChargeOtherInterCompanyCustomersForm", "ChargeOurInterCompanyCustomersForm",
+				"CompanyConsolidatedProfitAndLossReportEdit", "CompanyStatementOfFinancialPositionReportEdit",
+				"GeneralLedgerAccountBrowse", "GeneralLedgerAccountImportForm", "GeneralLedgerAccountTypeBrowse",
+				"GeneralLedgerAnnualBudgetReportEdit", "GeneralLedgerCloseMonthForm",
+				"GeneralLedgerJournalTaxVarianceReportEdit", "GeneralLedgerReAllocateCardFeesForm",
+				"GeneralLedgerReportBrowse", "GeneralLedgerReportEdit", "GeneralLedgerTransactionReportEdit",
+				"TaxBrowse", "TaxConsolidateForm", "WithholdingTaxBrowse", "WithholdingTaxConsolidateForm" } },
+
+			{ "Cash Book", new string[] {
+				"CashBookCloseTillForm", "CashBookCrossReferenceBrowse", "CashBookManagerEdit",
+				"CashBookPostExchangeRateVariationForm", "CashBookPostForm", "CashBookReconciliationReportEdit",
+				"CashBookStatementTransactionAnalysisImportForm", "CashBookStatementTransactionBrowse",
+				"CashBookTillReceiptBrowse" } },
+
+			{ "Stock", new string[] {
+				"BinLocationBrowse", "BinLocationReportEdit", "ConsolidateDuplicatedStockBranchRecordsForm",
+				"DeleteAllNonBinLocatedStockItesmsForm", "DeleteUnusedStockCategoriesForm",
+				"MakeTALDAZADiscountGroupForm", "GarleRixBrowse", "GarleRixCategoryBrowse",
+				"GarleRixDiscountGroupAdditionsReportEdit", "GarleRixDiscountGroupReportEdit",
+				"GarleRixRegistrationForm", "NegativeStockReportEdit", "NonStockReturnsReportEdit",
+				"StockAverageCostExceptionReportEdit", "StockBillOfMaterialBrowse", "StockBinLocationLabelReportEdit",
+				"StockBranchAverageCostInconsistenciesForm", "StockBranchBinLocationImportForm",
+				"StockBranchImportReorderLevelForm", "StockBranchMonthCheckForm", "StockConsolidateForm",
+				"StockDuplicateCodesDisplayForm", "StockExpectedToOrderReportEdit", "StockExportForGarleRixFileForm",
+				"StockExportLowMarginStockForm", "StockFileDrivenStockAdjustmentForm", "StockGroupBrowse",
+				"StockGroupConsolidateForm", "StockInconsistenciesInOtherDatabaseReportEdit",
+				"StockKitComponentImportForm", "StockKitExportForm", "StockLastBoughtForm", "StockLastSoldForm",
+				"StockListingReportEdit", "StockManagementReportEdit", "StockManagerEdit",
+				"StockMissingBinLocationReportEdit", "StockProposalBrowse", "StockQuickBinLocationChangeForm",
+				"StockReceivableCodeImportForm", "StockSupplierCodeImportForm", "StockTakeBrowse",
+				"UpdateFromGarleRixForm" } },
+
+			{ "Receivables", new string[] {
+				"CompareReceivableAccountPricingForm", "CustomerInvoiceAnalysisReportEdit", "DiscountGroupBrowse",
+				"DiscountGroupConsolidateForm", "InvoiceAnalysisByCustomerReportEdit",
+				"InvoiceAnalysisByRegionReportEdit", "InvoiceAnalysisReportEdit",
+				"InvoicedPackingSlipAnalysisReportEdit", "MarginSummaryReportEdit", "PackingSlipAnalysisReportEdit",
+				"ReceivableEmailDeliveryReportEdit", "ReceivableAccountContractGroupReportEdit",
+				"ReceivableAccountDeliveryAddressBrowse", "ReceivableAccountResetWebUserAccessForm",
+				"ReceivableAccountTrialBalanceReportEdit", "ReceivableAccountTypeBrowse", "ReceivableActivityReportEdit",
+				"ReceivableBranchPerformanceSummaryReportEdit", "ReceivableCloseMonthForm",
+				"ReceivableCompanyMonthSummaryReportEdit", "ReceivableCompanyPerformanceSummaryReportEdit",
+				"ReceivableContractBrowse", "ReceivableContractGroupBrowse", "ReceivableContractGroupReportEdit",
+				"ReceivableContractReportEdit", "ReceivableContractSummaryReportEdit", "ReceivableEntityGroupSyncForm",
+				"ReceivableImportOtherDatabaseSalesQuoteForm", "ReceivableInvoiceAnalysisAcrossMonthReportEdit",
+				"ReceivableInvoiceCreateForm", "ReceivableInvoicePromotionReportEdit",
+				"ReceivableOverdueAccountReportEdit", "ReceivableOverdueManagementBrowse",
+				"ReceivableRecurringInvoiceCreateForm", "ReceivableStatementCreateForm",
+				"ReceivableStatementInvoiceDeliveryManagementForm", "ReceivableStockConfidentialReportEdit",
+				"ReceivableStockReportEdit", "ReceivableUnallocatedInvoiceReportEdit",
+				"ReceivableWriteOffSmallBalancesForm", "SalesPromotionBrowse" } },
+
+			{ "Sales", new string[] {
+				"SalesOrderBackOrderReportEdit", "SalesOrderIssuesReportEdit", "SalesOrderRunningBrowse",
+				"SalesQuoteBrowse", "SalesQuoteWonLostPendingMonthlyGraphReportEdit",
+				"SalesQuoteWonLostPendingReportEdit" } },
+
+			{ "Payables", new string[] {
+				"PayableAccountBrowse", "PayableAccountConsolidateForm", "PayableAccountTrialBalanceReportEdit",
+				"PayableAccountTypeBrowse", "PayableCloseMonthForm", "PayableContractExportForm",
+				"PayableContractLoadFileForm", "PayableContractReportEdit", "PayableContractSelectionForm",
+				"PayableDetailedPaymentsDueReportEdit", "PayableInvoiceAnalysisReportEdit",
+				"PayableInvoiceContractVarianceReportEdit", "PayableManagePaymentsForm",
+				"PayablePromptPaymentDiscountForm", "PayableRebateBrowse", "PayableRebateValidationReportEdit",
+				"PayableUnallocatedInvoiceReportEdit", "PurchaseOrderBrowse", "PurchaseOrderETAReportEdit",
+				"PurchaseOrderLinesOutstandingReportEdit", "PurchaseOrderPendingCreditReportEdit",
+				"PurchaseOrderReportEdit" } },
+
+			{ "Payroll", new string[] {
+				"CertificateOfEarningsReportEdit", "PayCreateDirectCreditForm", "PayCreatePayForm",
+				"PayDeductionScheduleReportEdit", "PayDetailBrowse", "PayGroupBrowse", "PayImportStandardForm",
+				"PayItemBrowse", "PayManagerEdit", "PayProcessPayForm", "PaySuperScheduleReportEdit" } },
+
+			{ "Fixed Assets", new string[] {
+				"FixedAssetBrowse", "FixedAssetCloseMonthForm", "FixedAssetManagerEdit",
+				"FixedAssetPostDepreciationForm", "FixedAssetPostTransactionForm", "FixedAssetTypeBrowse" } },
+
+			{ "Job Costing", new string[] {
+				"JobCostingBrowse", "JobCostingSheetReportEdit" } },
+		};
+
+		private MenuStrip menuStrip;
+		private StatusStrip statusStrip;
+		private ToolStripStatusLabel statusLabel;
+
+		public MainForm()
+		{
+			this.IsMdiContainer = true;
+			this.Text = "Veldazo - " + ClientApplicationManager.Instance.DatabaseName + " - " + ClientApplicationManager.Instance.UserDescription;
+			this.Size = new Size(1200, 800);
+			this.Icon = Image.IconVeldazo;
+			this.menuStrip = new MenuStrip();
+			this.menuStrip.Name = "menuStrip";
+			foreach (KeyValuePair<string, string[]> module in ModuleScreens)
+			{
+				ToolStripMenuItem moduleMenu = new ToolStripMenuItem(module.Key);
+				foreach (string screen in module.Value)
+				{
+					if (GetScreenType(screen) != null)
+					{
+						string name = screen;
+						ToolStripMenuItem item = new ToolStripMenuItem(Regex.Replace(name, "(?<=[a-z])(?=[A-Z])", " "));
+						item.Name = name;
+						item.Click += delegate { this.OpenScreen(name); };
+						moduleMenu.DropDownItems.Add(item);
+					}
+				}
+				moduleMenu.Enabled = moduleMenu.DropDownItems.Count > 0;
+				this.menuStrip.Items.Add(moduleMenu);
+			}
+			ToolStripMenuItem windowMenu = new ToolStripMenuItem("Window");
+			this.menuStrip.Items.Add(windowMenu);
+			this.menuStrip.MdiWindowListItem = windowMenu;
+			this.statusStrip = new StatusStrip();
+			this.statusLabel = new ToolStripStatusLabel();
+			this.statusLabel.Name = "statusLabel";
+			this.statusStrip.Items.Add(this.statusLabel);
+			this.Controls.Add(this.statusStrip);
+			this.Controls.Add(this.menuStrip);
+			this.MainMenuStrip = this.menuStrip;
+		}
+
+		public static Type GetScreenType(string name)
+		{
+			Type type = typeof(MainForm).Assembly.GetType("Veldazo." + name);
+			return type != null && typeof(Form).IsAssignableFrom(type) ? type : null;
+		}
+
+		/// <summary>
+		/// Opens the screen of that class name in this window; a screen that refuses to open (a
+		/// security role the user lacks, say) says why on the status strip.
+		/// </summary>
+		public Form OpenScreen(string name)
+		{
+			try
+			{
+				Type type = GetScreenType(name);
+				if (type == null)
+				{
+					throw new Exception("There is no screen " + name);
+				}
+				Form form = (Form)Activator.CreateInstance(type);
+				form.MdiParent = this;
+				form.Show();
+				this.statusLabel.Text = "";
+				return form;
+			}
+			catch (Exception ex)
+			{
+				this.statusLabel.Text = (ex.InnerException ?? ex).Message;
+				return null;
+			}
+		}
+	}
+}

@@ -1,0 +1,123 @@
+using System;
+using System.Data;
+
+namespace Veldazo
+{
+	/// <summary>
+	/// Reads, saves and operations shared by every module: free SQL from the screens, the database
+	/// settings, and the records that belong to no one module.
+	/// </summary>
+	public partial class CommonService : Service
+	{
+		public CommonService(ServiceFactory factory) : base(factory)
+		{
+		}
+
+		public DataSet GetDatabaseManagerDataSet()
+		{
+			DataSet dataSet = new DataSet();
+			DataTable table = this.GetDataTableFromSql("SELECT TOP 1 * FROM DatabaseManager ORDER BY Oid");
+			table.TableName = "DatabaseManager";
+			dataSet.Tables.Add(table);
+			return dataSet;
+		}
+
+		public DatabaseManagerDR GetDatabaseManagerDR()
+		{
+			DataTable table = this.GetDatabaseManagerDataSet().Tables[0];
+			if (table.Rows.Count == 0)
+			{
+				throw new Exception("The database holds no DatabaseManager row");
+			}
+			return new DatabaseManagerDR(table.Rows[0]);
+		}
+
+		/// <summary>
+		/// Merges one record into another: every column of every table that is named after the table
+		/// and holds the deleted record's Oid is pointed at the retained record, then the deleted
+		/// record goes.
+		/// </summary>
+		public void ConsolidateDataTableRow(string tableName, int oidToDelete, int oidToRetain, ProgressDelegate progress)
+		{
+			if (oidToDelete <= 0 || oidToRetain <= 0)
+			{
+				throw new Exception("Choose both the " + tableName + " to delete and the one to keep");
+			}
+			if (oidToDelete == oidToRetain)
+			{
+				throw new Exception("The " + tableName + " to delete and the one to keep are the same");
+			}
+			DataTable references = this.GetDataTableFromSql(
+				"SELECT TABLE_NAME, COLUMN_NAME FROM INFORMATION_SCHEMA.COLUMNS WHERE COLUMN_NAME = @p0 ORDER BY TABLE_NAME", tableName);
+			int done = 0;
+			foreach (DataRow reference in references.Rows)
+			{
+				string table = Convert.ToString(reference["TABLE_NAME"]);
+				string column = Convert.ToString(reference["COLUMN_NAME"]);
+				if (progress != null)
+				{
+					progress("Moving " + table + "." + column + " (" + (++done) + " of " + references.Rows.Count + ")");
+				}
+				this.ExecuteSql("UPDATE [" + table + "] SET [" + column + "] = @p0 WHERE [" + column + "] = @p1", oidToRetain, oidToDelete);
+			}
+			this.DeleteRecord(tableName, oidToDelete);
+		}
+
+		public DataSet GetCountryDataSet(int oid)
+		{
+			return this.GetRecordDataSet("Country", oid);
+		}
+
+		public DataSet SetCountryDataSet(DataSet dataSet)
+		{
+			this.CheckCodeIsUnique(dataSet.Tables["Country"]);
+			return this.SaveDataSet(dataSet, "Country");
+		}
+
+		public void DeleteCountry(int oid)
+		{
+			this.DeleteRecord("Country", oid);
+		}
+
+		public DataSet GetRegionDataSet(int oid)
+		{
+			return this.GetRecordDataSet("Region", oid);
+		}
+
+		public DataSet SetRegionDataSet(DataSet dataSet)
+		{
+			this.CheckCodeIsUnique(dataSet.Tables["Region"]);
+			return this.SaveDataSet(dataSet, "Region");
+		}
+
+		public void DeleteRegion(int oid)
+		{
+			this.DeleteRecord("Region", oid);
+		}
+
+		/// <summary>
+		/// Refuses a code that is empty or that another record of the table already holds.
+		/// </summary>
+		protected void CheckCodeIsUnique(DataTable table)
+		{
+			foreach (DataRow row in table.Rows)
+			{
+				if (row.RowState == DataRowState.Deleted || row.RowState == DataRowState.Unchanged)
+				{
+					continue;
+				}
+				string code = Convert.ToString(row["Code"]).Trim();
+				if (code.Length == 0)
+				{
+					throw new Exception("A " + table.TableName + " needs a code");
+				}
+				int oid = row["Oid"] == DBNull.Value ? 0 : Convert.ToInt32(row["Oid"]);
+				string other = this.GetStringFromSql("SELECT Oid FROM [" + table.TableName + "] WHERE Code = @p0 AND Oid <> @p1", code, oid);
+				if (other.Length > 0)
+				{
+					throw new Exception("Another " + table.TableName + " already has the code " + code);
+				}
+			}
+		}
+	}
+}

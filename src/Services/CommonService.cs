@@ -70,7 +70,6 @@ namespace Veldazo
 
 		public DataSet SetCountryDataSet(DataSet dataSet)
 		{
-			this.CheckCodeIsUnique(dataSet.Tables["Country"]);
 			return this.SaveDataSet(dataSet, "Country");
 		}
 
@@ -86,38 +85,12 @@ namespace Veldazo
 
 		public DataSet SetRegionDataSet(DataSet dataSet)
 		{
-			this.CheckCodeIsUnique(dataSet.Tables["Region"]);
 			return this.SaveDataSet(dataSet, "Region");
 		}
 
 		public void DeleteRegion(int oid)
 		{
 			this.DeleteRecord("Region", oid);
-		}
-
-		/// <summary>
-		/// Refuses a code that is empty or that another record of the table already holds.
-		/// </summary>
-		protected void CheckCodeIsUnique(DataTable table)
-		{
-			foreach (DataRow row in table.Rows)
-			{
-				if (row.RowState == DataRowState.Deleted || row.RowState == DataRowState.Unchanged)
-				{
-					continue;
-				}
-				string code = Convert.ToString(row["Code"]).Trim();
-				if (code.Length == 0)
-				{
-					throw new Exception("A " + table.TableName + " needs a code");
-				}
-				int oid = row["Oid"] == DBNull.Value ? 0 : Convert.ToInt32(row["Oid"]);
-				string other = this.GetStringFromSql("SELECT Oid FROM [" + table.TableName + "] WHERE Code = @p0 AND Oid <> @p1", code, oid);
-				if (other.Length > 0)
-				{
-					throw new Exception("Another " + table.TableName + " already has the code " + code);
-				}
-			}
 		}
 	}
 }

@@ -31,7 +31,7 @@ namespace Veldazo
 			{
 				if (property.CanRead && property.CanWrite && property.Name != "Oid" && property.GetIndexParameters().Length == 0)
 				{
-					list.Add(new DBColumnDefinition(property.Name, property.PropertyType));
+					list.Add(new DBColumnDefinition(property.Name, property.PropertyType.IsEnum ? typeof(int) : property.PropertyType));
 				}
 			}
 			return list.ToArray();

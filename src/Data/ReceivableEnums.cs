@@ -1,0 +1,172 @@
+namespace Veldazo
+{
+	// The enums of the Receivable module. Each is stored as an int column; a …Selection enum used as
+	// a report or browse filter has a "no restriction" member of -1.
+
+	public enum enumAccountActivitySelection
+	{
+		Undefined = -1,
+		Active = 0,
+		Inactive = 1,
+		NoActivity = 2
+	}
+
+	public enum enumAccountOverdueSelection
+	{
+		NoSelection = -1,
+		All = -1,
+		Anyoverdue = 0,
+		Over1Overdue = 1,
+		Over2Overdue = 2,
+		Over3Overdue = 3,
+		OnlyOverdue30 = 4
+	}
+
+	public enum enumCreditRating
+	{
+		A = 0,
+		B = 1,
+		C = 2,
+		D = 3
+	}
+
+	public enum enumFrequency
+	{
+		Null = 0,
+		Weekly = 1,
+		Fortnightly = 2,
+		Monthly = 3,
+		TwoMonthly = 4,
+		Quarterly = 5,
+		SixMonthly = 6,
+		Annually = 7,
+		Month = Monthly,
+		Yearly = Annually,
+		DEFAULT = Monthly,
+		P_INDIVIDUAL = 8
+	}
+
+	public enum enumReceivableAccountExportFileFormat
+	{
+		Standard = 0,
+		Csv = 1
+	}
+
+	public enum enumReceivableAccountInvoiceDeliverTime
+	{
+		WithTillInvoice = 0,
+		WhenCreated = 1,
+		WithStatement = 2
+	}
+
+	public enum enumReceivableAccountPackingSlipFormat
+	{
+		Standard = 0,
+		Quantities = 1,
+		ReducedInformation = 2
+	}
+
+	public enum enumReceivableAccountPackingSlipTime
+	{
+		BeforeTillClosed = 0,
+		WhenCreated = 1
+	}
+
+	/// <summary>
+	/// Values 0 to 5 as the overdue browse's SQL names them.
+	/// </summary>
+	public enum enumReceivableAccountPaymentTerms
+	{
+		SevenDays = 0,
+		EndOfThisMonth = 1,
+		TwentiethNextMonth = 2,
+		EndOfNextMonth = 3,
+		OnInvoice = 4,
+		TwentiethSecondMonthFollowing = 5,
+		After30DayMonthEnd = 6,
+		OfMonth = 7
+	}
+
+	public enum enumReceivableAccountPaymentTermsSelection
+	{
+		NoSelection = -1,
+		All = -1,
+		SevenDays = 0,
+		EndOfThisMonth = 1,
+		TwentiethNextMonth = 2,
+		EndOfNextMonth = 3,
+		OnInvoice = 4,
+		TwentiethSecondMonthFollowing = 5,
+		After30DayMonthEnd = 6,
+		OfMonth = 7
+	}
+
+	public enum enumReceivableAccountStockCodeFormat
+	{
+		Full = 0,
+		Ignore = 1,
+		ClientCode = 2
+	}
+
+	public enum enumReportOrder
+	{
+		EntityName = 0,
+		AccountCode = 1,
+		InvoiceDate = 2
+	}
+
+	public enum enumReportOrder2
+	{
+		None = 0,
+		Status = 1
+	}
+
+	public enum enumSalesOrderMarginStatusSelection
+	{
+		ALL = -1,
+		NotRequired = 0,
+		ApprovalPending = 1,
+		Approved = 2,
+		Declined = 3
+	}
+
+	public enum enumSalesQuoteLineType
+	{
+		Stock = 0,
+		NonStock = 1,
+		Comment = 2
+	}
+
+	public enum enumSource
+	{
+		Online = 0,
+		Telephone = 1,
+		Email = 2,
+		Visit = 3,
+		Referral = 4,
+		Other = 5
+	}
+
+	public enum enumStockControlSelection
+	{
+		NoneSelected = -1,
+		IncludeAll = -1,
+		StockControlled = 0,
+		NotStockControlled = 1
+	}
+
+	public enum enumStockFileExportSelection
+	{
+		All = 0,
+		ContractOnly = 1,
+		BoughtOnly = 2
+	}
+
+	public enum enumStockKeyProductIndicatorSelection
+	{
+		NoneSelected = -1,
+		IncludeAll = -1,
+		KeyProduct = 0,
+		NotKeyProduct = 1
+	}
+}

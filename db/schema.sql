@@ -135,3 +135,309 @@ CREATE TABLE [Region] (
 	[Active] bit NOT NULL DEFAULT 1
 )
 GO
+
+-- == Account ==
+-- The ledger of accounts: transactions (Amount signed, debit positive), their analysis and
+-- allocations, statements, month totals, points, interest profiles, bank accounts and direct debits.
+
+CREATE TABLE [Account] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Code] varchar(20) NULL,
+	[Description] varchar(100) NULL,
+	[ClientAccountNo] varchar(50) NULL,
+	[AccountType] int NULL,
+	[Active] bit NOT NULL DEFAULT 1,
+	[MainEntity] int NULL,
+	[Company] int NULL,
+	[Branch] int NULL,
+	[Department] int NULL,
+	[Currency] int NULL,
+	[Region] int NULL,
+	[Industry] int NULL,
+	[Channel] int NULL,
+	[TradingChain] int NULL,
+	[Source] int NULL,
+	[AccountStaff] int NULL,
+	[AccountInterestProfile] int NULL,
+	[Audit] int NULL,
+	[AccountStopped] bit NOT NULL DEFAULT 0,
+	[AutoAllocateTransactions] bit NOT NULL DEFAULT 0,
+	[CreditLimit] decimal(18,4) NULL,
+	[CreditRating] int NULL,
+	[InternalNotes] varchar(max) NULL,
+	[RemittanceAdviceNotes] varchar(max) NULL,
+	[OpenedDate] datetime NULL,
+	[ClosedDate] datetime NULL,
+	[Balance] decimal(18,4) NULL,
+	[BalanceCurrent] decimal(18,4) NULL,
+	[BalanceFuture] decimal(18,4) NULL,
+	[MonthThis] decimal(18,4) NULL,
+	[Month1] decimal(18,4) NULL,
+	[Month2] decimal(18,4) NULL,
+	[Month3] decimal(18,4) NULL,
+	[Month4] decimal(18,4) NULL,
+	[Month5] decimal(18,4) NULL,
+	[Month6] decimal(18,4) NULL,
+	[Unallocated] decimal(18,4) NULL,
+	[LastSettlorTransactionAmount] decimal(18,4) NULL,
+	[LastSettlorTransactionDate] datetime NULL,
+	[LastPrimaryInitiatorTransactionAmount] decimal(18,4) NULL,
+	[LastPrimaryInitiatorTransactionDate] datetime NULL,
+	[ApprovedPaymentAmount] decimal(18,4) NULL,
+	[DirectCreditBankAccount] int NULL,
+	[DirectCreditBankReference] varchar(100) NULL,
+	[DirectDebitBankAccount] int NULL,
+	[DirectDebitBankReference] varchar(100) NULL,
+	[DirectDebitContactPoint] int NULL,
+	[DirectDebitFrequency] int NULL,
+	[DirectDebitNextAmount] decimal(18,4) NULL,
+	[DirectDebitNextDate] datetime NULL,
+	[DirectDebitStandardAmount] decimal(18,4) NULL,
+	[DirectDebitStandardNextDate] datetime NULL,
+	[DirectDebitStatementBalance] bit NOT NULL DEFAULT 0,
+	[DirectDebitStatementBalanceDiscount] decimal(18,4) NULL,
+	[DirectDebitSuspend] bit NOT NULL DEFAULT 0,
+	[CreditCardNumber] varchar(50) NULL,
+	[CreditCardStatementBalance] bit NOT NULL DEFAULT 0,
+	[ExternalRewardsMemberId] varchar(100) NULL,
+	[OverrideAccountActualAddressContactPoint] int NULL,
+	[OverdueNotes] varchar(max) NULL,
+	[OverdueNextActionDate] datetime NULL,
+	[OverdueCreditStaff] int NULL,
+	[StatementContactPoint] int NULL,
+	[StatementFrequency] int NULL,
+	[StatementLastDate] datetime NULL,
+	[StatementNextDate] datetime NULL,
+	[StatementLastNo] int NULL,
+	[StatementTransactionCountSinceLastStatement] int NULL,
+	[StatementSubstituteOutstanding] bit NOT NULL DEFAULT 0,
+	[PointsType] int NULL,
+	[PointBalance] decimal(18,4) NULL,
+	[PointSecondaryBalance] decimal(18,4) NULL,
+	[PointsStatementContactPoint] int NULL,
+	[DateRewardAgreementSigned] datetime NULL
+)
+GO
+
+CREATE TABLE [AccountType] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Code] varchar(20) NULL,
+	[Description] varchar(100) NULL,
+	[Active] bit NOT NULL DEFAULT 1,
+	[AccountTypeGroup] int NULL,
+	[DefaultTax] int NULL,
+	[DefaultCashReceiptAccountTransactionType] int NULL,
+	[DefaultCashPaymentAccountTransactionType] int NULL,
+	[ControlGeneralLedgerAccount] int NULL
+)
+GO
+
+CREATE TABLE [AccountTypeGroup] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Code] varchar(20) NULL,
+	[Description] varchar(100) NULL,
+	[Active] bit NOT NULL DEFAULT 1,
+	[DefaultAccountType] int NULL,
+	[DefaultCashBookBankAccount] int NULL
+)
+GO
+
+CREATE TABLE [AccountTransactionType] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Code] varchar(20) NULL,
+	[Description] varchar(100) NULL,
+	[Active] bit NOT NULL DEFAULT 1,
+	[InputType] int NULL,
+	[Ledger] int NULL,
+	[Analysis] int NULL,
+	[AllocationType] int NULL,
+	[ShowClient] bit NOT NULL DEFAULT 0,
+	[PostInterestPaid] bit NOT NULL DEFAULT 0,
+	[PostInterestCharged] bit NOT NULL DEFAULT 0,
+	[ReportTaxDepartmentInterest] bit NOT NULL DEFAULT 0,
+	[ReportTaxDepartmentWithholdTax] bit NOT NULL DEFAULT 0,
+	[GeneralLedgerAccount] int NULL,
+	[Tax] int NULL,
+	[CreateLetterMaster] int NULL,
+	[Audit] int NULL
+)
+GO
+
+CREATE TABLE [AccountTransaction] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Account] int NULL,
+	[AccountTransactionType] int NULL,
+	[TransactionDate] datetime NULL,
+	[DueDate] datetime NULL,
+	[EnteredDateTime] datetime NULL,
+	[EnteredUser] int NULL,
+	[OurReference] varchar(100) NULL,
+	[YourReference] varchar(100) NULL,
+	[Description] varchar(100) NULL,
+	[ClientNotes] varchar(max) NULL,
+	[InternalNotes] varchar(max) NULL,
+	[Amount] decimal(18,4) NULL,
+	[LocalCurrencyAmount] decimal(18,4) NULL,
+	[Currency] int NULL,
+	[TaxAmount] decimal(18,4) NULL,
+	[AllocatedAmount] decimal(18,4) NULL,
+	[UnallocatedAmount] decimal(18,4) NULL,
+	[DisputedAmount] decimal(18,4) NULL,
+	[Ledger] int NULL,
+	[Analysis] int NULL,
+	[Branch] int NULL,
+	[Department] int NULL,
+	[GeneralLedgerJournal] int NULL,
+	[PostedToGeneralLedger] bit NOT NULL DEFAULT 0,
+	[ReversedByAccountTransaction] int NULL,
+	[OtherSystemAllocated] bit NOT NULL DEFAULT 0,
+	[OtherSystemDatabase] varchar(100) NULL
+)
+GO
+
+CREATE TABLE [AccountTransactionAnalysis] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[AccountTransaction] int NULL,
+	[GeneralLedgerAccount] int NULL,
+	[OverrideBranch] int NULL,
+	[OverrideDepartment] int NULL,
+	[Tax] int NULL,
+	[Amount] decimal(18,4) NULL,
+	[TaxAmount1] decimal(18,4) NULL,
+	[TaxAmount2] decimal(18,4) NULL,
+	[TaxAmount3] decimal(18,4) NULL
+)
+GO
+
+CREATE TABLE [AccountTransactionAllocation] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[FromTransaction] int NULL,
+	[ToTransaction] int NULL,
+	[Amount] decimal(18,4) NULL,
+	[AllocatedDateTime] datetime NULL,
+	[EnteredUser] int NULL
+)
+GO
+
+CREATE TABLE [AccountStatement] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Account] int NULL,
+	[StatementNo] int NULL,
+	[OpeningDate] datetime NULL,
+	[OpeningBalance] decimal(18,4) NULL,
+	[ClosingDate] datetime NULL,
+	[ClosingBalance] decimal(18,4) NULL,
+	[Overdue1] decimal(18,4) NULL,
+	[Overdue2] decimal(18,4) NULL,
+	[Overdue3] decimal(18,4) NULL,
+	[Overdue4] decimal(18,4) NULL,
+	[Overdue5] decimal(18,4) NULL,
+	[Overdue6] decimal(18,4) NULL,
+	[CreatedDateTime] datetime NULL,
+	[TransportContactPoint] int NULL,
+	[TransportDateTime] datetime NULL
+)
+GO
+
+CREATE TABLE [AccountMonth] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Account] int NULL,
+	[GLMonthEndDate] datetime NULL,
+	[OpeningBalance] decimal(18,4) NULL,
+	[ChangeAnalysis1] decimal(18,4) NULL,
+	[ChangeAnalysis2] decimal(18,4) NULL,
+	[ChangeAnalysis3] decimal(18,4) NULL,
+	[ChangeAnalysis4] decimal(18,4) NULL,
+	[ChangeTaxAmount] decimal(18,4) NULL,
+	[ChangeCurrent] decimal(18,4) NULL,
+	[ChangeFuture] decimal(18,4) NULL,
+	[ClosingBalance] decimal(18,4) NULL,
+	[Month1] decimal(18,4) NULL,
+	[Month2] decimal(18,4) NULL,
+	[Month3] decimal(18,4) NULL,
+	[Month4] decimal(18,4) NULL,
+	[Month5] decimal(18,4) NULL,
+	[Month6] decimal(18,4) NULL
+)
+GO
+
+CREATE TABLE [AccountPointReward] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Description] varchar(100) NULL,
+	[Amount] decimal(18,4) NULL,
+	[EnteredUser] int NULL,
+	[EnteredDateTime] datetime NULL,
+	[Active] bit NOT NULL DEFAULT 1
+)
+GO
+
+CREATE TABLE [AccountPointLevel] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Account] int NULL,
+	[YearEndDate] datetime NULL,
+	[Tier] int NULL,
+	[TargetAmount] decimal(18,4) NULL,
+	[Rate] decimal(18,4) NULL
+)
+GO
+
+CREATE TABLE [AccountInterestProfile] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Code] varchar(20) NULL,
+	[Description] varchar(100) NULL,
+	[Active] bit NOT NULL DEFAULT 1
+)
+GO
+
+CREATE TABLE [AccountInterestProfileRate] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[AccountInterestProfile] int NULL,
+	[InitiationDate] datetime NULL,
+	[RateMatrix] int NULL
+)
+GO
+
+CREATE TABLE [AccountXEntity] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Account] int NULL,
+	[Entity] int NULL
+)
+GO
+
+CREATE TABLE [BankAccount] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Entity] int NULL,
+	[Staff] int NULL,
+	[Currency] int NULL,
+	[AccountName] varchar(100) NULL,
+	[BankNo] varchar(50) NULL,
+	[BranchNo] varchar(50) NULL,
+	[AccountNo] varchar(50) NULL,
+	[SuffixNo] varchar(50) NULL,
+	[BankName] varchar(100) NULL,
+	[BranchName] varchar(100) NULL
+)
+GO
+
+CREATE TABLE [DirectDebit] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Account] int NULL,
+	[EnteredDateTime] datetime NULL,
+	[EnteredUser] int NULL,
+	[TransactionDate] datetime NULL,
+	[Amount] decimal(18,4) NULL,
+	[DiscountPercent] decimal(18,4) NULL,
+	[Description] varchar(100) NULL,
+	[InternalNotes] varchar(max) NULL,
+	[AccountStatement] int NULL,
+	[PostedDateTime] datetime NULL,
+	[CashBookStatementTransaction] int NULL
+)
+GO
+
+CREATE TABLE [AccountOtherPartyTransaction] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[AccountTransaction] int NULL,
+	[Description] varchar(100) NULL
+)
+GO

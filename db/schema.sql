@@ -185,6 +185,7 @@ CREATE TABLE [Account] (
 	[LastPrimaryInitiatorTransactionDate] datetime NULL,
 	[ApprovedPaymentAmount] decimal(18,4) NULL,
 	[DirectCreditBankAccount] int NULL,
+	[DirectCreditBankAccountChangedDateTime] datetime NULL,
 	[DirectCreditBankReference] varchar(100) NULL,
 	[DirectDebitBankAccount] int NULL,
 	[DirectDebitBankReference] varchar(100) NULL,
@@ -415,7 +416,8 @@ CREATE TABLE [BankAccount] (
 	[AccountNo] varchar(50) NULL,
 	[SuffixNo] varchar(50) NULL,
 	[BankName] varchar(100) NULL,
-	[BranchName] varchar(100) NULL
+	[BranchName] varchar(100) NULL,
+	[ChangedDateTime] datetime NULL
 )
 GO
 

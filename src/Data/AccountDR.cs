@@ -65,6 +65,7 @@ namespace Veldazo
 		public DateTime LastPrimaryInitiatorTransactionDate { get { return this.GetDateTime("LastPrimaryInitiatorTransactionDate"); } set { this.SetValue("LastPrimaryInitiatorTransactionDate", value); } }
 		public decimal ApprovedPaymentAmount { get { return this.GetDecimal("ApprovedPaymentAmount"); } set { this.SetValue("ApprovedPaymentAmount", value); } }
 		public int DirectCreditBankAccount { get { return this.GetInt("DirectCreditBankAccount"); } set { this.SetValue("DirectCreditBankAccount", value); } }
+		public DateTime DirectCreditBankAccountChangedDateTime { get { return this.GetDateTime("DirectCreditBankAccountChangedDateTime"); } set { this.SetValue("DirectCreditBankAccountChangedDateTime", value); } }
 		public string DirectCreditBankReference { get { return this.GetString("DirectCreditBankReference"); } set { this.SetValue("DirectCreditBankReference", value); } }
 		public int DirectDebitBankAccount { get { return this.GetInt("DirectDebitBankAccount"); } set { this.SetValue("DirectDebitBankAccount", value); } }
 		public string DirectDebitBankReference { get { return this.GetString("DirectDebitBankReference"); } set { this.SetValue("DirectDebitBankReference", value); } }

@@ -29,6 +29,7 @@ namespace Veldazo
 		public string SuffixNo { get { return this.GetString("SuffixNo"); } set { this.SetValue("SuffixNo", value); } }
 		public string BankName { get { return this.GetString("BankName"); } set { this.SetValue("BankName", value); } }
 		public string BranchName { get { return this.GetString("BranchName"); } set { this.SetValue("BranchName", value); } }
+		public DateTime ChangedDateTime { get { return this.GetDateTime("ChangedDateTime"); } set { this.SetValue("ChangedDateTime", value); } }
 
 		public static DataSet ConstructDataSet()
 		{

@@ -190,8 +190,20 @@ namespace Veldazo
 			return oid == null || oid == DBNull.Value ? null : this.GetAccountDataSet(Convert.ToInt32(oid));
 		}
 
+		/// <summary>
+		/// Saves the account, noting when its direct credit bank account was set or changed.
+		/// </summary>
 		public DataSet SetAccountDataSet(DataSet dataSet)
 		{
+			foreach (DataRow row in dataSet.Tables["Account"].Rows)
+			{
+				if ((row.RowState == DataRowState.Added && new AccountDR(row).DirectCreditBankAccount != 0)
+					|| (row.RowState == DataRowState.Modified && row.Table.Columns.Contains("DirectCreditBankAccount")
+						&& !object.Equals(row["DirectCreditBankAccount", DataRowVersion.Original], row["DirectCreditBankAccount"])))
+				{
+					new AccountDR(row).DirectCreditBankAccountChangedDateTime = DateTime.Now;
+				}
+			}
 			return this.Save(dataSet, "Account");
 		}
 

@@ -24,6 +24,10 @@ namespace Veldazo
 			{
 				throw new Exception(reason);
 			}
+			if (dr.Row.RowState == DataRowState.Added || dr.Row.RowState == DataRowState.Modified)
+			{
+				dr.ChangedDateTime = DateTime.Now;
+			}
 			AccountService.SetEmptyFlagsFalse(dataSet);
 			return this.SaveDataSet(dataSet, "BankAccount");
 		}

@@ -32,6 +32,29 @@ INSERT INTO [DatabaseManager] ([Name], [DefaultCompany], [DefaultBranch], [Defau
 VALUES ('Veldazo', 1, 1, 0, 0, 0, 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11)
 GO
 
+-- == Admin ==
+
+INSERT INTO [Department] ([Code], [Description], [Active]) VALUES ('GEN', 'General', 1)
+INSERT INTO [EmailManager] ([DefaultEmailAddress], [DefaultEmailSenderName]) VALUES ('accounts@veldazo.example', 'Veldazo Accounts')
+UPDATE [DatabaseManager] SET [DefaultDepartment] = 1, [BackUpPathAndFilename] = 'var/backup/veldazo-backup.xml',
+	[ErrorLogPathAndFilename] = 'var/log/veldazo-errors.log', [ConfigurationIssueEmailAddress] = 'support@veldazo.example'
+GO
+
+-- == FixedAsset ==
+
+SET IDENTITY_INSERT [SecurityRole] ON
+INSERT INTO [SecurityRole] ([Oid], [Code], [Description], [IsStandardSecurityRole], [Active]) VALUES
+	(140, 'FIAVIEW', 'Fixed assets - view', 1, 1),
+	(141, 'FIAMAINT', 'Fixed assets - maintenance', 1, 1),
+	(142, 'FIAREPORT', 'Fixed assets - reports', 1, 1)
+SET IDENTITY_INSERT [SecurityRole] OFF
+GO
+
+INSERT INTO [FixedAssetManager] ([MonthEndDate], [LastAssetNumber], [ViewSecurityRole], [MaintenanceSecurityRole], [ReportSecurityRole],
+	[BackwardDatingPermittedDays], [ForwardDatingPermittedDays])
+VALUES ('2026-11-30', 0, 140, 141, 142, 0, 0)
+GO
+
 -- == Last: the start user holds every security role above ==
 
 INSERT INTO [UserXSecurityRole] ([User], [SecurityRole]) SELECT 1, Oid FROM [SecurityRole]

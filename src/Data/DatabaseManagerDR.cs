@@ -1,3 +1,4 @@
+using System;
 using System.Data;
 
 namespace Veldazo
@@ -35,5 +36,9 @@ namespace Veldazo
 		public string OtherDatabaseNames { get { return this.GetString("OtherDatabaseNames"); } set { this.SetValue("OtherDatabaseNames", value); } }
 		public string ThisDatabaseAccountPrefixForTransfers { get { return this.GetString("ThisDatabaseAccountPrefixForTransfers"); } set { this.SetValue("ThisDatabaseAccountPrefixForTransfers", value); } }
 		public int InterDatabaseRebate { get { return this.GetInt("InterDatabaseRebate"); } set { this.SetValue("InterDatabaseRebate", value); } }
+		public string BackUpPathAndFilename { get { return this.GetString("BackUpPathAndFilename"); } set { this.SetValue("BackUpPathAndFilename", value); } }
+		public DateTime LastBackupDatetime { get { return this.GetDateTime("LastBackupDatetime"); } set { this.SetValue("LastBackupDatetime", value); } }
+		public DateTime EndOfDayStartDateTime { get { return this.GetDateTime("EndOfDayStartDateTime"); } set { this.SetValue("EndOfDayStartDateTime", value); } }
+		public DateTime EndOfDayStopDateTime { get { return this.GetDateTime("EndOfDayStopDateTime"); } set { this.SetValue("EndOfDayStopDateTime", value); } }
 	}
 }

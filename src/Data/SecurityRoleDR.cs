@@ -1,0 +1,19 @@
+using System;
+using System.Data;
+
+namespace Veldazo
+{
+	public class SecurityRoleDR : VeldazoDR
+	{
+		public static readonly DBColumnDefinition[] DBColumnDefinitions = DBColumnDefinition.From(typeof(SecurityRoleDR));
+
+		public SecurityRoleDR(DataRow row) : base(row)
+		{
+		}
+
+		public string Code { get { return this.GetString("Code"); } set { this.SetValue("Code", value); } }
+		public string Description { get { return this.GetString("Description"); } set { this.SetValue("Description", value); } }
+		public bool IsStandardSecurityRole { get { return this.GetBool("IsStandardSecurityRole"); } set { this.SetValue("IsStandardSecurityRole", value); } }
+		public bool Active { get { return this.GetBool("Active"); } set { this.SetValue("Active", value); } }
+	}
+}

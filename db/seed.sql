@@ -32,6 +32,28 @@ INSERT INTO [DatabaseManager] ([Name], [DefaultCompany], [DefaultBranch], [Defau
 VALUES ('Veldazo', 1, 1, 0, 0, 0, 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11)
 GO
 
+-- == Entity ==
+
+SET IDENTITY_INSERT [SecurityRole] ON
+INSERT INTO [SecurityRole] ([Oid], [Code], [Description], [Active]) VALUES
+	(5001, 'DOCIMPORT', 'Document import', 1),
+	(5002, 'PPSRPOST', 'PPSR post finance statements', 1)
+SET IDENTITY_INSERT [SecurityRole] OFF
+GO
+
+INSERT INTO [CommunicationType] ([Code], [Description], [StoragePath], [Active]) VALUES
+	('MEMO', 'Memo', NULL, 1),
+	('OUT', 'Outbound', 'var/documents/outbound/', 1),
+	('EMAIL', 'Incoming e-mail', NULL, 1),
+	('LETTER', 'Letter', NULL, 1)
+INSERT INTO [CommunicationManager] ([MemoType], [OutboundCommunicationType], [IncomingEmailCommunicationType], [TempDirectoryPath],
+	[DocumentImportSecurityRole], [DefaultFromEmailAddress], [DefaultFromEmailDescription], [DeleteCommunicationsAfterDays])
+SELECT (SELECT Oid FROM [CommunicationType] WHERE Code = 'MEMO'), (SELECT Oid FROM [CommunicationType] WHERE Code = 'OUT'),
+	(SELECT Oid FROM [CommunicationType] WHERE Code = 'EMAIL'), 'var/documents/temp/', 5001, 'office@veldazo.example', 'Veldazo Office', 0
+INSERT INTO [PPSRManager] ([PostStatementSecurityRole], [SecuredPartyName], [SecuredPartyOrganisationNo], [CollateralType], [CollateralDescription], [TermYears])
+VALUES (5002, 'Main Company', '', 'AAPP', 'All present and after-acquired personal property supplied by the secured party', 5)
+GO
+
 -- == Last: the start user holds every security role above ==
 
 INSERT INTO [UserXSecurityRole] ([User], [SecurityRole]) SELECT 1, Oid FROM [SecurityRole]

@@ -32,6 +32,47 @@ INSERT INTO [DatabaseManager] ([Name], [DefaultCompany], [DefaultBranch], [Defau
 VALUES ('Veldazo', 1, 1, 0, 0, 0, 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11)
 GO
 
+-- == Stock ==
+
+SET IDENTITY_INSERT [SecurityRole] ON
+INSERT INTO [SecurityRole] ([Oid], [Code], [Description], [Active]) VALUES
+	(9001, 'STKVIEW', 'Stock view', 1),
+	(9002, 'STKMAINT', 'Stock maintenance', 1),
+	(9003, 'STKREPORT', 'Stock reports', 1),
+	(9004, 'STKCREATE', 'Stock create new item', 1),
+	(9005, 'STKDELETE', 'Stock delete items', 1),
+	(9006, 'STKGROUP', 'Stock group maintenance', 1),
+	(9007, 'STKBIN', 'Stock bin location maintenance', 1),
+	(9008, 'STKBINQUICK', 'Stock quick bin location change', 1),
+	(9009, 'STKADJQTY', 'Stock adjust quantity', 1),
+	(9010, 'STKADJCOST', 'Stock adjust average cost', 1),
+	(9011, 'STKCLEAR', 'Stock branch clearance', 1),
+	(9012, 'STKREORDER', 'Stock branch reorder maintenance', 1),
+	(9013, 'STKBARCODE', 'Stock quick barcode entry', 1),
+	(9014, 'STKTAKEENTRY', 'Stock take data entry', 1),
+	(9015, 'STKTAKEMAINT', 'Stock take maintenance', 1),
+	(9016, 'STKTAKEPOST', 'Stock take post adjustments', 1),
+	(9017, 'STKTRANSFER', 'Stock transfer maintenance', 1),
+	(9018, 'STKTRANPRICE', 'Stock transfer price update', 1),
+	(9019, 'STKRPTMARGIN', 'Stock margin summary report', 1),
+	(9020, 'STKRPTMGMT', 'Stock management report', 1),
+	(9021, 'STKRPTORDER', 'Stock expected to order report', 1),
+	(9022, 'STKRPTAVG', 'Stock average cost exception report', 1),
+	(9023, 'STKRPTNEG', 'Negative stock report', 1),
+	(9024, 'STKRPTADJ', 'Stock adjustment report', 1),
+	(9025, 'STKRPTCLIENT', 'Stock branch and client report', 1),
+	(9026, 'STKRPTTRAN', 'Stock transfer summary report', 1),
+	(9027, 'STKRPTVAL', 'Stock valuation report', 1),
+	(9028, 'STKGRXLINK', 'GarleRix restricted linking', 1)
+SET IDENTITY_INSERT [SecurityRole] OFF
+GO
+
+INSERT INTO [StockManager] ([MonthEndingDate], [StockFullDescriptionOption], [StockTransferCostMethod], [StockGeneralLedgerValuationMethod],
+	[ViewSecurityRole], [MaintenanceSecurityRole], [ReportSecurityRole], [CreateNewStockItemSecurityRole], [DeleteStockSecurityRole], [StockGroupMaintenanceSecurityRole], [BinLocationMaintenanceSecurityRole], [QuickBinLocationChangeSecurityRole], [StockAdjustmentQuantitySecurityRole], [StockAdjustmentAverageCostSecurityRole], [StockBranchClearanceSecurityRole], [StockBranchReorderMaintenanceSecurityRole], [StockQuickBarcodeEntrySecurityRole], [StockTakeDataEntrySecurityRole], [StockTakeMaintenanceSecurityRole], [StockTakePostAdjustmentsSecurityRole], [StockTransferMaintenanceSecurityRole], [StockTransferPriceUpdateSecurityRole], [StockMarginSummaryReportSecurityRole], [StockManagementReportSecurityRole], [ExpectedToOrderReportSecurityRole], [AverageCostExceptionReportSecurityRole], [NegativeStockReportSecurityRole], [StockAdjustmentReportSecurityRole], [StockBranchAndReceivableAccountReportSecurityRole], [StockTransferSummaryReportSecurityRole], [StockValuationReportSecurityRole], [GarleRixRestrictedLinkingSecurityRole])
+VALUES (DATEADD(day, -1, DATEADD(month, DATEDIFF(month, 0, GETDATE()) + 1, 0)), 0, 0, 0,
+	9001, 9002, 9003, 9004, 9005, 9006, 9007, 9008, 9009, 9010, 9011, 9012, 9013, 9014, 9015, 9016, 9017, 9018, 9019, 9020, 9021, 9022, 9023, 9024, 9025, 9026, 9027, 9028)
+GO
+
 -- == Last: the start user holds every security role above ==
 
 INSERT INTO [UserXSecurityRole] ([User], [SecurityRole]) SELECT 1, Oid FROM [SecurityRole]

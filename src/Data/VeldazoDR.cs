@@ -21,7 +21,8 @@ namespace Veldazo
 		}
 
 		/// <summary>
-		/// The columns of a DR class: each public read-write property of its own, the Oid first.
+		/// The columns of a DR class: each public read-write property of its own, the Oid first (an enum
+		/// property is an int column).
 		/// </summary>
 		public static DBColumnDefinition[] From(Type drType)
 		{
@@ -31,7 +32,7 @@ namespace Veldazo
 			{
 				if (property.CanRead && property.CanWrite && property.Name != "Oid" && property.GetIndexParameters().Length == 0)
 				{
-					list.Add(new DBColumnDefinition(property.Name, property.PropertyType));
+					list.Add(new DBColumnDefinition(property.Name, property.PropertyType.IsEnum ? typeof(int) : property.PropertyType));
 				}
 			}
 			return list.ToArray();

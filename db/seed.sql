@@ -32,6 +32,29 @@ INSERT INTO [DatabaseManager] ([Name], [DefaultCompany], [DefaultBranch], [Defau
 VALUES ('Veldazo', 1, 1, 0, 0, 0, 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11)
 GO
 
+-- == Payable ==
+
+SET IDENTITY_INSERT [SecurityRole] ON
+INSERT INTO [SecurityRole] ([Oid], [Code], [Description], [Active]) VALUES
+	(120, 'PAYVIEW', 'Payables view', 1),
+	(121, 'PAYMAINT', 'Payables maintenance', 1),
+	(122, 'PAYREPORT', 'Payables reports', 1),
+	(123, 'PAYPAYMENT', 'Payables manage payments', 1),
+	(124, 'PAYPO', 'Payables manage purchase orders', 1),
+	(125, 'PAYCONTVIEW', 'Payables contract view', 1),
+	(126, 'PAYCONTMAINT', 'Payables contract maintenance', 1),
+	(127, 'PAYREBVIEW', 'Payables rebate view', 1),
+	(128, 'PAYREBMAINT', 'Payables rebate maintenance', 1)
+SET IDENTITY_INSERT [SecurityRole] OFF
+GO
+
+INSERT INTO [PayableManager] ([MonthEndingDate], [PayableInvoiceCostAdjustmentMethod],
+	[ViewSecurityRole], [MaintenanceSecurityRole], [ReportSecurityRole], [ManagePaymentSecurityRole],
+	[ManagePurchaseOrderSecurityRole], [ContractViewSecurityRole], [ContractMaintenanceSecurityRole],
+	[RebateViewSecurityRole], [RebateMaintenanceSecurityRole])
+VALUES (DATEADD(day, -1, DATEADD(month, DATEDIFF(month, 0, GETDATE()) - 1, 0)), 0, 120, 121, 122, 123, 124, 125, 126, 127, 128)
+GO
+
 -- == Last: the start user holds every security role above ==
 
 INSERT INTO [UserXSecurityRole] ([User], [SecurityRole]) SELECT 1, Oid FROM [SecurityRole]

@@ -27,7 +27,11 @@ CREATE TABLE [DatabaseManager] (
 	[ErrorLogPathAndFilename] varchar(255) NULL,
 	[OtherDatabaseNames] varchar(255) NULL,
 	[ThisDatabaseAccountPrefixForTransfers] varchar(10) NULL,
-	[InterDatabaseRebate] int NULL
+	[InterDatabaseRebate] int NULL,
+	[BackUpPathAndFilename] varchar(255) NULL,
+	[LastBackupDatetime] datetime NULL,
+	[EndOfDayStartDateTime] datetime NULL,
+	[EndOfDayStopDateTime] datetime NULL
 )
 GO
 
@@ -35,6 +39,11 @@ CREATE TABLE [Company] (
 	[Oid] int IDENTITY(1,1) PRIMARY KEY,
 	[Code] varchar(20) NULL,
 	[Description] varchar(100) NULL,
+	[TaxDepartmentNo] varchar(30) NULL,
+	[ContactDetails] varchar(max) NULL,
+	[ActualAddressContactPoint] int NULL,
+	[PostalAddressContactPoint] int NULL,
+	[Audit] int NULL,
 	[Active] bit NOT NULL DEFAULT 1
 )
 GO
@@ -44,6 +53,20 @@ CREATE TABLE [Branch] (
 	[Code] varchar(20) NULL,
 	[Description] varchar(100) NULL,
 	[Company] int NULL,
+	[BranchName] varchar(100) NULL,
+	[ContactDetails] varchar(max) NULL,
+	[ActualAddressContactPoint] int NULL,
+	[PostalAddressContactPoint] int NULL,
+	[BranchManager] int NULL,
+	[SalesOrderPostingBranch] int NULL,
+	[SalesOrderCoordinatorStaff] int NULL,
+	[AddressLabelPrinter] int NULL,
+	[DefaultCashBookBankAccount] int NULL,
+	[OverrideReceivableInvoiceStandardMessage] varchar(max) NULL,
+	[OverrideReceivableStatementStandardMessage] varchar(max) NULL,
+	[AccountsReceivableFromSenderName] varchar(100) NULL,
+	[AccountsReceivableFromEmailAddress] varchar(100) NULL,
+	[Audit] int NULL,
 	[Active] bit NOT NULL DEFAULT 1
 )
 GO
@@ -53,6 +76,61 @@ CREATE TABLE [Staff] (
 	[Code] varchar(20) NULL,
 	[Description] varchar(100) NULL,
 	[Branch] int NULL,
+	[GivenName] varchar(100) NULL,
+	[MiddleNames] varchar(100) NULL,
+	[FamilyName] varchar(100) NULL,
+	[StaffTeam] int NULL,
+	[BirthDate] datetime NULL,
+	[CommencementDate] datetime NULL,
+	[RetirementDate] datetime NULL,
+	[TaxDepartmentNo] varchar(30) NULL,
+	[Notes] varchar(max) NULL,
+	[EmailSignature] varchar(max) NULL,
+	[ActualAddressContactPoint] int NULL,
+	[PostalAddressContactPoint] int NULL,
+	[HomePhoneContactPoint] int NULL,
+	[WorkPhoneContactPoint] int NULL,
+	[MobilePhoneContactPoint] int NULL,
+	[FaxContactPoint] int NULL,
+	[EmailContactPoint] int NULL,
+	[PreferredTransportContactPoint] int NULL,
+	[PaySlipContactPoint] int NULL,
+	[Gender] int NULL,
+	[FullTimePartTime] int NULL,
+	[PermanentCasual] int NULL,
+	[SalaryWage] int NULL,
+	[PayGroup] int NULL,
+	[PayApprovalStaff] int NULL,
+	[PayStandardRate] decimal(18,4) NULL,
+	[PayStandardUnitsPerDay] decimal(18,4) NULL,
+	[PayTerminationDate] datetime NULL,
+	[PayTaxYearEndDate] datetime NULL,
+	[PayHolidayAnniversaryDate] datetime NULL,
+	[PayHolidayDaysPerYear] decimal(18,4) NULL,
+	[PayHolidayDaysOutstanding] decimal(18,4) NULL,
+	[PayHolidayDaysTakenInAdvance] decimal(18,4) NULL,
+	[PayHolidayAmountPaidInAdvance] decimal(18,4) NULL,
+	[PayHolidayGrossTaxableThisYear] decimal(18,4) NULL,
+	[PayHolidayGrossTaxableLastYear] decimal(18,4) NULL,
+	[PayHolidayUnitsWorkedThisYear] decimal(18,4) NULL,
+	[PayHolidayUnitsWorkedLastYear] decimal(18,4) NULL,
+	[PaySickAnniversaryDate] datetime NULL,
+	[PaySickDaysPerYear] decimal(18,4) NULL,
+	[PaySickDaysOutstanding] decimal(18,4) NULL,
+	[PaySickDaysTakenThisYear] decimal(18,4) NULL,
+	[PayAlternateDaysOutstanding] decimal(18,4) NULL,
+	[PayBereavmentDaysTaken] decimal(18,4) NULL,
+	[PayLongServiceDays] decimal(18,4) NULL,
+	[PayLongServiceDaysOutstanding] decimal(18,4) NULL,
+	[PayLongServiceLastDate] datetime NULL,
+	[PayLongServiceNextDate] datetime NULL,
+	[PayGrossTaxable31MarThisYear] decimal(18,4) NULL,
+	[PayGrossTaxable31MarLastYear] decimal(18,4) NULL,
+	[PayEmployerSuper31MarThisYear] decimal(18,4) NULL,
+	[PayEmployerSuper31MarLastYear] decimal(18,4) NULL,
+	[PayArrearsCommissionerRemainingAmount] decimal(18,4) NULL,
+	[PayStudentLoanCommissionerRemainingAmount] decimal(18,4) NULL,
+	[Audit] int NULL,
 	[Active] bit NOT NULL DEFAULT 1
 )
 GO
@@ -77,6 +155,12 @@ CREATE TABLE [User] (
 	[Description] varchar(100) NULL,
 	[Staff] int NULL,
 	[IsAdmin] bit NOT NULL DEFAULT 0,
+	[Password] varchar(50) NULL,
+	[StyleBackColour] int NULL,
+	[StyleForeColour] int NULL,
+	[BorderBackColour] int NULL,
+	[BorderForeColour] int NULL,
+	[Audit] int NULL,
 	[Active] bit NOT NULL DEFAULT 1
 )
 GO
@@ -85,6 +169,7 @@ CREATE TABLE [SecurityRole] (
 	[Oid] int IDENTITY(1,1) PRIMARY KEY,
 	[Code] varchar(50) NULL,
 	[Description] varchar(100) NULL,
+	[IsStandardSecurityRole] bit NOT NULL DEFAULT 0,
 	[Active] bit NOT NULL DEFAULT 1
 )
 GO
@@ -234,6 +319,689 @@ CREATE TABLE [PayableContract] (
 	[Rebate] int NULL,
 	[InternalNotes] varchar(max) NULL,
 	[DetailsOfContract] varchar(max) NULL,
+-- == Account ==
+-- The ledger of accounts: transactions (Amount signed, debit positive), their analysis and
+-- allocations, statements, month totals, points, interest profiles, bank accounts and direct debits.
+
+CREATE TABLE [Account] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Code] varchar(20) NULL,
+	[Description] varchar(100) NULL,
+	[ClientAccountNo] varchar(50) NULL,
+	[AccountType] int NULL,
+	[Active] bit NOT NULL DEFAULT 1,
+	[MainEntity] int NULL,
+	[Company] int NULL,
+	[Branch] int NULL,
+	[Department] int NULL,
+	[Currency] int NULL,
+	[Region] int NULL,
+	[Industry] int NULL,
+	[Channel] int NULL,
+	[TradingChain] int NULL,
+	[Source] int NULL,
+	[AccountStaff] int NULL,
+	[AccountInterestProfile] int NULL,
+	[Audit] int NULL,
+	[AccountStopped] bit NOT NULL DEFAULT 0,
+	[AutoAllocateTransactions] bit NOT NULL DEFAULT 0,
+	[CreditLimit] decimal(18,4) NULL,
+	[CreditRating] int NULL,
+	[InternalNotes] varchar(max) NULL,
+	[RemittanceAdviceNotes] varchar(max) NULL,
+	[OpenedDate] datetime NULL,
+	[ClosedDate] datetime NULL,
+	[Balance] decimal(18,4) NULL,
+	[BalanceCurrent] decimal(18,4) NULL,
+	[BalanceFuture] decimal(18,4) NULL,
+	[MonthThis] decimal(18,4) NULL,
+	[Month1] decimal(18,4) NULL,
+	[Month2] decimal(18,4) NULL,
+	[Month3] decimal(18,4) NULL,
+	[Month4] decimal(18,4) NULL,
+	[Month5] decimal(18,4) NULL,
+	[Month6] decimal(18,4) NULL,
+	[Unallocated] decimal(18,4) NULL,
+	[LastSettlorTransactionAmount] decimal(18,4) NULL,
+	[LastSettlorTransactionDate] datetime NULL,
+	[LastPrimaryInitiatorTransactionAmount] decimal(18,4) NULL,
+	[LastPrimaryInitiatorTransactionDate] datetime NULL,
+	[ApprovedPaymentAmount] decimal(18,4) NULL,
+	[DirectCreditBankAccount] int NULL,
+	[DirectCreditBankAccountChangedDateTime] datetime NULL,
+	[DirectCreditBankReference] varchar(100) NULL,
+	[DirectDebitBankAccount] int NULL,
+	[DirectDebitBankReference] varchar(100) NULL,
+	[DirectDebitContactPoint] int NULL,
+	[DirectDebitFrequency] int NULL,
+	[DirectDebitNextAmount] decimal(18,4) NULL,
+	[DirectDebitNextDate] datetime NULL,
+	[DirectDebitStandardAmount] decimal(18,4) NULL,
+	[DirectDebitStandardNextDate] datetime NULL,
+	[DirectDebitStatementBalance] bit NOT NULL DEFAULT 0,
+	[DirectDebitStatementBalanceDiscount] decimal(18,4) NULL,
+	[DirectDebitSuspend] bit NOT NULL DEFAULT 0,
+	[CreditCardNumber] varchar(50) NULL,
+	[CreditCardStatementBalance] bit NOT NULL DEFAULT 0,
+	[ExternalRewardsMemberId] varchar(100) NULL,
+	[OverrideAccountActualAddressContactPoint] int NULL,
+	[OverdueNotes] varchar(max) NULL,
+	[OverdueNextActionDate] datetime NULL,
+	[OverdueCreditStaff] int NULL,
+	[StatementContactPoint] int NULL,
+	[StatementFrequency] int NULL,
+	[StatementLastDate] datetime NULL,
+	[StatementNextDate] datetime NULL,
+	[StatementLastNo] int NULL,
+	[StatementTransactionCountSinceLastStatement] int NULL,
+	[StatementSubstituteOutstanding] bit NOT NULL DEFAULT 0,
+	[PointsType] int NULL,
+	[PointBalance] decimal(18,4) NULL,
+	[PointSecondaryBalance] decimal(18,4) NULL,
+	[PointsStatementContactPoint] int NULL,
+	[DateRewardAgreementSigned] datetime NULL
+)
+GO
+
+CREATE TABLE [AccountType] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Code] varchar(20) NULL,
+	[Description] varchar(100) NULL,
+	[Active] bit NOT NULL DEFAULT 1,
+	[AccountTypeGroup] int NULL,
+	[DefaultTax] int NULL,
+	[DefaultCashReceiptAccountTransactionType] int NULL,
+	[DefaultCashPaymentAccountTransactionType] int NULL,
+	[ControlGeneralLedgerAccount] int NULL
+)
+GO
+
+CREATE TABLE [AccountTypeGroup] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Code] varchar(20) NULL,
+	[Description] varchar(100) NULL,
+	[Active] bit NOT NULL DEFAULT 1,
+	[DefaultAccountType] int NULL,
+	[DefaultCashBookBankAccount] int NULL
+)
+GO
+
+CREATE TABLE [AccountTransactionType] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Code] varchar(20) NULL,
+	[Description] varchar(100) NULL,
+	[Active] bit NOT NULL DEFAULT 1,
+	[InputType] int NULL,
+	[Ledger] int NULL,
+	[Analysis] int NULL,
+	[AllocationType] int NULL,
+	[ShowClient] bit NOT NULL DEFAULT 0,
+	[PostInterestPaid] bit NOT NULL DEFAULT 0,
+	[PostInterestCharged] bit NOT NULL DEFAULT 0,
+	[ReportTaxDepartmentInterest] bit NOT NULL DEFAULT 0,
+	[ReportTaxDepartmentWithholdTax] bit NOT NULL DEFAULT 0,
+	[GeneralLedgerAccount] int NULL,
+	[Tax] int NULL,
+	[CreateLetterMaster] int NULL,
+-- == Admin ==
+
+CREATE TABLE [Department] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Code] varchar(20) NULL,
+	[Description] varchar(100) NULL,
+-- == Stock ==
+
+CREATE TABLE [Stock] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Code] varchar(50) NULL,
+	[AlternateCode] varchar(100) NULL,
+	[PowerbaseCode] varchar(100) NULL,
+	[Brand] varchar(100) NULL,
+	[DescriptionLineOne] varchar(255) NULL,
+	[FullDescription] varchar(255) NULL,
+	[CodeAndFullDescription] varchar(255) NULL,
+	[ManufactureMarking] varchar(100) NULL,
+	[UnitDescription] varchar(100) NULL,
+	[BuyingInstructions] varchar(max) NULL,
+	[SellingNote] varchar(max) NULL,
+	[DescriptionLocked] bit NOT NULL DEFAULT 0,
+	[StockGroup] int NULL,
+	[StockGroupLocked] bit NOT NULL DEFAULT 0,
+	[SecondaryStockGroup] int NULL,
+	[OverrideDiscountGroup] int NULL,
+	[OverrideDiscountGroupLocked] bit NOT NULL DEFAULT 0,
+	[SecondaryDiscountGroup] int NULL,
+	[PreferredPayableAccount] int NULL,
+	[StockControl] int NOT NULL DEFAULT 0,
+	[StockPolicy] int NOT NULL DEFAULT 0,
+	[PurchaseControl] int NOT NULL DEFAULT 0,
+	[LifeCycle] int NOT NULL DEFAULT 0,
+	[KeyProductIndicator] int NOT NULL DEFAULT 0,
+	[IsKit] bit NOT NULL DEFAULT 0,
+	[IsMiscStock] bit NOT NULL DEFAULT 0,
+	[IsTempStockItem] bit NOT NULL DEFAULT 0,
+	[MakeTempStockItem] bit NOT NULL DEFAULT 0,
+	[IsLinkedToGarleRixFile] bit NOT NULL DEFAULT 0,
+	[OnHand] decimal(18,4) NULL,
+	[SellingPrice] decimal(18,4) NULL,
+	[SellingPriceLocked] bit NOT NULL DEFAULT 0,
+	[StandardCostPrice] decimal(18,4) NULL,
+	[NegotiatedCostPrice] decimal(18,4) NULL,
+	[LastPurchaseCostPrice] decimal(18,4) NULL,
+	[LastPurchaseCostPriceAdjusted] decimal(18,4) NULL,
+	[LastReceivedInCostPrice] decimal(18,4) NULL,
+	[LastReceivedInDate] datetime NULL,
+	[LastPurchasedDate] datetime NULL,
+	[LastSoldDate] datetime NULL,
+	[LastSellingPriceChangeDate] datetime NULL,
+	[LastSignificantChangeDateTime] datetime NULL,
+	[LastPriceFeedCheckedDateTime] datetime NULL,
+	[LastPriceFeedStandardCostPriceUpdateDateTime] datetime NULL,
+	[InitialAvailabilityDate] datetime NULL,
+	[ObsoleteDate] datetime NULL,
+	[ObsoleteDateLocked] bit NOT NULL DEFAULT 0
+)
+GO
+
+CREATE TABLE [StockBranch] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Stock] int NULL,
+	[Branch] int NULL,
+	[OnHand] decimal(18,4) NULL,
+	[CurrentAverageCost] decimal(18,4) NULL,
+	[MinCurrentAverageCost] decimal(18,4) NULL,
+	[MaxCurrentAverageCost] decimal(18,4) NULL,
+	[ReasonableCostPrice] decimal(18,4) NULL,
+	[ReorderLevel] decimal(18,4) NULL,
+	[ReorderQuantity] decimal(18,4) NULL,
+	[StockTake] int NULL,
+	[StockTakeExpectedQuantity] decimal(18,4) NULL,
+	[LastStockTakeDateTime] datetime NULL
+)
+GO
+
+CREATE TABLE [StockBranchBinLocation] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[StockBranch] int NULL,
+	[BinLocation] int NULL,
+	[SortOrder] int NULL,
+	[StockTakeQuantity] decimal(18,4) NULL,
+	[StockTakeQuantityEntered] bit NOT NULL DEFAULT 0,
+	[NewLabelRequired] bit NOT NULL DEFAULT 0
+)
+GO
+
+CREATE TABLE [BinLocation] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Code] varchar(50) NULL,
+	[Description] varchar(255) NULL,
+	[Branch] int NULL,
+	[Active] bit NOT NULL DEFAULT 1
+)
+GO
+
+CREATE TABLE [StockGroup] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Code] varchar(50) NULL,
+	[Description] varchar(255) NULL,
+	[StockCategory] int NULL,
+	[OverrideDiscountGroup] int NULL,
+	[Rebate] int NULL,
+	[YearEndAdjustPercent] decimal(18,4) NULL,
+	[PrimaryPayableAccount] int NULL,
+	[Audit] int NULL,
+	[Active] bit NOT NULL DEFAULT 1
+)
+GO
+
+CREATE TABLE [StaffTeam] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Code] varchar(20) NULL,
+	[Description] varchar(100) NULL,
+	[Department] int NULL,
+	[TeamManager] int NULL,
+	[LocalTeam] bit NOT NULL DEFAULT 0,
+	[EnteredByUser] int NULL,
+	[EnteredDateTime] datetime NULL,
+CREATE TABLE [StockCategory] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Code] varchar(50) NULL,
+	[Description] varchar(255) NULL,
+	[DiscountGroup] int NULL,
+	[OverrideSalesGeneralLedgerAccount] int NULL,
+	[OverridePurchasesGeneralLedgerAccount] int NULL,
+	[OverrideTransferInGeneralLedgerAccount] int NULL,
+	[OverrideTransferOutGeneralLedgerAccount] int NULL,
+	[OverrideLowMarginPopupThreshold] decimal(18,4) NULL,
+	[Active] bit NOT NULL DEFAULT 1
+)
+GO
+
+CREATE TABLE [UserXAccount] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[User] int NULL,
+	[Account] int NULL
+)
+GO
+
+CREATE TABLE [Audit] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[EnteredDateTime] datetime NULL,
+	[LastModifiedDateTime] datetime NULL
+)
+GO
+
+CREATE TABLE [AuditLog] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Audit] int NULL,
+	[LogDateTime] datetime NULL,
+	[User] int NULL,
+	[Description] varchar(max) NULL
+)
+GO
+
+CREATE TABLE [EmailManager] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[DefaultEmailAddress] varchar(100) NULL,
+	[DefaultEmailSenderName] varchar(100) NULL
+)
+GO
+
+CREATE TABLE [LLPaperType] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Description] varchar(100) NULL
+)
+GO
+
+CREATE TABLE [LLPrinter] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[PrinterName] varchar(255) NULL
+)
+GO
+
+CREATE TABLE [LLPaperSource] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[LLPrinter] int NULL,
+	[Description] varchar(100) NULL,
+	[LLPaperType] int NULL
+)
+GO
+
+CREATE TABLE [ReportList] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Description] varchar(100) NULL,
+	[ReportName] int NULL,
+	[Frequency] int NULL,
+	[Branch] int NULL,
+	[NextDate] datetime NULL,
+	[Audit] int NULL
+)
+GO
+
+CREATE TABLE [AccountTransaction] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Account] int NULL,
+	[AccountTransactionType] int NULL,
+	[TransactionDate] datetime NULL,
+	[DueDate] datetime NULL,
+	[EnteredDateTime] datetime NULL,
+	[EnteredUser] int NULL,
+	[OurReference] varchar(100) NULL,
+	[YourReference] varchar(100) NULL,
+	[Description] varchar(100) NULL,
+	[ClientNotes] varchar(max) NULL,
+	[InternalNotes] varchar(max) NULL,
+	[Amount] decimal(18,4) NULL,
+	[LocalCurrencyAmount] decimal(18,4) NULL,
+	[Currency] int NULL,
+	[TaxAmount] decimal(18,4) NULL,
+	[AllocatedAmount] decimal(18,4) NULL,
+	[UnallocatedAmount] decimal(18,4) NULL,
+	[DisputedAmount] decimal(18,4) NULL,
+	[Ledger] int NULL,
+	[Analysis] int NULL,
+	[Branch] int NULL,
+	[Department] int NULL,
+	[GeneralLedgerJournal] int NULL,
+	[PostedToGeneralLedger] bit NOT NULL DEFAULT 0,
+	[ReversedByAccountTransaction] int NULL,
+	[OtherSystemAllocated] bit NOT NULL DEFAULT 0,
+	[OtherSystemDatabase] varchar(100) NULL
+)
+GO
+
+CREATE TABLE [AccountTransactionAnalysis] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[AccountTransaction] int NULL,
+	[GeneralLedgerAccount] int NULL,
+	[OverrideBranch] int NULL,
+	[OverrideDepartment] int NULL,
+	[Tax] int NULL,
+	[Amount] decimal(18,4) NULL,
+	[TaxAmount1] decimal(18,4) NULL,
+	[TaxAmount2] decimal(18,4) NULL,
+	[TaxAmount3] decimal(18,4) NULL
+)
+GO
+
+CREATE TABLE [AccountTransactionAllocation] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[FromTransaction] int NULL,
+	[ToTransaction] int NULL,
+	[Amount] decimal(18,4) NULL,
+	[AllocatedDateTime] datetime NULL,
+	[EnteredUser] int NULL
+)
+GO
+
+CREATE TABLE [AccountStatement] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Account] int NULL,
+	[StatementNo] int NULL,
+	[OpeningDate] datetime NULL,
+	[OpeningBalance] decimal(18,4) NULL,
+	[ClosingDate] datetime NULL,
+	[ClosingBalance] decimal(18,4) NULL,
+	[Overdue1] decimal(18,4) NULL,
+	[Overdue2] decimal(18,4) NULL,
+	[Overdue3] decimal(18,4) NULL,
+	[Overdue4] decimal(18,4) NULL,
+	[Overdue5] decimal(18,4) NULL,
+	[Overdue6] decimal(18,4) NULL,
+	[CreatedDateTime] datetime NULL,
+	[TransportContactPoint] int NULL,
+	[TransportDateTime] datetime NULL
+)
+GO
+
+CREATE TABLE [AccountMonth] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Account] int NULL,
+	[GLMonthEndDate] datetime NULL,
+	[OpeningBalance] decimal(18,4) NULL,
+	[ChangeAnalysis1] decimal(18,4) NULL,
+	[ChangeAnalysis2] decimal(18,4) NULL,
+	[ChangeAnalysis3] decimal(18,4) NULL,
+	[ChangeAnalysis4] decimal(18,4) NULL,
+	[ChangeTaxAmount] decimal(18,4) NULL,
+	[ChangeCurrent] decimal(18,4) NULL,
+	[ChangeFuture] decimal(18,4) NULL,
+	[ClosingBalance] decimal(18,4) NULL,
+	[Month1] decimal(18,4) NULL,
+	[Month2] decimal(18,4) NULL,
+	[Month3] decimal(18,4) NULL,
+	[Month4] decimal(18,4) NULL,
+	[Month5] decimal(18,4) NULL,
+	[Month6] decimal(18,4) NULL
+)
+GO
+
+CREATE TABLE [AccountPointReward] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Description] varchar(100) NULL,
+	[Amount] decimal(18,4) NULL,
+	[EnteredUser] int NULL,
+	[EnteredDateTime] datetime NULL,
+	[Active] bit NOT NULL DEFAULT 1
+)
+GO
+
+CREATE TABLE [AccountPointLevel] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Account] int NULL,
+	[YearEndDate] datetime NULL,
+	[Tier] int NULL,
+	[TargetAmount] decimal(18,4) NULL,
+-- == Entity: entities, people, contact points, communications, letters, PPSR ==
+
+CREATE TABLE [Channel] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Code] varchar(20) NULL,
+	[Description] varchar(100) NULL,
+	[Active] bit NOT NULL DEFAULT 1
+)
+GO
+
+CREATE TABLE [EntityGroup] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Code] varchar(20) NULL,
+	[Description] varchar(100) NULL,
+	[Active] bit NOT NULL DEFAULT 1
+)
+GO
+
+CREATE TABLE [Industry] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Code] varchar(20) NULL,
+	[Description] varchar(100) NULL,
+	[Active] bit NOT NULL DEFAULT 1
+)
+GO
+
+CREATE TABLE [Organisation] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Code] varchar(20) NULL,
+	[Description] varchar(100) NULL,
+	[Active] bit NOT NULL DEFAULT 1
+)
+GO
+
+CREATE TABLE [Occupation] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Code] varchar(20) NULL,
+	[Description] varchar(100) NULL,
+	[Active] bit NOT NULL DEFAULT 1
+)
+GO
+
+CREATE TABLE [RelationType] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Code] varchar(20) NULL,
+	[Description] varchar(100) NULL,
+	[Active] bit NOT NULL DEFAULT 1
+)
+GO
+
+CREATE TABLE [SourceA] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Code] varchar(20) NULL,
+	[Description] varchar(100) NULL,
+	[Active] bit NOT NULL DEFAULT 1
+)
+GO
+
+CREATE TABLE [SourceB] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Code] varchar(20) NULL,
+	[Description] varchar(100) NULL,
+	[Active] bit NOT NULL DEFAULT 1
+)
+GO
+
+CREATE TABLE [TradingChain] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Code] varchar(20) NULL,
+	[Description] varchar(100) NULL,
+	[Active] bit NOT NULL DEFAULT 1
+)
+GO
+
+CREATE TABLE [Collateral] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Code] varchar(20) NULL,
+	[Description] varchar(100) NULL,
+	[Active] bit NOT NULL DEFAULT 1
+)
+GO
+
+CREATE TABLE [LoanApplication] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Code] varchar(20) NULL,
+	[Description] varchar(100) NULL,
+	[Active] bit NOT NULL DEFAULT 1
+)
+GO
+
+CREATE TABLE [Currency] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Code] varchar(20) NULL,
+	[Description] varchar(100) NULL,
+	[Active] bit NOT NULL DEFAULT 1
+)
+GO
+
+CREATE TABLE [CurrencyExchangeRate] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Currency] int NULL,
+	[Date] datetime NULL,
+	[Rate] decimal(18,4) NULL
+)
+GO
+
+CREATE TABLE [AccountInterestProfile] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Code] varchar(20) NULL,
+	[Description] varchar(100) NULL,
+CREATE TABLE [ReportListRecipient] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[ReportList] int NULL,
+	[Staff] int NULL,
+	[ContactPoint] int NULL,
+CREATE TABLE [StockBarcode] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Stock] int NULL,
+	[Code] varchar(50) NULL,
+	[Quantity] decimal(18,4) NULL
+)
+GO
+
+CREATE TABLE [StockComponent] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Stock] int NULL,
+	[Component] int NULL,
+	[Quantity] decimal(18,4) NULL
+)
+GO
+
+CREATE TABLE [StockBillOfMaterial] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Code] varchar(50) NULL,
+	[Description] varchar(255) NULL,
+	[Stock] int NULL,
+	[Quantity] decimal(18,4) NULL,
+	[Branch] int NULL
+)
+GO
+
+-- == FixedAsset ==
+
+CREATE TABLE [FixedAssetManager] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[MonthEndDate] datetime NULL,
+	[LastAssetNumber] int NULL,
+	[ViewSecurityRole] int NULL,
+	[MaintenanceSecurityRole] int NULL,
+	[ReportSecurityRole] int NULL,
+	[BackwardDatingPermittedDays] int NULL,
+	[ForwardDatingPermittedDays] int NULL,
+	[BalanceSheetGeneralLedgerAccount] int NULL,
+	[DepreciationProvisionGeneralLedgerAccount] int NULL,
+	[ContraGeneralLedgerAccount] int NULL,
+	[DepreciationExpenseGeneralLedgerAccount] int NULL,
+	[LossOrGainOnSaleGeneralLedgerAccount] int NULL,
+	[CapitalProfitOnSaleGeneralLedgerAccount] int NULL
+)
+GO
+
+CREATE TABLE [FixedAssetType] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Code] varchar(20) NULL,
+	[Description] varchar(100) NULL,
+	[DepreciationMethod] int NULL,
+	[DepreciationRate] decimal(18,4) NULL,
+	[FixedAssetGroup] int NULL,
+CREATE TABLE [CollateralType] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Code] varchar(20) NULL,
+	[Description] varchar(100) NULL,
+	[Register] int NULL,
+	[Type] int NULL,
+	[Active] bit NOT NULL DEFAULT 1
+)
+GO
+
+CREATE TABLE [AccountInterestProfileRate] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[AccountInterestProfile] int NULL,
+	[InitiationDate] datetime NULL,
+	[RateMatrix] int NULL
+)
+GO
+
+CREATE TABLE [AccountXEntity] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Account] int NULL,
+	[Entity] int NULL
+)
+GO
+
+CREATE TABLE [BankAccount] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Entity] int NULL,
+	[Staff] int NULL,
+	[Currency] int NULL,
+	[AccountName] varchar(100) NULL,
+	[BankNo] varchar(50) NULL,
+	[BranchNo] varchar(50) NULL,
+	[AccountNo] varchar(50) NULL,
+	[SuffixNo] varchar(50) NULL,
+	[BankName] varchar(100) NULL,
+	[BranchName] varchar(100) NULL,
+	[ChangedDateTime] datetime NULL
+)
+GO
+
+CREATE TABLE [DirectDebit] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Account] int NULL,
+	[EnteredDateTime] datetime NULL,
+	[EnteredUser] int NULL,
+	[TransactionDate] datetime NULL,
+	[Amount] decimal(18,4) NULL,
+	[DiscountPercent] decimal(18,4) NULL,
+	[Description] varchar(100) NULL,
+	[InternalNotes] varchar(max) NULL,
+	[AccountStatement] int NULL,
+	[PostedDateTime] datetime NULL,
+	[CashBookStatementTransaction] int NULL
+)
+GO
+
+CREATE TABLE [AccountOtherPartyTransaction] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[AccountTransaction] int NULL,
+	[Description] varchar(100) NULL
+CREATE TABLE [FixedAsset] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Code] varchar(20) NULL,
+	[Description] varchar(100) NULL,
+	[FixedAssetType] int NULL,
+	[Branch] int NULL,
+	[Company] int NULL,
+	[Department] int NULL,
+	[FixedAssetStatus] int NULL,
+	[SerialNumber] varchar(50) NULL,
+	[PurchaseDate] datetime NULL,
+	[PurchasePrice] decimal(18,4) NULL,
+	[DepreciationProvision] decimal(18,4) NULL,
+	[LastDepreciationDate] datetime NULL,
+	[SaleDate] datetime NULL,
+	[SalePrice] decimal(18,4) NULL,
+	[InsuranceExpiryDate] datetime NULL,
+	[RegistrationExpiryDate] datetime NULL,
+	[WarrantyExpiryDate] datetime NULL,
+	[WOFExpiryDate] datetime NULL,
+	[Notes] varchar(max) NULL,
 	[EnteredDateTime] datetime NULL
 )
 GO
@@ -401,3 +1169,501 @@ CREATE TABLE [JobCostingPurchaseOrder] (
 	[Imported] bit NOT NULL DEFAULT 0
 )
 GO
+CREATE TABLE [FixedAssetTransaction] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[FixedAsset] int NULL,
+	[TransactionDate] datetime NULL,
+	[TransactionType] int NULL,
+	[Amount] decimal(18,4) NULL,
+	[Description] varchar(100) NULL,
+	[PostedToGeneralLedger] bit NOT NULL DEFAULT 0,
+	[PostedDateTime] datetime NULL
+CREATE TABLE [CommunicationType] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Code] varchar(20) NULL,
+	[Description] varchar(100) NULL,
+	[StoragePath] varchar(255) NULL,
+	[Active] bit NOT NULL DEFAULT 1
+)
+GO
+
+CREATE TABLE [Entity] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Code] varchar(20) NULL,
+	[SecondaryCode] varchar(20) NULL,
+	[Description] varchar(100) NULL,
+	[Type] int NULL,
+	[Active] bit NOT NULL DEFAULT 1,
+	[InternalNotes] varchar(max) NULL,
+	[Branch] int NULL,
+	[Staff] int NULL,
+	[Country] int NULL,
+	[Occupation] int NULL,
+	[Organisation] int NULL,
+	[CompanyOrganisationName] varchar(100) NULL,
+	[CompanyOrganisationNo] varchar(50) NULL,
+	[ExternalIdentityNo] varchar(50) NULL,
+	[TaxDepartmentNo] varchar(50) NULL,
+	[TradingName] varchar(100) NULL,
+	[WebAddress] varchar(100) NULL,
+	[Password] varchar(50) NULL,
+	[NationalEntity] bit NOT NULL DEFAULT 0,
+	[CreditRating] int NULL,
+	[GoneNoAddress] bit NOT NULL DEFAULT 0,
+	[DateTradingAgreementSigned] datetime NULL,
+	[EnteredDateTime] datetime NULL,
+	[LastMarketingLetter] int NULL,
+	[LastMarketingLetterDate] datetime NULL,
+	[NextMarketingLetter] int NULL,
+	[NextMarketingLetterDate] datetime NULL,
+	[PrimaryContact] int NULL,
+	[ActualAddressContactPoint] int NULL,
+	[PostalAddressContactPoint] int NULL,
+	[EmailContactPoint] int NULL,
+	[FaxContactPoint] int NULL,
+	[HomePhoneContactPoint] int NULL,
+	[MobilePhoneContactPoint] int NULL,
+	[WorkPhoneContactPoint] int NULL,
+	[PreferredTransportContactPoint] int NULL,
+	[WithholdingTax] int NULL,
+	[Audit] int NULL
+)
+GO
+
+CREATE TABLE [Person] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Title] varchar(20) NULL,
+	[GivenName] varchar(100) NULL,
+	[MiddleNames] varchar(100) NULL,
+	[FamilyName] varchar(100) NULL,
+	[Salutation] varchar(100) NULL,
+	[Position] varchar(100) NULL,
+	[BirthDate] datetime NULL,
+	[DeceasedDate] datetime NULL,
+	[DriversLicenseNo] varchar(50) NULL,
+	[Gender] int NULL,
+	[MaritalStatus] int NULL,
+	[AddressStatus] int NULL,
+	[Active] bit NOT NULL DEFAULT 1,
+	[ActualAddressContactPoint] int NULL,
+	[PostalAddressContactPoint] int NULL,
+	[EmailContactPoint] int NULL,
+	[FaxContactPoint] int NULL,
+	[HomePhoneContactPoint] int NULL,
+	[MobilePhoneContactPoint] int NULL,
+	[WorkPhoneContactPoint] int NULL,
+	[PreferredTransportContactPoint] int NULL
+)
+GO
+
+CREATE TABLE [EntityXPerson] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Entity] int NULL,
+	[Person] int NULL,
+	[Type] int NULL
+)
+GO
+
+CREATE TABLE [EntityGroupEntityGroups_EntityEntities] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[EntityGroups] int NULL,
+	[Entities] int NULL
+)
+GO
+
+CREATE TABLE [ContactPoint] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Type] int NULL,
+	[Description] varchar(100) NULL,
+	[DeliveryAddress] varchar(255) NULL,
+	[Street] varchar(100) NULL,
+	[Suburb] varchar(100) NULL,
+	[City] varchar(100) NULL,
+	[PostCode] varchar(20) NULL,
+	[Country] int NULL,
+	[EnteredDate] datetime NULL,
+	[NumberYears] int NULL,
+	[Active] bit NOT NULL DEFAULT 1,
+	[Entity] int NULL,
+	[Person] int NULL,
+	[Staff] int NULL
+)
+GO
+
+CREATE TABLE [CommunicationManager] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[MemoType] int NULL,
+	[OutboundCommunicationType] int NULL,
+	[IncomingEmailCommunicationType] int NULL,
+	[TempDirectoryPath] varchar(255) NULL,
+	[DocumentImportSecurityRole] int NULL,
+	[DefaultFromEmailAddress] varchar(100) NULL,
+	[DefaultFromEmailDescription] varchar(100) NULL,
+	[DeleteCommunicationsAfterDays] int NULL
+)
+GO
+
+CREATE TABLE [Communication] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Description] varchar(255) NULL,
+	[BodyNotes] varchar(max) NULL,
+	[InternalNotes] varchar(max) NULL,
+	[CommunicationType] int NULL,
+	[Entity] int NULL,
+	[Person] int NULL,
+	[Staff] int NULL,
+	[Account] int NULL,
+	[EnteredByStaff] int NULL,
+	[EnteredDateTime] datetime NULL,
+	[OwnedBy] int NULL,
+	[OwnedByStaff] int NULL,
+	[TransportMethod] int NULL,
+	[TransportAddress] varchar(1000) NULL,
+	[TransportDateTime] datetime NULL,
+	[DeleteDate] datetime NULL,
+CREATE TABLE [StockBillOfMaterialLine] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[StockBillOfMaterial] int NULL,
+	[Stock] int NULL,
+	[Quantity] decimal(18,4) NULL,
+	[SortOrder] int NULL
+)
+GO
+
+CREATE TABLE [StockBranchMonth] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[StockBranch] int NULL,
+	[GLMonthEndDate] datetime NULL,
+	[OpeningQuantity] decimal(18,4) NULL,
+	[ChangedQuantity] decimal(18,4) NULL,
+	[ClosingQuantity] decimal(18,4) NULL,
+	[MonthEndAverageCost] decimal(18,4) NULL
+)
+GO
+
+CREATE TABLE [StockList] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Code] varchar(50) NULL,
+	[Description] varchar(255) NULL,
+	[Active] bit NOT NULL DEFAULT 1
+)
+GO
+
+CREATE TABLE [StockListItem] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[StockList] int NULL,
+	[Stock] int NULL,
+	[Quantity] decimal(18,4) NULL,
+	[SortOrder] int NULL
+)
+GO
+
+CREATE TABLE [StockManager] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[MonthEndingDate] datetime NULL,
+	[DefaultStockCategory] int NULL,
+	[DefaultStockGroup] int NULL,
+	[DefaultDiscountGroup] int NULL,
+	[StockToUseWhenDeletingStock] int NULL,
+	[FreightRecoveredStock] int NULL,
+	[FreightInwardsChargeStock] int NULL,
+	[StockToUseForGarleRixImport] int NULL,
+	[LastStockTransferNumber] int NULL,
+	[LastBuyInStockNumber] int NULL,
+	[StockDaysForKeyProduct] int NULL,
+	[StockDaysForNonKeyProduct] int NULL,
+	[KeyProductIndicatorForStockDays] int NOT NULL DEFAULT 0,
+	[StockFullDescriptionOption] int NOT NULL DEFAULT 0,
+	[StockGeneralLedgerValuationMethod] int NOT NULL DEFAULT 0,
+	[StockTransferCostMethod] int NOT NULL DEFAULT 0,
+	[PurchaseControlForRestrictedLinking] int NOT NULL DEFAULT 0,
+	[StockPolicyForRestrictedLinking] int NOT NULL DEFAULT 0,
+	[DefaultStockGroupForRestrictedLinking] int NULL,
+	[DefaultDiscountGroupForRestrictedLinking] int NULL,
+	[SalesGeneralLedgerAccount] int NULL,
+	[PurchasesGeneralLedgerAccount] int NULL,
+	[TransferInGeneralLedgerAccount] int NULL,
+	[TransferOutGeneralLedgerAccount] int NULL,
+	[BalanceSheetClosingGeneralLedgerAccount] int NULL,
+	[TradingAccountClosingBalanceGeneralLedgerAccount] int NULL,
+	[ApplyBranchInputSecurityOnStockTransfers] bit NOT NULL DEFAULT 0,
+	[RecordPurchasePriceInLocalCurrency] bit NOT NULL DEFAULT 0,
+	[StockTransferOptionsArePermitted] bit NOT NULL DEFAULT 0,
+	[StockLookupUsePayableCode] bit NOT NULL DEFAULT 0,
+	[PostEndOfDayBalancingJournal] bit NOT NULL DEFAULT 0,
+	[StockFileIsManaged] bit NOT NULL DEFAULT 0,
+	[StockBrowseCalculateOnShelf] bit NOT NULL DEFAULT 0,
+	[StockTransferCheckForNegativeStock] bit NOT NULL DEFAULT 0,
+	[StockTransferConfirmByLoggedInUser] bit NOT NULL DEFAULT 0,
+	[StripStockCodeTaldazaSuffix] bit NOT NULL DEFAULT 0,
+	[GarleRixMakeNewStockWhenImporting] bit NOT NULL DEFAULT 0,
+	[GarleRixUserID] varchar(100) NULL,
+	[GarleRixPassword] varchar(100) NULL,
+	[GarleRixDatabase] varchar(100) NULL,
+	[GarleRixWebSite] varchar(255) NULL,
+	[ViewSecurityRole] int NULL,
+	[MaintenanceSecurityRole] int NULL,
+	[ReportSecurityRole] int NULL,
+	[CreateNewStockItemSecurityRole] int NULL,
+	[DeleteStockSecurityRole] int NULL,
+	[StockGroupMaintenanceSecurityRole] int NULL,
+	[BinLocationMaintenanceSecurityRole] int NULL,
+	[QuickBinLocationChangeSecurityRole] int NULL,
+	[StockAdjustmentQuantitySecurityRole] int NULL,
+	[StockAdjustmentAverageCostSecurityRole] int NULL,
+	[StockBranchClearanceSecurityRole] int NULL,
+	[StockBranchReorderMaintenanceSecurityRole] int NULL,
+	[StockQuickBarcodeEntrySecurityRole] int NULL,
+	[StockTakeDataEntrySecurityRole] int NULL,
+	[StockTakeMaintenanceSecurityRole] int NULL,
+	[StockTakePostAdjustmentsSecurityRole] int NULL,
+	[StockTransferMaintenanceSecurityRole] int NULL,
+	[StockTransferPriceUpdateSecurityRole] int NULL,
+	[StockMarginSummaryReportSecurityRole] int NULL,
+	[StockManagementReportSecurityRole] int NULL,
+	[ExpectedToOrderReportSecurityRole] int NULL,
+	[AverageCostExceptionReportSecurityRole] int NULL,
+	[NegativeStockReportSecurityRole] int NULL,
+	[StockAdjustmentReportSecurityRole] int NULL,
+	[StockBranchAndReceivableAccountReportSecurityRole] int NULL,
+	[StockTransferSummaryReportSecurityRole] int NULL,
+	[StockValuationReportSecurityRole] int NULL,
+	[GarleRixRestrictedLinkingSecurityRole] int NULL
+)
+GO
+
+CREATE TABLE [StockProposal] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Code] varchar(50) NULL,
+	[DescriptionLineOne] varchar(255) NULL,
+	[Brand] varchar(100) NULL,
+	[ManufactureMarking] varchar(100) NULL,
+	[UnitDescription] varchar(100) NULL,
+	[BuyingInstructions] varchar(max) NULL,
+	[StockGroup] int NULL,
+	[DiscountGroup] int NULL,
+	[Supplier] int NULL,
+	[CostPrice] decimal(18,4) NULL,
+	[SellingPrice] decimal(18,4) NULL,
+	[Branch] int NULL,
+	[BinLocation] int NULL,
+	[StockBranchBinLocationSortOrder] int NULL,
+	[Quantity] decimal(18,4) NULL,
+	[RequestedByStaff] int NULL
+)
+GO
+
+CREATE TABLE [StockTake] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Description] varchar(255) NULL,
+	[StockTakeDate] datetime NULL,
+	[Branch] int NULL,
+	[StartBinLocation] int NULL,
+	[EndBinLocation] int NULL,
+	[EnteredByStaff] int NULL,
+	[EnteredDateTime] datetime NULL,
+	[PreparedByStaff] int NULL,
+	[PreparedDateTime] datetime NULL,
+	[PostedByStaff] int NULL,
+	[PostedDateTime] datetime NULL
+)
+GO
+
+CREATE TABLE [StockTransfer] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Code] varchar(50) NULL,
+	[Status] int NOT NULL DEFAULT 0,
+	[FromBranch] int NULL,
+	[ToBranch] int NULL,
+	[RequestedByStaff] int NULL,
+	[EnteredByStaff] int NULL,
+	[EnteredDateTime] datetime NULL,
+	[TransferOutByStaff] int NULL,
+	[TransferOutDate] datetime NULL,
+	[TransferInByStaff] int NULL,
+	[TransferInDate] datetime NULL,
+	[Notes] varchar(max) NULL
+)
+GO
+
+CREATE TABLE [StockTransferLine] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[StockTransfer] int NULL,
+	[Stock] int NULL,
+	[Quantity] decimal(18,4) NULL,
+	[TransferPrice] decimal(18,4) NULL,
+	[SystemTransferPrice] decimal(18,4) NULL,
+	[Notes] varchar(max) NULL,
+	[SortOrder] int NULL
+)
+GO
+
+CREATE TABLE [NationalSupplier] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Code] varchar(50) NULL,
+	[Name] varchar(255) NULL,
+	[StockCodeSuffix] varchar(50) NULL,
+	[Active] bit NOT NULL DEFAULT 1
+)
+GO
+
+CREATE TABLE [CommunicationAttachment] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Communication] int NULL,
+	[PathAndFilename] varchar(500) NULL,
+	[Description] varchar(100) NULL
+)
+GO
+
+CREATE TABLE [IncomingEmail] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Communication] int NULL,
+	[FromAddressString] varchar(1000) NULL,
+	[ToAddressString] varchar(1000) NULL,
+	[CcAddressString] varchar(1000) NULL,
+	[ReplyAddressString] varchar(1000) NULL,
+	[ReceivedDateTime] datetime NULL,
+	[Actioned] bit NOT NULL DEFAULT 0
+)
+GO
+
+CREATE TABLE [LetterMaster] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Code] varchar(20) NULL,
+	[Description] varchar(100) NULL,
+	[CommunicationType] int NULL,
+	[Audit] int NULL,
+	[Active] bit NOT NULL DEFAULT 1
+)
+GO
+
+CREATE TABLE [LetterMasterDoc] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[LetterMaster] int NULL,
+	[Company] int NULL,
+	[PathAndFilename] varchar(500) NULL
+)
+GO
+
+CREATE TABLE [Matrix] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Code] varchar(20) NULL,
+	[Description] varchar(100) NULL,
+	[Active] bit NOT NULL DEFAULT 1
+)
+GO
+
+CREATE TABLE [MatrixLine] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Matrix] int NULL,
+	[BandMinimumAmount] decimal(18,4) NULL,
+	[BandMaximumAmount] decimal(18,4) NULL,
+	[BaseAmount] decimal(18,4) NULL,
+	[MinimumAmount] decimal(18,4) NULL,
+	[MaximumAmount] decimal(18,4) NULL,
+	[Rate] decimal(18,4) NULL
+)
+GO
+
+CREATE TABLE [PPSRManager] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[PostStatementSecurityRole] int NULL,
+	[SecuredPartyName] varchar(100) NULL,
+	[SecuredPartyOrganisationNo] varchar(50) NULL,
+	[CollateralType] varchar(50) NULL,
+	[CollateralDescription] varchar(1000) NULL,
+	[TermYears] int NULL,
+	[RegisterFolder] varchar(255) NULL
+)
+GO
+
+CREATE TABLE [PPSRFinanceStatement] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Entity] int NULL,
+	[SecuredPartyName] varchar(100) NULL,
+	[CollateralType] varchar(50) NULL,
+	[CollateralDescription] varchar(1000) NULL,
+	[TermYears] int NULL,
+	[CreatedDateTime] datetime NULL,
+	[CreatedByStaff] int NULL,
+	[ActionRequired] varchar(50) NULL,
+	[PostedDateTime] datetime NULL,
+	[FinanceStatementId] varchar(50) NULL,
+	[FinanceStatementPin] varchar(50) NULL,
+	[StartDate] datetime NULL,
+	[ExpiryDate] datetime NULL,
+	[PPSRErrorMessage] varchar(1000) NULL
+)
+GO
+
+CREATE TABLE [PPSRDebtor] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[PPSRFinanceStatement] int NULL,
+	[Entity] int NULL,
+	[DebtorName] varchar(100) NULL,
+	[DebtorOrganisationNo] varchar(50) NULL,
+	[DebtorPin] varchar(50) NULL
+)
+GO
+
+CREATE TABLE [PPSRVehicleSearch] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Communication] int NULL,
+	[RegistrationPlate] varchar(20) NULL,
+	[VIN] varchar(50) NULL,
+	[SearchDateTime] datetime NULL,
+	[ResultText] varchar(1000) NULL
+)
+GO
+CREATE TABLE [GarleRix] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Code] varchar(50) NULL,
+	[Description] varchar(255) NULL,
+	[FullDescription] varchar(255) NULL,
+	[Brand] varchar(100) NULL,
+	[ManufactureMarking] varchar(100) NULL,
+	[UnitDescription] varchar(100) NULL,
+	[Barcode] varchar(100) NULL,
+	[StandardisedCode] varchar(100) NULL,
+	[ReplacementAlternateCode] varchar(100) NULL,
+	[ReplacementDescription] varchar(255) NULL,
+	[PointOfSaleNotes] varchar(max) NULL,
+	[SupplierDeclarationOfConformityURL] varchar(max) NULL,
+	[NationalSupplier] int NULL,
+	[GarleRixGroup] int NULL,
+	[GarleRixDiscountGroup] int NULL,
+	[Price] decimal(18,4) NULL,
+	[BuyPrice] decimal(18,4) NULL,
+	[DiscountPercent] decimal(18,4) NULL,
+	[IsBuyPriceOnly] bit NOT NULL DEFAULT 0,
+	[ObsoleteDate] datetime NULL,
+	[LastSignificantChangeDateTime] datetime NULL
+)
+GO
+
+CREATE TABLE [GarleRixCategory] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Code] varchar(50) NULL,
+	[Description] varchar(255) NULL
+)
+GO
+
+CREATE TABLE [GarleRixGroup] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Code] varchar(50) NULL,
+	[Description] varchar(255) NULL,
+	[GarleRixCategory] int NULL
+)
+GO
+
+CREATE TABLE [GarleRixDiscountGroup] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Code] varchar(50) NULL,
+	[Description] varchar(255) NULL,
+	[LowDiscountPercent] decimal(18,4) NULL,
+	[HighDiscountPercent] decimal(18,4) NULL,
+	[MeanDiscountPercent] decimal(18,4) NULL,
+	[ModeDiscountPercent] decimal(18,4) NULL
+)
+GO
+

@@ -21,7 +21,8 @@ namespace Veldazo
 		}
 
 		/// <summary>
-		/// The columns of a DR class: each public read-write property of its own, the Oid first.
+		/// The columns of a DR class: each public read-write property of its own, the Oid first (an enum
+		/// property is an int column).
 		/// </summary>
 		public static DBColumnDefinition[] From(Type drType)
 		{

@@ -1703,6 +1703,7 @@ CREATE TABLE [ReceivableManager] (
 	[ResetWebUserSecurityRole] int NULL,
 	[SalesOrderReportSecurityRole] int NULL,
 	[SalesQuoteReportSecurityRole] int NULL,
+	[SmallBalanceWriteOffSecurityRole] int NULL,
 	[ViewSecurityRole] int NULL,
 	[AccountTypeGroup] int NULL,
 	[InterCompanyNonStockItem] int NULL,

@@ -161,9 +161,9 @@ INSERT INTO [ReceivableManager] ([MonthEndingDate], [ReceivableAccountSelectionA
 	[ReceivableContractGroupReportSecurityRole], [ReceivableContractReportSecurityRole],
 	[ReceivableContractSummaryReportSecurityRole], [ReceivableOverdueAccountReportSecurityRole],
 	[ReceivableStockConfidentialReportSecurityRole], [ReceivableStockReportSecurityRole],
-	[SalesOrderReportSecurityRole], [SalesQuoteReportSecurityRole], [MarginSecurityRole])
+	[SalesOrderReportSecurityRole], [SalesQuoteReportSecurityRole], [MarginSecurityRole], [SmallBalanceWriteOffSecurityRole])
 VALUES ('2026-11-30', 1,
-	1001, 1002, 1002, 1002, 1002, 1002, 1002, 1002, 1002, 1003, 1003, 1003, 1003, 1004, 1004, 1004, 1004, 1005, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1007)
+	1001, 1002, 1002, 1002, 1002, 1002, 1002, 1002, 1002, 1003, 1003, 1003, 1003, 1004, 1004, 1004, 1004, 1005, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1007, 1004)
 GO
 
 -- == Last: the start user holds every security role above ==

@@ -153,8 +153,8 @@ namespace Veldazo
 			InitializeComponent();
             if (this.DesignMode == false)
             {
-                Veldazo.Services.ReceivableService receivableService = ClientApplicationManager.Instance.Factory.GetReceivableService();
-                Veldazo.Services.ReceivableManagerDR receivableManagerDR = receivableService.GetReceivableManagerDR();
+                Veldazo.ReceivableService receivableService = ClientApplicationManager.Instance.Factory.GetReceivableService();
+                Veldazo.ReceivableManagerDR receivableManagerDR = receivableService.GetReceivableManagerDR();
                 ClientApplicationManager.Instance.CheckUserContainsSecurityRole(receivableManagerDR.SmallBalanceWriteOffSecurityRole);
             }
 		}
@@ -193,7 +193,7 @@ namespace Veldazo
                     throw new Exception("General ledger account must be entered");
                 }
                 baseListBox1.DisplayProgressInListBox("Loading Receivable Accounts to write off");
-                Veldazo.Services.CommonService commonService = ClientApplicationManager.Instance.Factory.GetCommonService();
+                Veldazo.CommonService commonService = ClientApplicationManager.Instance.Factory.GetCommonService();
                 // With a negative amount the lower bound exceeds the upper, so no rows match; with
                 // 0 nothing matches either. Example: 2.50 selects balances above -2.50 and below
                 // 2.50, excluding 0.
@@ -204,8 +204,8 @@ namespace Veldazo
                 sql += " WHERE Account.Balance > " + (-amount).ToString(CultureInfo.InvariantCulture);
                 sql += " AND Account.Balance < " + amount.ToString(CultureInfo.InvariantCulture);
                 sql += " And Account.Balance <> 0";
-                Veldazo.Services.ReceivableService receivableService = ClientApplicationManager.Instance.Factory.GetReceivableService();
-                Veldazo.Services.ReceivableManagerDR receivableManagerDR = receivableService.GetReceivableManagerDR();
+                Veldazo.ReceivableService receivableService = ClientApplicationManager.Instance.Factory.GetReceivableService();
+                Veldazo.ReceivableManagerDR receivableManagerDR = receivableService.GetReceivableManagerDR();
                 DataTable data = commonService.GetDataTableFromSql(sql);
                 baseListBox1.DisplayProgressInListBox( "Loaded " + data.Rows.Count.ToString() + " Receivable Accounts to write off");
                 int count = 0;

@@ -50,6 +50,7 @@ namespace Veldazo
 		public int ResetWebUserSecurityRole { get { return this.GetInt("ResetWebUserSecurityRole"); } set { this.SetValue("ResetWebUserSecurityRole", value); } }
 		public int SalesOrderReportSecurityRole { get { return this.GetInt("SalesOrderReportSecurityRole"); } set { this.SetValue("SalesOrderReportSecurityRole", value); } }
 		public int SalesQuoteReportSecurityRole { get { return this.GetInt("SalesQuoteReportSecurityRole"); } set { this.SetValue("SalesQuoteReportSecurityRole", value); } }
+		public int SmallBalanceWriteOffSecurityRole { get { return this.GetInt("SmallBalanceWriteOffSecurityRole"); } set { this.SetValue("SmallBalanceWriteOffSecurityRole", value); } }
 		public int ViewSecurityRole { get { return this.GetInt("ViewSecurityRole"); } set { this.SetValue("ViewSecurityRole", value); } }
 		public int AccountTypeGroup { get { return this.GetInt("AccountTypeGroup"); } set { this.SetValue("AccountTypeGroup", value); } }
 		public int InterCompanyNonStockItem { get { return this.GetInt("InterCompanyNonStockItem"); } set { this.SetValue("InterCompanyNonStockItem", value); } }

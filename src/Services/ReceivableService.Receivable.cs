@@ -153,20 +153,17 @@ namespace Veldazo
 		#region ReceivableAccount
 
 		/// <summary>
-		/// The account: its ReceivableAccount row, with its Account row when withAccount, the
-		/// SecurityCrud table when withSecurity, and its delivery addresses when withChildren.
+		/// The account: its ReceivableAccount and Account rows, with the SecurityCrud table when
+		/// withSecurity and its delivery addresses when withChildren (withDetails asks for nothing more).
 		/// </summary>
-		public DataSet GetReceivableAccountDataSet(bool withAccount, int oid, bool withSecurity, bool withChildren)
+		public DataSet GetReceivableAccountDataSet(bool withSecurity, int oid, bool withDetails, bool withChildren)
 		{
 			DataSet dataSet = this.GetRecordDataSet("ReceivableAccount", oid);
 			if (dataSet.Tables[0].Rows.Count == 0)
 			{
 				throw new Exception("Receivable account " + oid + " not found");
 			}
-			if (withAccount)
-			{
-				this.AddRecordTable(dataSet, "Account", "Oid", oid);
-			}
+			this.AddRecordTable(dataSet, "Account", "Oid", oid);
 			if (withChildren)
 			{
 				DataTable addresses = this.AddRecordTable(dataSet, "ReceivableAccountDeliveryAddress", "ReceivableAccount", oid);
@@ -543,6 +540,475 @@ namespace Veldazo
 				}
 			}
 			return this.SaveRecords(dataSet, "ReceivableRecurringInvoice");
+		}
+
+		#endregion
+
+		#region Work in one transaction
+
+		/// <summary>
+		/// Runs several statements on one connection in one transaction; Commit keeps them.
+		/// </summary>
+		protected class ReceivableWork : IDisposable
+		{
+			private DbConnection connection;
+			private DbTransaction transaction;
+
+			public ReceivableWork(DbConnection connection)
+			{
+				this.connection = connection;
+				this.transaction = connection.BeginTransaction();
+			}
+
+			private DbCommand Command(string sql, object[] values)
+			{
+				DbCommand command = this.connection.CreateCommand();
+				command.Transaction = this.transaction;
+				command.CommandText = sql;
+				for (int i = 0; i < values.Length; i++)
+				{
+					DbParameter parameter = command.CreateParameter();
+					parameter.ParameterName = "@p" + i;
+					object value = values[i];
+					parameter.Value = value == null || (value is DateTime && (DateTime)value == DateTime.MinValue) ? DBNull.Value : value;
+					command.Parameters.Add(parameter);
+				}
+				return command;
+			}
+
+			public int Execute(string sql, params object[] values)
+			{
+				return this.Command(sql, values).ExecuteNonQuery();
+			}
+
+			public object Scalar(string sql, params object[] values)
+			{
+				return this.Command(sql, values).ExecuteScalar();
+			}
+
+			/// <summary>
+			/// Inserts a row of the named columns and gives its new Oid.
+			/// </summary>
+			public int Insert(string tableName, Dictionary<string, object> columns)
+			{
+				List<string> names = new List<string>();
+				List<string> parameters = new List<string>();
+				List<object> values = new List<object>();
+				foreach (KeyValuePair<string, object> column in columns)
+				{
+					names.Add("[" + column.Key + "]");
+					parameters.Add("@p" + values.Count);
+					values.Add(column.Value);
+				}
+				return Convert.ToInt32(this.Scalar("INSERT INTO [" + tableName + "] (" + string.Join(", ", names.ToArray()) + ") VALUES ("
+					+ string.Join(", ", parameters.ToArray()) + "); SELECT CAST(SCOPE_IDENTITY() AS int)", values.ToArray()));
+			}
+
+			public void Commit()
+			{
+				this.transaction.Commit();
+			}
+
+			public void Dispose()
+			{
+				this.transaction.Dispose();
+				this.connection.Dispose();
+			}
+		}
+
+		protected ReceivableWork BeginWork()
+		{
+			return new ReceivableWork(this.OpenConnection());
+		}
+
+		private static decimal Dec(object value)
+		{
+			return value == null || value == DBNull.Value ? 0m : Convert.ToDecimal(value);
+		}
+
+		private static int Int(object value)
+		{
+			return value == null || value == DBNull.Value ? 0 : Convert.ToInt32(value);
+		}
+
+		private static DateTime MonthEnd(DateTime date)
+		{
+			return new DateTime(date.Year, date.Month, 1).AddMonths(1).AddDays(-1);
+		}
+
+		/// <summary>
+		/// The date one period of the frequency after the date (a month end stays a month end).
+		/// </summary>
+		internal static DateTime NextDate(DateTime date, enumFrequency frequency)
+		{
+			int months = 0;
+			switch (frequency)
+			{
+				case enumFrequency.Weekly: return date.AddDays(7);
+				case enumFrequency.Fortnightly: return date.AddDays(14);
+				case enumFrequency.TwoMonthly: months = 2; break;
+				case enumFrequency.Quarterly: months = 3; break;
+				case enumFrequency.SixMonthly: months = 6; break;
+				case enumFrequency.Annually: months = 12; break;
+				default: months = 1; break;
+			}
+			return date == MonthEnd(date) ? MonthEnd(date.AddDays(1).AddMonths(months - 1)) : date.AddMonths(months);
+		}
+
+		/// <summary>
+		/// When an invoice of the date falls due under the payment terms.
+		/// </summary>
+		internal static DateTime DueDate(DateTime invoiceDate, enumReceivableAccountPaymentTerms terms)
+		{
+			DateTime nextMonth = new DateTime(invoiceDate.Year, invoiceDate.Month, 1).AddMonths(1);
+			switch (terms)
+			{
+				case enumReceivableAccountPaymentTerms.SevenDays: return invoiceDate.AddDays(7);
+				case enumReceivableAccountPaymentTerms.EndOfThisMonth:
+				case enumReceivableAccountPaymentTerms.OfMonth: return MonthEnd(invoiceDate);
+				case enumReceivableAccountPaymentTerms.TwentiethNextMonth: return nextMonth.AddDays(19);
+				case enumReceivableAccountPaymentTerms.OnInvoice: return invoiceDate;
+				case enumReceivableAccountPaymentTerms.TwentiethSecondMonthFollowing: return nextMonth.AddMonths(1).AddDays(19);
+				default: return MonthEnd(nextMonth);
+			}
+		}
+
+		/// <summary>
+		/// The first active transaction type of the main ledger with the analysis (an invoice is a
+		/// debit, a write-off a journal).
+		/// </summary>
+		private int GetAccountTransactionType(enumAccountTransactionAnalysis analysis)
+		{
+			object oid = this.GetScalar("SELECT TOP 1 Oid FROM AccountTransactionType WHERE Active = 1 AND ISNULL(Ledger, 0) = 0 AND Analysis = @p0 ORDER BY Oid", (int)analysis);
+			if (oid == null || oid == DBNull.Value)
+			{
+				throw new Exception("No active account transaction type has the analysis " + analysis);
+			}
+			return Convert.ToInt32(oid);
+		}
+
+		/// <summary>
+		/// The tax rate (percent) of the tax, 0 when there is none.
+		/// </summary>
+		private decimal GetTaxRate(int taxOid)
+		{
+			return taxOid == 0 ? 0m : Dec(this.GetScalar("SELECT TaxRate1 FROM V7Tax WHERE Oid = @p0", taxOid));
+		}
+
+		/// <summary>
+		/// The tax an account's invoices carry: its trade tax, else its account type's default tax.
+		/// </summary>
+		private int GetAccountTax(int receivableAccountOid)
+		{
+			return Int(this.GetScalar("SELECT COALESCE(RA.TradeTax, AT.DefaultTax) FROM ReceivableAccount RA INNER JOIN Account A ON A.Oid = RA.Oid " +
+				"LEFT OUTER JOIN AccountType AT ON AT.Oid = A.AccountType WHERE RA.Oid = @p0", receivableAccountOid));
+		}
+
+		#endregion
+
+		#region Month end
+
+		/// <summary>
+		/// Makes inactive the active receivable accounts with a nil balance that have had no sale or
+		/// payment for a year (and were opened over a year ago); gives how many.
+		/// </summary>
+		public int InactivateDormantAccounts()
+		{
+			CheckRole(this.GetReceivableManagerDR().CloseMonthSecurityRole);
+			DateTime yearAgo = DateTime.Today.AddYears(-1);
+			return this.ExecuteSql("UPDATE Account SET Active = 0, ClosedDate = @p1 WHERE Oid IN (SELECT Oid FROM ReceivableAccount) AND Active = 1 " +
+				"AND ISNULL(Balance, 0) = 0 AND (OpenedDate IS NULL OR OpenedDate < @p0) " +
+				"AND (LastPrimaryInitiatorTransactionDate IS NULL OR LastPrimaryInitiatorTransactionDate < @p0) " +
+				"AND (LastSettlorTransactionDate IS NULL OR LastSettlorTransactionDate < @p0) " +
+				"AND NOT EXISTS (SELECT 1 FROM AccountTransaction WHERE AccountTransaction.Account = Account.Oid AND AccountTransaction.TransactionDate >= @p0)",
+				yearAgo, DateTime.Today);
+		}
+
+		/// <summary>
+		/// Brings the account's balances, ageing and month totals up to date for the month that
+		/// opens.
+		/// </summary>
+		public void ReceivableAccountSetAccountMonthEOMDetails(int receivableAccountOid, DateTime openingDate)
+		{
+			ClientApplicationManager.Instance.Factory.GetAccountService().CalculateAndSaveAccountMonthTotals(receivableAccountOid);
+		}
+
+		/// <summary>
+		/// Posts the account's reward points for the month: one point a whole dollar of the month's
+		/// invoices less credits, to the points ledger, once a month, for accounts that earn points.
+		/// </summary>
+		public void ReceivableAccountCalculatePointsAndPost(int receivableAccountOid, DateTime monthEndDate)
+		{
+			DataTable account = this.GetDataTableFromSql("SELECT PointsType FROM Account WHERE Oid = @p0", receivableAccountOid);
+			if (account.Rows.Count == 0 || Int(account.Rows[0]["PointsType"]) == 0)
+			{
+				return;
+			}
+			DataTable month = this.GetDataTableFromSql("SELECT ChangeAnalysis1, ChangeAnalysis2 FROM AccountMonth WHERE Account = @p0 AND GLMonthEndDate = @p1",
+				receivableAccountOid, monthEndDate.Date);
+			if (month.Rows.Count == 0)
+			{
+				return;
+			}
+			decimal points = Math.Floor(Dec(month.Rows[0]["ChangeAnalysis1"]) + Dec(month.Rows[0]["ChangeAnalysis2"]));
+			string reference = "PTS" + monthEndDate.ToString("yyyyMM");
+			using (ReceivableWork work = this.BeginWork())
+			{
+				if (points == 0 || Int(work.Scalar("SELECT COUNT(*) FROM AccountTransaction WHERE Account = @p0 AND Ledger = @p1 AND OurReference = @p2",
+					receivableAccountOid, (int)enumAccountTransactionLedger.Points, reference)) > 0)
+				{
+					return;
+				}
+				Dictionary<string, object> row = new Dictionary<string, object>();
+				row["Account"] = receivableAccountOid;
+				row["TransactionDate"] = monthEndDate.Date;
+				row["DueDate"] = monthEndDate.Date;
+				row["EnteredDateTime"] = DateTime.Now;
+				row["EnteredUser"] = ClientApplicationManager.Instance.UserOid;
+				row["OurReference"] = reference;
+				row["Description"] = "Points for " + monthEndDate.ToString("MMM yyyy");
+				row["Amount"] = points;
+				row["LocalCurrencyAmount"] = points;
+				row["UnallocatedAmount"] = 0m;
+				row["AllocatedAmount"] = 0m;
+				row["Ledger"] = (int)enumAccountTransactionLedger.Points;
+				work.Insert("AccountTransaction", row);
+				work.Commit();
+			}
+			ClientApplicationManager.Instance.Factory.GetAccountService().CalculateAndSaveAccountMonthTotals(receivableAccountOid);
+		}
+
+		/// <summary>
+		/// Writes the account's balance off to the general ledger account with a journal of the
+		/// opposite amount, allocated against what it clears.
+		/// </summary>
+		public void ReceivableAccountWriteOffSmallBalance(int receivableAccountOid, int generalLedgerAccountOid)
+		{
+			CheckRole(this.GetReceivableManagerDR().SmallBalanceWriteOffSecurityRole);
+			decimal balance = Dec(this.GetScalar("SELECT Balance FROM Account WHERE Oid = @p0", receivableAccountOid));
+			if (balance == 0)
+			{
+				throw new Exception("The account has no balance to write off");
+			}
+			AccountService accountService = ClientApplicationManager.Instance.Factory.GetAccountService();
+			accountService.CreateSimpleAccountTransaction(receivableAccountOid, this.GetAccountTransactionType(enumAccountTransactionAnalysis.Journal),
+				"WRITEOFF", "", "Small balance written off", DateTime.Today, DateTime.Today, generalLedgerAccountOid, 0, 0, -balance, 0, 0, 0, 0);
+			accountService.AutoAllocateTransactionsForAccount(receivableAccountOid, true, false);
+		}
+
+		#endregion
+
+		#region Invoices
+
+		/// <summary>
+		/// Creates the sundry invoice a recurring invoice is due for: the account transaction, the
+		/// invoice and its line, then moves the recurring invoice to its next date and counts down
+		/// its remaining payments.
+		/// </summary>
+		public int ReceivableInvoiceCreateSundryInvoiceFromRecurringInvoice(int receivableRecurringInvoiceOid)
+		{
+			CheckRole(this.GetReceivableManagerDR().AccountCreateInvoiceSecurityRole);
+			DataSet recurringSet = this.GetReceivableRecurringInvoiceDataSet(receivableRecurringInvoiceOid);
+			if (recurringSet.Tables[0].Rows.Count == 0)
+			{
+				throw new Exception("Recurring invoice " + receivableRecurringInvoiceOid + " not found");
+			}
+			ReceivableRecurringInvoiceDR recurring = new ReceivableRecurringInvoiceDR(recurringSet.Tables[0].Rows[0]);
+			if (recurring.RemainingPayments <= 0)
+			{
+				throw new Exception("Recurring invoice " + recurring.Reference + " has no payments remaining");
+			}
+			DataSet accountSet = this.GetReceivableAccountDataSet(false, recurring.ReceivableAccount, false, false);
+			ReceivableAccountDR account = new ReceivableAccountDR(accountSet);
+			DateTime invoiceDate = recurring.NextDate == DateTime.MinValue ? DateTime.Today : recurring.NextDate.Date;
+			int taxOid = this.GetAccountTax(recurring.ReceivableAccount);
+			decimal excluding = Math.Round(recurring.Quantity * recurring.Price, 2);
+			decimal tax = Math.Round(excluding * this.GetTaxRate(taxOid) / 100m, 2);
+			int transactionOid = ClientApplicationManager.Instance.Factory.GetAccountService().CreateSimpleAccountTransaction(recurring.ReceivableAccount,
+				this.GetAccountTransactionType(enumAccountTransactionAnalysis.Debit), recurring.Reference, recurring.Reference, recurring.Description,
+				invoiceDate, DueDate(invoiceDate, account.PaymentTerms), recurring.GeneralLedgerAccount, recurring.Branch, recurring.Department,
+				excluding + tax, taxOid, tax, 0, 0);
+			int invoiceOid;
+			using (ReceivableWork work = this.BeginWork())
+			{
+				Dictionary<string, object> invoice = new Dictionary<string, object>();
+				invoice["AccountTransaction"] = transactionOid;
+				invoice["ReceivableAccount"] = recurring.ReceivableAccount;
+				invoice["BillToReceivableAccount"] = account.BillToReceivableAccount == 0 ? recurring.ReceivableAccount : account.BillToReceivableAccount;
+				invoice["Branch"] = recurring.Branch == 0 ? (object)null : recurring.Branch;
+				invoice["Department"] = recurring.Department == 0 ? (object)null : recurring.Department;
+				invoice["Staff"] = ClientApplicationManager.Instance.StaffOid == 0 ? (object)null : ClientApplicationManager.Instance.StaffOid;
+				invoice["ReceivableRecurringInvoice"] = recurring.Oid;
+				invoice["InvoiceDate"] = invoiceDate;
+				invoice["YourReference"] = recurring.Reference;
+				invoice["ClientNotes"] = recurring.ClientNotes;
+				invoice["ExcludingTaxAmount"] = excluding;
+				invoice["TaxAmount"] = tax;
+				invoice["IncludingTaxAmount"] = excluding + tax;
+				invoice["CostAmount"] = 0m;
+				invoiceOid = work.Insert("ReceivableInvoice", invoice);
+				Dictionary<string, object> line = new Dictionary<string, object>();
+				line["ReceivableInvoice"] = invoiceOid;
+				line["Description"] = recurring.Description;
+				line["GeneralLedgerAccount"] = recurring.GeneralLedgerAccount == 0 ? (object)null : recurring.GeneralLedgerAccount;
+				line["Tax"] = taxOid == 0 ? (object)null : taxOid;
+				line["Quantity"] = recurring.Quantity;
+				line["Price"] = recurring.Price;
+				line["DiscountPercent"] = 0m;
+				line["DiscountedPrice"] = recurring.Price;
+				line["ExcludingTaxAmount"] = excluding;
+				line["TaxAmount"] = tax;
+				line["Cost"] = 0m;
+				work.Insert("ReceivableInvoiceLine", line);
+				work.Execute("UPDATE ReceivableRecurringInvoice SET NextDate = @p0, RemainingPayments = @p1 WHERE Oid = @p2",
+					NextDate(invoiceDate, recurring.Frequency), recurring.RemainingPayments - 1, recurring.Oid);
+				work.Commit();
+			}
+			return invoiceOid;
+		}
+
+		/// <summary>
+		/// Marks the invoices delivered now.
+		/// </summary>
+		public void MarkInvoicesAsSent(List<int> receivableInvoiceOids)
+		{
+			foreach (int oid in receivableInvoiceOids)
+			{
+				this.ExecuteSql("UPDATE ReceivableInvoice SET InvoiceDeliveredDateTime = @p0 WHERE Oid = @p1", DateTime.Now, oid);
+			}
+		}
+
+		/// <summary>
+		/// Sends the invoices to the contact point: an e-mail address gets them attached to one
+		/// message (through the SMTP settings of App.config), a PDF folder gets a file of each, a
+		/// printer gets them printed; then marks them sent.
+		/// </summary>
+		public void SendInvoicesAndMarkAsSent(int contactPointOid, List<int> receivableInvoiceOids, string watermarkText)
+		{
+			CheckRole(this.GetReceivableManagerDR().PrintSendInvoiceSecurityRole);
+			DataTable contactPoint = this.GetDataTableFromSql("SELECT * FROM ContactPoint WHERE Oid = @p0", contactPointOid);
+			if (contactPoint.Rows.Count == 0)
+			{
+				throw new Exception("Contact point " + contactPointOid + " not found");
+			}
+			int type = Int(contactPoint.Rows[0]["Type"]);
+			string address = Convert.ToString(contactPoint.Rows[0]["Description"]);
+			Veldazo.Report.ReceivableInvoiceReport report = new Veldazo.Report.ReceivableInvoiceReport();
+			report.Init(receivableInvoiceOids, false, watermarkText);
+			if (type == 4)
+			{
+				System.Net.Mail.MailMessage message = new System.Net.Mail.MailMessage(
+					System.Configuration.ConfigurationManager.AppSettings["EmailFromAddress"] ?? "accounts@localhost", address);
+				message.Subject = "Tax invoices";
+				message.Body = "Please find attached your tax invoices.";
+				message.Attachments.Add(new System.Net.Mail.Attachment(new System.IO.MemoryStream(report.GetPDF()), "Invoices.pdf"));
+				new System.Net.Mail.SmtpClient().Send(message);
+			}
+			else if (type == 10)
+			{
+				System.IO.Directory.CreateDirectory(address);
+				System.IO.File.WriteAllBytes(System.IO.Path.Combine(address, "Invoices " + DateTime.Now.ToString("yyyyMMdd-HHmmss") + ".pdf"), report.GetPDF());
+			}
+			else
+			{
+				report.Print();
+			}
+			this.MarkInvoicesAsSent(receivableInvoiceOids);
+		}
+
+		#endregion
+
+		#region Pricing
+
+		/// <summary>
+		/// The account's price and discount for a stock item on a date: the first contract in force
+		/// that covers the item — the account's own, then its contract groups' — for the item, its
+		/// stock group, its discount group, then its stock category; else the selling price with the
+		/// account's default discount. A contract's price (or cost plus margin) replaces the selling
+		/// price; its discount replaces the default.
+		/// </summary>
+		public ReceivableContractDR ReceivableAccountFindDiscountRateAndPrice(int receivableAccountOid, DateTime date, int stockOid, decimal quantity,
+			out decimal price, out decimal discountPercent, out string pricingReference, out string supplierContractReference)
+		{
+			DataTable stock = this.GetDataTableFromSql("SELECT S.SellingPrice, S.StandardCostPrice, S.StockGroup, SG.StockCategory, " +
+				"COALESCE(S.OverrideDiscountGroup, SG.OverrideDiscountGroup, SC.DiscountGroup) AS DiscountGroup " +
+				"FROM Stock S LEFT OUTER JOIN StockGroup SG ON SG.Oid = S.StockGroup LEFT OUTER JOIN StockCategory SC ON SC.Oid = SG.StockCategory WHERE S.Oid = @p0", stockOid);
+			if (stock.Rows.Count == 0)
+			{
+				throw new Exception("Stock item " + stockOid + " not found");
+			}
+			DataRow item = stock.Rows[0];
+			price = Dec(item["SellingPrice"]);
+			discountPercent = 0m;
+			pricingReference = "";
+			supplierContractReference = "";
+			DataTable account = this.GetDataTableFromSql("SELECT * FROM ReceivableAccount WHERE Oid = @p0", receivableAccountOid);
+			if (account.Rows.Count == 0)
+			{
+				return null;
+			}
+			ReceivableAccountDR accountDR = new ReceivableAccountDR(account.Rows[0]);
+			discountPercent = accountDR.DefaultDiscountPercent;
+			if (accountDR.PricePercentToAdd != 0)
+			{
+				price = Math.Round(price * (100m + accountDR.PricePercentToAdd) / 100m, 2);
+			}
+			List<object> owners = new List<object>();
+			foreach (string column in contractGroupColumns)
+			{
+				if (Int(account.Rows[0][column]) != 0)
+				{
+					owners.Add(Int(account.Rows[0][column]));
+				}
+			}
+			string groups = owners.Count == 0 ? "0" : string.Join(", ", owners.ConvertAll(o => o.ToString()).ToArray());
+			DataTable contracts = this.GetDataTableFromSql("SELECT * FROM ReceivableContract WHERE (ReceivableAccount = @p0 OR ReceivableContractGroup IN (" + groups + ")) " +
+				"AND (EffectiveDate IS NULL OR EffectiveDate <= @p1) AND (ExpiryDate IS NULL OR ExpiryDate >= @p1) " +
+				"AND (ISNULL(MinimumInvoiceQuantity, 0) <= @p2) " +
+				"AND (Stock = @p3 OR StockGroup = @p4 OR DiscountGroup = @p5 OR StockCategory = @p6)",
+				receivableAccountOid, date.Date, quantity, stockOid, Int(item["StockGroup"]), Int(item["DiscountGroup"]), Int(item["StockCategory"]));
+			ReceivableContractDR best = null;
+			int bestRank = int.MaxValue;
+			foreach (DataRow row in contracts.Rows)
+			{
+				ReceivableContractDR contract = new ReceivableContractDR(row);
+				int rank = (contract.ReceivableAccount == receivableAccountOid ? 0 : 10 + owners.IndexOf(contract.ReceivableContractGroup) * 10)
+					+ (contract.Stock == stockOid && stockOid != 0 ? 0 : contract.StockGroup != 0 ? 1 : contract.DiscountGroup != 0 ? 2 : 3);
+				if (rank < bestRank)
+				{
+					best = contract;
+					bestRank = rank;
+				}
+			}
+			if (best != null)
+			{
+				if (best.Price != 0)
+				{
+					price = best.Price;
+				}
+				else if (best.CostPlusMargin != 0)
+				{
+					price = Math.Round(Dec(item["StandardCostPrice"]) * (100m + best.CostPlusMargin) / 100m, 2);
+				}
+				discountPercent = best.DiscountPercent;
+				pricingReference = best.ContractRef;
+				supplierContractReference = best.SupplierContractRef;
+			}
+			return best;
+		}
+
+		/// <summary>
+		/// The same, giving also the kind of contract that priced it and its extra discount (none).
+		/// </summary>
+		public void ReceivableAccountFindDiscountRateAndPrice(int receivableAccountOid, DateTime date, int stockOid, decimal quantity,
+			ref decimal price, ref decimal discountPercent, ref string pricingReference, ref string discountTableType, ref decimal extraDiscountPercent)
+		{
+			string supplierContractReference;
+			ReceivableContractDR contract = this.ReceivableAccountFindDiscountRateAndPrice(receivableAccountOid, date, stockOid, quantity,
+				out price, out discountPercent, out pricingReference, out supplierContractReference);
+			discountTableType = contract == null ? "Default" : contract.Stock != 0 ? "Stock" : contract.StockGroup != 0 ? "StockGroup"
+				: contract.DiscountGroup != 0 ? "DiscountGroup" : "StockCategory";
+			extraDiscountPercent = 0m;
 		}
 
 		#endregion

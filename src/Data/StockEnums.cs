@@ -1,27 +1,6 @@
 namespace Veldazo
 {
 	/// <summary>
-	/// How often something falls due (pay, statements, direct debits, reports) and the step by which
-	/// month and year ends move on. Month, Yearly, DEFAULT and P_INDIVIDUAL are other names the code
-	/// uses for the same steps.
-	/// </summary>
-	public enum enumFrequency
-	{
-		Null = 0,
-		Weekly = 1,
-		Fortnightly = 2,
-		Monthly = 3,
-		TwoMonthly = 4,
-		Quarterly = 5,
-		SixMonthly = 6,
-		Annually = 7,
-		Month = Monthly,
-		Yearly = Annually,
-		DEFAULT = Monthly,
-		P_INDIVIDUAL = Monthly
-	}
-
-	/// <summary>
 	/// Whether a stock item's quantities are kept (0 is full stock control, as the SQL reads it).
 	/// </summary>
 	public enum enumStockControl

@@ -30,6 +30,22 @@ namespace Veldazo
 		D = 3
 	}
 
+	public enum enumFrequency
+	{
+		Null = 0,
+		Weekly = 1,
+		Fortnightly = 2,
+		Monthly = 3,
+		TwoMonthly = 4,
+		Quarterly = 5,
+		SixMonthly = 6,
+		Annually = 7,
+		Month = Monthly,
+		Yearly = Annually,
+		DEFAULT = Monthly,
+		P_INDIVIDUAL = Monthly
+	}
+
 	public enum enumReceivableAccountExportFileFormat
 	{
 		Standard = 0,

@@ -143,7 +143,8 @@ INSERT INTO [SecurityRole] ([Oid], [Code], [Description], [Active]) VALUES
 	(1004, 'RCVINVOICE', 'Receivable invoicing', 1),
 	(1005, 'RCVCLOSE', 'Receivables close month', 1),
 	(1006, 'RCVREPORT', 'Receivable reports', 1),
-	(1007, 'RCVMARGIN', 'Sales margin approval', 1)
+	(1007, 'RCVMARGIN', 'Sales margin approval', 1),
+	(1008, 'TDACCTS', 'Trade desktop account access (web users)', 1)
 SET IDENTITY_INSERT [SecurityRole] OFF
 GO
 

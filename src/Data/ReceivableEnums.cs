@@ -169,4 +169,10 @@ namespace Veldazo
 		KeyProduct = 0,
 		NotKeyProduct = 1
 	}
+
+	public enum enumReceivableAccountStockFileFormat
+	{
+		Standard = 0,
+		FressnapfStyle = 1
+	}
 }

@@ -1012,5 +1012,396 @@ namespace Veldazo
 		}
 
 		#endregion
+
+		#region Contract groups, web users, codes and files
+
+		/// <summary>
+		/// Gives the contract group to every receivable account whose main entity is in the entity
+		/// group (in its first free contract group place) and takes it from the accounts whose
+		/// entity is not; gives the accounts that had no free place.
+		/// </summary>
+		public List<AccountDR> SynchronizeContractEntitiesWithEntityGroup(int userOid, int receivableContractGroupOid, int entityGroupOid, ProgressDelegate progress)
+		{
+			CheckRole(this.GetReceivableManagerDR().AccountContractGroupAmendSecurityRole);
+			if (receivableContractGroupOid == 0 || entityGroupOid == 0)
+			{
+				throw new Exception("Choose both the contract group and the entity group");
+			}
+			List<AccountDR> rejections = new List<AccountDR>();
+			DataTable accounts = this.GetDataTableFromSql("SELECT Account.*, ReceivableAccount." + string.Join(", ReceivableAccount.", contractGroupColumns) +
+				", CASE WHEN Account.MainEntity IN (SELECT Entities FROM EntityGroupEntityGroups_EntityEntities WHERE EntityGroups = @p0) THEN 1 ELSE 0 END AS InEntityGroup " +
+				"FROM ReceivableAccount INNER JOIN Account ON Account.Oid = ReceivableAccount.Oid ORDER BY Account.Code", entityGroupOid);
+			int added = 0, removed = 0;
+			using (ReceivableWork work = this.BeginWork())
+			{
+				foreach (DataRow row in accounts.Rows)
+				{
+					bool member = Int(row["InEntityGroup"]) == 1;
+					string holding = null, free = null;
+					foreach (string column in contractGroupColumns)
+					{
+						if (Int(row[column]) == receivableContractGroupOid && holding == null)
+						{
+							holding = column;
+						}
+						if (Int(row[column]) == 0 && free == null)
+						{
+							free = column;
+						}
+					}
+					if (member && holding == null)
+					{
+						if (free == null)
+						{
+							rejections.Add(new AccountDR(row));
+							continue;
+						}
+						work.Execute("UPDATE ReceivableAccount SET [" + free + "] = @p0 WHERE Oid = @p1", receivableContractGroupOid, row["Oid"]);
+						added++;
+					}
+					else if (!member && holding != null)
+					{
+						work.Execute("UPDATE ReceivableAccount SET [" + holding + "] = NULL WHERE Oid = @p0", row["Oid"]);
+						removed++;
+					}
+				}
+				work.Commit();
+			}
+			if (progress != null)
+			{
+				progress("Contract group given to " + added + " accounts and taken from " + removed);
+			}
+			return rejections;
+		}
+
+		/// <summary>
+		/// Sets up the account's web user: the user of that code (made when new) linked to the
+		/// account, its password and active flag, the trade desktop account role when allowed; and
+		/// the account's trade tax and company name, its entity's tax number and its place in the
+		/// trade entity group.
+		/// </summary>
+		public void ReceivableAccountResetWebUserAccess(int receivableAccountOid, string username, string encryptedPassword, bool allowAccountAccess,
+			bool active, string taxDepartmentNo, int tradeTax, int tradeEntityGroup, string tradeCompanyName)
+		{
+			CheckRole(this.GetReceivableManagerDR().ResetWebUserSecurityRole);
+			if (receivableAccountOid == 0)
+			{
+				throw new Exception("Receivable account not entered");
+			}
+			if (string.IsNullOrEmpty(username))
+			{
+				throw new Exception("Web user code not entered");
+			}
+			int entityOid = Int(this.GetScalar("SELECT MainEntity FROM Account WHERE Oid = @p0", receivableAccountOid));
+			using (ReceivableWork work = this.BeginWork())
+			{
+				int userOid = Int(work.Scalar("SELECT Oid FROM [User] WHERE Code = @p0", username));
+				if (userOid == 0)
+				{
+					Dictionary<string, object> user = new Dictionary<string, object>();
+					user["Code"] = username;
+					user["Description"] = string.IsNullOrEmpty(tradeCompanyName) ? username : tradeCompanyName;
+					user["IsAdmin"] = false;
+					user["Active"] = active;
+					userOid = work.Insert("User", user);
+				}
+				else if (Int(work.Scalar("SELECT COUNT(*) FROM UserXAccount WHERE [User] = @p0 AND Account <> @p1", userOid, receivableAccountOid)) > 0)
+				{
+					throw new Exception("Web user " + username + " belongs to another account");
+				}
+				work.Execute("UPDATE [User] SET [Password] = @p0, Active = @p1 WHERE Oid = @p2", encryptedPassword, active, userOid);
+				if (Int(work.Scalar("SELECT COUNT(*) FROM UserXAccount WHERE [User] = @p0 AND Account = @p1", userOid, receivableAccountOid)) == 0)
+				{
+					Dictionary<string, object> link = new Dictionary<string, object>();
+					link["User"] = userOid;
+					link["Account"] = receivableAccountOid;
+					work.Insert("UserXAccount", link);
+				}
+				int roleOid = Int(work.Scalar("SELECT Oid FROM SecurityRole WHERE Code = 'TDACCTS'"));
+				if (roleOid != 0)
+				{
+					work.Execute("DELETE FROM UserXSecurityRole WHERE [User] = @p0 AND SecurityRole = @p1", userOid, roleOid);
+					if (allowAccountAccess)
+					{
+						Dictionary<string, object> role = new Dictionary<string, object>();
+						role["User"] = userOid;
+						role["SecurityRole"] = roleOid;
+						work.Insert("UserXSecurityRole", role);
+					}
+				}
+				work.Execute("UPDATE ReceivableAccount SET TradeTax = @p0, TradeCompanyName = @p1 WHERE Oid = @p2",
+					tradeTax == 0 ? (object)null : tradeTax, tradeCompanyName, receivableAccountOid);
+				if (entityOid != 0)
+				{
+					work.Execute("UPDATE Entity SET TaxDepartmentNo = @p0 WHERE Oid = @p1", taxDepartmentNo, entityOid);
+					if (tradeEntityGroup != 0 && Int(work.Scalar("SELECT COUNT(*) FROM EntityGroupEntityGroups_EntityEntities WHERE EntityGroups = @p0 AND Entities = @p1",
+						tradeEntityGroup, entityOid)) == 0)
+					{
+						Dictionary<string, object> member = new Dictionary<string, object>();
+						member["EntityGroups"] = tradeEntityGroup;
+						member["Entities"] = entityOid;
+						work.Insert("EntityGroupEntityGroups_EntityEntities", member);
+					}
+				}
+				work.Commit();
+			}
+		}
+
+		/// <summary>
+		/// The next sales quote code: the last quote's code with its number one up (Q00001 first).
+		/// </summary>
+		public string SalesQuoteGetNewCode()
+		{
+			string last = this.GetStringFromSql("SELECT TOP 1 Code FROM SalesQuote ORDER BY Oid DESC");
+			int digits = 0;
+			while (digits < last.Length && char.IsDigit(last[last.Length - 1 - digits]))
+			{
+				digits++;
+			}
+			if (digits == 0)
+			{
+				return "Q00001";
+			}
+			long number = long.Parse(last.Substring(last.Length - digits)) + 1;
+			return last.Substring(0, last.Length - digits) + number.ToString().PadLeft(digits, '0');
+		}
+
+		private static readonly string[] contractCsvColumns = { "StockCode", "StockGroupCode", "DiscountGroupCode", "StockCategoryCode", "ContractRef",
+			"SupplierContractRef", "PricingReference", "Price", "DiscountPercent", "CostPlusMargin", "MarginProtectionClaimPercent", "MinimumInvoiceQuantity",
+			"EffectiveDate", "ExpiryDate" };
+
+		private static string CsvCell(object value)
+		{
+			string text = value is DateTime ? ((DateTime)value).ToString("yyyy-MM-dd") : value is decimal ? ((decimal)value).ToString(System.Globalization.CultureInfo.InvariantCulture) : Convert.ToString(value);
+			return text.IndexOfAny(new char[] { ',', '"', '\n' }) >= 0 ? "\"" + text.Replace("\"", "\"\"") + "\"" : text;
+		}
+
+		/// <summary>
+		/// Writes the account's (or contract group's) contracts to a CSV file, a header line first.
+		/// </summary>
+		public void ReceivableContractExportAsCsv(int receivableAccountOid, int receivableContractGroupOid, ProgressDelegate progress, string pathFilename)
+		{
+			DataTable contracts = this.GetDataTableFromSql("SELECT S.Code AS StockCode, SG.Code AS StockGroupCode, DG.Code AS DiscountGroupCode, SC.Code AS StockCategoryCode, " +
+				"RC.ContractRef, RC.SupplierContractRef, RC.PricingReference, RC.Price, RC.DiscountPercent, RC.CostPlusMargin, RC.MarginProtectionClaimPercent, " +
+				"RC.MinimumInvoiceQuantity, RC.EffectiveDate, RC.ExpiryDate FROM ReceivableContract RC LEFT OUTER JOIN Stock S ON S.Oid = RC.Stock " +
+				"LEFT OUTER JOIN StockGroup SG ON SG.Oid = RC.StockGroup LEFT OUTER JOIN DiscountGroup DG ON DG.Oid = RC.DiscountGroup " +
+				"LEFT OUTER JOIN StockCategory SC ON SC.Oid = RC.StockCategory WHERE (RC.ReceivableAccount = @p0 OR RC.ReceivableContractGroup = @p1) ORDER BY RC.Oid",
+				receivableAccountOid, receivableContractGroupOid);
+			StringBuilder csv = new StringBuilder(string.Join(",", contractCsvColumns) + "\r\n");
+			foreach (DataRow row in contracts.Rows)
+			{
+				List<string> cells = new List<string>();
+				foreach (string column in contractCsvColumns)
+				{
+					cells.Add(CsvCell(row[column]));
+				}
+				csv.Append(string.Join(",", cells.ToArray()) + "\r\n");
+			}
+			System.IO.File.WriteAllText(pathFilename, csv.ToString());
+			if (progress != null)
+			{
+				progress(contracts.Rows.Count + " contracts written to " + pathFilename);
+			}
+		}
+
+		private static List<string> ParseCsvLine(string line)
+		{
+			List<string> cells = new List<string>();
+			StringBuilder cell = new StringBuilder();
+			bool quoted = false;
+			for (int i = 0; i < line.Length; i++)
+			{
+				char c = line[i];
+				if (quoted)
+				{
+					if (c == '"' && i + 1 < line.Length && line[i + 1] == '"') { cell.Append('"'); i++; }
+					else if (c == '"') { quoted = false; }
+					else { cell.Append(c); }
+				}
+				else if (c == '"') { quoted = true; }
+				else if (c == ',') { cells.Add(cell.ToString()); cell.Length = 0; }
+				else { cell.Append(c); }
+			}
+			cells.Add(cell.ToString());
+			return cells;
+		}
+
+		/// <summary>
+		/// Reads a CSV file (a header line naming the columns when hasHeader, else the export's
+		/// columns in order) into a table.
+		/// </summary>
+		private static DataTable ReadCsv(string pathFilename, bool hasHeader)
+		{
+			DataTable table = new DataTable("Csv");
+			string[] lines = System.IO.File.ReadAllLines(pathFilename);
+			int first = 0;
+			List<string> names = hasHeader && lines.Length > 0 ? ParseCsvLine(lines[0]) : new List<string>(contractCsvColumns);
+			if (hasHeader)
+			{
+				first = 1;
+			}
+			foreach (string name in names)
+			{
+				table.Columns.Add(name.Trim(), typeof(string));
+			}
+			for (int i = first; i < lines.Length; i++)
+			{
+				if (lines[i].Trim().Length == 0)
+				{
+					continue;
+				}
+				List<string> cells = ParseCsvLine(lines[i]);
+				DataRow row = table.NewRow();
+				for (int c = 0; c < cells.Count && c < table.Columns.Count; c++)
+				{
+					row[c] = cells[c].Trim();
+				}
+				table.Rows.Add(row);
+			}
+			return table;
+		}
+
+		/// <summary>
+		/// Adds contracts to the account (or contract group) from CSV rows of the export's columns
+		/// (codes looked up); replaceExisting deletes its contracts first. Each refused row is an
+		/// error line of the LLError tables the set holds; the rows taken are saved together.
+		/// </summary>
+		private DataSet AddContractsFromTable(int receivableAccountOid, int receivableContractGroupOid, DataTable csv, bool replaceExisting)
+		{
+			CheckRole(this.GetReceivableManagerDR().ContractMaintenanceSecurityRole);
+			DataSet result = LLErrorDR.ConstructDataSet();
+			DataTable contracts = new DataTable("ReceivableContract");
+			VeldazoDR.AddColumnsToTable(contracts, ReceivableContractDR.DBColumnDefinitions);
+			int line = 0;
+			foreach (DataRow row in csv.Rows)
+			{
+				line++;
+				try
+				{
+					ReceivableContractDR contract = new ReceivableContractDR(contracts.NewRow());
+					contract.ReceivableAccount = receivableAccountOid;
+					contract.ReceivableContractGroup = receivableContractGroupOid;
+					contract.Stock = this.CodeToOid(csv, row, "StockCode", "Stock");
+					contract.StockGroup = this.CodeToOid(csv, row, "StockGroupCode", "StockGroup");
+					contract.DiscountGroup = this.CodeToOid(csv, row, "DiscountGroupCode", "DiscountGroup");
+					contract.StockCategory = this.CodeToOid(csv, row, "StockCategoryCode", "StockCategory");
+					if (contract.Stock == 0 && contract.StockGroup == 0 && contract.DiscountGroup == 0 && contract.StockCategory == 0)
+					{
+						throw new Exception("names no stock item, stock group, discount group or stock category");
+					}
+					contract.ContractRef = Cell(csv, row, "ContractRef");
+					contract.SupplierContractRef = Cell(csv, row, "SupplierContractRef");
+					contract.PricingReference = Cell(csv, row, "PricingReference");
+					contract.Price = CellDecimal(csv, row, "Price");
+					contract.DiscountPercent = CellDecimal(csv, row, "DiscountPercent");
+					contract.CostPlusMargin = CellDecimal(csv, row, "CostPlusMargin");
+					contract.MarginProtectionClaimPercent = CellDecimal(csv, row, "MarginProtectionClaimPercent");
+					contract.MinimumInvoiceQuantity = CellDecimal(csv, row, "MinimumInvoiceQuantity");
+					contract.EffectiveDate = Cell(csv, row, "EffectiveDate") == "" ? DateTime.MinValue : DateTime.Parse(Cell(csv, row, "EffectiveDate"), System.Globalization.CultureInfo.InvariantCulture);
+					contract.ExpiryDate = Cell(csv, row, "ExpiryDate") == "" ? DateTime.MinValue : DateTime.Parse(Cell(csv, row, "ExpiryDate"), System.Globalization.CultureInfo.InvariantCulture);
+					contracts.Rows.Add(contract.Row);
+				}
+				catch (Exception exception)
+				{
+					LLErrorDR.AddErrorLine(result, "Line " + line + ": " + exception.Message);
+				}
+			}
+			if (replaceExisting)
+			{
+				this.ExecuteSql("DELETE FROM ReceivableContract WHERE (ReceivableAccount = @p0 AND @p0 <> 0) OR (ReceivableContractGroup = @p1 AND @p1 <> 0)",
+					receivableAccountOid, receivableContractGroupOid);
+			}
+			DataSet save = new DataSet();
+			save.Tables.Add(contracts);
+			this.SaveRecords(save, "ReceivableContract");
+			save.Tables.Remove(contracts);
+			result.Tables.Add(contracts);
+			return result;
+		}
+
+		private static string Cell(DataTable csv, DataRow row, string column)
+		{
+			return csv.Columns.Contains(column) ? Convert.ToString(row[column]).Trim() : "";
+		}
+
+		private static decimal CellDecimal(DataTable csv, DataRow row, string column)
+		{
+			string text = Cell(csv, row, column).TrimEnd('%');
+			return text == "" ? 0m : decimal.Parse(text, System.Globalization.CultureInfo.InvariantCulture);
+		}
+
+		private int CodeToOid(DataTable csv, DataRow row, string column, string table)
+		{
+			string code = Cell(csv, row, column);
+			if (code == "")
+			{
+				return 0;
+			}
+			int oid = Int(this.GetScalar("SELECT Oid FROM [" + table + "] WHERE Code = @p0", code));
+			if (oid == 0)
+			{
+				throw new Exception(table + " " + code + " not found");
+			}
+			return oid;
+		}
+
+		/// <summary>
+		/// Loads contracts into the account (or contract group) from a CSV file of the export's
+		/// columns.
+		/// </summary>
+		public DataSet ReceivableContractImportFromCsv(string pathFilename, bool hasHeader, int receivableAccountOid, int receivableContractGroupOid,
+			bool replaceExisting, ProgressDelegate progress)
+		{
+			DataSet result = this.AddContractsFromTable(receivableAccountOid, receivableContractGroupOid, ReadCsv(pathFilename, hasHeader), replaceExisting);
+			if (LLErrorDR.DataSetContainsErrors(result))
+			{
+				throw new Exception(result.Tables["LLErrorLine"].Rows.Count + " lines refused, first: " + new LLErrorLineDR(result.Tables["LLErrorLine"].Rows[0]).Message);
+			}
+			if (progress != null)
+			{
+				progress(result.Tables["ReceivableContract"].Rows.Count + " contracts loaded");
+			}
+			return result;
+		}
+
+		/// <summary>
+		/// Loads contracts into the account from the rows of a CSV file already read; gives the
+		/// contracts taken and the error lines of the rows refused.
+		/// </summary>
+		public DataSet LoadReceivableContractForReceivableAccount(int receivableAccountOid, DataTable csvData)
+		{
+			return this.AddContractsFromTable(receivableAccountOid, 0, csvData, false);
+		}
+
+		/// <summary>
+		/// The stock file for the account: each stock item (all, those under its contracts, or those
+		/// it has bought) with its code, the account's code for it, description, price and discount,
+		/// as XML.
+		/// </summary>
+		public string GetReceivableAccountStockFileDetails(int receivableAccountOid, enumStockFileExportSelection selection, enumReceivableAccountStockFileFormat format)
+		{
+			string where = selection == enumStockFileExportSelection.ContractOnly
+				? " WHERE S.Oid IN (SELECT Stock FROM ReceivableContract WHERE ReceivableAccount = @p0) OR S.StockGroup IN (SELECT StockGroup FROM ReceivableContract WHERE ReceivableAccount = @p0)"
+				: selection == enumStockFileExportSelection.BoughtOnly
+				? " WHERE S.Oid IN (SELECT RIL.Stock FROM ReceivableInvoiceLine RIL INNER JOIN ReceivableInvoice RI ON RI.Oid = RIL.ReceivableInvoice WHERE RI.ReceivableAccount = @p0)"
+				: " WHERE @p0 = @p0";
+			DataTable stock = this.GetDataTableFromSql("SELECT S.Oid, S.Code, S.FullDescription, RS.ClientCode FROM Stock S " +
+				"LEFT OUTER JOIN ReceivableStock RS ON RS.Stock = S.Oid AND RS.ReceivableAccount = @p0" + where + " ORDER BY S.Code", receivableAccountOid);
+			StringBuilder xml = new StringBuilder("<?xml version=\"1.0\" encoding=\"utf-8\"?>\r\n<StockFile format=\"" + format + "\" account=\"" + receivableAccountOid + "\">\r\n");
+			foreach (DataRow row in stock.Rows)
+			{
+				decimal price, discount;
+				string pricingReference, supplierReference;
+				this.ReceivableAccountFindDiscountRateAndPrice(receivableAccountOid, DateTime.Today, Int(row["Oid"]), 1, out price, out discount, out pricingReference, out supplierReference);
+				xml.Append("  <Item code=\"" + System.Security.SecurityElement.Escape(Convert.ToString(row["Code"])) + "\" clientCode=\""
+					+ System.Security.SecurityElement.Escape(Convert.ToString(row["ClientCode"])) + "\" description=\""
+					+ System.Security.SecurityElement.Escape(Convert.ToString(row["FullDescription"])) + "\" price=\""
+					+ price.ToString(System.Globalization.CultureInfo.InvariantCulture) + "\" discountPercent=\""
+					+ discount.ToString(System.Globalization.CultureInfo.InvariantCulture) + "\" />\r\n");
+			}
+			return xml.Append("</StockFile>\r\n").ToString();
+		}
+
+		#endregion
 	}
 }

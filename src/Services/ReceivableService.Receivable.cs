@@ -1403,5 +1403,77 @@ namespace Veldazo
 		}
 
 		#endregion
+
+		#region Job costing
+
+		/// <summary>
+		/// The job: its JobCosting row, its lines and its purchase orders.
+		/// </summary>
+		public DataSet GetJobCostingDataSet(int oid)
+		{
+			DataSet dataSet = this.GetRecordDataSet("JobCosting", oid);
+			JobCostingLineDR.AddNonDBColumnsToTable(this.AddRecordTable(dataSet, "JobCostingLine", "JobCosting", oid));
+			JobCostingPurchaseOrderDR.AddNonDBColumnsToTable(this.AddRecordTable(dataSet, "JobCostingPurchaseOrder", "JobCosting", oid));
+			return dataSet;
+		}
+
+		/// <summary>
+		/// Saves the job, then its lines and purchase orders (a new one takes the job's Oid).
+		/// </summary>
+		public DataSet SetJobCostingDataSet(DataSet dataSet)
+		{
+			this.SaveRecords(dataSet, "JobCosting");
+			int oid = new JobCostingDR(dataSet.Tables["JobCosting"].Rows[0]).Oid;
+			foreach (string child in new string[] { "JobCostingLine", "JobCostingPurchaseOrder" })
+			{
+				if (!dataSet.Tables.Contains(child))
+				{
+					continue;
+				}
+				foreach (DataRow row in dataSet.Tables[child].Rows)
+				{
+					if (row.RowState != DataRowState.Deleted && Int(row["JobCosting"]) == 0)
+					{
+						row["JobCosting"] = oid;
+					}
+				}
+				this.SaveRecords(dataSet, child);
+			}
+			return dataSet;
+		}
+
+		public void DeleteJobCosting(int oid)
+		{
+			if (Int(this.GetScalar("SELECT ReceivableInvoice FROM JobCosting WHERE Oid = @p0", oid)) != 0)
+			{
+				throw new Exception("The job has been invoiced");
+			}
+			using (ReceivableWork work = this.BeginWork())
+			{
+				work.Execute("DELETE FROM JobCostingLine WHERE JobCosting = @p0", oid);
+				work.Execute("DELETE FROM JobCostingPurchaseOrder WHERE JobCosting = @p0", oid);
+				work.Execute("DELETE FROM JobCosting WHERE Oid = @p0", oid);
+				work.Commit();
+			}
+		}
+
+		/// <summary>
+		/// The next job code: JC and one more than the highest number in use.
+		/// </summary>
+		public string JobCostingGetNewCode()
+		{
+			int highest = 0;
+			foreach (DataRow row in this.GetDataTableFromSql("SELECT Code FROM JobCosting WHERE Code LIKE 'JC%'").Rows)
+			{
+				int number;
+				if (int.TryParse(Convert.ToString(row["Code"]).Substring(2), out number) && number > highest)
+				{
+					highest = number;
+				}
+			}
+			return "JC" + (highest + 1).ToString("00000");
+		}
+
+		#endregion
 	}
 }

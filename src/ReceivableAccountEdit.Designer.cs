@@ -2,10 +2,6 @@ namespace Veldazo
 {
     partial class ReceivableAccountEdit
     {
-        /// <summary> 
-        /// Required designer variable.
-        /// </summary>
-        private System.ComponentModel.IContainer components = null;
 
         #region Component Designer generated code
 

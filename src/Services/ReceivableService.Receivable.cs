@@ -938,10 +938,38 @@ namespace Veldazo
 				throw new Exception("Stock item " + stockOid + " not found");
 			}
 			DataRow item = stock.Rows[0];
-			price = Dec(item["SellingPrice"]);
+			decimal costPlusMarginPercent, marginProtectionClaimPercent;
+			return this.FindContractPrice(receivableAccountOid, date, quantity, stockOid, Int(item["StockGroup"]), Int(item["DiscountGroup"]), Int(item["StockCategory"]),
+				Dec(item["SellingPrice"]), Dec(item["StandardCostPrice"]), out price, out discountPercent, out pricingReference, out supplierContractReference,
+				out costPlusMarginPercent, out marginProtectionClaimPercent);
+		}
+
+		/// <summary>
+		/// The same for an item known only by its discount group and stock group (a buying group
+		/// line), its selling price and cost given; the override discount group, when given, stands
+		/// in for the discount group.
+		/// </summary>
+		public ReceivableContractDR ReceivableAccountFindDiscountRateAndPriceGivenDiscountGroupAndOrStockGroup(int receivableAccountOid, DateTime date,
+			decimal quantity, int overrideDiscountGroupOid, int discountGroupOid, int stockGroupOid, decimal sellingPrice, decimal costPrice,
+			out decimal price, out decimal discountPercent, out string pricingReference, out string supplierContractReference,
+			out decimal costPlusMarginPercent, out decimal marginProtectionClaimPercent)
+		{
+			int categoryOid = stockGroupOid == 0 ? 0 : Int(this.GetScalar("SELECT StockCategory FROM StockGroup WHERE Oid = @p0", stockGroupOid));
+			return this.FindContractPrice(receivableAccountOid, date, quantity, 0, stockGroupOid, overrideDiscountGroupOid != 0 ? overrideDiscountGroupOid : discountGroupOid,
+				categoryOid, sellingPrice, costPrice, out price, out discountPercent, out pricingReference, out supplierContractReference,
+				out costPlusMarginPercent, out marginProtectionClaimPercent);
+		}
+
+		private ReceivableContractDR FindContractPrice(int receivableAccountOid, DateTime date, decimal quantity, int stockOid, int stockGroupOid,
+			int discountGroupOid, int stockCategoryOid, decimal sellingPrice, decimal costPrice, out decimal price, out decimal discountPercent,
+			out string pricingReference, out string supplierContractReference, out decimal costPlusMarginPercent, out decimal marginProtectionClaimPercent)
+		{
+			price = sellingPrice;
 			discountPercent = 0m;
 			pricingReference = "";
 			supplierContractReference = "";
+			costPlusMarginPercent = 0m;
+			marginProtectionClaimPercent = 0m;
 			DataTable account = this.GetDataTableFromSql("SELECT * FROM ReceivableAccount WHERE Oid = @p0", receivableAccountOid);
 			if (account.Rows.Count == 0)
 			{
@@ -953,7 +981,7 @@ namespace Veldazo
 			{
 				price = Math.Round(price * (100m + accountDR.PricePercentToAdd) / 100m, 2);
 			}
-			List<object> owners = new List<object>();
+			List<int> owners = new List<int>();
 			foreach (string column in contractGroupColumns)
 			{
 				if (Int(account.Rows[0][column]) != 0)
@@ -966,7 +994,7 @@ namespace Veldazo
 				"AND (EffectiveDate IS NULL OR EffectiveDate <= @p1) AND (ExpiryDate IS NULL OR ExpiryDate >= @p1) " +
 				"AND (ISNULL(MinimumInvoiceQuantity, 0) <= @p2) " +
 				"AND (Stock = @p3 OR StockGroup = @p4 OR DiscountGroup = @p5 OR StockCategory = @p6)",
-				receivableAccountOid, date.Date, quantity, stockOid, Int(item["StockGroup"]), Int(item["DiscountGroup"]), Int(item["StockCategory"]));
+				receivableAccountOid, date.Date, quantity, stockOid, stockGroupOid, discountGroupOid, stockCategoryOid);
 			ReceivableContractDR best = null;
 			int bestRank = int.MaxValue;
 			foreach (DataRow row in contracts.Rows)
@@ -988,11 +1016,13 @@ namespace Veldazo
 				}
 				else if (best.CostPlusMargin != 0)
 				{
-					price = Math.Round(Dec(item["StandardCostPrice"]) * (100m + best.CostPlusMargin) / 100m, 2);
+					price = Math.Round(costPrice * (100m + best.CostPlusMargin) / 100m, 2);
 				}
 				discountPercent = best.DiscountPercent;
 				pricingReference = best.ContractRef;
 				supplierContractReference = best.SupplierContractRef;
+				costPlusMarginPercent = best.CostPlusMargin;
+				marginProtectionClaimPercent = best.MarginProtectionClaimPercent;
 			}
 			return best;
 		}
@@ -1472,6 +1502,53 @@ namespace Veldazo
 				}
 			}
 			return "JC" + (highest + 1).ToString("00000");
+		}
+
+		#endregion
+
+		#region Packing slips and end of day
+
+		/// <summary>
+		/// The packing slip with its lines.
+		/// </summary>
+		public DataSet GetPackingSlipDataSet(int oid)
+		{
+			DataSet dataSet = this.GetRecordDataSet("PackingSlip", oid);
+			PackingSlipDR.AddNonDBColumnsToTable(dataSet.Tables[0]);
+			this.AddRecordTable(dataSet, "PackingSlipLine", "PackingSlip", oid);
+			return dataSet;
+		}
+
+		/// <summary>
+		/// The Receivable module's end of day: the sundry invoices of the recurring invoices that
+		/// have fallen due (each one as often as it is behind).
+		/// </summary>
+		public void RunEndOfDayReceivable(ProgressDelegate progress)
+		{
+			DataTable due = this.GetDataTableFromSql("SELECT Oid, Reference FROM ReceivableRecurringInvoice WHERE NextDate <= @p0 AND RemainingPayments > 0 ORDER BY Oid", DateTime.Today);
+			int created = 0;
+			foreach (DataRow row in due.Rows)
+			{
+				try
+				{
+					while (Int(this.GetScalar("SELECT COUNT(*) FROM ReceivableRecurringInvoice WHERE Oid = @p0 AND NextDate <= @p1 AND RemainingPayments > 0", row["Oid"], DateTime.Today)) > 0)
+					{
+						this.ReceivableInvoiceCreateSundryInvoiceFromRecurringInvoice(Int(row["Oid"]));
+						created++;
+					}
+				}
+				catch (Exception exception)
+				{
+					if (progress != null)
+					{
+						progress("Recurring invoice " + row["Reference"] + ": " + exception.Message);
+					}
+				}
+			}
+			if (progress != null)
+			{
+				progress(created + " recurring invoices created");
+			}
 		}
 
 		#endregion

@@ -173,6 +173,7 @@ namespace Veldazo.SqlServerStandIn
 		public override DataRowVersion SourceVersion { get; set; } = DataRowVersion.Current;
 		public override object Value { get; set; }
 		public override void ResetDbType() { this.dbType = null; }
+		internal bool IsUntypedNull { get { return this.dbType == null && (this.Value == null || this.Value == DBNull.Value); } }
 
 		/// <summary>
 		/// Strings go as citext, so that they compare with the columns case-insensitively.
@@ -303,7 +304,7 @@ namespace Veldazo.SqlServerStandIn
 			this.command = command;
 			this.connection = (SqlServerStandInConnection)command.Connection;
 			this.behavior = behavior;
-			this.translator = new Translator(() => this.connection.Catalog);
+			this.translator = new Translator(() => this.connection.Catalog, command.Parameters.Cast<SqlServerStandInParameter>().Where(p => p.IsUntypedNull).Select(p => p.ParameterName));
 			this.batch = Translator.Split(command.CommandText);
 			this.Advance();
 		}
@@ -327,7 +328,7 @@ namespace Veldazo.SqlServerStandIn
 					}
 					catch (Exception e) when (e is FormatException || e is ArgumentException || e is InvalidOperationException)
 					{
-						throw new SqlServerStandInException("The stand-in cannot translate: " + this.command.CommandText, e);
+						throw new SqlServerStandInException("The stand-in cannot translate (" + e.Message + "): " + Translator.SourceOf(tokens, this.command.CommandText), e);
 					}
 					continue;
 				}
@@ -372,7 +373,10 @@ namespace Veldazo.SqlServerStandIn
 		{
 			bool citext = this.connection.Catalog.HasCitext;
 			var npgsql = new NpgsqlCommand(statement.Sql, this.connection.Inner) { CommandTimeout = this.command.CommandTimeout };
-			foreach (SqlServerStandInParameter parameter in this.command.Parameters) npgsql.Parameters.Add(parameter.ToNpgsql(citext));
+			foreach (SqlServerStandInParameter parameter in this.command.Parameters)
+			{
+				if (!parameter.IsUntypedNull) npgsql.Parameters.Add(parameter.ToNpgsql(citext));
+			}
 			foreach (KeyValuePair<string, object> variable in this.variables) npgsql.Parameters.Add(SqlServerStandInParameter.ToNpgsql(variable.Key, variable.Value, null, citext));
 			return npgsql;
 		}

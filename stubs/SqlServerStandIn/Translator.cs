@@ -56,11 +56,17 @@ namespace Veldazo.SqlServerStandIn
 		static readonly HashSet<string> TextTypes = new HashSet<string>(StringComparer.OrdinalIgnoreCase) { "char", "nchar", "varchar", "nvarchar", "text", "ntext", "sysname" };
 
 		readonly Func<Catalog> catalog;
+		readonly HashSet<string> nullParameters;
 		readonly Dictionary<string, string> variableTypes = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
 
-		public Translator(Func<Catalog> catalog)
+		/// <summary>
+		/// nullParameters: the command's parameters that hold an untyped NULL; they go into the SQL as
+		/// NULL, which PostgreSQL takes anywhere, as SQL Server takes such a parameter.
+		/// </summary>
+		public Translator(Func<Catalog> catalog, IEnumerable<string> nullParameters)
 		{
 			this.catalog = catalog;
+			this.nullParameters = new HashSet<string>(nullParameters.Select(n => "@" + n.TrimStart('@')), StringComparer.OrdinalIgnoreCase);
 		}
 
 		#region Tokens
@@ -337,13 +343,12 @@ namespace Veldazo.SqlServerStandIn
 		/// </summary>
 		public List<Statement> Translate(List<Token> s, string source)
 		{
-			var st = new Statement();
-			var range = s.Where(x => x.Pos >= 0).ToList();
-			st.Source = range.Count > 0 ? source.Substring(range[0].Pos, range[range.Count - 1].End - range[0].Pos) : "";
+			var st = new Statement { Source = SourceOf(s, source) };
 			foreach (Token t in s.Where(x => x.IsName))
 			{
 				if (!st.Names.ContainsKey(t.Text.ToLowerInvariant())) st.Names[t.Text.ToLowerInvariant()] = t.Text;
 			}
+			s = s.Select(t => t.Kind == TokenKind.Variable && this.nullParameters.Contains(t.Text) ? Raw("NULL") : t).ToList();
 			var result = new List<Statement> { st };
 			Token first = s[0];
 			if (first.Is("SET") && s.Count > 2 && s[1].Kind == TokenKind.Variable && s[2].IsOp("="))
@@ -400,6 +405,15 @@ namespace Veldazo.SqlServerStandIn
 				st.Sql = Render(s);
 			}
 			return result;
+		}
+
+		/// <summary>
+		/// The T-SQL text of the statement, for messages.
+		/// </summary>
+		internal static string SourceOf(List<Token> s, string source)
+		{
+			List<Token> range = s.Where(x => x.Pos >= 0).ToList();
+			return range.Count > 0 ? source.Substring(range[0].Pos, range[range.Count - 1].End - range[0].Pos) : "";
 		}
 
 		static string Cast(List<Token> value, string type)

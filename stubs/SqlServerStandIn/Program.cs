@@ -15,11 +15,12 @@ namespace Veldazo.SqlServerStandIn
 		/// </summary>
 		public static void Create(string connectionString)
 		{
-			var builder = new NpgsqlConnectionStringBuilder(SqlServerStandInConnection.ToNpgsql(connectionString));
+			string npgsqlConnectionString = SqlServerStandInConnection.ToNpgsql(connectionString);
+			var builder = new NpgsqlConnectionStringBuilder(npgsqlConnectionString);
 			string database = builder.Database;
 			builder.Database = "postgres";
 			builder.Pooling = false;
-			NpgsqlConnection.ClearAllPools();
+			using (var pooled = new NpgsqlConnection(npgsqlConnectionString)) NpgsqlConnection.ClearPool(pooled);
 			using (var connection = new NpgsqlConnection(builder.ConnectionString))
 			{
 				connection.Open();
@@ -34,7 +35,7 @@ namespace Veldazo.SqlServerStandIn
 				Execute(connection, setup.ReadToEnd());
 			}
 			SqlServerStandInConnection.ForgetCatalogs();
-			using (var connection = new NpgsqlConnection(SqlServerStandInConnection.ToNpgsql(connectionString)))
+			using (var connection = new NpgsqlConnection(npgsqlConnectionString))
 			{
 				connection.Open();
 				connection.ReloadTypes();

@@ -130,7 +130,7 @@ namespace Veldazo.SqlServerStandIn
 				else
 				{
 					string two = s.Substring(i, Math.Min(2, s.Length - i));
-					text = two == "<=" || two == ">=" || two == "<>" || two == "!=" || two == "!<" || two == "!>" ? two : c.ToString();
+					text = two == "<=" || two == ">=" || two == "<>" || two == "!=" ? two : c.ToString();
 					kind = TokenKind.Op;
 					i += text.Length;
 				}
@@ -244,7 +244,6 @@ namespace Veldazo.SqlServerStandIn
 				case TokenKind.Quoted: return Quote(t.Text.ToLowerInvariant());
 				case TokenKind.String: return Literal(t.Text);
 				case TokenKind.Number: return t.Text.StartsWith("0x", StringComparison.OrdinalIgnoreCase) ? "'\\x" + t.Text.Substring(2) + "'::bytea" : t.Text;
-				case TokenKind.Op: return t.Text == "!<" ? ">=" : t.Text == "!>" ? "<=" : t.Text;
 				default: return t.Text;
 			}
 		}

@@ -39,12 +39,12 @@ CREATE TABLE [Company] (
 	[Oid] int IDENTITY(1,1) PRIMARY KEY,
 	[Code] varchar(20) NULL,
 	[Description] varchar(100) NULL,
+	[Active] bit NOT NULL DEFAULT 1,
 	[TaxDepartmentNo] varchar(30) NULL,
 	[ContactDetails] varchar(max) NULL,
 	[ActualAddressContactPoint] int NULL,
 	[PostalAddressContactPoint] int NULL,
-	[Audit] int NULL,
-	[Active] bit NOT NULL DEFAULT 1
+	[Audit] int NULL
 )
 GO
 
@@ -53,6 +53,7 @@ CREATE TABLE [Branch] (
 	[Code] varchar(20) NULL,
 	[Description] varchar(100) NULL,
 	[Company] int NULL,
+	[Active] bit NOT NULL DEFAULT 1,
 	[BranchName] varchar(100) NULL,
 	[ContactDetails] varchar(max) NULL,
 	[ActualAddressContactPoint] int NULL,
@@ -66,8 +67,7 @@ CREATE TABLE [Branch] (
 	[OverrideReceivableStatementStandardMessage] varchar(max) NULL,
 	[AccountsReceivableFromSenderName] varchar(100) NULL,
 	[AccountsReceivableFromEmailAddress] varchar(100) NULL,
-	[Audit] int NULL,
-	[Active] bit NOT NULL DEFAULT 1
+	[Audit] int NULL
 )
 GO
 
@@ -76,6 +76,7 @@ CREATE TABLE [Staff] (
 	[Code] varchar(20) NULL,
 	[Description] varchar(100) NULL,
 	[Branch] int NULL,
+	[Active] bit NOT NULL DEFAULT 1,
 	[GivenName] varchar(100) NULL,
 	[MiddleNames] varchar(100) NULL,
 	[FamilyName] varchar(100) NULL,
@@ -130,8 +131,7 @@ CREATE TABLE [Staff] (
 	[PayEmployerSuper31MarLastYear] decimal(18,4) NULL,
 	[PayArrearsCommissionerRemainingAmount] decimal(18,4) NULL,
 	[PayStudentLoanCommissionerRemainingAmount] decimal(18,4) NULL,
-	[Audit] int NULL,
-	[Active] bit NOT NULL DEFAULT 1
+	[Audit] int NULL
 )
 GO
 
@@ -155,13 +155,13 @@ CREATE TABLE [User] (
 	[Description] varchar(100) NULL,
 	[Staff] int NULL,
 	[IsAdmin] bit NOT NULL DEFAULT 0,
+	[Active] bit NOT NULL DEFAULT 1,
 	[Password] varchar(50) NULL,
 	[StyleBackColour] int NULL,
 	[StyleForeColour] int NULL,
 	[BorderBackColour] int NULL,
 	[BorderForeColour] int NULL,
-	[Audit] int NULL,
-	[Active] bit NOT NULL DEFAULT 1
+	[Audit] int NULL
 )
 GO
 
@@ -169,8 +169,8 @@ CREATE TABLE [SecurityRole] (
 	[Oid] int IDENTITY(1,1) PRIMARY KEY,
 	[Code] varchar(50) NULL,
 	[Description] varchar(100) NULL,
-	[IsStandardSecurityRole] bit NOT NULL DEFAULT 0,
-	[Active] bit NOT NULL DEFAULT 1
+	[Active] bit NOT NULL DEFAULT 1,
+	[IsStandardSecurityRole] bit NOT NULL DEFAULT 0
 )
 GO
 
@@ -221,104 +221,6 @@ CREATE TABLE [Region] (
 )
 GO
 
--- == Payable ==
--- PayableAccount and PayableAccountType extend Account and AccountType: their Oid is the Oid of the
--- row they extend, so it is no identity.
-
-CREATE TABLE [PayableManager] (
-	[Oid] int IDENTITY(1,1) PRIMARY KEY,
-	[MonthEndingDate] datetime NULL,
-	[AccountTypeGroup] int NULL,
-	[CashBookBankAccount] int NULL,
-	[AccountsPayableFromEmailAddress] varchar(100) NULL,
-	[PayableInvoiceCostAdjustmentMethod] int NULL,
-	[AllowOutOfBranchPayableContracts] bit NOT NULL DEFAULT 0,
-	[AutoApproveBestContractForQuantity] bit NOT NULL DEFAULT 0,
-	[PurchaseOrdersMustBePriced] bit NOT NULL DEFAULT 0,
-	[ReceiveGoodsInStaffMustBeEntered] bit NOT NULL DEFAULT 0,
-	[ShouldReceivedInPrintPackingSlips] bit NOT NULL DEFAULT 0,
-	[ShowBuyingInstructionsOnReceiveGoodsIn] bit NOT NULL DEFAULT 0,
-	[ViewSecurityRole] int NULL,
-	[MaintenanceSecurityRole] int NULL,
-	[ReportSecurityRole] int NULL,
-	[ManagePaymentSecurityRole] int NULL,
-	[ManagePurchaseOrderSecurityRole] int NULL,
-	[ContractViewSecurityRole] int NULL,
-	[ContractMaintenanceSecurityRole] int NULL,
-	[RebateViewSecurityRole] int NULL,
-	[RebateMaintenanceSecurityRole] int NULL
-)
-GO
-
-CREATE TABLE [PayableAccount] (
-	[Oid] int NOT NULL PRIMARY KEY,
-	[PayablePaymentTerms] int NULL,
-	[DefaultPurchaseOrderDeliveryType] int NULL,
-	[NationalSupplier] int NULL,
-	[SpecialBuyingInstructions] varchar(max) NULL,
-	[FreightValue] decimal(18,4) NULL,
-	[UrgentFreightValue] decimal(18,4) NULL,
-	[ReceivableExtraFreightValue] decimal(18,4) NULL,
-	[MinimumValueFreightFree] decimal(18,4) NULL,
-	[OverrideGarleRix] int NULL,
-	[OverrideDiscountGroupForGarleRixSales] int NULL,
-	[GarleRixOverwriteAlternateCode] bit NOT NULL DEFAULT 0,
-	[GarleRixAlternateCodeUpdateAlternateCode] bit NOT NULL DEFAULT 0,
-	[GarleRixUpdateDiscountGroup] bit NOT NULL DEFAULT 0,
-	[GarleRixUpdateManufactureMarking] bit NOT NULL DEFAULT 0,
-	[GarleRixUpdateSecondaryDiscountGroup] bit NOT NULL DEFAULT 0,
-	[GarleRixUpdateSecondaryStockGroup] bit NOT NULL DEFAULT 0,
-	[GarleRixUpdateSellingPrice] bit NOT NULL DEFAULT 0,
-	[GarleRixUpdateStandardCostPrice] bit NOT NULL DEFAULT 0,
-	[GarleRixUpdateStockCode] bit NOT NULL DEFAULT 0,
-	[GarleRixUpdateStockDescription] bit NOT NULL DEFAULT 0,
-	[GarleRixUpdateStockGroup] bit NOT NULL DEFAULT 0,
-	[GarleRixUpdateStockGroupAndDiscountDescription] bit NOT NULL DEFAULT 0
-)
-GO
-
-CREATE TABLE [PayableAccountType] (
-	[Oid] int NOT NULL PRIMARY KEY,
-	[PurchasesGeneralLedgerAccount] int NULL
-)
-GO
-
-CREATE TABLE [PayableStock] (
-	[Oid] int IDENTITY(1,1) PRIMARY KEY,
-	[PayableAccount] int NULL,
-	[Stock] int NULL,
-	[SupplierStockCode] varchar(50) NULL,
-	[NationalSupplierOid] int NULL,
-	[BuyingUnit] decimal(18,4) NULL,
-	[SellingUnit] decimal(18,4) NULL,
-	[SupplierDiscountGroup] varchar(50) NULL,
-	[SupplierStockCategory] varchar(50) NULL,
-	[SupplierStockGroup] varchar(50) NULL,
-	[SupplierPackSizeOptions] varchar(100) NULL
-)
-GO
-
-CREATE TABLE [PayableContract] (
-	[Oid] int IDENTITY(1,1) PRIMARY KEY,
-	[PayableAccount] int NULL,
-	[PayableContractType] int NULL,
-	[Branch] int NULL,
-	[Stock] int NULL,
-	[StockGroup] int NULL,
-	[StockCategory] int NULL,
-	[DiscountGroup] int NULL,
-	[SupplierStockGroup] varchar(50) NULL,
-	[SupplierStockCategory] varchar(50) NULL,
-	[SupplierDiscountGroup] varchar(50) NULL,
-	[SupplierContractRef] varchar(50) NULL,
-	[EffectiveDate] datetime NULL,
-	[ExpiryDate] datetime NULL,
-	[Price] decimal(18,4) NULL,
-	[DiscountPercent] decimal(18,4) NULL,
-	[MinimumOrderQuantity] decimal(18,4) NULL,
-	[Rebate] int NULL,
-	[InternalNotes] varchar(max) NULL,
-	[DetailsOfContract] varchar(max) NULL,
 -- == Account ==
 -- The ledger of accounts: transactions (Amount signed, debit positive), their analysis and
 -- allocations, statements, month totals, points, interest profiles, bank accounts and direct debits.
@@ -443,197 +345,6 @@ CREATE TABLE [AccountTransactionType] (
 	[GeneralLedgerAccount] int NULL,
 	[Tax] int NULL,
 	[CreateLetterMaster] int NULL,
--- == Admin ==
-
-CREATE TABLE [Department] (
-	[Oid] int IDENTITY(1,1) PRIMARY KEY,
-	[Code] varchar(20) NULL,
-	[Description] varchar(100) NULL,
--- == Stock ==
-
-CREATE TABLE [Stock] (
-	[Oid] int IDENTITY(1,1) PRIMARY KEY,
-	[Code] varchar(50) NULL,
-	[AlternateCode] varchar(100) NULL,
-	[PowerbaseCode] varchar(100) NULL,
-	[Brand] varchar(100) NULL,
-	[DescriptionLineOne] varchar(255) NULL,
-	[FullDescription] varchar(255) NULL,
-	[CodeAndFullDescription] varchar(255) NULL,
-	[ManufactureMarking] varchar(100) NULL,
-	[UnitDescription] varchar(100) NULL,
-	[BuyingInstructions] varchar(max) NULL,
-	[SellingNote] varchar(max) NULL,
-	[DescriptionLocked] bit NOT NULL DEFAULT 0,
-	[StockGroup] int NULL,
-	[StockGroupLocked] bit NOT NULL DEFAULT 0,
-	[SecondaryStockGroup] int NULL,
-	[OverrideDiscountGroup] int NULL,
-	[OverrideDiscountGroupLocked] bit NOT NULL DEFAULT 0,
-	[SecondaryDiscountGroup] int NULL,
-	[PreferredPayableAccount] int NULL,
-	[StockControl] int NOT NULL DEFAULT 0,
-	[StockPolicy] int NOT NULL DEFAULT 0,
-	[PurchaseControl] int NOT NULL DEFAULT 0,
-	[LifeCycle] int NOT NULL DEFAULT 0,
-	[KeyProductIndicator] int NOT NULL DEFAULT 0,
-	[IsKit] bit NOT NULL DEFAULT 0,
-	[IsMiscStock] bit NOT NULL DEFAULT 0,
-	[IsTempStockItem] bit NOT NULL DEFAULT 0,
-	[MakeTempStockItem] bit NOT NULL DEFAULT 0,
-	[IsLinkedToGarleRixFile] bit NOT NULL DEFAULT 0,
-	[OnHand] decimal(18,4) NULL,
-	[SellingPrice] decimal(18,4) NULL,
-	[SellingPriceLocked] bit NOT NULL DEFAULT 0,
-	[StandardCostPrice] decimal(18,4) NULL,
-	[NegotiatedCostPrice] decimal(18,4) NULL,
-	[LastPurchaseCostPrice] decimal(18,4) NULL,
-	[LastPurchaseCostPriceAdjusted] decimal(18,4) NULL,
-	[LastReceivedInCostPrice] decimal(18,4) NULL,
-	[LastReceivedInDate] datetime NULL,
-	[LastPurchasedDate] datetime NULL,
-	[LastSoldDate] datetime NULL,
-	[LastSellingPriceChangeDate] datetime NULL,
-	[LastSignificantChangeDateTime] datetime NULL,
-	[LastPriceFeedCheckedDateTime] datetime NULL,
-	[LastPriceFeedStandardCostPriceUpdateDateTime] datetime NULL,
-	[InitialAvailabilityDate] datetime NULL,
-	[ObsoleteDate] datetime NULL,
-	[ObsoleteDateLocked] bit NOT NULL DEFAULT 0
-)
-GO
-
-CREATE TABLE [StockBranch] (
-	[Oid] int IDENTITY(1,1) PRIMARY KEY,
-	[Stock] int NULL,
-	[Branch] int NULL,
-	[OnHand] decimal(18,4) NULL,
-	[CurrentAverageCost] decimal(18,4) NULL,
-	[MinCurrentAverageCost] decimal(18,4) NULL,
-	[MaxCurrentAverageCost] decimal(18,4) NULL,
-	[ReasonableCostPrice] decimal(18,4) NULL,
-	[ReorderLevel] decimal(18,4) NULL,
-	[ReorderQuantity] decimal(18,4) NULL,
-	[StockTake] int NULL,
-	[StockTakeExpectedQuantity] decimal(18,4) NULL,
-	[LastStockTakeDateTime] datetime NULL
-)
-GO
-
-CREATE TABLE [StockBranchBinLocation] (
-	[Oid] int IDENTITY(1,1) PRIMARY KEY,
-	[StockBranch] int NULL,
-	[BinLocation] int NULL,
-	[SortOrder] int NULL,
-	[StockTakeQuantity] decimal(18,4) NULL,
-	[StockTakeQuantityEntered] bit NOT NULL DEFAULT 0,
-	[NewLabelRequired] bit NOT NULL DEFAULT 0
-)
-GO
-
-CREATE TABLE [BinLocation] (
-	[Oid] int IDENTITY(1,1) PRIMARY KEY,
-	[Code] varchar(50) NULL,
-	[Description] varchar(255) NULL,
-	[Branch] int NULL,
-	[Active] bit NOT NULL DEFAULT 1
-)
-GO
-
-CREATE TABLE [StockGroup] (
-	[Oid] int IDENTITY(1,1) PRIMARY KEY,
-	[Code] varchar(50) NULL,
-	[Description] varchar(255) NULL,
-	[StockCategory] int NULL,
-	[OverrideDiscountGroup] int NULL,
-	[Rebate] int NULL,
-	[YearEndAdjustPercent] decimal(18,4) NULL,
-	[PrimaryPayableAccount] int NULL,
-	[Audit] int NULL,
-	[Active] bit NOT NULL DEFAULT 1
-)
-GO
-
-CREATE TABLE [StaffTeam] (
-	[Oid] int IDENTITY(1,1) PRIMARY KEY,
-	[Code] varchar(20) NULL,
-	[Description] varchar(100) NULL,
-	[Department] int NULL,
-	[TeamManager] int NULL,
-	[LocalTeam] bit NOT NULL DEFAULT 0,
-	[EnteredByUser] int NULL,
-	[EnteredDateTime] datetime NULL,
-CREATE TABLE [StockCategory] (
-	[Oid] int IDENTITY(1,1) PRIMARY KEY,
-	[Code] varchar(50) NULL,
-	[Description] varchar(255) NULL,
-	[DiscountGroup] int NULL,
-	[OverrideSalesGeneralLedgerAccount] int NULL,
-	[OverridePurchasesGeneralLedgerAccount] int NULL,
-	[OverrideTransferInGeneralLedgerAccount] int NULL,
-	[OverrideTransferOutGeneralLedgerAccount] int NULL,
-	[OverrideLowMarginPopupThreshold] decimal(18,4) NULL,
-	[Active] bit NOT NULL DEFAULT 1
-)
-GO
-
-CREATE TABLE [UserXAccount] (
-	[Oid] int IDENTITY(1,1) PRIMARY KEY,
-	[User] int NULL,
-	[Account] int NULL
-)
-GO
-
-CREATE TABLE [Audit] (
-	[Oid] int IDENTITY(1,1) PRIMARY KEY,
-	[EnteredDateTime] datetime NULL,
-	[LastModifiedDateTime] datetime NULL
-)
-GO
-
-CREATE TABLE [AuditLog] (
-	[Oid] int IDENTITY(1,1) PRIMARY KEY,
-	[Audit] int NULL,
-	[LogDateTime] datetime NULL,
-	[User] int NULL,
-	[Description] varchar(max) NULL
-)
-GO
-
-CREATE TABLE [EmailManager] (
-	[Oid] int IDENTITY(1,1) PRIMARY KEY,
-	[DefaultEmailAddress] varchar(100) NULL,
-	[DefaultEmailSenderName] varchar(100) NULL
-)
-GO
-
-CREATE TABLE [LLPaperType] (
-	[Oid] int IDENTITY(1,1) PRIMARY KEY,
-	[Description] varchar(100) NULL
-)
-GO
-
-CREATE TABLE [LLPrinter] (
-	[Oid] int IDENTITY(1,1) PRIMARY KEY,
-	[PrinterName] varchar(255) NULL
-)
-GO
-
-CREATE TABLE [LLPaperSource] (
-	[Oid] int IDENTITY(1,1) PRIMARY KEY,
-	[LLPrinter] int NULL,
-	[Description] varchar(100) NULL,
-	[LLPaperType] int NULL
-)
-GO
-
-CREATE TABLE [ReportList] (
-	[Oid] int IDENTITY(1,1) PRIMARY KEY,
-	[Description] varchar(100) NULL,
-	[ReportName] int NULL,
-	[Frequency] int NULL,
-	[Branch] int NULL,
-	[NextDate] datetime NULL,
 	[Audit] int NULL
 )
 GO
@@ -752,6 +463,233 @@ CREATE TABLE [AccountPointLevel] (
 	[YearEndDate] datetime NULL,
 	[Tier] int NULL,
 	[TargetAmount] decimal(18,4) NULL,
+	[Rate] decimal(18,4) NULL
+)
+GO
+
+CREATE TABLE [AccountInterestProfile] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Code] varchar(20) NULL,
+	[Description] varchar(100) NULL,
+	[Active] bit NOT NULL DEFAULT 1
+)
+GO
+
+CREATE TABLE [AccountInterestProfileRate] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[AccountInterestProfile] int NULL,
+	[InitiationDate] datetime NULL,
+	[RateMatrix] int NULL
+)
+GO
+
+CREATE TABLE [AccountXEntity] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Account] int NULL,
+	[Entity] int NULL
+)
+GO
+
+CREATE TABLE [BankAccount] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Entity] int NULL,
+	[Staff] int NULL,
+	[Currency] int NULL,
+	[AccountName] varchar(100) NULL,
+	[BankNo] varchar(50) NULL,
+	[BranchNo] varchar(50) NULL,
+	[AccountNo] varchar(50) NULL,
+	[SuffixNo] varchar(50) NULL,
+	[BankName] varchar(100) NULL,
+	[BranchName] varchar(100) NULL,
+	[ChangedDateTime] datetime NULL
+)
+GO
+
+CREATE TABLE [DirectDebit] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Account] int NULL,
+	[EnteredDateTime] datetime NULL,
+	[EnteredUser] int NULL,
+	[TransactionDate] datetime NULL,
+	[Amount] decimal(18,4) NULL,
+	[DiscountPercent] decimal(18,4) NULL,
+	[Description] varchar(100) NULL,
+	[InternalNotes] varchar(max) NULL,
+	[AccountStatement] int NULL,
+	[PostedDateTime] datetime NULL,
+	[CashBookStatementTransaction] int NULL
+)
+GO
+
+CREATE TABLE [AccountOtherPartyTransaction] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[AccountTransaction] int NULL,
+	[Description] varchar(100) NULL
+)
+GO
+
+-- == Admin ==
+
+CREATE TABLE [Department] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Code] varchar(20) NULL,
+	[Description] varchar(100) NULL,
+	[Active] bit NOT NULL DEFAULT 1
+)
+GO
+
+CREATE TABLE [StaffTeam] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Code] varchar(20) NULL,
+	[Description] varchar(100) NULL,
+	[Department] int NULL,
+	[TeamManager] int NULL,
+	[LocalTeam] bit NOT NULL DEFAULT 0,
+	[EnteredByUser] int NULL,
+	[EnteredDateTime] datetime NULL,
+	[Active] bit NOT NULL DEFAULT 1
+)
+GO
+
+CREATE TABLE [UserXAccount] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[User] int NULL,
+	[Account] int NULL
+)
+GO
+
+CREATE TABLE [Audit] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[EnteredDateTime] datetime NULL,
+	[LastModifiedDateTime] datetime NULL
+)
+GO
+
+CREATE TABLE [AuditLog] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Audit] int NULL,
+	[LogDateTime] datetime NULL,
+	[User] int NULL,
+	[Description] varchar(max) NULL
+)
+GO
+
+CREATE TABLE [EmailManager] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[DefaultEmailAddress] varchar(100) NULL,
+	[DefaultEmailSenderName] varchar(100) NULL
+)
+GO
+
+CREATE TABLE [LLPaperType] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Description] varchar(100) NULL
+)
+GO
+
+CREATE TABLE [LLPrinter] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[PrinterName] varchar(255) NULL
+)
+GO
+
+CREATE TABLE [LLPaperSource] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[LLPrinter] int NULL,
+	[Description] varchar(100) NULL,
+	[LLPaperType] int NULL
+)
+GO
+
+CREATE TABLE [ReportList] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Description] varchar(100) NULL,
+	[ReportName] int NULL,
+	[Frequency] int NULL,
+	[Branch] int NULL,
+	[NextDate] datetime NULL,
+	[Audit] int NULL
+)
+GO
+
+CREATE TABLE [ReportListRecipient] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[ReportList] int NULL,
+	[Staff] int NULL,
+	[ContactPoint] int NULL,
+	[Branch] int NULL
+)
+GO
+
+-- == FixedAsset ==
+
+CREATE TABLE [FixedAssetManager] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[MonthEndDate] datetime NULL,
+	[LastAssetNumber] int NULL,
+	[ViewSecurityRole] int NULL,
+	[MaintenanceSecurityRole] int NULL,
+	[ReportSecurityRole] int NULL,
+	[BackwardDatingPermittedDays] int NULL,
+	[ForwardDatingPermittedDays] int NULL,
+	[BalanceSheetGeneralLedgerAccount] int NULL,
+	[DepreciationProvisionGeneralLedgerAccount] int NULL,
+	[ContraGeneralLedgerAccount] int NULL,
+	[DepreciationExpenseGeneralLedgerAccount] int NULL,
+	[LossOrGainOnSaleGeneralLedgerAccount] int NULL,
+	[CapitalProfitOnSaleGeneralLedgerAccount] int NULL
+)
+GO
+
+CREATE TABLE [FixedAssetType] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Code] varchar(20) NULL,
+	[Description] varchar(100) NULL,
+	[DepreciationMethod] int NULL,
+	[DepreciationRate] decimal(18,4) NULL,
+	[FixedAssetGroup] int NULL,
+	[Active] bit NOT NULL DEFAULT 1
+)
+GO
+
+CREATE TABLE [FixedAsset] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Code] varchar(20) NULL,
+	[Description] varchar(100) NULL,
+	[FixedAssetType] int NULL,
+	[Branch] int NULL,
+	[Company] int NULL,
+	[Department] int NULL,
+	[FixedAssetStatus] int NULL,
+	[SerialNumber] varchar(50) NULL,
+	[PurchaseDate] datetime NULL,
+	[PurchasePrice] decimal(18,4) NULL,
+	[DepreciationProvision] decimal(18,4) NULL,
+	[LastDepreciationDate] datetime NULL,
+	[SaleDate] datetime NULL,
+	[SalePrice] decimal(18,4) NULL,
+	[InsuranceExpiryDate] datetime NULL,
+	[RegistrationExpiryDate] datetime NULL,
+	[WarrantyExpiryDate] datetime NULL,
+	[WOFExpiryDate] datetime NULL,
+	[Notes] varchar(max) NULL,
+	[EnteredDateTime] datetime NULL
+)
+GO
+
+CREATE TABLE [FixedAssetTransaction] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[FixedAsset] int NULL,
+	[TransactionDate] datetime NULL,
+	[TransactionType] int NULL,
+	[Amount] decimal(18,4) NULL,
+	[Description] varchar(100) NULL,
+	[PostedToGeneralLedger] bit NOT NULL DEFAULT 0,
+	[PostedDateTime] datetime NULL
+)
+GO
+
 -- == Entity: entities, people, contact points, communications, letters, PPSR ==
 
 CREATE TABLE [Channel] (
@@ -858,68 +796,6 @@ CREATE TABLE [CurrencyExchangeRate] (
 )
 GO
 
-CREATE TABLE [AccountInterestProfile] (
-	[Oid] int IDENTITY(1,1) PRIMARY KEY,
-	[Code] varchar(20) NULL,
-	[Description] varchar(100) NULL,
-CREATE TABLE [ReportListRecipient] (
-	[Oid] int IDENTITY(1,1) PRIMARY KEY,
-	[ReportList] int NULL,
-	[Staff] int NULL,
-	[ContactPoint] int NULL,
-CREATE TABLE [StockBarcode] (
-	[Oid] int IDENTITY(1,1) PRIMARY KEY,
-	[Stock] int NULL,
-	[Code] varchar(50) NULL,
-	[Quantity] decimal(18,4) NULL
-)
-GO
-
-CREATE TABLE [StockComponent] (
-	[Oid] int IDENTITY(1,1) PRIMARY KEY,
-	[Stock] int NULL,
-	[Component] int NULL,
-	[Quantity] decimal(18,4) NULL
-)
-GO
-
-CREATE TABLE [StockBillOfMaterial] (
-	[Oid] int IDENTITY(1,1) PRIMARY KEY,
-	[Code] varchar(50) NULL,
-	[Description] varchar(255) NULL,
-	[Stock] int NULL,
-	[Quantity] decimal(18,4) NULL,
-	[Branch] int NULL
-)
-GO
-
--- == FixedAsset ==
-
-CREATE TABLE [FixedAssetManager] (
-	[Oid] int IDENTITY(1,1) PRIMARY KEY,
-	[MonthEndDate] datetime NULL,
-	[LastAssetNumber] int NULL,
-	[ViewSecurityRole] int NULL,
-	[MaintenanceSecurityRole] int NULL,
-	[ReportSecurityRole] int NULL,
-	[BackwardDatingPermittedDays] int NULL,
-	[ForwardDatingPermittedDays] int NULL,
-	[BalanceSheetGeneralLedgerAccount] int NULL,
-	[DepreciationProvisionGeneralLedgerAccount] int NULL,
-	[ContraGeneralLedgerAccount] int NULL,
-	[DepreciationExpenseGeneralLedgerAccount] int NULL,
-	[LossOrGainOnSaleGeneralLedgerAccount] int NULL,
-	[CapitalProfitOnSaleGeneralLedgerAccount] int NULL
-)
-GO
-
-CREATE TABLE [FixedAssetType] (
-	[Oid] int IDENTITY(1,1) PRIMARY KEY,
-	[Code] varchar(20) NULL,
-	[Description] varchar(100) NULL,
-	[DepreciationMethod] int NULL,
-	[DepreciationRate] decimal(18,4) NULL,
-	[FixedAssetGroup] int NULL,
 CREATE TABLE [CollateralType] (
 	[Oid] int IDENTITY(1,1) PRIMARY KEY,
 	[Code] varchar(20) NULL,
@@ -930,254 +806,6 @@ CREATE TABLE [CollateralType] (
 )
 GO
 
-CREATE TABLE [AccountInterestProfileRate] (
-	[Oid] int IDENTITY(1,1) PRIMARY KEY,
-	[AccountInterestProfile] int NULL,
-	[InitiationDate] datetime NULL,
-	[RateMatrix] int NULL
-)
-GO
-
-CREATE TABLE [AccountXEntity] (
-	[Oid] int IDENTITY(1,1) PRIMARY KEY,
-	[Account] int NULL,
-	[Entity] int NULL
-)
-GO
-
-CREATE TABLE [BankAccount] (
-	[Oid] int IDENTITY(1,1) PRIMARY KEY,
-	[Entity] int NULL,
-	[Staff] int NULL,
-	[Currency] int NULL,
-	[AccountName] varchar(100) NULL,
-	[BankNo] varchar(50) NULL,
-	[BranchNo] varchar(50) NULL,
-	[AccountNo] varchar(50) NULL,
-	[SuffixNo] varchar(50) NULL,
-	[BankName] varchar(100) NULL,
-	[BranchName] varchar(100) NULL,
-	[ChangedDateTime] datetime NULL
-)
-GO
-
-CREATE TABLE [DirectDebit] (
-	[Oid] int IDENTITY(1,1) PRIMARY KEY,
-	[Account] int NULL,
-	[EnteredDateTime] datetime NULL,
-	[EnteredUser] int NULL,
-	[TransactionDate] datetime NULL,
-	[Amount] decimal(18,4) NULL,
-	[DiscountPercent] decimal(18,4) NULL,
-	[Description] varchar(100) NULL,
-	[InternalNotes] varchar(max) NULL,
-	[AccountStatement] int NULL,
-	[PostedDateTime] datetime NULL,
-	[CashBookStatementTransaction] int NULL
-)
-GO
-
-CREATE TABLE [AccountOtherPartyTransaction] (
-	[Oid] int IDENTITY(1,1) PRIMARY KEY,
-	[AccountTransaction] int NULL,
-	[Description] varchar(100) NULL
-CREATE TABLE [FixedAsset] (
-	[Oid] int IDENTITY(1,1) PRIMARY KEY,
-	[Code] varchar(20) NULL,
-	[Description] varchar(100) NULL,
-	[FixedAssetType] int NULL,
-	[Branch] int NULL,
-	[Company] int NULL,
-	[Department] int NULL,
-	[FixedAssetStatus] int NULL,
-	[SerialNumber] varchar(50) NULL,
-	[PurchaseDate] datetime NULL,
-	[PurchasePrice] decimal(18,4) NULL,
-	[DepreciationProvision] decimal(18,4) NULL,
-	[LastDepreciationDate] datetime NULL,
-	[SaleDate] datetime NULL,
-	[SalePrice] decimal(18,4) NULL,
-	[InsuranceExpiryDate] datetime NULL,
-	[RegistrationExpiryDate] datetime NULL,
-	[WarrantyExpiryDate] datetime NULL,
-	[WOFExpiryDate] datetime NULL,
-	[Notes] varchar(max) NULL,
-	[EnteredDateTime] datetime NULL
-)
-GO
-
-CREATE TABLE [PurchaseOrder] (
-	[Oid] int IDENTITY(1,1) PRIMARY KEY,
-	[Code] varchar(20) NULL,
-	[PurchaseOrderNo] varchar(20) NULL,
-	[OrderDate] datetime NULL,
-	[PurchaseOrderStatus] int NOT NULL DEFAULT 0,
-	[PurchaseOrderDeliveryType] int NULL,
-	[PayableAccount] int NULL,
-	[Branch] int NULL,
-	[Staff] int NULL,
-	[ReceivableAccount] int NULL,
-	[SupplierContractRef] varchar(50) NULL,
-	[SupplierNotes] varchar(max) NULL,
-	[InternalNotes] varchar(max) NULL,
-	[TransportDateTime] datetime NULL,
-	[ExpectedDeliveryDate] datetime NULL,
-	[LastSupplierDeliveryNote] varchar(50) NULL
-)
-GO
-
-CREATE TABLE [PurchaseOrderLine] (
-	[Oid] int IDENTITY(1,1) PRIMARY KEY,
-	[PurchaseOrder] int NULL,
-	[SortOrder] int NULL,
-	[Stock] int NULL,
-	[SupplierNotes] varchar(max) NULL,
-	[SupplierContractRef] varchar(50) NULL,
-	[Quantity] decimal(18,4) NULL,
-	[Price] decimal(18,4) NULL,
-	[DiscountPercent] decimal(18,4) NULL,
-	[Rebate] int NULL,
-	[Tax] int NULL,
-	[ExpectedDeliveryDate] datetime NULL,
-	[SuppliedQuantity] decimal(18,4) NULL,
-	[NotYetSuppliedQuantity] decimal(18,4) NULL,
-	[InvoicedQuantity] decimal(18,4) NULL,
-	[ReceivablePrice] decimal(18,4) NULL,
-	[ReceivableDiscountPercent] decimal(18,4) NULL,
-	[ReceivableMargin] decimal(18,4) NULL
-)
-GO
-
-CREATE TABLE [PurchaseOrderLineAllocation] (
-	[Oid] int IDENTITY(1,1) PRIMARY KEY,
-	[PurchaseOrderLine] int NULL,
-	[SalesOrderLine] int NULL,
-	[SalesOrderLineQuantityRequired] decimal(18,4) NULL,
-	[SalesOrderLineQuantitySupplied] decimal(18,4) NULL,
-	[ReceivableAccount] int NULL,
-	[ReceivableSalesOrder] int NULL,
-	[ReceivableClientOrderNo] varchar(50) NULL,
-	[ReceivableQuantityRequired] decimal(18,4) NULL,
-	[ReceivableQuantitySupplied] decimal(18,4) NULL,
-	[ReceivablePrice] decimal(18,4) NULL,
-	[ReceivableDiscountPercent] decimal(18,4) NULL,
-	[ReceivableMargin] decimal(18,4) NULL
-)
-GO
-
-CREATE TABLE [DeliveryNote] (
-	[Oid] int IDENTITY(1,1) PRIMARY KEY,
-	[PurchaseOrder] int NULL,
-	[Branch] int NULL,
-	[PayableInvoice] int NULL,
-	[ReceivedDateTime] datetime NULL,
-	[ReceivedInByStaff] int NULL,
-	[SupplierDeliveryNote] varchar(50) NULL,
-	[SupplierGoodsReturnAuthority] varchar(50) NULL,
-	[SupplierGoodsReturnedNotes] varchar(255) NULL,
-	[SupplierGoodsReturnedMethodNotes] varchar(255) NULL,
-	[PurchaseOrderReturnsType] int NULL,
-	[IsGoodsReturn] bit NOT NULL DEFAULT 0,
-	[ExchangeRate] decimal(18,6) NULL,
-	[InternalNotes] varchar(max) NULL
-)
-GO
-
-CREATE TABLE [DeliveryNoteLine] (
-	[Oid] int IDENTITY(1,1) PRIMARY KEY,
-	[DeliveryNote] int NULL,
-	[PurchaseOrderLine] int NULL,
-	[Stock] int NULL,
-	[Quantity] decimal(18,4) NULL,
-	[Price] decimal(18,4) NULL,
-	[DiscountPercent] decimal(18,4) NULL
-)
-GO
-
-CREATE TABLE [PayableInvoice] (
-	[Oid] int IDENTITY(1,1) PRIMARY KEY,
-	[PayableAccount] int NULL,
-	[AccountTransaction] int NULL,
-	[Branch] int NULL,
-	[InvoiceDate] datetime NULL,
-	[SupplierInvoiceNo] varchar(50) NULL,
-	[PurchaseOrderDetails] varchar(max) NULL,
-	[RoundingAmount] decimal(18,4) NULL,
-	[ExchangeRate] decimal(18,6) NULL,
-	[UrgentPayment] bit NOT NULL DEFAULT 0
-)
-GO
-
-CREATE TABLE [PayableInvoiceLine] (
-	[Oid] int IDENTITY(1,1) PRIMARY KEY,
-	[PayableInvoice] int NULL,
-	[SortOrder] int NULL,
-	[Stock] int NULL,
-	[Description] varchar(255) NULL,
-	[GeneralLedgerAccount] int NULL,
-	[Tax] int NULL,
-	[Rebate] int NULL,
-	[OverrideBranch] int NULL,
-	[OverrideDepartment] int NULL,
-	[PurchaseOrderLine] int NULL,
-	[DeliveryNoteLine] int NULL,
-	[Quantity] decimal(18,4) NULL,
-	[Price] decimal(18,4) NULL,
-	[DiscountPercent] decimal(18,4) NULL,
-	[CalulatedLocalCurrencyUnitCost] decimal(18,4) NULL
-)
-GO
-
--- == JobCosting ==
-
-CREATE TABLE [JobCosting] (
-	[Oid] int IDENTITY(1,1) PRIMARY KEY,
-	[Code] varchar(20) NULL,
-	[Description] varchar(max) NULL,
-	[InternalNotes] varchar(max) NULL,
-	[Status] int NOT NULL DEFAULT 0,
-	[Branch] int NULL,
-	[ReceivableAccount] int NULL,
-	[ReceivableInvoice] int NULL,
-	[EnteredDateTime] datetime NULL,
-	[EnteredByStaff] int NULL
-)
-GO
-
-CREATE TABLE [JobCostingLine] (
-	[Oid] int IDENTITY(1,1) PRIMARY KEY,
-	[JobCosting] int NULL,
-	[Stock] int NULL,
-	[ClientNotes] varchar(255) NULL,
-	[GeneralLedgerAccount] int NULL,
-	[Tax] int NULL,
-	[Quantity] decimal(18,4) NULL,
-	[Price] decimal(18,4) NULL,
-	[DiscountPercent] decimal(18,4) NULL,
-	[CostPriceMarginReport] decimal(18,4) NULL,
-	[Margin] decimal(18,4) NULL,
-	[ExcludingTaxAmount] decimal(18,4) NULL,
-	[TaxAmount] decimal(18,4) NULL,
-	[IncludingTaxAmount] decimal(18,4) NULL
-)
-GO
-
-CREATE TABLE [JobCostingPurchaseOrder] (
-	[Oid] int IDENTITY(1,1) PRIMARY KEY,
-	[JobCosting] int NULL,
-	[PurchaseOrder] int NULL,
-	[Imported] bit NOT NULL DEFAULT 0
-)
-GO
-CREATE TABLE [FixedAssetTransaction] (
-	[Oid] int IDENTITY(1,1) PRIMARY KEY,
-	[FixedAsset] int NULL,
-	[TransactionDate] datetime NULL,
-	[TransactionType] int NULL,
-	[Amount] decimal(18,4) NULL,
-	[Description] varchar(100) NULL,
-	[PostedToGeneralLedger] bit NOT NULL DEFAULT 0,
-	[PostedDateTime] datetime NULL
 CREATE TABLE [CommunicationType] (
 	[Oid] int IDENTITY(1,1) PRIMARY KEY,
 	[Code] varchar(20) NULL,
@@ -1321,6 +949,264 @@ CREATE TABLE [Communication] (
 	[TransportAddress] varchar(1000) NULL,
 	[TransportDateTime] datetime NULL,
 	[DeleteDate] datetime NULL,
+	[Active] bit NOT NULL DEFAULT 1
+)
+GO
+
+CREATE TABLE [CommunicationAttachment] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Communication] int NULL,
+	[PathAndFilename] varchar(500) NULL,
+	[Description] varchar(100) NULL
+)
+GO
+
+CREATE TABLE [IncomingEmail] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Communication] int NULL,
+	[FromAddressString] varchar(1000) NULL,
+	[ToAddressString] varchar(1000) NULL,
+	[CcAddressString] varchar(1000) NULL,
+	[ReplyAddressString] varchar(1000) NULL,
+	[ReceivedDateTime] datetime NULL,
+	[Actioned] bit NOT NULL DEFAULT 0
+)
+GO
+
+CREATE TABLE [LetterMaster] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Code] varchar(20) NULL,
+	[Description] varchar(100) NULL,
+	[CommunicationType] int NULL,
+	[Audit] int NULL,
+	[Active] bit NOT NULL DEFAULT 1
+)
+GO
+
+CREATE TABLE [LetterMasterDoc] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[LetterMaster] int NULL,
+	[Company] int NULL,
+	[PathAndFilename] varchar(500) NULL
+)
+GO
+
+CREATE TABLE [Matrix] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Code] varchar(20) NULL,
+	[Description] varchar(100) NULL,
+	[Active] bit NOT NULL DEFAULT 1
+)
+GO
+
+CREATE TABLE [MatrixLine] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Matrix] int NULL,
+	[BandMinimumAmount] decimal(18,4) NULL,
+	[BandMaximumAmount] decimal(18,4) NULL,
+	[BaseAmount] decimal(18,4) NULL,
+	[MinimumAmount] decimal(18,4) NULL,
+	[MaximumAmount] decimal(18,4) NULL,
+	[Rate] decimal(18,4) NULL
+)
+GO
+
+CREATE TABLE [PPSRManager] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[PostStatementSecurityRole] int NULL,
+	[SecuredPartyName] varchar(100) NULL,
+	[SecuredPartyOrganisationNo] varchar(50) NULL,
+	[CollateralType] varchar(50) NULL,
+	[CollateralDescription] varchar(1000) NULL,
+	[TermYears] int NULL,
+	[RegisterFolder] varchar(255) NULL
+)
+GO
+
+CREATE TABLE [PPSRFinanceStatement] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Entity] int NULL,
+	[SecuredPartyName] varchar(100) NULL,
+	[CollateralType] varchar(50) NULL,
+	[CollateralDescription] varchar(1000) NULL,
+	[TermYears] int NULL,
+	[CreatedDateTime] datetime NULL,
+	[CreatedByStaff] int NULL,
+	[ActionRequired] varchar(50) NULL,
+	[PostedDateTime] datetime NULL,
+	[FinanceStatementId] varchar(50) NULL,
+	[FinanceStatementPin] varchar(50) NULL,
+	[StartDate] datetime NULL,
+	[ExpiryDate] datetime NULL,
+	[PPSRErrorMessage] varchar(1000) NULL
+)
+GO
+
+CREATE TABLE [PPSRDebtor] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[PPSRFinanceStatement] int NULL,
+	[Entity] int NULL,
+	[DebtorName] varchar(100) NULL,
+	[DebtorOrganisationNo] varchar(50) NULL,
+	[DebtorPin] varchar(50) NULL
+)
+GO
+
+CREATE TABLE [PPSRVehicleSearch] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Communication] int NULL,
+	[RegistrationPlate] varchar(20) NULL,
+	[VIN] varchar(50) NULL,
+	[SearchDateTime] datetime NULL,
+	[ResultText] varchar(1000) NULL
+)
+GO
+
+-- == Stock ==
+
+CREATE TABLE [Stock] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Code] varchar(50) NULL,
+	[AlternateCode] varchar(100) NULL,
+	[PowerbaseCode] varchar(100) NULL,
+	[Brand] varchar(100) NULL,
+	[DescriptionLineOne] varchar(255) NULL,
+	[FullDescription] varchar(255) NULL,
+	[CodeAndFullDescription] varchar(255) NULL,
+	[ManufactureMarking] varchar(100) NULL,
+	[UnitDescription] varchar(100) NULL,
+	[BuyingInstructions] varchar(max) NULL,
+	[SellingNote] varchar(max) NULL,
+	[DescriptionLocked] bit NOT NULL DEFAULT 0,
+	[StockGroup] int NULL,
+	[StockGroupLocked] bit NOT NULL DEFAULT 0,
+	[SecondaryStockGroup] int NULL,
+	[OverrideDiscountGroup] int NULL,
+	[OverrideDiscountGroupLocked] bit NOT NULL DEFAULT 0,
+	[SecondaryDiscountGroup] int NULL,
+	[PreferredPayableAccount] int NULL,
+	[StockControl] int NOT NULL DEFAULT 0,
+	[StockPolicy] int NOT NULL DEFAULT 0,
+	[PurchaseControl] int NOT NULL DEFAULT 0,
+	[LifeCycle] int NOT NULL DEFAULT 0,
+	[KeyProductIndicator] int NOT NULL DEFAULT 0,
+	[IsKit] bit NOT NULL DEFAULT 0,
+	[IsMiscStock] bit NOT NULL DEFAULT 0,
+	[IsTempStockItem] bit NOT NULL DEFAULT 0,
+	[MakeTempStockItem] bit NOT NULL DEFAULT 0,
+	[IsLinkedToGarleRixFile] bit NOT NULL DEFAULT 0,
+	[OnHand] decimal(18,4) NULL,
+	[SellingPrice] decimal(18,4) NULL,
+	[SellingPriceLocked] bit NOT NULL DEFAULT 0,
+	[StandardCostPrice] decimal(18,4) NULL,
+	[NegotiatedCostPrice] decimal(18,4) NULL,
+	[LastPurchaseCostPrice] decimal(18,4) NULL,
+	[LastPurchaseCostPriceAdjusted] decimal(18,4) NULL,
+	[LastReceivedInCostPrice] decimal(18,4) NULL,
+	[LastReceivedInDate] datetime NULL,
+	[LastPurchasedDate] datetime NULL,
+	[LastSoldDate] datetime NULL,
+	[LastSellingPriceChangeDate] datetime NULL,
+	[LastSignificantChangeDateTime] datetime NULL,
+	[LastPriceFeedCheckedDateTime] datetime NULL,
+	[LastPriceFeedStandardCostPriceUpdateDateTime] datetime NULL,
+	[InitialAvailabilityDate] datetime NULL,
+	[ObsoleteDate] datetime NULL,
+	[ObsoleteDateLocked] bit NOT NULL DEFAULT 0
+)
+GO
+
+CREATE TABLE [StockBranch] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Stock] int NULL,
+	[Branch] int NULL,
+	[OnHand] decimal(18,4) NULL,
+	[CurrentAverageCost] decimal(18,4) NULL,
+	[MinCurrentAverageCost] decimal(18,4) NULL,
+	[MaxCurrentAverageCost] decimal(18,4) NULL,
+	[ReasonableCostPrice] decimal(18,4) NULL,
+	[ReorderLevel] decimal(18,4) NULL,
+	[ReorderQuantity] decimal(18,4) NULL,
+	[StockTake] int NULL,
+	[StockTakeExpectedQuantity] decimal(18,4) NULL,
+	[LastStockTakeDateTime] datetime NULL
+)
+GO
+
+CREATE TABLE [StockBranchBinLocation] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[StockBranch] int NULL,
+	[BinLocation] int NULL,
+	[SortOrder] int NULL,
+	[StockTakeQuantity] decimal(18,4) NULL,
+	[StockTakeQuantityEntered] bit NOT NULL DEFAULT 0,
+	[NewLabelRequired] bit NOT NULL DEFAULT 0
+)
+GO
+
+CREATE TABLE [BinLocation] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Code] varchar(50) NULL,
+	[Description] varchar(255) NULL,
+	[Branch] int NULL,
+	[Active] bit NOT NULL DEFAULT 1
+)
+GO
+
+CREATE TABLE [StockGroup] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Code] varchar(50) NULL,
+	[Description] varchar(255) NULL,
+	[StockCategory] int NULL,
+	[OverrideDiscountGroup] int NULL,
+	[Rebate] int NULL,
+	[YearEndAdjustPercent] decimal(18,4) NULL,
+	[PrimaryPayableAccount] int NULL,
+	[Audit] int NULL,
+	[Active] bit NOT NULL DEFAULT 1
+)
+GO
+
+CREATE TABLE [StockCategory] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Code] varchar(50) NULL,
+	[Description] varchar(255) NULL,
+	[DiscountGroup] int NULL,
+	[OverrideSalesGeneralLedgerAccount] int NULL,
+	[OverridePurchasesGeneralLedgerAccount] int NULL,
+	[OverrideTransferInGeneralLedgerAccount] int NULL,
+	[OverrideTransferOutGeneralLedgerAccount] int NULL,
+	[OverrideLowMarginPopupThreshold] decimal(18,4) NULL,
+	[Active] bit NOT NULL DEFAULT 1
+)
+GO
+
+CREATE TABLE [StockBarcode] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Stock] int NULL,
+	[Code] varchar(50) NULL,
+	[Quantity] decimal(18,4) NULL
+)
+GO
+
+CREATE TABLE [StockComponent] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Stock] int NULL,
+	[Component] int NULL,
+	[Quantity] decimal(18,4) NULL
+)
+GO
+
+CREATE TABLE [StockBillOfMaterial] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Code] varchar(50) NULL,
+	[Description] varchar(255) NULL,
+	[Stock] int NULL,
+	[Quantity] decimal(18,4) NULL,
+	[Branch] int NULL
+)
+GO
+
 CREATE TABLE [StockBillOfMaterialLine] (
 	[Oid] int IDENTITY(1,1) PRIMARY KEY,
 	[StockBillOfMaterial] int NULL,
@@ -1507,114 +1393,6 @@ CREATE TABLE [NationalSupplier] (
 )
 GO
 
-CREATE TABLE [CommunicationAttachment] (
-	[Oid] int IDENTITY(1,1) PRIMARY KEY,
-	[Communication] int NULL,
-	[PathAndFilename] varchar(500) NULL,
-	[Description] varchar(100) NULL
-)
-GO
-
-CREATE TABLE [IncomingEmail] (
-	[Oid] int IDENTITY(1,1) PRIMARY KEY,
-	[Communication] int NULL,
-	[FromAddressString] varchar(1000) NULL,
-	[ToAddressString] varchar(1000) NULL,
-	[CcAddressString] varchar(1000) NULL,
-	[ReplyAddressString] varchar(1000) NULL,
-	[ReceivedDateTime] datetime NULL,
-	[Actioned] bit NOT NULL DEFAULT 0
-)
-GO
-
-CREATE TABLE [LetterMaster] (
-	[Oid] int IDENTITY(1,1) PRIMARY KEY,
-	[Code] varchar(20) NULL,
-	[Description] varchar(100) NULL,
-	[CommunicationType] int NULL,
-	[Audit] int NULL,
-	[Active] bit NOT NULL DEFAULT 1
-)
-GO
-
-CREATE TABLE [LetterMasterDoc] (
-	[Oid] int IDENTITY(1,1) PRIMARY KEY,
-	[LetterMaster] int NULL,
-	[Company] int NULL,
-	[PathAndFilename] varchar(500) NULL
-)
-GO
-
-CREATE TABLE [Matrix] (
-	[Oid] int IDENTITY(1,1) PRIMARY KEY,
-	[Code] varchar(20) NULL,
-	[Description] varchar(100) NULL,
-	[Active] bit NOT NULL DEFAULT 1
-)
-GO
-
-CREATE TABLE [MatrixLine] (
-	[Oid] int IDENTITY(1,1) PRIMARY KEY,
-	[Matrix] int NULL,
-	[BandMinimumAmount] decimal(18,4) NULL,
-	[BandMaximumAmount] decimal(18,4) NULL,
-	[BaseAmount] decimal(18,4) NULL,
-	[MinimumAmount] decimal(18,4) NULL,
-	[MaximumAmount] decimal(18,4) NULL,
-	[Rate] decimal(18,4) NULL
-)
-GO
-
-CREATE TABLE [PPSRManager] (
-	[Oid] int IDENTITY(1,1) PRIMARY KEY,
-	[PostStatementSecurityRole] int NULL,
-	[SecuredPartyName] varchar(100) NULL,
-	[SecuredPartyOrganisationNo] varchar(50) NULL,
-	[CollateralType] varchar(50) NULL,
-	[CollateralDescription] varchar(1000) NULL,
-	[TermYears] int NULL,
-	[RegisterFolder] varchar(255) NULL
-)
-GO
-
-CREATE TABLE [PPSRFinanceStatement] (
-	[Oid] int IDENTITY(1,1) PRIMARY KEY,
-	[Entity] int NULL,
-	[SecuredPartyName] varchar(100) NULL,
-	[CollateralType] varchar(50) NULL,
-	[CollateralDescription] varchar(1000) NULL,
-	[TermYears] int NULL,
-	[CreatedDateTime] datetime NULL,
-	[CreatedByStaff] int NULL,
-	[ActionRequired] varchar(50) NULL,
-	[PostedDateTime] datetime NULL,
-	[FinanceStatementId] varchar(50) NULL,
-	[FinanceStatementPin] varchar(50) NULL,
-	[StartDate] datetime NULL,
-	[ExpiryDate] datetime NULL,
-	[PPSRErrorMessage] varchar(1000) NULL
-)
-GO
-
-CREATE TABLE [PPSRDebtor] (
-	[Oid] int IDENTITY(1,1) PRIMARY KEY,
-	[PPSRFinanceStatement] int NULL,
-	[Entity] int NULL,
-	[DebtorName] varchar(100) NULL,
-	[DebtorOrganisationNo] varchar(50) NULL,
-	[DebtorPin] varchar(50) NULL
-)
-GO
-
-CREATE TABLE [PPSRVehicleSearch] (
-	[Oid] int IDENTITY(1,1) PRIMARY KEY,
-	[Communication] int NULL,
-	[RegistrationPlate] varchar(20) NULL,
-	[VIN] varchar(50) NULL,
-	[SearchDateTime] datetime NULL,
-	[ResultText] varchar(1000) NULL
-)
-GO
 CREATE TABLE [GarleRix] (
 	[Oid] int IDENTITY(1,1) PRIMARY KEY,
 	[Code] varchar(50) NULL,
@@ -1664,6 +1442,9 @@ CREATE TABLE [GarleRixDiscountGroup] (
 	[HighDiscountPercent] decimal(18,4) NULL,
 	[MeanDiscountPercent] decimal(18,4) NULL,
 	[ModeDiscountPercent] decimal(18,4) NULL
+)
+GO
+
 -- == Receivable ==
 
 CREATE TABLE [ReceivableManager] (
@@ -1949,3 +1730,268 @@ CREATE TABLE [PackingSlipLine] (
 )
 GO
 
+-- == Payable ==
+-- PayableAccount and PayableAccountType extend Account and AccountType: their Oid is the Oid of the
+-- row they extend, so it is no identity.
+
+CREATE TABLE [PayableManager] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[MonthEndingDate] datetime NULL,
+	[AccountTypeGroup] int NULL,
+	[CashBookBankAccount] int NULL,
+	[AccountsPayableFromEmailAddress] varchar(100) NULL,
+	[PayableInvoiceCostAdjustmentMethod] int NULL,
+	[AllowOutOfBranchPayableContracts] bit NOT NULL DEFAULT 0,
+	[AutoApproveBestContractForQuantity] bit NOT NULL DEFAULT 0,
+	[PurchaseOrdersMustBePriced] bit NOT NULL DEFAULT 0,
+	[ReceiveGoodsInStaffMustBeEntered] bit NOT NULL DEFAULT 0,
+	[ShouldReceivedInPrintPackingSlips] bit NOT NULL DEFAULT 0,
+	[ShowBuyingInstructionsOnReceiveGoodsIn] bit NOT NULL DEFAULT 0,
+	[ViewSecurityRole] int NULL,
+	[MaintenanceSecurityRole] int NULL,
+	[ReportSecurityRole] int NULL,
+	[ManagePaymentSecurityRole] int NULL,
+	[ManagePurchaseOrderSecurityRole] int NULL,
+	[ContractViewSecurityRole] int NULL,
+	[ContractMaintenanceSecurityRole] int NULL,
+	[RebateViewSecurityRole] int NULL,
+	[RebateMaintenanceSecurityRole] int NULL
+)
+GO
+
+CREATE TABLE [PayableAccount] (
+	[Oid] int NOT NULL PRIMARY KEY,
+	[PayablePaymentTerms] int NULL,
+	[DefaultPurchaseOrderDeliveryType] int NULL,
+	[NationalSupplier] int NULL,
+	[SpecialBuyingInstructions] varchar(max) NULL,
+	[FreightValue] decimal(18,4) NULL,
+	[UrgentFreightValue] decimal(18,4) NULL,
+	[ReceivableExtraFreightValue] decimal(18,4) NULL,
+	[MinimumValueFreightFree] decimal(18,4) NULL,
+	[OverrideGarleRix] int NULL,
+	[OverrideDiscountGroupForGarleRixSales] int NULL,
+	[GarleRixOverwriteAlternateCode] bit NOT NULL DEFAULT 0,
+	[GarleRixAlternateCodeUpdateAlternateCode] bit NOT NULL DEFAULT 0,
+	[GarleRixUpdateDiscountGroup] bit NOT NULL DEFAULT 0,
+	[GarleRixUpdateManufactureMarking] bit NOT NULL DEFAULT 0,
+	[GarleRixUpdateSecondaryDiscountGroup] bit NOT NULL DEFAULT 0,
+	[GarleRixUpdateSecondaryStockGroup] bit NOT NULL DEFAULT 0,
+	[GarleRixUpdateSellingPrice] bit NOT NULL DEFAULT 0,
+	[GarleRixUpdateStandardCostPrice] bit NOT NULL DEFAULT 0,
+	[GarleRixUpdateStockCode] bit NOT NULL DEFAULT 0,
+	[GarleRixUpdateStockDescription] bit NOT NULL DEFAULT 0,
+	[GarleRixUpdateStockGroup] bit NOT NULL DEFAULT 0,
+	[GarleRixUpdateStockGroupAndDiscountDescription] bit NOT NULL DEFAULT 0
+)
+GO
+
+CREATE TABLE [PayableAccountType] (
+	[Oid] int NOT NULL PRIMARY KEY,
+	[PurchasesGeneralLedgerAccount] int NULL
+)
+GO
+
+CREATE TABLE [PayableStock] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[PayableAccount] int NULL,
+	[Stock] int NULL,
+	[SupplierStockCode] varchar(50) NULL,
+	[NationalSupplierOid] int NULL,
+	[BuyingUnit] decimal(18,4) NULL,
+	[SellingUnit] decimal(18,4) NULL,
+	[SupplierDiscountGroup] varchar(50) NULL,
+	[SupplierStockCategory] varchar(50) NULL,
+	[SupplierStockGroup] varchar(50) NULL,
+	[SupplierPackSizeOptions] varchar(100) NULL
+)
+GO
+
+CREATE TABLE [PayableContract] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[PayableAccount] int NULL,
+	[PayableContractType] int NULL,
+	[Branch] int NULL,
+	[Stock] int NULL,
+	[StockGroup] int NULL,
+	[StockCategory] int NULL,
+	[DiscountGroup] int NULL,
+	[SupplierStockGroup] varchar(50) NULL,
+	[SupplierStockCategory] varchar(50) NULL,
+	[SupplierDiscountGroup] varchar(50) NULL,
+	[SupplierContractRef] varchar(50) NULL,
+	[EffectiveDate] datetime NULL,
+	[ExpiryDate] datetime NULL,
+	[Price] decimal(18,4) NULL,
+	[DiscountPercent] decimal(18,4) NULL,
+	[MinimumOrderQuantity] decimal(18,4) NULL,
+	[Rebate] int NULL,
+	[InternalNotes] varchar(max) NULL,
+	[DetailsOfContract] varchar(max) NULL,
+	[EnteredDateTime] datetime NULL
+)
+GO
+
+CREATE TABLE [PurchaseOrder] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Code] varchar(20) NULL,
+	[PurchaseOrderNo] varchar(20) NULL,
+	[OrderDate] datetime NULL,
+	[PurchaseOrderStatus] int NOT NULL DEFAULT 0,
+	[PurchaseOrderDeliveryType] int NULL,
+	[PayableAccount] int NULL,
+	[Branch] int NULL,
+	[Staff] int NULL,
+	[ReceivableAccount] int NULL,
+	[SupplierContractRef] varchar(50) NULL,
+	[SupplierNotes] varchar(max) NULL,
+	[InternalNotes] varchar(max) NULL,
+	[TransportDateTime] datetime NULL,
+	[ExpectedDeliveryDate] datetime NULL,
+	[LastSupplierDeliveryNote] varchar(50) NULL
+)
+GO
+
+CREATE TABLE [PurchaseOrderLine] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[PurchaseOrder] int NULL,
+	[SortOrder] int NULL,
+	[Stock] int NULL,
+	[SupplierNotes] varchar(max) NULL,
+	[SupplierContractRef] varchar(50) NULL,
+	[Quantity] decimal(18,4) NULL,
+	[Price] decimal(18,4) NULL,
+	[DiscountPercent] decimal(18,4) NULL,
+	[Rebate] int NULL,
+	[Tax] int NULL,
+	[ExpectedDeliveryDate] datetime NULL,
+	[SuppliedQuantity] decimal(18,4) NULL,
+	[NotYetSuppliedQuantity] decimal(18,4) NULL,
+	[InvoicedQuantity] decimal(18,4) NULL,
+	[ReceivablePrice] decimal(18,4) NULL,
+	[ReceivableDiscountPercent] decimal(18,4) NULL,
+	[ReceivableMargin] decimal(18,4) NULL
+)
+GO
+
+CREATE TABLE [PurchaseOrderLineAllocation] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[PurchaseOrderLine] int NULL,
+	[SalesOrderLine] int NULL,
+	[SalesOrderLineQuantityRequired] decimal(18,4) NULL,
+	[SalesOrderLineQuantitySupplied] decimal(18,4) NULL,
+	[ReceivableAccount] int NULL,
+	[ReceivableSalesOrder] int NULL,
+	[ReceivableClientOrderNo] varchar(50) NULL,
+	[ReceivableQuantityRequired] decimal(18,4) NULL,
+	[ReceivableQuantitySupplied] decimal(18,4) NULL,
+	[ReceivablePrice] decimal(18,4) NULL,
+	[ReceivableDiscountPercent] decimal(18,4) NULL,
+	[ReceivableMargin] decimal(18,4) NULL
+)
+GO
+
+CREATE TABLE [DeliveryNote] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[PurchaseOrder] int NULL,
+	[Branch] int NULL,
+	[PayableInvoice] int NULL,
+	[ReceivedDateTime] datetime NULL,
+	[ReceivedInByStaff] int NULL,
+	[SupplierDeliveryNote] varchar(50) NULL,
+	[SupplierGoodsReturnAuthority] varchar(50) NULL,
+	[SupplierGoodsReturnedNotes] varchar(255) NULL,
+	[SupplierGoodsReturnedMethodNotes] varchar(255) NULL,
+	[PurchaseOrderReturnsType] int NULL,
+	[IsGoodsReturn] bit NOT NULL DEFAULT 0,
+	[ExchangeRate] decimal(18,6) NULL,
+	[InternalNotes] varchar(max) NULL
+)
+GO
+
+CREATE TABLE [DeliveryNoteLine] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[DeliveryNote] int NULL,
+	[PurchaseOrderLine] int NULL,
+	[Stock] int NULL,
+	[Quantity] decimal(18,4) NULL,
+	[Price] decimal(18,4) NULL,
+	[DiscountPercent] decimal(18,4) NULL
+)
+GO
+
+CREATE TABLE [PayableInvoice] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[PayableAccount] int NULL,
+	[AccountTransaction] int NULL,
+	[Branch] int NULL,
+	[InvoiceDate] datetime NULL,
+	[SupplierInvoiceNo] varchar(50) NULL,
+	[PurchaseOrderDetails] varchar(max) NULL,
+	[RoundingAmount] decimal(18,4) NULL,
+	[ExchangeRate] decimal(18,6) NULL,
+	[UrgentPayment] bit NOT NULL DEFAULT 0
+)
+GO
+
+CREATE TABLE [PayableInvoiceLine] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[PayableInvoice] int NULL,
+	[SortOrder] int NULL,
+	[Stock] int NULL,
+	[Description] varchar(255) NULL,
+	[GeneralLedgerAccount] int NULL,
+	[Tax] int NULL,
+	[Rebate] int NULL,
+	[OverrideBranch] int NULL,
+	[OverrideDepartment] int NULL,
+	[PurchaseOrderLine] int NULL,
+	[DeliveryNoteLine] int NULL,
+	[Quantity] decimal(18,4) NULL,
+	[Price] decimal(18,4) NULL,
+	[DiscountPercent] decimal(18,4) NULL,
+	[CalulatedLocalCurrencyUnitCost] decimal(18,4) NULL
+)
+GO
+
+-- == JobCosting ==
+
+CREATE TABLE [JobCosting] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Code] varchar(20) NULL,
+	[Description] varchar(max) NULL,
+	[InternalNotes] varchar(max) NULL,
+	[Status] int NOT NULL DEFAULT 0,
+	[Branch] int NULL,
+	[ReceivableAccount] int NULL,
+	[ReceivableInvoice] int NULL,
+	[EnteredDateTime] datetime NULL,
+	[EnteredByStaff] int NULL
+)
+GO
+
+CREATE TABLE [JobCostingLine] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[JobCosting] int NULL,
+	[Stock] int NULL,
+	[ClientNotes] varchar(255) NULL,
+	[GeneralLedgerAccount] int NULL,
+	[Tax] int NULL,
+	[Quantity] decimal(18,4) NULL,
+	[Price] decimal(18,4) NULL,
+	[DiscountPercent] decimal(18,4) NULL,
+	[CostPriceMarginReport] decimal(18,4) NULL,
+	[Margin] decimal(18,4) NULL,
+	[ExcludingTaxAmount] decimal(18,4) NULL,
+	[TaxAmount] decimal(18,4) NULL,
+	[IncludingTaxAmount] decimal(18,4) NULL
+)
+GO
+
+CREATE TABLE [JobCostingPurchaseOrder] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[JobCosting] int NULL,
+	[PurchaseOrder] int NULL,
+	[Imported] bit NOT NULL DEFAULT 0
+)
+GO

@@ -32,27 +32,7 @@ INSERT INTO [DatabaseManager] ([Name], [DefaultCompany], [DefaultBranch], [Defau
 VALUES ('Veldazo', 1, 1, 0, 0, 0, 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11)
 GO
 
--- == Payable ==
 
-SET IDENTITY_INSERT [SecurityRole] ON
-INSERT INTO [SecurityRole] ([Oid], [Code], [Description], [Active]) VALUES
-	(120, 'PAYVIEW', 'Payables view', 1),
-	(121, 'PAYMAINT', 'Payables maintenance', 1),
-	(122, 'PAYREPORT', 'Payables reports', 1),
-	(123, 'PAYPAYMENT', 'Payables manage payments', 1),
-	(124, 'PAYPO', 'Payables manage purchase orders', 1),
-	(125, 'PAYCONTVIEW', 'Payables contract view', 1),
-	(126, 'PAYCONTMAINT', 'Payables contract maintenance', 1),
-	(127, 'PAYREBVIEW', 'Payables rebate view', 1),
-	(128, 'PAYREBMAINT', 'Payables rebate maintenance', 1)
-SET IDENTITY_INSERT [SecurityRole] OFF
-GO
-
-INSERT INTO [PayableManager] ([MonthEndingDate], [PayableInvoiceCostAdjustmentMethod],
-	[ViewSecurityRole], [MaintenanceSecurityRole], [ReportSecurityRole], [ManagePaymentSecurityRole],
-	[ManagePurchaseOrderSecurityRole], [ContractViewSecurityRole], [ContractMaintenanceSecurityRole],
-	[RebateViewSecurityRole], [RebateMaintenanceSecurityRole])
-VALUES (DATEADD(day, -1, DATEADD(month, DATEDIFF(month, 0, GETDATE()) - 1, 0)), 0, 120, 121, 122, 123, 124, 125, 126, 127, 128)
 -- == Admin ==
 
 INSERT INTO [Department] ([Code], [Description], [Active]) VALUES ('GEN', 'General', 1)
@@ -74,6 +54,8 @@ GO
 INSERT INTO [FixedAssetManager] ([MonthEndDate], [LastAssetNumber], [ViewSecurityRole], [MaintenanceSecurityRole], [ReportSecurityRole],
 	[BackwardDatingPermittedDays], [ForwardDatingPermittedDays])
 VALUES ('2026-11-30', 0, 140, 141, 142, 0, 0)
+GO
+
 -- == Entity ==
 
 SET IDENTITY_INSERT [SecurityRole] ON
@@ -94,6 +76,8 @@ SELECT (SELECT Oid FROM [CommunicationType] WHERE Code = 'MEMO'), (SELECT Oid FR
 	(SELECT Oid FROM [CommunicationType] WHERE Code = 'EMAIL'), 'var/documents/temp/', 5001, 'office@veldazo.example', 'Veldazo Office', 0
 INSERT INTO [PPSRManager] ([PostStatementSecurityRole], [SecuredPartyName], [SecuredPartyOrganisationNo], [CollateralType], [CollateralDescription], [TermYears])
 VALUES (5002, 'Main Company', '', 'AAPP', 'All present and after-acquired personal property supplied by the secured party', 5)
+GO
+
 -- == Stock ==
 
 SET IDENTITY_INSERT [SecurityRole] ON
@@ -133,6 +117,8 @@ INSERT INTO [StockManager] ([MonthEndingDate], [StockFullDescriptionOption], [St
 	[ViewSecurityRole], [MaintenanceSecurityRole], [ReportSecurityRole], [CreateNewStockItemSecurityRole], [DeleteStockSecurityRole], [StockGroupMaintenanceSecurityRole], [BinLocationMaintenanceSecurityRole], [QuickBinLocationChangeSecurityRole], [StockAdjustmentQuantitySecurityRole], [StockAdjustmentAverageCostSecurityRole], [StockBranchClearanceSecurityRole], [StockBranchReorderMaintenanceSecurityRole], [StockQuickBarcodeEntrySecurityRole], [StockTakeDataEntrySecurityRole], [StockTakeMaintenanceSecurityRole], [StockTakePostAdjustmentsSecurityRole], [StockTransferMaintenanceSecurityRole], [StockTransferPriceUpdateSecurityRole], [StockMarginSummaryReportSecurityRole], [StockManagementReportSecurityRole], [ExpectedToOrderReportSecurityRole], [AverageCostExceptionReportSecurityRole], [NegativeStockReportSecurityRole], [StockAdjustmentReportSecurityRole], [StockBranchAndReceivableAccountReportSecurityRole], [StockTransferSummaryReportSecurityRole], [StockValuationReportSecurityRole], [GarleRixRestrictedLinkingSecurityRole])
 VALUES (DATEADD(day, -1, DATEADD(month, DATEDIFF(month, 0, GETDATE()) + 1, 0)), 0, 0, 0,
 	9001, 9002, 9003, 9004, 9005, 9006, 9007, 9008, 9009, 9010, 9011, 9012, 9013, 9014, 9015, 9016, 9017, 9018, 9019, 9020, 9021, 9022, 9023, 9024, 9025, 9026, 9027, 9028)
+GO
+
 -- == Receivable ==
 
 SET IDENTITY_INSERT [SecurityRole] ON
@@ -164,6 +150,29 @@ INSERT INTO [ReceivableManager] ([MonthEndingDate], [ReceivableAccountSelectionA
 	[SalesOrderReportSecurityRole], [SalesQuoteReportSecurityRole], [MarginSecurityRole])
 VALUES ('2026-11-30', 1,
 	1001, 1002, 1002, 1002, 1002, 1002, 1002, 1002, 1002, 1003, 1003, 1003, 1003, 1004, 1004, 1004, 1004, 1005, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1007)
+GO
+
+-- == Payable ==
+
+SET IDENTITY_INSERT [SecurityRole] ON
+INSERT INTO [SecurityRole] ([Oid], [Code], [Description], [Active]) VALUES
+	(120, 'PAYVIEW', 'Payables view', 1),
+	(121, 'PAYMAINT', 'Payables maintenance', 1),
+	(122, 'PAYREPORT', 'Payables reports', 1),
+	(123, 'PAYPAYMENT', 'Payables manage payments', 1),
+	(124, 'PAYPO', 'Payables manage purchase orders', 1),
+	(125, 'PAYCONTVIEW', 'Payables contract view', 1),
+	(126, 'PAYCONTMAINT', 'Payables contract maintenance', 1),
+	(127, 'PAYREBVIEW', 'Payables rebate view', 1),
+	(128, 'PAYREBMAINT', 'Payables rebate maintenance', 1)
+SET IDENTITY_INSERT [SecurityRole] OFF
+GO
+
+INSERT INTO [PayableManager] ([MonthEndingDate], [PayableInvoiceCostAdjustmentMethod],
+	[ViewSecurityRole], [MaintenanceSecurityRole], [ReportSecurityRole], [ManagePaymentSecurityRole],
+	[ManagePurchaseOrderSecurityRole], [ContractViewSecurityRole], [ContractMaintenanceSecurityRole],
+	[RebateViewSecurityRole], [RebateMaintenanceSecurityRole])
+VALUES (DATEADD(day, -1, DATEADD(month, DATEDIFF(month, 0, GETDATE()) - 1, 0)), 0, 120, 121, 122, 123, 124, 125, 126, 127, 128)
 GO
 
 -- == Last: the start user holds every security role above ==

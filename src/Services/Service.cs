@@ -68,7 +68,13 @@ namespace Veldazo
 		public DataTable GetDataTableFromSql(string sql, params object[] values)
 		{
 			DataSet dataSet = this.GetDataSetFromSql(sql, values);
-			return dataSet.Tables.Count > 0 ? dataSet.Tables[0] : new DataTable();
+			if (dataSet.Tables.Count == 0)
+			{
+				return new DataTable();
+			}
+			DataTable table = dataSet.Tables[0];
+			dataSet.Tables.Remove(table);
+			return table;
 		}
 
 		/// <summary>

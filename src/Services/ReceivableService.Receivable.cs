@@ -16,7 +16,8 @@ namespace Veldazo
 		#region Helpers
 
 		/// <summary>
-		/// A bit column left empty is saved as false (the database holds no nulls in bit columns).
+		/// A bit column left empty is saved as false (the database holds no nulls in bit columns); a
+		/// new record's empty Active as true, the column's default.
 		/// </summary>
 		protected static void SetEmptyBoolsToFalse(DataTable table)
 		{
@@ -30,7 +31,7 @@ namespace Veldazo
 				{
 					if (column.DataType == typeof(bool) && row[column] == DBNull.Value && !column.ReadOnly)
 					{
-						row[column] = false;
+						row[column] = row.RowState == DataRowState.Added && column.ColumnName == "Active";
 					}
 				}
 			}

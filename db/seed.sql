@@ -134,6 +134,14 @@ INSERT INTO [SecurityRole] ([Oid], [Code], [Description], [Active]) VALUES
 SET IDENTITY_INSERT [SecurityRole] OFF
 GO
 
+SET IDENTITY_INSERT [AccountTransactionType] ON
+INSERT INTO [AccountTransactionType] ([Oid], [Code], [Description], [Active], [InputType], [Ledger], [Analysis], [AllocationType]) VALUES
+	(1001, 'RINV', 'Receivable invoice', 1, 2, 0, 100, 1),
+	(1002, 'RCRN', 'Receivable credit', 1, 2, 0, 300, 2),
+	(1003, 'RJNL', 'Receivable journal', 1, 2, 0, 200, 0)
+SET IDENTITY_INSERT [AccountTransactionType] OFF
+GO
+
 INSERT INTO [ReceivableManager] ([MonthEndingDate], [ReceivableAccountSelectionAlsoShowDefaultCompany],
 	[ViewSecurityRole], [MaintenanceSecurityRole], [AccountContractGroupAmendSecurityRole],
 	[AccountNoMarginCheckSecurityRole], [ReceivableAccountDeliveryAddressSecurityRole],

@@ -37,8 +37,40 @@ namespace Veldazo
 			}
 		}
 
+		private static HashSet<string> tableNames;
+
 		/// <summary>
-		/// Saves the named tables of the set, each bit column left empty saved as false.
+		/// Whether the column points at a record: an int column named after a table, or ending in
+		/// a table's name (BillToReceivableAccount).
+		/// </summary>
+		private bool IsReference(DataColumn column)
+		{
+			if (column.DataType != typeof(int) || column.ColumnName == "Oid")
+			{
+				return false;
+			}
+			if (tableNames == null)
+			{
+				HashSet<string> names = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+				foreach (DataRow row in this.GetDataTableFromSql("SELECT TABLE_NAME FROM INFORMATION_SCHEMA.TABLES").Rows)
+				{
+					names.Add(Convert.ToString(row[0]));
+				}
+				tableNames = names;
+			}
+			foreach (string table in tableNames)
+			{
+				if (column.ColumnName.EndsWith(table, StringComparison.OrdinalIgnoreCase))
+				{
+					return true;
+				}
+			}
+			return false;
+		}
+
+		/// <summary>
+		/// Saves the named tables of the set, each bit column left empty saved as false and each
+		/// reference of 0 (none) saved as null.
 		/// </summary>
 		protected DataSet SaveRecords(DataSet dataSet, params string[] tableNames)
 		{
@@ -46,7 +78,21 @@ namespace Veldazo
 			{
 				if (dataSet.Tables.Contains(tableName))
 				{
-					SetEmptyBoolsToFalse(dataSet.Tables[tableName]);
+					DataTable table = dataSet.Tables[tableName];
+					SetEmptyBoolsToFalse(table);
+					foreach (DataColumn column in table.Columns)
+					{
+						if (!column.ReadOnly && this.IsReference(column))
+						{
+							foreach (DataRow row in table.Rows)
+							{
+								if (row.RowState != DataRowState.Deleted && row[column] != DBNull.Value && Convert.ToInt32(row[column]) == 0)
+								{
+									row[column] = DBNull.Value;
+								}
+							}
+						}
+					}
 				}
 			}
 			return this.SaveDataSet(dataSet, tableNames);
@@ -1216,7 +1262,7 @@ namespace Veldazo
 				"RC.ContractRef, RC.SupplierContractRef, RC.PricingReference, RC.Price, RC.DiscountPercent, RC.CostPlusMargin, RC.MarginProtectionClaimPercent, " +
 				"RC.MinimumInvoiceQuantity, RC.EffectiveDate, RC.ExpiryDate FROM ReceivableContract RC LEFT OUTER JOIN Stock S ON S.Oid = RC.Stock " +
 				"LEFT OUTER JOIN StockGroup SG ON SG.Oid = RC.StockGroup LEFT OUTER JOIN DiscountGroup DG ON DG.Oid = RC.DiscountGroup " +
-				"LEFT OUTER JOIN StockCategory SC ON SC.Oid = RC.StockCategory WHERE (RC.ReceivableAccount = @p0 OR RC.ReceivableContractGroup = @p1) ORDER BY RC.Oid",
+				"LEFT OUTER JOIN StockCategory SC ON SC.Oid = RC.StockCategory WHERE ((@p0 <> 0 AND RC.ReceivableAccount = @p0) OR (@p1 <> 0 AND RC.ReceivableContractGroup = @p1)) ORDER BY RC.Oid",
 				receivableAccountOid, receivableContractGroupOid);
 			StringBuilder csv = new StringBuilder(string.Join(",", contractCsvColumns) + "\r\n");
 			foreach (DataRow row in contracts.Rows)

@@ -213,18 +213,24 @@ namespace Veldazo
 				int rowOid = row["Oid"] == DBNull.Value ? 0 : Convert.ToInt32(row["Oid"]);
 				if (row.RowState == DataRowState.Added || rowOid <= 0)
 				{
+					// Empty values are left out, so the table's defaults apply to them.
 					string names = "";
 					string parameters = "";
+					List<object> insertValues = new List<object>();
 					for (int i = 0; i < columns.Count; i++)
 					{
-						names += (i > 0 ? ", " : "") + "[" + columns[i] + "]";
-						parameters += (i > 0 ? ", " : "") + "@p" + i;
+						if (values[i] != null)
+						{
+							names += (insertValues.Count > 0 ? ", " : "") + "[" + columns[i] + "]";
+							parameters += (insertValues.Count > 0 ? ", " : "") + "@p" + insertValues.Count;
+							insertValues.Add(values[i]);
+						}
 					}
-					string sql = columns.Count == 0
+					string sql = insertValues.Count == 0
 						? "INSERT INTO [" + table.TableName + "] DEFAULT VALUES"
 						: "INSERT INTO [" + table.TableName + "] (" + names + ") VALUES (" + parameters + ")";
 					sql += "; SELECT CAST(SCOPE_IDENTITY() AS int)";
-					row["Oid"] = Convert.ToInt32(this.CreateCommand(connection, transaction, sql, values.ToArray()).ExecuteScalar());
+					row["Oid"] = Convert.ToInt32(this.CreateCommand(connection, transaction, sql, insertValues.ToArray()).ExecuteScalar());
 				}
 				else if (row.RowState == DataRowState.Modified)
 				{

@@ -155,7 +155,7 @@ namespace Veldazo
         NameEdit edtDescription;
         System.Windows.Forms.Label label1;
         System.Windows.Forms.Label label2;
-        private Button btnCopyLines;
+        private System.Windows.Forms.Button btnCopyLines;
         DataGridViewTextBoxColumn Message;
 
         public LLErrorDisplayDialog()

@@ -495,7 +495,7 @@ namespace Veldazo
                     BaseForm myParentForm = this.ParentForm as BaseForm;
                     if (myParentForm != null)
                     {
-                        if ((myParentForm.FormCloseRequestBy == FormCloseRequestByType.None))
+                        if ((myParentForm.FormCloseRequestBy == BaseForm.enumFormCloseRequestedBy.None))
                         {
                             Oid = 0;
                             HandleLeaveWhenTextChanged();

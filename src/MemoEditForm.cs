@@ -31,12 +31,12 @@ namespace Veldazo
         private CommunicationTypeLookup communicationTypeLookup_CommunicationType;
         private StaffLookup staffLookup_Staff;
         private MemoEdit memoEdit_InternalNotes;
-        private Button button_TransportNow;
-        private Button Print;
+        private System.Windows.Forms.Button button_TransportNow;
+        private System.Windows.Forms.Button Print;
         private DateTimeReadOnly dateTimeReadOnly_EnteredDateTime;
         private DataGridViewTextBoxColumn colPathAndFilename;
-        private Button button_Preview;
-        private Button button_QuickAddAttachments;
+        private System.Windows.Forms.Button button_Preview;
+        private System.Windows.Forms.Button button_QuickAddAttachments;
         private GeneralTextEdit generalTextEdit1;
         private CommunicationTransportAssociationUserControl communicationAssociationUserControl1;
         private Label label7;

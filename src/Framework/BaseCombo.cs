@@ -1,0 +1,146 @@
+using System;
+using System.ComponentModel;
+using System.Windows.Forms;
+
+namespace Veldazo
+{
+	/// <summary>
+	/// A drop-down list, usually of an enum's values: SelectedValue is the enum value and the list
+	/// shows its name with the words apart. A value bound from a record's number column is read as
+	/// the enum value of that number and written back as the number.
+	/// </summary>
+	public class BaseCombo : ComboBox
+	{
+		private Type enumType;
+		private BindingList<EnumItem> enumItems;
+		private bool readOnly;
+		private bool enabled = true;
+
+		/// <summary>
+		/// One value of the enum in the list.
+		/// </summary>
+		public class EnumItem
+		{
+			private readonly string description;
+			private readonly object value;
+
+			public EnumItem(string description, object value)
+			{
+				this.description = description;
+				this.value = value;
+			}
+
+			public string Description
+			{
+				get
+				{
+					return this.description;
+				}
+			}
+
+			public object Value
+			{
+				get
+				{
+					return this.value;
+				}
+			}
+		}
+
+		public BaseCombo()
+		{
+			this.DataBindings.CollectionChanged += new CollectionChangeEventHandler(this.DataBindings_CollectionChanged);
+		}
+
+		/// <summary>
+		/// Fills the list with the enum's values, in their order, and selects the default one.
+		/// </summary>
+		public void InitialiseComboUsingEnum(Type enumType, object defaultValue)
+		{
+			this.enumType = enumType;
+			this.enumItems = new BindingList<EnumItem>();
+			foreach (object value in Enum.GetValues(enumType))
+			{
+				this.enumItems.Add(new EnumItem(HelperString.ExplodePascalCaseString(Enum.GetName(enumType, value)), value));
+			}
+			this.DataSource = null;
+			this.DisplayMember = "Description";
+			this.ValueMember = "Value";
+			this.DataSource = this.enumItems;
+			this.SelectedValue = defaultValue;
+		}
+
+		/// <summary>
+		/// Takes the enum value of that number out of the list.
+		/// </summary>
+		public void RemoveItem(int value)
+		{
+			if (this.enumItems == null)
+			{
+				return;
+			}
+			for (int i = this.enumItems.Count - 1; i >= 0; i--)
+			{
+				if (Convert.ToInt32(this.enumItems[i].Value) == value)
+				{
+					this.enumItems.RemoveAt(i);
+				}
+			}
+		}
+
+		/// <summary>
+		/// A read-only list can't be changed, whatever Enabled says.
+		/// </summary>
+		public bool ReadOnly
+		{
+			get
+			{
+				return this.readOnly;
+			}
+			set
+			{
+				this.readOnly = value;
+				base.Enabled = this.enabled && !value;
+			}
+		}
+
+		public new bool Enabled
+		{
+			get
+			{
+				return this.enabled;
+			}
+			set
+			{
+				this.enabled = value;
+				base.Enabled = value && !this.readOnly;
+			}
+		}
+
+		private void DataBindings_CollectionChanged(object sender, CollectionChangeEventArgs e)
+		{
+			Binding binding = e.Element as Binding;
+			if (e.Action == CollectionChangeAction.Add && binding != null && binding.PropertyName == "SelectedValue")
+			{
+				binding.Format += new ConvertEventHandler(this.Binding_Format);
+				binding.Parse += new ConvertEventHandler(this.Binding_Parse);
+			}
+		}
+
+		private void Binding_Format(object sender, ConvertEventArgs e)
+		{
+			if (this.enumType != null && e.Value != null && e.Value.GetType().IsPrimitive)
+			{
+				e.Value = Enum.ToObject(this.enumType, e.Value);
+			}
+		}
+
+		private void Binding_Parse(object sender, ConvertEventArgs e)
+		{
+			if (e.Value is Enum && e.DesiredType != null && !e.DesiredType.IsEnum && e.DesiredType != typeof(object))
+			{
+				e.Value = Convert.ChangeType(e.Value, e.DesiredType);
+			}
+		}
+	}
+}

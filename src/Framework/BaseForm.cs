@@ -1,0 +1,309 @@
+using System;
+using System.Drawing;
+using System.Reflection;
+using System.Windows.Forms;
+
+namespace Veldazo
+{
+	/// <summary>
+	/// The window every screen builds on: an Accept button (F10) and a Cancel button (Esc) at the
+	/// bottom right, and a status strip with a message panel and an Oid panel.
+	/// Accept closes the window with Accept as the reason, and Cancel, Esc or the window's own close
+	/// box close it with Cancel as the reason. While closing, HandleAccept runs for Accept and
+	/// HandleCancel for any other reason, and the window stays open when it returns false; a
+	/// window that sets ProgramMustClose before it closes itself closes without either.
+	/// </summary>
+	public class BaseForm : GenericForm
+	{
+		public enum enumFormCloseRequestedBy
+		{
+			None,
+			Accept,
+			Cancel,
+			ProgramMustClose
+		}
+
+		/// <summary>
+		/// Run by the derived window with its result once it is accepted.
+		/// </summary>
+		public Veldazo.Callback AcceptHandler;
+
+		/// <summary>
+		/// Run by the derived window when it is cancelled.
+		/// </summary>
+		public Veldazo.Callback CancelHandler;
+
+		/// <summary>
+		/// Why the window is closing; None until a button, a key or the program asks it to close.
+		/// </summary>
+		public enumFormCloseRequestedBy FormCloseRequestBy = enumFormCloseRequestedBy.None;
+
+		/// <summary>
+		/// Set before the window is shown to stretch it over the height of the main window.
+		/// </summary>
+		public bool MaximiseHeight;
+
+		public Button button_Accept;
+		public Button button_Cancel;
+		private StatusStrip statusStrip;
+		private ToolStripStatusLabel statusLabel_Text;
+		private ToolStripStatusLabel statusLabel_Oid;
+
+		public BaseForm()
+		{
+			this.button_Accept = new Button();
+			this.button_Cancel = new Button();
+			this.statusStrip = new StatusStrip();
+			this.statusLabel_Text = new ToolStripStatusLabel();
+			this.statusLabel_Oid = new ToolStripStatusLabel();
+			this.SuspendLayout();
+
+			this.button_Accept.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+			this.button_Accept.ImageAlign = ContentAlignment.MiddleLeft;
+			this.button_Accept.Name = "button_Accept";
+			this.button_Accept.Size = new Size(100, 23);
+			this.button_Accept.TabIndex = 101;
+			this.button_Accept.Text = "Accept (F10)";
+			this.button_Accept.TextAlign = ContentAlignment.MiddleRight;
+			this.button_Accept.Image = Image.Accept;
+			this.button_Accept.Click += new EventHandler(this.button_Accept_Click);
+
+			this.button_Cancel.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+			this.button_Cancel.ImageAlign = ContentAlignment.MiddleLeft;
+			this.button_Cancel.Name = "button_Cancel";
+			this.button_Cancel.Size = new Size(100, 23);
+			this.button_Cancel.TabIndex = 102;
+			this.button_Cancel.Text = "Cancel (Esc)";
+			this.button_Cancel.TextAlign = ContentAlignment.MiddleRight;
+			this.button_Cancel.Image = Image.Clear;
+			this.button_Cancel.Click += new EventHandler(this.button_Cancel_Click);
+
+			this.statusLabel_Text.Name = "statusLabel_Text";
+			this.statusLabel_Text.Spring = true;
+			this.statusLabel_Text.TextAlign = ContentAlignment.MiddleLeft;
+			this.statusLabel_Oid.Name = "statusLabel_Oid";
+			this.statusStrip.Name = "statusStrip";
+			this.statusStrip.Items.Add(this.statusLabel_Text);
+			this.statusStrip.Items.Add(this.statusLabel_Oid);
+
+			this.Controls.Add(this.statusStrip);
+			this.Controls.Add(this.button_Accept);
+			this.Controls.Add(this.button_Cancel);
+			this.Icon = Image.IconVeldazo;
+			this.MoveCancelAndAcceptButton();
+			this.ResumeLayout(false);
+			this.PerformLayout();
+		}
+
+		/// <summary>
+		/// The text of the status strip's message panel.
+		/// </summary>
+		public string StatusStripText
+		{
+			get
+			{
+				return this.statusLabel_Text.Text;
+			}
+			set
+			{
+				this.statusLabel_Text.Text = value;
+			}
+		}
+
+		/// <summary>
+		/// Shows the Oid of the record the window holds in the status strip.
+		/// </summary>
+		public void SetStatusPanelOid(string oid)
+		{
+			this.statusLabel_Oid.Text = "Oid " + oid;
+		}
+
+		/// <summary>
+		/// Shows how far a long job has got, straight away.
+		/// </summary>
+		public void DisplayProgress(string progress)
+		{
+			this.StatusStripText = progress;
+			this.statusStrip.Refresh();
+		}
+
+		public static void DisplayException(Exception exception)
+		{
+			MessageBox.Show(exception.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+		}
+
+		/// <summary>
+		/// Adds the exception to the error log that the database manager names.
+		/// </summary>
+		public void LogException(Exception exception)
+		{
+			ClientApplicationManager theClientApplicationManager = ClientApplicationManager.Instance;
+			HelperIO.LogException(theClientApplicationManager.DatabaseManagerDR.ErrorLogPathAndFilename, theClientApplicationManager.UserDescription, exception);
+		}
+
+		public static void SetDefaultsForADataGridView(DataGridView dataGridView)
+		{
+			DataGridViewBase.SetDefaultsForADataGridView(dataGridView);
+		}
+
+		/// <summary>
+		/// Puts the Cancel button in the bottom right corner above the status strip and the Accept
+		/// button to its left, for a window whose size differs from its designer's.
+		/// </summary>
+		public void MoveCancelAndAcceptButton()
+		{
+			int top = this.ClientSize.Height - this.statusStrip.Height - this.button_Cancel.Height - 3;
+			this.button_Cancel.Location = new Point(this.ClientSize.Width - this.button_Cancel.Width - 3, top);
+			this.button_Accept.Location = new Point(this.button_Cancel.Left - this.button_Accept.Width - 10, top);
+		}
+
+		/// <summary>
+		/// Makes every input control of the window read only (through the ReadOnly of its own
+		/// class, so each edit takes its read-only colours), apart from the Cancel button.
+		/// </summary>
+		public void SetFormReadOnly()
+		{
+			this.SetReadOnly(this.Controls);
+		}
+
+		private void SetReadOnly(Control.ControlCollection controls)
+		{
+			foreach (Control control in controls)
+			{
+				if (control == this.button_Cancel)
+				{
+					continue;
+				}
+				PropertyInfo readOnly = GetReadOnlyProperty(control.GetType());
+				if (readOnly != null)
+				{
+					readOnly.SetValue(control, true, null);
+				}
+				else
+				{
+					this.SetReadOnly(control.Controls);
+				}
+			}
+		}
+
+		private static PropertyInfo GetReadOnlyProperty(Type type)
+		{
+			for (; type != null; type = type.BaseType)
+			{
+				PropertyInfo property = type.GetProperty("ReadOnly", BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
+				if (property != null && property.CanWrite && property.PropertyType == typeof(bool))
+				{
+					return property;
+				}
+			}
+			return null;
+		}
+
+		/// <summary>
+		/// Runs while the window closes with Accept as the reason; false keeps it open.
+		/// </summary>
+		public virtual bool HandleAccept()
+		{
+			return true;
+		}
+
+		/// <summary>
+		/// Runs while the window closes for any reason but Accept or ProgramMustClose; false keeps
+		/// it open.
+		/// </summary>
+		public virtual bool HandleCancel()
+		{
+			return true;
+		}
+
+		private void button_Accept_Click(object sender, EventArgs e)
+		{
+			this.FormCloseRequestBy = enumFormCloseRequestedBy.Accept;
+			this.Close();
+		}
+
+		private void button_Cancel_Click(object sender, EventArgs e)
+		{
+			this.FormCloseRequestBy = enumFormCloseRequestedBy.Cancel;
+			this.Close();
+		}
+
+		/// <summary>
+		/// F10 presses Accept and Esc presses Cancel, unless a menu of the window takes the key
+		/// first (a browse window's F10 selects or edits); a hidden or disabled button ignores it.
+		/// </summary>
+		protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+		{
+			if (base.ProcessCmdKey(ref msg, keyData))
+			{
+				return true;
+			}
+			if (keyData == Keys.F10)
+			{
+				this.button_Accept.PerformClick();
+				return true;
+			}
+			if (keyData == Keys.Escape)
+			{
+				this.button_Cancel.PerformClick();
+				return true;
+			}
+			return false;
+		}
+
+		protected override void OnFormClosing(FormClosingEventArgs e)
+		{
+			base.OnFormClosing(e);
+			if (!e.Cancel)
+			{
+				bool close;
+				try
+				{
+					if (this.FormCloseRequestBy == enumFormCloseRequestedBy.Accept)
+					{
+						close = this.HandleAccept();
+					}
+					else if (this.FormCloseRequestBy == enumFormCloseRequestedBy.ProgramMustClose)
+					{
+						close = true;
+					}
+					else
+					{
+						close = this.HandleCancel();
+					}
+				}
+				catch (Exception exception)
+				{
+					this.StatusStripText = exception.Message;
+					close = false;
+				}
+				e.Cancel = !close;
+			}
+			if (e.Cancel)
+			{
+				this.FormCloseRequestBy = enumFormCloseRequestedBy.None;
+			}
+		}
+
+		protected override void OnLoad(EventArgs e)
+		{
+			if (this.MaximiseHeight)
+			{
+				Rectangle area = Screen.FromControl(this).WorkingArea;
+				if (this.MdiParent != null)
+				{
+					foreach (Control control in this.MdiParent.Controls)
+					{
+						if (control is MdiClient)
+						{
+							area = control.ClientRectangle;
+						}
+					}
+				}
+				this.Top = area.Top;
+				this.Height = area.Height;
+			}
+			base.OnLoad(e);
+		}
+	}
+}

@@ -1,0 +1,178 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using System.Windows.Forms;
+
+namespace Veldazo
+{
+	/// <summary>
+	/// The program's grid of a table's rows. Each member works on this grid and, as a static, on
+	/// any grid; the rows are read as the DataRows behind the grid's rows.
+	/// </summary>
+	public class DataGridViewBase : DataGridView
+	{
+		/// <summary>
+		/// What Enter sends in the grid (as SendKeys writes keys): Tab by default, so Enter moves on
+		/// to the next cell; empty leaves Enter to the grid, which moves down a row.
+		/// </summary>
+		public string KeysToSendWhenEnterPressed = "{TAB}";
+
+		private static DataRow GetDataRow(DataGridViewRow gridRow)
+		{
+			DataRowView dataRowView = gridRow == null ? null : gridRow.DataBoundItem as DataRowView;
+			return dataRowView == null ? null : dataRowView.Row;
+		}
+
+		/// <summary>
+		/// The DataRow of the grid's current row, or null when there is none.
+		/// </summary>
+		public static DataRow GetHighlightedDataRowFromDataGridView(DataGridView dataGridView)
+		{
+			return dataGridView == null ? null : GetDataRow(dataGridView.CurrentRow);
+		}
+
+		public DataRow GetHighlightedDataRowFromDataGridView()
+		{
+			return GetHighlightedDataRowFromDataGridView(this);
+		}
+
+		/// <summary>
+		/// The index of the current row in the grid (and in the view it shows), or -1.
+		/// </summary>
+		public int GetHighlightedDataViewIndexFromDataGridView()
+		{
+			return this.CurrentRow == null ? -1 : this.CurrentRow.Index;
+		}
+
+		/// <summary>
+		/// The DataRows of the selected rows, or of the rows holding selected cells, top first.
+		/// </summary>
+		public ArrayList GetSelectedDataRows()
+		{
+			SortedDictionary<int, DataRow> rows = new SortedDictionary<int, DataRow>();
+			foreach (DataGridViewCell cell in this.SelectedCells)
+			{
+				DataRow row = GetDataRow(cell.OwningRow);
+				if (row != null)
+				{
+					rows[cell.RowIndex] = row;
+				}
+			}
+			foreach (DataGridViewRow gridRow in this.SelectedRows)
+			{
+				DataRow row = GetDataRow(gridRow);
+				if (row != null)
+				{
+					rows[gridRow.Index] = row;
+				}
+			}
+			return new ArrayList(rows.Values);
+		}
+
+		/// <summary>
+		/// Makes the grid row of the DataRow the current, selected row, scrolled into sight.
+		/// </summary>
+		public static void SetRowVisibleInDataGridView(DataGridView dataGridView, DataRow dataRow)
+		{
+			foreach (DataGridViewRow gridRow in dataGridView.Rows)
+			{
+				if (GetDataRow(gridRow) == dataRow)
+				{
+					SetCurrentRow(dataGridView, gridRow);
+					return;
+				}
+			}
+		}
+
+		public void SetRowVisibleInDataGridView(DataRow dataRow)
+		{
+			SetRowVisibleInDataGridView(this, dataRow);
+		}
+
+		private static void SetCurrentRow(DataGridView dataGridView, DataGridViewRow gridRow)
+		{
+			if (!gridRow.Displayed)
+			{
+				dataGridView.FirstDisplayedScrollingRowIndex = gridRow.Index;
+			}
+			foreach (DataGridViewCell cell in gridRow.Cells)
+			{
+				if (cell.Visible)
+				{
+					dataGridView.CurrentCell = cell;
+					break;
+				}
+			}
+			gridRow.Selected = true;
+		}
+
+		/// <summary>
+		/// Moves the current row one down, when there is a row below.
+		/// </summary>
+		public void MoveNextRow()
+		{
+			if (this.CurrentRow != null && this.CurrentRow.Index + 1 < this.Rows.Count)
+			{
+				this.ClearSelection();
+				SetCurrentRow(this, this.Rows[this.CurrentRow.Index + 1]);
+			}
+		}
+
+		/// <summary>
+		/// How the program's grids start: read only, a whole row selected at a time.
+		/// </summary>
+		public static void SetDefaultsForADataGridView(DataGridView dataGridView)
+		{
+			if (dataGridView == null)
+			{
+				return;
+			}
+			dataGridView.ReadOnly = true;
+			dataGridView.MultiSelect = false;
+			dataGridView.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+		}
+
+		public void SetDefaultsForADataGridView()
+		{
+			SetDefaultsForADataGridView(this);
+		}
+
+		/// <summary>
+		/// The grid's context menu, made for it when it has none, for the caller to add to.
+		/// </summary>
+		public static ContextMenuStrip GetContextMenuStripForADataGridView(DataGridView dataGridView)
+		{
+			if (dataGridView.ContextMenuStrip == null)
+			{
+				dataGridView.ContextMenuStrip = new ContextMenuStrip();
+			}
+			return dataGridView.ContextMenuStrip;
+		}
+
+		public ContextMenuStrip GetContextMenuStripForADataGridView()
+		{
+			return GetContextMenuStripForADataGridView(this);
+		}
+
+		protected override bool ProcessDialogKey(Keys keyData)
+		{
+			if (keyData == Keys.Enter && !string.IsNullOrEmpty(this.KeysToSendWhenEnterPressed))
+			{
+				SendKeys.Send(this.KeysToSendWhenEnterPressed);
+				return true;
+			}
+			return base.ProcessDialogKey(keyData);
+		}
+
+		protected override bool ProcessDataGridViewKey(KeyEventArgs e)
+		{
+			if (e.KeyData == Keys.Enter && !string.IsNullOrEmpty(this.KeysToSendWhenEnterPressed))
+			{
+				SendKeys.Send(this.KeysToSendWhenEnterPressed);
+				return true;
+			}
+			return base.ProcessDataGridViewKey(e);
+		}
+	}
+}

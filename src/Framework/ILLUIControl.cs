@@ -1,0 +1,10 @@
+namespace Veldazo
+{
+	/// <summary>
+	/// An input control of the program's own.
+	/// </summary>
+	public interface ILLUIControl
+	{
+		bool TabStop { get; set; }
+	}
+}

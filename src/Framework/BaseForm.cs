@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 
@@ -42,6 +44,17 @@ namespace Veldazo
 		/// Set before the window is shown to stretch it over the height of the main window.
 		/// </summary>
 		public bool MaximiseHeight;
+
+		/// <summary>
+		/// Set before the window is shown to stretch it over the width of the main window.
+		/// </summary>
+		public bool MaximiseWidth;
+
+		/// <summary>
+		/// Set to let the window keep the user's last entries: GetDefaults puts back what its
+		/// unbound input controls held when it last closed, and closing it keeps them for next time.
+		/// </summary>
+		public bool DefaultsArePermittedOnForm;
 
 		public Button button_Accept;
 		public Button button_Cancel;
@@ -287,23 +300,140 @@ namespace Veldazo
 
 		protected override void OnLoad(EventArgs e)
 		{
-			if (this.MaximiseHeight)
+			Rectangle area = Screen.FromControl(this).WorkingArea;
+			if (this.MdiParent != null)
 			{
-				Rectangle area = Screen.FromControl(this).WorkingArea;
-				if (this.MdiParent != null)
+				foreach (Control control in this.MdiParent.Controls)
 				{
-					foreach (Control control in this.MdiParent.Controls)
+					if (control is MdiClient)
 					{
-						if (control is MdiClient)
-						{
-							area = control.ClientRectangle;
-						}
+						area = control.ClientRectangle;
 					}
 				}
+			}
+			if (this.MaximiseHeight)
+			{
 				this.Top = area.Top;
 				this.Height = area.Height;
 			}
+			if (this.MaximiseWidth)
+			{
+				this.Left = area.Left;
+				this.Width = area.Width;
+			}
 			base.OnLoad(e);
+		}
+
+		protected override void OnFormClosed(FormClosedEventArgs e)
+		{
+			if (this.DefaultsArePermittedOnForm)
+			{
+				try
+				{
+					List<string> lines = new List<string>();
+					this.AddDefaults(this.Controls, lines);
+					Directory.CreateDirectory(Path.GetDirectoryName(this.DefaultsPathAndFilename));
+					File.WriteAllLines(this.DefaultsPathAndFilename, lines.ToArray());
+				}
+				catch (Exception exception)
+				{
+					DisplayException(exception);
+				}
+			}
+			base.OnFormClosed(e);
+		}
+
+		/// <summary>
+		/// Puts back the entries the user last left in the window, when it may keep them.
+		/// </summary>
+		public void GetDefaults()
+		{
+			if (!this.DefaultsArePermittedOnForm || !File.Exists(this.DefaultsPathAndFilename))
+			{
+				return;
+			}
+			foreach (string line in File.ReadAllLines(this.DefaultsPathAndFilename))
+			{
+				int equals = line.IndexOf('=');
+				Control[] controls = equals > 0 ? this.Controls.Find(line.Substring(0, equals), true) : new Control[0];
+				PropertyInfo property = controls.Length == 1 ? GetDefaultProperty(controls[0]) : null;
+				if (property != null)
+				{
+					string value = line.Substring(equals + 1);
+					try
+					{
+						property.SetValue(controls[0], property.PropertyType == typeof(object) || property.PropertyType == typeof(string) ? (object)value : Convert.ChangeType(value, property.PropertyType), null);
+					}
+					catch (Exception)
+					{
+						// An entry the control no longer takes (a list grown shorter) is left out.
+					}
+				}
+			}
+		}
+
+		/// <summary>
+		/// A file for each user and window, in the user's local application data.
+		/// </summary>
+		private string DefaultsPathAndFilename
+		{
+			get
+			{
+				ClientApplicationManager theClientApplicationManager = ClientApplicationManager.Instance;
+				return Path.Combine(Path.Combine(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Veldazo"),
+					theClientApplicationManager.DatabaseName + "-" + theClientApplicationManager.UserOid), this.GetType().Name + ".defaults");
+			}
+		}
+
+		/// <summary>
+		/// A line "name=value" for each named input control that no data binding fills.
+		/// </summary>
+		private void AddDefaults(Control.ControlCollection controls, List<string> lines)
+		{
+			foreach (Control control in controls)
+			{
+				PropertyInfo property = GetDefaultProperty(control);
+				if (property != null)
+				{
+					if (control.Name != "" && control.DataBindings.Count == 0)
+					{
+						object value = property.GetValue(control, null);
+						lines.Add(control.Name + "=" + (value is DateTime ? ((DateTime)value).ToString("s") : HelperObject.ObjectToString(value)));
+					}
+				}
+				else
+				{
+					this.AddDefaults(control.Controls, lines);
+				}
+			}
+		}
+
+		/// <summary>
+		/// The property that holds what an input control was given: the Value of the program's
+		/// edits and look-ups, Checked, the index of a list, or the text of a text box.
+		/// </summary>
+		private static PropertyInfo GetDefaultProperty(Control control)
+		{
+			string[] names = control is ComboBox ? new string[] { "SelectedIndex" }
+				: control is CheckBox ? new string[] { "Checked" }
+				: control is TextBoxBase || control is UserControl ? new string[] { "Value", "Text" }
+				: new string[0];
+			foreach (string name in names)
+			{
+				for (Type type = control.GetType(); type != null; type = type.BaseType)
+				{
+					PropertyInfo property = type.GetProperty(name, BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
+					if (property != null && property.CanRead && property.CanWrite)
+					{
+						return property;
+					}
+				}
+				if (control is UserControl)
+				{
+					break;
+				}
+			}
+			return null;
 		}
 	}
 }

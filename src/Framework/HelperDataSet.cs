@@ -5,40 +5,59 @@ namespace Veldazo
 	public static class HelperDataSet
 	{
 		/// <summary>
-		/// What has changed in the set since it was loaded or last saved, a line each: a new or
-		/// deleted record, and each field whose value differs from the loaded one. Empty when
-		/// nothing has changed.
+		/// What has changed in the set's tables since they were loaded or last saved (see below).
+		/// Empty when nothing has changed.
 		/// </summary>
 		public static string GetMemberChangedDetails(DataSet dataSet)
 		{
 			string details = "";
-			if (dataSet == null)
+			if (dataSet != null)
+			{
+				foreach (DataTable table in dataSet.Tables)
+				{
+					details = HelperString.AddLine(details, GetMemberChangedDetails(table, true));
+				}
+			}
+			return details;
+		}
+
+		/// <summary>
+		/// What has changed in the table since it was loaded or last saved, a line each: a new or
+		/// deleted record, and a changed record, with each field whose value differs from the
+		/// loaded one when listFields is set. Empty when nothing has changed.
+		/// </summary>
+		public static string GetMemberChangedDetails(DataTable table, bool listFields)
+		{
+			string details = "";
+			if (table == null)
 			{
 				return details;
 			}
-			foreach (DataTable table in dataSet.Tables)
+			foreach (DataRow row in table.Rows)
 			{
-				foreach (DataRow row in table.Rows)
+				if (row.RowState == DataRowState.Added)
 				{
-					if (row.RowState == DataRowState.Added)
+					details = HelperString.AddLine(details, table.TableName + ": new record");
+				}
+				else if (row.RowState == DataRowState.Deleted)
+				{
+					details = HelperString.AddLine(details, table.TableName + ": record deleted");
+				}
+				else if (row.RowState == DataRowState.Modified)
+				{
+					string fields = "";
+					foreach (DataColumn column in table.Columns)
 					{
-						details = HelperString.AddLine(details, table.TableName + ": new record");
-					}
-					else if (row.RowState == DataRowState.Deleted)
-					{
-						details = HelperString.AddLine(details, table.TableName + ": record deleted");
-					}
-					else if (row.RowState == DataRowState.Modified)
-					{
-						foreach (DataColumn column in table.Columns)
+						object original = row[column, DataRowVersion.Original];
+						object current = row[column, DataRowVersion.Current];
+						if (!original.Equals(current))
 						{
-							object original = row[column, DataRowVersion.Original];
-							object current = row[column, DataRowVersion.Current];
-							if (!original.Equals(current))
-							{
-								details = HelperString.AddLine(details, table.TableName + "." + column.ColumnName + ": [" + HelperObject.ObjectToString(original) + "] changed to [" + HelperObject.ObjectToString(current) + "]");
-							}
+							fields = HelperString.AddLine(fields, table.TableName + "." + column.ColumnName + ": [" + HelperObject.ObjectToString(original) + "] changed to [" + HelperObject.ObjectToString(current) + "]");
 						}
+					}
+					if (fields != "")
+					{
+						details = HelperString.AddLine(details, listFields ? fields : table.TableName + ": record changed");
 					}
 				}
 			}

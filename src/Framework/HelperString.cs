@@ -17,6 +17,14 @@ namespace Veldazo
 		}
 
 		/// <summary>
+		/// The date and time as a quoted SQL literal, as HelperDate.SqlSafe gives it.
+		/// </summary>
+		public static string SqlSafe(DateTime dateTime)
+		{
+			return HelperDate.SqlSafe(dateTime);
+		}
+
+		/// <summary>
 		/// How many fields the delimiter divides the text into; none for empty text.
 		/// </summary>
 		public static int FieldCount(string text, char delimiter)
@@ -120,6 +128,14 @@ namespace Veldazo
 		public static string ConvertDateTimeToSQLDateTime(DateTime dateTime)
 		{
 			return HelperDate.SqlSafe(dateTime);
+		}
+
+		/// <summary>
+		/// The text that HelperSecurity.Encrypt made this from.
+		/// </summary>
+		public static string Decrypt(string encryptedText)
+		{
+			return HelperSecurity.Decrypt(encryptedText);
 		}
 	}
 }

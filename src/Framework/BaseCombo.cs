@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace Veldazo
@@ -53,15 +55,22 @@ namespace Veldazo
 		}
 
 		/// <summary>
-		/// Fills the list with the enum's values, in their order, and selects the default one.
+		/// Fills the list with the enum's values, in their order (a value with a second name once,
+		/// under its first), and selects the default one.
 		/// </summary>
 		public void InitialiseComboUsingEnum(Type enumType, object defaultValue)
 		{
 			this.enumType = enumType;
 			this.enumItems = new BindingList<EnumItem>();
-			foreach (object value in Enum.GetValues(enumType))
+			List<object> values = new List<object>();
+			foreach (FieldInfo field in enumType.GetFields(BindingFlags.Public | BindingFlags.Static))
 			{
-				this.enumItems.Add(new EnumItem(HelperString.ExplodePascalCaseString(Enum.GetName(enumType, value)), value));
+				object value = field.GetValue(null);
+				if (!values.Contains(value))
+				{
+					values.Add(value);
+					this.enumItems.Add(new EnumItem(HelperString.ExplodePascalCaseString(field.Name), value));
+				}
 			}
 			this.DataSource = null;
 			this.DisplayMember = "Description";

@@ -684,25 +684,6 @@ namespace Veldazo
 		}
 
 		/// <summary>
-		/// The date one period of the frequency after the date (a month end stays a month end).
-		/// </summary>
-		internal static DateTime NextDate(DateTime date, enumFrequency frequency)
-		{
-			int months = 0;
-			switch (frequency)
-			{
-				case enumFrequency.Weekly: return date.AddDays(7);
-				case enumFrequency.Fortnightly: return date.AddDays(14);
-				case enumFrequency.TwoMonthly: months = 2; break;
-				case enumFrequency.Quarterly: months = 3; break;
-				case enumFrequency.SixMonthly: months = 6; break;
-				case enumFrequency.Annually: months = 12; break;
-				default: months = 1; break;
-			}
-			return date == MonthEnd(date) ? MonthEnd(date.AddDays(1).AddMonths(months - 1)) : date.AddMonths(months);
-		}
-
-		/// <summary>
 		/// When an invoice of the date falls due under the payment terms.
 		/// </summary>
 		internal static DateTime DueDate(DateTime invoiceDate, enumReceivableAccountPaymentTerms terms)
@@ -908,7 +889,7 @@ namespace Veldazo
 				line["Cost"] = 0m;
 				work.Insert("ReceivableInvoiceLine", line);
 				work.Execute("UPDATE ReceivableRecurringInvoice SET NextDate = @p0, RemainingPayments = @p1 WHERE Oid = @p2",
-					NextDate(invoiceDate, recurring.Frequency), recurring.RemainingPayments - 1, recurring.Oid);
+					HelperDate.GetNextDate(invoiceDate, recurring.Frequency), recurring.RemainingPayments - 1, recurring.Oid);
 				work.Commit();
 			}
 			return invoiceOid;

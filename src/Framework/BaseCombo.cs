@@ -133,6 +133,11 @@ namespace Veldazo
 			{
 				binding.Format += new ConvertEventHandler(this.Binding_Format);
 				binding.Parse += new ConvertEventHandler(this.Binding_Parse);
+				if (binding.IsBinding)
+				{
+					// The binding may have shown its value before it reached this list.
+					binding.ReadValue();
+				}
 			}
 		}
 

@@ -7,7 +7,7 @@ namespace Veldazo
 {
 	/// <summary>
 	/// Shows a piece of HTML (a record's summary) in a window of its own: in a web browser, or as
-	/// plain text where the runtime has no web browser control.
+	/// plain text under Mono, whose web browser control has no engine to show it.
 	/// </summary>
 	public class BaseDisplayHtmlForm : BaseForm
 	{
@@ -22,13 +22,13 @@ namespace Veldazo
 
 		public void Initialise(string html)
 		{
-			try
+			if (Type.GetType("Mono.Runtime") == null)
 			{
 				WebBrowser webBrowser = new WebBrowser();
 				webBrowser.DocumentText = html;
 				this.display = webBrowser;
 			}
-			catch (Exception)
+			else
 			{
 				TextBox textBox = new TextBox();
 				textBox.Multiline = true;
@@ -44,11 +44,13 @@ namespace Veldazo
 		}
 
 		/// <summary>
-		/// Line breaks for the tags that end a line, no other tags, and the entities decoded.
+		/// The text of the body: line breaks for the tags that end a line, no other tags, and the
+		/// entities decoded.
 		/// </summary>
 		private static string HtmlToText(string html)
 		{
-			string text = Regex.Replace(html ?? "", @"\r?\n", " ");
+			string text = Regex.Replace(html ?? "", @"<\s*(head|script|style)\b.*?<\s*/\s*\1\s*>", "", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+			text = Regex.Replace(text, @"\r?\n", " ");
 			text = Regex.Replace(text, @"<\s*(br|/p|/tr|/div|/h\d|/li)\b[^>]*>", "\r\n", RegexOptions.IgnoreCase);
 			text = Regex.Replace(text, @"<\s*/t[dh]\s*>", "\t", RegexOptions.IgnoreCase);
 			text = Regex.Replace(text, @"<[^>]*>", "");

@@ -120,7 +120,8 @@ namespace Veldazo
 		}
 
 		/// <summary>
-		/// How the program's grids start: read only, a whole row selected at a time.
+		/// How the program's grids start: read only (no row for a new record), a whole row selected
+		/// at a time.
 		/// </summary>
 		public static void SetDefaultsForADataGridView(DataGridView dataGridView)
 		{
@@ -129,6 +130,7 @@ namespace Veldazo
 				return;
 			}
 			dataGridView.ReadOnly = true;
+			dataGridView.AllowUserToAddRows = false;
 			dataGridView.MultiSelect = false;
 			dataGridView.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
 		}

@@ -115,6 +115,14 @@ namespace Veldazo
 		}
 
 		/// <summary>
+		/// True for no text, or white space only.
+		/// </summary>
+		public static bool EmptyTrimmedString(string text)
+		{
+			return text == null || text.Trim() == "";
+		}
+
+		/// <summary>
 		/// True for text of digits only.
 		/// </summary>
 		public static bool IsNumeric(string text)

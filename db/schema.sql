@@ -264,6 +264,8 @@ CREATE TABLE [Account] (
 	[Month5] decimal(18,4) NULL,
 	[Month6] decimal(18,4) NULL,
 	[Unallocated] decimal(18,4) NULL,
+	[UnallocatedFuture] decimal(18,4) NULL DEFAULT 0,
+	[MonthFuture] decimal(18,4) NULL DEFAULT 0,
 	[LastSettlorTransactionAmount] decimal(18,4) NULL,
 	[LastSettlorTransactionDate] datetime NULL,
 	[LastPrimaryInitiatorTransactionAmount] decimal(18,4) NULL,

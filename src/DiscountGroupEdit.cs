@@ -28,6 +28,7 @@ namespace Veldazo
 
 		private void DiscountGroupEdit_Load(object sender, EventArgs e)
 		{
+			ReceivableService.FillEmptyBools(this.DataSet);
 			this.bindingSource1.DataSource = this.DataSet.Tables["DiscountGroup"];
 			DiscountGroupDR myDR = new DiscountGroupDR(this.DataSet.Tables["DiscountGroup"].Rows[0]);
 			if (myDR.Oid <= 0)

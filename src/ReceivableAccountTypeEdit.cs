@@ -30,6 +30,7 @@ namespace Veldazo
 
 		private void ReceivableAccountTypeEdit_Load(object sender, EventArgs e)
 		{
+			ReceivableService.FillEmptyBools(this.DataSet);
 			this.bindingSource1.DataSource = this.DataSet.Tables["ReceivableAccountType"];
 			this.bindingSource_AccountType.DataSource = this.DataSet.Tables["AccountType"];
 			AccountTypeDR myDR = new AccountTypeDR(this.DataSet.Tables["AccountType"].Rows[0]);

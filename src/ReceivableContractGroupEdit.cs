@@ -23,6 +23,7 @@ namespace Veldazo
 
 		private void ReceivableContractGroupEdit_Load(object sender, EventArgs e)
 		{
+			ReceivableService.FillEmptyBools(this.DataSet);
 			this.bindingSource1.DataSource = this.DataSet.Tables["ReceivableContractGroup"];
 			ReceivableContractGroupDR myDR = new ReceivableContractGroupDR(this.DataSet.Tables["ReceivableContractGroup"].Rows[0]);
 			if (myDR.Oid <= 0)

@@ -69,6 +69,27 @@ namespace Veldazo
 		}
 
 		/// <summary>
+		/// Gives each empty yes/no value of the set's rows false (a check box bound to an empty value
+		/// cannot show it).
+		/// </summary>
+		public static void FillEmptyBools(DataSet dataSet)
+		{
+			foreach (DataTable table in dataSet.Tables)
+			{
+				foreach (DataRow row in table.Rows)
+				{
+					foreach (DataColumn column in table.Columns)
+					{
+						if (row.RowState != DataRowState.Deleted && column.DataType == typeof(bool) && row[column] == DBNull.Value && !column.ReadOnly)
+						{
+							row[column] = false;
+						}
+					}
+				}
+			}
+		}
+
+		/// <summary>
 		/// Saves the named tables of the set, each bit column left empty saved as false and each
 		/// reference of 0 (none) saved as null.
 		/// </summary>
@@ -238,6 +259,7 @@ namespace Veldazo
 			dataSet.Tables.Add(receivableAccount);
 			account.Rows.Add(account.NewRow());
 			receivableAccount.Rows.Add(receivableAccount.NewRow());
+			FillEmptyBools(dataSet);
 			return dataSet;
 		}
 

@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using Xunit;
 
 namespace Veldazo.Tests
@@ -78,6 +81,79 @@ namespace Veldazo.Tests
 			Rs.SetReceivableContractDataSet(ds);
 			return contract.Oid;
 		}
+
+
+		#region Screens
+
+		private static T Open<T>() where T : Form
+		{
+			return Application.OpenForms.OfType<T>().Last();
+		}
+
+		private static T Field<T>(object form, string name)
+		{
+			return (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(form);
+		}
+
+		/// <summary>
+		/// Sets a control's text as a user typing it would, through to its binding.
+		/// </summary>
+		private static void Type(object form, string control, string text)
+		{
+			Control edit = Field<Control>(form, control);
+			edit.Text = text;
+			foreach (Binding binding in edit.DataBindings)
+			{
+				binding.WriteValue();
+			}
+		}
+
+		/// <summary>
+		/// The rows of the report preview that opened last.
+		/// </summary>
+		private static DataTable PreviewRows()
+		{
+			Form preview = Application.OpenForms.Cast<Form>().Last(f => f.Name == "XtraReportPreview");
+			DataTable rows = (DataTable)((DataGridView)preview.Controls["dataGridViewReport"]).DataSource;
+			preview.Close();
+			return rows;
+		}
+
+		/// <summary>
+		/// Runs the action, closing each message box it opens as a user pressing OK would; gives
+		/// how many opened.
+		/// </summary>
+		private static int DismissingMessageBoxes(Action action)
+		{
+			int count = 0;
+			Timer timer = new Timer();
+			timer.Interval = 100;
+			timer.Tick += delegate
+			{
+				foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList())
+				{
+					count++;
+					form.Close();
+				}
+			};
+			timer.Start();
+			try
+			{
+				action();
+			}
+			finally
+			{
+				timer.Stop();
+			}
+			return count;
+		}
+
+		private static DataTable Grid(object form, string grid)
+		{
+			return (DataTable)Field<DataGridView>(form, grid).DataSource;
+		}
+
+		#endregion
 
 		[Fact]
 		public void PricingTakesTheAccountsContractBeforeItsGroupsAndTheDefaultDiscountLast()
@@ -194,6 +270,106 @@ namespace Veldazo.Tests
 
 			System.IO.File.WriteAllText(file, "StockCode,Price\r\nNOSUCHITEM,1\r\n");
 			Assert.Contains("not found", Assert.Throws<Exception>(() => Rs.ReceivableContractImportFromCsv(file, true, to, 0, false, null)).Message);
+		}
+
+		[Fact]
+		public void SalesPromotionsAreAddedFoundAndLookedUp()
+		{
+			string code = Code("PROMO");
+			SalesPromotionBrowse browse = new SalesPromotionBrowse();
+			browse.Show();
+			browse.HandleAdd();
+			SalesPromotionEdit edit = Open<SalesPromotionEdit>();
+			Type(edit, "upperCaseEdit_Code", code);
+			Type(edit, "nameEdit_Description", "Spring sale");
+			Assert.True(edit.HandleAccept());
+			browse.upperCaseEdit_Code.Text = code;
+			browse.HandleSearch();
+			Assert.Equal("Spring sale", Grid(browse, "dataGridViewBase1").Rows.Cast<DataRow>().Single()["Description"]);
+			browse.Close();
+
+			SalesPromotionLookUp lookUp = new SalesPromotionLookUp();
+			Type(lookUp, "textEditCode", code);
+			lookUp.HandleLeaveWhenTextChanged();
+			Assert.Equal(Scalar("SELECT Oid FROM SalesPromotion WHERE Code = @p0", code), lookUp.IntValue);
+		}
+
+		[Fact]
+		public void ADeliveryAddressIsSavedOnlyForAnAccount()
+		{
+			DataRow row;
+			DataSet ds = NewRecord("ReceivableAccountDeliveryAddress", ReceivableAccountDeliveryAddressDR.DBColumnDefinitions, out row);
+			new ReceivableAccountDeliveryAddressDR(row).Active = true;
+			ReceivableAccountDeliveryAddressEdit edit = new ReceivableAccountDeliveryAddressEdit();
+			edit.DataSet = ds;
+			edit.Show();
+			Type(edit, "upperCaseEdit_Code", "WAREHOUSE");
+			Type(edit, "memoEdit1", "2 Dock Road");
+			Assert.False(edit.HandleAccept());
+			Assert.Contains("Receivable Account not entered", edit.StatusStripText);
+			new ReceivableAccountDeliveryAddressDR(row).ReceivableAccount = NewAccount(0m);
+			Assert.True(edit.HandleAccept());
+			Assert.Equal("2 Dock Road", Cs.GetStringFromSql("SELECT Address FROM ReceivableAccountDeliveryAddress WHERE Oid = @p0", new ReceivableAccountDeliveryAddressDR(row).Oid));
+			edit.Close();
+		}
+
+		[Fact]
+		public void DueRecurringInvoicesAreCreatedAndShowInTheCustomerReport()
+		{
+			int account = NewAccount(0m);
+			DataRow row;
+			DataSet ds = NewRecord("ReceivableRecurringInvoice", ReceivableRecurringInvoiceDR.DBColumnDefinitions, out row);
+			ReceivableRecurringInvoiceDR recurring = new ReceivableRecurringInvoiceDR(row);
+			recurring.ReceivableAccount = account;
+			recurring.Reference = Code("LEASE");
+			recurring.Description = "Lease";
+			recurring.Quantity = 1;
+			recurring.Price = 30;
+			recurring.Frequency = enumFrequency.Monthly;
+			recurring.NextDate = new DateTime(2026, 11, 15);
+			recurring.RemainingPayments = 5;
+			Rs.SetReceivableRecurringInvoiceDataSet(ds);
+
+			ReceivableRecurringInvoiceCreateForm form = new ReceivableRecurringInvoiceCreateForm();
+			form.Show();
+			form.HandleAccept();
+			form.Close();
+			Assert.Equal(4, Scalar("SELECT RemainingPayments FROM ReceivableRecurringInvoice WHERE Oid = @p0", recurring.Oid));
+
+			InvoiceAnalysisByCustomerReportEdit report = new InvoiceAnalysisByCustomerReportEdit();
+			report.Show();
+			Field<DateMonthEndEdit>(report, "dateMonthEndForCurrentMonth").DateTimeValue = new DateTime(2026, 11, 30);
+			report.HandleAccept();
+			report.Close();
+			DataRow line = PreviewRows().Rows.Cast<DataRow>().Single(r => Convert.ToString(r["AccountCode"]) == Cs.GetStringFromSql("SELECT Code FROM Account WHERE Oid = @p0", account));
+			Assert.Equal(30m, Convert.ToDecimal(line["MonthSales"]));
+		}
+
+		[Fact]
+		public void TheMonthClosesOnlyAfterItsStatementsAndMovesToTheNextMonthEnd()
+		{
+			ReceivableManagerDR manager = Rs.GetReceivableManagerDR();
+			DateTime monthEnd = manager.MonthEndingDate;
+			try
+			{
+				Cs.GetDataTableFromSql("DELETE FROM AccountStatement WHERE ClosingDate = @p0", monthEnd);
+				ReceivableCloseMonthForm form = new ReceivableCloseMonthForm();
+				form.Show();
+				Assert.Equal(1, DismissingMessageBoxes(() => form.HandleAccept()));
+				Assert.Equal(monthEnd, Rs.GetReceivableManagerDR().MonthEndingDate);
+				form.Close();
+
+				Cs.GetDataTableFromSql("INSERT INTO AccountStatement (Account, StatementNo, ClosingDate) VALUES (@p0, 1, @p1)", NewAccount(0m), monthEnd);
+				form = new ReceivableCloseMonthForm();
+				form.Show();
+				Assert.Equal(0, DismissingMessageBoxes(() => form.HandleAccept()));
+				form.Close();
+				Assert.Equal(HelperDate.GetNextDate(monthEnd, enumFrequency.Monthly), Rs.GetReceivableManagerDR().MonthEndingDate);
+			}
+			finally
+			{
+				Cs.GetDataTableFromSql("UPDATE ReceivableManager SET MonthEndingDate = @p0", monthEnd);
+			}
 		}
 	}
 }

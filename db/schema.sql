@@ -914,7 +914,9 @@ CREATE TABLE [ContactPoint] (
 	[Active] bit NOT NULL DEFAULT 1,
 	[Entity] int NULL,
 	[Person] int NULL,
-	[Staff] int NULL
+	[Staff] int NULL,
+	[Company] int NULL,
+	[Branch] int NULL
 )
 GO
 
@@ -1993,5 +1995,21 @@ CREATE TABLE [JobCostingPurchaseOrder] (
 	[JobCosting] int NULL,
 	[PurchaseOrder] int NULL,
 	[Imported] bit NOT NULL DEFAULT 0
+)
+GO
+
+-- == Payroll ==
+
+CREATE TABLE [PayStandard] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Staff] int NULL,
+	[PayItem] int NULL,
+	[Branch] int NULL,
+	[GeneralLedgerAccount] int NULL,
+	[BankAccount] int NULL,
+	[Quantity] decimal(18,4) NULL,
+	[Rate] decimal(18,4) NULL,
+	[SecondaryRate] decimal(18,4) NULL,
+	[Reference] varchar(50) NULL
 )
 GO

@@ -412,8 +412,8 @@ namespace Veldazo
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(EndOfDayForm));
             this.baseListBox1 = new Veldazo.BaseListBox();
-            this.button_Run2 = new System.Windows.Forms.Button();
-            this.button_Run1 = new System.Windows.Forms.Button();
+            this.button_Run2 = new Veldazo.Button();
+            this.button_Run1 = new Veldazo.Button();
             this.timer1 = new System.Windows.Forms.Timer(this.components);
             this.SuspendLayout();
             // 

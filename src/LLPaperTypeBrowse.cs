@@ -47,28 +47,28 @@ namespace Veldazo
 			// 
 			this.button_Search.BackColor = Color.White;
 			this.button_Search.ForeColor = Color.Black;
-			this.button_Search.Image = ( (Image)( rm.GetObject( "button_Search.Image" ) ) );
+			this.button_Search.Image = ( (System.Drawing.Image)( rm.GetObject( "button_Search.Image" ) ) );
 			this.button_Search.UseVisualStyleBackColor = false;
 			// 
 			// button_Clear
 			// 
 			this.button_Clear.BackColor = Color.White;
 			this.button_Clear.ForeColor = Color.Black;
-			this.button_Clear.Image = ( (Image)( rm.GetObject( "button_Clear.Image" ) ) );
+			this.button_Clear.Image = ( (System.Drawing.Image)( rm.GetObject( "button_Clear.Image" ) ) );
 			this.button_Clear.UseVisualStyleBackColor = false;
 			// 
 			// button_Cancel
 			// 
 			this.button_Cancel.BackColor = Color.White;
 			this.button_Cancel.ForeColor = Color.Black;
-			this.button_Cancel.Image = ( (Image)( rm.GetObject( "button_Cancel.Image" ) ) );
+			this.button_Cancel.Image = ( (System.Drawing.Image)( rm.GetObject( "button_Cancel.Image" ) ) );
 			this.button_Cancel.UseVisualStyleBackColor = false;
 			// 
 			// button_Accept
 			// 
 			this.button_Accept.BackColor = Color.White;
 			this.button_Accept.ForeColor = Color.Black;
-			this.button_Accept.Image = ( (Image)( rm.GetObject( "button_Accept.Image" ) ) );
+			this.button_Accept.Image = ( (System.Drawing.Image)( rm.GetObject( "button_Accept.Image" ) ) );
 			this.button_Accept.UseVisualStyleBackColor = false;
 			// 
 			// dataGridViewBase1
@@ -273,7 +273,7 @@ namespace Veldazo
                 if(dt == null)
                 {
                     dt = new DataTable();                    
-                    VeldazoDR.AddColumnsToTable(dt, LLPaperTypeDR.DBColumnDefinitions);
+                    VeldazoDR.AddColumnsToTable(dt, Veldazo.LLPaperTypeDR.DBColumnDefinitions);
 
                     this.dataGridViewBase1.DataSource = dt;
                 }
@@ -301,7 +301,7 @@ namespace Veldazo
 			try
 			{
 				DataTable dt = new DataTable("LLPaperType");
-				VeldazoDR.AddColumnsToTable(dt, LLPaperTypeDR.DBColumnDefinitions);
+				VeldazoDR.AddColumnsToTable(dt, Veldazo.LLPaperTypeDR.DBColumnDefinitions);
 
 				DataRow dr = dt.NewRow();
 				LLPaperTypeDR LLPaperTypeDR = new LLPaperTypeDR(dr);

@@ -15,10 +15,10 @@ namespace Veldazo
 		public static readonly Dictionary<string, string[]> ModuleScreens = new Dictionary<string, string[]>
 		{
 			{ "Admin", new string[] {
-				"AuditEdit", "AuditReportEdit", "BackupEdit", "BranchBrowse", "CompanyBrowse", "CompanyConsolidateForm",
+				"AuditReportEdit", "BackupEdit", "BranchBrowse", "CompanyBrowse", "CompanyConsolidateForm",
 				"ConsolidateRALBEDORForm", "DepartmentBrowse", "EndOfDayForm", "LLPaperTypeBrowse", "LLPrinterBrowse",
 				"ProcessGSTChangeForm", "QuickAddBarcodeForm", "ReportListBrowse", "ResetTradingTermDatesForm",
-				"SecurityGroupBrowse", "SecurityRoleConsolidateForm", "StaffBrowse", "StaffConsolidateForm",
+				"SecurityGroupBrowse", "SecurityRoleBrowse", "SecurityRoleConsolidateForm", "StaffBrowse", "StaffConsolidateForm",
 				"StaffReportEdit", "StaffTeamBrowse", "StaffTeamConsolidateForm", "UserBrowse" } },
 
 			{ "Entities", new string[] {
@@ -116,7 +116,7 @@ namespace Veldazo
 				"PayItemBrowse", "PayManagerEdit", "PayProcessPayForm", "PaySuperScheduleReportEdit" } },
 
 			{ "Fixed Assets", new string[] {
-				"FixedAssetBrowse", "FixedAssetCloseMonthForm", "FixedAssetManagerEdit",
+				"FixedAssetBrowse", "FixedAssetCloseMonthForm", "FixedAssetManagerEdit", "FixedAssetOpenAssetImportCsv",
 				"FixedAssetPostDepreciationForm", "FixedAssetPostTransactionForm", "FixedAssetTypeBrowse" } },
 
 			{ "Job Costing", new string[] {

@@ -15,6 +15,13 @@ namespace Veldazo
 		{
 		}
 
+		/// <summary>
+		/// The first row of the table.
+		/// </summary>
+		public DiscountGroupDR(DataTable table) : base(table.Rows[0])
+		{
+		}
+
 		public string Code { get { return this.GetString("Code"); } set { this.SetValue("Code", value); } }
 		public string Description { get { return this.GetString("Description"); } set { this.SetValue("Description", value); } }
 		public bool Active { get { return this.GetBool("Active"); } set { this.SetValue("Active", value); } }

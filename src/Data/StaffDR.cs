@@ -75,6 +75,35 @@ namespace Veldazo
 		public bool Active { get { return this.GetBool("Active"); } set { this.SetValue("Active", value); } }
 
 		/// <summary>
+		/// A set holding one new active staff member and the empty ContactPoint, StaffInputBranch and
+		/// StaffReportingBranch tables, for the edit window to add.
+		/// </summary>
+		public static DataSet ConstructDataSet()
+		{
+			DataSet dataSet = new DataSet();
+			DataTable table = new DataTable("Staff");
+			AddColumnsToTable(table, DBColumnDefinitions);
+			StaffDR dr = new StaffDR(table.NewRow());
+			dr.Active = true;
+			dr.Code = "NEW";
+			dr.Description = "New";
+			table.Rows.Add(dr.Row);
+			dataSet.Tables.Add(table);
+			DataTable contactPoints = new DataTable("ContactPoint");
+			AddColumnsToTable(contactPoints, ContactPointDR.DBColumnDefinitions);
+			ContactPointDR.AddNonDBColumnsToTable(contactPoints);
+			dataSet.Tables.Add(contactPoints);
+			foreach (string tableName in new string[] { "StaffInputBranch", "StaffReportingBranch" })
+			{
+				DataTable branches = new DataTable(tableName);
+				AddColumnsToTable(branches, StaffInputBranchDR.DBColumnDefinitions);
+				StaffInputBranchDR.AddNonDBColumnsToTable(branches);
+				dataSet.Tables.Add(branches);
+			}
+			return dataSet;
+		}
+
+		/// <summary>
 		/// The staff member's e-mail address, read with the record (the EmailAddress column that the
 		/// staff data set joins from the e-mail contact point).
 		/// </summary>

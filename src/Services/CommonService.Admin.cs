@@ -734,5 +734,96 @@ namespace Veldazo
 		}
 
 		#endregion
+
+		#region End of day
+
+		/// <summary>
+		/// Marks the end of day as started; refuses when it was already started today.
+		/// </summary>
+		public void RecordStartEndOfDayProcessing()
+		{
+			DatabaseManagerDR databaseManagerDR = this.GetDatabaseManagerDR();
+			if (databaseManagerDR.EndOfDayStartDateTime.Date == DateTime.Today)
+			{
+				throw new Exception("End of day was already started today at " + databaseManagerDR.EndOfDayStartDateTime.ToShortTimeString());
+			}
+			this.ExecuteSql("UPDATE DatabaseManager SET EndOfDayStartDateTime = @p0, EndOfDayStopDateTime = NULL WHERE Oid = @p1", DateTime.Now, databaseManagerDR.Oid);
+		}
+
+		public void RecordStopEndOfDayProcessing()
+		{
+			this.ExecuteSql("UPDATE DatabaseManager SET EndOfDayStopDateTime = @p0 WHERE Oid = @p1", DateTime.Now, this.GetDatabaseManagerDR().Oid);
+		}
+
+		/// <summary>
+		/// Copies every table of the database, schema and rows, to the file (the settings row's backup
+		/// file when none is given) and records when.
+		/// </summary>
+		public void RunDatabaseBackup(string pathAndFilename)
+		{
+			DatabaseManagerDR databaseManagerDR = this.GetDatabaseManagerDR();
+			if (string.IsNullOrEmpty(pathAndFilename))
+			{
+				pathAndFilename = databaseManagerDR.BackUpPathAndFilename;
+			}
+			if (string.IsNullOrEmpty(pathAndFilename))
+			{
+				throw new Exception("No backup file is set on the Database Manager");
+			}
+			DataSet backup = new DataSet(databaseManagerDR.Name.Length > 0 ? databaseManagerDR.Name : "Backup");
+			foreach (string tableName in this.GetTableNames())
+			{
+				DataTable table = this.GetDataTableFromSql("SELECT * FROM [" + tableName + "]");
+				table.TableName = tableName;
+				backup.Tables.Add(table);
+			}
+			string folder = System.IO.Path.GetDirectoryName(System.IO.Path.GetFullPath(pathAndFilename));
+			System.IO.Directory.CreateDirectory(folder);
+			backup.WriteXml(pathAndFilename, XmlWriteMode.WriteSchema);
+			this.ExecuteSql("UPDATE DatabaseManager SET LastBackupDatetime = @p0 WHERE Oid = @p1", DateTime.Now, databaseManagerDR.Oid);
+		}
+
+		private List<string> GetTableNames()
+		{
+			List<string> names = new List<string>();
+			foreach (DataRow row in this.GetDataTableFromSql("SELECT DISTINCT TABLE_NAME FROM INFORMATION_SCHEMA.COLUMNS ORDER BY TABLE_NAME").Rows)
+			{
+				names.Add(Convert.ToString(row["TABLE_NAME"]));
+			}
+			return names;
+		}
+
+		/// <summary>
+		/// Rebuilds the indexes of every table.
+		/// </summary>
+		public void DeFragmentIndexes(ProgressDelegate progress)
+		{
+			foreach (string tableName in this.GetTableNames())
+			{
+				if (progress != null)
+				{
+					progress("Rebuilding the indexes of " + tableName);
+				}
+				this.ExecuteSql("ALTER INDEX ALL ON [" + tableName + "] REBUILD");
+			}
+		}
+
+		/// <summary>
+		/// Empties the communications' temporary folder (its files; folders in it stay).
+		/// </summary>
+		public void DeleteTempFiles()
+		{
+			string folder = this.GetStringFromSql("SELECT TOP 1 TempDirectoryPath FROM CommunicationManager ORDER BY Oid");
+			if (folder.Length == 0 || !System.IO.Directory.Exists(folder))
+			{
+				return;
+			}
+			foreach (string file in System.IO.Directory.GetFiles(folder))
+			{
+				System.IO.File.Delete(file);
+			}
+		}
+
+		#endregion
 	}
 }

@@ -1,0 +1,258 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Veldazo.Tests
+{
+	/// <summary>
+	/// The admin module's jobs through its screens: browse, add, find, change and pick companies'
+	/// departments, printers, paper types, security groups and roles; consolidate; back up; audit.
+	/// </summary>
+	[Collection("Database")]
+	public class AdminTests
+	{
+		internal static CommonService Common { get { return ClientApplicationManager.Instance.Factory.GetCommonService(); } }
+
+		internal static T Field<T>(object owner, string name)
+		{
+			for (Type type = owner.GetType(); type != null; type = type.BaseType)
+			{
+				FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+				if (field != null)
+				{
+					return (T)field.GetValue(owner);
+				}
+			}
+			throw new Exception(owner.GetType().Name + " has no field " + name);
+		}
+
+		internal static Control[] AllControls(Control parent)
+		{
+			return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(AllControls(c))).ToArray();
+		}
+
+		/// <summary>
+		/// Puts the value into the control bound to the column and writes it to the row, as leaving
+		/// the control does.
+		/// </summary>
+		internal static void Enter(Control form, string column, object value)
+		{
+			Binding binding = AllControls(form).SelectMany(c => c.DataBindings.Cast<Binding>()).First(b => b.BindingMemberInfo.BindingField == column);
+			binding.Control.GetType().GetProperty(binding.PropertyName).SetValue(binding.Control, value);
+			binding.WriteValue();
+		}
+
+		internal static T Opened<T>() where T : Form
+		{
+			return Application.OpenForms.OfType<T>().Last();
+		}
+
+		internal static DataTable Rows(Form form, string grid = "dataGridViewBase1")
+		{
+			return (DataTable)Field<DataGridView>(form, grid).DataSource;
+		}
+
+		/// <summary>
+		/// Makes the grid's row holding the column value the current one, as a click on it does.
+		/// </summary>
+		internal static void Highlight(Form form, string column, object value, string grid = "dataGridViewBase1")
+		{
+			DataGridView view = Field<DataGridView>(form, grid);
+			DataGridViewRow row = view.Rows.Cast<DataGridViewRow>().First(r => object.Equals(((DataRowView)r.DataBoundItem).Row[column], value));
+			view.CurrentCell = row.Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+		}
+
+		/// <summary>
+		/// Accept as a user presses it: the window closes when HandleAccept says so.
+		/// </summary>
+		internal static bool Accept(BaseForm form)
+		{
+			form.button_Accept.PerformClick();
+			Application.DoEvents();
+			return form.IsDisposed;
+		}
+
+		internal static string Scalar(string sql, params object[] values)
+		{
+			return Common.GetStringFromSql(sql, values);
+		}
+
+		/// <summary>
+		/// Types the code into the look-up and leaves it: an exact code picks the record.
+		/// </summary>
+		internal static int Pick(LookUp lookUp, string code)
+		{
+			Form host = new Form();
+			host.Controls.Add(lookUp);
+			host.Show();
+			Field<TextBox>(lookUp, "textEditCode").Text = code;
+			lookUp.HandleLeaveWhenTextChanged();
+			int value = lookUp.IntValue;
+			host.Close();
+			return value;
+		}
+
+		[Fact]
+		public void DepartmentBrowseAddsFindsEditsAndItsLookUpPicks()
+		{
+			DepartmentBrowse browse = new DepartmentBrowse();
+			browse.Show();
+			browse.HandleAdd();
+			DepartmentEdit edit = Opened<DepartmentEdit>();
+			Enter(edit, "Code", "WHSE");
+			Enter(edit, "Description", "Warehouse");
+			Assert.True(Accept(edit));
+			browse.upperCaseEdit_Code.Text = "WH";
+			browse.HandleSearch();
+			Assert.Equal("Warehouse", Rows(browse).Rows.Cast<DataRow>().Single()["Description"]);
+			Highlight(browse, "Code", "WHSE");
+			browse.HandleEdit();
+			edit = Opened<DepartmentEdit>();
+			Enter(edit, "Description", "Main warehouse");
+			Assert.True(Accept(edit));
+			Assert.Equal("Main warehouse", Rows(browse).Rows[0]["Description"]);
+			Assert.Equal(Scalar("SELECT Oid FROM Department WHERE Code = 'WHSE'"), Pick(new DepartmentLookUp(), "WHSE").ToString());
+			browse.Close();
+		}
+
+		[Fact]
+		public void EditRefusesAMissingOrRepeatedCode()
+		{
+			DepartmentBrowse browse = new DepartmentBrowse();
+			browse.Show();
+			browse.HandleAdd();
+			DepartmentEdit edit = Opened<DepartmentEdit>();
+			Enter(edit, "Code", "");
+			Assert.False(Accept(edit));
+			Assert.Equal("A Code must be entered", edit.StatusStripText);
+			Enter(edit, "Code", "GEN");
+			Assert.False(Accept(edit));
+			Assert.Contains("already used", edit.StatusStripText);
+			edit.FormCloseRequestBy = BaseForm.enumFormCloseRequestedBy.ProgramMustClose;
+			edit.Close();
+			browse.Close();
+		}
+
+		[Fact]
+		public void PaperTypeAndPrinterWithItsTraysAreSavedAndPicked()
+		{
+			LLPaperTypeBrowse paperTypes = new LLPaperTypeBrowse();
+			paperTypes.Show();
+			paperTypes.HandleAdd();
+			LLPaperTypeEdit paperTypeEdit = Opened<LLPaperTypeEdit>();
+			Enter(paperTypeEdit, "Description", "A4 letterhead");
+			Assert.True(Accept(paperTypeEdit));
+			Assert.Contains(Rows(paperTypes).Rows.Cast<DataRow>(), r => (string)r["Description"] == "A4 letterhead");
+			paperTypes.Close();
+
+			LLPrinterBrowse printers = new LLPrinterBrowse();
+			printers.Show();
+			printers.HandleAdd();
+			LLPrinterEdit printerEdit = Opened<LLPrinterEdit>();
+			Enter(printerEdit, "PrinterName", "Office laser");
+			DataTable trays = printerEdit.DataSet.Tables["LLPaperSource"];
+			LLPaperSourceDR tray = new LLPaperSourceDR(trays.NewRow());
+			tray.Description = "Tray 1";
+			trays.Rows.Add(tray.Row);
+			Field<DataGridView>(printerEdit, "dataGridViewBase1").CurrentCell = Field<DataGridView>(printerEdit, "dataGridViewBase1").Rows[0].Cells[0];
+			MethodInfo doubleClick = typeof(LLPrinterEdit).GetMethod("dataGridViewBase1_DoubleClick", BindingFlags.Instance | BindingFlags.NonPublic);
+			doubleClick.Invoke(printerEdit, new object[] { null, EventArgs.Empty });
+			LLPaperSourceEdit trayEdit = Opened<LLPaperSourceEdit>();
+			Field<ComboBox>(trayEdit, "baseCombo_PaperType").Text = "A4 letterhead";
+			Enter(trayEdit, "LLPaperType", Convert.ToInt32(Scalar("SELECT Oid FROM LLPaperType WHERE Description = 'A4 letterhead'")));
+			Assert.True(Accept(trayEdit));
+			Assert.Equal("A4 letterhead", tray.Row["PaperTypeDescription"]);
+			Assert.True(Accept(printerEdit));
+			Assert.Equal("Tray 1", Scalar("SELECT LLPaperSource.Description FROM LLPaperSource JOIN LLPrinter ON LLPrinter.Oid = LLPaperSource.LLPrinter"
+				+ " JOIN LLPaperType ON LLPaperType.Oid = LLPaperSource.LLPaperType WHERE LLPrinter.PrinterName = 'Office laser' AND LLPaperType.Description = 'A4 letterhead'"));
+			Assert.Contains(Rows(printers).Rows.Cast<DataRow>(), r => (string)r["PrinterName"] == "Office laser");
+			printers.Close();
+			Assert.Equal(Scalar("SELECT Oid FROM LLPrinter WHERE PrinterName = 'Office laser'"), Pick(new LLPrinterLookUp(), "Office laser").ToString());
+		}
+
+		[Fact]
+		public void SecurityGroupGivesItsRolesAndRolesTheirUsers()
+		{
+			SecurityGroupBrowse groups = new SecurityGroupBrowse();
+			groups.Show();
+			groups.HandleAdd();
+			SecurityGroupEdit groupEdit = Opened<SecurityGroupEdit>();
+			Enter(groupEdit, "Code", "CLERKS");
+			Enter(groupEdit, "Description", "Clerks");
+			Highlight(groupEdit, "Code", "REPORT", "dataGridViewBase_AllSecurityRoles");
+			groupEdit.GetType().GetMethod("button_Add_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(groupEdit, new object[] { null, EventArgs.Empty });
+			Assert.True(Accept(groupEdit));
+			Assert.Equal("REPORT", Scalar("SELECT SecurityRole.Code FROM SecurityGroupXSecurityRole JOIN SecurityRole ON SecurityRole.Oid = SecurityGroupXSecurityRole.SecurityRole"
+				+ " JOIN SecurityGroup ON SecurityGroup.Oid = SecurityGroupXSecurityRole.SecurityGroup WHERE SecurityGroup.Code = 'CLERKS'"));
+			Assert.Contains(Rows(groups).Rows.Cast<DataRow>(), r => (string)r["Code"] == "CLERKS");
+			groups.Close();
+
+			SecurityRoleBrowse roles = new SecurityRoleBrowse();
+			roles.Show();
+			roles.HandleAdd();
+			SecurityRoleEdit roleEdit = Opened<SecurityRoleEdit>();
+			Enter(roleEdit, "Code", "CLERK");
+			Enter(roleEdit, "Description", "Clerk");
+			Highlight(roleEdit, "Code", "ADMIN", "dataGridViewBase_StaffUsers");
+			roleEdit.GetType().GetMethod("button_Add_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(roleEdit, new object[] { null, EventArgs.Empty });
+			Assert.True(Accept(roleEdit));
+			Assert.Equal("1", Scalar("SELECT UserXSecurityRole.[User] FROM UserXSecurityRole JOIN SecurityRole ON SecurityRole.Oid = UserXSecurityRole.SecurityRole WHERE SecurityRole.Code = 'CLERK'"));
+			roles.upperCaseEdit_Code.Text = "CLERK";
+			roles.HandleSearch();
+			Assert.Single(Rows(roles).Rows);
+			roles.Close();
+			Assert.Equal(Scalar("SELECT Oid FROM SecurityRole WHERE Code = 'CLERK'"), Pick(new SecurityRoleLookup(), "CLERK").ToString());
+		}
+
+		[Fact]
+		public void SecurityRoleConsolidateMovesTheUsersAndDeletesTheRole()
+		{
+			int keep = Convert.ToInt32(Scalar("INSERT INTO SecurityRole (Code, Description, IsStandardSecurityRole, Active) VALUES ('KEEPME', 'Kept', 0, 1); SELECT CAST(SCOPE_IDENTITY() AS int)"));
+			int gone = Convert.ToInt32(Scalar("INSERT INTO SecurityRole (Code, Description, IsStandardSecurityRole, Active) VALUES ('DROPME', 'Dropped', 0, 1); SELECT CAST(SCOPE_IDENTITY() AS int)"));
+			Common.GetStringFromSql("INSERT INTO UserXSecurityRole ([User], SecurityRole) VALUES (1, @p0); SELECT 1", gone);
+			SecurityRoleConsolidateForm form = new SecurityRoleConsolidateForm();
+			form.Show();
+			Field<LookUp>(form, "SecurityRoleLookUp_Delete").IntValue = gone;
+			Field<LookUp>(form, "SecurityRoleLookUp_Consolidate").IntValue = keep;
+			Assert.False(Accept(form));
+			Assert.Equal("", Scalar("SELECT Oid FROM SecurityRole WHERE Oid = @p0", gone));
+			Assert.Equal("1", Scalar("SELECT [User] FROM UserXSecurityRole WHERE SecurityRole = @p0", keep));
+			form.Close();
+		}
+
+		[Fact]
+		public void BackupWritesEveryTableToTheFile()
+		{
+			string file = Path.Combine(Path.GetTempPath(), "veldazo-admin-backup-" + Guid.NewGuid().ToString("N") + ".xml");
+			BackupEdit form = new BackupEdit();
+			form.Show();
+			Field<Control>(form, "pathFilenameEdit1").Text = file;
+			Assert.False(Accept(form));
+			DataSet backup = new DataSet();
+			backup.ReadXml(file);
+			Assert.Equal("ADMIN", backup.Tables["User"].Rows[0]["Code"]);
+			Assert.Equal(DateTime.Today, ClientApplicationManager.Instance.DatabaseManagerDR.LastBackupDatetime.Date);
+			File.Delete(file);
+			form.Close();
+		}
+
+		[Fact]
+		public void AuditShowsWhoChangedARecordAndWhat()
+		{
+			DataSet dataSet = Common.GetCompanyDataSet(true, 1);
+			new CompanyDR(dataSet).TaxDepartmentNo = "12-345";
+			Common.SetCompanyDataSet(dataSet);
+			AuditEdit audit = new AuditEdit();
+			audit.DataSet = Common.GetAuditDataSet(new CompanyDR(dataSet).Audit);
+			audit.Show();
+			DataRow log = Rows(audit).Rows[0];
+			Assert.Equal("ADMIN", log["UserCode"]);
+			Assert.Equal("TaxDepartmentNo:  -> 12-345", log["Description"]);
+			audit.Close();
+		}
+	}
+}

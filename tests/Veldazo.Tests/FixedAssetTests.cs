@@ -1,0 +1,121 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+using static Veldazo.Tests.AdminTests;
+
+namespace Veldazo.Tests
+{
+	/// <summary>
+	/// The fixed asset module's jobs through its screens: asset types, opening assets from a file,
+	/// the month's depreciation.
+	/// </summary>
+	[Collection("Database")]
+	public class FixedAssetTests
+	{
+		private static FixedAssetService Service { get { return ClientApplicationManager.Instance.Factory.GetFixedAssetService(); } }
+
+		/// <summary>
+		/// A type through the type browse and edit, as a user adds it.
+		/// </summary>
+		private static int AddType(string code, enumDepreciationMethod method, decimal rate)
+		{
+			FixedAssetTypeBrowse browse = new FixedAssetTypeBrowse();
+			browse.Show();
+			browse.HandleAdd();
+			FixedAssetTypeEdit edit = Opened<FixedAssetTypeEdit>();
+			Enter(edit, "Code", code);
+			Enter(edit, "Description", code + " assets");
+			Enter(edit, "DepreciationMethod", method);
+			Enter(edit, "DepreciationRate", rate);
+			Assert.True(Accept(edit));
+			browse.upperCaseEdit_Code.Text = code;
+			browse.HandleSearch();
+			Assert.Equal(method.ToString(), Rows(browse).Rows.Cast<DataRow>().Single()["DepreciationMethodString"]);
+			browse.Close();
+			return Convert.ToInt32(Scalar("SELECT Oid FROM FixedAssetType WHERE Code = @p0", code));
+		}
+
+		[Fact]
+		public void TypeBrowseAddsFindsAndItsLookUpPicksAndTheEditRefusesAMissingCode()
+		{
+			int oid = AddType("PLANT", enumDepreciationMethod.DiminishingValue, 20m);
+			Assert.Equal("20.0000", Scalar("SELECT DepreciationRate FROM FixedAssetType WHERE Oid = @p0", oid));
+			Assert.Equal(oid, Pick(new FixedAssetTypeLookUp(), "PLANT"));
+			FixedAssetTypeBrowse browse = new FixedAssetTypeBrowse();
+			browse.Show();
+			browse.HandleAdd();
+			FixedAssetTypeEdit edit = Opened<FixedAssetTypeEdit>();
+			Enter(edit, "Code", "");
+			Assert.False(Accept(edit));
+			Assert.Equal("A Code must be entered", edit.StatusStripText);
+			edit.FormCloseRequestBy = BaseForm.enumFormCloseRequestedBy.ProgramMustClose;
+			edit.Close();
+			browse.Close();
+		}
+
+		[Fact]
+		public void OpeningAssetsLoadFromTheFileAndABadLineLoadsNothing()
+		{
+			AddType("COMP", enumDepreciationMethod.StraightLine, 25m);
+			string file = Path.Combine(Path.GetTempPath(), "veldazo-open-assets-" + Guid.NewGuid().ToString("N") + ".csv");
+			File.WriteAllText(file, "BranchCode,AssetCode,Description,PurchaseDate,CostPrice,DepreciationProvision,AssetTypeCode\r\n"
+				+ "HO,C100,Laptop,2026-01-15,2400.00,500.00,COMP\r\nHO,C101,Server,2025-06-01,9000,3000,NOSUCH\r\n");
+			FixedAssetOpenAssetImportCsv form = new FixedAssetOpenAssetImportCsv();
+			form.Show();
+			Field<Control>(form, "pathFilenameEdit1").Text = file;
+			Assert.False(Accept(form));
+			Assert.Equal("", Scalar("SELECT Code FROM FixedAsset WHERE Code = 'C100'"));
+			File.WriteAllText(file, "BranchCode,AssetCode,Description,PurchaseDate,CostPrice,DepreciationProvision,AssetTypeCode\r\nHO,C100,Laptop,2026-01-15,2400.00,500.00,COMP\r\n");
+			Assert.False(Accept(form));
+			Assert.Equal("1900.0000", Scalar("SELECT PurchasePrice - DepreciationProvision FROM FixedAsset WHERE Code = 'C100'"));
+			Assert.Equal("True", Scalar("SELECT PostedToGeneralLedger FROM FixedAssetTransaction JOIN FixedAsset ON FixedAsset.Oid = FixedAssetTransaction.FixedAsset WHERE FixedAsset.Code = 'C100'"));
+			form.Close();
+			File.Delete(file);
+		}
+
+		[Fact]
+		public void DepreciationPostsEachActiveAssetOnceAMonth()
+		{
+			int type = AddType("VEHICLE", enumDepreciationMethod.StraightLine, 12m);
+			DataSet dataSet = FixedAssetDR.ConstructDataSet();
+			FixedAssetDR asset = new FixedAssetDR(dataSet);
+			asset.Code = "V1";
+			asset.Description = "Van";
+			asset.FixedAssetType = type;
+			asset.Branch = 1;
+			asset.FixedAssetStatus = enumFixedAssetStatus.Active;
+			asset.PurchaseDate = Service.GetFixedAssetManagerDR().MonthEndDate.AddDays(-10);
+			asset.PurchasePrice = 30000m;
+			Service.SetFixedAssetDataSet(dataSet);
+			FixedAssetPostDepreciationForm form = new FixedAssetPostDepreciationForm();
+			form.Show();
+			Assert.False(Accept(form));
+			Assert.False(Accept(form));
+			Assert.Equal("300.0000", Scalar("SELECT DepreciationProvision FROM FixedAsset WHERE Code = 'V1'"));
+			Assert.Equal("1", Scalar("SELECT COUNT(*) FROM FixedAssetTransaction WHERE FixedAsset = @p0 AND TransactionType = @p1", asset.Oid, (int)enumFixedAssetTransactionType.Depreciation));
+			form.Close();
+		}
+
+		[Theory]
+		[InlineData(enumDepreciationMethod.StraightLine, 12, 1000, 0, 10)]
+		[InlineData(enumDepreciationMethod.DiminishingValue, 12, 1000, 500, 5)]
+		[InlineData(enumDepreciationMethod.e1_Monthly, 10, 1000, 0, 100)]
+		[InlineData(enumDepreciationMethod.e1_Monthly, 10, 1000, 950, 50)]
+		public void AMonthsDepreciationFollowsTheMethodAndStopsAtTheBookValue(enumDepreciationMethod method, decimal rate, decimal cost, decimal provision, decimal expected)
+		{
+			Assert.Equal(expected, FixedAssetService.CalculateMonthlyDepreciation(method, rate, cost, provision));
+		}
+
+		[Fact]
+		public void ADateOutsideTheOpenMonthIsRefused()
+		{
+			FixedAssetManagerDR manager = Service.GetFixedAssetManagerDR();
+			manager.CheckTransactionDateIsValid(manager.MonthEndDate.AddDays(-3));
+			Assert.Throws<Exception>(() => manager.CheckTransactionDateIsValid(manager.MonthEndDate.AddMonths(-1)));
+			Assert.Throws<Exception>(() => manager.CheckTransactionDateIsValid(manager.MonthEndDate.AddDays(1)));
+		}
+	}
+}

@@ -12,8 +12,8 @@ namespace Veldazo.Tests
 	/// </summary>
 	public class StandInDatabaseFixture
 	{
-		public readonly string ConnectionString = Environment.GetEnvironmentVariable("VELDAZO_TEST_PG")
-			?? "Server=localhost;Port=5432;Database=veldazo_test_standin;User Id=veldazo;Password=veldazo";
+		public readonly string ConnectionString = "Server=localhost;Port=5432;Database="
+			+ (Environment.GetEnvironmentVariable("VELDAZO_TEST_DB") ?? "veldazo_test") + "_standin;User Id=veldazo;Password=veldazo";
 
 		public StandInDatabaseFixture()
 		{

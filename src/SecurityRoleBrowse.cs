@@ -293,6 +293,7 @@ namespace Veldazo
 			this.switchEdit_NotStandard.Text = "Not Standard";
 			this.dataGridViewBase1.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
 				| System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+			this.dataGridViewBase1.AutoGenerateColumns = false;
 			this.dataGridViewBase1.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
 			this.dataGridViewBase1.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] { this.Code, this.Description, this.IsStandardSecurityRole, this.Active });
 			this.dataGridViewBase1.Location = new System.Drawing.Point(0, 0);

@@ -36,6 +36,12 @@ namespace Veldazo
 			this.SetValue("StaffDescription", dr == null ? "" : dr.Description);
 		}
 
+		public void SetContactPoint(ContactPointDR dr)
+		{
+			this.ContactPoint = dr == null ? 0 : dr.Oid;
+			this.SetValue("ContactPointAddress", dr == null ? "" : dr.DeliveryAddress);
+		}
+
 		public void SetBranch(BranchDR dr)
 		{
 			this.Branch = dr == null ? 0 : dr.Oid;

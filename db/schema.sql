@@ -372,8 +372,7 @@ CREATE TABLE [CommunicationManager] (
 	[TempDirectoryPath] varchar(255) NULL,
 	[DocumentImportSecurityRole] int NULL,
 	[DefaultFromEmailAddress] varchar(100) NULL,
-	[DefaultFromEmailDescription] varchar(100) NULL,
-	[DeleteCommunicationsAfterDays] int NULL
+	[DefaultFromEmailDescription] varchar(100) NULL
 )
 GO
 
@@ -396,6 +395,13 @@ CREATE TABLE [Communication] (
 	[TransportDateTime] datetime NULL,
 	[DeleteDate] datetime NULL,
 	[Active] bit NOT NULL DEFAULT 1
+)
+GO
+
+CREATE TABLE [CommunicationEntityTransport] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Communication] int NULL,
+	[Entity] int NULL
 )
 GO
 
@@ -464,8 +470,7 @@ CREATE TABLE [PPSRManager] (
 	[SecuredPartyOrganisationNo] varchar(50) NULL,
 	[CollateralType] varchar(50) NULL,
 	[CollateralDescription] varchar(1000) NULL,
-	[TermYears] int NULL,
-	[RegisterFolder] varchar(255) NULL
+	[TermYears] int NULL
 )
 GO
 

@@ -24,6 +24,5 @@ namespace Veldazo
 		public int DocumentImportSecurityRole { get { return this.GetInt("DocumentImportSecurityRole"); } set { this.SetValue("DocumentImportSecurityRole", value); } }
 		public string DefaultFromEmailAddress { get { return this.GetString("DefaultFromEmailAddress"); } set { this.SetValue("DefaultFromEmailAddress", value); } }
 		public string DefaultFromEmailDescription { get { return this.GetString("DefaultFromEmailDescription"); } set { this.SetValue("DefaultFromEmailDescription", value); } }
-		public int DeleteCommunicationsAfterDays { get { return this.GetInt("DeleteCommunicationsAfterDays"); } set { this.SetValue("DeleteCommunicationsAfterDays", value); } }
 	}
 }

@@ -23,6 +23,5 @@ namespace Veldazo
 		public string CollateralType { get { return this.GetString("CollateralType"); } set { this.SetValue("CollateralType", value); } }
 		public string CollateralDescription { get { return this.GetString("CollateralDescription"); } set { this.SetValue("CollateralDescription", value); } }
 		public int TermYears { get { return this.GetInt("TermYears"); } set { this.SetValue("TermYears", value); } }
-		public string RegisterFolder { get { return this.GetString("RegisterFolder"); } set { this.SetValue("RegisterFolder", value); } }
 	}
 }

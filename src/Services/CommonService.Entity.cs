@@ -216,6 +216,7 @@ namespace Veldazo
 
 		public DataSet GetOccupationDataSet(int oid) { return this.GetCodeTableDataSet("Occupation", oid, false); }
 		public DataSet SetOccupationDataSet(DataSet dataSet) { return this.SaveCodeTable(dataSet, "Occupation"); }
+		public void DeleteOccupation(int oid) { this.DeleteUnusedRecord("Occupation", oid); }
 
 		public DataSet GetOrganisationDataSet(int oid) { return this.GetCodeTableDataSet("Organisation", oid, false); }
 		public DataSet SetOrganisationDataSet(DataSet dataSet) { return this.SaveCodeTable(dataSet, "Organisation"); }
@@ -231,6 +232,7 @@ namespace Veldazo
 
 		public DataSet GetSourceBDataSet(int oid) { return this.GetCodeTableDataSet("SourceB", oid, false); }
 		public DataSet SetSourceBDataSet(DataSet dataSet) { return this.SaveCodeTable(dataSet, "SourceB"); }
+		public void DeleteSourceB(int oid) { this.DeleteUnusedRecord("SourceB", oid); }
 
 		public DataSet GetTradingChainDataSet(int oid) { return this.GetCodeTableDataSet("TradingChain", oid, true); }
 		public DataSet SetTradingChainDataSet(DataSet dataSet) { return this.SaveCodeTable(dataSet, "TradingChain"); }

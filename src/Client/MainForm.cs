@@ -24,9 +24,9 @@ namespace Veldazo
 			{ "Entities", new string[] {
 				"ChannelBrowse", "CommunicationTypeBrowse", "ContactPointBrowse", "CountryBrowse",
 				"CreateMonthlyPointLettersForm", "CurrencyBrowse", "EntityBrowse", "EntityConsolidateForm",
-				"EntityGroupBrowse", "EntityNewOrganisationForm", "EntityOrganisationReportEdit",
-				"EntityPhoneListReportEdit", "IndustryBrowse", "LetterMasterBrowse", "MatrixBrowse",
-				"OrganisationBrowse", "PeopleMatchingForm", "RegionBrowse", "RelationTypeBrowse", "SourceABrowse",
+				"EntityGroupBrowse", "EntityNewIndividualForm", "EntityNewOrganisationForm", "EntityOrganisationReportEdit",
+				"EntityPhoneListReportEdit", "IndustryBrowse", "LetterMasterBrowse", "MatrixBrowse", "OccupationBrowse",
+				"OrganisationBrowse", "PeopleMatchingForm", "RegionBrowse", "RelationTypeBrowse", "SourceABrowse", "SourceBBrowse",
 				"TradingChainBrowse" } },
 
 			{ "Accounts", new string[] {

@@ -59,7 +59,7 @@ namespace Veldazo
 			this.communicationAttachmentBindingSource = new System.Windows.Forms.BindingSource(this.components);
 			this.pathFilenameEdit_PathAndFilename = new PathFilenameEdit();
 			this.label1 = new System.Windows.Forms.Label();
-			this.button_PreviewAttachment = new System.Windows.Forms.Button();
+			this.button_PreviewAttachment = new Veldazo.Button();
 			((System.ComponentModel.ISupportInitialize)(this.communicationAttachmentBindingSource)).BeginInit();
 			this.SuspendLayout();
 			// button_Cancel

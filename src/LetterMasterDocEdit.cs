@@ -132,7 +132,7 @@ namespace Veldazo
             this.companyLookUp_Company = new Veldazo.CompanyLookUp();
             this.bindingSource1 = new System.Windows.Forms.BindingSource(this.components);
             this.pathFilenameEdit_PathAndFilename = new Veldazo.PathFilenameEdit();
-            this.button_Edit = new System.Windows.Forms.Button();
+            this.button_Edit = new Veldazo.Button();
             ((System.ComponentModel.ISupportInitialize)(this.bindingSource1)).BeginInit();
             this.SuspendLayout();
             // 

@@ -328,7 +328,7 @@ namespace Veldazo
 			this.bindingSource1 = new System.Windows.Forms.BindingSource(this.components);
 			this.nameEdit1 = new NameEdit();
 			this.switchEdit_Active = new SwitchEdit();
-			this.button_Audit = new System.Windows.Forms.Button();
+			this.button_Audit = new Veldazo.Button();
 			this.communicationTypeLookup1 = new Veldazo.CommunicationTypeLookup();
 			this.label3 = new System.Windows.Forms.Label();
 			this.dataGridViewBase_LetterMasterDoc = new Veldazo.DataGridViewBase();

@@ -46,6 +46,19 @@ namespace Veldazo
 		}
 
 		/// <summary>
+		/// FieldCount and Field of tab-separated text.
+		/// </summary>
+		public static int FieldCount(string text)
+		{
+			return FieldCount(text, '\t');
+		}
+
+		public static string Field(string text, int index)
+		{
+			return Field(text, index, '\t');
+		}
+
+		/// <summary>
 		/// The text with the line added on a new line of its own.
 		/// </summary>
 		public static string AddLine(string text, object line)

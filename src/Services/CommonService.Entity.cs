@@ -54,36 +54,6 @@ namespace Veldazo
 		}
 
 		/// <summary>
-		/// Saves the tables named, after giving the bit columns that were never set the value false
-		/// (the database takes no nulls in them).
-		/// </summary>
-		private DataSet SaveEntityTables(DataSet dataSet, params string[] tableNames)
-		{
-			foreach (string tableName in tableNames)
-			{
-				DataTable table = dataSet.Tables[tableName];
-				if (table == null)
-				{
-					continue;
-				}
-				foreach (DataRow row in table.Rows)
-				{
-					if (row.RowState == DataRowState.Added || row.RowState == DataRowState.Modified)
-					{
-						foreach (DataColumn column in table.Columns)
-						{
-							if (column.DataType == typeof(bool) && row[column] == DBNull.Value)
-							{
-								row[column] = false;
-							}
-						}
-					}
-				}
-			}
-			return this.SaveDataSet(dataSet, tableNames);
-		}
-
-		/// <summary>
 		/// Saves a code table's record after refusing it without a code or a description.
 		/// </summary>
 		private DataSet SaveCodeTable(DataSet dataSet, string tableName)
@@ -101,7 +71,7 @@ namespace Veldazo
 					}
 				}
 			}
-			return this.SaveEntityTables(dataSet, tableName);
+			return this.SaveDataSet(dataSet, tableName);
 		}
 
 		/// <summary>
@@ -254,7 +224,7 @@ namespace Veldazo
 		{
 			this.SaveCodeTable(dataSet, "Matrix");
 			SetParentOid(dataSet, "MatrixLine", "Matrix", new MatrixDR(dataSet.Tables["Matrix"].Rows[0]).Oid);
-			return this.SaveEntityTables(dataSet, "MatrixLine");
+			return this.SaveDataSet(dataSet, "MatrixLine");
 		}
 
 		public void DeleteMatrix(int oid)
@@ -290,7 +260,7 @@ namespace Veldazo
 		{
 			this.SaveCodeTable(dataSet, "Currency");
 			SetParentOid(dataSet, "CurrencyExchangeRate", "Currency", new CurrencyDR(dataSet.Tables["Currency"].Rows[0]).Oid);
-			return this.SaveEntityTables(dataSet, "CurrencyExchangeRate");
+			return this.SaveDataSet(dataSet, "CurrencyExchangeRate");
 		}
 
 		public void DeleteCurrency(int oid)
@@ -362,7 +332,7 @@ namespace Veldazo
 
 		public DataSet SetContactPointDataSet(DataSet dataSet)
 		{
-			return this.SaveEntityTables(dataSet, "ContactPoint");
+			return this.SaveDataSet(dataSet, "ContactPoint");
 		}
 
 		/// <summary>
@@ -388,9 +358,9 @@ namespace Veldazo
 			{
 				throw new Exception("A person must have a given name or a family name");
 			}
-			this.SaveEntityTables(dataSet, "Person");
+			this.SaveDataSet(dataSet, "Person");
 			SetParentOid(dataSet, "ContactPoint", "Person", personDR.Oid);
-			return this.SaveEntityTables(dataSet, "ContactPoint");
+			return this.SaveDataSet(dataSet, "ContactPoint");
 		}
 
 		#endregion
@@ -471,7 +441,7 @@ namespace Veldazo
 					throw new Exception("Communication Type must be entered");
 				}
 			}
-			this.SaveEntityTables(dataSet, "Communication");
+			this.SaveDataSet(dataSet, "Communication");
 			int oid = communicationDR.Oid;
 			SetParentOid(dataSet, "CommunicationAttachment", "Communication", oid);
 			SetParentOid(dataSet, "IncomingEmail", "Communication", oid);
@@ -487,7 +457,7 @@ namespace Veldazo
 					}
 				}
 			}
-			this.SaveEntityTables(dataSet, "CommunicationAttachment", "IncomingEmail");
+			this.SaveDataSet(dataSet, "CommunicationAttachment", "IncomingEmail");
 			if (communicationDR.Entity > 0)
 			{
 				this.ExecuteSql("INSERT INTO CommunicationEntityTransport (Communication, Entity) SELECT @p0, @p1"
@@ -778,7 +748,7 @@ namespace Veldazo
 		{
 			this.SaveCodeTable(dataSet, "LetterMaster");
 			SetParentOid(dataSet, "LetterMasterDoc", "LetterMaster", new LetterMasterDR(dataSet.Tables["LetterMaster"].Rows[0]).Oid);
-			return this.SaveEntityTables(dataSet, "LetterMasterDoc");
+			return this.SaveDataSet(dataSet, "LetterMasterDoc");
 		}
 
 		public void DeleteLetterMaster(int oid)
@@ -1069,12 +1039,12 @@ namespace Veldazo
 					throw new Exception("Another entity already has the code " + entityDR.Code.Trim());
 				}
 			}
-			this.SaveEntityTables(dataSet, "Entity");
+			this.SaveDataSet(dataSet, "Entity");
 			int entityOid = entityDR.Oid;
 			SetParentOid(dataSet, "ContactPoint", "Entity", entityOid);
 			SetParentOid(dataSet, "EntityXPerson", "Entity", entityOid);
 			SetParentOid(dataSet, "EntityGroupEntityGroups_EntityEntities", "Entities", entityOid);
-			return this.SaveEntityTables(dataSet, "ContactPoint", "EntityXPerson", "EntityGroupEntityGroups_EntityEntities");
+			return this.SaveDataSet(dataSet, "ContactPoint", "EntityXPerson", "EntityGroupEntityGroups_EntityEntities");
 		}
 
 		/// <summary>

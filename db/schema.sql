@@ -926,7 +926,8 @@ CREATE TABLE [CommunicationManager] (
 	[TempDirectoryPath] varchar(255) NULL,
 	[DocumentImportSecurityRole] int NULL,
 	[DefaultFromEmailAddress] varchar(100) NULL,
-	[DefaultFromEmailDescription] varchar(100) NULL
+	[DefaultFromEmailDescription] varchar(100) NULL,
+	[DeleteCommunicationsAfterDays] int NULL
 )
 GO
 
@@ -949,6 +950,13 @@ CREATE TABLE [Communication] (
 	[TransportDateTime] datetime NULL,
 	[DeleteDate] datetime NULL,
 	[Active] bit NOT NULL DEFAULT 1
+)
+GO
+
+CREATE TABLE [CommunicationEntityTransport] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Communication] int NULL,
+	[Entity] int NULL
 )
 GO
 
@@ -1392,120 +1400,6 @@ CREATE TABLE [NationalSupplier] (
 )
 GO
 
-CREATE TABLE [CommunicationEntityTransport] (
-	[Oid] int IDENTITY(1,1) PRIMARY KEY,
-	[Communication] int NULL,
-	[Entity] int NULL
-)
-GO
-
-CREATE TABLE [CommunicationAttachment] (
-	[Oid] int IDENTITY(1,1) PRIMARY KEY,
-	[Communication] int NULL,
-	[PathAndFilename] varchar(500) NULL,
-	[Description] varchar(100) NULL
-)
-GO
-
-CREATE TABLE [IncomingEmail] (
-	[Oid] int IDENTITY(1,1) PRIMARY KEY,
-	[Communication] int NULL,
-	[FromAddressString] varchar(1000) NULL,
-	[ToAddressString] varchar(1000) NULL,
-	[CcAddressString] varchar(1000) NULL,
-	[ReplyAddressString] varchar(1000) NULL,
-	[ReceivedDateTime] datetime NULL,
-	[Actioned] bit NOT NULL DEFAULT 0
-)
-GO
-
-CREATE TABLE [LetterMaster] (
-	[Oid] int IDENTITY(1,1) PRIMARY KEY,
-	[Code] varchar(20) NULL,
-	[Description] varchar(100) NULL,
-	[CommunicationType] int NULL,
-	[Audit] int NULL,
-	[Active] bit NOT NULL DEFAULT 1
-)
-GO
-
-CREATE TABLE [LetterMasterDoc] (
-	[Oid] int IDENTITY(1,1) PRIMARY KEY,
-	[LetterMaster] int NULL,
-	[Company] int NULL,
-	[PathAndFilename] varchar(500) NULL
-)
-GO
-
-CREATE TABLE [Matrix] (
-	[Oid] int IDENTITY(1,1) PRIMARY KEY,
-	[Code] varchar(20) NULL,
-	[Description] varchar(100) NULL,
-	[Active] bit NOT NULL DEFAULT 1
-)
-GO
-
-CREATE TABLE [MatrixLine] (
-	[Oid] int IDENTITY(1,1) PRIMARY KEY,
-	[Matrix] int NULL,
-	[BandMinimumAmount] decimal(18,4) NULL,
-	[BandMaximumAmount] decimal(18,4) NULL,
-	[BaseAmount] decimal(18,4) NULL,
-	[MinimumAmount] decimal(18,4) NULL,
-	[MaximumAmount] decimal(18,4) NULL,
-	[Rate] decimal(18,4) NULL
-)
-GO
-
-CREATE TABLE [PPSRManager] (
-	[Oid] int IDENTITY(1,1) PRIMARY KEY,
-	[PostStatementSecurityRole] int NULL,
-	[SecuredPartyName] varchar(100) NULL,
-	[SecuredPartyOrganisationNo] varchar(50) NULL,
-	[CollateralType] varchar(50) NULL,
-	[CollateralDescription] varchar(1000) NULL,
-	[TermYears] int NULL
-)
-GO
-
-CREATE TABLE [PPSRFinanceStatement] (
-	[Oid] int IDENTITY(1,1) PRIMARY KEY,
-	[Entity] int NULL,
-	[SecuredPartyName] varchar(100) NULL,
-	[CollateralType] varchar(50) NULL,
-	[CollateralDescription] varchar(1000) NULL,
-	[TermYears] int NULL,
-	[CreatedDateTime] datetime NULL,
-	[CreatedByStaff] int NULL,
-	[ActionRequired] varchar(50) NULL,
-	[PostedDateTime] datetime NULL,
-	[FinanceStatementId] varchar(50) NULL,
-	[FinanceStatementPin] varchar(50) NULL,
-	[StartDate] datetime NULL,
-	[ExpiryDate] datetime NULL,
-	[PPSRErrorMessage] varchar(1000) NULL
-)
-GO
-
-CREATE TABLE [PPSRDebtor] (
-	[Oid] int IDENTITY(1,1) PRIMARY KEY,
-	[PPSRFinanceStatement] int NULL,
-	[Entity] int NULL,
-	[DebtorName] varchar(100) NULL,
-	[DebtorOrganisationNo] varchar(50) NULL,
-	[DebtorPin] varchar(50) NULL
-)
-GO
-
-CREATE TABLE [PPSRVehicleSearch] (
-	[Oid] int IDENTITY(1,1) PRIMARY KEY,
-	[Communication] int NULL,
-	[RegistrationPlate] varchar(20) NULL,
-	[VIN] varchar(50) NULL,
-	[SearchDateTime] datetime NULL,
-	[ResultText] varchar(1000) NULL
-)
-GO
 CREATE TABLE [GarleRix] (
 	[Oid] int IDENTITY(1,1) PRIMARY KEY,
 	[Code] varchar(50) NULL,

@@ -71,9 +71,9 @@ INSERT INTO [CommunicationType] ([Code], [Description], [StoragePath], [Active])
 	('EMAIL', 'Incoming e-mail', NULL, 1),
 	('LETTER', 'Letter', NULL, 1)
 INSERT INTO [CommunicationManager] ([MemoType], [OutboundCommunicationType], [IncomingEmailCommunicationType], [TempDirectoryPath],
-	[DocumentImportSecurityRole], [DefaultFromEmailAddress], [DefaultFromEmailDescription])
+	[DocumentImportSecurityRole], [DefaultFromEmailAddress], [DefaultFromEmailDescription], [DeleteCommunicationsAfterDays])
 SELECT (SELECT Oid FROM [CommunicationType] WHERE Code = 'MEMO'), (SELECT Oid FROM [CommunicationType] WHERE Code = 'OUT'),
-	(SELECT Oid FROM [CommunicationType] WHERE Code = 'EMAIL'), 'var/documents/temp/', 5001, 'office@veldazo.example', 'Veldazo Office'
+	(SELECT Oid FROM [CommunicationType] WHERE Code = 'EMAIL'), 'var/documents/temp/', 5001, 'office@veldazo.example', 'Veldazo Office', 0
 INSERT INTO [PPSRManager] ([PostStatementSecurityRole], [SecuredPartyName], [SecuredPartyOrganisationNo], [CollateralType], [CollateralDescription], [TermYears])
 VALUES (5002, 'Main Company', '', 'AAPP', 'All present and after-acquired personal property supplied by the secured party', 5)
 GO

@@ -955,6 +955,13 @@ CREATE TABLE [Communication] (
 )
 GO
 
+CREATE TABLE [CommunicationEntityTransport] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Communication] int NULL,
+	[Entity] int NULL
+)
+GO
+
 CREATE TABLE [CommunicationAttachment] (
 	[Oid] int IDENTITY(1,1) PRIMARY KEY,
 	[Communication] int NULL,

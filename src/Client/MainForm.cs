@@ -37,7 +37,7 @@ namespace Veldazo
 				"AccountTransactionImportForm", "AccountTransactionReportEdit", "AccountTransactionTypeBrowse",
 				"AccountTransactionTypeConsolidateForm", "AccountTypeConsolidateForm", "AccountTypeGroupBrowse",
 				"BankAccountBrowse", "BankAccountChangeReportEdit", "BankAccountConsolidateForm", "DirectDebitBrowse",
-				"DirectDebitCreateCashBookTransactionForm", "ManageAccountTransactionForm",
+				"DirectDebitCreateCashBookTransactionForm",
 				"UnallocatedSettlorAccountReportEdit" } },
 
 			{ "General Ledger", new string[] {

@@ -244,8 +244,29 @@ namespace Veldazo
 		/// </summary>
 		public void ConsolidateAccountType(int accountTypeOidToDelete, int accountTypeOidToRetain, ProgressDelegate progress)
 		{
+			// A receivable or payable account type is the AccountType row plus a row of the same Oid
+			// in ReceivableAccountType or PayableAccountType: both types must be of one ledger, and
+			// the deleted type's ledger row goes with it.
+			List<string> ledgerTables = new List<string>();
+			foreach (string ledgerTable in new string[] { "ReceivableAccountType", "PayableAccountType" })
+			{
+				if (Int(this.GetScalar("SELECT COUNT(*) FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME = @p0", ledgerTable)) == 0)
+				{
+					continue;
+				}
+				int found = Int(this.GetScalar("SELECT COUNT(*) FROM [" + ledgerTable + "] WHERE Oid IN (@p0, @p1)", accountTypeOidToDelete, accountTypeOidToRetain));
+				if (found == 1 && accountTypeOidToDelete != accountTypeOidToRetain)
+				{
+					throw new Exception("Both account types must be " + ledgerTable.Replace("AccountType", "").ToLower() + " account types");
+				}
+				ledgerTables.Add(ledgerTable);
+			}
 			CommonService commonService = this.Factory.GetCommonService();
 			commonService.ConsolidateDataTableRow("AccountType", accountTypeOidToDelete, accountTypeOidToRetain, progress);
+			foreach (string ledgerTable in ledgerTables)
+			{
+				this.ExecuteSql("DELETE FROM [" + ledgerTable + "] WHERE Oid = @p0", accountTypeOidToDelete);
+			}
 		}
 
 		/// <summary>

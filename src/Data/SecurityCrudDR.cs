@@ -15,6 +15,10 @@ namespace Veldazo
 		{
 		}
 
+		public SecurityCrudDR(DataTable table) : base(table.Rows[0])
+		{
+		}
+
 		public bool Create { get { return this.GetBool("Create"); } set { this.SetValue("Create", value); } }
 		public bool Read { get { return this.GetBool("Read"); } set { this.SetValue("Read", value); } }
 		public bool Update { get { return this.GetBool("Update"); } set { this.SetValue("Update", value); } }

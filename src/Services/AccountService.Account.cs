@@ -385,6 +385,14 @@ WHERE AccountInterestProfileRate.AccountInterestProfile = @p0 ORDER BY AccountIn
 			return this.Save(dataSet, "AccountPointReward");
 		}
 
+		/// <summary>
+		/// Whether the user may create point rewards: the receivable manager's points maintenance role.
+		/// </summary>
+		public DataTable GetAccountPointRewardNewCrudTable()
+		{
+			return SecurityCrudDR.ConstructTable(this.Factory.GetReceivableService().GetReceivableManagerDR().PointsMaintenanceSecurityRole, "account point rewards");
+		}
+
 		public void DeleteAccountPointReward(int accountPointRewardOid)
 		{
 			this.DeleteRecord("AccountPointReward", accountPointRewardOid);

@@ -72,6 +72,14 @@ namespace Veldazo
 			return this.SaveDataSet(dataSet, "DirectDebit");
 		}
 
+		/// <summary>
+		/// Whether the user may create direct debits: the database manager's direct debit role.
+		/// </summary>
+		public DataTable GetDirectDebitNewCrudTable()
+		{
+			return SecurityCrudDR.ConstructTable(this.GetDatabaseManagerDR().DirectDebitSecurityRole, "direct debits");
+		}
+
 		public void DeleteDirectDebit(int directDebitOid)
 		{
 			if (this.GetScalar("SELECT PostedDateTime FROM DirectDebit WHERE Oid = @p0", directDebitOid) is DateTime)

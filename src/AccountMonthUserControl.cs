@@ -91,8 +91,8 @@ namespace Veldazo
             this.label3 = new System.Windows.Forms.Label();
             this.label4 = new System.Windows.Forms.Label();
             this.integerEdit_Months = new Veldazo.IntegerEdit();
-            this.button_ViewReport = new System.Windows.Forms.Button();
-            this.button_Search = new System.Windows.Forms.Button();
+            this.button_ViewReport = new Veldazo.Button();
+            this.button_Search = new Veldazo.Button();
             this.DateMonthEndEdit_EndMonthEnd = new Veldazo.DateMonthEndEdit();
             this.DateMonthEndEdit_StartMonthEnd = new Veldazo.DateMonthEndEdit();
             this.moneyEdit_Total = new Veldazo.MoneyEdit();

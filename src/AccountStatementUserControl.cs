@@ -346,10 +346,10 @@ namespace Veldazo
             this.baseCombo_Frequency = new Veldazo.BaseCombo();
             this.contactPointLookUp1 = new Veldazo.ContactPointLookUp();
             this.switchEdit_SubstitueOutstanding = new Veldazo.SwitchEdit();
-            this.button_CreateStatement = new System.Windows.Forms.Button();
+            this.button_CreateStatement = new Veldazo.Button();
             this.label1 = new System.Windows.Forms.Label();
             this.dateEdit_OneOffStatement = new Veldazo.DateEdit();
-            this.button_EmailCopy = new System.Windows.Forms.Button();
+            this.button_EmailCopy = new Veldazo.Button();
             ((System.ComponentModel.ISupportInitialize)(this.dataGridViewBase1)).BeginInit();
             this.SuspendLayout();
             // 

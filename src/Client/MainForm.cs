@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
@@ -8,7 +9,9 @@ namespace Veldazo
 {
 	/// <summary>
 	/// The program's MDI main window: one menu per module, each item opening a screen that stands on
-	/// its own. A screen that is not part of this build is left off its menu.
+	/// its own. A screen that is not part of this build is left off its menu. An item may name, after
+	/// the class and a space, the public bool fields the screen needs set (its receivable or payable
+	/// use, say).
 	/// </summary>
 	public class MainForm : Form
 	{
@@ -33,7 +36,8 @@ namespace Veldazo
 				"AccountBrowse", "AccountDirectCreditBankAccountChangeReportEdit", "AccountImportForm",
 				"AccountInterestProfileBrowse", "AccountMonthTrendSummaryReportEdit", "AccountPointRewardBrowse",
 				"AccountPointRewardSummaryStatementReportEdit", "AccountPointSecondaryStatementReportEdit",
-				"AccountPointsLevelAutoCreateForm", "AccountTransactionAnalysisReportEdit",
+				"AccountPointsLevelAutoCreateForm IsReceivableAccount", "AccountPointsLevelAutoCreateForm IsPayableAccount",
+				"AccountTransactionAnalysisReportEdit",
 				"AccountTransactionImportForm", "AccountTransactionReportEdit", "AccountTransactionTypeBrowse",
 				"AccountTransactionTypeConsolidateForm", "AccountTypeConsolidateForm", "AccountTypeGroupBrowse",
 				"BankAccountBrowse", "BankAccountChangeReportEdit", "BankAccountConsolidateForm", "DirectDebitBrowse",
@@ -166,7 +170,7 @@ namespace Veldazo
 
 		public static Type GetScreenType(string name)
 		{
-			Type type = typeof(MainForm).Assembly.GetType("Veldazo." + name);
+			Type type = typeof(MainForm).Assembly.GetType("Veldazo." + name.Split(' ')[0]);
 			return type != null && typeof(Form).IsAssignableFrom(type) ? type : null;
 		}
 
@@ -184,6 +188,10 @@ namespace Veldazo
 					throw new Exception("There is no screen " + name);
 				}
 				Form form = (Form)Activator.CreateInstance(type);
+				foreach (string field in name.Split(' ').Skip(1))
+				{
+					type.GetField(field).SetValue(form, true);
+				}
 				form.MdiParent = this;
 				form.Show();
 				this.statusLabel.Text = "";

@@ -1,6 +1,8 @@
 using System;
 using System.Collections;
 using System.Data;
+using System.Linq;
+using System.Windows.Forms;
 using Xunit;
 
 namespace Veldazo.Tests
@@ -10,6 +12,76 @@ namespace Veldazo.Tests
 	{
 		private static AccountService Accounts { get { return ClientApplicationManager.Instance.Factory.GetAccountService(); } }
 		private static CommonService Common { get { return ClientApplicationManager.Instance.Factory.GetCommonService(); } }
+
+		private static MainForm main;
+
+		/// <summary>
+		/// Opens a screen from the main window's menu, as a user would.
+		/// </summary>
+		private static T Open<T>(string fields = "") where T : Form
+		{
+			if (main == null)
+			{
+				main = new MainForm();
+				main.Show();
+			}
+			Form form = main.OpenScreen(typeof(T).Name + fields);
+			Assert.NotNull(form);
+			return (T)form;
+		}
+
+		/// <summary>
+		/// The window of that class opened last (an edit window a browse opened, say).
+		/// </summary>
+		private static T Opened<T>() where T : Form
+		{
+			return Application.OpenForms.OfType<T>().Last();
+		}
+
+		private static T Find<T>(Control parent, string name) where T : Control
+		{
+			return (T)parent.Controls.Find(name, true)[0];
+		}
+
+		/// <summary>
+		/// Hands what a control holds to what it is bound to, as leaving the control does.
+		/// </summary>
+		private static void Leave(Control control)
+		{
+			foreach (Binding binding in control.DataBindings)
+			{
+				binding.WriteValue();
+			}
+		}
+
+		private static DataTable Grid(Control parent, string name)
+		{
+			return (DataTable)Find<DataGridView>(parent, name).DataSource;
+		}
+
+		/// <summary>
+		/// Accepts a report screen and reads the rows of the preview it opened.
+		/// </summary>
+		private static DataTable Preview(BaseForm report)
+		{
+			report.HandleAccept();
+			Form preview = Application.OpenForms.Cast<Form>().Last(form => form.Name == "XtraReportPreview");
+			DataTable rows = Grid(preview, "dataGridViewReport");
+			preview.Close();
+			return rows;
+		}
+
+		/// <summary>
+		/// A bank account saved as the bank account edit saves it.
+		/// </summary>
+		private static int NewBankAccount(string name, string number)
+		{
+			DataSet dataSet = BankAccountDR.ConstructDataSet();
+			BankAccountDR dr = new BankAccountDR(dataSet);
+			dr.AccountName = name;
+			dr.Parse(number);
+			return new BankAccountDR(Common.SetBankAccountDataSet(dataSet)).Oid;
+		}
 
 		private static int Insert(string table, string columns, params object[] values)
 		{
@@ -85,6 +157,99 @@ namespace Veldazo.Tests
 			Veldazo.Report.AccountStatementReport report = new Veldazo.Report.AccountStatementReport();
 			report.Init(statement, true, false, false, false, false, "", false, false);
 			Assert.Equal(4, ((DataTable)report.DataSource).Rows.Count);
+		}
+
+		[Fact]
+		public void PointRewardBrowseAddsFindsAndEditsARewardAndRefusesOneWithoutADescription()
+		{
+			AccountPointRewardBrowse browse = Open<AccountPointRewardBrowse>();
+			browse.HandleAdd();
+			AccountPointRewardEdit edit = Opened<AccountPointRewardEdit>();
+			MoneyEdit amount = Find<MoneyEdit>(edit, "moneyEdit_Amount");
+			amount.Value = 500m;
+			Leave(amount);
+			Assert.False(edit.HandleAccept());
+			Assert.Equal("A description must be entered", edit.StatusStripText);
+			NameEdit description = Find<NameEdit>(edit, "nameEdit_Description");
+			description.Text = "Toaster reward";
+			Leave(description);
+			Assert.True(edit.HandleAccept());
+			edit.Close();
+
+			Find<UpperCaseEdit>(browse, "upperCaseEdit_Keywords").Text = "TOASTER";
+			browse.HandleSearch();
+			DataTable grid = Grid(browse, "dataGridViewBase1");
+			Assert.Single(grid.Rows);
+			Assert.Equal(500m, Convert.ToDecimal(grid.Rows[0]["Amount"]));
+
+			browse.HandleEdit();
+			edit = Opened<AccountPointRewardEdit>();
+			amount = Find<MoneyEdit>(edit, "moneyEdit_Amount");
+			amount.Value = 650m;
+			Leave(amount);
+			Assert.True(edit.HandleAccept());
+			edit.Close();
+			Assert.Equal(650m, Convert.ToDecimal(grid.Rows[0]["Amount"]));
+			browse.Close();
+		}
+
+		[Fact]
+		public void PointsLevelAutoCreateSetsTheNextYearsTiersFromTheYearsPurchases()
+		{
+			int invoiceType, receiptType;
+			int account = NewAccount("PTS1", out invoiceType, out receiptType);
+			Common.GetDataTableFromSql("INSERT INTO ReceivableAccount (Oid) VALUES (@p0); SELECT 1", account);
+			DateTime yearEnd = new DateTime(DateTime.Today.Year, 1, 1).AddDays(-1);
+			Accounts.CreateSimpleAccountTransaction(account, invoiceType, "INV1", "", "", yearEnd.AddMonths(-2), DateTime.MinValue, 0, 0, 0, 1000m, 0, 0, 0, 0);
+
+			AccountPointsLevelAutoCreateForm form = Open<AccountPointsLevelAutoCreateForm>();
+			Find<DateEdit>(form, "dateEdit_YearEndDate").Value = yearEnd;
+			Assert.False(form.HandleAccept());
+			Assert.Equal("Either Receivable or Payable account type must be set", form.StatusStripText);
+			form.Close();
+
+			form = Open<AccountPointsLevelAutoCreateForm>(" IsReceivableAccount");
+			Find<DateEdit>(form, "dateEdit_YearEndDate").Value = yearEnd;
+			Find<PercentEdit>(form, "percentEdit_TierOneIncrease").Value = 10m;
+			Find<PercentEdit>(form, "percentEdit_TierOneRate").Value = 1m;
+			Find<PercentEdit>(form, "percentEdit_TierTwoIncrease").Value = 20m;
+			Find<PercentEdit>(form, "percentEdit_TierThreeIncrease").Value = 50m;
+			form.HandleAccept();
+			DataTable levels = Common.GetDataTableFromSql("SELECT Tier, TargetAmount, Rate, YearEndDate FROM AccountPointLevel WHERE Account = @p0 ORDER BY Tier", account);
+			Assert.Equal(new decimal[] { 1100m, 1200m, 1500m }, levels.Rows.Cast<DataRow>().Select(row => Convert.ToDecimal(row["TargetAmount"])));
+			Assert.Equal(1m, Convert.ToDecimal(levels.Rows[0]["Rate"]));
+			Assert.Equal(yearEnd.AddYears(1), Convert.ToDateTime(levels.Rows[0]["YearEndDate"]));
+			form.Close();
+		}
+
+		[Fact]
+		public void BankAccountChangeReportListsTheBankAccountsChangedBetweenTheDates()
+		{
+			NewBankAccount("CHANGE REPORT", "12-3456-7890123-00");
+			BankAccountChangeReportEdit report = Open<BankAccountChangeReportEdit>();
+			Find<DateEdit>(report, "dateEdit1").Value = DateTime.Today;
+			Find<DateEdit>(report, "dateEdit2").Value = DateTime.Today;
+			Assert.Contains(Preview(report).Rows.Cast<DataRow>(), row => (string)row["AccountName"] == "CHANGE REPORT");
+			Find<DateEdit>(report, "dateEdit2").Value = DateTime.Today.AddDays(-1);
+			Assert.Empty(Preview(report).Rows);
+			report.Close();
+		}
+
+		[Fact]
+		public void DirectCreditBankAccountChangeReportListsTheAccountsWhoseDirectCreditAccountChanged()
+		{
+			int invoiceType, receiptType;
+			int account = NewAccount("DCR1", out invoiceType, out receiptType);
+			DataSet dataSet = Accounts.GetAccountDataSet(account);
+			new AccountDR(dataSet).DirectCreditBankAccount = NewBankAccount("DIRECT CREDIT", "12-3456-7890124-00");
+			Accounts.SetAccountDataSet(dataSet);
+			AccountDirectCreditBankAccountChangeReportEdit report = Open<AccountDirectCreditBankAccountChangeReportEdit>();
+			Find<DateEdit>(report, "dateEdit1").Value = DateTime.Today;
+			DataRow row = Preview(report).Rows.Cast<DataRow>().Single(r => (string)r["AccountCode"] == "DCR1");
+			Assert.Equal("12-3456-7890124-00", row["BankAccount"]);
+			Find<DateEdit>(report, "dateEdit1").Value = DateTime.Today.AddDays(1);
+			Assert.Empty(Preview(report).Rows);
+			report.Close();
 		}
 	}
 }

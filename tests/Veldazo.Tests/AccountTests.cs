@@ -4,6 +4,7 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
+using static Veldazo.Tests.ScreenDriver;
 
 namespace Veldazo.Tests
 {
@@ -28,19 +29,6 @@ namespace Veldazo.Tests
 			Form form = main.OpenScreen(typeof(T).Name + fields);
 			Assert.NotNull(form);
 			return (T)form;
-		}
-
-		/// <summary>
-		/// The window of that class opened last (an edit window a browse opened, say).
-		/// </summary>
-		private static T Opened<T>() where T : Form
-		{
-			return Application.OpenForms.OfType<T>().Last();
-		}
-
-		private static T Find<T>(Control parent, string name) where T : Control
-		{
-			return (T)parent.Controls.Find(name, true)[0];
 		}
 
 		/// <summary>

@@ -201,9 +201,31 @@ CREATE TABLE [StockBranch] (
 	[ReasonableCostPrice] decimal(18,4) NULL,
 	[ReorderLevel] decimal(18,4) NULL,
 	[ReorderQuantity] decimal(18,4) NULL,
+	[MaximumQuantity] decimal(18,4) NULL,
+	[OnOrderQuantity] decimal(18,4) NULL,
+	[ShouldOrderQuantity] decimal(18,4) NULL,
 	[StockTake] int NULL,
 	[StockTakeExpectedQuantity] decimal(18,4) NULL,
 	[LastStockTakeDateTime] datetime NULL
+)
+GO
+
+CREATE TABLE [StockAdjustment] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Stock] int NULL,
+	[Branch] int NULL,
+	[StockBranch] int NULL,
+	[StockTake] int NULL,
+	[TransactionDate] datetime NULL,
+	[Description] varchar(255) NULL,
+	[QuantityBefore] decimal(18,4) NULL,
+	[Quantity] decimal(18,4) NULL,
+	[QuantityAfter] decimal(18,4) NULL,
+	[AverageCostBefore] decimal(18,4) NULL,
+	[AverageCostAfter] decimal(18,4) NULL,
+	[EnteredByStaff] int NULL,
+	[EnteredDateTime] datetime NULL,
+	[PostedToGeneralLedger] bit NOT NULL DEFAULT 0
 )
 GO
 
@@ -222,7 +244,6 @@ CREATE TABLE [BinLocation] (
 	[Oid] int IDENTITY(1,1) PRIMARY KEY,
 	[Code] varchar(50) NULL,
 	[Description] varchar(255) NULL,
-	[Branch] int NULL,
 	[Active] bit NOT NULL DEFAULT 1
 )
 GO
@@ -294,9 +315,12 @@ CREATE TABLE [StockBranchMonth] (
 	[Oid] int IDENTITY(1,1) PRIMARY KEY,
 	[StockBranch] int NULL,
 	[GLMonthEndDate] datetime NULL,
-	[OpeningQuantity] decimal(18,4) NULL,
+	[ReceivedInQuantity] decimal(18,4) NULL,
+	[InvoicedQuantity] decimal(18,4) NULL,
+	[TransferInQuantity] decimal(18,4) NULL,
+	[TransferOutQuantity] decimal(18,4) NULL,
+	[AdjustedQuantity] decimal(18,4) NULL,
 	[ChangedQuantity] decimal(18,4) NULL,
-	[ClosingQuantity] decimal(18,4) NULL,
 	[MonthEndAverageCost] decimal(18,4) NULL
 )
 GO
@@ -442,7 +466,9 @@ CREATE TABLE [StockTransfer] (
 	[TransferOutDate] datetime NULL,
 	[TransferInByStaff] int NULL,
 	[TransferInDate] datetime NULL,
-	[Notes] varchar(max) NULL
+	[Notes] varchar(max) NULL,
+	[PostedToGeneralLedger] bit NOT NULL DEFAULT 0,
+	[GeneralLedgerJournal] int NULL
 )
 GO
 

@@ -19,7 +19,6 @@ namespace Veldazo
 
 		public string Code { get { return this.GetString("Code"); } set { this.SetValue("Code", value); } }
 		public string Description { get { return this.GetString("Description"); } set { this.SetValue("Description", value); } }
-		public int Branch { get { return this.GetInt("Branch"); } set { this.SetValue("Branch", value); } }
 		public bool Active { get { return this.GetBool("Active"); } set { this.SetValue("Active", value); } }
 		/// <summary>
 		/// A set holding one new, unsaved BinLocation row (Oid 0) with every column of the table.

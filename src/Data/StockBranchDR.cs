@@ -27,6 +27,9 @@ namespace Veldazo
 		public decimal ReasonableCostPrice { get { return this.GetDecimal("ReasonableCostPrice"); } set { this.SetValue("ReasonableCostPrice", value); } }
 		public decimal ReorderLevel { get { return this.GetDecimal("ReorderLevel"); } set { this.SetValue("ReorderLevel", value); } }
 		public decimal ReorderQuantity { get { return this.GetDecimal("ReorderQuantity"); } set { this.SetValue("ReorderQuantity", value); } }
+		public decimal MaximumQuantity { get { return this.GetDecimal("MaximumQuantity"); } set { this.SetValue("MaximumQuantity", value); } }
+		public decimal OnOrderQuantity { get { return this.GetDecimal("OnOrderQuantity"); } set { this.SetValue("OnOrderQuantity", value); } }
+		public decimal ShouldOrderQuantity { get { return this.GetDecimal("ShouldOrderQuantity"); } set { this.SetValue("ShouldOrderQuantity", value); } }
 		public int StockTake { get { return this.GetInt("StockTake"); } set { this.SetValue("StockTake", value); } }
 		public decimal StockTakeExpectedQuantity { get { return this.GetDecimal("StockTakeExpectedQuantity"); } set { this.SetValue("StockTakeExpectedQuantity", value); } }
 		public DateTime LastStockTakeDateTime { get { return this.GetDateTime("LastStockTakeDateTime"); } set { this.SetValue("LastStockTakeDateTime", value); } }

@@ -20,9 +20,12 @@ namespace Veldazo
 
 		public int StockBranch { get { return this.GetInt("StockBranch"); } set { this.SetValue("StockBranch", value); } }
 		public DateTime GLMonthEndDate { get { return this.GetDateTime("GLMonthEndDate"); } set { this.SetValue("GLMonthEndDate", value); } }
-		public decimal OpeningQuantity { get { return this.GetDecimal("OpeningQuantity"); } set { this.SetValue("OpeningQuantity", value); } }
+		public decimal ReceivedInQuantity { get { return this.GetDecimal("ReceivedInQuantity"); } set { this.SetValue("ReceivedInQuantity", value); } }
+		public decimal InvoicedQuantity { get { return this.GetDecimal("InvoicedQuantity"); } set { this.SetValue("InvoicedQuantity", value); } }
+		public decimal TransferInQuantity { get { return this.GetDecimal("TransferInQuantity"); } set { this.SetValue("TransferInQuantity", value); } }
+		public decimal TransferOutQuantity { get { return this.GetDecimal("TransferOutQuantity"); } set { this.SetValue("TransferOutQuantity", value); } }
+		public decimal AdjustedQuantity { get { return this.GetDecimal("AdjustedQuantity"); } set { this.SetValue("AdjustedQuantity", value); } }
 		public decimal ChangedQuantity { get { return this.GetDecimal("ChangedQuantity"); } set { this.SetValue("ChangedQuantity", value); } }
-		public decimal ClosingQuantity { get { return this.GetDecimal("ClosingQuantity"); } set { this.SetValue("ClosingQuantity", value); } }
 		public decimal MonthEndAverageCost { get { return this.GetDecimal("MonthEndAverageCost"); } set { this.SetValue("MonthEndAverageCost", value); } }
 	}
 }

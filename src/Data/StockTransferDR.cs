@@ -30,6 +30,8 @@ namespace Veldazo
 		public int TransferInByStaff { get { return this.GetInt("TransferInByStaff"); } set { this.SetValue("TransferInByStaff", value); } }
 		public DateTime TransferInDate { get { return this.GetDateTime("TransferInDate"); } set { this.SetValue("TransferInDate", value); } }
 		public string Notes { get { return this.GetString("Notes"); } set { this.SetValue("Notes", value); } }
+		public bool PostedToGeneralLedger { get { return this.GetBool("PostedToGeneralLedger"); } set { this.SetValue("PostedToGeneralLedger", value); } }
+		public int GeneralLedgerJournal { get { return this.GetInt("GeneralLedgerJournal"); } set { this.SetValue("GeneralLedgerJournal", value); } }
 		/// <summary>
 		/// Throws unless both branches are entered and differ.
 		/// </summary>

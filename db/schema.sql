@@ -1689,7 +1689,11 @@ CREATE TABLE [GarleRixDiscountGroup] (
 	[LowDiscountPercent] decimal(18,4) NULL,
 	[HighDiscountPercent] decimal(18,4) NULL,
 	[MeanDiscountPercent] decimal(18,4) NULL,
-	[ModeDiscountPercent] decimal(18,4) NULL
+	[ModeDiscountPercent] decimal(18,4) NULL,
+	[AddedDate] datetime NULL
+)
+GO
+
 -- == Receivable ==
 
 CREATE TABLE [ReceivableManager] (

@@ -133,6 +133,8 @@ INSERT INTO [StockManager] ([MonthEndingDate], [StockFullDescriptionOption], [St
 	[ViewSecurityRole], [MaintenanceSecurityRole], [ReportSecurityRole], [CreateNewStockItemSecurityRole], [DeleteStockSecurityRole], [StockGroupMaintenanceSecurityRole], [BinLocationMaintenanceSecurityRole], [QuickBinLocationChangeSecurityRole], [StockAdjustmentQuantitySecurityRole], [StockAdjustmentAverageCostSecurityRole], [StockBranchClearanceSecurityRole], [StockBranchReorderMaintenanceSecurityRole], [StockQuickBarcodeEntrySecurityRole], [StockTakeDataEntrySecurityRole], [StockTakeMaintenanceSecurityRole], [StockTakePostAdjustmentsSecurityRole], [StockTransferMaintenanceSecurityRole], [StockTransferPriceUpdateSecurityRole], [StockMarginSummaryReportSecurityRole], [StockManagementReportSecurityRole], [ExpectedToOrderReportSecurityRole], [AverageCostExceptionReportSecurityRole], [NegativeStockReportSecurityRole], [StockAdjustmentReportSecurityRole], [StockBranchAndReceivableAccountReportSecurityRole], [StockTransferSummaryReportSecurityRole], [StockValuationReportSecurityRole], [GarleRixRestrictedLinkingSecurityRole])
 VALUES (DATEADD(day, -1, DATEADD(month, DATEDIFF(month, 0, GETDATE()) + 1, 0)), 0, 0, 0,
 	9001, 9002, 9003, 9004, 9005, 9006, 9007, 9008, 9009, 9010, 9011, 9012, 9013, 9014, 9015, 9016, 9017, 9018, 9019, 9020, 9021, 9022, 9023, 9024, 9025, 9026, 9027, 9028)
+GO
+
 -- == Receivable ==
 
 SET IDENTITY_INSERT [SecurityRole] ON

@@ -481,6 +481,7 @@ CREATE TABLE [Stock] (
 	[IsMiscStock] bit NOT NULL DEFAULT 0,
 	[IsTempStockItem] bit NOT NULL DEFAULT 0,
 	[MakeTempStockItem] bit NOT NULL DEFAULT 0,
+	[DoNotDisplayOnExternalPriceList] bit NOT NULL DEFAULT 0,
 	[IsLinkedToGarleRixFile] bit NOT NULL DEFAULT 0,
 	[OnHand] decimal(18,4) NULL,
 	[SellingPrice] decimal(18,4) NULL,

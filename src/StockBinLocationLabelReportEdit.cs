@@ -55,7 +55,7 @@ namespace Veldazo
             this.edtAvailabilityDateRange = new Veldazo.DateRangeEdit();
             this.label5 = new System.Windows.Forms.Label();
             this.swedtNewLabelRequired = new Veldazo.SwitchEdit();
-            this.btnClearNewLabels = new System.Windows.Forms.Button();
+            this.btnClearNewLabels = new Button();
             this.switchEdit_HideSortOrder = new Veldazo.SwitchEdit();
             this.SuspendLayout();
             // 

@@ -40,7 +40,7 @@ namespace Veldazo
             this.label1 = new System.Windows.Forms.Label();
             this.label2 = new System.Windows.Forms.Label();
             this.edtMonthEnd = new Veldazo.DateMonthEndEdit();
-            this.btnRunCheck = new System.Windows.Forms.Button();
+            this.btnRunCheck = new Button();
             this.baseListBox1 = new Veldazo.BaseListBox();
             this.SuspendLayout();
             // 

@@ -275,7 +275,7 @@ namespace Veldazo
             this.label15 = new System.Windows.Forms.Label();
             this.lkupStaff = new StaffLookup();
             this.label16 = new System.Windows.Forms.Label();
-            this.btnCreateStockItem = new System.Windows.Forms.Button();
+            this.btnCreateStockItem = new Button();
             ((System.ComponentModel.ISupportInitialize)(this.stockProposalDRBindingSource)).BeginInit();
             this.SuspendLayout();
             // 

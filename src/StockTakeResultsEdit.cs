@@ -92,10 +92,10 @@ namespace Veldazo
             this.label8 = new System.Windows.Forms.Label();
             this.edtQuantity = new Veldazo.QuantityEdit();
             this.label9 = new System.Windows.Forms.Label();
-            this.btnAddStock = new System.Windows.Forms.Button();
-            this.btnNext = new System.Windows.Forms.Button();
-            this.btnZeroBin = new System.Windows.Forms.Button();
-            this.btnSaveDetails = new System.Windows.Forms.Button();
+            this.btnAddStock = new Button();
+            this.btnNext = new Button();
+            this.btnZeroBin = new Button();
+            this.btnSaveDetails = new Button();
             this.edtStockTakeDate = new Veldazo.DateEditReadOnly();
             this.label10 = new System.Windows.Forms.Label();
             this.switchEdit_NotEntered = new Veldazo.SwitchEdit();

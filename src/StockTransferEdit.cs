@@ -7,7 +7,7 @@ namespace Veldazo
     /// <summary>
     /// This is the Edit form for CLass : StockTransfer
     /// </summary>
-    public class StockTransferEdit : BaseEditForm
+    public partial class StockTransferEdit : BaseEditForm
     {
         public System.Data.DataSet DataSet;
 

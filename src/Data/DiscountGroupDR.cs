@@ -11,6 +11,10 @@ namespace Veldazo
 		{
 		}
 
+		public DiscountGroupDR(DataTable table) : base(table.Rows[0])
+		{
+		}
+
 		public DiscountGroupDR(DataSet dataSet) : base(dataSet, "DiscountGroup")
 		{
 		}

@@ -11,6 +11,10 @@ namespace Veldazo
 		{
 		}
 
+		public RebateDR(DataTable table) : base(table.Rows[0])
+		{
+		}
+
 		public RebateDR(DataSet dataSet) : base(dataSet, "Rebate")
 		{
 		}

@@ -28,6 +28,10 @@ namespace Veldazo
 		{
 		}
 
+		public UserDR(DataSet dataSet) : base(dataSet, "User")
+		{
+		}
+
 		public string Code { get { return this.GetString("Code"); } set { this.SetValue("Code", value); } }
 		public string Description { get { return this.GetString("Description"); } set { this.SetValue("Description", value); } }
 		public int Staff { get { return this.GetInt("Staff"); } set { this.SetValue("Staff", value); } }

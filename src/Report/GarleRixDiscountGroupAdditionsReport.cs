@@ -1,6 +1,6 @@
 using System;
 
-namespace Veldazo.Report
+namespace Veldazo
 {
 	/// <summary>
 	/// The discount groups the price file added between two dates.
@@ -9,7 +9,7 @@ namespace Veldazo.Report
 	{
 		public void Init(DateTime startDate, DateTime endDate, CommonService garleRixService)
 		{
-			this.DataSource = new StockReportQuery()
+			this.DataSource = new Report.StockReportQuery()
 				.And("GarleRixDiscountGroup.AddedDate >= {0}", startDate)
 				.And("GarleRixDiscountGroup.AddedDate < {0}", endDate == DateTime.MinValue ? endDate : endDate.Date.AddDays(1))
 				.Run("SELECT GarleRixDiscountGroup.AddedDate, GarleRixDiscountGroup.Code, GarleRixDiscountGroup.Description, GarleRixDiscountGroup.LowDiscountPercent,"

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Data;
 
-namespace Veldazo.Report
+namespace Veldazo
 {
 	/// <summary>
 	/// The price file's discount groups (of one national supplier's items, codes starting with the
@@ -13,7 +13,7 @@ namespace Veldazo.Report
 		public void Init(int nationalSupplierOid, string codeStartsWith, bool hasLocalDiscountGroup, bool hasNoLocalDiscountGroup, string exportPathAndFilename,
 			CommonService garleRixService, CommonService localService)
 		{
-			DataTable table = new StockReportQuery()
+			DataTable table = new Report.StockReportQuery()
 				.And("GarleRixDiscountGroup.Oid IN (SELECT GarleRixDiscountGroup FROM GarleRix WHERE NationalSupplier = {0})", nationalSupplierOid)
 				.And("GarleRixDiscountGroup.Code LIKE {0}", string.IsNullOrEmpty(codeStartsWith) ? "" : codeStartsWith + "%")
 				.Run("SELECT GarleRixDiscountGroup.Code, GarleRixDiscountGroup.Description, GarleRixDiscountGroup.LowDiscountPercent, GarleRixDiscountGroup.HighDiscountPercent,"
@@ -38,7 +38,7 @@ namespace Veldazo.Report
 			}
 			if (!string.IsNullOrEmpty(exportPathAndFilename))
 			{
-				StockReportQuery.Export(table, exportPathAndFilename);
+				Report.StockReportQuery.Export(table, exportPathAndFilename);
 			}
 			this.DataSource = table;
 			this.DisplayName = "GarleRix Discount Groups";

@@ -42,6 +42,11 @@ namespace Veldazo.Report
 		public bool MultiplePayableStock;
 		public bool NonMatchingManufactureMarking;
 		public bool NoPayableContracts;
+		public bool noBinLocations;
+		public bool ignoreDoNotDisplayOnExternalPriceList;
+		public bool ignoreKits;
+		public bool ignoreMiscStock;
+		public bool ignoreKitComponents;
 		public string ExportPathAndFilename = "";
 
 		public void Init()
@@ -72,7 +77,13 @@ namespace Veldazo.Report
 				.And(this.MultiplePayableStock, "(SELECT COUNT(*) FROM PayableStock WHERE PayableStock.Stock = Stock.Oid) > 1")
 				.And(this.NonMatchingManufactureMarking, "EXISTS (SELECT 1 FROM PayableStock WHERE PayableStock.Stock = Stock.Oid"
 					+ " AND PayableStock.PayableAccount = Stock.PreferredPayableAccount AND ISNULL(PayableStock.SupplierStockCode, '') <> ISNULL(Stock.ManufactureMarking, ''))")
-				.And(this.NoPayableContracts, "NOT EXISTS (SELECT 1 FROM PayableContract WHERE PayableContract.Stock = Stock.Oid)");
+				.And(this.NoPayableContracts, "NOT EXISTS (SELECT 1 FROM PayableContract WHERE PayableContract.Stock = Stock.Oid)")
+				.And(this.noBinLocations, "NOT EXISTS (SELECT 1 FROM StockBranchBinLocation JOIN StockBranch ON StockBranch.Oid = StockBranchBinLocation.StockBranch"
+					+ " WHERE StockBranch.Stock = Stock.Oid)")
+				.And(this.ignoreDoNotDisplayOnExternalPriceList, "Stock.DoNotDisplayOnExternalPriceList = 0")
+				.And(this.ignoreKits, "Stock.IsKit = 0")
+				.And(this.ignoreMiscStock, "Stock.IsMiscStock = 0")
+				.And(this.ignoreKitComponents, "NOT EXISTS (SELECT 1 FROM StockComponent WHERE StockComponent.Component = Stock.Oid)");
 			string order = this.ReportOrder == enumReportOrder.Description ? "Stock.FullDescription" : this.ReportOrder == enumReportOrder.StockGroup ? "StockGroup.Code, Stock.Code"
 				: this.ReportOrder == enumReportOrder.PreferredSupplier ? "Account.Code, Stock.Code" : "Stock.Code";
 			DataTable table = query.Run("SELECT Stock.Code AS StockCode, Stock.AlternateCode, Stock.FullDescription AS Description, Stock.UnitDescription,"

@@ -123,15 +123,75 @@ namespace Veldazo
 
 		#region Tidying
 
+		public void EndOfDayCheckStockCategoryOnStockGroup()
+		{
+			this.AssignOrphanStockGroupsToDefaultStockCategory();
+		}
+
 		/// <summary>
 		/// Gives each stock group without a category the stock manager's default category.
 		/// </summary>
-		public void EndOfDayCheckStockCategoryOnStockGroup()
+		public void AssignOrphanStockGroupsToDefaultStockCategory()
 		{
 			int category = this.GetStockManagerDR().DefaultStockCategory;
 			if (category > 0)
 			{
 				this.ExecuteSql("UPDATE StockGroup SET StockCategory = @p0 WHERE StockCategory IS NULL OR StockCategory = 0", category);
+			}
+		}
+
+		/// <summary>
+		/// Items with a bin location somewhere are normally stocked: their policy becomes hold stock.
+		/// </summary>
+		public void ResetStockWithBinLocationToNormallyStocked()
+		{
+			this.ExecuteSql("UPDATE Stock SET StockPolicy = @p0 WHERE StockPolicy <> @p0 AND Oid IN"
+				+ " (SELECT StockBranch.Stock FROM StockBranchBinLocation JOIN StockBranch ON StockBranch.Oid = StockBranchBinLocation.StockBranch)",
+				(int)enumStockPolicy.HoldStock);
+		}
+
+		/// <summary>
+		/// Ranks the items by what they sold over the past twelve months (quantity invoiced ×
+		/// selling price): the first fifth become key product indicator 0 (top 20%), the next fifths
+		/// 1, 2 and 4 (top 40, 60, 80%), the rest and items that sold nothing 5.
+		/// </summary>
+		public void ResetStockKeyProductIndicatior(ProgressDelegate progress)
+		{
+			DataTable sales = this.GetDataTableFromSql(
+				"SELECT StockBranch.Stock, SUM(StockBranchMonth.InvoicedQuantity * ISNULL(Stock.SellingPrice, 0)) AS Sold FROM StockBranchMonth"
+				+ " JOIN StockBranch ON StockBranch.Oid = StockBranchMonth.StockBranch JOIN Stock ON Stock.Oid = StockBranch.Stock"
+				+ " WHERE StockBranchMonth.GLMonthEndDate > @p0 GROUP BY StockBranch.Stock HAVING SUM(StockBranchMonth.InvoicedQuantity * ISNULL(Stock.SellingPrice, 0)) > 0"
+				+ " ORDER BY Sold DESC", DateTime.Today.AddMonths(-12));
+			this.ExecuteSql("UPDATE Stock SET KeyProductIndicator = 5");
+			int[] indicators = { 0, 1, 2, 4, 5 };
+			for (int i = 0; i < sales.Rows.Count; i++)
+			{
+				this.ExecuteSql("UPDATE Stock SET KeyProductIndicator = @p0 WHERE Oid = @p1", indicators[i * 5 / sales.Rows.Count], Int(sales.Rows[i]["Stock"]));
+			}
+			if (progress != null)
+			{
+				progress("Key product indicators set on " + sales.Rows.Count + " items that sold");
+			}
+		}
+
+		/// <summary>
+		/// Makes a security role for each stock manager role not set yet (named after the job it
+		/// guards) and sets it on the stock manager.
+		/// </summary>
+		public void MakeStandardSecurityRoles()
+		{
+			ClientApplicationManager.Instance.CheckUserIsAdmin();
+			StockManagerDR stockManagerDR = this.GetStockManagerDR();
+			foreach (DBColumnDefinition definition in StockManagerDR.DBColumnDefinitions)
+			{
+				if (!definition.Name.EndsWith("SecurityRole") || Int(stockManagerDR.Row[definition.Name]) != 0)
+				{
+					continue;
+				}
+				string description = "Stock " + System.Text.RegularExpressions.Regex.Replace(definition.Name.Substring(0, definition.Name.Length - "SecurityRole".Length), "(?<=[a-z])(?=[A-Z])", " ");
+				int role = Int(this.GetScalar("INSERT INTO SecurityRole (Code, Description, Active) VALUES (@p0, @p1, 1); SELECT CAST(SCOPE_IDENTITY() AS int)",
+					"STK-" + definition.Name.Substring(0, Math.Min(definition.Name.Length - "SecurityRole".Length, 40)).ToUpper(), description));
+				this.ExecuteSql("UPDATE StockManager SET [" + definition.Name + "] = @p0 WHERE Oid = @p1", role, stockManagerDR.Oid);
 			}
 		}
 

@@ -345,219 +345,6 @@ CREATE TABLE [AccountTransactionType] (
 	[GeneralLedgerAccount] int NULL,
 	[Tax] int NULL,
 	[CreateLetterMaster] int NULL,
--- == Admin ==
-
-CREATE TABLE [Department] (
-	[Oid] int IDENTITY(1,1) PRIMARY KEY,
-	[Code] varchar(20) NULL,
-	[Description] varchar(100) NULL,
--- == Stock ==
-
-CREATE TABLE [Stock] (
-	[Oid] int IDENTITY(1,1) PRIMARY KEY,
-	[Code] varchar(50) NULL,
-	[AlternateCode] varchar(100) NULL,
-	[PowerbaseCode] varchar(100) NULL,
-	[Brand] varchar(100) NULL,
-	[DescriptionLineOne] varchar(255) NULL,
-	[FullDescription] varchar(255) NULL,
-	[CodeAndFullDescription] varchar(255) NULL,
-	[ManufactureMarking] varchar(100) NULL,
-	[UnitDescription] varchar(100) NULL,
-	[BuyingInstructions] varchar(max) NULL,
-	[SellingNote] varchar(max) NULL,
-	[DescriptionLocked] bit NOT NULL DEFAULT 0,
-	[StockGroup] int NULL,
-	[StockGroupLocked] bit NOT NULL DEFAULT 0,
-	[SecondaryStockGroup] int NULL,
-	[OverrideDiscountGroup] int NULL,
-	[OverrideDiscountGroupLocked] bit NOT NULL DEFAULT 0,
-	[SecondaryDiscountGroup] int NULL,
-	[PreferredPayableAccount] int NULL,
-	[StockControl] int NOT NULL DEFAULT 0,
-	[StockPolicy] int NOT NULL DEFAULT 0,
-	[PurchaseControl] int NOT NULL DEFAULT 0,
-	[LifeCycle] int NOT NULL DEFAULT 0,
-	[KeyProductIndicator] int NOT NULL DEFAULT 0,
-	[IsKit] bit NOT NULL DEFAULT 0,
-	[IsMiscStock] bit NOT NULL DEFAULT 0,
-	[IsTempStockItem] bit NOT NULL DEFAULT 0,
-	[MakeTempStockItem] bit NOT NULL DEFAULT 0,
-	[DoNotDisplayOnExternalPriceList] bit NOT NULL DEFAULT 0,
-	[IsLinkedToGarleRixFile] bit NOT NULL DEFAULT 0,
-	[OnHand] decimal(18,4) NULL,
-	[SellingPrice] decimal(18,4) NULL,
-	[SellingPriceLocked] bit NOT NULL DEFAULT 0,
-	[StandardCostPrice] decimal(18,4) NULL,
-	[NegotiatedCostPrice] decimal(18,4) NULL,
-	[LastPurchaseCostPrice] decimal(18,4) NULL,
-	[LastPurchaseCostPriceAdjusted] decimal(18,4) NULL,
-	[LastReceivedInCostPrice] decimal(18,4) NULL,
-	[LastReceivedInDate] datetime NULL,
-	[LastPurchasedDate] datetime NULL,
-	[LastSoldDate] datetime NULL,
-	[LastSellingPriceChangeDate] datetime NULL,
-	[LastSignificantChangeDateTime] datetime NULL,
-	[LastPriceFeedCheckedDateTime] datetime NULL,
-	[LastPriceFeedStandardCostPriceUpdateDateTime] datetime NULL,
-	[InitialAvailabilityDate] datetime NULL,
-	[ObsoleteDate] datetime NULL,
-	[ObsoleteDateLocked] bit NOT NULL DEFAULT 0
-)
-GO
-
-CREATE TABLE [StockBranch] (
-	[Oid] int IDENTITY(1,1) PRIMARY KEY,
-	[Stock] int NULL,
-	[Branch] int NULL,
-	[OnHand] decimal(18,4) NULL,
-	[CurrentAverageCost] decimal(18,4) NULL,
-	[MinCurrentAverageCost] decimal(18,4) NULL,
-	[MaxCurrentAverageCost] decimal(18,4) NULL,
-	[ReasonableCostPrice] decimal(18,4) NULL,
-	[ReorderLevel] decimal(18,4) NULL,
-	[ReorderQuantity] decimal(18,4) NULL,
-	[MaximumQuantity] decimal(18,4) NULL,
-	[OnOrderQuantity] decimal(18,4) NULL,
-	[ShouldOrderQuantity] decimal(18,4) NULL,
-	[StockTake] int NULL,
-	[StockTakeExpectedQuantity] decimal(18,4) NULL,
-	[LastStockTakeDateTime] datetime NULL
-)
-GO
-
-CREATE TABLE [StockAdjustment] (
-	[Oid] int IDENTITY(1,1) PRIMARY KEY,
-	[Stock] int NULL,
-	[Branch] int NULL,
-	[StockBranch] int NULL,
-	[StockTake] int NULL,
-	[TransactionDate] datetime NULL,
-	[Description] varchar(255) NULL,
-	[QuantityBefore] decimal(18,4) NULL,
-	[Quantity] decimal(18,4) NULL,
-	[QuantityAfter] decimal(18,4) NULL,
-	[AverageCostBefore] decimal(18,4) NULL,
-	[AverageCostAfter] decimal(18,4) NULL,
-	[EnteredByStaff] int NULL,
-	[EnteredDateTime] datetime NULL,
-	[PostedToGeneralLedger] bit NOT NULL DEFAULT 0
-)
-GO
-
-CREATE TABLE [StockBranchBinLocation] (
-	[Oid] int IDENTITY(1,1) PRIMARY KEY,
-	[StockBranch] int NULL,
-	[BinLocation] int NULL,
-	[SortOrder] int NULL,
-	[StockTakeQuantity] decimal(18,4) NULL,
-	[StockTakeQuantityEntered] bit NOT NULL DEFAULT 0,
-	[NewLabelRequired] bit NOT NULL DEFAULT 0
-)
-GO
-
-CREATE TABLE [BinLocation] (
-	[Oid] int IDENTITY(1,1) PRIMARY KEY,
-	[Code] varchar(50) NULL,
-	[Description] varchar(255) NULL,
-	[Active] bit NOT NULL DEFAULT 1
-)
-GO
-
-CREATE TABLE [StockGroup] (
-	[Oid] int IDENTITY(1,1) PRIMARY KEY,
-	[Code] varchar(50) NULL,
-	[Description] varchar(255) NULL,
-	[StockCategory] int NULL,
-	[OverrideDiscountGroup] int NULL,
-	[Rebate] int NULL,
-	[YearEndAdjustPercent] decimal(18,4) NULL,
-	[PrimaryPayableAccount] int NULL,
-	[Audit] int NULL,
-	[Active] bit NOT NULL DEFAULT 1
-)
-GO
-
-CREATE TABLE [StaffTeam] (
-	[Oid] int IDENTITY(1,1) PRIMARY KEY,
-	[Code] varchar(20) NULL,
-	[Description] varchar(100) NULL,
-	[Department] int NULL,
-	[TeamManager] int NULL,
-	[LocalTeam] bit NOT NULL DEFAULT 0,
-	[EnteredByUser] int NULL,
-	[EnteredDateTime] datetime NULL,
-CREATE TABLE [StockCategory] (
-	[Oid] int IDENTITY(1,1) PRIMARY KEY,
-	[Code] varchar(50) NULL,
-	[Description] varchar(255) NULL,
-	[DiscountGroup] int NULL,
-	[OverrideSalesGeneralLedgerAccount] int NULL,
-	[OverridePurchasesGeneralLedgerAccount] int NULL,
-	[OverrideTransferInGeneralLedgerAccount] int NULL,
-	[OverrideTransferOutGeneralLedgerAccount] int NULL,
-	[OverrideLowMarginPopupThreshold] decimal(18,4) NULL,
-	[Active] bit NOT NULL DEFAULT 1
-)
-GO
-
-CREATE TABLE [UserXAccount] (
-	[Oid] int IDENTITY(1,1) PRIMARY KEY,
-	[User] int NULL,
-	[Account] int NULL
-)
-GO
-
-CREATE TABLE [Audit] (
-	[Oid] int IDENTITY(1,1) PRIMARY KEY,
-	[EnteredDateTime] datetime NULL,
-	[LastModifiedDateTime] datetime NULL
-)
-GO
-
-CREATE TABLE [AuditLog] (
-	[Oid] int IDENTITY(1,1) PRIMARY KEY,
-	[Audit] int NULL,
-	[LogDateTime] datetime NULL,
-	[User] int NULL,
-	[Description] varchar(max) NULL
-)
-GO
-
-CREATE TABLE [EmailManager] (
-	[Oid] int IDENTITY(1,1) PRIMARY KEY,
-	[DefaultEmailAddress] varchar(100) NULL,
-	[DefaultEmailSenderName] varchar(100) NULL
-)
-GO
-
-CREATE TABLE [LLPaperType] (
-	[Oid] int IDENTITY(1,1) PRIMARY KEY,
-	[Description] varchar(100) NULL
-)
-GO
-
-CREATE TABLE [LLPrinter] (
-	[Oid] int IDENTITY(1,1) PRIMARY KEY,
-	[PrinterName] varchar(255) NULL
-)
-GO
-
-CREATE TABLE [LLPaperSource] (
-	[Oid] int IDENTITY(1,1) PRIMARY KEY,
-	[LLPrinter] int NULL,
-	[Description] varchar(100) NULL,
-	[LLPaperType] int NULL
-)
-GO
-
-CREATE TABLE [ReportList] (
-	[Oid] int IDENTITY(1,1) PRIMARY KEY,
-	[Description] varchar(100) NULL,
-	[ReportName] int NULL,
-	[Frequency] int NULL,
-	[Branch] int NULL,
-	[NextDate] datetime NULL,
 	[Audit] int NULL
 )
 GO
@@ -1307,6 +1094,7 @@ CREATE TABLE [Stock] (
 	[IsMiscStock] bit NOT NULL DEFAULT 0,
 	[IsTempStockItem] bit NOT NULL DEFAULT 0,
 	[MakeTempStockItem] bit NOT NULL DEFAULT 0,
+	[DoNotDisplayOnExternalPriceList] bit NOT NULL DEFAULT 0,
 	[IsLinkedToGarleRixFile] bit NOT NULL DEFAULT 0,
 	[OnHand] decimal(18,4) NULL,
 	[SellingPrice] decimal(18,4) NULL,
@@ -1340,9 +1128,31 @@ CREATE TABLE [StockBranch] (
 	[ReasonableCostPrice] decimal(18,4) NULL,
 	[ReorderLevel] decimal(18,4) NULL,
 	[ReorderQuantity] decimal(18,4) NULL,
+	[MaximumQuantity] decimal(18,4) NULL,
+	[OnOrderQuantity] decimal(18,4) NULL,
+	[ShouldOrderQuantity] decimal(18,4) NULL,
 	[StockTake] int NULL,
 	[StockTakeExpectedQuantity] decimal(18,4) NULL,
 	[LastStockTakeDateTime] datetime NULL
+)
+GO
+
+CREATE TABLE [StockAdjustment] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Stock] int NULL,
+	[Branch] int NULL,
+	[StockBranch] int NULL,
+	[StockTake] int NULL,
+	[TransactionDate] datetime NULL,
+	[Description] varchar(255) NULL,
+	[QuantityBefore] decimal(18,4) NULL,
+	[Quantity] decimal(18,4) NULL,
+	[QuantityAfter] decimal(18,4) NULL,
+	[AverageCostBefore] decimal(18,4) NULL,
+	[AverageCostAfter] decimal(18,4) NULL,
+	[EnteredByStaff] int NULL,
+	[EnteredDateTime] datetime NULL,
+	[PostedToGeneralLedger] bit NOT NULL DEFAULT 0
 )
 GO
 
@@ -1361,7 +1171,6 @@ CREATE TABLE [BinLocation] (
 	[Oid] int IDENTITY(1,1) PRIMARY KEY,
 	[Code] varchar(50) NULL,
 	[Description] varchar(255) NULL,
-	[Branch] int NULL,
 	[Active] bit NOT NULL DEFAULT 1
 )
 GO
@@ -1661,7 +1470,6 @@ CREATE TABLE [GarleRixDiscountGroup] (
 	[MeanDiscountPercent] decimal(18,4) NULL,
 	[ModeDiscountPercent] decimal(18,4) NULL,
 	[AddedDate] datetime NULL
-	[ModeDiscountPercent] decimal(18,4) NULL
 )
 GO
 

@@ -1,0 +1,143 @@
+using System;
+using System.Data;
+using System.Linq;
+using Xunit;
+
+namespace Veldazo.Tests
+{
+	[Collection("Database")]
+	public class StockTests
+	{
+		private static StockService Stock { get { return ClientApplicationManager.Instance.Factory.GetStockService(); } }
+		private static CommonService Common { get { return ClientApplicationManager.Instance.Factory.GetCommonService(); } }
+
+		private static int Insert(string table, string columns, params object[] values)
+		{
+			string parameters = "";
+			for (int i = 0; i < values.Length; i++)
+			{
+				parameters += (i > 0 ? ", " : "") + "@p" + i;
+			}
+			return Convert.ToInt32(Common.GetDataTableFromSql("INSERT INTO [" + table + "] (" + columns + ") VALUES (" + parameters + "); SELECT CAST(SCOPE_IDENTITY() AS int)", values).Rows[0][0]);
+		}
+
+		private static decimal Scalar(string sql, params object[] values)
+		{
+			return Convert.ToDecimal(Common.GetDataTableFromSql(sql, values).Rows[0][0]);
+		}
+
+		/// <summary>
+		/// A stock item saved through the service (so it has its full description), at cost 10.
+		/// </summary>
+		private static int NewStock(string code)
+		{
+			DataSet dataSet = RecordDataSet.Construct("Stock", StockDR.DBColumnDefinitions);
+			StockDR dr = new StockDR(dataSet);
+			dr.Code = code;
+			dr.Brand = "Acme";
+			dr.DescriptionLineOne = "Item " + code;
+			dr.StandardCostPrice = 10m;
+			dr.SellingPrice = 20m;
+			Stock.SetStockDataSet(dataSet);
+			return dr.Oid;
+		}
+
+		private static int NewBranch(string code)
+		{
+			return Insert("Branch", "Code, Description, Company, Active", code, "Branch " + code, 1, true);
+		}
+
+		[Fact]
+		public void AdjustmentsMoveOnHandAndAreKeptInTheBranchMonth()
+		{
+			int stock = NewStock("ADJ1");
+			Stock.RecordManualAdjustment("Counted", stock, 1, DateTime.Today, 0m, 12m, false, true);
+			Stock.RecordManualAdjustment("Cost", stock, 1, DateTime.Today, 7.5m, 0m, true, false);
+			StockBranchDR branch = Stock.GetStockBranchDRFromStockAndBranch(stock, 1);
+			Assert.Equal(12m, branch.OnHand);
+			Assert.Equal(7.5m, branch.CurrentAverageCost);
+			Assert.Equal(12m, Scalar("SELECT OnHand FROM Stock WHERE Oid = @p0", stock));
+			DataRow month = Stock.GetStockBranchDataSet(branch.Oid).Tables["StockBranchMonth"].Rows[0];
+			Assert.Equal(12m, Convert.ToDecimal(month["ChangedQuantity"]));
+			Assert.Empty(Stock.CheckStockBranchMonthProofArrayIsValid(Convert.ToInt32(month["Oid"]), Stock.GetStockBranchMonthProofTable(Convert.ToInt32(month["Oid"]))));
+			Assert.Throws<Exception>(() => Stock.RecordManualAdjustment("Bad", stock, 0, DateTime.Today, 0m, 1m, false, true));
+		}
+
+		[Fact]
+		public void TransfersTakeStockOutWhenSentAndInAtTheTransferPriceWhenReceived()
+		{
+			int stock = NewStock("TRF1");
+			int toBranch = NewBranch("TRF");
+			Stock.RecordManualAdjustment("Opening", stock, 1, DateTime.Today, 10m, 5m, true, true);
+			DataSet transfer = Stock.GetStockTransferDataSet(0);
+			VeldazoDR.AddColumnsToTable(transfer.Tables["StockTransfer"], StockTransferDR.DBColumnDefinitions);
+			StockTransferDR transferDR = new StockTransferDR(transfer.Tables["StockTransfer"].NewRow());
+			transferDR.FromBranch = 1;
+			transferDR.ToBranch = toBranch;
+			transferDR.Status = enumStockTransferStatus.StockGoodsInTransit;
+			transfer.Tables["StockTransfer"].Rows.Add(transferDR.Row);
+			VeldazoDR.AddColumnsToTable(transfer.Tables["StockTransferLine"], StockTransferLineDR.DBColumnDefinitions);
+			StockTransferLineDR lineDR = new StockTransferLineDR(transfer.Tables["StockTransferLine"].NewRow());
+			lineDR.Stock = stock;
+			lineDR.Quantity = 2m;
+			lineDR.TransferPrice = Stock.GetCostPriceStockTransfer(stock, 1);
+			transfer.Tables["StockTransferLine"].Rows.Add(lineDR.Row);
+			transfer = Stock.SetStockTransferDataSet(transfer);
+			Assert.Equal(3m, Stock.GetOnHandQuantityForABranch(stock, 1));
+			Assert.Equal(0m, Stock.GetOnHandQuantityForABranch(stock, toBranch));
+
+			new StockTransferDR(transfer).Status = enumStockTransferStatus.StockGoodsReceived;
+			transfer = Stock.SetStockTransferDataSet(transfer);
+			Assert.Equal(2m, Stock.GetOnHandQuantityForABranch(stock, toBranch));
+			Assert.Equal(10m, Stock.GetStockBranchDRFromStockAndBranch(stock, toBranch).CurrentAverageCost);
+			Assert.False(Stock.DeleteStockTransfer(new StockTransferDR(transfer).Oid, enumStockTransferStatus.StockGoodsReceived));
+		}
+
+		[Fact]
+		public void StockTakePostsTheCountedLessTheExpectedQuantity()
+		{
+			int stock = NewStock("TAKE1");
+			int bin = Insert("BinLocation", "Code, Description, Active", "TK01", "Take bin", true);
+			Stock.RecordManualAdjustment("Opening", stock, 1, DateTime.Today, 0m, 10m, false, true);
+			Stock.SetBranchBinLocation(stock, 1, bin, 10);
+			DataSet take = Stock.GetStockTakeDataSet(0);
+			VeldazoDR.AddColumnsToTable(take.Tables["StockTake"], StockTakeDR.DBColumnDefinitions);
+			StockTakeDR takeDR = new StockTakeDR(take.Tables["StockTake"].NewRow());
+			take.Tables["StockTake"].Rows.Add(takeDR.Row);
+			Assert.Throws<Exception>(() => Stock.SetStockTakeDataSet(take));
+			takeDR.Description = "Take";
+			takeDR.StockTakeDate = DateTime.Today;
+			takeDR.Branch = 1;
+			takeDR.PreparedDateTime = DateTime.Now;
+			take = Stock.SetStockTakeDataSet(take);
+			int takeOid = new StockTakeDR(take).Oid;
+			StockBranchDR branch = Stock.GetStockBranchDRFromStockAndBranch(stock, 1);
+			Common.GetDataTableFromSql("UPDATE StockBranch SET StockTake = @p0, StockTakeExpectedQuantity = OnHand WHERE Oid = @p1; UPDATE StockBranchBinLocation SET StockTakeQuantity = 8, StockTakeQuantityEntered = 1 WHERE StockBranch = @p1", takeOid, branch.Oid);
+			Stock.RecordManualAdjustment("Sold meanwhile", stock, 1, DateTime.Today, 0m, 9m, false, true);
+			Stock.PostStockAdjustments(takeOid);
+			Assert.Equal(7m, Stock.GetOnHandQuantityForABranch(stock, 1));
+			Assert.Equal(0, Stock.GetStockBranchDRFromStockAndBranch(stock, 1).StockTake);
+			Assert.NotEqual(DateTime.MinValue, new StockTakeDR(Stock.GetStockTakeDataSet(takeOid)).PostedDateTime);
+		}
+
+		[Fact]
+		public void ReportsShowTheRowsEntered()
+		{
+			int stock = NewStock("NEG1");
+			Stock.RecordManualAdjustment("Oversold", stock, 1, DateTime.Today, 0m, -3m, false, true);
+			Report.NegativeStockReport negative = new Report.NegativeStockReport();
+			negative.BranchOid = 1;
+			negative.Init();
+			Assert.Contains(((DataTable)negative.DataSource).Rows.Cast<DataRow>(), row => (string)row["StockCode"] == "NEG1");
+
+			foreach (DevExpress.XtraReports.UI.XtraReport report in new DevExpress.XtraReports.UI.XtraReport[] {
+				new Report.StockListingReport(), new Report.StockManagementReport(), new Report.StockExpectedToOrderReport(), new Report.StockAverageCostExceptionReport(),
+				new Report.StockMissingBinLocationReport(), new Report.BinLocationReport(), new Report.StockBinLocationReport(), new Report.StockBinLocationLabelReport(),
+				new Report.NonStockReturnsReport(), new Report.StockTakeSheetsReport(), new Report.StockTakeExceptionsReport(), new Report.StockTakeValuationAnalysisReport() })
+			{
+				report.GetType().GetMethod("Init", Type.EmptyTypes).Invoke(report, null);
+				Assert.IsType<DataTable>(report.DataSource);
+			}
+		}
+	}
+}

@@ -31,6 +31,22 @@ namespace Veldazo
 		public string Condition = "";
 		public Func<DataRow, object> MakeDR;
 
+		/// <summary>
+		/// Whether the table has the switch under the grid, and what it asks of a row.
+		/// </summary>
+		public bool HasActiveSwitch
+		{
+			get { return this.hasActiveSwitch; }
+			set { this.hasActiveSwitch = value; this.switchEdit_Active.Visible = value; }
+		}
+
+		private bool hasActiveSwitch = true;
+
+		protected virtual string ActiveCondition
+		{
+			get { return "Active = 1"; }
+		}
+
 		public CodeTableBrowse()
 		{
 			this.InitializeComponent();
@@ -46,13 +62,13 @@ namespace Veldazo
 			browse.TableName = tableName;
 			browse.DescriptionColumn = descriptionColumn;
 			browse.MakeDR = makeDR;
-			browse.switchEdit_Active.Visible = false;
+			browse.HasActiveSwitch = false;
 			return browse;
 		}
 
 		public void LoadDataSetAndAssignToGrid()
 		{
-			string sql = "SELECT * FROM [" + this.TableName + "] WHERE Oid <> 0" + this.Condition + (this.switchEdit_Active.Visible && this.switchEdit_Active.Checked ? " AND Active = 1" : "");
+			string sql = "SELECT * FROM [" + this.TableName + "] WHERE Oid <> 0" + this.Condition + (this.HasActiveSwitch && this.switchEdit_Active.Checked ? " AND " + this.ActiveCondition : "");
 			System.Collections.Generic.List<object> values = new System.Collections.Generic.List<object>();
 			if (!string.IsNullOrEmpty(this.upperCaseEdit_Code.Text))
 			{

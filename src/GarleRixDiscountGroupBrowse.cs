@@ -10,7 +10,7 @@ namespace Veldazo
 			this.Factory = ClientApplicationManager.Instance.GarleRixFactory;
 			this.TableName = "GarleRixDiscountGroup";
 			this.MakeDR = row => new GarleRixDiscountGroupDR(row);
-			this.switchEdit_Active.Visible = false;
+			this.HasActiveSwitch = false;
 			this.Text = "GarleRix Discount Group Browse";
 		}
 	}

@@ -57,21 +57,22 @@ namespace Veldazo
 				"CashBookTillReceiptBrowse" } },
 
 			{ "Stock", new string[] {
-				"BinLocationBrowse", "BinLocationReportEdit", "ConsolidateDuplicatedStockBranchRecordsForm",
+				"BinLocationBrowse", "BinLocationManagementEdit", "BinLocationReportEdit", "ConsolidateDuplicatedStockBranchRecordsForm",
 				"DeleteAllNonBinLocatedStockItesmsForm", "DeleteUnusedStockCategoriesForm",
-				"MakeTALDAZADiscountGroupForm", "GarleRixBrowse", "GarleRixCategoryBrowse",
+				"GarleRix.MakeTALDAZADiscountGroupForm", "GarleRixBrowse", "GarleRixCategoryBrowse", "GarleRixDiscountGroupBrowse",
 				"GarleRixDiscountGroupAdditionsReportEdit", "GarleRixDiscountGroupReportEdit",
-				"GarleRixRegistrationForm", "NegativeStockReportEdit", "NonStockReturnsReportEdit",
+				"GarleRixRegistrationForm", "NegativeStockReportEdit", "NewStockAdjustmentEdit", "NonStockReturnsReportEdit",
 				"StockAverageCostExceptionReportEdit", "StockBillOfMaterialBrowse", "StockBinLocationLabelReportEdit",
-				"StockBranchAverageCostInconsistenciesForm", "StockBranchBinLocationImportForm",
+				"StockBranchAverageCostInconsistenciesForm", "StockBranchBinLocationImportForm", "StockBranchClearanceAdjustmentEdit",
+				"StockBrowse", "StockCategoryBrowse", "StockCloseMonthForm",
 				"StockBranchImportReorderLevelForm", "StockBranchMonthCheckForm", "StockConsolidateForm",
 				"StockDuplicateCodesDisplayForm", "StockExpectedToOrderReportEdit", "StockExportForGarleRixFileForm",
 				"StockExportLowMarginStockForm", "StockFileDrivenStockAdjustmentForm", "StockGroupBrowse",
 				"StockGroupConsolidateForm", "StockInconsistenciesInOtherDatabaseReportEdit",
 				"StockKitComponentImportForm", "StockKitExportForm", "StockLastBoughtForm", "StockLastSoldForm",
-				"StockListingReportEdit", "StockManagementReportEdit", "StockManagerEdit",
+				"StockListBrowse", "StockListingReportEdit", "StockManagementReportEdit", "StockManagerEdit",
 				"StockMissingBinLocationReportEdit", "StockProposalBrowse", "StockQuickBinLocationChangeForm",
-				"StockReceivableCodeImportForm", "StockSupplierCodeImportForm", "StockTakeBrowse",
+				"StockReceivableCodeImportForm", "StockSupplierCodeImportForm", "StockTakeBrowse", "StockTransferBrowse",
 				"UpdateFromGarleRixForm" } },
 
 			{ "Receivables", new string[] {

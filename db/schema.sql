@@ -1085,6 +1085,7 @@ CREATE TABLE [Stock] (
 	[OverrideDiscountGroupLocked] bit NOT NULL DEFAULT 0,
 	[SecondaryDiscountGroup] int NULL,
 	[PreferredPayableAccount] int NULL,
+	[LastPurchasePayableAccount] int NULL,
 	[StockControl] int NOT NULL DEFAULT 0,
 	[StockPolicy] int NOT NULL DEFAULT 0,
 	[PurchaseControl] int NOT NULL DEFAULT 0,
@@ -1416,6 +1417,8 @@ CREATE TABLE [NationalSupplier] (
 	[Code] varchar(50) NULL,
 	[Name] varchar(255) NULL,
 	[StockCodeSuffix] varchar(50) NULL,
+	[TopIndicator] int NULL,
+	[BuyPriceOrDiscountSupplied] bit NOT NULL DEFAULT 0,
 	[Active] bit NOT NULL DEFAULT 1
 )
 GO

@@ -161,7 +161,7 @@ namespace Veldazo
 			if (includeStockComponent)
 			{
 				DataTable components = this.GetDataTableFromSql(
-					"SELECT StockComponent.*, Stock.Code AS ComponentCode, Stock.FullDescription AS ComponentFullDescription FROM StockComponent"
+					"SELECT StockComponent.*, Stock.CodeAndFullDescription AS StockString FROM StockComponent"
 					+ " LEFT JOIN Stock ON Stock.Oid = StockComponent.Component WHERE StockComponent.Stock = @p0 ORDER BY StockComponent.Oid", oid);
 				components.TableName = "StockComponent";
 				dataSet.Tables.Add(components);

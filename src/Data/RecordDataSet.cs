@@ -9,8 +9,8 @@ namespace Veldazo
 	public static class RecordDataSet
 	{
 		/// <summary>
-		/// A set whose table of that name holds the columns given and one added row: Oid 0, flags
-		/// false and numbers 0, so the row saves into columns that refuse nulls.
+		/// A set whose table of that name holds the columns given and one added row: Oid 0, numbers
+		/// 0, flags false but Active true, so the row saves into columns that refuse nulls.
 		/// </summary>
 		public static DataSet Construct(string tableName, DBColumnDefinition[] definitions)
 		{
@@ -21,7 +21,7 @@ namespace Veldazo
 			{
 				if (column.DataType == typeof(bool))
 				{
-					row[column] = false;
+					row[column] = column.ColumnName == "Active";
 				}
 				else if (column.DataType == typeof(int) || column.DataType == typeof(decimal))
 				{

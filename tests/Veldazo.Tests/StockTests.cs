@@ -1,6 +1,8 @@
 using System;
 using System.Data;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using Xunit;
 
 namespace Veldazo.Tests
@@ -24,6 +26,54 @@ namespace Veldazo.Tests
 		private static decimal Scalar(string sql, params object[] values)
 		{
 			return Convert.ToDecimal(Common.GetDataTableFromSql(sql, values).Rows[0][0]);
+		}
+
+		private static T Open<T>() where T : Form
+		{
+			return Application.OpenForms.OfType<T>().Last();
+		}
+
+		private static T Field<T>(object owner, string name)
+		{
+			for (System.Type type = owner.GetType(); type != null; type = type.BaseType)
+			{
+				FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+				if (field != null)
+				{
+					return (T)field.GetValue(owner);
+				}
+			}
+			throw new Exception(owner.GetType().Name + " has no field " + name);
+		}
+
+		/// <summary>
+		/// Sets a control's text as a user typing it would, through to its binding.
+		/// </summary>
+		private static void Type(object form, string control, string text)
+		{
+			Control edit = Field<Control>(form, control);
+			edit.Text = text;
+			foreach (Binding binding in edit.DataBindings)
+			{
+				binding.WriteValue();
+			}
+		}
+
+		private static DataTable Grid(object form, string grid)
+		{
+			object source = Field<DataGridView>(form, grid).DataSource;
+			return source is DataView ? ((DataView)source).ToTable() : (DataTable)source;
+		}
+
+		/// <summary>
+		/// The rows of the report preview that opened last.
+		/// </summary>
+		private static DataTable PreviewRows()
+		{
+			Form preview = Application.OpenForms.Cast<Form>().Last(f => f.Name == "XtraReportPreview");
+			DataTable rows = (DataTable)((DataGridView)preview.Controls["dataGridViewReport"]).DataSource;
+			preview.Close();
+			return rows;
 		}
 
 		/// <summary>
@@ -135,9 +185,66 @@ namespace Veldazo.Tests
 				new Report.StockMissingBinLocationReport(), new Report.BinLocationReport(), new Report.StockBinLocationReport(), new Report.StockBinLocationLabelReport(),
 				new Report.NonStockReturnsReport(), new Report.StockTakeSheetsReport(), new Report.StockTakeExceptionsReport(), new Report.StockTakeValuationAnalysisReport() })
 			{
-				report.GetType().GetMethod("Init", Type.EmptyTypes).Invoke(report, null);
+				report.GetType().GetMethod("Init", System.Type.EmptyTypes).Invoke(report, null);
 				Assert.IsType<DataTable>(report.DataSource);
 			}
+		}
+		[Fact]
+		public void BinLocationsAreAddedFoundLookedUpAndReported()
+		{
+			BinLocationBrowse browse = new BinLocationBrowse();
+			browse.Show();
+			browse.HandleAdd();
+			BinLocationEdit edit = Open<BinLocationEdit>();
+			edit.Show();
+			Type(edit, "nameEdit_Description", "Aisle nine");
+			Assert.False(edit.HandleAccept());
+			Assert.Contains("Code must be entered", edit.StatusStripText);
+			Type(edit, "upperCaseEdit_Code", "BINA9");
+			Assert.True(edit.HandleAccept());
+			edit.Close();
+			browse.upperCaseEdit_Code.Text = "BINA9";
+			browse.HandleSearch();
+			Assert.Equal("Aisle nine", Grid(browse, "dataGridViewBase1").Rows.Cast<DataRow>().Single()["Description"]);
+			browse.Close();
+
+			BinLocationLookUp lookUp = new BinLocationLookUp();
+			Type(lookUp, "textEditCode", "BINA9");
+			lookUp.HandleLeaveWhenTextChanged();
+			Assert.Equal((int)Scalar("SELECT Oid FROM BinLocation WHERE Code = 'BINA9'"), lookUp.IntValue);
+
+			BinLocationReportEdit report = new BinLocationReportEdit();
+			report.Show();
+			Field<BinLocationLookUp>(report, "lkupStartBinLocation").IntValue = lookUp.IntValue;
+			Field<BinLocationLookUp>(report, "lkupEndBinLocation").IntValue = lookUp.IntValue;
+			report.HandleAccept();
+			Assert.Equal("BINA9", PreviewRows().Rows.Cast<DataRow>().Single()["Code"]);
+			report.Close();
+		}
+
+		[Fact]
+		public void ThePriceFileIsBrowsedAndItsDiscountGroupsReported()
+		{
+			ClientApplicationManager.Instance.LoginGarleRix();
+			GarleRixCategoryBrowse categories = new GarleRixCategoryBrowse();
+			categories.Show();
+			categories.upperCaseEdit_Keywords.Text = "TOOLS";
+			categories.HandleSearch();
+			Assert.Equal("TOOL", Grid(categories, "dataGridView1").Rows.Cast<DataRow>().Single()["Code"]);
+			categories.Close();
+
+			GarleRixDiscountGroupLookUp lookUp = new GarleRixDiscountGroupLookUp();
+			Type(lookUp, "textEditCode", "FAST-B");
+			lookUp.HandleLeaveWhenTextChanged();
+			Assert.Equal(2, lookUp.IntValue);
+
+			GarleRixDiscountGroupAdditionsReportEdit additions = new GarleRixDiscountGroupAdditionsReportEdit();
+			additions.Show();
+			Field<DateEdit>(additions, "dateEdit_Start").DateTimeValue = new DateTime(2026, 3, 1);
+			Field<DateEdit>(additions, "dateEdit_End").DateTimeValue = new DateTime(2026, 6, 30);
+			additions.HandleAccept();
+			Assert.Equal(new[] { "FAST-B", "TOOL-A" }, PreviewRows().Rows.Cast<DataRow>().Select(row => (string)row["Code"]).ToArray());
+			additions.Close();
 		}
 	}
 }

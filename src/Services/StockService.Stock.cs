@@ -517,8 +517,9 @@ namespace Veldazo
 		}
 
 		/// <summary>
-		/// Loads client codes for stock from a file of lines "client code,stock code" into the
-		/// account's ReceivableStock rows; with delete on, the account's codes are cleared first.
+		/// Loads client codes for stock from a .csv file with the columns StockCode and ClientCode
+		/// into the account's ReceivableStock rows (one code an item); with delete on, the
+		/// account's codes are cleared first. Lines whose stock code is not found are reported.
 		/// </summary>
 		public void ImportReceivableStockFromCsv(string fileName, bool deleteExisting, int receivableAccountOid, ProgressDelegate progress)
 		{
@@ -526,29 +527,31 @@ namespace Veldazo
 			{
 				throw new Exception("Account must be entered");
 			}
-			string[] lines = System.IO.File.ReadAllLines(fileName);
+			DataTable table = HelperImport.LoadTableFromCSV(fileName, "Table");
+			foreach (string column in new string[] { "StockCode", "ClientCode" })
+			{
+				if (!table.Columns.Contains(column))
+				{
+					throw new Exception("Column [" + column + "] must be in the csv file");
+				}
+			}
 			if (deleteExisting)
 			{
 				this.ExecuteSql("DELETE FROM ReceivableStock WHERE ReceivableAccount = @p0", receivableAccountOid);
 			}
-			int lineNumber = 0;
+			int lineNumber = 1;
 			int added = 0;
-			foreach (string line in lines)
+			foreach (DataRow row in table.Rows)
 			{
 				lineNumber++;
-				string[] fields = line.Split(',');
-				if (fields.Length < 2 || fields[0].Trim() == "")
-				{
-					continue;
-				}
-				string clientCode = fields[0].Trim().Trim('"');
-				string stockCode = fields[1].Trim().Trim('"');
+				string stockCode = Convert.ToString(row["StockCode"]).Trim();
+				string clientCode = Convert.ToString(row["ClientCode"]).Trim();
 				string stockOid = this.GetStringFromSql("SELECT TOP 1 Oid FROM Stock WHERE Code = @p0", stockCode);
-				if (stockOid == "")
+				if (stockOid == "" || clientCode == "")
 				{
 					if (progress != null)
 					{
-						progress("Line " + lineNumber + ": stock code " + stockCode + " not found");
+						progress("Line " + lineNumber + ": stock code [" + stockCode + "] not found or no client code");
 					}
 					continue;
 				}

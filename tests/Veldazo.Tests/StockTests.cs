@@ -246,5 +246,72 @@ namespace Veldazo.Tests
 			Assert.Equal(new[] { "FAST-B", "TOOL-A" }, PreviewRows().Rows.Cast<DataRow>().Select(row => (string)row["Code"]).ToArray());
 			additions.Close();
 		}
+		[Fact]
+		public void KitComponentsAreImportedAndKitsExported()
+		{
+			int kit = NewStock("KITA");
+			NewStock("KITPART");
+			Common.GetDataTableFromSql("UPDATE Stock SET IsKit = 1 WHERE Oid = @p0", kit);
+			string file = System.IO.Path.GetTempFileName() + ".csv";
+			System.IO.File.WriteAllText(file, "StockCode,ComponentCode,Quantity\r\nKITA,KITPART,3\r\n");
+			StockKitComponentImportForm import = new StockKitComponentImportForm();
+			import.Show();
+			Type(import, "pathFilenameEdit1", file);
+			import.HandleAccept();
+			import.Close();
+			Assert.Equal(3m, Scalar("SELECT Quantity FROM StockComponent WHERE Stock = @p0", kit));
+
+			StockKitExportForm export = new StockKitExportForm();
+			export.Show();
+			Type(export, "pathFilenameEdit1", file);
+			export.HandleAccept();
+			export.Close();
+			Assert.Contains("KITPART", System.IO.File.ReadAllText(file));
+		}
+
+		[Fact]
+		public void SupplierCodesAreImportedForTheItemsPreferredSupplier()
+		{
+			int stock = NewStock("SUPC1");
+			int supplier = Insert("Account", "Code, Description, Active", "SUPPL1", "Supplier", true);
+			Common.GetDataTableFromSql("INSERT INTO PayableAccount (Oid) VALUES (@p0); UPDATE Stock SET PreferredPayableAccount = @p0 WHERE Oid = @p1", supplier, stock);
+			string file = System.IO.Path.GetTempFileName() + ".csv";
+			System.IO.File.WriteAllText(file, "StockCode,SupplierStockCode\r\nSUPC1,AB-123\r\nNOSUCH,X\r\n");
+			StockSupplierCodeImportForm form = new StockSupplierCodeImportForm();
+			form.Show();
+			Type(form, "edtFileName", file);
+			form.HandleAccept();
+			form.Close();
+			Assert.Equal("AB-123", Common.GetStringFromSql("SELECT SupplierStockCode FROM PayableStock WHERE Stock = @p0 AND PayableAccount = @p1", stock, supplier));
+		}
+
+		[Fact]
+		public void UnusedCategoriesAndUnbinnedEmptyItemsAreDeleted()
+		{
+			int category = Insert("StockCategory", "Code, Description, Active", "UNUSEDCAT", "Unused", true);
+			int used = Insert("StockCategory", "Code, Description, Active", "USEDCAT", "Used", true);
+			Insert("StockGroup", "Code, Description, Active, StockCategory", "USEDGRP", "Used group", true, used);
+			DeleteUnusedStockCategoriesForm categories = new DeleteUnusedStockCategoriesForm();
+			categories.Show();
+			categories.HandleAccept();
+			categories.Close();
+			Assert.Equal(0m, Scalar("SELECT COUNT(*) FROM StockCategory WHERE Oid = @p0", category));
+			Assert.Equal(1m, Scalar("SELECT COUNT(*) FROM StockCategory WHERE Oid = @p0", used));
+
+			int placeholder = NewStock("DELETED");
+			int gone = NewStock("GONE1");
+			int line = Insert("ReceivableInvoiceLine", "Stock, Quantity", gone, 1m);
+			Common.GetDataTableFromSql("UPDATE Stock SET OnHand = 1 WHERE Oid = @p0; UPDATE StockManager SET StockToUseWhenDeletingStock = 0", placeholder);
+			DeleteAllNonBinLocatedStockItesmsForm items = new DeleteAllNonBinLocatedStockItesmsForm();
+			items.Show();
+			items.HandleAccept();
+			Assert.Equal(1m, Scalar("SELECT COUNT(*) FROM Stock WHERE Oid = @p0", gone));
+			Common.GetDataTableFromSql("UPDATE StockManager SET StockToUseWhenDeletingStock = @p0", placeholder);
+			items.HandleAccept();
+			items.Close();
+			Assert.Equal(0m, Scalar("SELECT COUNT(*) FROM Stock WHERE Oid = @p0", gone));
+			Assert.Equal(placeholder, (int)Scalar("SELECT Stock FROM ReceivableInvoiceLine WHERE Oid = @p0", line));
+			Assert.Equal("Acme Item GONE1", Common.GetStringFromSql("SELECT Description FROM ReceivableInvoiceLine WHERE Oid = @p0", line));
+		}
 	}
 }

@@ -1094,6 +1094,7 @@ CREATE TABLE [Stock] (
 	[OverrideDiscountGroupLocked] bit NOT NULL DEFAULT 0,
 	[SecondaryDiscountGroup] int NULL,
 	[PreferredPayableAccount] int NULL,
+	[LastPurchasePayableAccount] int NULL,
 	[StockControl] int NOT NULL DEFAULT 0,
 	[StockPolicy] int NOT NULL DEFAULT 0,
 	[PurchaseControl] int NOT NULL DEFAULT 0,
@@ -1103,6 +1104,7 @@ CREATE TABLE [Stock] (
 	[IsMiscStock] bit NOT NULL DEFAULT 0,
 	[IsTempStockItem] bit NOT NULL DEFAULT 0,
 	[MakeTempStockItem] bit NOT NULL DEFAULT 0,
+	[DoNotDisplayOnExternalPriceList] bit NOT NULL DEFAULT 0,
 	[IsLinkedToGarleRixFile] bit NOT NULL DEFAULT 0,
 	[OnHand] decimal(18,4) NULL,
 	[SellingPrice] decimal(18,4) NULL,
@@ -1136,9 +1138,31 @@ CREATE TABLE [StockBranch] (
 	[ReasonableCostPrice] decimal(18,4) NULL,
 	[ReorderLevel] decimal(18,4) NULL,
 	[ReorderQuantity] decimal(18,4) NULL,
+	[MaximumQuantity] decimal(18,4) NULL,
+	[OnOrderQuantity] decimal(18,4) NULL,
+	[ShouldOrderQuantity] decimal(18,4) NULL,
 	[StockTake] int NULL,
 	[StockTakeExpectedQuantity] decimal(18,4) NULL,
 	[LastStockTakeDateTime] datetime NULL
+)
+GO
+
+CREATE TABLE [StockAdjustment] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Stock] int NULL,
+	[Branch] int NULL,
+	[StockBranch] int NULL,
+	[StockTake] int NULL,
+	[TransactionDate] datetime NULL,
+	[Description] varchar(255) NULL,
+	[QuantityBefore] decimal(18,4) NULL,
+	[Quantity] decimal(18,4) NULL,
+	[QuantityAfter] decimal(18,4) NULL,
+	[AverageCostBefore] decimal(18,4) NULL,
+	[AverageCostAfter] decimal(18,4) NULL,
+	[EnteredByStaff] int NULL,
+	[EnteredDateTime] datetime NULL,
+	[PostedToGeneralLedger] bit NOT NULL DEFAULT 0
 )
 GO
 
@@ -1157,7 +1181,6 @@ CREATE TABLE [BinLocation] (
 	[Oid] int IDENTITY(1,1) PRIMARY KEY,
 	[Code] varchar(50) NULL,
 	[Description] varchar(255) NULL,
-	[Branch] int NULL,
 	[Active] bit NOT NULL DEFAULT 1
 )
 GO
@@ -1229,9 +1252,12 @@ CREATE TABLE [StockBranchMonth] (
 	[Oid] int IDENTITY(1,1) PRIMARY KEY,
 	[StockBranch] int NULL,
 	[GLMonthEndDate] datetime NULL,
-	[OpeningQuantity] decimal(18,4) NULL,
+	[ReceivedInQuantity] decimal(18,4) NULL,
+	[InvoicedQuantity] decimal(18,4) NULL,
+	[TransferInQuantity] decimal(18,4) NULL,
+	[TransferOutQuantity] decimal(18,4) NULL,
+	[AdjustedQuantity] decimal(18,4) NULL,
 	[ChangedQuantity] decimal(18,4) NULL,
-	[ClosingQuantity] decimal(18,4) NULL,
 	[MonthEndAverageCost] decimal(18,4) NULL
 )
 GO
@@ -1377,7 +1403,9 @@ CREATE TABLE [StockTransfer] (
 	[TransferOutDate] datetime NULL,
 	[TransferInByStaff] int NULL,
 	[TransferInDate] datetime NULL,
-	[Notes] varchar(max) NULL
+	[Notes] varchar(max) NULL,
+	[PostedToGeneralLedger] bit NOT NULL DEFAULT 0,
+	[GeneralLedgerJournal] int NULL
 )
 GO
 
@@ -1398,6 +1426,8 @@ CREATE TABLE [NationalSupplier] (
 	[Code] varchar(50) NULL,
 	[Name] varchar(255) NULL,
 	[StockCodeSuffix] varchar(50) NULL,
+	[TopIndicator] int NULL,
+	[BuyPriceOrDiscountSupplied] bit NOT NULL DEFAULT 0,
 	[Active] bit NOT NULL DEFAULT 1
 )
 GO
@@ -1450,7 +1480,8 @@ CREATE TABLE [GarleRixDiscountGroup] (
 	[LowDiscountPercent] decimal(18,4) NULL,
 	[HighDiscountPercent] decimal(18,4) NULL,
 	[MeanDiscountPercent] decimal(18,4) NULL,
-	[ModeDiscountPercent] decimal(18,4) NULL
+	[ModeDiscountPercent] decimal(18,4) NULL,
+	[AddedDate] datetime NULL
 )
 GO
 

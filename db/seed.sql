@@ -129,8 +129,17 @@ INSERT INTO [SecurityRole] ([Oid], [Code], [Description], [Active]) VALUES
 	(1004, 'RCVINVOICE', 'Receivable invoicing', 1),
 	(1005, 'RCVCLOSE', 'Receivables close month', 1),
 	(1006, 'RCVREPORT', 'Receivable reports', 1),
-	(1007, 'RCVMARGIN', 'Sales margin approval', 1)
+	(1007, 'RCVMARGIN', 'Sales margin approval', 1),
+	(1008, 'TDACCTS', 'Trade desktop account access (web users)', 1)
 SET IDENTITY_INSERT [SecurityRole] OFF
+GO
+
+SET IDENTITY_INSERT [AccountTransactionType] ON
+INSERT INTO [AccountTransactionType] ([Oid], [Code], [Description], [Active], [InputType], [Ledger], [Analysis], [AllocationType]) VALUES
+	(1001, 'RINV', 'Receivable invoice', 1, 2, 0, 100, 1),
+	(1002, 'RCRN', 'Receivable credit', 1, 2, 0, 300, 2),
+	(1003, 'RJNL', 'Receivable journal', 1, 2, 0, 200, 0)
+SET IDENTITY_INSERT [AccountTransactionType] OFF
 GO
 
 INSERT INTO [ReceivableManager] ([MonthEndingDate], [ReceivableAccountSelectionAlsoShowDefaultCompany],
@@ -147,9 +156,9 @@ INSERT INTO [ReceivableManager] ([MonthEndingDate], [ReceivableAccountSelectionA
 	[ReceivableContractGroupReportSecurityRole], [ReceivableContractReportSecurityRole],
 	[ReceivableContractSummaryReportSecurityRole], [ReceivableOverdueAccountReportSecurityRole],
 	[ReceivableStockConfidentialReportSecurityRole], [ReceivableStockReportSecurityRole],
-	[SalesOrderReportSecurityRole], [SalesQuoteReportSecurityRole], [MarginSecurityRole])
+	[SalesOrderReportSecurityRole], [SalesQuoteReportSecurityRole], [MarginSecurityRole], [SmallBalanceWriteOffSecurityRole])
 VALUES ('2026-11-30', 1,
-	1001, 1002, 1002, 1002, 1002, 1002, 1002, 1002, 1002, 1003, 1003, 1003, 1003, 1004, 1004, 1004, 1004, 1005, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1007)
+	1001, 1002, 1002, 1002, 1002, 1002, 1002, 1002, 1002, 1003, 1003, 1003, 1003, 1004, 1004, 1004, 1004, 1005, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1007, 1004)
 GO
 
 -- == Payable ==

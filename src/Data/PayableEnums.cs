@@ -82,18 +82,4 @@ namespace Veldazo
 		Current = 0,
 		Normal = 100
 	}
-
-	/// <summary>
-	/// The stock purchase control filter of the reports: one of the "all" members, or a purchase
-	/// control of enumStockPurchaseControl by the same name.
-	/// </summary>
-	public enum enumStockPurchaseControlSelection
-	{
-		Undefined = -4,
-		NoneSelected = -3,
-		IncludeAll = -2,
-		All = -1,
-		AveragesUpdated = 0,
-		StopPurchase = 1
-	}
 }

@@ -133,6 +133,37 @@ INSERT INTO [StockManager] ([MonthEndingDate], [StockFullDescriptionOption], [St
 	[ViewSecurityRole], [MaintenanceSecurityRole], [ReportSecurityRole], [CreateNewStockItemSecurityRole], [DeleteStockSecurityRole], [StockGroupMaintenanceSecurityRole], [BinLocationMaintenanceSecurityRole], [QuickBinLocationChangeSecurityRole], [StockAdjustmentQuantitySecurityRole], [StockAdjustmentAverageCostSecurityRole], [StockBranchClearanceSecurityRole], [StockBranchReorderMaintenanceSecurityRole], [StockQuickBarcodeEntrySecurityRole], [StockTakeDataEntrySecurityRole], [StockTakeMaintenanceSecurityRole], [StockTakePostAdjustmentsSecurityRole], [StockTransferMaintenanceSecurityRole], [StockTransferPriceUpdateSecurityRole], [StockMarginSummaryReportSecurityRole], [StockManagementReportSecurityRole], [ExpectedToOrderReportSecurityRole], [AverageCostExceptionReportSecurityRole], [NegativeStockReportSecurityRole], [StockAdjustmentReportSecurityRole], [StockBranchAndReceivableAccountReportSecurityRole], [StockTransferSummaryReportSecurityRole], [StockValuationReportSecurityRole], [GarleRixRestrictedLinkingSecurityRole])
 VALUES (DATEADD(day, -1, DATEADD(month, DATEDIFF(month, 0, GETDATE()) + 1, 0)), 0, 0, 0,
 	9001, 9002, 9003, 9004, 9005, 9006, 9007, 9008, 9009, 9010, 9011, 9012, 9013, 9014, 9015, 9016, 9017, 9018, 9019, 9020, 9021, 9022, 9023, 9024, 9025, 9026, 9027, 9028)
+-- == Receivable ==
+
+SET IDENTITY_INSERT [SecurityRole] ON
+INSERT INTO [SecurityRole] ([Oid], [Code], [Description], [Active]) VALUES
+	(1001, 'RCVVIEW', 'Receivables view', 1),
+	(1002, 'RCVMAINT', 'Receivables maintenance', 1),
+	(1003, 'RCVCONTRACT', 'Receivable contracts', 1),
+	(1004, 'RCVINVOICE', 'Receivable invoicing', 1),
+	(1005, 'RCVCLOSE', 'Receivables close month', 1),
+	(1006, 'RCVREPORT', 'Receivable reports', 1),
+	(1007, 'RCVMARGIN', 'Sales margin approval', 1)
+SET IDENTITY_INSERT [SecurityRole] OFF
+GO
+
+INSERT INTO [ReceivableManager] ([MonthEndingDate], [ReceivableAccountSelectionAlsoShowDefaultCompany],
+	[ViewSecurityRole], [MaintenanceSecurityRole], [AccountContractGroupAmendSecurityRole],
+	[AccountNoMarginCheckSecurityRole], [ReceivableAccountDeliveryAddressSecurityRole],
+	[ResetWebUserSecurityRole], [OverdueManagementSecurityRole], [PointsViewSecurityRole],
+	[PointsMaintenanceSecurityRole], [ContractViewSecurityRole], [ContractMaintenanceSecurityRole],
+	[ContractGroupViewSecurityRole], [ContractGroupMaintenanceSecurityRole], [CreateInvoiceSecurityRole],
+	[AccountCreateInvoiceSecurityRole], [PrintSendInvoiceSecurityRole], [InterCompanyChargingSecurityRole],
+	[CloseMonthSecurityRole], [AccountAgedTrialBalanceReportSecurityRole], [InvoiceAnalysisReportSecurityRole],
+	[PackingSlipAnalysisReportSecurityRole], [ReceivableAccountContractGroupReportSecurityRole],
+	[ReceivableActivityReportSecurityRole], [ReceivableBranchPerformanceSummaryReportSecurityRole],
+	[ReceivableCompanyMonthSummaryReportSecurityRole], [ReceivableCompanyPerformanceSummaryReportSecurityRole],
+	[ReceivableContractGroupReportSecurityRole], [ReceivableContractReportSecurityRole],
+	[ReceivableContractSummaryReportSecurityRole], [ReceivableOverdueAccountReportSecurityRole],
+	[ReceivableStockConfidentialReportSecurityRole], [ReceivableStockReportSecurityRole],
+	[SalesOrderReportSecurityRole], [SalesQuoteReportSecurityRole], [MarginSecurityRole])
+VALUES ('2026-11-30', 1,
+	1001, 1002, 1002, 1002, 1002, 1002, 1002, 1002, 1002, 1003, 1003, 1003, 1003, 1004, 1004, 1004, 1004, 1005, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1007)
 GO
 
 -- == Last: the start user holds every security role above ==

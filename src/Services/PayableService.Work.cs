@@ -204,5 +204,106 @@ namespace Veldazo
 				}
 			}
 		}
+
+		#region Job costing (the receivable service's job costing members save through these)
+
+		/// <summary>
+		/// Saves the job, its items and its purchase order links in one transaction; returns the
+		/// job's Oid.
+		/// </summary>
+		internal int SaveJobCostingDataSet(DataSet dataSet)
+		{
+			using (Work work = new Work(this))
+			{
+				work.Save(dataSet.Tables["JobCosting"], false, null);
+				int oid = new JobCostingDR(dataSet).Oid;
+				foreach (string tableName in new string[] { "JobCostingLine", "JobCostingPurchaseOrder" })
+				{
+					DataTable table = dataSet.Tables[tableName];
+					if (table == null)
+					{
+						continue;
+					}
+					foreach (DataRow row in table.Rows)
+					{
+						if (row.RowState != DataRowState.Deleted && HelperInt(row, "JobCosting") != oid)
+						{
+							row["JobCosting"] = oid;
+						}
+					}
+					work.Save(table, false, null);
+				}
+				work.Commit();
+				dataSet.AcceptChanges();
+				return oid;
+			}
+		}
+
+		internal void DeleteJobCostingRows(int oid)
+		{
+			using (Work work = new Work(this))
+			{
+				work.Execute("DELETE FROM JobCostingLine WHERE JobCosting = @p0", oid);
+				work.Execute("DELETE FROM JobCostingPurchaseOrder WHERE JobCosting = @p0", oid);
+				work.Execute("DELETE FROM JobCosting WHERE Oid = @p0", oid);
+				work.Commit();
+			}
+		}
+
+		/// <summary>
+		/// The receivable invoice of an invoiced job (its transaction already posted): the invoice, a
+		/// line an item, and the job closed naming it, in one transaction.
+		/// </summary>
+		internal int CreateJobCostingInvoice(DataSet jobDataSet, int accountTransactionOid, decimal excluding, decimal tax)
+		{
+			JobCostingDR jobCostingDR = new JobCostingDR(jobDataSet);
+			using (Work work = new Work(this))
+			{
+				Dictionary<string, object> invoice = new Dictionary<string, object>();
+				invoice["AccountTransaction"] = accountTransactionOid;
+				invoice["ReceivableAccount"] = jobCostingDR.ReceivableAccount;
+				invoice["BillToReceivableAccount"] = jobCostingDR.ReceivableAccount;
+				invoice["Branch"] = jobCostingDR.Branch == 0 ? (object)null : jobCostingDR.Branch;
+				invoice["Staff"] = ClientApplicationManager.Instance.StaffOid == 0 ? (object)null : ClientApplicationManager.Instance.StaffOid;
+				invoice["InvoiceDate"] = DateTime.Today;
+				invoice["YourReference"] = jobCostingDR.Code;
+				invoice["ClientNotes"] = jobCostingDR.Description;
+				invoice["ExcludingTaxAmount"] = excluding;
+				invoice["TaxAmount"] = tax;
+				invoice["IncludingTaxAmount"] = excluding + tax;
+				decimal cost = 0;
+				foreach (DataRow row in jobDataSet.Tables["JobCostingLine"].Rows)
+				{
+					JobCostingLineDR lineDR = new JobCostingLineDR(row);
+					cost += Math.Round(lineDR.CostPriceMarginReport * lineDR.Quantity, 2);
+				}
+				invoice["CostAmount"] = cost;
+				int invoiceOid = work.Insert("ReceivableInvoice", invoice);
+				foreach (DataRow row in jobDataSet.Tables["JobCostingLine"].Rows)
+				{
+					JobCostingLineDR lineDR = new JobCostingLineDR(row);
+					Dictionary<string, object> line = new Dictionary<string, object>();
+					line["ReceivableInvoice"] = invoiceOid;
+					line["Stock"] = lineDR.Stock == 0 ? (object)null : lineDR.Stock;
+					line["Tax"] = lineDR.Tax == 0 ? (object)null : lineDR.Tax;
+					line["GeneralLedgerAccount"] = lineDR.GeneralLedgerAccount == 0 ? (object)null : lineDR.GeneralLedgerAccount;
+					line["Description"] = string.IsNullOrEmpty(lineDR.ClientNotes) ? lineDR.StockFullDescription : lineDR.StockFullDescription + " " + lineDR.ClientNotes;
+					line["OurReference"] = jobCostingDR.Code;
+					line["Quantity"] = lineDR.Quantity;
+					line["Price"] = lineDR.Price;
+					line["DiscountPercent"] = lineDR.DiscountPercent;
+					line["DiscountedPrice"] = Math.Round(lineDR.Price * (100 - lineDR.DiscountPercent) / 100, 4);
+					line["ExcludingTaxAmount"] = lineDR.ExcludingTaxAmount;
+					line["TaxAmount"] = lineDR.TaxAmount;
+					line["Cost"] = lineDR.CostPriceMarginReport;
+					work.Insert("ReceivableInvoiceLine", line);
+				}
+				work.Execute("UPDATE JobCosting SET ReceivableInvoice = @p0, Status = @p1 WHERE Oid = @p2", invoiceOid, (int)enumJobCostingStatus.Closed, jobCostingDR.Oid);
+				work.Commit();
+				return invoiceOid;
+			}
+		}
+
+		#endregion
 	}
 }

@@ -25,6 +25,18 @@ namespace Veldazo
 				this.transaction = this.connection.BeginTransaction();
 			}
 
+			/// <summary>
+			/// Work on another database of the same server, named by its connection string.
+			/// </summary>
+			public Work(PayableService service, string connectionString)
+			{
+				this.service = service;
+				this.connection = service.Factory.ProviderFactory.CreateConnection();
+				this.connection.ConnectionString = connectionString;
+				this.connection.Open();
+				this.transaction = this.connection.BeginTransaction();
+			}
+
 			private DbCommand Command(string sql, object[] values)
 			{
 				DbCommand command = this.connection.CreateCommand();

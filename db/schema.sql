@@ -319,6 +319,10 @@ CREATE TABLE [PayableContract] (
 	[Rebate] int NULL,
 	[InternalNotes] varchar(max) NULL,
 	[DetailsOfContract] varchar(max) NULL,
+	[EnteredDateTime] datetime NULL
+)
+GO
+
 -- == Account ==
 -- The ledger of accounts: transactions (Amount signed, debit positive), their analysis and
 -- allocations, statements, month totals, points, interest profiles, bank accounts and direct debits.

@@ -1995,3 +1995,46 @@ CREATE TABLE [JobCostingPurchaseOrder] (
 	[Imported] bit NOT NULL DEFAULT 0
 )
 GO
+
+-- == GeneralLedger (the tax codes the payables and job costing need, written by payable) ==
+
+CREATE TABLE [V7Tax] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Code] varchar(20) NULL,
+	[Description] varchar(100) NULL,
+	[Active] bit NOT NULL DEFAULT 1,
+	[TaxRate1] decimal(18,4) NULL,
+	[TaxDecimalPlace1] int NULL,
+	[TaxRate2] decimal(18,4) NULL,
+	[TaxDecimalPlace2] int NULL,
+	[Tax2IncludesTax1] bit NOT NULL DEFAULT 0,
+	[TaxRate3] decimal(18,4) NULL,
+	[TaxDecimalPlace3] int NULL,
+	[Tax3IncludesTax1] bit NOT NULL DEFAULT 0,
+	[Tax3IncludesTax2] bit NOT NULL DEFAULT 0
+)
+GO
+
+-- == Sales (the sales order tables the purchase orders point at, written by payable) ==
+
+CREATE TABLE [SalesOrder] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Code] varchar(20) NULL,
+	[ReceivableAccount] int NULL,
+	[Branch] int NULL,
+	[Status] int NULL,
+	[EditLockDateTime] datetime NULL,
+	[EditLockByUser] int NULL
+)
+GO
+
+CREATE TABLE [SalesOrderLine] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[SalesOrder] int NULL,
+	[SortOrder] int NULL,
+	[Stock] int NULL,
+	[Quantity] decimal(18,4) NULL,
+	[Price] decimal(18,4) NULL,
+	[DiscountPercent] decimal(18,4) NULL
+)
+GO

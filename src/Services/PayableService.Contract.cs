@@ -42,7 +42,7 @@ namespace Veldazo
 					throw new Exception("The contract's supplier (payable account) must be entered");
 				}
 			}
-			return this.SaveDataSet(dataSet, "PayableContract");
+			return this.SaveTables(dataSet, "PayableContract");
 		}
 
 		/// <summary>
@@ -282,7 +282,7 @@ namespace Veldazo
 			{
 				throw new Exception("Another rebate has the code " + code);
 			}
-			return this.SaveDataSet(dataSet, "Rebate");
+			return this.SaveTables(dataSet, "Rebate");
 		}
 
 		/// <summary>

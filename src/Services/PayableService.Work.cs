@@ -130,21 +130,28 @@ namespace Veldazo
 					bool isNew = keepOid ? row.RowState == DataRowState.Added : row.RowState == DataRowState.Added || oid <= 0;
 					if (isNew)
 					{
+						// A column left empty is not written, so the database's default applies.
 						string names = "";
 						string parameters = "";
+						List<object> given = new List<object>();
 						for (int i = 0; i < columns.Count; i++)
 						{
-							names += ", [" + columns[i] + "]";
-							parameters += ", @p" + i;
+							if (values[i] != null)
+							{
+								names += ", [" + columns[i] + "]";
+								parameters += ", @p" + given.Count;
+								given.Add(values[i]);
+							}
 						}
+						values = given;
 						if (keepOid)
 						{
 							values.Add(oid);
-							this.Execute("INSERT INTO [" + table.TableName + "] ([Oid]" + names + ") VALUES (@p" + columns.Count + parameters + ")", values.ToArray());
+							this.Execute("INSERT INTO [" + table.TableName + "] ([Oid]" + names + ") VALUES (@p" + (values.Count - 1) + parameters + ")", values.ToArray());
 						}
 						else
 						{
-							string sql = columns.Count == 0
+							string sql = values.Count == 0
 								? "INSERT INTO [" + table.TableName + "] DEFAULT VALUES"
 								: "INSERT INTO [" + table.TableName + "] (" + names.Substring(2) + ") VALUES (" + parameters.Substring(2) + ")";
 							int newOid = Convert.ToInt32(this.Scalar(sql + "; SELECT CAST(SCOPE_IDENTITY() AS int)", values.ToArray()));
@@ -189,6 +196,24 @@ namespace Veldazo
 			table.TableName = tableName;
 			dataSet.Tables.Add(table);
 			return table;
+		}
+
+		/// <summary>
+		/// Saves the named tables of the set in one transaction as Work.Save does (a new row's empty
+		/// columns take the database's defaults); returns the set with its changes accepted.
+		/// </summary>
+		private DataSet SaveTables(DataSet dataSet, params string[] tableNames)
+		{
+			using (Work work = new Work(this))
+			{
+				foreach (string tableName in tableNames)
+				{
+					work.Save(dataSet.Tables[tableName], false, null);
+				}
+				work.Commit();
+			}
+			dataSet.AcceptChanges();
+			return dataSet;
 		}
 
 		/// <summary>

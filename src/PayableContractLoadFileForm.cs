@@ -19,7 +19,7 @@ namespace Veldazo
         private Label label1;
         private PathFilenameEdit pathFilenameEdit1;
         private Label label2;
-        private Button button_DeleteAll;
+        private System.Windows.Forms.Button button_DeleteAll;
         private SwitchEdit switchEdit_DoNotDelete;
         private Label label3;
         private Label label4;

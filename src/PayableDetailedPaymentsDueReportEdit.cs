@@ -14,7 +14,7 @@ using VeldazoV7DataDefinition.Security;
 #endregion
 
 namespace Veldazo {
-	public class PayableDetailedPaymentsDueReportEdit : GardaTra.BaseReportForm {
+	public class PayableDetailedPaymentsDueReportEdit : BaseReportForm {
 			
 		private System.ComponentModel.IContainer components;
 		private System.Windows.Forms.Label label2;

@@ -480,8 +480,8 @@ namespace Veldazo
             // reaching the application services.
             if (this.DesignMode == false)
             {
-                Veldazo.Services.PayableService payableService = ClientApplicationManager.Instance.Factory.GetPayableService();
-                Veldazo.Services.PayableManagerDR payableManagerDR = payableService.GetPayableManagerDR();
+                PayableService payableService = ClientApplicationManager.Instance.Factory.GetPayableService();
+                PayableManagerDR payableManagerDR = payableService.GetPayableManagerDR();
                 // Construction is where access is enforced; whatever this call does for a user
                 // without the report role happens before the form is shown.
                 ClientApplicationManager.Instance.CheckUserContainsSecurityRole(payableManagerDR.ReportSecurityRole);

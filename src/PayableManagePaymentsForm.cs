@@ -650,7 +650,7 @@ namespace Veldazo
                     if (communicationDR.TransportDateTime == DateTime.MinValue)
                     {
 
-                        if (communicationDR.TransportMethod == EnumTransportMethod.Email)
+                        if (communicationDR.TransportMethod == enumCommunicationTransportMethod.Email)
                         {
                             try
                             {
@@ -671,7 +671,7 @@ namespace Veldazo
                                         ex));
                             }
                         }
-                        else if (communicationDR.TransportMethod == EnumTransportMethod.Fax)
+                        else if (communicationDR.TransportMethod == enumCommunicationTransportMethod.Fax)
                         {
                             // Fax communications are saved with their transport time left unset.
                             saveIt = true;

@@ -39,7 +39,7 @@ namespace Veldazo
 		public IntegerEdit IntegerEdit_TopNumber;
 		private System.Windows.Forms.Label label9;
         public UpperCaseEdit upperCaseEdit_NonInvoicedDeliveryNote;
-        private Button button_DeliverIn;
+        private System.Windows.Forms.Button button_DeliverIn;
         private System.Windows.Forms.DataGridViewTextBoxColumn Code;
         private System.Windows.Forms.DataGridViewTextBoxColumn PayableAccountDescription;
         private System.Windows.Forms.DataGridViewTextBoxColumn Column1;
@@ -52,7 +52,7 @@ namespace Veldazo
         private System.Windows.Forms.DataGridViewTextBoxColumn TotalExcludingTaxAmount;
         private System.Windows.Forms.Label label14;
         private UpperCaseEdit upperCaseEdit_SupContract;
-        private Button button_CreateNewPurchaseOrder;
+        private System.Windows.Forms.Button button_CreateNewPurchaseOrder;
         private System.Windows.Forms.Label label15;
         public SwitchEdit switchEdit_StaffReportingBranch;
         public SwitchEdit switchEdit_StaffInputBranch;

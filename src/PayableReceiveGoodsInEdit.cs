@@ -958,10 +958,9 @@ WHERE ";
                     if (dr.RowState != System.Data.DataRowState.Deleted)
                     {
                         PurchaseOrderLineDR pldr = new PurchaseOrderLineDR(dr);
-                        // The order's total excluding tax is added once for each line that is not
-                        // deleted, not once for the whole order. Example: a total of 100 on three
-                        // lines gives 300.
-                        total += pDR.TotalExcludingTaxAmount;
+                        // Each line that is not deleted adds its amount excluding tax, so the total
+                        // is the order's.
+                        total += pldr.ExcludingTaxAmount;
                         if (pldr.Stock == smDR.FreightInwardsChargeStock)
                         {
                             throw new Exception("There is already a freight amount on the purchase order");

@@ -1181,7 +1181,8 @@ CREATE TABLE [BinLocation] (
 	[Oid] int IDENTITY(1,1) PRIMARY KEY,
 	[Code] varchar(50) NULL,
 	[Description] varchar(255) NULL,
-	[Active] bit NOT NULL DEFAULT 1
+	[Active] bit NOT NULL DEFAULT 1,
+	[Branch] int NULL
 )
 GO
 
@@ -1258,7 +1259,9 @@ CREATE TABLE [StockBranchMonth] (
 	[TransferOutQuantity] decimal(18,4) NULL,
 	[AdjustedQuantity] decimal(18,4) NULL,
 	[ChangedQuantity] decimal(18,4) NULL,
-	[MonthEndAverageCost] decimal(18,4) NULL
+	[MonthEndAverageCost] decimal(18,4) NULL,
+	[OpeningQuantity] decimal(18,4) NULL,
+	[ClosingQuantity] decimal(18,4) NULL
 )
 GO
 
@@ -2050,5 +2053,48 @@ CREATE TABLE [PayStandard] (
 	[Rate] decimal(18,4) NULL,
 	[SecondaryRate] decimal(18,4) NULL,
 	[Reference] varchar(50) NULL
+)
+GO
+
+-- == GeneralLedger (the tax codes the payables and job costing need, written by payable) ==
+
+CREATE TABLE [V7Tax] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Code] varchar(20) NULL,
+	[Description] varchar(100) NULL,
+	[Active] bit NOT NULL DEFAULT 1,
+	[TaxRate1] decimal(18,4) NULL,
+	[TaxDecimalPlace1] int NULL,
+	[TaxRate2] decimal(18,4) NULL,
+	[TaxDecimalPlace2] int NULL,
+	[Tax2IncludesTax1] bit NOT NULL DEFAULT 0,
+	[TaxRate3] decimal(18,4) NULL,
+	[TaxDecimalPlace3] int NULL,
+	[Tax3IncludesTax1] bit NOT NULL DEFAULT 0,
+	[Tax3IncludesTax2] bit NOT NULL DEFAULT 0
+)
+GO
+
+-- == Sales (the sales order tables the purchase orders point at, written by payable) ==
+
+CREATE TABLE [SalesOrder] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Code] varchar(20) NULL,
+	[ReceivableAccount] int NULL,
+	[Branch] int NULL,
+	[Status] int NULL,
+	[EditLockDateTime] datetime NULL,
+	[EditLockByUser] int NULL
+)
+GO
+
+CREATE TABLE [SalesOrderLine] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[SalesOrder] int NULL,
+	[SortOrder] int NULL,
+	[Stock] int NULL,
+	[Quantity] decimal(18,4) NULL,
+	[Price] decimal(18,4) NULL,
+	[DiscountPercent] decimal(18,4) NULL
 )
 GO

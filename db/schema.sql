@@ -1995,3 +1995,294 @@ CREATE TABLE [JobCostingPurchaseOrder] (
 	[Imported] bit NOT NULL DEFAULT 0
 )
 GO
+
+-- == GeneralLedger ==
+-- The ledger is its journals: each GeneralLedgerJournalLine posts an amount (debit positive) to
+-- an account for a company, branch and department, and a journal's lines add up to nil. The
+-- trial balances and statements add the lines up; the financial year end closes the profit and
+-- loss accounts into their type's year ending account with a journal of its own.
+
+CREATE TABLE [GeneralLedgerManager] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[CurrentMonthEndDate] datetime NULL,
+	[FinancialEndOfYearDate] datetime NULL,
+	[MaintenanceSecurityRole] int NULL,
+	[JournalSecurityRole] int NULL,
+	[ReportSecurityRole] int NULL
+)
+GO
+
+CREATE TABLE [GeneralLedgerAccountType] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Code] varchar(20) NULL,
+	[Description] varchar(100) NULL,
+	[Active] bit NOT NULL DEFAULT 1,
+	[GeneralLedgerAccountGroup] int NULL,
+	[GeneralLedgerYearEndingAccount] int NULL
+)
+GO
+
+CREATE TABLE [GeneralLedgerAccount] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Code] varchar(20) NULL,
+	[Description] varchar(100) NULL,
+	[Active] bit NOT NULL DEFAULT 1,
+	[AccountantCode] varchar(20) NULL,
+	[GeneralLedgerAccountType] int NULL,
+	[Tax] int NULL,
+	[InputIndicator] int NULL,
+	[CheckMonthly] bit NOT NULL DEFAULT 0,
+	[OnlyPostBranch] int NULL,
+	[OnlyPostDepartment] int NULL,
+	[RemoteCashBookSelectionPermitted] bit NOT NULL DEFAULT 0
+)
+GO
+
+CREATE TABLE [GeneralLedgerJournal] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Code] varchar(50) NULL,
+	[Description] varchar(255) NULL,
+	[JournalDate] datetime NULL,
+	[EnterByStaff] int NULL,
+	[EnteredDateTime] datetime NULL,
+	[Instigator] int NULL,
+	[ReversalOfJournal] int NULL
+)
+GO
+
+CREATE TABLE [GeneralLedgerJournalLine] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[GeneralLedgerJournal] int NULL,
+	[GeneralLedgerAccount] int NULL,
+	[Company] int NULL,
+	[Branch] int NULL,
+	[Department] int NULL,
+	[Currency] int NULL,
+	[Amount] decimal(18,4) NULL,
+	[CurrencyAmount] decimal(18,4) NULL,
+	[Reference] varchar(70) NULL,
+	[Description] varchar(255) NULL,
+	[Tax] int NULL,
+	[TaxAmount] decimal(18,4) NULL
+)
+GO
+
+CREATE TABLE [GeneralLedgerBudget] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[GeneralLedgerAccount] int NULL,
+	[Branch] int NULL,
+	[Department] int NULL,
+	[Staff] int NULL,
+	[MonthEndDate] datetime NULL,
+	[Amount] decimal(18,4) NULL
+)
+GO
+
+CREATE TABLE [GeneralLedgerReport] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Code] varchar(20) NULL,
+	[Description] varchar(100) NULL,
+	[Active] bit NOT NULL DEFAULT 1,
+	[Layout] int NULL,
+	[UseLocalCurrency] bit NOT NULL DEFAULT 1,
+	[ConsolidateBranch] int NULL
+)
+GO
+
+CREATE TABLE [GeneralLedgerReportLine] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[GeneralLedgerReport] int NULL,
+	[SortOrder] int NULL,
+	[Description] varchar(100) NULL,
+	[Notes] varchar(255) NULL,
+	[StartGeneralLedgerAccountCode] varchar(20) NULL,
+	[EndGeneralLedgerAccountCode] varchar(20) NULL,
+	[GeneralLedgerAccountType] int NULL,
+	[AddToTotal] int NULL,
+	[GetFromTotal] int NULL,
+	[ReverseSign] bit NOT NULL DEFAULT 0
+)
+GO
+
+CREATE TABLE [V7Tax] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Code] varchar(20) NULL,
+	[Description] varchar(100) NULL,
+	[Active] bit NOT NULL DEFAULT 1,
+	[TaxRate1] decimal(18,4) NULL,
+	[TaxDecimalPlace1] int NULL,
+	[TaxRate2] decimal(18,4) NULL,
+	[TaxDecimalPlace2] int NULL,
+	[Tax2IncludesTax1] bit NOT NULL DEFAULT 0,
+	[TaxRate3] decimal(18,4) NULL,
+	[TaxDecimalPlace3] int NULL,
+	[Tax3IncludesTax1] bit NOT NULL DEFAULT 0,
+	[Tax3IncludesTax2] bit NOT NULL DEFAULT 0,
+	[GeneralLedgerAccount] int NULL
+)
+GO
+
+CREATE TABLE [WithholdingTax] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Code] varchar(20) NULL,
+	[Description] varchar(100) NULL,
+	[Active] bit NOT NULL DEFAULT 1,
+	[Rate] decimal(18,4) NULL,
+	[Type] int NULL
+)
+GO
+
+-- == CashBook ==
+-- A bank account's statement transactions (money in positive) are analysed onto accounts or
+-- general ledger accounts; posting makes the accounts' transactions and the journals. Till
+-- receipts are banked by closing the till, which makes the deposit's statement transaction.
+
+CREATE TABLE [CashBookManager] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[ViewSecurityRole] int NULL,
+	[MaintenanceSecurityRole] int NULL,
+	[ReportSecurityRole] int NULL,
+	[CloseTillSecurityRole] int NULL,
+	[DailyBankingInputSecurityRole] int NULL,
+	[QuickChequeInputSecurityRole] int NULL,
+	[InputAndAnalyseSecurityRole] int NULL,
+	[StatementReportSecurityRole] int NULL,
+	[BackDatingPermittedDays] int NULL,
+	[ForwardDatingPermittedDays] int NULL,
+	[PostOnlyToOpenPeriod] bit NOT NULL DEFAULT 0
+)
+GO
+
+CREATE TABLE [CashBookBankAccount] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Code] varchar(20) NULL,
+	[Description] varchar(100) NULL,
+	[Active] bit NOT NULL DEFAULT 1,
+	[GeneralLedgerAccount] int NULL,
+	[Company] int NULL,
+	[Branch] int NULL,
+	[Department] int NULL,
+	[Currency] int NULL,
+	[BankAccount] int NULL,
+	[LastStatementNo] int NULL,
+	[StatementImportPath] varchar(255) NULL,
+	[PaymentFileExportPath] varchar(255) NULL
+)
+GO
+
+CREATE TABLE [CashBookStatement] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[CashBookBankAccount] int NULL,
+	[StatementNo] int NULL,
+	[StatementDate] datetime NULL,
+	[ClosingBalance] decimal(18,4) NULL,
+	[EnteredByStaff] int NULL,
+	[EnteredDateTime] datetime NULL
+)
+GO
+
+CREATE TABLE [CashBookStatementTransaction] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[CashBookBankAccount] int NULL,
+	[TransactionDate] datetime NULL,
+	[PresentedDate] datetime NULL,
+	[BankTransactionType] int NULL,
+	[Particulars] varchar(70) NULL,
+	[Code] varchar(70) NULL,
+	[Reference] varchar(70) NULL,
+	[OtherPartyDescription] varchar(100) NULL,
+	[Amount] decimal(18,4) NULL,
+	[FullyAnalysed] bit NOT NULL DEFAULT 0,
+	[CashBookStatement] int NULL,
+	[EnteredByStaff] int NULL,
+	[EnteredDateTime] datetime NULL
+)
+GO
+
+CREATE TABLE [CashBookStatementTransactionAnalysis] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[CashBookStatementTransaction] int NULL,
+	[TransactionDate] datetime NULL,
+	[Account] int NULL,
+	[AccountTransactionType] int NULL,
+	[GeneralLedgerAccount] int NULL,
+	[Company] int NULL,
+	[Branch] int NULL,
+	[Department] int NULL,
+	[Tax] int NULL,
+	[Amount] decimal(18,4) NULL,
+	[TaxAmount1] decimal(18,4) NULL,
+	[TaxAmount2] decimal(18,4) NULL,
+	[TaxAmount3] decimal(18,4) NULL,
+	[OtherCurrencyAmount] decimal(18,4) NULL,
+	[Reference] varchar(70) NULL,
+	[Description] varchar(255) NULL,
+	[YourReference] varchar(70) NULL,
+	[BankAccount] int NULL,
+	[BankReference] varchar(70) NULL,
+	[EnteredByStaff] int NULL,
+	[EnteredDateTime] datetime NULL,
+	[Posted] bit NOT NULL DEFAULT 0,
+	[GeneralLedgerJournal] int NULL,
+	[CreatedAccountTransaction] int NULL
+)
+GO
+
+CREATE TABLE [CashBookCrossReference] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[CashBookBankAccount] int NULL,
+	[BankTransactionType] int NULL,
+	[Particulars] varchar(70) NULL,
+	[Code] varchar(70) NULL,
+	[Reference] varchar(70) NULL,
+	[OtherPartyDescription] varchar(100) NULL,
+	[Amount] decimal(18,4) NULL
+)
+GO
+
+CREATE TABLE [CashBookCrossReferenceTransactionAnalysis] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[CashBookCrossReference] int NULL,
+	[Account] int NULL,
+	[AccountTransactionType] int NULL,
+	[GeneralLedgerAccount] int NULL,
+	[Company] int NULL,
+	[Branch] int NULL,
+	[Department] int NULL,
+	[Tax] int NULL,
+	[Amount] decimal(18,4) NULL,
+	[OverrideDescription] varchar(255) NULL
+)
+GO
+
+CREATE TABLE [CashBookTillClose] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Branch] int NULL,
+	[TillCloseDateTime] datetime NULL,
+	[ClosureType] int NULL,
+	[Amount] decimal(18,4) NULL,
+	[CashBookBankAccount] int NULL,
+	[CashBookStatementTransaction] int NULL,
+	[ClosedByStaff] int NULL
+)
+GO
+
+CREATE TABLE [CashBookTillReceipt] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[ReceiptDate] datetime NULL,
+	[CashBookBankAccount] int NULL,
+	[Branch] int NULL,
+	[Account] int NULL,
+	[AccountTransaction] int NULL,
+	[PaymentMethod] int NULL,
+	[Amount] decimal(18,4) NULL,
+	[ChequeBank] varchar(50) NULL,
+	[ChequeBranch] varchar(50) NULL,
+	[ChequeDrawer] varchar(100) NULL,
+	[AdditionalNotes] varchar(255) NULL,
+	[CashBookTillClose] int NULL,
+	[CashBookStatementTransaction] int NULL,
+	[EnteredByStaff] int NULL,
+	[EnteredDateTime] datetime NULL
+)
+GO

@@ -175,6 +175,69 @@ INSERT INTO [PayableManager] ([MonthEndingDate], [PayableInvoiceCostAdjustmentMe
 VALUES (DATEADD(day, -1, DATEADD(month, DATEDIFF(month, 0, GETDATE()) - 1, 0)), 0, 120, 121, 122, 123, 124, 125, 126, 127, 128)
 GO
 
+-- == GeneralLedger ==
+
+SET IDENTITY_INSERT [SecurityRole] ON
+INSERT INTO [SecurityRole] ([Oid], [Code], [Description], [IsStandardSecurityRole], [Active]) VALUES
+	(7001, 'GLMAINT', 'General ledger maintenance', 1, 1),
+	(7002, 'GLJOURNAL', 'General ledger journals', 1, 1),
+	(7003, 'GLREPORT', 'General ledger reports', 1, 1)
+SET IDENTITY_INSERT [SecurityRole] OFF
+GO
+
+INSERT INTO [GeneralLedgerManager] ([CurrentMonthEndDate], [FinancialEndOfYearDate], [MaintenanceSecurityRole], [JournalSecurityRole], [ReportSecurityRole])
+VALUES ('2026-11-30', '2027-03-31', 7001, 7002, 7003)
+GO
+
+-- A minimal chart of accounts: the bank, the control accounts, tax, equity, sales and expenses.
+INSERT INTO [GeneralLedgerAccountType] ([Code], [Description], [GeneralLedgerAccountGroup], [Active]) VALUES
+	('CA', 'Current assets', 0, 1),
+	('CL', 'Current liabilities', 1, 1),
+	('EQ', 'Equity', 2, 1),
+	('INC', 'Income', 3, 1),
+	('EXP', 'Expenses', 5, 1)
+INSERT INTO [GeneralLedgerAccount] ([Code], [Description], [AccountantCode], [GeneralLedgerAccountType], [InputIndicator], [Active])
+SELECT A.Code, A.Description, A.Code, T.Oid, A.InputIndicator, 1
+FROM (SELECT '1000' AS Code, 'Bank' AS Description, 'CA' AS TypeCode, 0 AS InputIndicator
+	UNION ALL SELECT '1100', 'Accounts receivable control', 'CA', 1
+	UNION ALL SELECT '2000', 'Accounts payable control', 'CL', 1
+	UNION ALL SELECT '2100', 'Goods and services tax', 'CL', 0
+	UNION ALL SELECT '3000', 'Retained earnings', 'EQ', 0
+	UNION ALL SELECT '4000', 'Sales', 'INC', 0
+	UNION ALL SELECT '6000', 'General expenses', 'EXP', 0) A
+INNER JOIN [GeneralLedgerAccountType] T ON T.Code = A.TypeCode
+UPDATE [GeneralLedgerAccountType] SET [GeneralLedgerYearEndingAccount] = (SELECT Oid FROM [GeneralLedgerAccount] WHERE Code = '3000')
+	WHERE Code IN ('INC', 'EXP')
+INSERT INTO [V7Tax] ([Code], [Description], [TaxRate1], [TaxDecimalPlace1], [TaxRate2], [TaxDecimalPlace2], [TaxRate3], [TaxDecimalPlace3], [GeneralLedgerAccount], [Active])
+SELECT 'GST', 'Goods and services tax 15%', 15, 2, 0, 2, 0, 2, Oid, 1 FROM [GeneralLedgerAccount] WHERE Code = '2100'
+INSERT INTO [V7Tax] ([Code], [Description], [TaxRate1], [TaxDecimalPlace1], [TaxRate2], [TaxDecimalPlace2], [TaxRate3], [TaxDecimalPlace3], [GeneralLedgerAccount], [Active])
+SELECT 'EX', 'Exempt', 0, 2, 0, 2, 0, 2, Oid, 1 FROM [GeneralLedgerAccount] WHERE Code = '2100'
+GO
+
+-- == CashBook ==
+
+SET IDENTITY_INSERT [SecurityRole] ON
+INSERT INTO [SecurityRole] ([Oid], [Code], [Description], [IsStandardSecurityRole], [Active]) VALUES
+	(7101, 'CBVIEW', 'Cash book view', 1, 1),
+	(7102, 'CBMAINT', 'Cash book maintenance', 1, 1),
+	(7103, 'CBREPORT', 'Cash book reports', 1, 1),
+	(7104, 'CBCLOSETILL', 'Cash book close till', 1, 1),
+	(7105, 'CBBANKING', 'Cash book daily banking input', 1, 1),
+	(7106, 'CBCHEQUE', 'Cash book quick cheque input', 1, 1),
+	(7107, 'CBANALYSE', 'Cash book statement input and analysis', 1, 1),
+	(7108, 'CBSTMTRPT', 'Cash book statement report', 1, 1)
+SET IDENTITY_INSERT [SecurityRole] OFF
+GO
+
+INSERT INTO [CashBookManager] ([ViewSecurityRole], [MaintenanceSecurityRole], [ReportSecurityRole], [CloseTillSecurityRole],
+	[DailyBankingInputSecurityRole], [QuickChequeInputSecurityRole], [InputAndAnalyseSecurityRole], [StatementReportSecurityRole],
+	[BackDatingPermittedDays], [ForwardDatingPermittedDays], [PostOnlyToOpenPeriod])
+VALUES (7101, 7102, 7103, 7104, 7105, 7106, 7107, 7108, 60, 30, 0)
+INSERT INTO [CashBookBankAccount] ([Code], [Description], [GeneralLedgerAccount], [Company], [Branch], [Department], [Currency],
+	[LastStatementNo], [StatementImportPath], [PaymentFileExportPath], [Active])
+SELECT 'MAIN', 'Main bank account', Oid, 1, 1, 1, 0, 0, 'var/bank/import/', 'var/bank/export/', 1 FROM [GeneralLedgerAccount] WHERE Code = '1000'
+GO
+
 -- == Last: the start user holds every security role above ==
 
 INSERT INTO [UserXSecurityRole] ([User], [SecurityRole]) SELECT 1, Oid FROM [SecurityRole]

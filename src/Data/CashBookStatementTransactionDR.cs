@@ -43,6 +43,66 @@ namespace Veldazo
 			get { return this.GetDecimal("StillToAnalyseAmount"); }
 		}
 
+		/// <summary>
+		/// Adds an analysis line to the transaction of the set (tables CashBookStatementTransaction
+		/// and CashBookStatementTransactionAnalysis) for what is left to analyse of the amount given:
+		/// the account's branch, department and company where an account is given, the tax's amounts
+		/// worked out from the tax given. The transaction is FullyAnalysed once nothing is left.
+		/// </summary>
+		public static DataRow AddAnalysisLine(DataSet dataSet, int staffOid, DateTime transactionDate, AccountDR accountDR, int accountTransactionTypeOid,
+			int generalLedgerAccountOid, int companyOid, int branchOid, int departmentOid, TaxDR taxDR, decimal amount, string reference,
+			string description, int bankAccountOid, string bankReference)
+		{
+			CashBookStatementTransactionDR transactionDR = new CashBookStatementTransactionDR(dataSet);
+			DataTable analysis = dataSet.Tables["CashBookStatementTransactionAnalysis"];
+			AddColumnsToTable(analysis, CashBookStatementTransactionAnalysisDR.DBColumnDefinitions);
+			CashBookStatementTransactionAnalysisDR.AddNonDBColumnsToTable(analysis);
+			decimal analysed = 0;
+			foreach (DataRow row in analysis.Rows)
+			{
+				if (row.RowState != DataRowState.Deleted)
+				{
+					analysed += new CashBookStatementTransactionAnalysisDR(row).Amount;
+				}
+			}
+			decimal remaining = amount - analysed;
+			if (remaining == 0)
+			{
+				throw new Exception("The transaction is already fully analysed");
+			}
+			if (taxDR == null || taxDR.Oid == 0)
+			{
+				throw new Exception("A valid tax code must be entered");
+			}
+			CashBookStatementTransactionAnalysisDR line = new CashBookStatementTransactionAnalysisDR(analysis.NewRow());
+			line.CashBookStatementTransaction = transactionDR.Oid;
+			line.TransactionDate = transactionDate;
+			line.Account = accountDR == null ? 0 : accountDR.Oid;
+			line.AccountTransactionType = accountTransactionTypeOid;
+			line.GeneralLedgerAccount = accountDR == null ? generalLedgerAccountOid : 0;
+			line.Company = accountDR == null ? companyOid : accountDR.Company;
+			line.Branch = accountDR == null ? branchOid : accountDR.Branch;
+			line.Department = accountDR == null ? departmentOid : accountDR.Department;
+			line.Row["AccountDescription"] = accountDR == null ? "" : accountDR.Description;
+			line.Amount = remaining;
+			line.Reference = reference ?? "";
+			line.Description = description ?? "";
+			line.BankAccount = bankAccountOid;
+			line.BankReference = bankReference ?? "";
+			line.EnteredByStaff = staffOid;
+			line.EnteredDateTime = DateTime.Now;
+			line.Tax = taxDR.Oid;
+			decimal net, tax1, tax2, tax3;
+			taxDR.CalculateNetTax(remaining, out net, out tax1, out tax2, out tax3);
+			line.TaxAmount1 = tax1;
+			line.TaxAmount2 = tax2;
+			line.TaxAmount3 = tax3;
+			line.Posted = false;
+			analysis.Rows.Add(line.Row);
+			transactionDR.FullyAnalysed = true;
+			return line.Row;
+		}
+
 		public static void AddNonDBColumnsToTable(DataTable table)
 		{
 			AddColumnToTable(table, "StillToAnalyseAmount", typeof(decimal));

@@ -1,3 +1,4 @@
+using System;
 using System.Data;
 
 namespace Veldazo
@@ -32,6 +33,30 @@ namespace Veldazo
 		public bool Tax3IncludesTax1 { get { return this.GetBool("Tax3IncludesTax1"); } set { this.SetValue("Tax3IncludesTax1", value); } }
 		public bool Tax3IncludesTax2 { get { return this.GetBool("Tax3IncludesTax2"); } set { this.SetValue("Tax3IncludesTax2", value); } }
 		public int GeneralLedgerAccount { get { return this.GetInt("GeneralLedgerAccount"); } set { this.SetValue("GeneralLedgerAccount", value); } }
+
+		/// <summary>
+		/// The three taxes on an amount before tax, each rounded to its decimal places.
+		/// </summary>
+		public void CalculateTax(decimal netAmount, out decimal taxAmount1, out decimal taxAmount2, out decimal taxAmount3)
+		{
+			taxAmount1 = decimal.Round(netAmount * this.TaxRate1 / 100, this.TaxDecimalPlace1, MidpointRounding.AwayFromZero);
+			taxAmount2 = decimal.Round((netAmount + (this.Tax2IncludesTax1 ? taxAmount1 : 0)) * this.TaxRate2 / 100, this.TaxDecimalPlace2, MidpointRounding.AwayFromZero);
+			taxAmount3 = decimal.Round((netAmount + (this.Tax3IncludesTax1 ? taxAmount1 : 0) + (this.Tax3IncludesTax2 ? taxAmount2 : 0)) * this.TaxRate3 / 100,
+				this.TaxDecimalPlace3, MidpointRounding.AwayFromZero);
+		}
+
+		/// <summary>
+		/// Splits an amount that includes tax into the amount before tax and the three taxes, which
+		/// add up to it again.
+		/// </summary>
+		public void CalculateNetTax(decimal amount, out decimal netAmount, out decimal taxAmount1, out decimal taxAmount2, out decimal taxAmount3)
+		{
+			decimal rate1 = this.TaxRate1 / 100;
+			decimal rate2 = this.TaxRate2 / 100 * (1 + (this.Tax2IncludesTax1 ? rate1 : 0));
+			decimal rate3 = this.TaxRate3 / 100 * (1 + (this.Tax3IncludesTax1 ? rate1 : 0) + (this.Tax3IncludesTax2 ? rate2 : 0));
+			this.CalculateTax(amount / (1 + rate1 + rate2 + rate3), out taxAmount1, out taxAmount2, out taxAmount3);
+			netAmount = amount - taxAmount1 - taxAmount2 - taxAmount3;
+		}
 
 		/// <summary>
 		/// Checks one tax department (IRD) number by its check digit: 8 or 9 digits (dashes and

@@ -700,8 +700,8 @@ namespace Veldazo
             this.label1 = new System.Windows.Forms.Label();
             this.edtCloseDateTime = new Veldazo.DateAndTimeEdit();
             this.label2 = new System.Windows.Forms.Label();
-            this.btnLoadTillReceipts = new System.Windows.Forms.Button();
-            this.btnPrintHighlightedReceipt = new System.Windows.Forms.Button();
+            this.btnLoadTillReceipts = new Veldazo.Button();
+            this.btnPrintHighlightedReceipt = new Veldazo.Button();
             this.edtCashCheques = new Veldazo.MoneyEdit();
             this.edtEFTPOS = new Veldazo.MoneyEdit();
             this.edtAMEX = new Veldazo.MoneyEdit();
@@ -712,9 +712,9 @@ namespace Veldazo
             this.label5 = new System.Windows.Forms.Label();
             this.label6 = new System.Windows.Forms.Label();
             this.label7 = new System.Windows.Forms.Label();
-            this.btnClosePrintCash = new System.Windows.Forms.Button();
-            this.btnClosePrintEft = new System.Windows.Forms.Button();
-            this.btnClosePrintAmex = new System.Windows.Forms.Button();
+            this.btnClosePrintCash = new Veldazo.Button();
+            this.btnClosePrintEft = new Veldazo.Button();
+            this.btnClosePrintAmex = new Veldazo.Button();
             this.grdTillReceipts = new Veldazo.DataGridViewBase();
             this.Receipt = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.EnteredDateTime = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -729,7 +729,7 @@ namespace Veldazo
             this.EnteredByStaff = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.label_DirectCredit = new System.Windows.Forms.Label();
             this.edtDirectCredit = new Veldazo.MoneyEdit();
-            this.btnClosePrintDirectCredit = new System.Windows.Forms.Button();
+            this.btnClosePrintDirectCredit = new Veldazo.Button();
             ((System.ComponentModel.ISupportInitialize)(this.grdTillReceipts)).BeginInit();
             this.SuspendLayout();
             // 

@@ -114,7 +114,7 @@ namespace Veldazo
             this.label16 = new System.Windows.Forms.Label();
             this.label17 = new System.Windows.Forms.Label();
             this.label18 = new System.Windows.Forms.Label();
-            this.button_ViewJournal = new System.Windows.Forms.Button();
+            this.button_ViewJournal = new Veldazo.Button();
             ((System.ComponentModel.ISupportInitialize)(this.BindingSource1)).BeginInit();
             this.SuspendLayout();
             // 

@@ -106,9 +106,9 @@ namespace Veldazo
             this.edtAmount = new Veldazo.MoneyEdit();
             this.label7 = new System.Windows.Forms.Label();
             this.swedtNotReconciled = new Veldazo.SwitchEdit();
-            this.btnDirectDebit = new System.Windows.Forms.Button();
-            this.btnDirectCredit = new System.Windows.Forms.Button();
-            this.btnPrintAnalysis = new System.Windows.Forms.Button();
+            this.btnDirectDebit = new Veldazo.Button();
+            this.btnDirectCredit = new Veldazo.Button();
+            this.btnPrintAnalysis = new Veldazo.Button();
             this.edtTopNumber = new Veldazo.IntegerEdit();
             this.label8 = new System.Windows.Forms.Label();
             this.edtAmountTotal = new Veldazo.MoneyEdit();

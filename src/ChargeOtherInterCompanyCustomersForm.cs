@@ -106,7 +106,7 @@ namespace Veldazo
             this.Column7 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.Column8 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.upperCaseEdit_ClientAccount = new Veldazo.UpperCaseEdit();
-            this.button1 = new System.Windows.Forms.Button();
+            this.button1 = new Veldazo.Button();
             ((System.ComponentModel.ISupportInitialize)(this.dataGridViewBase1)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.dataGridViewBase_ReceivableAccount)).BeginInit();
             this.SuspendLayout();

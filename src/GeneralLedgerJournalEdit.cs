@@ -109,7 +109,7 @@ namespace Veldazo {
 			this.lblCode = new System.Windows.Forms.Label();
 			this.edtCode = new Veldazo.MustEnterUpperCaseEdit();
 			this.grpLineAdd = new System.Windows.Forms.GroupBox();
-			this.btnAddToJournal = new System.Windows.Forms.Button();
+			this.btnAddToJournal = new Veldazo.Button();
 			this.lblAddDescription = new System.Windows.Forms.Label();
 			this.lblAddReference = new System.Windows.Forms.Label();
 			this.addDescription = new Veldazo.UpperCaseEdit();
@@ -132,7 +132,7 @@ namespace Veldazo {
 			this.dtedtJournalDate = new Veldazo.DateEdit();
 			this.tbpgImport = new System.Windows.Forms.TabPage();
 			this.label_Help = new System.Windows.Forms.Label();
-			this.btnAddJournalCSV = new System.Windows.Forms.Button();
+			this.btnAddJournalCSV = new Veldazo.Button();
 			this.lblPathFilename = new System.Windows.Forms.Label();
 			this.edtPathAndFilename = new Veldazo.PathFilenameEdit();
 			this.tbpgHeadOfficeAlloc = new System.Windows.Forms.TabPage();
@@ -141,10 +141,10 @@ namespace Veldazo {
 			this.lblAccountToPost = new System.Windows.Forms.Label();
 			this.lkupAccountToPost = new Veldazo.GeneralLedgerAccountLookUp();
 			this.mnedtTotalToPost = new Veldazo.MoneyEdit();
-			this.btnAddLineDetails = new System.Windows.Forms.Button();
-			this.btnLoadAndDisplay = new System.Windows.Forms.Button();
+			this.btnAddLineDetails = new Veldazo.Button();
+			this.btnLoadAndDisplay = new Veldazo.Button();
 			this.lblTotalToPost = new System.Windows.Forms.Label();
-			this.btnLoadAllocTotals = new System.Windows.Forms.Button();
+			this.btnLoadAllocTotals = new Veldazo.Button();
 			this.lblMonthEnd = new System.Windows.Forms.Label();
 			this.dtedtMonthEnd = new Veldazo.DateMonthEndEdit();
 			this.lblAccountForAlloc = new System.Windows.Forms.Label();
@@ -164,7 +164,7 @@ namespace Veldazo {
 			this.Description = new System.Windows.Forms.DataGridViewTextBoxColumn();
 			this.Amount = new System.Windows.Forms.DataGridViewTextBoxColumn();
 			this.LCUAmount = new System.Windows.Forms.DataGridViewTextBoxColumn();
-			this.btnDeleteLine = new System.Windows.Forms.Button();
+			this.btnDeleteLine = new Veldazo.Button();
 			this.label1 = new System.Windows.Forms.Label();
 			this.moneyEdit_Total = new Veldazo.MoneyEdit();
 			this.switchEdit_Reverse = new Veldazo.SwitchEdit();

@@ -503,7 +503,7 @@ namespace Veldazo
 			this.Code = new System.Windows.Forms.DataGridViewTextBoxColumn();
 			this.Description = new System.Windows.Forms.DataGridViewTextBoxColumn();
 			this.Active = new System.Windows.Forms.DataGridViewCheckBoxColumn();
-			this.button_PreviewGuide = new System.Windows.Forms.Button();
+			this.button_PreviewGuide = new Veldazo.Button();
 			((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).BeginInit();
 			this.SuspendLayout();
 			// 

@@ -184,15 +184,21 @@ namespace Veldazo
 		}
 
 		/// <summary>
-		/// Ends the binding source's edit and copies its current row back to the row passed in.
+		/// Ends the binding source's edit and copies its current row (a row, or a record bound as
+		/// itself) back to the row passed in.
 		/// </summary>
 		public static void CopyFromBindingSourceToRow(BindingSource bindingSource, DataRow row)
 		{
 			bindingSource.EndEdit();
 			DataRowView view = bindingSource.Current as DataRowView;
+			VeldazoDR record = bindingSource.Current as VeldazoDR;
 			if (view != null)
 			{
 				CopyFromOneRowToAnotherRow(view.Row, row);
+			}
+			else if (record != null && record.Row != row)
+			{
+				CopyFromOneRowToAnotherRow(record.Row, row);
 			}
 		}
 	}

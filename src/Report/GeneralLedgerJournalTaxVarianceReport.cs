@@ -1,7 +1,7 @@
 using System;
 using System.Data;
 
-namespace Veldazo.Report
+namespace Veldazo
 {
 	/// <summary>
 	/// The journal lines that carried the tax chosen, dated in the range (of the instigator chosen):

@@ -472,6 +472,121 @@ AND PresentedDate IS NULL AND Reference = @p2 AND Amount = @p3", presented.CashB
 		}
 
 		/// <summary>
+		/// Imports the bank account's statement files: the .csv files in its statement import folder
+		/// (those whose name holds the date as yyyyMMdd, when a date is given) with the columns Date,
+		/// Amount (money in positive) and any of Type, Particulars, Code, Reference, OtherParty. Each
+		/// line not already in the cash book becomes a presented transaction, analysed by the first
+		/// cross reference that matches it; the file then moves to the folder's "imported" folder.
+		/// Returns how many transactions were added.
+		/// </summary>
+		public int ImportAndProcessTransactions(int cashBookBankAccountOid, DateTime fileDate)
+		{
+			ClientApplicationManager.Instance.CheckUserContainsSecurityRole(this.GetCashBookManagerDR().InputAndAnalyseSecurityRole);
+			CashBookBankAccountDR bankDR;
+			using (LedgerWork work = new LedgerWork(this.Factory))
+			{
+				bankDR = this.GetBankAccount(work, cashBookBankAccountOid);
+			}
+			string folder = bankDR.StatementImportPath;
+			if (folder == "" || !Directory.Exists(folder))
+			{
+				throw new Exception("The statement import folder of bank account " + bankDR.Code + " [" + folder + "] does not exist");
+			}
+			List<string> files = new List<string>();
+			foreach (string file in Directory.GetFiles(folder, "*.csv"))
+			{
+				if (fileDate == DateTime.MinValue || Path.GetFileName(file).Contains(fileDate.ToString("yyyyMMdd")))
+				{
+					files.Add(file);
+				}
+			}
+			if (files.Count == 0)
+			{
+				throw new Exception("No statement file found in " + folder + (fileDate == DateTime.MinValue ? "" : " for " + fileDate.ToString("dd-MMM-yyyy")));
+			}
+			files.Sort();
+			int added = 0;
+			foreach (string file in files)
+			{
+				DataTable lines = HelperImport.LoadTableFromCSV(file, "Statement");
+				if (!lines.Columns.Contains("Date") || !lines.Columns.Contains("Amount"))
+				{
+					throw new Exception("Statement file " + Path.GetFileName(file) + " must have Date and Amount columns");
+				}
+				List<int> imported = new List<int>();
+				int lineNumber = 1;
+				foreach (DataRow line in lines.Rows)
+				{
+					lineNumber++;
+					DateTime date;
+					decimal amount;
+					if (!DateTime.TryParse(Convert.ToString(line["Date"]), System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out date)
+						&& !DateTime.TryParse(Convert.ToString(line["Date"]), out date))
+					{
+						throw new Exception("Statement file " + Path.GetFileName(file) + " line " + lineNumber + ": [" + line["Date"] + "] is not a date");
+					}
+					if (!decimal.TryParse(Convert.ToString(line["Amount"]), System.Globalization.NumberStyles.Number | System.Globalization.NumberStyles.AllowLeadingSign,
+						System.Globalization.CultureInfo.InvariantCulture, out amount))
+					{
+						throw new Exception("Statement file " + Path.GetFileName(file) + " line " + lineNumber + ": [" + line["Amount"] + "] is not an amount");
+					}
+					string particulars = Field(line, "Particulars");
+					string code = Field(line, "Code");
+					string reference = Field(line, "Reference");
+					if (LedgerWork.Int(this.GetScalar(@"SELECT COUNT(*) FROM CashBookStatementTransaction WHERE CashBookBankAccount = @p0 AND PresentedDate = @p1
+AND Amount = @p2 AND COALESCE(Particulars, '') = @p3 AND COALESCE(Code, '') = @p4 AND COALESCE(Reference, '') = @p5",
+						cashBookBankAccountOid, date.Date, amount, particulars, code, reference)) > 0)
+					{
+						continue;
+					}
+					enumCashBookStatementTransactionBankTransactionType type = amount < 0 ? enumCashBookStatementTransactionBankTransactionType.Credit
+						: enumCashBookStatementTransactionBankTransactionType.Debit;
+					if (Field(line, "Type") != "" && Enum.IsDefined(typeof(enumCashBookStatementTransactionBankTransactionType), Field(line, "Type").Replace(" ", "")))
+					{
+						type = (enumCashBookStatementTransactionBankTransactionType)Enum.Parse(typeof(enumCashBookStatementTransactionBankTransactionType), Field(line, "Type").Replace(" ", ""));
+					}
+					using (LedgerWork work = new LedgerWork(this.Factory))
+					{
+						Dictionary<string, object> transaction = new Dictionary<string, object>();
+						transaction["CashBookBankAccount"] = cashBookBankAccountOid;
+						transaction["TransactionDate"] = date.Date;
+						transaction["PresentedDate"] = date.Date;
+						transaction["BankTransactionType"] = (int)type;
+						transaction["Particulars"] = particulars;
+						transaction["Code"] = code;
+						transaction["Reference"] = reference;
+						transaction["OtherPartyDescription"] = Field(line, "OtherParty");
+						transaction["Amount"] = amount;
+						transaction["FullyAnalysed"] = false;
+						transaction["EnteredByStaff"] = ClientApplicationManager.Instance.StaffOid;
+						transaction["EnteredDateTime"] = DateTime.Now;
+						imported.Add(work.Insert("CashBookStatementTransaction", transaction));
+						work.Commit();
+					}
+				}
+				foreach (int oid in imported)
+				{
+					this.AddAnalysisDetailsUsingCrossReference(oid);
+				}
+				added += imported.Count;
+				string done = Path.Combine(folder, "imported");
+				Directory.CreateDirectory(done);
+				string target = Path.Combine(done, Path.GetFileName(file));
+				if (File.Exists(target))
+				{
+					target = Path.Combine(done, Path.GetFileNameWithoutExtension(file) + "-" + DateTime.Now.ToString("yyyyMMddHHmmss") + ".csv");
+				}
+				File.Move(file, target);
+			}
+			return added;
+		}
+
+		private static string Field(DataRow line, string column)
+		{
+			return line.Table.Columns.Contains(column) ? Convert.ToString(line[column]).Trim() : "";
+		}
+
+		/// <summary>
 		/// Reconciles the bank account's statement: the closing balance must equal the total of
 		/// every transaction presented up to the statement date. The presented transactions not yet
 		/// on a statement go on this one (CashBookStatement), and the statement number is kept as

@@ -1995,3 +1995,142 @@ CREATE TABLE [JobCostingPurchaseOrder] (
 	[Imported] bit NOT NULL DEFAULT 0
 )
 GO
+
+-- == Payroll ==
+-- A pay (PayDetail) is made for a staff member and period from the staff member's standard pay
+-- (PayStandard) and worked out line by line (PayDetailLine) by the pay items' rules (PayItem).
+
+CREATE TABLE [PayManager] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[StaffMaintenanceSecurityRole] int NULL,
+	[PayGroupMaintenanceSecurityRole] int NULL,
+	[PayItemMaintenanceSecurityRole] int NULL,
+	[PayStandardMaintenanceSecurityRole] int NULL,
+	[PayDetailCreateSecurityRole] int NULL,
+	[PayDetailLevelOneItemMaintenanceSecurityRole] int NULL,
+	[PayDetailLevelTwoItemMaintenanceSecurityRole] int NULL,
+	[PayDetailFullMaintenanceSecurityRole] int NULL,
+	[PayDetailProcessAndPostSecurityRole] int NULL,
+	[PayMaintainCommunicationSecurityRole] int NULL,
+	[ReportSecurityRole] int NULL,
+	[CashBookBankAccount] int NULL,
+	[IRDStaff] int NULL,
+	[EmailPayslipsWhenProcessingPays] bit NOT NULL DEFAULT 0
+)
+GO
+
+CREATE TABLE [PayGroup] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Code] varchar(20) NULL,
+	[Description] varchar(100) NULL,
+	[Active] bit NOT NULL DEFAULT 1,
+	[Frequency] int NULL,
+	[NextPeriodEndDate] datetime NULL,
+	[NextPayDate] datetime NULL
+)
+GO
+
+CREATE TABLE [PayItem] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Code] varchar(20) NULL,
+	[Description] varchar(100) NULL,
+	[Active] bit NOT NULL DEFAULT 1,
+	[SortOrder] int NULL,
+	[CalcMethod] int NULL,
+	[Unit] int NULL,
+	[GetQuantityFrom] int NULL,
+	[GetRateFrom] int NULL,
+	[AddQuantityTo1] int NULL,
+	[AddQuantityTo2] int NULL,
+	[AddQuantityTo3] int NULL,
+	[AddAmountTo1] int NULL,
+	[AddAmountTo2] int NULL,
+	[AddAmountTo3] int NULL,
+	[AccessLevel] int NULL,
+	[GeneralLedgerAccount] int NULL,
+	[SecondaryExpenseGeneralLedgerAccount] int NULL,
+	[SecondaryClearingGeneralLedgerAccount] int NULL,
+	[ESCTGeneralLedgerAccount] int NULL,
+	[ESCTClearingGeneralLedgerAccount] int NULL
+)
+GO
+
+CREATE TABLE [PayStandard] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Staff] int NULL,
+	[PayItem] int NULL,
+	[Branch] int NULL,
+	[GeneralLedgerAccount] int NULL,
+	[BankAccount] int NULL,
+	[Quantity] decimal(18,4) NULL,
+	[Rate] decimal(18,4) NULL,
+	[SecondaryRate] decimal(18,4) NULL,
+	[Reference] varchar(50) NULL
+)
+GO
+
+CREATE TABLE [PayDetail] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Staff] int NULL,
+	[PayGroup] int NULL,
+	[PeriodEndDate] datetime NULL,
+	[PayDate] datetime NULL,
+	[CommencementDate] datetime NULL,
+	[TerminationDate] datetime NULL,
+	[StandardUnitsInPay] decimal(18,4) NULL,
+	[NumberOfPayPeriodsInPay] int NULL,
+	[ExtraIndicator] int NULL,
+	[CorrectionPay] bit NOT NULL DEFAULT 0,
+	[GrossTaxable] decimal(18,4) NULL,
+	[GrossTaxableNonEL] decimal(18,4) NULL,
+	[Paye] decimal(18,4) NULL,
+	[PayeNonEL] decimal(18,4) NULL,
+	[StudentLoan] decimal(18,4) NULL,
+	[StudentLoanBorrower] decimal(18,4) NULL,
+	[StudentLoanCommissioner] decimal(18,4) NULL,
+	[ArrearsCommissioner] decimal(18,4) NULL,
+	[ChildSupport] decimal(18,4) NULL,
+	[EmployeeKiwiSaver] decimal(18,4) NULL,
+	[EmployerKiwiSaver] decimal(18,4) NULL,
+	[KiwiESCT] decimal(18,4) NULL,
+	[EmployeeOtherSaver] decimal(18,4) NULL,
+	[EmployerOtherSaver] decimal(18,4) NULL,
+	[OtherESCT] decimal(18,4) NULL,
+	[HolidayGross] decimal(18,4) NULL,
+	[HolidayDaysTaken] decimal(18,4) NULL,
+	[SickDaysTaken] decimal(18,4) NULL,
+	[HolidayDaysAccrued] decimal(18,4) NULL,
+	[HolidayDaysOutstanding] decimal(18,4) NULL,
+	[HolidayDaysTakenInAdvance] decimal(18,4) NULL,
+	[EstimatedAnnualIncomeFromLastFourWeeks] decimal(18,4) NULL,
+	[NetPay] decimal(18,4) NULL,
+	[InternalNotes] varchar(max) NULL,
+	[CheckedByEmployee] bit NOT NULL DEFAULT 0,
+	[ApprovedByStaff] int NULL,
+	[ProcessedDateTime] datetime NULL,
+	[GeneralLedgerJournal] int NULL,
+	[PayslipSent] bit NOT NULL DEFAULT 0,
+	[DirectCreditDateTime] datetime NULL
+)
+GO
+
+CREATE TABLE [PayDetailLine] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[PayDetail] int NULL,
+	[PayItem] int NULL,
+	[Branch] int NULL,
+	[GeneralLedgerAccount] int NULL,
+	[BankAccount] int NULL,
+	[Reference] varchar(50) NULL,
+	[EnteredQuantity] decimal(18,4) NULL,
+	[EnteredRate] decimal(18,4) NULL,
+	[SecondaryRate] decimal(18,4) NULL,
+	[Quantity] decimal(18,4) NULL,
+	[Rate] decimal(18,4) NULL,
+	[Amount] decimal(18,4) NULL,
+	[SecondaryAmount] decimal(18,4) NULL,
+	[ESCTAmount] decimal(18,4) NULL,
+	[CalculationNotes] varchar(max) NULL,
+	[InternalNotes] varchar(max) NULL
+)
+GO

@@ -175,6 +175,31 @@ INSERT INTO [PayableManager] ([MonthEndingDate], [PayableInvoiceCostAdjustmentMe
 VALUES (DATEADD(day, -1, DATEADD(month, DATEDIFF(month, 0, GETDATE()) - 1, 0)), 0, 120, 121, 122, 123, 124, 125, 126, 127, 128)
 GO
 
+-- == Payroll ==
+
+SET IDENTITY_INSERT [SecurityRole] ON
+INSERT INTO [SecurityRole] ([Oid], [Code], [Description], [Active]) VALUES
+	(1301, 'PAYSTAFF', 'Payroll staff maintenance', 1),
+	(1302, 'PAYGROUP', 'Payroll pay group maintenance', 1),
+	(1303, 'PAYITEM', 'Payroll pay item maintenance', 1),
+	(1304, 'PAYSTANDARD', 'Payroll standard pay maintenance', 1),
+	(1305, 'PAYCREATE', 'Payroll create pays', 1),
+	(1306, 'PAYLEVEL1', 'Payroll pay detail level one', 1),
+	(1307, 'PAYLEVEL2', 'Payroll pay detail level two', 1),
+	(1308, 'PAYFULL', 'Payroll pay detail full maintenance', 1),
+	(1309, 'PAYPROCESS', 'Payroll process and post pays', 1),
+	(1310, 'PAYCOMMS', 'Payroll staff communications', 1),
+	(1311, 'PAYREPORT', 'Payroll reports', 1)
+SET IDENTITY_INSERT [SecurityRole] OFF
+GO
+
+INSERT INTO [PayManager] ([StaffMaintenanceSecurityRole], [PayGroupMaintenanceSecurityRole], [PayItemMaintenanceSecurityRole],
+	[PayStandardMaintenanceSecurityRole], [PayDetailCreateSecurityRole], [PayDetailLevelOneItemMaintenanceSecurityRole],
+	[PayDetailLevelTwoItemMaintenanceSecurityRole], [PayDetailFullMaintenanceSecurityRole], [PayDetailProcessAndPostSecurityRole],
+	[PayMaintainCommunicationSecurityRole], [ReportSecurityRole], [IRDStaff], [EmailPayslipsWhenProcessingPays])
+VALUES (1301, 1302, 1303, 1304, 1305, 1306, 1307, 1308, 1309, 1310, 1311, 1, 0)
+GO
+
 -- == Last: the start user holds every security role above ==
 
 INSERT INTO [UserXSecurityRole] ([User], [SecurityRole]) SELECT 1, Oid FROM [SecurityRole]

@@ -2134,3 +2134,149 @@ CREATE TABLE [PayDetailLine] (
 	[InternalNotes] varchar(max) NULL
 )
 GO
+
+-- == Sales ==
+-- Sales orders and their lines (what is delivered today becomes a packing slip, packing slips
+-- become invoices), sales quotes with their lines and attached files.
+
+CREATE TABLE [SalesOrder] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Code] varchar(20) NULL,
+	[ReceivableAccount] int NULL,
+	[OverrideBillToReceivableAccount] int NULL,
+	[OverrideBillToName] varchar(255) NULL,
+	[Branch] int NULL,
+	[DeliveryAddress] int NULL,
+	[OverrideDeliveryAddress] varchar(255) NULL,
+	[ContactPoint] int NULL,
+	[InvoiceContactPoint] int NULL,
+	[ClientOrderNo] varchar(50) NULL,
+	[ClientOrderReference] varchar(255) NULL,
+	[ClientNotes] varchar(max) NULL,
+	[InternalNotes] varchar(max) NULL,
+	[PackingSlipNotes] varchar(max) NULL,
+	[TakenBy] varchar(255) NULL,
+	[OrderedBy] varchar(255) NULL,
+	[EnteredByStaff] int NULL,
+	[EnteredDateTime] datetime NULL,
+	[ThisPackingSlipStaff] int NULL,
+	[SalesOrderType] int NULL,
+	[Status] int NULL,
+	[InvoiceStatus] int NULL,
+	[PackingSlipStatus] int NULL,
+	[MarginStatus] int NULL,
+	[InvoiceCreateTime] int NULL,
+	[PackingSlipFormat] int NULL,
+	[PointsCalculationMethod] int NULL,
+	[OverridePointsValue] decimal(18,4) NULL,
+	[SalesOrderBackOrderPackingSlipWatermarkText] int NULL,
+	[HoldDeliveryUntilComplete] bit NOT NULL DEFAULT 0,
+	[Margin] decimal(18,4) NULL,
+	[MarginApprovedBy] int NULL,
+	[LastMarginApprovedBy] int NULL,
+	[LastMarginApprovedDateTime] datetime NULL,
+	[LockedByStaff] int NULL,
+	[LockedDateTime] datetime NULL,
+	[EditLockByUser] int NULL,
+	[EditLockDateTime] datetime NULL,
+	[RequiredDate] datetime NULL,
+	[RequiredInvoiceDate] datetime NULL,
+	[FirstDeliveredDate] datetime NULL,
+	[LastDeliveredDate] datetime NULL,
+	[FirstInvoicedDate] datetime NULL,
+	[LastInvoicedDate] datetime NULL,
+	[LastCashSalePaymentDetails] varchar(max) NULL,
+	[SalesQuote] int NULL
+)
+GO
+
+CREATE TABLE [SalesOrderLine] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[SalesOrder] int NULL,
+	[SortOrder] int NULL,
+	[Stock] int NULL,
+	[Quantity] decimal(18,4) NULL,
+	[Price] decimal(18,4) NULL,
+	[DiscountPercent] decimal(18,4) NULL,
+	[Tax] int NULL,
+	[CostPriceMarginReport] decimal(18,4) NULL,
+	[Margin] decimal(18,4) NULL,
+	[ReferencePrice] decimal(18,4) NULL,
+	[PricingReference] varchar(50) NULL,
+	[DeliveredToday] decimal(18,4) NULL,
+	[SuppliedQuantity] decimal(18,4) NULL,
+	[NotYetSuppliedQuantity] decimal(18,4) NULL,
+	[SomeInvoiced] bit NOT NULL DEFAULT 0,
+	[ClientNotes] varchar(max) NULL,
+	[InternalNotes] varchar(max) NULL,
+	[OverrideClientOrderNo] varchar(50) NULL,
+	[OverrideSalesGeneralLedgerAccount] int NULL,
+	[SalesQuoteSupplierContractRef] varchar(50) NULL,
+	[SalesQuoteSupplierPayableAccount] int NULL,
+	[SupplierOverridePrice] decimal(18,4) NULL,
+	[SupplierOverrideDiscountPercent] decimal(18,4) NULL,
+	[SupplierRebate] int NULL
+)
+GO
+
+CREATE TABLE [SalesQuote] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Code] varchar(20) NULL,
+	[ReceivableAccount] int NULL,
+	[Branch] int NULL,
+	[EnteredByStaff] int NULL,
+	[EnteredDateTime] datetime NULL,
+	[ExpiryDate] datetime NULL,
+	[FollowUpDate] datetime NULL,
+	[ClientReferenceNo] varchar(50) NULL,
+	[Type] int NULL,
+	[Status] int NULL,
+	[Probability] int NULL,
+	[PresentationOption] int NULL,
+	[PointsCalculationMethod] int NULL,
+	[LossReason] int NULL,
+	[WonOptionA] bit NOT NULL DEFAULT 0,
+	[WonOptionB] bit NOT NULL DEFAULT 0,
+	[WonOptionC] bit NOT NULL DEFAULT 0,
+	[OverrideOptionADescription] varchar(255) NULL,
+	[OverrideOptionBDescription] varchar(255) NULL,
+	[OverrideOptionCDescription] varchar(255) NULL,
+	[ClientNotes] varchar(max) NULL,
+	[InternalNotes] varchar(max) NULL,
+	[SalesOrder] int NULL,
+	[EditLockByUser] int NULL,
+	[EditLockDateTime] datetime NULL
+)
+GO
+
+CREATE TABLE [SalesQuoteLine] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[SalesQuote] int NULL,
+	[SortOrder] int NULL,
+	[LineType] int NULL,
+	[QuoteOption] int NULL,
+	[Stock] int NULL,
+	[Quantity] decimal(18,4) NULL,
+	[Price] decimal(18,4) NULL,
+	[DiscountPercent] decimal(18,4) NULL,
+	[Tax] int NULL,
+	[CostPriceMarginReport] decimal(18,4) NULL,
+	[PricingReference] varchar(50) NULL,
+	[ClientNotes] varchar(max) NULL,
+	[InternalNotes] varchar(max) NULL,
+	[AdditionalNotes] varchar(max) NULL,
+	[SectionHeaderForQuote] varchar(255) NULL,
+	[SupplierPayableAccount] int NULL,
+	[SupplierContractRef] varchar(50) NULL,
+	[SupplierOverridePrice] decimal(18,4) NULL,
+	[SupplierOverrideDiscountPercent] decimal(18,4) NULL
+)
+GO
+
+CREATE TABLE [SalesQuoteFileAttachment] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[SalesQuote] int NULL,
+	[PathAndFilename] varchar(255) NULL,
+	[Description] varchar(255) NULL
+)
+GO

@@ -6,7 +6,7 @@ namespace Veldazo
 	/// <summary>
 	/// A staff member: name, branch and team, contact points, dates, and the pay details the payroll keeps.
 	/// </summary>
-	public class StaffDR : VeldazoDR
+	public partial class StaffDR : VeldazoDR
 	{
 		public static readonly DBColumnDefinition[] DBColumnDefinitions = DBColumnDefinition.From(typeof(StaffDR));
 

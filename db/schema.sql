@@ -2085,7 +2085,47 @@ CREATE TABLE [SalesOrder] (
 	[Branch] int NULL,
 	[Status] int NULL,
 	[EditLockDateTime] datetime NULL,
-	[EditLockByUser] int NULL
+	[EditLockByUser] int NULL,
+	[OverrideBillToReceivableAccount] int NULL,
+	[OverrideBillToName] varchar(255) NULL,
+	[DeliveryAddress] int NULL,
+	[OverrideDeliveryAddress] varchar(255) NULL,
+	[ContactPoint] int NULL,
+	[InvoiceContactPoint] int NULL,
+	[ClientOrderNo] varchar(50) NULL,
+	[ClientOrderReference] varchar(255) NULL,
+	[ClientNotes] varchar(max) NULL,
+	[InternalNotes] varchar(max) NULL,
+	[PackingSlipNotes] varchar(max) NULL,
+	[TakenBy] varchar(255) NULL,
+	[OrderedBy] varchar(255) NULL,
+	[EnteredByStaff] int NULL,
+	[EnteredDateTime] datetime NULL,
+	[ThisPackingSlipStaff] int NULL,
+	[SalesOrderType] int NULL,
+	[InvoiceStatus] int NULL,
+	[PackingSlipStatus] int NULL,
+	[MarginStatus] int NULL,
+	[InvoiceCreateTime] int NULL,
+	[PackingSlipFormat] int NULL,
+	[PointsCalculationMethod] int NULL,
+	[OverridePointsValue] decimal(18,4) NULL,
+	[SalesOrderBackOrderPackingSlipWatermarkText] int NULL,
+	[HoldDeliveryUntilComplete] bit NOT NULL DEFAULT 0,
+	[Margin] decimal(18,4) NULL,
+	[MarginApprovedBy] int NULL,
+	[LastMarginApprovedBy] int NULL,
+	[LastMarginApprovedDateTime] datetime NULL,
+	[LockedByStaff] int NULL,
+	[LockedDateTime] datetime NULL,
+	[RequiredDate] datetime NULL,
+	[RequiredInvoiceDate] datetime NULL,
+	[FirstDeliveredDate] datetime NULL,
+	[LastDeliveredDate] datetime NULL,
+	[FirstInvoicedDate] datetime NULL,
+	[LastInvoicedDate] datetime NULL,
+	[LastCashSalePaymentDetails] varchar(max) NULL,
+	[SalesQuote] int NULL
 )
 GO
 
@@ -2096,7 +2136,25 @@ CREATE TABLE [SalesOrderLine] (
 	[Stock] int NULL,
 	[Quantity] decimal(18,4) NULL,
 	[Price] decimal(18,4) NULL,
-	[DiscountPercent] decimal(18,4) NULL
+	[DiscountPercent] decimal(18,4) NULL,
+	[Tax] int NULL,
+	[CostPriceMarginReport] decimal(18,4) NULL,
+	[Margin] decimal(18,4) NULL,
+	[ReferencePrice] decimal(18,4) NULL,
+	[PricingReference] varchar(50) NULL,
+	[DeliveredToday] decimal(18,4) NULL,
+	[SuppliedQuantity] decimal(18,4) NULL,
+	[NotYetSuppliedQuantity] decimal(18,4) NULL,
+	[SomeInvoiced] bit NOT NULL DEFAULT 0,
+	[ClientNotes] varchar(max) NULL,
+	[InternalNotes] varchar(max) NULL,
+	[OverrideClientOrderNo] varchar(50) NULL,
+	[OverrideSalesGeneralLedgerAccount] int NULL,
+	[SalesQuoteSupplierContractRef] varchar(50) NULL,
+	[SalesQuoteSupplierPayableAccount] int NULL,
+	[SupplierOverridePrice] decimal(18,4) NULL,
+	[SupplierOverrideDiscountPercent] decimal(18,4) NULL,
+	[SupplierRebate] int NULL
 )
 GO
 
@@ -2370,5 +2428,192 @@ CREATE TABLE [CashBookTillReceipt] (
 	[CashBookStatementTransaction] int NULL,
 	[EnteredByStaff] int NULL,
 	[EnteredDateTime] datetime NULL
+)
+GO
+
+-- == Payroll ==
+-- A pay (PayDetail) is made for a staff member and period from the staff member's standard pay
+-- (PayStandard) and worked out line by line (PayDetailLine) by the pay items' rules (PayItem).
+
+CREATE TABLE [PayManager] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[StaffMaintenanceSecurityRole] int NULL,
+	[PayGroupMaintenanceSecurityRole] int NULL,
+	[PayItemMaintenanceSecurityRole] int NULL,
+	[PayStandardMaintenanceSecurityRole] int NULL,
+	[PayDetailCreateSecurityRole] int NULL,
+	[PayDetailLevelOneItemMaintenanceSecurityRole] int NULL,
+	[PayDetailLevelTwoItemMaintenanceSecurityRole] int NULL,
+	[PayDetailFullMaintenanceSecurityRole] int NULL,
+	[PayDetailProcessAndPostSecurityRole] int NULL,
+	[PayMaintainCommunicationSecurityRole] int NULL,
+	[ReportSecurityRole] int NULL,
+	[CashBookBankAccount] int NULL,
+	[IRDStaff] int NULL,
+	[EmailPayslipsWhenProcessingPays] bit NOT NULL DEFAULT 0
+)
+GO
+
+CREATE TABLE [PayGroup] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Code] varchar(20) NULL,
+	[Description] varchar(100) NULL,
+	[Active] bit NOT NULL DEFAULT 1,
+	[Frequency] int NULL,
+	[NextPeriodEndDate] datetime NULL,
+	[NextPayDate] datetime NULL
+)
+GO
+
+CREATE TABLE [PayItem] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Code] varchar(20) NULL,
+	[Description] varchar(100) NULL,
+	[Active] bit NOT NULL DEFAULT 1,
+	[SortOrder] int NULL,
+	[CalcMethod] int NULL,
+	[Unit] int NULL,
+	[GetQuantityFrom] int NULL,
+	[GetRateFrom] int NULL,
+	[AddQuantityTo1] int NULL,
+	[AddQuantityTo2] int NULL,
+	[AddQuantityTo3] int NULL,
+	[AddAmountTo1] int NULL,
+	[AddAmountTo2] int NULL,
+	[AddAmountTo3] int NULL,
+	[AccessLevel] int NULL,
+	[GeneralLedgerAccount] int NULL,
+	[SecondaryExpenseGeneralLedgerAccount] int NULL,
+	[SecondaryClearingGeneralLedgerAccount] int NULL,
+	[ESCTGeneralLedgerAccount] int NULL,
+	[ESCTClearingGeneralLedgerAccount] int NULL
+)
+GO
+
+CREATE TABLE [PayDetail] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Staff] int NULL,
+	[PayGroup] int NULL,
+	[PeriodEndDate] datetime NULL,
+	[PayDate] datetime NULL,
+	[CommencementDate] datetime NULL,
+	[TerminationDate] datetime NULL,
+	[StandardUnitsInPay] decimal(18,4) NULL,
+	[NumberOfPayPeriodsInPay] int NULL,
+	[ExtraIndicator] int NULL,
+	[CorrectionPay] bit NOT NULL DEFAULT 0,
+	[GrossTaxable] decimal(18,4) NULL,
+	[GrossTaxableNonEL] decimal(18,4) NULL,
+	[Paye] decimal(18,4) NULL,
+	[PayeNonEL] decimal(18,4) NULL,
+	[StudentLoan] decimal(18,4) NULL,
+	[StudentLoanBorrower] decimal(18,4) NULL,
+	[StudentLoanCommissioner] decimal(18,4) NULL,
+	[ArrearsCommissioner] decimal(18,4) NULL,
+	[ChildSupport] decimal(18,4) NULL,
+	[EmployeeKiwiSaver] decimal(18,4) NULL,
+	[EmployerKiwiSaver] decimal(18,4) NULL,
+	[KiwiESCT] decimal(18,4) NULL,
+	[EmployeeOtherSaver] decimal(18,4) NULL,
+	[EmployerOtherSaver] decimal(18,4) NULL,
+	[OtherESCT] decimal(18,4) NULL,
+	[HolidayGross] decimal(18,4) NULL,
+	[HolidayDaysTaken] decimal(18,4) NULL,
+	[SickDaysTaken] decimal(18,4) NULL,
+	[HolidayDaysAccrued] decimal(18,4) NULL,
+	[HolidayDaysOutstanding] decimal(18,4) NULL,
+	[HolidayDaysTakenInAdvance] decimal(18,4) NULL,
+	[EstimatedAnnualIncomeFromLastFourWeeks] decimal(18,4) NULL,
+	[NetPay] decimal(18,4) NULL,
+	[InternalNotes] varchar(max) NULL,
+	[CheckedByEmployee] bit NOT NULL DEFAULT 0,
+	[ApprovedByStaff] int NULL,
+	[ProcessedDateTime] datetime NULL,
+	[GeneralLedgerJournal] int NULL,
+	[PayslipSent] bit NOT NULL DEFAULT 0,
+	[DirectCreditDateTime] datetime NULL
+)
+GO
+
+CREATE TABLE [PayDetailLine] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[PayDetail] int NULL,
+	[PayItem] int NULL,
+	[Branch] int NULL,
+	[GeneralLedgerAccount] int NULL,
+	[BankAccount] int NULL,
+	[Reference] varchar(50) NULL,
+	[EnteredQuantity] decimal(18,4) NULL,
+	[EnteredRate] decimal(18,4) NULL,
+	[SecondaryRate] decimal(18,4) NULL,
+	[Quantity] decimal(18,4) NULL,
+	[Rate] decimal(18,4) NULL,
+	[Amount] decimal(18,4) NULL,
+	[SecondaryAmount] decimal(18,4) NULL,
+	[ESCTAmount] decimal(18,4) NULL,
+	[CalculationNotes] varchar(max) NULL,
+	[InternalNotes] varchar(max) NULL
+)
+GO
+
+CREATE TABLE [SalesQuote] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Code] varchar(20) NULL,
+	[ReceivableAccount] int NULL,
+	[Branch] int NULL,
+	[EnteredByStaff] int NULL,
+	[EnteredDateTime] datetime NULL,
+	[ExpiryDate] datetime NULL,
+	[FollowUpDate] datetime NULL,
+	[ClientReferenceNo] varchar(50) NULL,
+	[Type] int NULL,
+	[Status] int NULL,
+	[Probability] int NULL,
+	[PresentationOption] int NULL,
+	[PointsCalculationMethod] int NULL,
+	[LossReason] int NULL,
+	[WonOptionA] bit NOT NULL DEFAULT 0,
+	[WonOptionB] bit NOT NULL DEFAULT 0,
+	[WonOptionC] bit NOT NULL DEFAULT 0,
+	[OverrideOptionADescription] varchar(255) NULL,
+	[OverrideOptionBDescription] varchar(255) NULL,
+	[OverrideOptionCDescription] varchar(255) NULL,
+	[ClientNotes] varchar(max) NULL,
+	[InternalNotes] varchar(max) NULL,
+	[SalesOrder] int NULL,
+	[EditLockByUser] int NULL,
+	[EditLockDateTime] datetime NULL
+)
+GO
+
+CREATE TABLE [SalesQuoteLine] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[SalesQuote] int NULL,
+	[SortOrder] int NULL,
+	[LineType] int NULL,
+	[QuoteOption] int NULL,
+	[Stock] int NULL,
+	[Quantity] decimal(18,4) NULL,
+	[Price] decimal(18,4) NULL,
+	[DiscountPercent] decimal(18,4) NULL,
+	[Tax] int NULL,
+	[CostPriceMarginReport] decimal(18,4) NULL,
+	[PricingReference] varchar(50) NULL,
+	[ClientNotes] varchar(max) NULL,
+	[InternalNotes] varchar(max) NULL,
+	[AdditionalNotes] varchar(max) NULL,
+	[SectionHeaderForQuote] varchar(255) NULL,
+	[SupplierPayableAccount] int NULL,
+	[SupplierContractRef] varchar(50) NULL,
+	[SupplierOverridePrice] decimal(18,4) NULL,
+	[SupplierOverrideDiscountPercent] decimal(18,4) NULL
+)
+GO
+
+CREATE TABLE [SalesQuoteFileAttachment] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[SalesQuote] int NULL,
+	[PathAndFilename] varchar(255) NULL,
+	[Description] varchar(255) NULL
 )
 GO

@@ -32,7 +32,6 @@ INSERT INTO [DatabaseManager] ([Name], [DefaultCompany], [DefaultBranch], [Defau
 VALUES ('Veldazo', 1, 1, 0, 0, 0, 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11)
 GO
 
-
 -- == Admin ==
 
 INSERT INTO [Department] ([Code], [Description], [Active]) VALUES ('GEN', 'General', 1)
@@ -245,6 +244,64 @@ VALUES (7101, 7102, 7103, 7104, 7105, 7106, 7107, 7108, 60, 30, 0)
 INSERT INTO [CashBookBankAccount] ([Code], [Description], [GeneralLedgerAccount], [Company], [Branch], [Department], [Currency],
 	[LastStatementNo], [StatementImportPath], [PaymentFileExportPath], [Active])
 SELECT 'MAIN', 'Main bank account', Oid, 1, 1, 1, 0, 0, 'var/bank/import/', 'var/bank/export/', 1 FROM [GeneralLedgerAccount] WHERE Code = '1000'
+GO
+
+-- == Receivable ==
+
+SET IDENTITY_INSERT [SecurityRole] ON
+INSERT INTO [SecurityRole] ([Oid], [Code], [Description], [Active]) VALUES
+	(1001, 'RCVVIEW', 'Receivables view', 1),
+	(1002, 'RCVMAINT', 'Receivables maintenance', 1),
+	(1003, 'RCVCONTRACT', 'Receivable contracts', 1),
+	(1004, 'RCVINVOICE', 'Receivable invoicing', 1),
+	(1005, 'RCVCLOSE', 'Receivables close month', 1),
+	(1006, 'RCVREPORT', 'Receivable reports', 1),
+	(1007, 'RCVMARGIN', 'Sales margin approval', 1)
+SET IDENTITY_INSERT [SecurityRole] OFF
+GO
+
+INSERT INTO [ReceivableManager] ([MonthEndingDate], [ReceivableAccountSelectionAlsoShowDefaultCompany],
+	[ViewSecurityRole], [MaintenanceSecurityRole], [AccountContractGroupAmendSecurityRole],
+	[AccountNoMarginCheckSecurityRole], [ReceivableAccountDeliveryAddressSecurityRole],
+	[ResetWebUserSecurityRole], [OverdueManagementSecurityRole], [PointsViewSecurityRole],
+	[PointsMaintenanceSecurityRole], [ContractViewSecurityRole], [ContractMaintenanceSecurityRole],
+	[ContractGroupViewSecurityRole], [ContractGroupMaintenanceSecurityRole], [CreateInvoiceSecurityRole],
+	[AccountCreateInvoiceSecurityRole], [PrintSendInvoiceSecurityRole], [InterCompanyChargingSecurityRole],
+	[CloseMonthSecurityRole], [AccountAgedTrialBalanceReportSecurityRole], [InvoiceAnalysisReportSecurityRole],
+	[PackingSlipAnalysisReportSecurityRole], [ReceivableAccountContractGroupReportSecurityRole],
+	[ReceivableActivityReportSecurityRole], [ReceivableBranchPerformanceSummaryReportSecurityRole],
+	[ReceivableCompanyMonthSummaryReportSecurityRole], [ReceivableCompanyPerformanceSummaryReportSecurityRole],
+	[ReceivableContractGroupReportSecurityRole], [ReceivableContractReportSecurityRole],
+	[ReceivableContractSummaryReportSecurityRole], [ReceivableOverdueAccountReportSecurityRole],
+	[ReceivableStockConfidentialReportSecurityRole], [ReceivableStockReportSecurityRole],
+	[SalesOrderReportSecurityRole], [SalesQuoteReportSecurityRole], [MarginSecurityRole])
+VALUES ('2026-11-30', 1,
+	1001, 1002, 1002, 1002, 1002, 1002, 1002, 1002, 1002, 1003, 1003, 1003, 1003, 1004, 1004, 1004, 1004, 1005, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1007)
+GO
+
+-- == Payroll ==
+
+SET IDENTITY_INSERT [SecurityRole] ON
+INSERT INTO [SecurityRole] ([Oid], [Code], [Description], [Active]) VALUES
+	(1301, 'PAYSTAFF', 'Payroll staff maintenance', 1),
+	(1302, 'PAYGROUP', 'Payroll pay group maintenance', 1),
+	(1303, 'PAYITEM', 'Payroll pay item maintenance', 1),
+	(1304, 'PAYSTANDARD', 'Payroll standard pay maintenance', 1),
+	(1305, 'PAYCREATE', 'Payroll create pays', 1),
+	(1306, 'PAYLEVEL1', 'Payroll pay detail level one', 1),
+	(1307, 'PAYLEVEL2', 'Payroll pay detail level two', 1),
+	(1308, 'PAYFULL', 'Payroll pay detail full maintenance', 1),
+	(1309, 'PAYPROCESS', 'Payroll process and post pays', 1),
+	(1310, 'PAYCOMMS', 'Payroll staff communications', 1),
+	(1311, 'PAYREPORT', 'Payroll reports', 1)
+SET IDENTITY_INSERT [SecurityRole] OFF
+GO
+
+INSERT INTO [PayManager] ([StaffMaintenanceSecurityRole], [PayGroupMaintenanceSecurityRole], [PayItemMaintenanceSecurityRole],
+	[PayStandardMaintenanceSecurityRole], [PayDetailCreateSecurityRole], [PayDetailLevelOneItemMaintenanceSecurityRole],
+	[PayDetailLevelTwoItemMaintenanceSecurityRole], [PayDetailFullMaintenanceSecurityRole], [PayDetailProcessAndPostSecurityRole],
+	[PayMaintainCommunicationSecurityRole], [ReportSecurityRole], [IRDStaff], [EmailPayslipsWhenProcessingPays])
+VALUES (1301, 1302, 1303, 1304, 1305, 1306, 1307, 1308, 1309, 1310, 1311, 1, 0)
 GO
 
 -- == Last: the start user holds every security role above ==

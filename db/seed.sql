@@ -32,7 +32,6 @@ INSERT INTO [DatabaseManager] ([Name], [DefaultCompany], [DefaultBranch], [Defau
 VALUES ('Veldazo', 1, 1, 0, 0, 0, 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11)
 GO
 
-
 -- == Admin ==
 
 INSERT INTO [Department] ([Code], [Description], [Active]) VALUES ('GEN', 'General', 1)
@@ -182,6 +181,127 @@ INSERT INTO [PayableManager] ([MonthEndingDate], [PayableInvoiceCostAdjustmentMe
 	[ManagePurchaseOrderSecurityRole], [ContractViewSecurityRole], [ContractMaintenanceSecurityRole],
 	[RebateViewSecurityRole], [RebateMaintenanceSecurityRole])
 VALUES (DATEADD(day, -1, DATEADD(month, DATEDIFF(month, 0, GETDATE()) - 1, 0)), 0, 120, 121, 122, 123, 124, 125, 126, 127, 128)
+GO
+
+-- == GeneralLedger ==
+
+SET IDENTITY_INSERT [SecurityRole] ON
+INSERT INTO [SecurityRole] ([Oid], [Code], [Description], [IsStandardSecurityRole], [Active]) VALUES
+	(7001, 'GLMAINT', 'General ledger maintenance', 1, 1),
+	(7002, 'GLJOURNAL', 'General ledger journals', 1, 1),
+	(7003, 'GLREPORT', 'General ledger reports', 1, 1)
+SET IDENTITY_INSERT [SecurityRole] OFF
+GO
+
+INSERT INTO [GeneralLedgerManager] ([CurrentMonthEndDate], [FinancialEndOfYearDate], [MaintenanceSecurityRole], [JournalSecurityRole], [ReportSecurityRole])
+VALUES ('2026-11-30', '2027-03-31', 7001, 7002, 7003)
+GO
+
+-- A minimal chart of accounts: the bank, the control accounts, tax, equity, sales and expenses.
+INSERT INTO [GeneralLedgerAccountType] ([Code], [Description], [GeneralLedgerAccountGroup], [Active]) VALUES
+	('CA', 'Current assets', 0, 1),
+	('CL', 'Current liabilities', 1, 1),
+	('EQ', 'Equity', 2, 1),
+	('INC', 'Income', 3, 1),
+	('EXP', 'Expenses', 5, 1)
+INSERT INTO [GeneralLedgerAccount] ([Code], [Description], [AccountantCode], [GeneralLedgerAccountType], [InputIndicator], [Active])
+SELECT A.Code, A.Description, A.Code, T.Oid, A.InputIndicator, 1
+FROM (SELECT '1000' AS Code, 'Bank' AS Description, 'CA' AS TypeCode, 0 AS InputIndicator
+	UNION ALL SELECT '1100', 'Accounts receivable control', 'CA', 1
+	UNION ALL SELECT '2000', 'Accounts payable control', 'CL', 1
+	UNION ALL SELECT '2100', 'Goods and services tax', 'CL', 0
+	UNION ALL SELECT '3000', 'Retained earnings', 'EQ', 0
+	UNION ALL SELECT '4000', 'Sales', 'INC', 0
+	UNION ALL SELECT '6000', 'General expenses', 'EXP', 0) A
+INNER JOIN [GeneralLedgerAccountType] T ON T.Code = A.TypeCode
+UPDATE [GeneralLedgerAccountType] SET [GeneralLedgerYearEndingAccount] = (SELECT Oid FROM [GeneralLedgerAccount] WHERE Code = '3000')
+	WHERE Code IN ('INC', 'EXP')
+INSERT INTO [V7Tax] ([Code], [Description], [TaxRate1], [TaxDecimalPlace1], [TaxRate2], [TaxDecimalPlace2], [TaxRate3], [TaxDecimalPlace3], [GeneralLedgerAccount], [Active])
+SELECT 'GST', 'Goods and services tax 15%', 15, 2, 0, 2, 0, 2, Oid, 1 FROM [GeneralLedgerAccount] WHERE Code = '2100'
+INSERT INTO [V7Tax] ([Code], [Description], [TaxRate1], [TaxDecimalPlace1], [TaxRate2], [TaxDecimalPlace2], [TaxRate3], [TaxDecimalPlace3], [GeneralLedgerAccount], [Active])
+SELECT 'EX', 'Exempt', 0, 2, 0, 2, 0, 2, Oid, 1 FROM [GeneralLedgerAccount] WHERE Code = '2100'
+GO
+
+-- == CashBook ==
+
+SET IDENTITY_INSERT [SecurityRole] ON
+INSERT INTO [SecurityRole] ([Oid], [Code], [Description], [IsStandardSecurityRole], [Active]) VALUES
+	(7101, 'CBVIEW', 'Cash book view', 1, 1),
+	(7102, 'CBMAINT', 'Cash book maintenance', 1, 1),
+	(7103, 'CBREPORT', 'Cash book reports', 1, 1),
+	(7104, 'CBCLOSETILL', 'Cash book close till', 1, 1),
+	(7105, 'CBBANKING', 'Cash book daily banking input', 1, 1),
+	(7106, 'CBCHEQUE', 'Cash book quick cheque input', 1, 1),
+	(7107, 'CBANALYSE', 'Cash book statement input and analysis', 1, 1),
+	(7108, 'CBSTMTRPT', 'Cash book statement report', 1, 1)
+SET IDENTITY_INSERT [SecurityRole] OFF
+GO
+
+INSERT INTO [CashBookManager] ([ViewSecurityRole], [MaintenanceSecurityRole], [ReportSecurityRole], [CloseTillSecurityRole],
+	[DailyBankingInputSecurityRole], [QuickChequeInputSecurityRole], [InputAndAnalyseSecurityRole], [StatementReportSecurityRole],
+	[BackDatingPermittedDays], [ForwardDatingPermittedDays], [PostOnlyToOpenPeriod])
+VALUES (7101, 7102, 7103, 7104, 7105, 7106, 7107, 7108, 60, 30, 0)
+INSERT INTO [CashBookBankAccount] ([Code], [Description], [GeneralLedgerAccount], [Company], [Branch], [Department], [Currency],
+	[LastStatementNo], [StatementImportPath], [PaymentFileExportPath], [Active])
+SELECT 'MAIN', 'Main bank account', Oid, 1, 1, 1, 0, 0, 'var/bank/import/', 'var/bank/export/', 1 FROM [GeneralLedgerAccount] WHERE Code = '1000'
+GO
+
+-- == Receivable ==
+
+SET IDENTITY_INSERT [SecurityRole] ON
+INSERT INTO [SecurityRole] ([Oid], [Code], [Description], [Active]) VALUES
+	(1001, 'RCVVIEW', 'Receivables view', 1),
+	(1002, 'RCVMAINT', 'Receivables maintenance', 1),
+	(1003, 'RCVCONTRACT', 'Receivable contracts', 1),
+	(1004, 'RCVINVOICE', 'Receivable invoicing', 1),
+	(1005, 'RCVCLOSE', 'Receivables close month', 1),
+	(1006, 'RCVREPORT', 'Receivable reports', 1),
+	(1007, 'RCVMARGIN', 'Sales margin approval', 1)
+SET IDENTITY_INSERT [SecurityRole] OFF
+GO
+
+INSERT INTO [ReceivableManager] ([MonthEndingDate], [ReceivableAccountSelectionAlsoShowDefaultCompany],
+	[ViewSecurityRole], [MaintenanceSecurityRole], [AccountContractGroupAmendSecurityRole],
+	[AccountNoMarginCheckSecurityRole], [ReceivableAccountDeliveryAddressSecurityRole],
+	[ResetWebUserSecurityRole], [OverdueManagementSecurityRole], [PointsViewSecurityRole],
+	[PointsMaintenanceSecurityRole], [ContractViewSecurityRole], [ContractMaintenanceSecurityRole],
+	[ContractGroupViewSecurityRole], [ContractGroupMaintenanceSecurityRole], [CreateInvoiceSecurityRole],
+	[AccountCreateInvoiceSecurityRole], [PrintSendInvoiceSecurityRole], [InterCompanyChargingSecurityRole],
+	[CloseMonthSecurityRole], [AccountAgedTrialBalanceReportSecurityRole], [InvoiceAnalysisReportSecurityRole],
+	[PackingSlipAnalysisReportSecurityRole], [ReceivableAccountContractGroupReportSecurityRole],
+	[ReceivableActivityReportSecurityRole], [ReceivableBranchPerformanceSummaryReportSecurityRole],
+	[ReceivableCompanyMonthSummaryReportSecurityRole], [ReceivableCompanyPerformanceSummaryReportSecurityRole],
+	[ReceivableContractGroupReportSecurityRole], [ReceivableContractReportSecurityRole],
+	[ReceivableContractSummaryReportSecurityRole], [ReceivableOverdueAccountReportSecurityRole],
+	[ReceivableStockConfidentialReportSecurityRole], [ReceivableStockReportSecurityRole],
+	[SalesOrderReportSecurityRole], [SalesQuoteReportSecurityRole], [MarginSecurityRole])
+VALUES ('2026-11-30', 1,
+	1001, 1002, 1002, 1002, 1002, 1002, 1002, 1002, 1002, 1003, 1003, 1003, 1003, 1004, 1004, 1004, 1004, 1005, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1007)
+GO
+
+-- == Payroll ==
+
+SET IDENTITY_INSERT [SecurityRole] ON
+INSERT INTO [SecurityRole] ([Oid], [Code], [Description], [Active]) VALUES
+	(1301, 'PAYSTAFF', 'Payroll staff maintenance', 1),
+	(1302, 'PAYGROUP', 'Payroll pay group maintenance', 1),
+	(1303, 'PAYITEM', 'Payroll pay item maintenance', 1),
+	(1304, 'PAYSTANDARD', 'Payroll standard pay maintenance', 1),
+	(1305, 'PAYCREATE', 'Payroll create pays', 1),
+	(1306, 'PAYLEVEL1', 'Payroll pay detail level one', 1),
+	(1307, 'PAYLEVEL2', 'Payroll pay detail level two', 1),
+	(1308, 'PAYFULL', 'Payroll pay detail full maintenance', 1),
+	(1309, 'PAYPROCESS', 'Payroll process and post pays', 1),
+	(1310, 'PAYCOMMS', 'Payroll staff communications', 1),
+	(1311, 'PAYREPORT', 'Payroll reports', 1)
+SET IDENTITY_INSERT [SecurityRole] OFF
+GO
+
+INSERT INTO [PayManager] ([StaffMaintenanceSecurityRole], [PayGroupMaintenanceSecurityRole], [PayItemMaintenanceSecurityRole],
+	[PayStandardMaintenanceSecurityRole], [PayDetailCreateSecurityRole], [PayDetailLevelOneItemMaintenanceSecurityRole],
+	[PayDetailLevelTwoItemMaintenanceSecurityRole], [PayDetailFullMaintenanceSecurityRole], [PayDetailProcessAndPostSecurityRole],
+	[PayMaintainCommunicationSecurityRole], [ReportSecurityRole], [IRDStaff], [EmailPayslipsWhenProcessingPays])
+VALUES (1301, 1302, 1303, 1304, 1305, 1306, 1307, 1308, 1309, 1310, 1311, 1, 0)
 GO
 
 -- == Last: the start user holds every security role above ==

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -85,29 +84,6 @@ namespace Veldazo.Tests
 
 		#region Screens
 
-		private static T Open<T>() where T : Form
-		{
-			return Application.OpenForms.OfType<T>().Last();
-		}
-
-		private static T Field<T>(object form, string name)
-		{
-			return (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(form);
-		}
-
-		/// <summary>
-		/// Sets a control's text as a user typing it would, through to its binding.
-		/// </summary>
-		private static void Type(object form, string control, string text)
-		{
-			Control edit = Field<Control>(form, control);
-			edit.Text = text;
-			foreach (Binding binding in edit.DataBindings)
-			{
-				binding.WriteValue();
-			}
-		}
-
 		/// <summary>
 		/// The rows of the report preview that opened last.
 		/// </summary>
@@ -148,9 +124,9 @@ namespace Veldazo.Tests
 			return count;
 		}
 
-		private static DataTable Grid(object form, string grid)
+		private static DataTable Grid(Control form, string grid)
 		{
-			return (DataTable)Field<DataGridView>(form, grid).DataSource;
+			return (DataTable)ScreenDriver.Find<DataGridView>(form, grid).DataSource;
 		}
 
 		#endregion
@@ -279,9 +255,9 @@ namespace Veldazo.Tests
 			SalesPromotionBrowse browse = new SalesPromotionBrowse();
 			browse.Show();
 			browse.HandleAdd();
-			SalesPromotionEdit edit = Open<SalesPromotionEdit>();
-			Type(edit, "upperCaseEdit_Code", code);
-			Type(edit, "nameEdit_Description", "Spring sale");
+			SalesPromotionEdit edit = ScreenDriver.Opened<SalesPromotionEdit>();
+			ScreenDriver.Enter(edit, "upperCaseEdit_Code", code);
+			ScreenDriver.Enter(edit, "generalTextEdit_Description", "Spring sale");
 			Assert.True(edit.HandleAccept());
 			browse.upperCaseEdit_Code.Text = code;
 			browse.HandleSearch();
@@ -289,7 +265,7 @@ namespace Veldazo.Tests
 			browse.Close();
 
 			SalesPromotionLookUp lookUp = new SalesPromotionLookUp();
-			Type(lookUp, "textEditCode", code);
+			ScreenDriver.Enter(lookUp, "textEditCode", code);
 			lookUp.HandleLeaveWhenTextChanged();
 			Assert.Equal(Scalar("SELECT Oid FROM SalesPromotion WHERE Code = @p0", code), lookUp.IntValue);
 		}
@@ -303,8 +279,8 @@ namespace Veldazo.Tests
 			ReceivableAccountDeliveryAddressEdit edit = new ReceivableAccountDeliveryAddressEdit();
 			edit.DataSet = ds;
 			edit.Show();
-			Type(edit, "upperCaseEdit_Code", "WAREHOUSE");
-			Type(edit, "memoEdit1", "2 Dock Road");
+			ScreenDriver.Enter(edit, "upperCaseEdit_Code", "WAREHOUSE");
+			ScreenDriver.Enter(edit, "memoEdit1", "2 Dock Road");
 			Assert.False(edit.HandleAccept());
 			Assert.Contains("Receivable Account not entered", edit.StatusStripText);
 			new ReceivableAccountDeliveryAddressDR(row).ReceivableAccount = NewAccount(0m);
@@ -338,7 +314,7 @@ namespace Veldazo.Tests
 
 			InvoiceAnalysisByCustomerReportEdit report = new InvoiceAnalysisByCustomerReportEdit();
 			report.Show();
-			Field<DateMonthEndEdit>(report, "dateMonthEndForCurrentMonth").DateTimeValue = new DateTime(2026, 11, 30);
+			ScreenDriver.Find<DateMonthEndEdit>(report, "dateMonthEndForCurrentMonth").DateTimeValue = new DateTime(2026, 11, 30);
 			report.HandleAccept();
 			report.Close();
 			DataRow line = PreviewRows().Rows.Cast<DataRow>().Single(r => Convert.ToString(r["AccountCode"]) == Cs.GetStringFromSql("SELECT Code FROM Account WHERE Oid = @p0", account));

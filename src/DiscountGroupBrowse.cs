@@ -72,7 +72,7 @@ namespace Veldazo
             this.label1 = new System.Windows.Forms.Label();
             this.label3 = new System.Windows.Forms.Label();
             this.integerEdit_Top = new Veldazo.IntegerEdit();
-            this.button_TryKeywords = new System.Windows.Forms.Button();
+            this.button_TryKeywords = new Button();
             ((System.ComponentModel.ISupportInitialize)(this.dataGridViewBase1)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.bindingSource1)).BeginInit();
             this.SuspendLayout();
@@ -477,7 +477,7 @@ namespace Veldazo
                 // A detached one-row table with default values; nothing is saved until the edit
                 // form is accepted.
                 System.Data.DataTable dataTable = new System.Data.DataTable("DiscountGroup");
-                VeldazoDR.AddColumnsToTable(dataTable, DiscountGroupDR.DBColumnDefinitions);
+                VeldazoDR.AddColumnsToTable(dataTable, Veldazo.DiscountGroupDR.DBColumnDefinitions);
 
                 System.Data.DataRow dataRow = dataTable.NewRow();
                 DiscountGroupDR DiscountGroupDR = new DiscountGroupDR(dataRow);

@@ -12,7 +12,7 @@ namespace Veldazo
 		private SwitchEdit switchEdit_Active;
 		private NameEdit nameEdit_Description;
 		private System.Windows.Forms.Label label2;
-		private PayableRebateLookUp payableRebateLookUp1;
+		private PayableRebateLookup payableRebateLookUp1;
 		private System.Windows.Forms.Label label3;
 		private UpperCaseEdit upperCaseEdit_TaldazaRalbedorCode;
 		private System.Windows.Forms.Label label4;
@@ -102,7 +102,7 @@ namespace Veldazo
 			this.switchEdit_Active = new Veldazo.SwitchEdit();
 			this.nameEdit_Description = new Veldazo.NameEdit();
 			this.label2 = new System.Windows.Forms.Label();
-			this.payableRebateLookUp1 = new Veldazo.PayableRebateLookUp();
+			this.payableRebateLookUp1 = new Veldazo.PayableRebateLookup();
 			this.label3 = new System.Windows.Forms.Label();
 			this.upperCaseEdit_TaldazaRalbedorCode = new Veldazo.UpperCaseEdit();
 			this.label4 = new System.Windows.Forms.Label();

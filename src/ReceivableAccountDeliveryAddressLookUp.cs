@@ -157,7 +157,7 @@ namespace Veldazo
             try
             {
                 int Oid = this.IntValue;
-                Factory factory = ClientApplicationManager.Instance.Factory;
+                ServiceFactory factory = ClientApplicationManager.Instance.Factory;
                 ReceivableService receivableService = factory.GetReceivableService();
                 DataSet ds = receivableService.GetReceivableAccountDeliveryAddressDataSet(Oid);
 

@@ -154,9 +154,9 @@ namespace Veldazo
         /// separate load contracts button, so the two paths must not be merged without checking
         /// both file formats.
         /// </summary>
-        private global::System.Windows.Forms.Button button_LoadContractsOldPowerbaseFormat;
-        private global::System.Windows.Forms.Button buttonDeleteSelectedContracts;
-        private global::System.Windows.Forms.Button button_UpdateSelectedContracts;
+        private Button button_LoadContractsOldPowerbaseFormat;
+        private Button buttonDeleteSelectedContracts;
+        private Button button_UpdateSelectedContracts;
         private PercentEdit percentEdit_NewContractCostPlus;
         private PercentEdit percentEdit_NewContractMarginClaim;
         private DateEdit dateEdit_NewContractExpiry;
@@ -197,7 +197,7 @@ namespace Veldazo
         private global::System.Windows.Forms.Button button_ExportStockFile;
         private PathFilenameEdit pathFilenameEdit_StockExport;
         private global::System.Windows.Forms.Label label52;
-        private global::System.Windows.Forms.Button button_ExportContract;
+        private Button button_ExportContract;
         private Button button_EditDeliveryAddresses;
         private Button button_LoadContracts;
         private UpperCaseEdit upperCaseEdit2;

@@ -220,7 +220,7 @@ namespace Veldazo
                 dataTable.Rows.Add(eftForNewly);
 
                 System.Data.DataTable accountTypeTable = new System.Data.DataTable("AccountType");
-                VeldazoDR.AddColumnsToTable(accountTypeTable, AccountTypeDR.DBColumnDefinitions);
+                VeldazoDR.AddColumnsToTable(accountTypeTable, Veldazo.AccountTypeDR.DBColumnDefinitions);
                 System.Data.DataRow accountTypeRow = accountTypeTable.NewRow();
                 accountTypeTable.Rows.Add(accountTypeRow);
 

@@ -139,7 +139,7 @@ namespace Veldazo
             this.edtMonthEnd = new Veldazo.DateMonthEndEdit();
             this.label1 = new System.Windows.Forms.Label();
             this.label2 = new System.Windows.Forms.Label();
-            this.button_DeliveryNote = new System.Windows.Forms.Button();
+            this.button_DeliveryNote = new Button();
             this.SuspendLayout();
             // 
             // button_Cancel

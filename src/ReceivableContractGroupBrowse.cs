@@ -371,7 +371,7 @@ namespace Veldazo
                 // only sets the status text.
                 SecurityCrudDR.CheckCreatePermitted(table);
                 DataTable dataTable = new DataTable("ReceivableContractGroup");
-                VeldazoDR.AddColumnsToTable(dataTable, ReceivableContractGroupDR.DBColumnDefinitions);
+                VeldazoDR.AddColumnsToTable(dataTable, Veldazo.ReceivableContractGroupDR.DBColumnDefinitions);
                 DataRow dr = dataTable.NewRow();
                 ReceivableContractGroupDR ReceivableContractGroupDR = new ReceivableContractGroupDR(dr);
                 // Placeholder values that the user is expected to overwrite in the edit form.

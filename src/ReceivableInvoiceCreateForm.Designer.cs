@@ -29,7 +29,7 @@ namespace Veldazo {
         /// </summary>
         private void InitializeComponent() {
             this.baseListBox1 = new BaseListBox();
-            this.button1 = new System.Windows.Forms.Button();
+            this.button1 = new Button();
             this.SuspendLayout();
             // 
             // button_Cancel

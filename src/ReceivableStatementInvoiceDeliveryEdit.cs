@@ -67,16 +67,16 @@ namespace Veldazo
             this.contactPointLookUp_Statement = new Veldazo.ContactPointLookUp();
             this.contactPointLookUp_Invoice = new Veldazo.ContactPointLookUp();
             this.label3 = new System.Windows.Forms.Label();
-            this.button_SetStatement = new System.Windows.Forms.Button();
-            this.button_SetInvoice = new System.Windows.Forms.Button();
-            this.button_CreateStatement = new System.Windows.Forms.Button();
-            this.button_CreateInvoice = new System.Windows.Forms.Button();
+            this.button_SetStatement = new Button();
+            this.button_SetInvoice = new Button();
+            this.button_CreateStatement = new Button();
+            this.button_CreateInvoice = new Button();
             this.generalTextEdit_Statement = new Veldazo.GeneralTextEdit();
             this.generalTextEdit_Invoice = new Veldazo.GeneralTextEdit();
             this.label5 = new System.Windows.Forms.Label();
             this.label6 = new System.Windows.Forms.Label();
-            this.button_EditAccount = new System.Windows.Forms.Button();
-            this.button_EditEntity = new System.Windows.Forms.Button();
+            this.button_EditAccount = new Button();
+            this.button_EditEntity = new Button();
             ((System.ComponentModel.ISupportInitialize)(this.dataGridViewBase_ContactPoints)).BeginInit();
             this.SuspendLayout();
             // 

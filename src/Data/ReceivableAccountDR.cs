@@ -15,6 +15,13 @@ namespace Veldazo
 		{
 		}
 
+		/// <summary>
+		/// The table's first row.
+		/// </summary>
+		public ReceivableAccountDR(DataTable table) : base(table.Rows[0])
+		{
+		}
+
 		public int BillToReceivableAccount { get { return this.GetInt("BillToReceivableAccount"); } set { this.SetValue("BillToReceivableAccount", value); } }
 		public int ReceivableContractGroup { get { return this.GetInt("ReceivableContractGroup"); } set { this.SetValue("ReceivableContractGroup", value); } }
 		public int SecondaryReceivableContractGroup { get { return this.GetInt("SecondaryReceivableContractGroup"); } set { this.SetValue("SecondaryReceivableContractGroup", value); } }

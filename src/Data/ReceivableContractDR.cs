@@ -11,6 +11,10 @@ namespace Veldazo
 		{
 		}
 
+		public ReceivableContractDR(DataSet dataSet) : base(dataSet, "ReceivableContract")
+		{
+		}
+
 		public int ReceivableAccount { get { return this.GetInt("ReceivableAccount"); } set { this.SetValue("ReceivableAccount", value); } }
 		public int ReceivableContractGroup { get { return this.GetInt("ReceivableContractGroup"); } set { this.SetValue("ReceivableContractGroup", value); } }
 		public int DiscountGroup { get { return this.GetInt("DiscountGroup"); } set { this.SetValue("DiscountGroup", value); } }

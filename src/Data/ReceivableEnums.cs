@@ -175,4 +175,75 @@ namespace Veldazo
 		Standard = 0,
 		FressnapfStyle = 1
 	}
+
+	// The sales order states the invoice creation screens select by, numbered as the sales order
+	// columns hold them (enumSalesOrderPackingSlipStatus, enumSalesOrderMarginStatus,
+	// enumSalesOrderStatus, enumReceivableAccountInvoiceCreateTime); a state the sales order has no
+	// number for has one of its own.
+
+	public enum PackingSlipStatus
+	{
+		NoPackingSlip = 0,
+		PartiallySupplied = 1,
+		APhysicalPackingSlipHasBeenPrinted = 2
+	}
+
+	public enum MarginStatus
+	{
+		Good = 0,
+		NeedsApproving = 1,
+		GoodOverride = 2,
+		Declined = 3
+	}
+
+	public enum SalesOrderStatus
+	{
+		Open = 0,
+		Completed = 4,
+		Cancelled = 5
+	}
+
+	public enum InvoiceCreateTimeType
+	{
+		OnDemand = 2,
+		Daily = 3,
+		Never = 4,
+		OnceAWeekOnMonday = 11,
+		OnceAWeekOnTuesday = 12,
+		OnceAWeekOnWednesday = 13,
+		OnceAWeekOnThursday = 14,
+		OnceAWeekOnFriday = 15,
+		TwiceAWeekOnMondayAndThurday = 16,
+		TwiceAWeekOnTuesdayAndFriday = 17,
+		ThreeTimesAWeek = 18
+	}
+
+	public enum enumOrderPackingSlipStatus
+	{
+		NotYetSupplied = 0,
+		PartiallySupplied = 1,
+		CompleteAndSomethingOutstanding = 2
+	}
+
+	public enum enumOrderMarginStatus
+	{
+		NotRequired = 0,
+		ApprovalPending = 1,
+		Approved = 2,
+		Declined = 3
+	}
+
+	public enum enumOrderStatus
+	{
+		Open = 0,
+		Completed = 4,
+		CancelledSalesSide = 5
+	}
+
+	public enum enumInvoiceCreateTime
+	{
+		OnClosingOrder = 2,
+		AsScheduled = 3,
+		Never = 4
+	}
 }

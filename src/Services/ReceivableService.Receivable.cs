@@ -1530,5 +1530,139 @@ namespace Veldazo
 		}
 
 		#endregion
+
+		#region Invoicing sales orders
+
+		/// <summary>
+		/// Invoices the sales order's packing slips that are not yet invoiced, as one invoice to its
+		/// bill-to account: a line for each packing slip line priced from its sales order line, and a
+		/// line for the adjustment amount when there is one; then marks the slips invoiced and the
+		/// order (part) invoiced. Gives the new invoice's Oid in a list (empty when nothing was
+		/// outstanding).
+		/// </summary>
+		public System.Collections.ArrayList SalesOrderInvoiceOutstandingPackingSlips(int salesOrderOid, string paidDescription, decimal adjustmentAmount, DateTime invoiceDate)
+		{
+			System.Collections.ArrayList invoices = new System.Collections.ArrayList();
+			DataTable orders = this.GetDataTableFromSql("SELECT * FROM SalesOrder WHERE Oid = @p0", salesOrderOid);
+			if (orders.Rows.Count == 0)
+			{
+				throw new Exception("Sales order " + salesOrderOid + " not found");
+			}
+			SalesOrderDR order = new SalesOrderDR(orders.Rows[0]);
+			DataTable slips = this.GetDataTableFromSql("SELECT Oid, PackingSlipNo FROM PackingSlip WHERE SalesOrder = @p0 AND ReceivableInvoice IS NULL ORDER BY PackingSlipNo", salesOrderOid);
+			if (slips.Rows.Count == 0)
+			{
+				return invoices;
+			}
+			DataTable lines = this.GetDataTableFromSql("SELECT PSL.Quantity, PSL.SalesOrderLine, ISNULL(PSL.Stock, SOL.Stock) AS Stock, SOL.Price, SOL.DiscountPercent, SOL.Tax, " +
+				"SOL.CostPriceMarginReport, SOL.PricingReference, SOL.OverrideSalesGeneralLedgerAccount, S.FullDescription " +
+				"FROM PackingSlipLine PSL INNER JOIN PackingSlip PS ON PS.Oid = PSL.PackingSlip LEFT OUTER JOIN SalesOrderLine SOL ON SOL.Oid = PSL.SalesOrderLine " +
+				"LEFT OUTER JOIN Stock S ON S.Oid = ISNULL(PSL.Stock, SOL.Stock) WHERE PS.SalesOrder = @p0 AND PS.ReceivableInvoice IS NULL ORDER BY PS.PackingSlipNo, PSL.Oid", salesOrderOid);
+			DataSet accountSet = this.GetReceivableAccountDataSet(false, order.ReceivableAccount, false, false);
+			ReceivableAccountDR account = new ReceivableAccountDR(accountSet);
+			int billTo = order.OverrideBillToReceivableAccount != 0 ? order.OverrideBillToReceivableAccount
+				: account.BillToReceivableAccount != 0 ? account.BillToReceivableAccount : order.ReceivableAccount;
+			int accountTax = this.GetAccountTax(order.ReceivableAccount);
+			DateTime date = invoiceDate == DateTime.MinValue ? DateTime.Today : invoiceDate.Date;
+
+			List<Dictionary<string, object>> invoiceLines = new List<Dictionary<string, object>>();
+			decimal excludingTotal = 0, taxTotal = 0, costTotal = 0;
+			foreach (DataRow row in lines.Rows)
+			{
+				decimal quantity = Dec(row["Quantity"]);
+				decimal price = Dec(row["Price"]);
+				decimal discount = Dec(row["DiscountPercent"]);
+				int tax = Int(row["Tax"]) != 0 ? Int(row["Tax"]) : accountTax;
+				decimal discounted = Math.Round(price * (100m - discount) / 100m, 4);
+				decimal excluding = Math.Round(quantity * discounted, 2);
+				decimal taxAmount = Math.Round(excluding * this.GetTaxRate(tax) / 100m, 2);
+				Dictionary<string, object> line = new Dictionary<string, object>();
+				line["Stock"] = Int(row["Stock"]) == 0 ? null : row["Stock"];
+				line["SalesOrderLine"] = Int(row["SalesOrderLine"]) == 0 ? null : row["SalesOrderLine"];
+				line["Tax"] = tax == 0 ? (object)null : tax;
+				line["GeneralLedgerAccount"] = Int(row["OverrideSalesGeneralLedgerAccount"]) == 0 ? null : row["OverrideSalesGeneralLedgerAccount"];
+				line["Description"] = row["FullDescription"];
+				line["PricingReference"] = row["PricingReference"];
+				line["Quantity"] = quantity;
+				line["Price"] = price;
+				line["DiscountPercent"] = discount;
+				line["DiscountedPrice"] = discounted;
+				line["ExcludingTaxAmount"] = excluding;
+				line["TaxAmount"] = taxAmount;
+				line["Cost"] = Dec(row["CostPriceMarginReport"]);
+				invoiceLines.Add(line);
+				excludingTotal += excluding;
+				taxTotal += taxAmount;
+				costTotal += quantity * Dec(row["CostPriceMarginReport"]);
+			}
+			if (adjustmentAmount != 0)
+			{
+				decimal adjustmentTax = Math.Round(adjustmentAmount * this.GetTaxRate(accountTax) / 100m, 2);
+				Dictionary<string, object> line = new Dictionary<string, object>();
+				line["Description"] = "Adjustment";
+				line["Tax"] = accountTax == 0 ? (object)null : accountTax;
+				line["Quantity"] = 1m;
+				line["Price"] = adjustmentAmount;
+				line["DiscountPercent"] = 0m;
+				line["DiscountedPrice"] = adjustmentAmount;
+				line["ExcludingTaxAmount"] = adjustmentAmount;
+				line["TaxAmount"] = adjustmentTax;
+				line["Cost"] = 0m;
+				invoiceLines.Add(line);
+				excludingTotal += adjustmentAmount;
+				taxTotal += adjustmentTax;
+			}
+			List<string> slipNumbers = new List<string>();
+			foreach (DataRow slip in slips.Rows)
+			{
+				slipNumbers.Add(order.Code + "-" + slip["PackingSlipNo"]);
+			}
+			string packingSlipNos = string.Join(", ", slipNumbers.ToArray());
+			decimal total = excludingTotal + taxTotal;
+			if (total == 0)
+			{
+				throw new Exception("Sales order " + order.Code + ": the packing slips to invoice come to nothing");
+			}
+			int transactionOid = ClientApplicationManager.Instance.Factory.GetAccountService().CreateSimpleAccountTransaction(billTo,
+				this.GetAccountTransactionType(total > 0 ? enumAccountTransactionAnalysis.Debit : enumAccountTransactionAnalysis.Credit),
+				packingSlipNos.Length > 20 ? order.Code : packingSlipNos, order.ClientOrderNo,
+				string.IsNullOrEmpty(paidDescription) ? "Sales order " + order.Code : paidDescription,
+				date, DueDate(date, account.PaymentTerms), 0, order.Branch, 0, total, accountTax, taxTotal, 0, 0);
+			using (ReceivableWork work = this.BeginWork())
+			{
+				Dictionary<string, object> invoice = new Dictionary<string, object>();
+				invoice["AccountTransaction"] = transactionOid;
+				invoice["ReceivableAccount"] = order.ReceivableAccount;
+				invoice["BillToReceivableAccount"] = billTo;
+				invoice["Branch"] = order.Branch == 0 ? (object)null : order.Branch;
+				invoice["Staff"] = ClientApplicationManager.Instance.StaffOid == 0 ? (object)null : ClientApplicationManager.Instance.StaffOid;
+				invoice["SalesOrder"] = salesOrderOid;
+				invoice["InvoiceDate"] = date;
+				invoice["YourReference"] = order.ClientOrderNo;
+				invoice["PackingSlipNos"] = packingSlipNos;
+				invoice["ClientNotes"] = order.ClientNotes;
+				invoice["InternalNotes"] = paidDescription;
+				invoice["ExcludingTaxAmount"] = excludingTotal;
+				invoice["TaxAmount"] = taxTotal;
+				invoice["IncludingTaxAmount"] = total;
+				invoice["CostAmount"] = costTotal;
+				int invoiceOid = work.Insert("ReceivableInvoice", invoice);
+				foreach (Dictionary<string, object> line in invoiceLines)
+				{
+					line["ReceivableInvoice"] = invoiceOid;
+					work.Insert("ReceivableInvoiceLine", line);
+				}
+				work.Execute("UPDATE PackingSlip SET ReceivableInvoice = @p0 WHERE SalesOrder = @p1 AND ReceivableInvoice IS NULL", invoiceOid, salesOrderOid);
+				work.Execute("UPDATE SalesOrderLine SET SomeInvoiced = 1 WHERE Oid IN (SELECT SalesOrderLine FROM PackingSlipLine INNER JOIN PackingSlip ON PackingSlip.Oid = PackingSlipLine.PackingSlip WHERE PackingSlip.ReceivableInvoice = @p0)", invoiceOid);
+				bool allSupplied = Int(work.Scalar("SELECT COUNT(*) FROM SalesOrderLine WHERE SalesOrder = @p0 AND ISNULL(NotYetSuppliedQuantity, 0) <> 0", salesOrderOid)) == 0;
+				work.Execute("UPDATE SalesOrder SET InvoiceStatus = @p0, LastInvoicedDate = @p1, FirstInvoicedDate = ISNULL(FirstInvoicedDate, @p1) WHERE Oid = @p2",
+					(int)(allSupplied ? enumSalesOrderInvoiceStatus.FullyInvoiced : enumSalesOrderInvoiceStatus.PartiallyInvoiced), date, salesOrderOid);
+				work.Commit();
+				invoices.Add(invoiceOid);
+			}
+			return invoices;
+		}
+
+		#endregion
 	}
 }

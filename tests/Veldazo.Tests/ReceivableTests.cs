@@ -347,5 +347,30 @@ namespace Veldazo.Tests
 				Cs.GetDataTableFromSql("UPDATE ReceivableManager SET MonthEndingDate = @p0", monthEnd);
 			}
 		}
+
+		[Fact]
+		public void PackedSalesOrdersAreInvoicedOnceAtTheirContractPrices()
+		{
+			int account = NewAccount(0m);
+			int stock = NewStock(12m, 5m);
+			string code = Code("SO");
+			Cs.GetDataTableFromSql("INSERT INTO SalesOrder (Code, ReceivableAccount, Branch, Status, PackingSlipStatus, MarginStatus, InvoiceCreateTime, ClientOrderNo) VALUES (@p0, @p1, 1, 1, 2, 0, 3, 'PO77')", code, account);
+			int order = Scalar("SELECT Oid FROM SalesOrder WHERE Code = @p0", code);
+			Cs.GetDataTableFromSql("INSERT INTO SalesOrderLine (SalesOrder, Stock, Quantity, Price, DiscountPercent, CostPriceMarginReport, NotYetSuppliedQuantity) VALUES (@p0, @p1, 3, 12, 10, 5, 0)", order, stock);
+			Cs.GetDataTableFromSql("INSERT INTO PackingSlip (SalesOrder, PackingSlipNo, Branch) VALUES (@p0, 1, 1)", order);
+			Cs.GetDataTableFromSql("INSERT INTO PackingSlipLine (PackingSlip, SalesOrderLine, Stock, Quantity) SELECT PackingSlip.Oid, SalesOrderLine.Oid, @p1, 3 FROM PackingSlip, SalesOrderLine WHERE PackingSlip.SalesOrder = @p0 AND SalesOrderLine.SalesOrder = @p0", order, stock);
+
+			ReceivableInvoiceCreateForm form = new ReceivableInvoiceCreateForm();
+			form.Show();
+			ScreenDriver.Find<Button>(form, "button1").PerformClick();
+			ScreenDriver.Find<Button>(form, "button1").PerformClick();
+			form.Close();
+			DataTable invoices = Cs.GetDataTableFromSql("SELECT * FROM ReceivableInvoice WHERE SalesOrder = @p0", order);
+			Assert.Equal(1, invoices.Rows.Count);
+			Assert.Equal(32.4m, Convert.ToDecimal(invoices.Rows[0]["ExcludingTaxAmount"]));
+			Assert.Equal(code + "-1", invoices.Rows[0]["PackingSlipNos"]);
+			Assert.Equal(32, Scalar("SELECT Balance FROM Account WHERE Oid = @p0", account));
+			Assert.Equal((int)enumSalesOrderInvoiceStatus.FullyInvoiced, Scalar("SELECT InvoiceStatus FROM SalesOrder WHERE Oid = @p0", order));
+		}
 	}
 }

@@ -154,6 +154,28 @@ namespace Veldazo
 			HelperIO.LogException(theClientApplicationManager.DatabaseManagerDR.ErrorLogPathAndFilename, theClientApplicationManager.UserDescription, exception);
 		}
 
+		/// <summary>
+		/// Opens the audit details of the record in the row (its Audit column) in the main window.
+		/// </summary>
+		public static void ViewAuditDetails(System.Data.DataRow row)
+		{
+			int audit = row.Table.Columns.Contains("Audit") ? HelperObject.ObjectToInt(row["Audit"]) : 0;
+			if (audit <= 0)
+			{
+				throw new Exception("This record has no audit details");
+			}
+			AuditEdit auditEdit = new AuditEdit();
+			foreach (Form form in Application.OpenForms)
+			{
+				if (form.IsMdiContainer)
+				{
+					auditEdit.MdiParent = form;
+				}
+			}
+			auditEdit.DataSet = ClientApplicationManager.Instance.Factory.GetCommonService().GetAuditDataSet(audit);
+			auditEdit.Show();
+		}
+
 		public static void SetDefaultsForADataGridView(DataGridView dataGridView)
 		{
 			DataGridViewBase.SetDefaultsForADataGridView(dataGridView);

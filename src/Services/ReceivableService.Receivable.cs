@@ -1664,5 +1664,177 @@ namespace Veldazo
 		}
 
 		#endregion
+
+		#region Sales orders and quotes
+
+		/// <summary>
+		/// The sales order with its lines (stock code and description beside each) and its packing
+		/// slips, and the SecurityCrud table when forEdit.
+		/// </summary>
+		public DataSet GetSalesOrderDataSet(bool forEdit, int oid)
+		{
+			DataSet dataSet = this.GetRecordDataSet("SalesOrder", oid);
+			if (dataSet.Tables[0].Rows.Count == 0)
+			{
+				throw new Exception("Sales order " + oid + " not found");
+			}
+			SalesOrderDR.AddNonDBColumnsToTable(dataSet.Tables[0]);
+			DataTable lines = this.GetDataTableFromSql("SELECT SalesOrderLine.*, Stock.Code AS StockCode, Stock.FullDescription AS StockFullDescription " +
+				"FROM SalesOrderLine LEFT OUTER JOIN Stock ON Stock.Oid = SalesOrderLine.Stock WHERE SalesOrderLine.SalesOrder = @p0 ORDER BY SalesOrderLine.SortOrder, SalesOrderLine.Oid", oid);
+			lines.TableName = "SalesOrderLine";
+			SalesOrderLineDR.AddNonDBColumnsToTable(lines);
+			dataSet.Tables.Add(lines);
+			PackingSlipDR.AddNonDBColumnsToTable(this.AddRecordTable(dataSet, "PackingSlip", "SalesOrder", oid));
+			if (forEdit)
+			{
+				ReceivableManagerDR manager = this.GetReceivableManagerDR();
+				dataSet.Tables.Add(NewSecurityCrudTable(manager.ViewSecurityRole, manager.MaintenanceSecurityRole, "sales orders"));
+			}
+			return dataSet;
+		}
+
+		/// <summary>
+		/// Saves the sales order, then its lines (a new line takes the order's Oid) and packing slips.
+		/// </summary>
+		public DataSet SetSalesOrderDataSet(int userOid, DataSet dataSet)
+		{
+			SalesOrderDR order = new SalesOrderDR(dataSet.Tables["SalesOrder"].Rows[0]);
+			if (order.ReceivableAccount == 0)
+			{
+				throw new Exception("Receivable account not entered");
+			}
+			if (string.IsNullOrEmpty(order.Code))
+			{
+				order.Code = "SO" + (Int(this.GetScalar("SELECT MAX(Oid) FROM SalesOrder")) + 1).ToString("000000");
+			}
+			this.SaveRecords(dataSet, "SalesOrder");
+			foreach (string child in new string[] { "SalesOrderLine", "PackingSlip" })
+			{
+				if (!dataSet.Tables.Contains(child))
+				{
+					continue;
+				}
+				foreach (DataRow row in dataSet.Tables[child].Rows)
+				{
+					if (row.RowState != DataRowState.Deleted && Int(row["SalesOrder"]) <= 0)
+					{
+						row["SalesOrder"] = order.Oid;
+					}
+				}
+				this.SaveRecords(dataSet, child);
+			}
+			return dataSet;
+		}
+
+		/// <summary>
+		/// Deletes a sales order that has no packing slips, with its lines.
+		/// </summary>
+		public void DeleteSalesOrder(int oid)
+		{
+			if (Int(this.GetScalar("SELECT COUNT(*) FROM PackingSlip WHERE SalesOrder = @p0", oid)) > 0)
+			{
+				throw new Exception("The sales order has packing slips and cannot be deleted");
+			}
+			using (ReceivableWork work = this.BeginWork())
+			{
+				work.Execute("DELETE FROM SalesOrderLine WHERE SalesOrder = @p0", oid);
+				work.Execute("DELETE FROM SalesOrder WHERE Oid = @p0", oid);
+				work.Commit();
+			}
+		}
+
+		/// <summary>
+		/// Locks the sales order for editing by the signed-in user; refused while another user
+		/// holds it.
+		/// </summary>
+		public void LockSalesOrder(int oid)
+		{
+			this.Lock("SalesOrder", oid);
+		}
+
+		public void UnlockSalesOrder(int oid)
+		{
+			this.ExecuteSql("UPDATE SalesOrder SET EditLockByUser = NULL, EditLockDateTime = NULL WHERE Oid = @p0", oid);
+		}
+
+		public void UnlockSalesQuote(int oid)
+		{
+			this.ExecuteSql("UPDATE SalesQuote SET EditLockByUser = NULL, EditLockDateTime = NULL WHERE Oid = @p0", oid);
+		}
+
+		private void Lock(string table, int oid)
+		{
+			int user = ClientApplicationManager.Instance.UserOid;
+			if (this.ExecuteSql("UPDATE [" + table + "] SET EditLockByUser = @p0, EditLockDateTime = @p1 WHERE Oid = @p2 AND (EditLockByUser IS NULL OR EditLockByUser = @p0)",
+				user, DateTime.Now, oid) == 0)
+			{
+				throw new Exception("The " + table + " is being edited by " + this.GetStringFromSql("SELECT [User].Description FROM [" + table + "] INNER JOIN [User] ON [User].Oid = [" + table + "].EditLockByUser WHERE [" + table + "].Oid = @p0", oid));
+			}
+		}
+
+		/// <summary>
+		/// The sales quote with its lines and file attachments, and the SecurityCrud table when
+		/// forEdit.
+		/// </summary>
+		public DataSet GetSalesQuoteDataSet(bool forEdit, int oid)
+		{
+			DataSet dataSet = this.GetRecordDataSet("SalesQuote", oid);
+			this.AddRecordTable(dataSet, "SalesQuoteLine", "SalesQuote", oid);
+			this.AddRecordTable(dataSet, "SalesQuoteFileAttachment", "SalesQuote", oid);
+			if (forEdit)
+			{
+				ReceivableManagerDR manager = this.GetReceivableManagerDR();
+				dataSet.Tables.Add(NewSecurityCrudTable(manager.ViewSecurityRole, manager.MaintenanceSecurityRole, "sales quotes"));
+			}
+			return dataSet;
+		}
+
+		/// <summary>
+		/// Puts what the order's lines deliver today on a new packing slip (when any line delivers
+		/// something): the slip's lines, the lines' supplied and outstanding quantities, and the
+		/// order's packing slip status. Gives the new slip's Oid in a list.
+		/// </summary>
+		public System.Collections.ArrayList SalesOrderCreatePackingSlipsIfRequired(int userOid, DataSet dataSet, bool markDispatched)
+		{
+			System.Collections.ArrayList packingSlips = new System.Collections.ArrayList();
+			SalesOrderDR order = new SalesOrderDR(dataSet.Tables["SalesOrder"].Rows[0]);
+			DataTable lines = this.GetDataTableFromSql("SELECT * FROM SalesOrderLine WHERE SalesOrder = @p0 AND ISNULL(DeliveredToday, 0) <> 0 ORDER BY SortOrder, Oid", order.Oid);
+			if (lines.Rows.Count == 0)
+			{
+				return packingSlips;
+			}
+			using (ReceivableWork work = this.BeginWork())
+			{
+				Dictionary<string, object> slip = new Dictionary<string, object>();
+				slip["SalesOrder"] = order.Oid;
+				slip["PackingSlipNo"] = Int(work.Scalar("SELECT ISNULL(MAX(PackingSlipNo), 0) + 1 FROM PackingSlip WHERE SalesOrder = @p0", order.Oid));
+				slip["Branch"] = order.Branch == 0 ? (object)null : order.Branch;
+				slip["Staff"] = ClientApplicationManager.Instance.StaffOid == 0 ? (object)null : ClientApplicationManager.Instance.StaffOid;
+				slip["TakenBy"] = order.TakenBy;
+				slip["PackingSlipNotes"] = order.PackingSlipNotes;
+				slip["DispatchedDateTime"] = markDispatched ? (object)DateTime.Now : null;
+				int slipOid = work.Insert("PackingSlip", slip);
+				foreach (DataRow row in lines.Rows)
+				{
+					decimal delivered = Dec(row["DeliveredToday"]);
+					Dictionary<string, object> line = new Dictionary<string, object>();
+					line["PackingSlip"] = slipOid;
+					line["SalesOrderLine"] = row["Oid"];
+					line["Stock"] = row["Stock"];
+					line["Quantity"] = delivered;
+					work.Insert("PackingSlipLine", line);
+					work.Execute("UPDATE SalesOrderLine SET SuppliedQuantity = ISNULL(SuppliedQuantity, 0) + @p0, NotYetSuppliedQuantity = ISNULL(Quantity, 0) - ISNULL(SuppliedQuantity, 0) - @p0, DeliveredToday = 0 WHERE Oid = @p1",
+						delivered, row["Oid"]);
+				}
+				bool allSupplied = Int(work.Scalar("SELECT COUNT(*) FROM SalesOrderLine WHERE SalesOrder = @p0 AND ISNULL(NotYetSuppliedQuantity, 0) > 0", order.Oid)) == 0;
+				work.Execute("UPDATE SalesOrder SET PackingSlipStatus = @p0, LastDeliveredDate = @p1, FirstDeliveredDate = ISNULL(FirstDeliveredDate, @p1) WHERE Oid = @p2",
+					(int)(allSupplied ? enumSalesOrderPackingSlipStatus.ALLSUPPLIED : enumSalesOrderPackingSlipStatus.PartiallySupplied), DateTime.Today, order.Oid);
+				work.Commit();
+				packingSlips.Add(slipOid);
+			}
+			return packingSlips;
+		}
+
+		#endregion
 	}
 }

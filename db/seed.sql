@@ -141,7 +141,16 @@ INSERT INTO [AccountTransactionType] ([Oid], [Code], [Description], [Active], [I
 SET IDENTITY_INSERT [AccountTransactionType] OFF
 GO
 
-INSERT INTO [ReceivableManager] ([MonthEndingDate], [ReceivableAccountSelectionAlsoShowDefaultCompany],
+SET IDENTITY_INSERT [AccountTypeGroup] ON
+INSERT INTO [AccountTypeGroup] ([Oid], [Code], [Description], [Active], [DefaultAccountType]) VALUES (1001, 'RECEIVABLE', 'Receivable accounts', 1, 1001)
+SET IDENTITY_INSERT [AccountTypeGroup] OFF
+SET IDENTITY_INSERT [AccountType] ON
+INSERT INTO [AccountType] ([Oid], [Code], [Description], [Active], [AccountTypeGroup]) VALUES (1001, 'TRADE', 'Trade customers', 1, 1001)
+SET IDENTITY_INSERT [AccountType] OFF
+INSERT INTO [ReceivableAccountType] ([Oid]) VALUES (1001)
+GO
+
+INSERT INTO [ReceivableManager] ([AccountTypeGroup], [MonthEndingDate], [ReceivableAccountSelectionAlsoShowDefaultCompany],
 	[ViewSecurityRole], [MaintenanceSecurityRole], [AccountContractGroupAmendSecurityRole],
 	[AccountNoMarginCheckSecurityRole], [ReceivableAccountDeliveryAddressSecurityRole],
 	[ResetWebUserSecurityRole], [OverdueManagementSecurityRole], [PointsViewSecurityRole],
@@ -156,7 +165,7 @@ INSERT INTO [ReceivableManager] ([MonthEndingDate], [ReceivableAccountSelectionA
 	[ReceivableContractSummaryReportSecurityRole], [ReceivableOverdueAccountReportSecurityRole],
 	[ReceivableStockConfidentialReportSecurityRole], [ReceivableStockReportSecurityRole],
 	[SalesOrderReportSecurityRole], [SalesQuoteReportSecurityRole], [MarginSecurityRole], [SmallBalanceWriteOffSecurityRole])
-VALUES ('2026-11-30', 1,
+VALUES (1001, '2026-11-30', 1,
 	1001, 1002, 1002, 1002, 1002, 1002, 1002, 1002, 1002, 1003, 1003, 1003, 1003, 1004, 1004, 1004, 1004, 1005, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1007, 1004)
 GO
 

@@ -372,5 +372,71 @@ namespace Veldazo.Tests
 			Assert.Equal(32, Scalar("SELECT Balance FROM Account WHERE Oid = @p0", account));
 			Assert.Equal((int)enumSalesOrderInvoiceStatus.FullyInvoiced, Scalar("SELECT InvoiceStatus FROM SalesOrder WHERE Oid = @p0", order));
 		}
+
+		[Fact]
+		public void ContractGroupsAreAddedFoundLookedUpAndSynchronisedWithAnEntityGroup()
+		{
+			string code = Code("CG");
+			ReceivableContractGroupBrowse browse = new ReceivableContractGroupBrowse();
+			browse.Show();
+			browse.HandleAdd();
+			ReceivableContractGroupEdit edit = ScreenDriver.Opened<ReceivableContractGroupEdit>();
+			ScreenDriver.Enter(edit, "upperCaseEdit_Code", "");
+			Assert.False(edit.HandleAccept());
+			Assert.Contains("Code not entered", edit.StatusStripText);
+			ScreenDriver.Enter(edit, "upperCaseEdit_Code", code);
+			ScreenDriver.Enter(edit, "nameEdit_Description", "Builders");
+			Assert.True(edit.HandleAccept());
+			browse.HandleSearch();
+			Assert.Contains(Grid(browse, "dataGridViewBase1").Rows.Cast<DataRow>(), r => Convert.ToString(r["Code"]) == code);
+			browse.Close();
+			int group = Scalar("SELECT Oid FROM ReceivableContractGroup WHERE Code = @p0", code);
+			ReceivableContractGroupLookUp lookUp = new ReceivableContractGroupLookUp();
+			ScreenDriver.Enter(lookUp, "textEditCode", code);
+			lookUp.HandleLeaveWhenTextChanged();
+			Assert.Equal(group, lookUp.IntValue);
+
+			int account = NewAccount(0m);
+			Cs.GetDataTableFromSql("INSERT INTO EntityGroup (Code, Description, Active) VALUES (@p0, 'Builders', 1)", code);
+			int entityGroup = Scalar("SELECT Oid FROM EntityGroup WHERE Code = @p0", code);
+			Cs.GetDataTableFromSql("INSERT INTO EntityGroupEntityGroups_EntityEntities (EntityGroups, Entities) SELECT @p0, MainEntity FROM Account WHERE Oid = @p1", entityGroup, account);
+			ReceivableEntityGroupSyncForm sync = new ReceivableEntityGroupSyncForm();
+			sync.Show();
+			ScreenDriver.Find<ReceivableContractGroupLookUp>(sync, "receivableContractGroupLookUp1").IntValue = group;
+			ScreenDriver.Find<EntityGroupLookup>(sync, "entityGroupLookup1").IntValue = entityGroup;
+			Assert.Equal(0, DismissingMessageBoxes(() => sync.HandleAccept()));
+			sync.Close();
+			Assert.Equal(group, Scalar("SELECT ReceivableContractGroup FROM ReceivableAccount WHERE Oid = @p0", account));
+		}
+
+		[Fact]
+		public void StatementsAndAccountReportsShowTheAccountsEntered()
+		{
+			ReceivableManagerDR manager = Rs.GetReceivableManagerDR();
+			int account = NewAccount(0m);
+			string code = Cs.GetStringFromSql("SELECT Code FROM Account WHERE Oid = @p0", account);
+			Cs.GetDataTableFromSql("UPDATE Account SET AccountType = 1001, StatementNextDate = @p0 WHERE Oid = @p1", manager.MonthEndingDate, account);
+			Cs.GetDataTableFromSql("UPDATE AccountType SET ControlGeneralLedgerAccount = (SELECT Oid FROM GeneralLedgerAccount WHERE Code = '1100') WHERE Oid = 1001");
+			Rs.ReceivableAccountResetWebUserAccess(account, Code("WEB"), "x", false, true, "", 0, 0, "");
+			ClientApplicationManager.Instance.Factory.GetAccountService().CreateSimpleAccountTransaction(account, 1001, "INV1", "", "Goods",
+				manager.MonthEndingDate.AddDays(-3), DateTime.MinValue, 0, 1, 0, 45m, 0, 0, 0, 0);
+			ReceivableStatementCreateForm statements = new ReceivableStatementCreateForm();
+			statements.Show();
+			Assert.Equal(0, DismissingMessageBoxes(() => statements.HandleAccept()));
+			statements.Close();
+			Assert.Equal(45, Scalar("SELECT ClosingBalance FROM AccountStatement WHERE Account = @p0", account));
+
+			ReceivableAccountContractGroupReportEdit groups = new ReceivableAccountContractGroupReportEdit();
+			groups.Show();
+			groups.HandleAccept();
+			groups.Close();
+			Assert.Contains(PreviewRows().Rows.Cast<DataRow>(), r => Convert.ToString(r["AccountCode"]) == code);
+
+			ReceivableCompanyPerformanceSummaryReportEdit performance = new ReceivableCompanyPerformanceSummaryReportEdit();
+			performance.Show();
+			performance.HandleAccept();
+			performance.Close();
+			Assert.True(Convert.ToDecimal(PreviewRows().Rows[0]["Balance"]) >= 45m);
+		}
 	}
 }

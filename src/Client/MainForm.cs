@@ -87,7 +87,7 @@ namespace Veldazo
 				"DiscountGroupConsolidateForm", "InvoiceAnalysisByCustomerReportEdit",
 				"InvoiceAnalysisByRegionReportEdit", "InvoiceAnalysisReportEdit",
 				"InvoicedPackingSlipAnalysisReportEdit", "MarginSummaryReportEdit", "PackingSlipAnalysisReportEdit",
-				"ReceivableEmailDeliveryReportEdit", "ReceivableAccountContractGroupReportEdit",
+				"Receivable.ReceivableEmailDeliveryReportEdit", "ReceivableAccountBrowse", "ReceivableAccountContractGroupReportEdit",
 				"ReceivableAccountDeliveryAddressBrowse", "ReceivableAccountResetWebUserAccessForm",
 				"ReceivableAccountTrialBalanceReportEdit", "ReceivableAccountTypeBrowse", "ReceivableActivityReportEdit",
 				"ReceivableBranchPerformanceSummaryReportEdit", "ReceivableCloseMonthForm",

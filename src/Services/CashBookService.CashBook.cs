@@ -364,6 +364,7 @@ WHERE L.CashBookStatementTransaction = @p0 ORDER BY L.Oid", cashBookStatementTra
 				}
 			}
 			transactionDR.FullyAnalysed = analysis != null && analysed == transactionDR.Amount && transactionDR.Amount != 0;
+			ZeroToNull(headerRow, "CashBookStatement");
 			AccountService.SetEmptyFlagsFalse(dataSet);
 			this.SaveDataSet(dataSet, "CashBookStatementTransaction");
 			if (analysis != null)
@@ -579,6 +580,21 @@ AND Amount = @p2 AND COALESCE(Particulars, '') = @p3 AND COALESCE(Code, '') = @p
 				File.Move(file, target);
 			}
 			return added;
+		}
+
+		/// <summary>
+		/// Leaves the links given empty (not 0) where nothing is linked: the screens' SQL asks for
+		/// the receipts not banked and the transactions not reconciled by "IS NULL".
+		/// </summary>
+		private static void ZeroToNull(DataRow row, params string[] columns)
+		{
+			foreach (string column in columns)
+			{
+				if (row.Table.Columns.Contains(column) && row[column] != DBNull.Value && Convert.ToInt32(row[column]) == 0)
+				{
+					row[column] = DBNull.Value;
+				}
+			}
 		}
 
 		private static string Field(DataRow line, string column)
@@ -930,6 +946,7 @@ WHERE R.Oid = @p0", cashBookTillReceiptOid);
 					"TILL", receiptDR.ChequeDrawer, "Till receipt " + receiptDR.PaymentMethod, receiptDR.ReceiptDate, receiptDR.ReceiptDate, bankDR.GeneralLedgerAccount,
 					receiptDR.Branch, 0, -receiptDR.Amount, taxOid, -tax1, -tax2, -tax3);
 			}
+			ZeroToNull(row, "CashBookTillClose", "CashBookStatementTransaction");
 			AccountService.SetEmptyFlagsFalse(dataSet);
 			this.SaveDataSet(dataSet, "CashBookTillReceipt");
 			return this.GetCashBookTillReceiptDataSet(receiptDR.Oid);

@@ -1,0 +1,263 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+using static Veldazo.Tests.ScreenDriver;
+
+namespace Veldazo.Tests
+{
+	[Collection("Database")]
+	public class GeneralLedgerTests
+	{
+		internal static GeneralLedgerService Ledger { get { return ClientApplicationManager.Instance.Factory.GetGeneralLedgerService(); } }
+		internal static CommonService Common { get { return ClientApplicationManager.Instance.Factory.GetCommonService(); } }
+
+		private static MainForm main;
+
+		/// <summary>
+		/// Opens a screen from the main window's menu, as a user would.
+		/// </summary>
+		internal static T Open<T>() where T : Form
+		{
+			if (main == null || main.IsDisposed)
+			{
+				main = new MainForm();
+				main.Show();
+			}
+			Form form = main.OpenScreen(typeof(T).Name);
+			Assert.NotNull(form);
+			return (T)form;
+		}
+
+		internal static DataTable Grid(Control parent, string name)
+		{
+			return (DataTable)Find<DataGridView>(parent, name).DataSource;
+		}
+
+		/// <summary>
+		/// The rows of the report preview opened last (closed after reading).
+		/// </summary>
+		internal static DataTable LastPreview()
+		{
+			Form preview = Application.OpenForms.Cast<Form>().Last(form => form.Name == "XtraReportPreview");
+			DataTable rows = Grid(preview, "dataGridViewReport");
+			preview.Close();
+			return rows;
+		}
+
+		/// <summary>
+		/// Runs the action, closing each message box it opens as a user pressing OK would; gives
+		/// how many opened.
+		/// </summary>
+		internal static int DismissingMessageBoxes(Action action)
+		{
+			int count = 0;
+			Timer timer = new Timer();
+			timer.Interval = 100;
+			timer.Tick += delegate
+			{
+				foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList())
+				{
+					count++;
+					form.Close();
+				}
+			};
+			timer.Start();
+			try
+			{
+				action();
+			}
+			finally
+			{
+				timer.Stop();
+			}
+			return count;
+		}
+
+		internal static int AccountOid(string code)
+		{
+			return Convert.ToInt32(Common.GetStringFromSql("SELECT Oid FROM GeneralLedgerAccount WHERE Code = @p0", code));
+		}
+
+		/// <summary>
+		/// A general ledger account of the seed's account type given.
+		/// </summary>
+		internal static int NewAccount(string code, string typeCode, enumGeneralLedgerInputIndicator input = enumGeneralLedgerInputIndicator.Allowed)
+		{
+			DataSet dataSet = GeneralLedgerAccountDR.ConstructDataSet();
+			GeneralLedgerAccountDR dr = new GeneralLedgerAccountDR(dataSet);
+			dr.Code = code;
+			dr.Description = code;
+			dr.InputIndicator = input;
+			dr.GeneralLedgerAccountType = Convert.ToInt32(Common.GetStringFromSql("SELECT Oid FROM GeneralLedgerAccountType WHERE Code = @p0", typeCode));
+			return new GeneralLedgerAccountDR(Ledger.SetGeneralLedgerAccountDataSet(dataSet)).Oid;
+		}
+
+		/// <summary>
+		/// A journal of the lines (account, amount) for company, branch and department 1, saved as
+		/// the journal screen saves it.
+		/// </summary>
+		internal static DataSet Journal(DateTime date, bool reverse, params object[] accountsAndAmounts)
+		{
+			DataSet dataSet = GeneralLedgerJournalDR.ConstructDataSet();
+			GeneralLedgerJournalDR journal = new GeneralLedgerJournalDR(dataSet);
+			journal.Code = "TEST";
+			journal.Description = "Test journal";
+			journal.JournalDate = date;
+			journal.EnterByStaff = ClientApplicationManager.Instance.StaffOid;
+			for (int i = 0; i < accountsAndAmounts.Length; i += 2)
+			{
+				GeneralLedgerJournalLineDR line = new GeneralLedgerJournalLineDR(dataSet.Tables["GeneralLedgerJournalLine"].NewRow());
+				line.GeneralLedgerAccount = (int)accountsAndAmounts[i];
+				line.Amount = Convert.ToDecimal(accountsAndAmounts[i + 1]);
+				line.CurrencyAmount = line.Amount;
+				line.Company = 1;
+				line.Branch = 1;
+				line.Department = 1;
+				dataSet.Tables["GeneralLedgerJournalLine"].Rows.Add(line.Row);
+			}
+			return Ledger.SaveGeneralLedgerJournal(dataSet, reverse);
+		}
+
+		/// <summary>
+		/// The account's balance (debit positive) from its journal lines up to the date.
+		/// </summary>
+		internal static decimal Balance(int accountOid, DateTime date)
+		{
+			DataTable table = Common.GetDataTableFromSql(@"SELECT SUM(L.CurrencyAmount) FROM GeneralLedgerJournalLine L INNER JOIN GeneralLedgerJournal J ON J.Oid = L.GeneralLedgerJournal
+WHERE L.GeneralLedgerAccount = @p0 AND J.JournalDate <= @p1", accountOid, date);
+			return table.Rows[0][0] == DBNull.Value ? 0m : Convert.ToDecimal(table.Rows[0][0]);
+		}
+
+		internal static decimal LedgerTotal()
+		{
+			return Convert.ToDecimal(Common.GetStringFromSql("SELECT COALESCE(SUM(CurrencyAmount), 0) FROM GeneralLedgerJournalLine"));
+		}
+
+		[Fact]
+		public void WithholdingTaxIsAddedFoundEditedAndPickedInTheLookUp()
+		{
+			WithholdingTaxBrowse browse = Open<WithholdingTaxBrowse>();
+			browse.HandleAdd();
+			WithholdingTaxEdit add = Opened<WithholdingTaxEdit>();
+			Enter(add, "upperCaseEdit_Code", "WHT20");
+			Enter(add, "generalTextEdit_Description", "Resident withholding 20%");
+			Enter(add, "rateEdit_Rate", "20");
+			Accept(add);
+			Assert.True(add.IsDisposed, add.StatusStripText);
+
+			browse.upperCaseEdit_Code.Text = "WHT2";
+			browse.HandleSearch();
+			DataRow row = Grid(browse, "dataGridView1").Rows[0];
+			Assert.Equal(20m, new WithholdingTaxDR(row).Rate);
+			Assert.Equal("Net", row["TypeDescription"]);
+			int oid = new WithholdingTaxDR(row).Oid;
+
+			browse.HandleEdit();
+			WithholdingTaxEdit edit = Opened<WithholdingTaxEdit>();
+			Enter(edit, "generalTextEdit_Description", "Withholding 20");
+			Accept(edit);
+			Assert.Equal("Withholding 20", Common.GetStringFromSql("SELECT Description FROM WithholdingTax WHERE Oid = @p0", oid));
+			browse.Close();
+
+			Form host = new Form();
+			WithholdingTaxLookup lookup = new WithholdingTaxLookup();
+			host.Controls.Add(lookup);
+			host.Show();
+			Enter(lookup, "textEditCode", "WHT20");
+			lookup.HandleLeaveWhenTextChanged();
+			Assert.Equal(oid, lookup.IntValue);
+			host.Close();
+		}
+
+		[Fact]
+		public void ChartOfAccountsListsTheAccountsInTheOrderChosen()
+		{
+			NewAccount("0500", "CA");
+			GeneralLedgerChartOfAccountsEdit report = Open<GeneralLedgerChartOfAccountsEdit>();
+			Find<BaseCombo>(report, "cmbReportOrder").SelectedValue = Report.GeneralLedgerChartOfAccountsReport.enumReportOrder.GLAccount;
+			report.HandleAccept();
+			DataTable rows = LastPreview();
+			Assert.Equal("0500", rows.Rows[0]["Code"]);
+			Assert.Equal("Asset", rows.Rows[0]["AccountGroup"]);
+			report.Close();
+		}
+
+		[Fact]
+		public void CloseMonthMovesTheLedgerToTheNextMonth()
+		{
+			GeneralLedgerCloseMonthForm form = Open<GeneralLedgerCloseMonthForm>();
+			DateTime monthEnd = Ledger.GetGeneralLedgerManagerDR().CurrentMonthEndDate;
+			Assert.Equal(monthEnd, Find<DateEdit>(form, "dateEdit1").DateTimeValue);
+			Assert.Equal(0, DismissingMessageBoxes(() => form.HandleAccept()));
+			Assert.Equal(monthEnd.AddDays(1).AddMonths(1).AddDays(-1), Ledger.GetGeneralLedgerManagerDR().CurrentMonthEndDate);
+			// Run again, the month end is refused: it has already been closed.
+			Assert.Equal(1, DismissingMessageBoxes(() => form.HandleAccept()));
+			Assert.Equal(monthEnd.AddDays(1).AddMonths(1).AddDays(-1), Ledger.GetGeneralLedgerManagerDR().CurrentMonthEndDate);
+			form.Close();
+		}
+
+		[Fact]
+		public void BranchSalesBudgetIsSavedFromThe24MonthEdit()
+		{
+			DateTime yearEnd = new DateTime(2027, 3, 31);
+			Budget24MonthEdit edit = new Budget24MonthEdit();
+			edit.DataTable = Common.GetBranchSalesBudget_24MonthSummaryDataTable(yearEnd, 1);
+			edit.Show();
+			Enter(edit, "decimalEdit24", "1234.5");
+			Assert.True(edit.HandleAccept(), edit.StatusStripText);
+			edit.Close();
+			DataTable saved = Common.GetBranchSalesBudget_24MonthSummaryDataTable(yearEnd, 1);
+			Assert.Equal(1234.5m, saved.Rows[0]["Month24Amount"]);
+			Assert.Equal(yearEnd, saved.Rows[0]["Month24Date"]);
+			Assert.Equal(new DateTime(2025, 4, 30), saved.Rows[0]["Month1Date"]);
+		}
+
+		[Fact]
+		public void JournalsMustBalanceBeDatedInAnOpenMonthAndKeepOffControlAccounts()
+		{
+			int bank = AccountOid("1000");
+			int sales = AccountOid("4000");
+			Exception unbalanced = Assert.Throws<Exception>(() => Journal(DateTime.Today, false, bank, 100m, sales, -90m));
+			Assert.Contains("does not balance", unbalanced.Message);
+			Exception closed = Assert.Throws<Exception>(() => Journal(new DateTime(2020, 1, 31), false, bank, 100m, sales, -100m));
+			Assert.Contains("closed month", closed.Message);
+			Exception control = Assert.Throws<Exception>(() => Journal(DateTime.Today, false, AccountOid("1100"), 100m, sales, -100m));
+			Assert.Contains("control posting", control.Message);
+
+			decimal before = Balance(bank, DateTime.Today);
+			DataSet saved = Journal(DateTime.Today, true, bank, 250m, sales, -250m);
+			int oid = new GeneralLedgerJournalDR(saved).Oid;
+			Assert.Equal(before + 250m, Balance(bank, DateTime.Today));
+			Assert.Equal(before, Balance(bank, DateTime.Today.AddDays(1)));
+			Assert.Equal(oid.ToString(), Common.GetStringFromSql("SELECT ReversalOfJournal FROM GeneralLedgerJournal WHERE Oid = @p0", oid + 1));
+			Assert.Equal(0m, LedgerTotal());
+		}
+
+		[Fact]
+		public void YearEndClosesTheProfitAndLossIntoTheYearEndingAccount()
+		{
+			int income = NewAccount("4900", "INC");
+			int retained = AccountOid("3000");
+			Journal(DateTime.Today, false, AccountOid("1000"), 400m, income, -400m);
+			DataSet manager = Ledger.GetGeneralLedgerManagerDataSet();
+			GeneralLedgerManagerDR managerDR = new GeneralLedgerManagerDR(manager);
+			DateTime yearEnd = Ledger.GetFinancialYearEndDate(DateTime.Today);
+			managerDR.FinancialEndOfYearDate = yearEnd;
+			Ledger.SetGeneralLedgerManagerDataSet(manager);
+			manager = Ledger.GetGeneralLedgerManagerDataSet();
+			decimal retainedBefore = Balance(retained, yearEnd);
+			decimal profit = -Convert.ToDecimal(Common.GetStringFromSql(@"SELECT SUM(L.CurrencyAmount) FROM GeneralLedgerJournalLine L
+INNER JOIN GeneralLedgerAccount A ON A.Oid = L.GeneralLedgerAccount INNER JOIN GeneralLedgerAccountType T ON T.Oid = A.GeneralLedgerAccountType
+WHERE T.GeneralLedgerAccountGroup >= 3"));
+			new GeneralLedgerManagerDR(manager).FinancialEndOfYearDate = yearEnd.AddYears(1);
+			Ledger.SetGeneralLedgerManagerDataSet(manager);
+
+			Assert.Equal(0m, Balance(income, yearEnd.AddDays(1)));
+			Assert.Equal(-400m, Balance(income, yearEnd));
+			Assert.Equal(retainedBefore - profit, Balance(retained, yearEnd.AddDays(1)));
+			Assert.Equal(0m, LedgerTotal());
+		}
+	}
+}

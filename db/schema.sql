@@ -914,7 +914,9 @@ CREATE TABLE [ContactPoint] (
 	[Active] bit NOT NULL DEFAULT 1,
 	[Entity] int NULL,
 	[Person] int NULL,
-	[Staff] int NULL
+	[Staff] int NULL,
+	[Company] int NULL,
+	[Branch] int NULL
 )
 GO
 
@@ -950,6 +952,13 @@ CREATE TABLE [Communication] (
 	[TransportDateTime] datetime NULL,
 	[DeleteDate] datetime NULL,
 	[Active] bit NOT NULL DEFAULT 1
+)
+GO
+
+CREATE TABLE [CommunicationEntityTransport] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Communication] int NULL,
+	[Entity] int NULL
 )
 GO
 
@@ -1085,6 +1094,7 @@ CREATE TABLE [Stock] (
 	[OverrideDiscountGroupLocked] bit NOT NULL DEFAULT 0,
 	[SecondaryDiscountGroup] int NULL,
 	[PreferredPayableAccount] int NULL,
+	[LastPurchasePayableAccount] int NULL,
 	[StockControl] int NOT NULL DEFAULT 0,
 	[StockPolicy] int NOT NULL DEFAULT 0,
 	[PurchaseControl] int NOT NULL DEFAULT 0,
@@ -1094,6 +1104,7 @@ CREATE TABLE [Stock] (
 	[IsMiscStock] bit NOT NULL DEFAULT 0,
 	[IsTempStockItem] bit NOT NULL DEFAULT 0,
 	[MakeTempStockItem] bit NOT NULL DEFAULT 0,
+	[DoNotDisplayOnExternalPriceList] bit NOT NULL DEFAULT 0,
 	[IsLinkedToGarleRixFile] bit NOT NULL DEFAULT 0,
 	[OnHand] decimal(18,4) NULL,
 	[SellingPrice] decimal(18,4) NULL,
@@ -1127,9 +1138,31 @@ CREATE TABLE [StockBranch] (
 	[ReasonableCostPrice] decimal(18,4) NULL,
 	[ReorderLevel] decimal(18,4) NULL,
 	[ReorderQuantity] decimal(18,4) NULL,
+	[MaximumQuantity] decimal(18,4) NULL,
+	[OnOrderQuantity] decimal(18,4) NULL,
+	[ShouldOrderQuantity] decimal(18,4) NULL,
 	[StockTake] int NULL,
 	[StockTakeExpectedQuantity] decimal(18,4) NULL,
 	[LastStockTakeDateTime] datetime NULL
+)
+GO
+
+CREATE TABLE [StockAdjustment] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Stock] int NULL,
+	[Branch] int NULL,
+	[StockBranch] int NULL,
+	[StockTake] int NULL,
+	[TransactionDate] datetime NULL,
+	[Description] varchar(255) NULL,
+	[QuantityBefore] decimal(18,4) NULL,
+	[Quantity] decimal(18,4) NULL,
+	[QuantityAfter] decimal(18,4) NULL,
+	[AverageCostBefore] decimal(18,4) NULL,
+	[AverageCostAfter] decimal(18,4) NULL,
+	[EnteredByStaff] int NULL,
+	[EnteredDateTime] datetime NULL,
+	[PostedToGeneralLedger] bit NOT NULL DEFAULT 0
 )
 GO
 
@@ -1148,8 +1181,8 @@ CREATE TABLE [BinLocation] (
 	[Oid] int IDENTITY(1,1) PRIMARY KEY,
 	[Code] varchar(50) NULL,
 	[Description] varchar(255) NULL,
-	[Branch] int NULL,
-	[Active] bit NOT NULL DEFAULT 1
+	[Active] bit NOT NULL DEFAULT 1,
+	[Branch] int NULL
 )
 GO
 
@@ -1220,10 +1253,15 @@ CREATE TABLE [StockBranchMonth] (
 	[Oid] int IDENTITY(1,1) PRIMARY KEY,
 	[StockBranch] int NULL,
 	[GLMonthEndDate] datetime NULL,
-	[OpeningQuantity] decimal(18,4) NULL,
+	[ReceivedInQuantity] decimal(18,4) NULL,
+	[InvoicedQuantity] decimal(18,4) NULL,
+	[TransferInQuantity] decimal(18,4) NULL,
+	[TransferOutQuantity] decimal(18,4) NULL,
+	[AdjustedQuantity] decimal(18,4) NULL,
 	[ChangedQuantity] decimal(18,4) NULL,
-	[ClosingQuantity] decimal(18,4) NULL,
-	[MonthEndAverageCost] decimal(18,4) NULL
+	[MonthEndAverageCost] decimal(18,4) NULL,
+	[OpeningQuantity] decimal(18,4) NULL,
+	[ClosingQuantity] decimal(18,4) NULL
 )
 GO
 
@@ -1368,7 +1406,9 @@ CREATE TABLE [StockTransfer] (
 	[TransferOutDate] datetime NULL,
 	[TransferInByStaff] int NULL,
 	[TransferInDate] datetime NULL,
-	[Notes] varchar(max) NULL
+	[Notes] varchar(max) NULL,
+	[PostedToGeneralLedger] bit NOT NULL DEFAULT 0,
+	[GeneralLedgerJournal] int NULL
 )
 GO
 
@@ -1389,6 +1429,8 @@ CREATE TABLE [NationalSupplier] (
 	[Code] varchar(50) NULL,
 	[Name] varchar(255) NULL,
 	[StockCodeSuffix] varchar(50) NULL,
+	[TopIndicator] int NULL,
+	[BuyPriceOrDiscountSupplied] bit NOT NULL DEFAULT 0,
 	[Active] bit NOT NULL DEFAULT 1
 )
 GO
@@ -1441,7 +1483,8 @@ CREATE TABLE [GarleRixDiscountGroup] (
 	[LowDiscountPercent] decimal(18,4) NULL,
 	[HighDiscountPercent] decimal(18,4) NULL,
 	[MeanDiscountPercent] decimal(18,4) NULL,
-	[ModeDiscountPercent] decimal(18,4) NULL
+	[ModeDiscountPercent] decimal(18,4) NULL,
+	[AddedDate] datetime NULL
 )
 GO
 
@@ -1484,6 +1527,7 @@ CREATE TABLE [ReceivableManager] (
 	[ResetWebUserSecurityRole] int NULL,
 	[SalesOrderReportSecurityRole] int NULL,
 	[SalesQuoteReportSecurityRole] int NULL,
+	[SmallBalanceWriteOffSecurityRole] int NULL,
 	[ViewSecurityRole] int NULL,
 	[AccountTypeGroup] int NULL,
 	[InterCompanyNonStockItem] int NULL,
@@ -1996,6 +2040,124 @@ CREATE TABLE [JobCostingPurchaseOrder] (
 )
 GO
 
+-- == Payroll ==
+
+CREATE TABLE [PayStandard] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Staff] int NULL,
+	[PayItem] int NULL,
+	[Branch] int NULL,
+	[GeneralLedgerAccount] int NULL,
+	[BankAccount] int NULL,
+	[Quantity] decimal(18,4) NULL,
+	[Rate] decimal(18,4) NULL,
+	[SecondaryRate] decimal(18,4) NULL,
+	[Reference] varchar(50) NULL
+)
+GO
+
+-- == GeneralLedger (the tax codes the payables and job costing need, written by payable) ==
+
+CREATE TABLE [V7Tax] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Code] varchar(20) NULL,
+	[Description] varchar(100) NULL,
+	[Active] bit NOT NULL DEFAULT 1,
+	[TaxRate1] decimal(18,4) NULL,
+	[TaxDecimalPlace1] int NULL,
+	[TaxRate2] decimal(18,4) NULL,
+	[TaxDecimalPlace2] int NULL,
+	[Tax2IncludesTax1] bit NOT NULL DEFAULT 0,
+	[TaxRate3] decimal(18,4) NULL,
+	[TaxDecimalPlace3] int NULL,
+	[Tax3IncludesTax1] bit NOT NULL DEFAULT 0,
+	[Tax3IncludesTax2] bit NOT NULL DEFAULT 0,
+	[GeneralLedgerAccount] int NULL
+)
+GO
+
+-- == Sales (the sales order tables the purchase orders point at, written by payable) ==
+
+CREATE TABLE [SalesOrder] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Code] varchar(20) NULL,
+	[ReceivableAccount] int NULL,
+	[Branch] int NULL,
+	[Status] int NULL,
+	[EditLockDateTime] datetime NULL,
+	[EditLockByUser] int NULL,
+	[OverrideBillToReceivableAccount] int NULL,
+	[OverrideBillToName] varchar(255) NULL,
+	[DeliveryAddress] int NULL,
+	[OverrideDeliveryAddress] varchar(255) NULL,
+	[ContactPoint] int NULL,
+	[InvoiceContactPoint] int NULL,
+	[ClientOrderNo] varchar(50) NULL,
+	[ClientOrderReference] varchar(255) NULL,
+	[ClientNotes] varchar(max) NULL,
+	[InternalNotes] varchar(max) NULL,
+	[PackingSlipNotes] varchar(max) NULL,
+	[TakenBy] varchar(255) NULL,
+	[OrderedBy] varchar(255) NULL,
+	[EnteredByStaff] int NULL,
+	[EnteredDateTime] datetime NULL,
+	[ThisPackingSlipStaff] int NULL,
+	[SalesOrderType] int NULL,
+	[InvoiceStatus] int NULL,
+	[PackingSlipStatus] int NULL,
+	[MarginStatus] int NULL,
+	[InvoiceCreateTime] int NULL,
+	[PackingSlipFormat] int NULL,
+	[PointsCalculationMethod] int NULL,
+	[OverridePointsValue] decimal(18,4) NULL,
+	[SalesOrderBackOrderPackingSlipWatermarkText] int NULL,
+	[HoldDeliveryUntilComplete] bit NOT NULL DEFAULT 0,
+	[Margin] decimal(18,4) NULL,
+	[MarginApprovedBy] int NULL,
+	[LastMarginApprovedBy] int NULL,
+	[LastMarginApprovedDateTime] datetime NULL,
+	[LockedByStaff] int NULL,
+	[LockedDateTime] datetime NULL,
+	[RequiredDate] datetime NULL,
+	[RequiredInvoiceDate] datetime NULL,
+	[FirstDeliveredDate] datetime NULL,
+	[LastDeliveredDate] datetime NULL,
+	[FirstInvoicedDate] datetime NULL,
+	[LastInvoicedDate] datetime NULL,
+	[LastCashSalePaymentDetails] varchar(max) NULL,
+	[SalesQuote] int NULL
+)
+GO
+
+CREATE TABLE [SalesOrderLine] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[SalesOrder] int NULL,
+	[SortOrder] int NULL,
+	[Stock] int NULL,
+	[Quantity] decimal(18,4) NULL,
+	[Price] decimal(18,4) NULL,
+	[DiscountPercent] decimal(18,4) NULL,
+	[Tax] int NULL,
+	[CostPriceMarginReport] decimal(18,4) NULL,
+	[Margin] decimal(18,4) NULL,
+	[ReferencePrice] decimal(18,4) NULL,
+	[PricingReference] varchar(50) NULL,
+	[DeliveredToday] decimal(18,4) NULL,
+	[SuppliedQuantity] decimal(18,4) NULL,
+	[NotYetSuppliedQuantity] decimal(18,4) NULL,
+	[SomeInvoiced] bit NOT NULL DEFAULT 0,
+	[ClientNotes] varchar(max) NULL,
+	[InternalNotes] varchar(max) NULL,
+	[OverrideClientOrderNo] varchar(50) NULL,
+	[OverrideSalesGeneralLedgerAccount] int NULL,
+	[SalesQuoteSupplierContractRef] varchar(50) NULL,
+	[SalesQuoteSupplierPayableAccount] int NULL,
+	[SupplierOverridePrice] decimal(18,4) NULL,
+	[SupplierOverrideDiscountPercent] decimal(18,4) NULL,
+	[SupplierRebate] int NULL
+)
+GO
+
 -- == GeneralLedger ==
 -- The ledger is its journals: each GeneralLedgerJournalLine posts an amount (debit positive) to
 -- an account for a company, branch and department, and a journal's lines add up to nil. The
@@ -2101,24 +2263,6 @@ CREATE TABLE [GeneralLedgerReportLine] (
 	[AddToTotal] int NULL,
 	[GetFromTotal] int NULL,
 	[ReverseSign] bit NOT NULL DEFAULT 0
-)
-GO
-
-CREATE TABLE [V7Tax] (
-	[Oid] int IDENTITY(1,1) PRIMARY KEY,
-	[Code] varchar(20) NULL,
-	[Description] varchar(100) NULL,
-	[Active] bit NOT NULL DEFAULT 1,
-	[TaxRate1] decimal(18,4) NULL,
-	[TaxDecimalPlace1] int NULL,
-	[TaxRate2] decimal(18,4) NULL,
-	[TaxDecimalPlace2] int NULL,
-	[Tax2IncludesTax1] bit NOT NULL DEFAULT 0,
-	[TaxRate3] decimal(18,4) NULL,
-	[TaxDecimalPlace3] int NULL,
-	[Tax3IncludesTax1] bit NOT NULL DEFAULT 0,
-	[Tax3IncludesTax2] bit NOT NULL DEFAULT 0,
-	[GeneralLedgerAccount] int NULL
 )
 GO
 
@@ -2284,5 +2428,192 @@ CREATE TABLE [CashBookTillReceipt] (
 	[CashBookStatementTransaction] int NULL,
 	[EnteredByStaff] int NULL,
 	[EnteredDateTime] datetime NULL
+)
+GO
+
+-- == Payroll ==
+-- A pay (PayDetail) is made for a staff member and period from the staff member's standard pay
+-- (PayStandard) and worked out line by line (PayDetailLine) by the pay items' rules (PayItem).
+
+CREATE TABLE [PayManager] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[StaffMaintenanceSecurityRole] int NULL,
+	[PayGroupMaintenanceSecurityRole] int NULL,
+	[PayItemMaintenanceSecurityRole] int NULL,
+	[PayStandardMaintenanceSecurityRole] int NULL,
+	[PayDetailCreateSecurityRole] int NULL,
+	[PayDetailLevelOneItemMaintenanceSecurityRole] int NULL,
+	[PayDetailLevelTwoItemMaintenanceSecurityRole] int NULL,
+	[PayDetailFullMaintenanceSecurityRole] int NULL,
+	[PayDetailProcessAndPostSecurityRole] int NULL,
+	[PayMaintainCommunicationSecurityRole] int NULL,
+	[ReportSecurityRole] int NULL,
+	[CashBookBankAccount] int NULL,
+	[IRDStaff] int NULL,
+	[EmailPayslipsWhenProcessingPays] bit NOT NULL DEFAULT 0
+)
+GO
+
+CREATE TABLE [PayGroup] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Code] varchar(20) NULL,
+	[Description] varchar(100) NULL,
+	[Active] bit NOT NULL DEFAULT 1,
+	[Frequency] int NULL,
+	[NextPeriodEndDate] datetime NULL,
+	[NextPayDate] datetime NULL
+)
+GO
+
+CREATE TABLE [PayItem] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Code] varchar(20) NULL,
+	[Description] varchar(100) NULL,
+	[Active] bit NOT NULL DEFAULT 1,
+	[SortOrder] int NULL,
+	[CalcMethod] int NULL,
+	[Unit] int NULL,
+	[GetQuantityFrom] int NULL,
+	[GetRateFrom] int NULL,
+	[AddQuantityTo1] int NULL,
+	[AddQuantityTo2] int NULL,
+	[AddQuantityTo3] int NULL,
+	[AddAmountTo1] int NULL,
+	[AddAmountTo2] int NULL,
+	[AddAmountTo3] int NULL,
+	[AccessLevel] int NULL,
+	[GeneralLedgerAccount] int NULL,
+	[SecondaryExpenseGeneralLedgerAccount] int NULL,
+	[SecondaryClearingGeneralLedgerAccount] int NULL,
+	[ESCTGeneralLedgerAccount] int NULL,
+	[ESCTClearingGeneralLedgerAccount] int NULL
+)
+GO
+
+CREATE TABLE [PayDetail] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Staff] int NULL,
+	[PayGroup] int NULL,
+	[PeriodEndDate] datetime NULL,
+	[PayDate] datetime NULL,
+	[CommencementDate] datetime NULL,
+	[TerminationDate] datetime NULL,
+	[StandardUnitsInPay] decimal(18,4) NULL,
+	[NumberOfPayPeriodsInPay] int NULL,
+	[ExtraIndicator] int NULL,
+	[CorrectionPay] bit NOT NULL DEFAULT 0,
+	[GrossTaxable] decimal(18,4) NULL,
+	[GrossTaxableNonEL] decimal(18,4) NULL,
+	[Paye] decimal(18,4) NULL,
+	[PayeNonEL] decimal(18,4) NULL,
+	[StudentLoan] decimal(18,4) NULL,
+	[StudentLoanBorrower] decimal(18,4) NULL,
+	[StudentLoanCommissioner] decimal(18,4) NULL,
+	[ArrearsCommissioner] decimal(18,4) NULL,
+	[ChildSupport] decimal(18,4) NULL,
+	[EmployeeKiwiSaver] decimal(18,4) NULL,
+	[EmployerKiwiSaver] decimal(18,4) NULL,
+	[KiwiESCT] decimal(18,4) NULL,
+	[EmployeeOtherSaver] decimal(18,4) NULL,
+	[EmployerOtherSaver] decimal(18,4) NULL,
+	[OtherESCT] decimal(18,4) NULL,
+	[HolidayGross] decimal(18,4) NULL,
+	[HolidayDaysTaken] decimal(18,4) NULL,
+	[SickDaysTaken] decimal(18,4) NULL,
+	[HolidayDaysAccrued] decimal(18,4) NULL,
+	[HolidayDaysOutstanding] decimal(18,4) NULL,
+	[HolidayDaysTakenInAdvance] decimal(18,4) NULL,
+	[EstimatedAnnualIncomeFromLastFourWeeks] decimal(18,4) NULL,
+	[NetPay] decimal(18,4) NULL,
+	[InternalNotes] varchar(max) NULL,
+	[CheckedByEmployee] bit NOT NULL DEFAULT 0,
+	[ApprovedByStaff] int NULL,
+	[ProcessedDateTime] datetime NULL,
+	[GeneralLedgerJournal] int NULL,
+	[PayslipSent] bit NOT NULL DEFAULT 0,
+	[DirectCreditDateTime] datetime NULL
+)
+GO
+
+CREATE TABLE [PayDetailLine] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[PayDetail] int NULL,
+	[PayItem] int NULL,
+	[Branch] int NULL,
+	[GeneralLedgerAccount] int NULL,
+	[BankAccount] int NULL,
+	[Reference] varchar(50) NULL,
+	[EnteredQuantity] decimal(18,4) NULL,
+	[EnteredRate] decimal(18,4) NULL,
+	[SecondaryRate] decimal(18,4) NULL,
+	[Quantity] decimal(18,4) NULL,
+	[Rate] decimal(18,4) NULL,
+	[Amount] decimal(18,4) NULL,
+	[SecondaryAmount] decimal(18,4) NULL,
+	[ESCTAmount] decimal(18,4) NULL,
+	[CalculationNotes] varchar(max) NULL,
+	[InternalNotes] varchar(max) NULL
+)
+GO
+
+CREATE TABLE [SalesQuote] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Code] varchar(20) NULL,
+	[ReceivableAccount] int NULL,
+	[Branch] int NULL,
+	[EnteredByStaff] int NULL,
+	[EnteredDateTime] datetime NULL,
+	[ExpiryDate] datetime NULL,
+	[FollowUpDate] datetime NULL,
+	[ClientReferenceNo] varchar(50) NULL,
+	[Type] int NULL,
+	[Status] int NULL,
+	[Probability] int NULL,
+	[PresentationOption] int NULL,
+	[PointsCalculationMethod] int NULL,
+	[LossReason] int NULL,
+	[WonOptionA] bit NOT NULL DEFAULT 0,
+	[WonOptionB] bit NOT NULL DEFAULT 0,
+	[WonOptionC] bit NOT NULL DEFAULT 0,
+	[OverrideOptionADescription] varchar(255) NULL,
+	[OverrideOptionBDescription] varchar(255) NULL,
+	[OverrideOptionCDescription] varchar(255) NULL,
+	[ClientNotes] varchar(max) NULL,
+	[InternalNotes] varchar(max) NULL,
+	[SalesOrder] int NULL,
+	[EditLockByUser] int NULL,
+	[EditLockDateTime] datetime NULL
+)
+GO
+
+CREATE TABLE [SalesQuoteLine] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[SalesQuote] int NULL,
+	[SortOrder] int NULL,
+	[LineType] int NULL,
+	[QuoteOption] int NULL,
+	[Stock] int NULL,
+	[Quantity] decimal(18,4) NULL,
+	[Price] decimal(18,4) NULL,
+	[DiscountPercent] decimal(18,4) NULL,
+	[Tax] int NULL,
+	[CostPriceMarginReport] decimal(18,4) NULL,
+	[PricingReference] varchar(50) NULL,
+	[ClientNotes] varchar(max) NULL,
+	[InternalNotes] varchar(max) NULL,
+	[AdditionalNotes] varchar(max) NULL,
+	[SectionHeaderForQuote] varchar(255) NULL,
+	[SupplierPayableAccount] int NULL,
+	[SupplierContractRef] varchar(50) NULL,
+	[SupplierOverridePrice] decimal(18,4) NULL,
+	[SupplierOverrideDiscountPercent] decimal(18,4) NULL
+)
+GO
+
+CREATE TABLE [SalesQuoteFileAttachment] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[SalesQuote] int NULL,
+	[PathAndFilename] varchar(255) NULL,
+	[Description] varchar(255) NULL
 )
 GO

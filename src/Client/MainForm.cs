@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
@@ -8,36 +9,39 @@ namespace Veldazo
 {
 	/// <summary>
 	/// The program's MDI main window: one menu per module, each item opening a screen that stands on
-	/// its own. A screen that is not part of this build is left off its menu.
+	/// its own. A screen that is not part of this build is left off its menu. An item may name, after
+	/// the class and a space, the public bool fields the screen needs set (its receivable or payable
+	/// use, say).
 	/// </summary>
 	public class MainForm : Form
 	{
 		public static readonly Dictionary<string, string[]> ModuleScreens = new Dictionary<string, string[]>
 		{
 			{ "Admin", new string[] {
-				"AuditEdit", "AuditReportEdit", "BackupEdit", "BranchBrowse", "CompanyBrowse", "CompanyConsolidateForm",
+				"AuditReportEdit", "BackupEdit", "BranchBrowse", "CompanyBrowse", "CompanyConsolidateForm",
 				"ConsolidateRALBEDORForm", "DepartmentBrowse", "EndOfDayForm", "LLPaperTypeBrowse", "LLPrinterBrowse",
 				"ProcessGSTChangeForm", "QuickAddBarcodeForm", "ReportListBrowse", "ResetTradingTermDatesForm",
-				"SecurityGroupBrowse", "SecurityRoleConsolidateForm", "StaffBrowse", "StaffConsolidateForm",
+				"SecurityGroupBrowse", "SecurityRoleBrowse", "SecurityRoleConsolidateForm", "StaffBrowse", "StaffConsolidateForm",
 				"StaffReportEdit", "StaffTeamBrowse", "StaffTeamConsolidateForm", "UserBrowse" } },
 
 			{ "Entities", new string[] {
 				"ChannelBrowse", "CommunicationTypeBrowse", "ContactPointBrowse", "CountryBrowse",
 				"CreateMonthlyPointLettersForm", "CurrencyBrowse", "EntityBrowse", "EntityConsolidateForm",
-				"EntityGroupBrowse", "EntityNewOrganisationForm", "EntityOrganisationReportEdit",
-				"EntityPhoneListReportEdit", "IndustryBrowse", "LetterMasterBrowse", "MatrixBrowse",
-				"OrganisationBrowse", "PeopleMatchingForm", "RegionBrowse", "RelationTypeBrowse", "SourceABrowse",
+				"EntityGroupBrowse", "EntityNewIndividualForm", "EntityNewOrganisationForm", "EntityOrganisationReportEdit",
+				"EntityPhoneListReportEdit", "IndustryBrowse", "LetterMasterBrowse", "MatrixBrowse", "OccupationBrowse",
+				"OrganisationBrowse", "PeopleMatchingForm", "RegionBrowse", "RelationTypeBrowse", "SourceABrowse", "SourceBBrowse",
 				"TradingChainBrowse" } },
 
 			{ "Accounts", new string[] {
 				"AccountBrowse", "AccountDirectCreditBankAccountChangeReportEdit", "AccountImportForm",
 				"AccountInterestProfileBrowse", "AccountMonthTrendSummaryReportEdit", "AccountPointRewardBrowse",
 				"AccountPointRewardSummaryStatementReportEdit", "AccountPointSecondaryStatementReportEdit",
-				"AccountPointsLevelAutoCreateForm", "AccountTransactionAnalysisReportEdit",
+				"AccountPointsLevelAutoCreateForm IsReceivableAccount", "AccountPointsLevelAutoCreateForm IsPayableAccount",
+				"AccountTransactionAnalysisReportEdit",
 				"AccountTransactionImportForm", "AccountTransactionReportEdit", "AccountTransactionTypeBrowse",
 				"AccountTransactionTypeConsolidateForm", "AccountTypeConsolidateForm", "AccountTypeGroupBrowse",
 				"BankAccountBrowse", "BankAccountChangeReportEdit", "BankAccountConsolidateForm", "DirectDebitBrowse",
-				"DirectDebitCreateCashBookTransactionForm", "ManageAccountTransactionForm",
+				"DirectDebitCreateCashBookTransactionForm",
 				"UnallocatedSettlorAccountReportEdit" } },
 
 			{ "General Ledger", new string[] {
@@ -60,21 +64,22 @@ namespace Veldazo
 				"CashBookTillReceiptBrowse" } },
 
 			{ "Stock", new string[] {
-				"BinLocationBrowse", "BinLocationReportEdit", "ConsolidateDuplicatedStockBranchRecordsForm",
+				"BinLocationBrowse", "BinLocationManagementEdit", "BinLocationReportEdit", "ConsolidateDuplicatedStockBranchRecordsForm",
 				"DeleteAllNonBinLocatedStockItesmsForm", "DeleteUnusedStockCategoriesForm",
-				"MakeTALDAZADiscountGroupForm", "GarleRixBrowse", "GarleRixCategoryBrowse",
+				"GarleRix.MakeTALDAZADiscountGroupForm", "GarleRixBrowse", "GarleRixCategoryBrowse", "GarleRixDiscountGroupBrowse",
 				"GarleRixDiscountGroupAdditionsReportEdit", "GarleRixDiscountGroupReportEdit",
-				"GarleRixRegistrationForm", "NegativeStockReportEdit", "NonStockReturnsReportEdit",
+				"GarleRixRegistrationForm", "NegativeStockReportEdit", "NewStockAdjustmentEdit", "NonStockReturnsReportEdit",
 				"StockAverageCostExceptionReportEdit", "StockBillOfMaterialBrowse", "StockBinLocationLabelReportEdit",
-				"StockBranchAverageCostInconsistenciesForm", "StockBranchBinLocationImportForm",
+				"StockBranchAverageCostInconsistenciesForm", "StockBranchBinLocationImportForm", "StockBranchClearanceAdjustmentEdit",
+				"StockBrowse", "StockCategoryBrowse", "StockCloseMonthForm",
 				"StockBranchImportReorderLevelForm", "StockBranchMonthCheckForm", "StockConsolidateForm",
 				"StockDuplicateCodesDisplayForm", "StockExpectedToOrderReportEdit", "StockExportForGarleRixFileForm",
 				"StockExportLowMarginStockForm", "StockFileDrivenStockAdjustmentForm", "StockGroupBrowse",
 				"StockGroupConsolidateForm", "StockInconsistenciesInOtherDatabaseReportEdit",
 				"StockKitComponentImportForm", "StockKitExportForm", "StockLastBoughtForm", "StockLastSoldForm",
-				"StockListingReportEdit", "StockManagementReportEdit", "StockManagerEdit",
+				"StockListBrowse", "StockListingReportEdit", "StockManagementReportEdit", "StockManagerEdit",
 				"StockMissingBinLocationReportEdit", "StockProposalBrowse", "StockQuickBinLocationChangeForm",
-				"StockReceivableCodeImportForm", "StockSupplierCodeImportForm", "StockTakeBrowse",
+				"StockReceivableCodeImportForm", "StockSupplierCodeImportForm", "StockTakeBrowse", "StockTransferBrowse",
 				"UpdateFromGarleRixForm" } },
 
 			{ "Receivables", new string[] {
@@ -119,7 +124,7 @@ namespace Veldazo
 				"PayItemBrowse", "PayManagerEdit", "PayProcessPayForm", "PaySuperScheduleReportEdit" } },
 
 			{ "Fixed Assets", new string[] {
-				"FixedAssetBrowse", "FixedAssetCloseMonthForm", "FixedAssetManagerEdit",
+				"FixedAssetBrowse", "FixedAssetCloseMonthForm", "FixedAssetManagerEdit", "FixedAssetOpenAssetImportCsv",
 				"FixedAssetPostDepreciationForm", "FixedAssetPostTransactionForm", "FixedAssetTypeBrowse" } },
 
 			{ "Job Costing", new string[] {
@@ -169,7 +174,7 @@ namespace Veldazo
 
 		public static Type GetScreenType(string name)
 		{
-			Type type = typeof(MainForm).Assembly.GetType("Veldazo." + name);
+			Type type = typeof(MainForm).Assembly.GetType("Veldazo." + name.Split(' ')[0]);
 			return type != null && typeof(Form).IsAssignableFrom(type) ? type : null;
 		}
 
@@ -187,6 +192,10 @@ namespace Veldazo
 					throw new Exception("There is no screen " + name);
 				}
 				Form form = (Form)Activator.CreateInstance(type);
+				foreach (string field in name.Split(' ').Skip(1))
+				{
+					type.GetField(field).SetValue(form, true);
+				}
 				form.MdiParent = this;
 				form.Show();
 				this.statusLabel.Text = "";

@@ -16,7 +16,8 @@ namespace Veldazo
 		#region Helpers
 
 		/// <summary>
-		/// A bit column left empty is saved as false (the database holds no nulls in bit columns).
+		/// A bit column left empty is saved as false (the database holds no nulls in bit columns); a
+		/// new record's empty Active as true, the column's default.
 		/// </summary>
 		protected static void SetEmptyBoolsToFalse(DataTable table)
 		{
@@ -30,14 +31,46 @@ namespace Veldazo
 				{
 					if (column.DataType == typeof(bool) && row[column] == DBNull.Value && !column.ReadOnly)
 					{
-						row[column] = false;
+						row[column] = row.RowState == DataRowState.Added && column.ColumnName == "Active";
 					}
 				}
 			}
 		}
 
+		private static HashSet<string> tableNames;
+
 		/// <summary>
-		/// Saves the named tables of the set, each bit column left empty saved as false.
+		/// Whether the column points at a record: an int column named after a table, or ending in
+		/// a table's name (BillToReceivableAccount).
+		/// </summary>
+		private bool IsReference(DataColumn column)
+		{
+			if (column.DataType != typeof(int) || column.ColumnName == "Oid")
+			{
+				return false;
+			}
+			if (tableNames == null)
+			{
+				HashSet<string> names = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+				foreach (DataRow row in this.GetDataTableFromSql("SELECT TABLE_NAME FROM INFORMATION_SCHEMA.TABLES").Rows)
+				{
+					names.Add(Convert.ToString(row[0]));
+				}
+				tableNames = names;
+			}
+			foreach (string table in tableNames)
+			{
+				if (column.ColumnName.EndsWith(table, StringComparison.OrdinalIgnoreCase))
+				{
+					return true;
+				}
+			}
+			return false;
+		}
+
+		/// <summary>
+		/// Saves the named tables of the set, each bit column left empty saved as false and each
+		/// reference of 0 (none) saved as null.
 		/// </summary>
 		protected DataSet SaveRecords(DataSet dataSet, params string[] tableNames)
 		{
@@ -45,7 +78,21 @@ namespace Veldazo
 			{
 				if (dataSet.Tables.Contains(tableName))
 				{
-					SetEmptyBoolsToFalse(dataSet.Tables[tableName]);
+					DataTable table = dataSet.Tables[tableName];
+					SetEmptyBoolsToFalse(table);
+					foreach (DataColumn column in table.Columns)
+					{
+						if (!column.ReadOnly && this.IsReference(column))
+						{
+							foreach (DataRow row in table.Rows)
+							{
+								if (row.RowState != DataRowState.Deleted && row[column] != DBNull.Value && Convert.ToInt32(row[column]) == 0)
+								{
+									row[column] = DBNull.Value;
+								}
+							}
+						}
+					}
 				}
 			}
 			return this.SaveDataSet(dataSet, tableNames);
@@ -153,20 +200,17 @@ namespace Veldazo
 		#region ReceivableAccount
 
 		/// <summary>
-		/// The account: its ReceivableAccount row, with its Account row when withAccount, the
-		/// SecurityCrud table when withSecurity, and its delivery addresses when withChildren.
+		/// The account: its ReceivableAccount and Account rows, with the SecurityCrud table when
+		/// withSecurity and its delivery addresses when withChildren (withDetails asks for nothing more).
 		/// </summary>
-		public DataSet GetReceivableAccountDataSet(bool withAccount, int oid, bool withSecurity, bool withChildren)
+		public DataSet GetReceivableAccountDataSet(bool withSecurity, int oid, bool withDetails, bool withChildren)
 		{
 			DataSet dataSet = this.GetRecordDataSet("ReceivableAccount", oid);
 			if (dataSet.Tables[0].Rows.Count == 0)
 			{
 				throw new Exception("Receivable account " + oid + " not found");
 			}
-			if (withAccount)
-			{
-				this.AddRecordTable(dataSet, "Account", "Oid", oid);
-			}
+			this.AddRecordTable(dataSet, "Account", "Oid", oid);
 			if (withChildren)
 			{
 				DataTable addresses = this.AddRecordTable(dataSet, "ReceivableAccountDeliveryAddress", "ReceivableAccount", oid);
@@ -543,6 +587,996 @@ namespace Veldazo
 				}
 			}
 			return this.SaveRecords(dataSet, "ReceivableRecurringInvoice");
+		}
+
+		#endregion
+
+		#region Work in one transaction
+
+		/// <summary>
+		/// Runs several statements on one connection in one transaction; Commit keeps them.
+		/// </summary>
+		protected class ReceivableWork : IDisposable
+		{
+			private DbConnection connection;
+			private DbTransaction transaction;
+
+			public ReceivableWork(DbConnection connection)
+			{
+				this.connection = connection;
+				this.transaction = connection.BeginTransaction();
+			}
+
+			private DbCommand Command(string sql, object[] values)
+			{
+				DbCommand command = this.connection.CreateCommand();
+				command.Transaction = this.transaction;
+				command.CommandText = sql;
+				for (int i = 0; i < values.Length; i++)
+				{
+					DbParameter parameter = command.CreateParameter();
+					parameter.ParameterName = "@p" + i;
+					object value = values[i];
+					parameter.Value = value == null || (value is DateTime && (DateTime)value == DateTime.MinValue) ? DBNull.Value : value;
+					command.Parameters.Add(parameter);
+				}
+				return command;
+			}
+
+			public int Execute(string sql, params object[] values)
+			{
+				return this.Command(sql, values).ExecuteNonQuery();
+			}
+
+			public object Scalar(string sql, params object[] values)
+			{
+				return this.Command(sql, values).ExecuteScalar();
+			}
+
+			/// <summary>
+			/// Inserts a row of the named columns and gives its new Oid.
+			/// </summary>
+			public int Insert(string tableName, Dictionary<string, object> columns)
+			{
+				List<string> names = new List<string>();
+				List<string> parameters = new List<string>();
+				List<object> values = new List<object>();
+				foreach (KeyValuePair<string, object> column in columns)
+				{
+					names.Add("[" + column.Key + "]");
+					parameters.Add("@p" + values.Count);
+					values.Add(column.Value);
+				}
+				return Convert.ToInt32(this.Scalar("INSERT INTO [" + tableName + "] (" + string.Join(", ", names.ToArray()) + ") VALUES ("
+					+ string.Join(", ", parameters.ToArray()) + "); SELECT CAST(SCOPE_IDENTITY() AS int)", values.ToArray()));
+			}
+
+			public void Commit()
+			{
+				this.transaction.Commit();
+			}
+
+			public void Dispose()
+			{
+				this.transaction.Dispose();
+				this.connection.Dispose();
+			}
+		}
+
+		protected ReceivableWork BeginWork()
+		{
+			return new ReceivableWork(this.OpenConnection());
+		}
+
+		private static decimal Dec(object value)
+		{
+			return value == null || value == DBNull.Value ? 0m : Convert.ToDecimal(value);
+		}
+
+		private static int Int(object value)
+		{
+			return value == null || value == DBNull.Value ? 0 : Convert.ToInt32(value);
+		}
+
+		private static DateTime MonthEnd(DateTime date)
+		{
+			return new DateTime(date.Year, date.Month, 1).AddMonths(1).AddDays(-1);
+		}
+
+		/// <summary>
+		/// When an invoice of the date falls due under the payment terms.
+		/// </summary>
+		internal static DateTime DueDate(DateTime invoiceDate, enumReceivableAccountPaymentTerms terms)
+		{
+			DateTime nextMonth = new DateTime(invoiceDate.Year, invoiceDate.Month, 1).AddMonths(1);
+			switch (terms)
+			{
+				case enumReceivableAccountPaymentTerms.SevenDays: return invoiceDate.AddDays(7);
+				case enumReceivableAccountPaymentTerms.EndOfThisMonth:
+				case enumReceivableAccountPaymentTerms.OfMonth: return MonthEnd(invoiceDate);
+				case enumReceivableAccountPaymentTerms.TwentiethNextMonth: return nextMonth.AddDays(19);
+				case enumReceivableAccountPaymentTerms.OnInvoice: return invoiceDate;
+				case enumReceivableAccountPaymentTerms.TwentiethSecondMonthFollowing: return nextMonth.AddMonths(1).AddDays(19);
+				default: return MonthEnd(nextMonth);
+			}
+		}
+
+		/// <summary>
+		/// The first active transaction type of the main ledger with the analysis (an invoice is a
+		/// debit, a write-off a journal).
+		/// </summary>
+		private int GetAccountTransactionType(enumAccountTransactionAnalysis analysis)
+		{
+			object oid = this.GetScalar("SELECT TOP 1 Oid FROM AccountTransactionType WHERE Active = 1 AND ISNULL(Ledger, 0) = 0 AND Analysis = @p0 ORDER BY Oid", (int)analysis);
+			if (oid == null || oid == DBNull.Value)
+			{
+				throw new Exception("No active account transaction type has the analysis " + analysis);
+			}
+			return Convert.ToInt32(oid);
+		}
+
+		/// <summary>
+		/// The tax rate (percent) of the tax, 0 when there is none.
+		/// </summary>
+		private decimal GetTaxRate(int taxOid)
+		{
+			return taxOid == 0 ? 0m : Dec(this.GetScalar("SELECT TaxRate1 FROM V7Tax WHERE Oid = @p0", taxOid));
+		}
+
+		/// <summary>
+		/// The tax an account's invoices carry: its trade tax, else its account type's default tax.
+		/// </summary>
+		private int GetAccountTax(int receivableAccountOid)
+		{
+			return Int(this.GetScalar("SELECT COALESCE(RA.TradeTax, AT.DefaultTax) FROM ReceivableAccount RA INNER JOIN Account A ON A.Oid = RA.Oid " +
+				"LEFT OUTER JOIN AccountType AT ON AT.Oid = A.AccountType WHERE RA.Oid = @p0", receivableAccountOid));
+		}
+
+		#endregion
+
+		#region Month end
+
+		/// <summary>
+		/// Makes inactive the active receivable accounts with a nil balance that have had no sale or
+		/// payment for a year (and were opened over a year ago); gives how many.
+		/// </summary>
+		public int InactivateDormantAccounts()
+		{
+			CheckRole(this.GetReceivableManagerDR().CloseMonthSecurityRole);
+			DateTime yearAgo = DateTime.Today.AddYears(-1);
+			return this.ExecuteSql("UPDATE Account SET Active = 0, ClosedDate = @p1 WHERE Oid IN (SELECT Oid FROM ReceivableAccount) AND Active = 1 " +
+				"AND ISNULL(Balance, 0) = 0 AND (OpenedDate IS NULL OR OpenedDate < @p0) " +
+				"AND (LastPrimaryInitiatorTransactionDate IS NULL OR LastPrimaryInitiatorTransactionDate < @p0) " +
+				"AND (LastSettlorTransactionDate IS NULL OR LastSettlorTransactionDate < @p0) " +
+				"AND NOT EXISTS (SELECT 1 FROM AccountTransaction WHERE AccountTransaction.Account = Account.Oid AND AccountTransaction.TransactionDate >= @p0)",
+				yearAgo, DateTime.Today);
+		}
+
+		/// <summary>
+		/// Brings the account's balances, ageing and month totals up to date for the month that
+		/// opens.
+		/// </summary>
+		public void ReceivableAccountSetAccountMonthEOMDetails(int receivableAccountOid, DateTime openingDate)
+		{
+			ClientApplicationManager.Instance.Factory.GetAccountService().CalculateAndSaveAccountMonthTotals(receivableAccountOid);
+		}
+
+		/// <summary>
+		/// Posts the account's reward points for the month: one point a whole dollar of the month's
+		/// invoices less credits, to the points ledger, once a month, for accounts that earn points.
+		/// </summary>
+		public void ReceivableAccountCalculatePointsAndPost(int receivableAccountOid, DateTime monthEndDate)
+		{
+			DataTable account = this.GetDataTableFromSql("SELECT PointsType FROM Account WHERE Oid = @p0", receivableAccountOid);
+			if (account.Rows.Count == 0 || Int(account.Rows[0]["PointsType"]) == 0)
+			{
+				return;
+			}
+			DataTable month = this.GetDataTableFromSql("SELECT ChangeAnalysis1, ChangeAnalysis2 FROM AccountMonth WHERE Account = @p0 AND GLMonthEndDate = @p1",
+				receivableAccountOid, monthEndDate.Date);
+			if (month.Rows.Count == 0)
+			{
+				return;
+			}
+			decimal points = Math.Floor(Dec(month.Rows[0]["ChangeAnalysis1"]) + Dec(month.Rows[0]["ChangeAnalysis2"]));
+			string reference = "PTS" + monthEndDate.ToString("yyyyMM");
+			using (ReceivableWork work = this.BeginWork())
+			{
+				if (points == 0 || Int(work.Scalar("SELECT COUNT(*) FROM AccountTransaction WHERE Account = @p0 AND Ledger = @p1 AND OurReference = @p2",
+					receivableAccountOid, (int)enumAccountTransactionLedger.Points, reference)) > 0)
+				{
+					return;
+				}
+				Dictionary<string, object> row = new Dictionary<string, object>();
+				row["Account"] = receivableAccountOid;
+				row["TransactionDate"] = monthEndDate.Date;
+				row["DueDate"] = monthEndDate.Date;
+				row["EnteredDateTime"] = DateTime.Now;
+				row["EnteredUser"] = ClientApplicationManager.Instance.UserOid;
+				row["OurReference"] = reference;
+				row["Description"] = "Points for " + monthEndDate.ToString("MMM yyyy");
+				row["Amount"] = points;
+				row["LocalCurrencyAmount"] = points;
+				row["UnallocatedAmount"] = 0m;
+				row["AllocatedAmount"] = 0m;
+				row["Ledger"] = (int)enumAccountTransactionLedger.Points;
+				work.Insert("AccountTransaction", row);
+				work.Commit();
+			}
+			ClientApplicationManager.Instance.Factory.GetAccountService().CalculateAndSaveAccountMonthTotals(receivableAccountOid);
+		}
+
+		/// <summary>
+		/// Writes the account's balance off to the general ledger account with a journal of the
+		/// opposite amount, allocated against what it clears.
+		/// </summary>
+		public void ReceivableAccountWriteOffSmallBalance(int receivableAccountOid, int generalLedgerAccountOid)
+		{
+			CheckRole(this.GetReceivableManagerDR().SmallBalanceWriteOffSecurityRole);
+			decimal balance = Dec(this.GetScalar("SELECT Balance FROM Account WHERE Oid = @p0", receivableAccountOid));
+			if (balance == 0)
+			{
+				throw new Exception("The account has no balance to write off");
+			}
+			AccountService accountService = ClientApplicationManager.Instance.Factory.GetAccountService();
+			accountService.CreateSimpleAccountTransaction(receivableAccountOid, this.GetAccountTransactionType(enumAccountTransactionAnalysis.Journal),
+				"WRITEOFF", "", "Small balance written off", DateTime.Today, DateTime.Today, generalLedgerAccountOid, 0, 0, -balance, 0, 0, 0, 0);
+			accountService.AutoAllocateTransactionsForAccount(receivableAccountOid, true, false);
+		}
+
+		#endregion
+
+		#region Invoices
+
+		/// <summary>
+		/// Creates the sundry invoice a recurring invoice is due for: the account transaction, the
+		/// invoice and its line, then moves the recurring invoice to its next date and counts down
+		/// its remaining payments.
+		/// </summary>
+		public int ReceivableInvoiceCreateSundryInvoiceFromRecurringInvoice(int receivableRecurringInvoiceOid)
+		{
+			CheckRole(this.GetReceivableManagerDR().AccountCreateInvoiceSecurityRole);
+			DataSet recurringSet = this.GetReceivableRecurringInvoiceDataSet(receivableRecurringInvoiceOid);
+			if (recurringSet.Tables[0].Rows.Count == 0)
+			{
+				throw new Exception("Recurring invoice " + receivableRecurringInvoiceOid + " not found");
+			}
+			ReceivableRecurringInvoiceDR recurring = new ReceivableRecurringInvoiceDR(recurringSet.Tables[0].Rows[0]);
+			if (recurring.RemainingPayments <= 0)
+			{
+				throw new Exception("Recurring invoice " + recurring.Reference + " has no payments remaining");
+			}
+			DataSet accountSet = this.GetReceivableAccountDataSet(false, recurring.ReceivableAccount, false, false);
+			ReceivableAccountDR account = new ReceivableAccountDR(accountSet);
+			DateTime invoiceDate = recurring.NextDate == DateTime.MinValue ? DateTime.Today : recurring.NextDate.Date;
+			int taxOid = this.GetAccountTax(recurring.ReceivableAccount);
+			decimal excluding = Math.Round(recurring.Quantity * recurring.Price, 2);
+			decimal tax = Math.Round(excluding * this.GetTaxRate(taxOid) / 100m, 2);
+			int transactionOid = ClientApplicationManager.Instance.Factory.GetAccountService().CreateSimpleAccountTransaction(recurring.ReceivableAccount,
+				this.GetAccountTransactionType(enumAccountTransactionAnalysis.Debit), recurring.Reference, recurring.Reference, recurring.Description,
+				invoiceDate, DueDate(invoiceDate, account.PaymentTerms), recurring.GeneralLedgerAccount, recurring.Branch, recurring.Department,
+				excluding + tax, taxOid, tax, 0, 0);
+			int invoiceOid;
+			using (ReceivableWork work = this.BeginWork())
+			{
+				Dictionary<string, object> invoice = new Dictionary<string, object>();
+				invoice["AccountTransaction"] = transactionOid;
+				invoice["ReceivableAccount"] = recurring.ReceivableAccount;
+				invoice["BillToReceivableAccount"] = account.BillToReceivableAccount == 0 ? recurring.ReceivableAccount : account.BillToReceivableAccount;
+				invoice["Branch"] = recurring.Branch == 0 ? (object)null : recurring.Branch;
+				invoice["Department"] = recurring.Department == 0 ? (object)null : recurring.Department;
+				invoice["Staff"] = ClientApplicationManager.Instance.StaffOid == 0 ? (object)null : ClientApplicationManager.Instance.StaffOid;
+				invoice["ReceivableRecurringInvoice"] = recurring.Oid;
+				invoice["InvoiceDate"] = invoiceDate;
+				invoice["YourReference"] = recurring.Reference;
+				invoice["ClientNotes"] = recurring.ClientNotes;
+				invoice["ExcludingTaxAmount"] = excluding;
+				invoice["TaxAmount"] = tax;
+				invoice["IncludingTaxAmount"] = excluding + tax;
+				invoice["CostAmount"] = 0m;
+				invoiceOid = work.Insert("ReceivableInvoice", invoice);
+				Dictionary<string, object> line = new Dictionary<string, object>();
+				line["ReceivableInvoice"] = invoiceOid;
+				line["Description"] = recurring.Description;
+				line["GeneralLedgerAccount"] = recurring.GeneralLedgerAccount == 0 ? (object)null : recurring.GeneralLedgerAccount;
+				line["Tax"] = taxOid == 0 ? (object)null : taxOid;
+				line["Quantity"] = recurring.Quantity;
+				line["Price"] = recurring.Price;
+				line["DiscountPercent"] = 0m;
+				line["DiscountedPrice"] = recurring.Price;
+				line["ExcludingTaxAmount"] = excluding;
+				line["TaxAmount"] = tax;
+				line["Cost"] = 0m;
+				work.Insert("ReceivableInvoiceLine", line);
+				work.Execute("UPDATE ReceivableRecurringInvoice SET NextDate = @p0, RemainingPayments = @p1 WHERE Oid = @p2",
+					HelperDate.GetNextDate(invoiceDate, recurring.Frequency), recurring.RemainingPayments - 1, recurring.Oid);
+				work.Commit();
+			}
+			return invoiceOid;
+		}
+
+		/// <summary>
+		/// Marks the invoices delivered now.
+		/// </summary>
+		public void MarkInvoicesAsSent(List<int> receivableInvoiceOids)
+		{
+			foreach (int oid in receivableInvoiceOids)
+			{
+				this.ExecuteSql("UPDATE ReceivableInvoice SET InvoiceDeliveredDateTime = @p0 WHERE Oid = @p1", DateTime.Now, oid);
+			}
+		}
+
+		/// <summary>
+		/// Sends the invoices to the contact point: an e-mail address gets them attached to one
+		/// message (through the SMTP settings of App.config), a PDF folder gets a file of each, a
+		/// printer gets them printed; then marks them sent.
+		/// </summary>
+		public void SendInvoicesAndMarkAsSent(int contactPointOid, List<int> receivableInvoiceOids, string watermarkText)
+		{
+			CheckRole(this.GetReceivableManagerDR().PrintSendInvoiceSecurityRole);
+			DataTable contactPoint = this.GetDataTableFromSql("SELECT * FROM ContactPoint WHERE Oid = @p0", contactPointOid);
+			if (contactPoint.Rows.Count == 0)
+			{
+				throw new Exception("Contact point " + contactPointOid + " not found");
+			}
+			int type = Int(contactPoint.Rows[0]["Type"]);
+			string address = Convert.ToString(contactPoint.Rows[0]["Description"]);
+			Veldazo.Report.ReceivableInvoiceReport report = new Veldazo.Report.ReceivableInvoiceReport();
+			report.Init(receivableInvoiceOids, false, watermarkText);
+			if (type == 4)
+			{
+				System.Net.Mail.MailMessage message = new System.Net.Mail.MailMessage(
+					System.Configuration.ConfigurationManager.AppSettings["EmailFromAddress"] ?? "accounts@localhost", address);
+				message.Subject = "Tax invoices";
+				message.Body = "Please find attached your tax invoices.";
+				message.Attachments.Add(new System.Net.Mail.Attachment(new System.IO.MemoryStream(report.GetPDF()), "Invoices.pdf"));
+				new System.Net.Mail.SmtpClient().Send(message);
+			}
+			else if (type == 10)
+			{
+				System.IO.Directory.CreateDirectory(address);
+				System.IO.File.WriteAllBytes(System.IO.Path.Combine(address, "Invoices " + DateTime.Now.ToString("yyyyMMdd-HHmmss") + ".pdf"), report.GetPDF());
+			}
+			else
+			{
+				report.Print();
+			}
+			this.MarkInvoicesAsSent(receivableInvoiceOids);
+		}
+
+		#endregion
+
+		#region Pricing
+
+		/// <summary>
+		/// The account's price and discount for a stock item on a date: the first contract in force
+		/// that covers the item — the account's own, then its contract groups' — for the item, its
+		/// stock group, its discount group, then its stock category; else the selling price with the
+		/// account's default discount. A contract's price (or cost plus margin) replaces the selling
+		/// price; its discount replaces the default.
+		/// </summary>
+		public ReceivableContractDR ReceivableAccountFindDiscountRateAndPrice(int receivableAccountOid, DateTime date, int stockOid, decimal quantity,
+			out decimal price, out decimal discountPercent, out string pricingReference, out string supplierContractReference)
+		{
+			DataTable stock = this.GetDataTableFromSql("SELECT S.SellingPrice, S.StandardCostPrice, S.StockGroup, SG.StockCategory, " +
+				"COALESCE(S.OverrideDiscountGroup, SG.OverrideDiscountGroup, SC.DiscountGroup) AS DiscountGroup " +
+				"FROM Stock S LEFT OUTER JOIN StockGroup SG ON SG.Oid = S.StockGroup LEFT OUTER JOIN StockCategory SC ON SC.Oid = SG.StockCategory WHERE S.Oid = @p0", stockOid);
+			if (stock.Rows.Count == 0)
+			{
+				throw new Exception("Stock item " + stockOid + " not found");
+			}
+			DataRow item = stock.Rows[0];
+			decimal costPlusMarginPercent, marginProtectionClaimPercent;
+			return this.FindContractPrice(receivableAccountOid, date, quantity, stockOid, Int(item["StockGroup"]), Int(item["DiscountGroup"]), Int(item["StockCategory"]),
+				Dec(item["SellingPrice"]), Dec(item["StandardCostPrice"]), out price, out discountPercent, out pricingReference, out supplierContractReference,
+				out costPlusMarginPercent, out marginProtectionClaimPercent);
+		}
+
+		/// <summary>
+		/// The same for an item known only by its discount group and stock group (a buying group
+		/// line), its selling price and cost given; the override discount group, when given, stands
+		/// in for the discount group.
+		/// </summary>
+		public ReceivableContractDR ReceivableAccountFindDiscountRateAndPriceGivenDiscountGroupAndOrStockGroup(int receivableAccountOid, DateTime date,
+			decimal quantity, int overrideDiscountGroupOid, int discountGroupOid, int stockGroupOid, decimal sellingPrice, decimal costPrice,
+			out decimal price, out decimal discountPercent, out string pricingReference, out string supplierContractReference,
+			out decimal costPlusMarginPercent, out decimal marginProtectionClaimPercent)
+		{
+			int categoryOid = stockGroupOid == 0 ? 0 : Int(this.GetScalar("SELECT StockCategory FROM StockGroup WHERE Oid = @p0", stockGroupOid));
+			return this.FindContractPrice(receivableAccountOid, date, quantity, 0, stockGroupOid, overrideDiscountGroupOid != 0 ? overrideDiscountGroupOid : discountGroupOid,
+				categoryOid, sellingPrice, costPrice, out price, out discountPercent, out pricingReference, out supplierContractReference,
+				out costPlusMarginPercent, out marginProtectionClaimPercent);
+		}
+
+		private ReceivableContractDR FindContractPrice(int receivableAccountOid, DateTime date, decimal quantity, int stockOid, int stockGroupOid,
+			int discountGroupOid, int stockCategoryOid, decimal sellingPrice, decimal costPrice, out decimal price, out decimal discountPercent,
+			out string pricingReference, out string supplierContractReference, out decimal costPlusMarginPercent, out decimal marginProtectionClaimPercent)
+		{
+			price = sellingPrice;
+			discountPercent = 0m;
+			pricingReference = "";
+			supplierContractReference = "";
+			costPlusMarginPercent = 0m;
+			marginProtectionClaimPercent = 0m;
+			DataTable account = this.GetDataTableFromSql("SELECT * FROM ReceivableAccount WHERE Oid = @p0", receivableAccountOid);
+			if (account.Rows.Count == 0)
+			{
+				return null;
+			}
+			ReceivableAccountDR accountDR = new ReceivableAccountDR(account.Rows[0]);
+			discountPercent = accountDR.DefaultDiscountPercent;
+			if (accountDR.PricePercentToAdd != 0)
+			{
+				price = Math.Round(price * (100m + accountDR.PricePercentToAdd) / 100m, 2);
+			}
+			List<int> owners = new List<int>();
+			foreach (string column in contractGroupColumns)
+			{
+				if (Int(account.Rows[0][column]) != 0)
+				{
+					owners.Add(Int(account.Rows[0][column]));
+				}
+			}
+			string groups = owners.Count == 0 ? "0" : string.Join(", ", owners.ConvertAll(o => o.ToString()).ToArray());
+			DataTable contracts = this.GetDataTableFromSql("SELECT * FROM ReceivableContract WHERE (ReceivableAccount = @p0 OR ReceivableContractGroup IN (" + groups + ")) " +
+				"AND (EffectiveDate IS NULL OR EffectiveDate <= @p1) AND (ExpiryDate IS NULL OR ExpiryDate >= @p1) " +
+				"AND (ISNULL(MinimumInvoiceQuantity, 0) <= @p2) " +
+				"AND (Stock = @p3 OR StockGroup = @p4 OR DiscountGroup = @p5 OR StockCategory = @p6)",
+				receivableAccountOid, date.Date, quantity, stockOid, stockGroupOid, discountGroupOid, stockCategoryOid);
+			ReceivableContractDR best = null;
+			int bestRank = int.MaxValue;
+			foreach (DataRow row in contracts.Rows)
+			{
+				ReceivableContractDR contract = new ReceivableContractDR(row);
+				int rank = (contract.ReceivableAccount == receivableAccountOid ? 0 : 10 + owners.IndexOf(contract.ReceivableContractGroup) * 10)
+					+ (contract.Stock == stockOid && stockOid != 0 ? 0 : contract.StockGroup != 0 ? 1 : contract.DiscountGroup != 0 ? 2 : 3);
+				if (rank < bestRank)
+				{
+					best = contract;
+					bestRank = rank;
+				}
+			}
+			if (best != null)
+			{
+				if (best.Price != 0)
+				{
+					price = best.Price;
+				}
+				else if (best.CostPlusMargin != 0)
+				{
+					price = Math.Round(costPrice * (100m + best.CostPlusMargin) / 100m, 2);
+				}
+				discountPercent = best.DiscountPercent;
+				pricingReference = best.ContractRef;
+				supplierContractReference = best.SupplierContractRef;
+				costPlusMarginPercent = best.CostPlusMargin;
+				marginProtectionClaimPercent = best.MarginProtectionClaimPercent;
+			}
+			return best;
+		}
+
+		/// <summary>
+		/// The same, giving also the kind of contract that priced it and its extra discount (none).
+		/// </summary>
+		public void ReceivableAccountFindDiscountRateAndPrice(int receivableAccountOid, DateTime date, int stockOid, decimal quantity,
+			ref decimal price, ref decimal discountPercent, ref string pricingReference, ref string discountTableType, ref decimal extraDiscountPercent)
+		{
+			string supplierContractReference;
+			ReceivableContractDR contract = this.ReceivableAccountFindDiscountRateAndPrice(receivableAccountOid, date, stockOid, quantity,
+				out price, out discountPercent, out pricingReference, out supplierContractReference);
+			discountTableType = contract == null ? "Default" : contract.Stock != 0 ? "Stock" : contract.StockGroup != 0 ? "StockGroup"
+				: contract.DiscountGroup != 0 ? "DiscountGroup" : "StockCategory";
+			extraDiscountPercent = 0m;
+		}
+
+		#endregion
+
+		#region Contract groups, web users, codes and files
+
+		/// <summary>
+		/// Gives the contract group to every receivable account whose main entity is in the entity
+		/// group (in its first free contract group place) and takes it from the accounts whose
+		/// entity is not; gives the accounts that had no free place.
+		/// </summary>
+		public List<AccountDR> SynchronizeContractEntitiesWithEntityGroup(int userOid, int receivableContractGroupOid, int entityGroupOid, ProgressDelegate progress)
+		{
+			CheckRole(this.GetReceivableManagerDR().AccountContractGroupAmendSecurityRole);
+			if (receivableContractGroupOid == 0 || entityGroupOid == 0)
+			{
+				throw new Exception("Choose both the contract group and the entity group");
+			}
+			List<AccountDR> rejections = new List<AccountDR>();
+			DataTable accounts = this.GetDataTableFromSql("SELECT Account.*, ReceivableAccount." + string.Join(", ReceivableAccount.", contractGroupColumns) +
+				", CASE WHEN Account.MainEntity IN (SELECT Entities FROM EntityGroupEntityGroups_EntityEntities WHERE EntityGroups = @p0) THEN 1 ELSE 0 END AS InEntityGroup " +
+				"FROM ReceivableAccount INNER JOIN Account ON Account.Oid = ReceivableAccount.Oid ORDER BY Account.Code", entityGroupOid);
+			int added = 0, removed = 0;
+			using (ReceivableWork work = this.BeginWork())
+			{
+				foreach (DataRow row in accounts.Rows)
+				{
+					bool member = Int(row["InEntityGroup"]) == 1;
+					string holding = null, free = null;
+					foreach (string column in contractGroupColumns)
+					{
+						if (Int(row[column]) == receivableContractGroupOid && holding == null)
+						{
+							holding = column;
+						}
+						if (Int(row[column]) == 0 && free == null)
+						{
+							free = column;
+						}
+					}
+					if (member && holding == null)
+					{
+						if (free == null)
+						{
+							rejections.Add(new AccountDR(row));
+							continue;
+						}
+						work.Execute("UPDATE ReceivableAccount SET [" + free + "] = @p0 WHERE Oid = @p1", receivableContractGroupOid, row["Oid"]);
+						added++;
+					}
+					else if (!member && holding != null)
+					{
+						work.Execute("UPDATE ReceivableAccount SET [" + holding + "] = NULL WHERE Oid = @p0", row["Oid"]);
+						removed++;
+					}
+				}
+				work.Commit();
+			}
+			if (progress != null)
+			{
+				progress("Contract group given to " + added + " accounts and taken from " + removed);
+			}
+			return rejections;
+		}
+
+		/// <summary>
+		/// Sets up the account's web user: the user of that code (made when new) linked to the
+		/// account, its password and active flag, the trade desktop account role when allowed; and
+		/// the account's trade tax and company name, its entity's tax number and its place in the
+		/// trade entity group.
+		/// </summary>
+		public void ReceivableAccountResetWebUserAccess(int receivableAccountOid, string username, string encryptedPassword, bool allowAccountAccess,
+			bool active, string taxDepartmentNo, int tradeTax, int tradeEntityGroup, string tradeCompanyName)
+		{
+			CheckRole(this.GetReceivableManagerDR().ResetWebUserSecurityRole);
+			if (receivableAccountOid == 0)
+			{
+				throw new Exception("Receivable account not entered");
+			}
+			if (string.IsNullOrEmpty(username))
+			{
+				throw new Exception("Web user code not entered");
+			}
+			int entityOid = Int(this.GetScalar("SELECT MainEntity FROM Account WHERE Oid = @p0", receivableAccountOid));
+			using (ReceivableWork work = this.BeginWork())
+			{
+				int userOid = Int(work.Scalar("SELECT Oid FROM [User] WHERE Code = @p0", username));
+				if (userOid == 0)
+				{
+					Dictionary<string, object> user = new Dictionary<string, object>();
+					user["Code"] = username;
+					user["Description"] = string.IsNullOrEmpty(tradeCompanyName) ? username : tradeCompanyName;
+					user["IsAdmin"] = false;
+					user["Active"] = active;
+					userOid = work.Insert("User", user);
+				}
+				else if (Int(work.Scalar("SELECT COUNT(*) FROM UserXAccount WHERE [User] = @p0 AND Account <> @p1", userOid, receivableAccountOid)) > 0)
+				{
+					throw new Exception("Web user " + username + " belongs to another account");
+				}
+				work.Execute("UPDATE [User] SET [Password] = @p0, Active = @p1 WHERE Oid = @p2", encryptedPassword, active, userOid);
+				if (Int(work.Scalar("SELECT COUNT(*) FROM UserXAccount WHERE [User] = @p0 AND Account = @p1", userOid, receivableAccountOid)) == 0)
+				{
+					Dictionary<string, object> link = new Dictionary<string, object>();
+					link["User"] = userOid;
+					link["Account"] = receivableAccountOid;
+					work.Insert("UserXAccount", link);
+				}
+				int roleOid = Int(work.Scalar("SELECT Oid FROM SecurityRole WHERE Code = 'TDACCTS'"));
+				if (roleOid != 0)
+				{
+					work.Execute("DELETE FROM UserXSecurityRole WHERE [User] = @p0 AND SecurityRole = @p1", userOid, roleOid);
+					if (allowAccountAccess)
+					{
+						Dictionary<string, object> role = new Dictionary<string, object>();
+						role["User"] = userOid;
+						role["SecurityRole"] = roleOid;
+						work.Insert("UserXSecurityRole", role);
+					}
+				}
+				work.Execute("UPDATE ReceivableAccount SET TradeTax = @p0, TradeCompanyName = @p1 WHERE Oid = @p2",
+					tradeTax == 0 ? (object)null : tradeTax, tradeCompanyName, receivableAccountOid);
+				if (entityOid != 0)
+				{
+					work.Execute("UPDATE Entity SET TaxDepartmentNo = @p0 WHERE Oid = @p1", taxDepartmentNo, entityOid);
+					if (tradeEntityGroup != 0 && Int(work.Scalar("SELECT COUNT(*) FROM EntityGroupEntityGroups_EntityEntities WHERE EntityGroups = @p0 AND Entities = @p1",
+						tradeEntityGroup, entityOid)) == 0)
+					{
+						Dictionary<string, object> member = new Dictionary<string, object>();
+						member["EntityGroups"] = tradeEntityGroup;
+						member["Entities"] = entityOid;
+						work.Insert("EntityGroupEntityGroups_EntityEntities", member);
+					}
+				}
+				work.Commit();
+			}
+		}
+
+		/// <summary>
+		/// The next sales quote code: the last quote's code with its number one up (Q00001 first).
+		/// </summary>
+		public string SalesQuoteGetNewCode()
+		{
+			string last = this.GetStringFromSql("SELECT TOP 1 Code FROM SalesQuote ORDER BY Oid DESC");
+			int digits = 0;
+			while (digits < last.Length && char.IsDigit(last[last.Length - 1 - digits]))
+			{
+				digits++;
+			}
+			if (digits == 0)
+			{
+				return "Q00001";
+			}
+			long number = long.Parse(last.Substring(last.Length - digits)) + 1;
+			return last.Substring(0, last.Length - digits) + number.ToString().PadLeft(digits, '0');
+		}
+
+		private static readonly string[] contractCsvColumns = { "StockCode", "StockGroupCode", "DiscountGroupCode", "StockCategoryCode", "ContractRef",
+			"SupplierContractRef", "PricingReference", "Price", "DiscountPercent", "CostPlusMargin", "MarginProtectionClaimPercent", "MinimumInvoiceQuantity",
+			"EffectiveDate", "ExpiryDate" };
+
+		private static string CsvCell(object value)
+		{
+			string text = value is DateTime ? ((DateTime)value).ToString("yyyy-MM-dd") : value is decimal ? ((decimal)value).ToString(System.Globalization.CultureInfo.InvariantCulture) : Convert.ToString(value);
+			return text.IndexOfAny(new char[] { ',', '"', '\n' }) >= 0 ? "\"" + text.Replace("\"", "\"\"") + "\"" : text;
+		}
+
+		/// <summary>
+		/// Writes the account's (or contract group's) contracts to a CSV file, a header line first.
+		/// </summary>
+		public void ReceivableContractExportAsCsv(int receivableAccountOid, int receivableContractGroupOid, ProgressDelegate progress, string pathFilename)
+		{
+			DataTable contracts = this.GetDataTableFromSql("SELECT S.Code AS StockCode, SG.Code AS StockGroupCode, DG.Code AS DiscountGroupCode, SC.Code AS StockCategoryCode, " +
+				"RC.ContractRef, RC.SupplierContractRef, RC.PricingReference, RC.Price, RC.DiscountPercent, RC.CostPlusMargin, RC.MarginProtectionClaimPercent, " +
+				"RC.MinimumInvoiceQuantity, RC.EffectiveDate, RC.ExpiryDate FROM ReceivableContract RC LEFT OUTER JOIN Stock S ON S.Oid = RC.Stock " +
+				"LEFT OUTER JOIN StockGroup SG ON SG.Oid = RC.StockGroup LEFT OUTER JOIN DiscountGroup DG ON DG.Oid = RC.DiscountGroup " +
+				"LEFT OUTER JOIN StockCategory SC ON SC.Oid = RC.StockCategory WHERE ((@p0 <> 0 AND RC.ReceivableAccount = @p0) OR (@p1 <> 0 AND RC.ReceivableContractGroup = @p1)) ORDER BY RC.Oid",
+				receivableAccountOid, receivableContractGroupOid);
+			StringBuilder csv = new StringBuilder(string.Join(",", contractCsvColumns) + "\r\n");
+			foreach (DataRow row in contracts.Rows)
+			{
+				List<string> cells = new List<string>();
+				foreach (string column in contractCsvColumns)
+				{
+					cells.Add(CsvCell(row[column]));
+				}
+				csv.Append(string.Join(",", cells.ToArray()) + "\r\n");
+			}
+			System.IO.File.WriteAllText(pathFilename, csv.ToString());
+			if (progress != null)
+			{
+				progress(contracts.Rows.Count + " contracts written to " + pathFilename);
+			}
+		}
+
+		private static List<string> ParseCsvLine(string line)
+		{
+			List<string> cells = new List<string>();
+			StringBuilder cell = new StringBuilder();
+			bool quoted = false;
+			for (int i = 0; i < line.Length; i++)
+			{
+				char c = line[i];
+				if (quoted)
+				{
+					if (c == '"' && i + 1 < line.Length && line[i + 1] == '"') { cell.Append('"'); i++; }
+					else if (c == '"') { quoted = false; }
+					else { cell.Append(c); }
+				}
+				else if (c == '"') { quoted = true; }
+				else if (c == ',') { cells.Add(cell.ToString()); cell.Length = 0; }
+				else { cell.Append(c); }
+			}
+			cells.Add(cell.ToString());
+			return cells;
+		}
+
+		/// <summary>
+		/// Reads a CSV file (a header line naming the columns when hasHeader, else the export's
+		/// columns in order) into a table.
+		/// </summary>
+		private static DataTable ReadCsv(string pathFilename, bool hasHeader)
+		{
+			DataTable table = new DataTable("Csv");
+			string[] lines = System.IO.File.ReadAllLines(pathFilename);
+			int first = 0;
+			List<string> names = hasHeader && lines.Length > 0 ? ParseCsvLine(lines[0]) : new List<string>(contractCsvColumns);
+			if (hasHeader)
+			{
+				first = 1;
+			}
+			foreach (string name in names)
+			{
+				table.Columns.Add(name.Trim(), typeof(string));
+			}
+			for (int i = first; i < lines.Length; i++)
+			{
+				if (lines[i].Trim().Length == 0)
+				{
+					continue;
+				}
+				List<string> cells = ParseCsvLine(lines[i]);
+				DataRow row = table.NewRow();
+				for (int c = 0; c < cells.Count && c < table.Columns.Count; c++)
+				{
+					row[c] = cells[c].Trim();
+				}
+				table.Rows.Add(row);
+			}
+			return table;
+		}
+
+		/// <summary>
+		/// Adds contracts to the account (or contract group) from CSV rows of the export's columns
+		/// (codes looked up); replaceExisting deletes its contracts first. Each refused row is an
+		/// error line of the LLError tables the set holds; the rows taken are saved together.
+		/// </summary>
+		private DataSet AddContractsFromTable(int receivableAccountOid, int receivableContractGroupOid, DataTable csv, bool replaceExisting)
+		{
+			CheckRole(this.GetReceivableManagerDR().ContractMaintenanceSecurityRole);
+			DataSet result = LLErrorDR.ConstructDataSet();
+			DataTable contracts = new DataTable("ReceivableContract");
+			VeldazoDR.AddColumnsToTable(contracts, ReceivableContractDR.DBColumnDefinitions);
+			int line = 0;
+			foreach (DataRow row in csv.Rows)
+			{
+				line++;
+				try
+				{
+					ReceivableContractDR contract = new ReceivableContractDR(contracts.NewRow());
+					contract.ReceivableAccount = receivableAccountOid;
+					contract.ReceivableContractGroup = receivableContractGroupOid;
+					contract.Stock = this.CodeToOid(csv, row, "StockCode", "Stock");
+					contract.StockGroup = this.CodeToOid(csv, row, "StockGroupCode", "StockGroup");
+					contract.DiscountGroup = this.CodeToOid(csv, row, "DiscountGroupCode", "DiscountGroup");
+					contract.StockCategory = this.CodeToOid(csv, row, "StockCategoryCode", "StockCategory");
+					if (contract.Stock == 0 && contract.StockGroup == 0 && contract.DiscountGroup == 0 && contract.StockCategory == 0)
+					{
+						throw new Exception("names no stock item, stock group, discount group or stock category");
+					}
+					contract.ContractRef = Cell(csv, row, "ContractRef");
+					contract.SupplierContractRef = Cell(csv, row, "SupplierContractRef");
+					contract.PricingReference = Cell(csv, row, "PricingReference");
+					contract.Price = CellDecimal(csv, row, "Price");
+					contract.DiscountPercent = CellDecimal(csv, row, "DiscountPercent");
+					contract.CostPlusMargin = CellDecimal(csv, row, "CostPlusMargin");
+					contract.MarginProtectionClaimPercent = CellDecimal(csv, row, "MarginProtectionClaimPercent");
+					contract.MinimumInvoiceQuantity = CellDecimal(csv, row, "MinimumInvoiceQuantity");
+					contract.EffectiveDate = Cell(csv, row, "EffectiveDate") == "" ? DateTime.MinValue : DateTime.Parse(Cell(csv, row, "EffectiveDate"), System.Globalization.CultureInfo.InvariantCulture);
+					contract.ExpiryDate = Cell(csv, row, "ExpiryDate") == "" ? DateTime.MinValue : DateTime.Parse(Cell(csv, row, "ExpiryDate"), System.Globalization.CultureInfo.InvariantCulture);
+					contracts.Rows.Add(contract.Row);
+				}
+				catch (Exception exception)
+				{
+					LLErrorDR.AddErrorLine(result, "Line " + line + ": " + exception.Message);
+				}
+			}
+			if (replaceExisting)
+			{
+				this.ExecuteSql("DELETE FROM ReceivableContract WHERE (ReceivableAccount = @p0 AND @p0 <> 0) OR (ReceivableContractGroup = @p1 AND @p1 <> 0)",
+					receivableAccountOid, receivableContractGroupOid);
+			}
+			DataSet save = new DataSet();
+			save.Tables.Add(contracts);
+			this.SaveRecords(save, "ReceivableContract");
+			save.Tables.Remove(contracts);
+			result.Tables.Add(contracts);
+			return result;
+		}
+
+		private static string Cell(DataTable csv, DataRow row, string column)
+		{
+			return csv.Columns.Contains(column) ? Convert.ToString(row[column]).Trim() : "";
+		}
+
+		private static decimal CellDecimal(DataTable csv, DataRow row, string column)
+		{
+			string text = Cell(csv, row, column).TrimEnd('%');
+			return text == "" ? 0m : decimal.Parse(text, System.Globalization.CultureInfo.InvariantCulture);
+		}
+
+		private int CodeToOid(DataTable csv, DataRow row, string column, string table)
+		{
+			string code = Cell(csv, row, column);
+			if (code == "")
+			{
+				return 0;
+			}
+			int oid = Int(this.GetScalar("SELECT Oid FROM [" + table + "] WHERE Code = @p0", code));
+			if (oid == 0)
+			{
+				throw new Exception(table + " " + code + " not found");
+			}
+			return oid;
+		}
+
+		/// <summary>
+		/// Loads contracts into the account (or contract group) from a CSV file of the export's
+		/// columns.
+		/// </summary>
+		public DataSet ReceivableContractImportFromCsv(string pathFilename, bool hasHeader, int receivableAccountOid, int receivableContractGroupOid,
+			bool replaceExisting, ProgressDelegate progress)
+		{
+			DataSet result = this.AddContractsFromTable(receivableAccountOid, receivableContractGroupOid, ReadCsv(pathFilename, hasHeader), replaceExisting);
+			if (LLErrorDR.DataSetContainsErrors(result))
+			{
+				throw new Exception(result.Tables["LLErrorLine"].Rows.Count + " lines refused, first: " + new LLErrorLineDR(result.Tables["LLErrorLine"].Rows[0]).Message);
+			}
+			if (progress != null)
+			{
+				progress(result.Tables["ReceivableContract"].Rows.Count + " contracts loaded");
+			}
+			return result;
+		}
+
+		/// <summary>
+		/// Loads contracts into the account from the rows of a CSV file already read; gives the
+		/// contracts taken and the error lines of the rows refused.
+		/// </summary>
+		public DataSet LoadReceivableContractForReceivableAccount(int receivableAccountOid, DataTable csvData)
+		{
+			return this.AddContractsFromTable(receivableAccountOid, 0, csvData, false);
+		}
+
+		/// <summary>
+		/// The stock file for the account: each stock item (all, those under its contracts, or those
+		/// it has bought) with its code, the account's code for it, description, price and discount,
+		/// as XML.
+		/// </summary>
+		public string GetReceivableAccountStockFileDetails(int receivableAccountOid, enumStockFileExportSelection selection, enumReceivableAccountStockFileFormat format)
+		{
+			string where = selection == enumStockFileExportSelection.ContractOnly
+				? " WHERE S.Oid IN (SELECT Stock FROM ReceivableContract WHERE ReceivableAccount = @p0) OR S.StockGroup IN (SELECT StockGroup FROM ReceivableContract WHERE ReceivableAccount = @p0)"
+				: selection == enumStockFileExportSelection.BoughtOnly
+				? " WHERE S.Oid IN (SELECT RIL.Stock FROM ReceivableInvoiceLine RIL INNER JOIN ReceivableInvoice RI ON RI.Oid = RIL.ReceivableInvoice WHERE RI.ReceivableAccount = @p0)"
+				: " WHERE @p0 = @p0";
+			DataTable stock = this.GetDataTableFromSql("SELECT S.Oid, S.Code, S.FullDescription, RS.ClientCode FROM Stock S " +
+				"LEFT OUTER JOIN ReceivableStock RS ON RS.Stock = S.Oid AND RS.ReceivableAccount = @p0" + where + " ORDER BY S.Code", receivableAccountOid);
+			StringBuilder xml = new StringBuilder("<?xml version=\"1.0\" encoding=\"utf-8\"?>\r\n<StockFile format=\"" + format + "\" account=\"" + receivableAccountOid + "\">\r\n");
+			foreach (DataRow row in stock.Rows)
+			{
+				decimal price, discount;
+				string pricingReference, supplierReference;
+				this.ReceivableAccountFindDiscountRateAndPrice(receivableAccountOid, DateTime.Today, Int(row["Oid"]), 1, out price, out discount, out pricingReference, out supplierReference);
+				xml.Append("  <Item code=\"" + System.Security.SecurityElement.Escape(Convert.ToString(row["Code"])) + "\" clientCode=\""
+					+ System.Security.SecurityElement.Escape(Convert.ToString(row["ClientCode"])) + "\" description=\""
+					+ System.Security.SecurityElement.Escape(Convert.ToString(row["FullDescription"])) + "\" price=\""
+					+ price.ToString(System.Globalization.CultureInfo.InvariantCulture) + "\" discountPercent=\""
+					+ discount.ToString(System.Globalization.CultureInfo.InvariantCulture) + "\" />\r\n");
+			}
+			return xml.Append("</StockFile>\r\n").ToString();
+		}
+
+		#endregion
+
+		#region Job costing
+
+		/// <summary>
+		/// The job: its JobCosting row, its lines and its purchase orders.
+		/// </summary>
+		public DataSet GetJobCostingDataSet(int oid)
+		{
+			DataSet dataSet = this.GetRecordDataSet("JobCosting", oid);
+			JobCostingLineDR.AddNonDBColumnsToTable(this.AddRecordTable(dataSet, "JobCostingLine", "JobCosting", oid));
+			JobCostingPurchaseOrderDR.AddNonDBColumnsToTable(this.AddRecordTable(dataSet, "JobCostingPurchaseOrder", "JobCosting", oid));
+			return dataSet;
+		}
+
+		/// <summary>
+		/// Saves the job, then its lines and purchase orders (a new one takes the job's Oid).
+		/// </summary>
+		public DataSet SetJobCostingDataSet(DataSet dataSet)
+		{
+			this.SaveRecords(dataSet, "JobCosting");
+			int oid = new JobCostingDR(dataSet.Tables["JobCosting"].Rows[0]).Oid;
+			foreach (string child in new string[] { "JobCostingLine", "JobCostingPurchaseOrder" })
+			{
+				if (!dataSet.Tables.Contains(child))
+				{
+					continue;
+				}
+				foreach (DataRow row in dataSet.Tables[child].Rows)
+				{
+					if (row.RowState != DataRowState.Deleted && Int(row["JobCosting"]) == 0)
+					{
+						row["JobCosting"] = oid;
+					}
+				}
+				this.SaveRecords(dataSet, child);
+			}
+			return dataSet;
+		}
+
+		public void DeleteJobCosting(int oid)
+		{
+			if (Int(this.GetScalar("SELECT ReceivableInvoice FROM JobCosting WHERE Oid = @p0", oid)) != 0)
+			{
+				throw new Exception("The job has been invoiced");
+			}
+			using (ReceivableWork work = this.BeginWork())
+			{
+				work.Execute("DELETE FROM JobCostingLine WHERE JobCosting = @p0", oid);
+				work.Execute("DELETE FROM JobCostingPurchaseOrder WHERE JobCosting = @p0", oid);
+				work.Execute("DELETE FROM JobCosting WHERE Oid = @p0", oid);
+				work.Commit();
+			}
+		}
+
+		/// <summary>
+		/// The next job code: JC and one more than the highest number in use.
+		/// </summary>
+		public string JobCostingGetNewCode()
+		{
+			int highest = 0;
+			foreach (DataRow row in this.GetDataTableFromSql("SELECT Code FROM JobCosting WHERE Code LIKE 'JC%'").Rows)
+			{
+				int number;
+				if (int.TryParse(Convert.ToString(row["Code"]).Substring(2), out number) && number > highest)
+				{
+					highest = number;
+				}
+			}
+			return "JC" + (highest + 1).ToString("00000");
+		}
+
+		#endregion
+
+		#region Packing slips and end of day
+
+		/// <summary>
+		/// The packing slip with its lines.
+		/// </summary>
+		public DataSet GetPackingSlipDataSet(int oid)
+		{
+			DataSet dataSet = this.GetRecordDataSet("PackingSlip", oid);
+			PackingSlipDR.AddNonDBColumnsToTable(dataSet.Tables[0]);
+			this.AddRecordTable(dataSet, "PackingSlipLine", "PackingSlip", oid);
+			return dataSet;
+		}
+
+		/// <summary>
+		/// The Receivable module's end of day: the sundry invoices of the recurring invoices that
+		/// have fallen due (each one as often as it is behind).
+		/// </summary>
+		public void RunEndOfDayReceivable(ProgressDelegate progress)
+		{
+			DataTable due = this.GetDataTableFromSql("SELECT Oid, Reference FROM ReceivableRecurringInvoice WHERE NextDate <= @p0 AND RemainingPayments > 0 ORDER BY Oid", DateTime.Today);
+			int created = 0;
+			foreach (DataRow row in due.Rows)
+			{
+				try
+				{
+					while (Int(this.GetScalar("SELECT COUNT(*) FROM ReceivableRecurringInvoice WHERE Oid = @p0 AND NextDate <= @p1 AND RemainingPayments > 0", row["Oid"], DateTime.Today)) > 0)
+					{
+						this.ReceivableInvoiceCreateSundryInvoiceFromRecurringInvoice(Int(row["Oid"]));
+						created++;
+					}
+				}
+				catch (Exception exception)
+				{
+					if (progress != null)
+					{
+						progress("Recurring invoice " + row["Reference"] + ": " + exception.Message);
+					}
+				}
+			}
+			if (progress != null)
+			{
+				progress(created + " recurring invoices created");
+			}
 		}
 
 		#endregion

@@ -11,6 +11,10 @@ namespace Veldazo
 		{
 		}
 
+		public CompanyDR(DataTable table) : base(table.Rows[0])
+		{
+		}
+
 		public CompanyDR(DataSet dataSet) : base(dataSet, "Company")
 		{
 		}

@@ -4,7 +4,7 @@ namespace Veldazo
 {
 	/// <summary>
 	/// One posting of a journal: Amount in the line's currency (debit positive), CurrencyAmount
-	/// the same in local currency; Tax and TaxAmount carry the goods and services tax the amount
+	/// the same in local currency (none while it cannot be worked out); Tax and TaxAmount carry the goods and services tax the amount
 	/// includes where the posting came with one.
 	/// </summary>
 	public class GeneralLedgerJournalLineDR : VeldazoDR
@@ -22,7 +22,7 @@ namespace Veldazo
 		public int Department { get { return this.GetInt("Department"); } set { this.SetValue("Department", value); } }
 		public int Currency { get { return this.GetInt("Currency"); } set { this.SetValue("Currency", value); } }
 		public decimal Amount { get { return this.GetDecimal("Amount"); } set { this.SetValue("Amount", value); } }
-		public decimal CurrencyAmount { get { return this.GetDecimal("CurrencyAmount"); } set { this.SetValue("CurrencyAmount", value); } }
+		public decimal? CurrencyAmount { get { return this.GetValue("CurrencyAmount") == null ? (decimal?)null : this.GetDecimal("CurrencyAmount"); } set { this.SetValue("CurrencyAmount", value); } }
 		public string Reference { get { return this.GetString("Reference"); } set { this.SetValue("Reference", value); } }
 		public string Description { get { return this.GetString("Description"); } set { this.SetValue("Description", value); } }
 		public int Tax { get { return this.GetInt("Tax"); } set { this.SetValue("Tax", value); } }

@@ -22,7 +22,7 @@ namespace Veldazo
 
 		/// <summary>
 		/// The columns of a DR class: each public read-write property of its own, the Oid first (an enum
-		/// property is an int column).
+		/// property is an int column, a nullable one a column of its type).
 		/// </summary>
 		public static DBColumnDefinition[] From(Type drType)
 		{
@@ -32,7 +32,8 @@ namespace Veldazo
 			{
 				if (property.CanRead && property.CanWrite && property.Name != "Oid" && property.GetIndexParameters().Length == 0)
 				{
-					list.Add(new DBColumnDefinition(property.Name, property.PropertyType.IsEnum ? typeof(int) : property.PropertyType));
+					Type type = Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType;
+					list.Add(new DBColumnDefinition(property.Name, type.IsEnum ? typeof(int) : type));
 				}
 			}
 			return list.ToArray();

@@ -415,7 +415,7 @@ GROUP BY L.GeneralLedgerAccount, L.Company, L.Branch, L.Department, L.Currency, 
 				GeneralLedgerJournalLineDR line = new GeneralLedgerJournalLineDR(row);
 				CheckJournalLine(work, line, subSystemPosting);
 				total += line.Amount;
-				currencyTotal += line.CurrencyAmount;
+				currencyTotal += line.CurrencyAmount.Value;
 				count++;
 			}
 			if (count == 0)
@@ -493,6 +493,10 @@ GROUP BY L.GeneralLedgerAccount, L.Company, L.Branch, L.Department, L.Currency, 
 			{
 				throw new Exception("A company, branch and department must be entered for the line to account " + code);
 			}
+			if (line.CurrencyAmount == null)
+			{
+				throw new Exception("The local currency amount of the line to account " + code + " could not be worked out");
+			}
 			int onlyBranch = LedgerWork.Int(accountRow["OnlyPostBranch"]);
 			if (onlyBranch != 0 && onlyBranch != line.Branch)
 			{
@@ -551,7 +555,7 @@ GROUP BY L.GeneralLedgerAccount, L.Company, L.Branch, L.Department, L.Currency, 
 						}
 						GeneralLedgerJournalLineDR line = new GeneralLedgerJournalLineDR(row);
 						AddJournalLine(reversal, line.GeneralLedgerAccount, line.Company, line.Branch, line.Department, line.Currency,
-							-line.Amount, -line.CurrencyAmount, line.Reference, line.Description, line.Tax, -line.TaxAmount);
+							-line.Amount, -(line.CurrencyAmount ?? 0), line.Reference, line.Description, line.Tax, -line.TaxAmount);
 					}
 					InsertJournal(work, journalDR.Code, "Reversal of " + journalDR.Description, journalDR.JournalDate.Date.AddDays(1), journalDR.EnterByStaff,
 						enumGeneralLedgerJournalInstigatorSelector.Reversal, journalOid, reversal, false);

@@ -247,6 +247,7 @@ namespace Veldazo
 		public DataSet GetCompanyDataSet(bool includeSecurityCrud, int oid)
 		{
 			DataSet dataSet = this.GetRecordDataSetOrNew("Company", oid, CompanyDR.DBColumnDefinitions);
+			CompanyDR.AddNonDBColumnsToTable(dataSet.Tables["Company"]);
 			this.AddContactPoints(dataSet, "Company", oid);
 			if (includeSecurityCrud)
 			{
@@ -809,6 +810,110 @@ namespace Veldazo
 		}
 
 		/// <summary>
+		/// Sends each report list that is due (its next date today or before) to its recipients, as a
+		/// text file of the report's rows attached to an e-mail, then moves its next date on by its
+		/// frequency past today.
+		/// </summary>
+		public void EndOfDayEmailReports()
+		{
+			EmailManagerDR emailManagerDR = this.GetEmailManagerDR();
+			DataTable due = this.GetDataTableFromSql("SELECT * FROM ReportList WHERE NextDate IS NOT NULL AND NextDate <= @p0 ORDER BY Oid", DateTime.Today);
+			foreach (DataRow reportListRow in due.Rows)
+			{
+				ReportListDR reportListDR = new ReportListDR(reportListRow);
+				DataSet dataSet = this.GetReportListDataSet(reportListDR.Oid);
+				foreach (DataRow recipientRow in dataSet.Tables["ReportListRecipient"].Rows)
+				{
+					ReportListRecipientDR recipientDR = new ReportListRecipientDR(recipientRow);
+					string address = Convert.ToString(recipientRow["ContactPointAddress"]);
+					if (recipientDR.ContactPoint == 0 && recipientDR.Staff != 0)
+					{
+						address = StaffDR.GetEmailAddress(this.GetStaffDataSet(false, recipientDR.Staff, false, false, false));
+					}
+					if (string.IsNullOrEmpty(address))
+					{
+						continue;
+					}
+					int branch = recipientDR.Branch != 0 ? recipientDR.Branch : reportListDR.Branch;
+					string file = this.WriteReportList(reportListDR, branch);
+					this.SendEmail(emailManagerDR.DefaultEmailAddress, emailManagerDR.DefaultEmailSenderName, address, Convert.ToString(recipientRow["StaffDescription"]),
+						reportListDR.Description, reportListDR.Description + " for " + DateTime.Today.ToShortDateString(), file, null, null);
+				}
+				DateTime nextDate = reportListDR.NextDate;
+				while (nextDate <= DateTime.Today)
+				{
+					nextDate = NextReportListDate(nextDate, reportListDR.Frequency);
+				}
+				this.ExecuteSql("UPDATE ReportList SET NextDate = @p0 WHERE Oid = @p1", nextDate, reportListDR.Oid);
+			}
+		}
+
+		private static DateTime NextReportListDate(DateTime date, enumFrequency frequency)
+		{
+			switch (frequency)
+			{
+				case enumFrequency.Weekly: return date.AddDays(7);
+				case enumFrequency.Fortnightly: return date.AddDays(14);
+				case enumFrequency.TwoMonthly: return date.AddMonths(2);
+				case enumFrequency.Quarterly: return date.AddMonths(3);
+				case enumFrequency.SixMonthly: return date.AddMonths(6);
+				case enumFrequency.Annually: return date.AddYears(1);
+				default: return date.AddMonths(1);
+			}
+		}
+
+		/// <summary>
+		/// Runs the report list's report (for the branch, when one is given) and writes its title and
+		/// rows, tab separated, to a file in the export folder; gives the file's path.
+		/// </summary>
+		private string WriteReportList(ReportListDR reportListDR, int branch)
+		{
+			DevExpress.XtraReports.UI.XtraReport report;
+			if (reportListDR.ReportName == enumReportName.StaffReport)
+			{
+				Veldazo.Report.StaffReport staffReport = new Veldazo.Report.StaffReport();
+				staffReport.Init(branch, DateTime.MinValue, DateTime.MinValue, DateTime.MinValue, DateTime.MinValue, true);
+				report = staffReport;
+			}
+			else if (reportListDR.ReportName == enumReportName.AuditReport)
+			{
+				Veldazo.Report.AuditReport auditReport = new Veldazo.Report.AuditReport();
+				auditReport.StartDate = DateTime.Today.AddDays(-1);
+				auditReport.EndDate = DateTime.Today;
+				auditReport.Init();
+				report = auditReport;
+			}
+			else
+			{
+				throw new Exception("The report list " + reportListDR.Description + " names no report");
+			}
+			DataTable table = (DataTable)report.DataSource;
+			StringBuilder text = new StringBuilder();
+			text.AppendLine(report.DisplayName);
+			List<string> values = new List<string>();
+			foreach (DataColumn column in table.Columns)
+			{
+				values.Add(column.ColumnName);
+			}
+			text.AppendLine(string.Join("\t", values.ToArray()));
+			foreach (DataRow row in table.Rows)
+			{
+				values.Clear();
+				foreach (DataColumn column in table.Columns)
+				{
+					values.Add(Convert.ToString(row[column]).Replace("\t", " ").Replace("\r\n", " "));
+				}
+				text.AppendLine(string.Join("\t", values.ToArray()));
+			}
+			string folder = System.Configuration.ConfigurationManager.AppSettings["ExportFolder"];
+			System.IO.Directory.CreateDirectory(string.IsNullOrEmpty(folder) ? "." : folder);
+			string file = System.IO.Path.Combine(string.IsNullOrEmpty(folder) ? "." : folder,
+				"ReportList" + reportListDR.Oid + "-" + branch + "-" + DateTime.Now.ToString("yyyyMMdd-HHmmss") + ".txt");
+			System.IO.File.WriteAllText(file, text.ToString());
+			return file;
+		}
+
+		/// <summary>
 		/// Empties the communications' temporary folder (its files; folders in it stay).
 		/// </summary>
 		public void DeleteTempFiles()
@@ -822,6 +927,96 @@ namespace Veldazo
 			{
 				System.IO.File.Delete(file);
 			}
+		}
+
+		#endregion
+
+		#region GST change
+
+		/// <summary>
+		/// Moves the program to a new GST rate in one transaction: the current sales and purchases
+		/// codes are renamed with their old rate (GSTSAL becomes GSTSAL12.5) and made inactive, new
+		/// codes under the old names take the new rate, and receivable accounts, general ledger
+		/// accounts and the sales order lines not yet supplied move to the new codes; sales orders last
+		/// invoiced three months or more ago are locked. Purchase orders keep their rate.
+		/// </summary>
+		public void ProcessGSTChange(int currentSalesTax, int currentPurchasesTax, decimal newRate, int staff, ProgressDelegate progress)
+		{
+			ClientApplicationManager.Instance.CheckUserIsAdmin();
+			if (currentSalesTax == currentPurchasesTax)
+			{
+				throw new Exception("The sales and purchases tax rates must be different tax codes");
+			}
+			using (System.Data.Common.DbConnection connection = this.OpenConnection())
+			using (System.Data.Common.DbTransaction transaction = connection.BeginTransaction())
+			{
+				int newSalesTax = ReplaceTax(connection, transaction, currentSalesTax, newRate, progress);
+				int newPurchasesTax = ReplaceTax(connection, transaction, currentPurchasesTax, newRate, progress);
+				progress("Receivable accounts: " + Run(connection, transaction, true, "UPDATE ReceivableAccount SET TradeTax = @p0 WHERE TradeTax = @p1", newSalesTax, currentSalesTax));
+				progress("General ledger accounts (sales): " + Run(connection, transaction, true, "UPDATE GeneralLedgerAccount SET Tax = @p0 WHERE Tax = @p1", newSalesTax, currentSalesTax));
+				progress("General ledger accounts (purchases): " + Run(connection, transaction, true, "UPDATE GeneralLedgerAccount SET Tax = @p0 WHERE Tax = @p1", newPurchasesTax, currentPurchasesTax));
+				progress("Sales orders locked: " + Run(connection, transaction, true,
+					"UPDATE SalesOrder SET LockedByStaff = @p0, LockedDateTime = @p1 WHERE LastInvoicedDate <= @p2 AND LockedByStaff IS NULL",
+					staff, DateTime.Now, DateTime.Today.AddMonths(-3)));
+				progress("Sales order lines not yet supplied: " + Run(connection, transaction, true,
+					"UPDATE SalesOrderLine SET Tax = @p0 WHERE Tax = @p1 AND NotYetSuppliedQuantity <> 0", newSalesTax, currentSalesTax));
+				transaction.Commit();
+			}
+			progress("GST change completed");
+		}
+
+		/// <summary>
+		/// Renames the tax code with its rate and makes it inactive; adds a copy under its old code at
+		/// the new rate; gives the copy's Oid.
+		/// </summary>
+		private static int ReplaceTax(System.Data.Common.DbConnection connection, System.Data.Common.DbTransaction transaction, int tax, decimal newRate, ProgressDelegate progress)
+		{
+			DataTable table = new DataTable();
+			System.Data.Common.DbCommand command = Command(connection, transaction, "SELECT * FROM V7Tax WHERE Oid = @p0", tax);
+			using (System.Data.Common.DbDataReader reader = command.ExecuteReader())
+			{
+				table.Load(reader);
+			}
+			if (table.Rows.Count != 1)
+			{
+				throw new Exception("The tax code " + tax + " does not exist");
+			}
+			TaxDR old = new TaxDR(table.Rows[0]);
+			string oldCode = old.Code;
+			string renamed = oldCode + old.TaxRate1.ToString("0.##", System.Globalization.CultureInfo.InvariantCulture);
+			Run(connection, transaction, false, "UPDATE V7Tax SET Code = @p0, Active = 0 WHERE Oid = @p1", renamed, tax);
+			int copy = Convert.ToInt32(Run(connection, transaction, false,
+				"INSERT INTO V7Tax (Code, Description, Active, TaxRate1, TaxDecimalPlace1, TaxRate2, TaxDecimalPlace2, Tax2IncludesTax1, TaxRate3, TaxDecimalPlace3,"
+				+ " Tax3IncludesTax1, Tax3IncludesTax2, GeneralLedgerAccount) VALUES (@p0, @p1, 1, @p2, @p3, @p4, @p5, @p6, @p7, @p8, @p9, @p10, @p11); SELECT CAST(SCOPE_IDENTITY() AS int)",
+				oldCode, old.Description, newRate, old.TaxDecimalPlace1, old.TaxRate2, old.TaxDecimalPlace2, old.Tax2IncludesTax1, old.TaxRate3, old.TaxDecimalPlace3,
+				old.Tax3IncludesTax1, old.Tax3IncludesTax2, old.GeneralLedgerAccount == 0 ? null : (object)old.GeneralLedgerAccount));
+			progress("Tax " + oldCode + " is now " + renamed + " (inactive); new " + oldCode + " at " + newRate.ToString("0.##", System.Globalization.CultureInfo.InvariantCulture) + "%");
+			return copy;
+		}
+
+		private static System.Data.Common.DbCommand Command(System.Data.Common.DbConnection connection, System.Data.Common.DbTransaction transaction, string sql, params object[] values)
+		{
+			System.Data.Common.DbCommand command = connection.CreateCommand();
+			command.Transaction = transaction;
+			command.CommandText = sql;
+			for (int i = 0; i < values.Length; i++)
+			{
+				System.Data.Common.DbParameter parameter = command.CreateParameter();
+				parameter.ParameterName = "@p" + i;
+				parameter.Value = values[i] ?? DBNull.Value;
+				command.Parameters.Add(parameter);
+			}
+			return command;
+		}
+
+		/// <summary>
+		/// Runs the SQL in the transaction: the number of rows changed, or the first column of the
+		/// first row.
+		/// </summary>
+		private static object Run(System.Data.Common.DbConnection connection, System.Data.Common.DbTransaction transaction, bool rowsChanged, string sql, params object[] values)
+		{
+			System.Data.Common.DbCommand command = Command(connection, transaction, sql, values);
+			return rowsChanged ? (object)command.ExecuteNonQuery() : command.ExecuteScalar();
 		}
 
 		#endregion

@@ -469,5 +469,122 @@ namespace Veldazo
 		}
 
 		#endregion
+
+		#region Posting to the general ledger
+
+		/// <summary>
+		/// Posts every fixed asset transaction not yet posted as one general ledger journal dated at
+		/// the latest transaction: a purchase debits the asset account and credits the contra account;
+		/// a month's depreciation debits the expense and credits the provision; a sale or write off
+		/// takes the cost out of the asset account and the depreciation out of the provision, puts the
+		/// proceeds in the contra account, a loss or gain up to the cost in the loss or gain on sale
+		/// account and any proceeds above the cost in the capital profit account. Then marks them
+		/// posted.
+		/// </summary>
+		public void PostTransactionsToGeneralLedger(ProgressDelegate progress)
+		{
+			FixedAssetManagerDR manager = this.GetFixedAssetManagerDR();
+			ClientApplicationManager.Instance.CheckUserContainsSecurityRole(manager.MaintenanceSecurityRole);
+			DataTable transactions = this.GetDataTableFromSql(
+				"SELECT FixedAssetTransaction.*, FixedAsset.Code AS AssetCode, FixedAsset.Company, FixedAsset.Branch, FixedAsset.Department,"
+				+ " FixedAsset.PurchasePrice, FixedAsset.DepreciationProvision, FixedAsset.SalePrice"
+				+ " FROM FixedAssetTransaction JOIN FixedAsset ON FixedAsset.Oid = FixedAssetTransaction.FixedAsset"
+				+ " WHERE FixedAssetTransaction.PostedToGeneralLedger = 0 ORDER BY FixedAssetTransaction.TransactionDate, FixedAssetTransaction.Oid");
+			if (transactions.Rows.Count == 0)
+			{
+				if (progress != null)
+				{
+					progress("No fixed asset transactions to post");
+				}
+				return;
+			}
+			DatabaseManagerDR databaseManager = ClientApplicationManager.Instance.Factory.GetCommonService().GetDatabaseManagerDR();
+			DataSet journal = GeneralLedgerJournalDR.ConstructDataSet();
+			GeneralLedgerJournalDR journalDR = new GeneralLedgerJournalDR(journal);
+			DataTable lines = journal.Tables["GeneralLedgerJournalLine"];
+			DateTime journalDate = DateTime.MinValue;
+			List<int> posted = new List<int>();
+			foreach (DataRow row in transactions.Rows)
+			{
+				FixedAssetTransactionDR transaction = new FixedAssetTransactionDR(row);
+				string code = Convert.ToString(row["AssetCode"]);
+				int company = row["Company"] == DBNull.Value ? databaseManager.DefaultCompany : Convert.ToInt32(row["Company"]);
+				int branch = row["Branch"] == DBNull.Value ? 0 : Convert.ToInt32(row["Branch"]);
+				int department = row["Department"] == DBNull.Value ? databaseManager.DefaultDepartment : Convert.ToInt32(row["Department"]);
+				decimal amount = transaction.Amount;
+				switch (transaction.TransactionType)
+				{
+					case enumFixedAssetTransactionType.Purchase:
+						AddLine(lines, Account(manager.BalanceSheetGeneralLedgerAccount, "balance sheet"), company, branch, department, databaseManager.DefaultCurrency, amount, code, transaction.Description);
+						AddLine(lines, Account(manager.ContraGeneralLedgerAccount, "contra"), company, branch, department, databaseManager.DefaultCurrency, -amount, code, transaction.Description);
+						break;
+					case enumFixedAssetTransactionType.Depreciation:
+						AddLine(lines, Account(manager.DepreciationExpenseGeneralLedgerAccount, "depreciation expense"), company, branch, department, databaseManager.DefaultCurrency, amount, code, transaction.Description);
+						AddLine(lines, Account(manager.DepreciationProvisionGeneralLedgerAccount, "depreciation provision"), company, branch, department, databaseManager.DefaultCurrency, -amount, code, transaction.Description);
+						break;
+					case enumFixedAssetTransactionType.Sale:
+						decimal cost = Convert.ToDecimal(row["PurchasePrice"] == DBNull.Value ? 0m : row["PurchasePrice"]);
+						decimal provision = cost - amount;
+						decimal proceeds = Convert.ToDecimal(row["SalePrice"] == DBNull.Value ? 0m : row["SalePrice"]);
+						decimal capitalProfit = proceeds > cost ? proceeds - cost : 0m;
+						AddLine(lines, Account(manager.BalanceSheetGeneralLedgerAccount, "balance sheet"), company, branch, department, databaseManager.DefaultCurrency, -cost, code, transaction.Description);
+						AddLine(lines, Account(manager.DepreciationProvisionGeneralLedgerAccount, "depreciation provision"), company, branch, department, databaseManager.DefaultCurrency, provision, code, transaction.Description);
+						AddLine(lines, Account(manager.ContraGeneralLedgerAccount, "contra"), company, branch, department, databaseManager.DefaultCurrency, proceeds, code, transaction.Description);
+						AddLine(lines, Account(manager.LossOrGainOnSaleGeneralLedgerAccount, "loss or gain on sale"), company, branch, department, databaseManager.DefaultCurrency, amount - proceeds + capitalProfit, code, transaction.Description);
+						if (capitalProfit != 0)
+						{
+							AddLine(lines, Account(manager.CapitalProfitOnSaleGeneralLedgerAccount, "capital profit on sale"), company, branch, department, databaseManager.DefaultCurrency, -capitalProfit, code, transaction.Description);
+						}
+						break;
+				}
+				if (transaction.TransactionDate > journalDate)
+				{
+					journalDate = transaction.TransactionDate;
+				}
+				posted.Add(transaction.Oid);
+				if (progress != null)
+				{
+					progress("Posting " + transaction.Description + " " + amount.ToString("0.00"));
+				}
+			}
+			journalDR.Code = "FIXEDASSET";
+			journalDR.Description = "Fixed asset transactions to " + journalDate.ToShortDateString();
+			journalDR.JournalDate = journalDate;
+			journalDR.EnterByStaff = ClientApplicationManager.Instance.StaffOid;
+			journalDR.EnteredDateTime = DateTime.Now;
+			ClientApplicationManager.Instance.Factory.GetGeneralLedgerService().SaveGeneralLedgerJournal(journal, false);
+			this.ExecuteSql("UPDATE FixedAssetTransaction SET PostedToGeneralLedger = 1, PostedDateTime = @p0 WHERE Oid IN ("
+				+ string.Join(",", posted.ConvertAll(x => x.ToString()).ToArray()) + ")", DateTime.Now);
+			if (progress != null)
+			{
+				progress(posted.Count + " fixed asset transactions posted to the general ledger");
+			}
+		}
+
+		private static int Account(int generalLedgerAccount, string name)
+		{
+			if (generalLedgerAccount <= 0)
+			{
+				throw new Exception("The fixed asset " + name + " general ledger account is not set on the Fixed Asset Manager");
+			}
+			return generalLedgerAccount;
+		}
+
+		private static void AddLine(DataTable lines, int account, int company, int branch, int department, int currency, decimal amount, string reference, string description)
+		{
+			GeneralLedgerJournalLineDR line = new GeneralLedgerJournalLineDR(lines.NewRow());
+			line.GeneralLedgerAccount = account;
+			line.Company = company;
+			line.Branch = branch;
+			line.Department = department;
+			line.Currency = currency;
+			line.Amount = amount;
+			line.CurrencyAmount = amount;
+			line.Reference = reference;
+			line.Description = description;
+			lines.Rows.Add(line.Row);
+		}
+
+		#endregion
 	}
 }

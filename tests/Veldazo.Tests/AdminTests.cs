@@ -254,5 +254,101 @@ namespace Veldazo.Tests
 			Assert.Equal("TaxDepartmentNo:  -> 12-345", log["Description"]);
 			audit.Close();
 		}
+
+		[Fact]
+		public void CompanyBrowseAddsWithItsAddressFindsEditsAndItsLookUpPicks()
+		{
+			CompanyBrowse browse = new CompanyBrowse();
+			browse.Show();
+			browse.HandleAdd();
+			CompanyEdit edit = Opened<CompanyEdit>();
+			Enter(edit, "Code", "SOUTH");
+			Enter(edit, "Description", "South Ltd");
+			DataTable contactPoints = Field<DataSet>(edit, "DataSet").Tables["ContactPoint"];
+			ContactPointDR address = new ContactPointDR(contactPoints.NewRow());
+			address.Type = enumContactPointType.Address;
+			address.Street = "9 Quay St";
+			address.Active = true;
+			contactPoints.Rows.Add(address.Row);
+			Assert.True(Accept(edit));
+			browse.upperCaseEdit_Keywords.Text = "SOUTH LTD";
+			browse.HandleSearch();
+			Highlight(browse, "Code", "SOUTH");
+			browse.HandleEdit();
+			edit = Opened<CompanyEdit>();
+			Field<Button>(edit, "button_SetActual").PerformClick();
+			Assert.Equal("9 Quay St", Field<Control>(edit, "generalTextEdit_ActualAddress").Text);
+			Enter(edit, "Description", "South Limited");
+			Assert.True(Accept(edit));
+			Assert.Equal("9 Quay St", Scalar("SELECT ContactPoint.Street FROM Company JOIN ContactPoint ON ContactPoint.Oid = Company.ActualAddressContactPoint AND ContactPoint.Company = Company.Oid WHERE Company.Code = 'SOUTH'"));
+			Assert.Equal("South Limited", Rows(browse).Rows[0]["Description"]);
+			browse.Close();
+			Assert.Equal(Scalar("SELECT Oid FROM Company WHERE Code = 'SOUTH'"), Pick(new CompanyLookUp(), "SOUTH").ToString());
+		}
+
+		[Fact]
+		public void CompanyConsolidateMovesTheBranchesAndDefaultsAndDeletesTheCompany()
+		{
+			int gone = Convert.ToInt32(Scalar("INSERT INTO Company (Code, Description, Active) VALUES ('OLDCO', 'Old company', 1); SELECT CAST(SCOPE_IDENTITY() AS int)"));
+			Scalar("INSERT INTO Branch (Code, Description, Company, Active) VALUES ('OLDBR', 'Old branch', @p0, 1); SELECT 1", gone);
+			CompanyConsolidateForm form = new CompanyConsolidateForm();
+			form.Show();
+			Field<LookUp>(form, "companyLookUp_Delete").IntValue = gone;
+			Field<LookUp>(form, "companyLookUp_Consolidate").IntValue = 1;
+			Assert.False(Accept(form));
+			Assert.Equal("", Scalar("SELECT Code FROM Company WHERE Oid = @p0", gone));
+			Assert.Equal("1", Scalar("SELECT Company FROM Branch WHERE Code = 'OLDBR'"));
+			form.Close();
+		}
+
+		[Fact]
+		public void ResetTradingTermDatesClearsTheSignedDates()
+		{
+			Scalar("UPDATE Entity SET DateTradingAgreementSigned = @p0; SELECT 1", DateTime.Today);
+			ResetTradingTermDatesForm form = new ResetTradingTermDatesForm();
+			form.Show();
+			Field<CheckBox>(form, "switchEdit_Entity").Checked = true;
+			Assert.False(Accept(form));
+			Assert.Equal("Done", form.StatusStripText);
+			Assert.Equal("0", Scalar("SELECT COUNT(*) FROM Entity WHERE DateTradingAgreementSigned IS NOT NULL"));
+			form.Close();
+		}
+
+		[Fact]
+		public void ThreePartDiscountGroupCodesBecomeTwoPartCodes()
+		{
+			Scalar("INSERT INTO DiscountGroup (Code, Description, Active) VALUES ('RB-PIPE-15', 'Pipe 15', 1); SELECT 1");
+			ConsolidateRALBEDORForm form = new ConsolidateRALBEDORForm();
+			form.Show();
+			Assert.False(Accept(form));
+			Assert.Equal("Pipe 15", Scalar("SELECT Description FROM DiscountGroup WHERE Code = 'RB-PIPE'"));
+			form.Close();
+		}
+
+		[Fact]
+		public void EndOfDayBacksUpSendsTheDueReportsAndRecordsItsRun()
+		{
+			string folder = Path.Combine(Path.GetTempPath(), "veldazo-eod-" + Guid.NewGuid().ToString("N"));
+			Scalar("UPDATE DatabaseManager SET BackUpPathAndFilename = @p0, ErrorLogPathAndFilename = @p1, EndOfDayStartDateTime = NULL; SELECT 1",
+				Path.Combine(folder, "backup.xml"), Path.Combine(folder, "errors.log"));
+			Directory.CreateDirectory(folder);
+			int contactPoint = Convert.ToInt32(Scalar("INSERT INTO ContactPoint (Type, Description, DeliveryAddress, Active) VALUES (@p0, 'Manager', 'manager@veldazo.example', 1); SELECT CAST(SCOPE_IDENTITY() AS int)", (int)enumContactPointType.Email));
+			int reportList = Convert.ToInt32(Scalar("INSERT INTO ReportList (Description, ReportName, Frequency, NextDate) VALUES ('Daily staff', @p0, @p1, @p2); SELECT CAST(SCOPE_IDENTITY() AS int)",
+				(int)enumReportName.StaffReport, (int)enumFrequency.Weekly, DateTime.Today));
+			Scalar("INSERT INTO ReportListRecipient (ReportList, ContactPoint) VALUES (@p0, @p1); SELECT 1", reportList, contactPoint);
+			string mail = System.Configuration.ConfigurationManager.AppSettings["EmailPickupFolder"];
+			int mailBefore = Directory.Exists(mail) ? Directory.GetFiles(mail).Length : 0;
+			EndOfDayForm form = new EndOfDayForm();
+			form.Show();
+			Assert.False(Accept(form));
+			Assert.True(File.Exists(Path.Combine(folder, "backup.xml")));
+			Assert.NotEqual("", Scalar("SELECT EndOfDayStopDateTime FROM DatabaseManager"));
+			Assert.Equal(DateTime.Today.AddDays(7), Convert.ToDateTime(Scalar("SELECT NextDate FROM ReportList WHERE Oid = @p0", reportList)));
+			Assert.Contains(Directory.GetFiles(mail).Skip(0), f => File.ReadAllText(f).Contains("manager@veldazo.example") && File.ReadAllText(f).Contains("Daily staff"));
+			Assert.True(Directory.GetFiles(mail).Length > mailBefore);
+			form.FormCloseRequestBy = BaseForm.enumFormCloseRequestedBy.ProgramMustClose;
+			form.Close();
+			Directory.Delete(folder, true);
+		}
 	}
 }

@@ -117,5 +117,72 @@ namespace Veldazo.Tests
 			Assert.Throws<Exception>(() => manager.CheckTransactionDateIsValid(manager.MonthEndDate.AddMonths(-1)));
 			Assert.Throws<Exception>(() => manager.CheckTransactionDateIsValid(manager.MonthEndDate.AddDays(1)));
 		}
+
+		/// <summary>
+		/// The settings row's ledger accounts, set as the manager screen would.
+		/// </summary>
+		private static void SetLedgerAccounts()
+		{
+			DataSet dataSet = Service.GetFixedAssetManagerDataSet();
+			FixedAssetManagerDR manager = new FixedAssetManagerDR(dataSet);
+			Func<string, int> account = code => Convert.ToInt32(Scalar("SELECT Oid FROM GeneralLedgerAccount WHERE Code = @p0", code));
+			manager.BalanceSheetGeneralLedgerAccount = account("1000");
+			manager.DepreciationProvisionGeneralLedgerAccount = account("2100");
+			manager.ContraGeneralLedgerAccount = account("3000");
+			manager.DepreciationExpenseGeneralLedgerAccount = account("6000");
+			manager.LossOrGainOnSaleGeneralLedgerAccount = account("4000");
+			manager.CapitalProfitOnSaleGeneralLedgerAccount = account("3000");
+			Service.SetFixedAssetManagerDataSet(dataSet);
+		}
+
+		private static int AddAsset(string code, int type, decimal price, DateTime purchased)
+		{
+			DataSet dataSet = FixedAssetDR.ConstructDataSet();
+			FixedAssetDR asset = new FixedAssetDR(dataSet);
+			asset.Code = code;
+			asset.Description = code + " asset";
+			asset.FixedAssetType = type;
+			asset.Branch = 1;
+			asset.FixedAssetStatus = enumFixedAssetStatus.Active;
+			asset.PurchaseDate = purchased;
+			asset.PurchasePrice = price;
+			Service.SetFixedAssetDataSet(dataSet);
+			return asset.Oid;
+		}
+
+		[Fact]
+		public void PostingPutsEachTransactionInTheLedgerOnce()
+		{
+			SetLedgerAccounts();
+			int type = AddType("TOOLS", enumDepreciationMethod.StraightLine, 24m);
+			int asset = AddAsset("T1", type, 600m, Service.GetFixedAssetManagerDR().MonthEndDate);
+			FixedAssetPostTransactionForm form = new FixedAssetPostTransactionForm();
+			form.Show();
+			Assert.False(Accept(form));
+			Assert.Equal("600.0000", Scalar("SELECT SUM(L.Amount) FROM GeneralLedgerJournalLine L JOIN GeneralLedgerAccount A ON A.Oid = L.GeneralLedgerAccount WHERE A.Code = '1000' AND L.Reference = 'T1'"));
+			Assert.Equal("0.0000", Scalar("SELECT SUM(Amount) FROM GeneralLedgerJournalLine WHERE Reference = 'T1'"));
+			Assert.Equal("0", Scalar("SELECT COUNT(*) FROM FixedAssetTransaction WHERE FixedAsset = @p0 AND PostedToGeneralLedger = 0", asset));
+			Assert.False(Accept(form));
+			Assert.Equal("2", Scalar("SELECT COUNT(*) FROM GeneralLedgerJournalLine WHERE Reference = 'T1'"));
+			form.Close();
+		}
+
+		[Fact]
+		public void CloseMonthDepreciatesPostsAndMovesTheMonthOn()
+		{
+			SetLedgerAccounts();
+			DateTime monthEnd = Service.GetFixedAssetManagerDR().MonthEndDate;
+			int type = AddType("FURN", enumDepreciationMethod.StraightLine, 12m);
+			int asset = AddAsset("F1", type, 1200m, monthEnd.AddDays(-5));
+			FixedAssetCloseMonthForm form = new FixedAssetCloseMonthForm();
+			form.Show();
+			Assert.False(Accept(form));
+			Assert.Equal("12.0000", Scalar("SELECT DepreciationProvision FROM FixedAsset WHERE Oid = @p0", asset));
+			Assert.Equal("12.0000", Scalar("SELECT SUM(L.Amount) FROM GeneralLedgerJournalLine L JOIN GeneralLedgerAccount A ON A.Oid = L.GeneralLedgerAccount WHERE A.Code = '6000' AND L.Reference = 'F1'"));
+			Assert.Equal(new DateTime(monthEnd.Year, monthEnd.Month, 1).AddMonths(2).AddDays(-1), Service.GetFixedAssetManagerDR().MonthEndDate);
+			Assert.False(Accept(form));
+			Assert.Equal("12.0000", Scalar("SELECT DepreciationProvision FROM FixedAsset WHERE Oid = @p0", asset));
+			form.Close();
+		}
 	}
 }

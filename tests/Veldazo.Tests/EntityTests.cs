@@ -45,9 +45,19 @@ namespace Veldazo.Tests
 			binding.WriteValue();
 		}
 
-		private static T OpenForm<T>() where T : Form
+		/// <summary>
+		/// Presses the window's Accept: true when it saved and closed.
+		/// </summary>
+		private static bool Accept(BaseForm form)
 		{
-			return Application.OpenForms.OfType<T>().Last();
+			form.FormCloseRequestBy = BaseForm.enumFormCloseRequestedBy.Accept;
+			form.Close();
+			return form.IsDisposed;
+		}
+
+		private static BaseForm OpenForm(string typeName)
+		{
+			return (BaseForm)Application.OpenForms.Cast<Form>().Last(f => f.GetType().Name == typeName);
 		}
 
 		private static DataTable Rows(Control owner)
@@ -75,15 +85,15 @@ namespace Veldazo.Tests
 			BaseBrowseForm browse = (BaseBrowseForm)Activator.CreateInstance(program.GetType("Veldazo." + table + "Browse"));
 			browse.Show();
 			browse.HandleAdd();
-			BaseEditForm edit = (BaseEditForm)Application.OpenForms.Cast<Form>().Last(f => f.GetType().Name == table + "Edit");
-			string code = ("T" + table).ToUpperInvariant().Substring(0, 10);
+			BaseForm edit = OpenForm(table + "Edit");
+			string code = ("T" + table).ToUpperInvariant();
+			code = code.Substring(0, Math.Min(10, code.Length));
 			Enter(edit, "Code", code);
 			Enter(edit, "Description", "");
-			Assert.False(edit.HandleAccept());
+			Assert.False(Accept(edit));
 			Assert.Contains("Description must be entered", edit.StatusStripText);
 			Enter(edit, "Description", "Test " + table);
-			Assert.True(edit.HandleAccept());
-			edit.Close();
+			Assert.True(Accept(edit));
 
 			((TextBox)Field(browse, "upperCaseEdit_Code")).Text = code;
 			browse.HandleSearch();
@@ -91,10 +101,9 @@ namespace Veldazo.Tests
 			Assert.Equal("Test " + table, found["Description"]);
 
 			browse.HandleEdit();
-			edit = (BaseEditForm)Application.OpenForms.Cast<Form>().Last(f => f.GetType().Name == table + "Edit");
+			edit = OpenForm(table + "Edit");
 			Enter(edit, "Description", "Changed " + table);
-			Assert.True(edit.HandleAccept());
-			edit.Close();
+			Assert.True(Accept(edit));
 			Assert.Equal("Changed " + table, Rows(browse).Rows[0]["Description"]);
 			Assert.Equal("Changed " + table, Common.GetStringFromSql("SELECT Description FROM [" + table + "] WHERE Code = @p0", code));
 			browse.Close();

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Reflection;
 
 namespace Veldazo
 {
@@ -87,8 +88,26 @@ namespace Veldazo
 			AddNonDBColumnsToTable(this.row.Table);
 			this.SetValue("Address", this.Address);
 			this.SetValue(enumContactPointDR.SingleLineAddress.ToString(), this.SingleLineAddress);
-			this.SetValue(enumContactPointDR.TypeDescription.ToString(), this.Type.ToString());
-			this.SetValue("TypeString", this.Type.ToString());
+			this.SetValue(enumContactPointDR.TypeDescription.ToString(), this.TypeName);
+			this.SetValue("TypeString", this.TypeName);
+		}
+
+		/// <summary>
+		/// The first name of the type (its other names stand for the same value).
+		/// </summary>
+		public string TypeName
+		{
+			get
+			{
+				foreach (FieldInfo name in typeof(enumContactPointType).GetFields(BindingFlags.Public | BindingFlags.Static))
+				{
+					if (this.Type.Equals(name.GetValue(null)))
+					{
+						return name.Name;
+					}
+				}
+				return this.Type.ToString();
+			}
 		}
 
 		public static void AddNonDBColumnsToTable(DataTable table)

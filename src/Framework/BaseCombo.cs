@@ -147,6 +147,11 @@ namespace Veldazo
 			{
 				e.Value = Enum.ToObject(this.enumType, e.Value);
 			}
+			else if (this.enumType != null && e.Value == DBNull.Value && this.enumItems.Count > 0)
+			{
+				// a record that holds no value yet shows the list's first value
+				e.Value = this.enumItems[0].Value;
+			}
 		}
 
 		private void Binding_Parse(object sender, ConvertEventArgs e)

@@ -8,8 +8,23 @@ using Xunit;
 namespace Veldazo.Tests
 {
 	[Collection("Database")]
-	public class EntityTests
+	public class EntityTests : IDisposable
 	{
+		/// <summary>
+		/// Closes the windows a test left open without their unsaved-changes questions.
+		/// </summary>
+		public void Dispose()
+		{
+			foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
+			{
+				if (form is BaseForm)
+				{
+					((BaseForm)form).FormCloseRequestBy = BaseForm.enumFormCloseRequestedBy.ProgramMustClose;
+				}
+				form.Close();
+			}
+		}
+
 		private static CommonService Common { get { return ClientApplicationManager.Instance.Factory.GetCommonService(); } }
 
 		private static object Field(object owner, string name)
@@ -64,6 +79,96 @@ namespace Veldazo.Tests
 		{
 			DataGridView grid = FirstField<DataGridView>(owner);
 			return grid.DataSource as DataTable ?? (DataTable)((BindingSource)grid.DataSource).DataSource;
+		}
+
+
+		private static object Invoke(object owner, string method, params object[] arguments)
+		{
+			return owner.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).First(m => m.Name == method && m.GetParameters().Length == arguments.Length).Invoke(owner, arguments);
+		}
+
+		private static int Insert(string table, string columns, params object[] values)
+		{
+			string parameters = string.Join(", ", Enumerable.Range(0, values.Length).Select(i => "@p" + i));
+			return Convert.ToInt32(Common.GetDataTableFromSql("INSERT INTO [" + table + "] (" + columns + ") VALUES (" + parameters + "); SELECT CAST(SCOPE_IDENTITY() AS int)", values).Rows[0][0]);
+		}
+
+		[Fact]
+		public void MatrixEditAddsLinesThatAreSavedWithTheMatrix()
+		{
+			int matrix = Insert("Matrix", "Code, Description, Active", "MLINES", "Lines", true);
+			MatrixEdit edit = new MatrixEdit();
+			edit.DataSet = Common.GetMatrixDataSet(true, matrix);
+			edit.Show();
+			Invoke(edit, "HandleAddMatrixLine");
+			BaseForm line = OpenForm("MatrixLineEdit");
+			Enter(line, "BandMinimumAmount", 0m);
+			Enter(line, "BandMaximumAmount", 1000m);
+			Enter(line, "Rate", 2.5m);
+			Assert.True(Accept(line));
+			Assert.True(Accept(edit));
+			DataTable lines = Common.GetMatrixDataSet(false, matrix).Tables["MatrixLine"];
+			Assert.Equal(2.5m, new MatrixLineDR(lines.Rows.Cast<DataRow>().Single()).Rate);
+			Common.DeleteMatrix(matrix);
+			Assert.Equal("0", Common.GetStringFromSql("SELECT COUNT(*) FROM MatrixLine WHERE Matrix = @p0", matrix));
+		}
+
+		[Fact]
+		public void CurrencyRatesGiveLocalAmountsAndAUsedCurrencyIsNotDeleted()
+		{
+			int currency = Insert("Currency", "Code, Description, Active", "AUDX", "Australian", true);
+			CurrencyEdit edit = new CurrencyEdit();
+			edit.DataSet = Common.GetCurrencyDataSet(currency);
+			edit.Show();
+			DataTable rates = edit.DataSet.Tables["CurrencyExchangeRate"];
+			rates.Rows.Add(rates.NewRow());
+			new CurrencyExchangeRateDR(rates.Rows[0]) { Date = DateTime.Today.AddDays(-1), Rate = 0.8m };
+			Assert.True(Accept(edit));
+			Assert.Equal(0.8m, Common.GetCurrencyExchangeRate(currency, DateTime.Today));
+			Assert.Equal(125m, Common.GetLocalCurrencyAmount(currency, 100m));
+			Assert.Null(Common.GetLocalCurrencyAmount(currency + 1000, 100m));
+			Assert.Throws<Exception>(() => Common.GetCurrencyExchangeRate(currency, DateTime.Today.AddDays(-5)));
+
+			Insert("BankAccount", "Currency, AccountName", currency, "Uses AUDX");
+			Exception refused = Assert.Throws<Exception>(() => Common.DeleteCurrency(currency));
+			Assert.Contains("BankAccount.Currency", refused.Message);
+			Assert.Throws<Exception>(() => Common.DeleteCurrency(Common.GetDatabaseManagerDR().DefaultCurrency));
+		}
+
+		[Fact]
+		public void PersonEditSavesThePersonWithAContactPointEnteredInContactPointEdit()
+		{
+			DataSet dataSet = Common.GetPersonDataSet(0, true);
+			dataSet.Tables["Person"].Rows.Add(dataSet.Tables["Person"].NewRow());
+			new PersonDR(dataSet).Active = true;
+			PersonEdit edit = new PersonEdit();
+			edit.DataSet = dataSet;
+			edit.Show();
+			Enter(edit, "GivenName", "Ana");
+			Enter(edit, "FamilyName", "Kowhai");
+			Enter(edit, "Gender", enumGender.Female);
+			Invoke(edit, "HandleAddEventContactPoint", null, null);
+			BaseForm point = OpenForm("ContactPointEdit");
+			Enter(point, "Type", enumContactPointType.Email);
+			Enter(point, "Description", "Home email");
+			Enter(point, "DeliveryAddress", "ana@kowhai.example");
+			Assert.True(Accept(point));
+			Assert.True(Accept(edit));
+
+			DataTable person = Common.GetDataTableFromSql("SELECT * FROM Person WHERE FamilyName = 'Kowhai'");
+			PersonDR personDR = new PersonDR(person.Rows[0]);
+			Assert.Equal(enumGender.Female, personDR.Gender);
+			DataSet saved = Common.GetPersonDataSet(personDR.Oid, true);
+			Assert.Equal("ana@kowhai.example", new ContactPointDR(saved.Tables["ContactPoint"].Rows[0]).DeliveryAddress);
+			Assert.Equal("Email", saved.Tables["ContactPoint"].Rows[0]["TypeDescription"]);
+
+			PersonLookup lookUp = new PersonLookup();
+			Form host = new Form();
+			host.Controls.Add(lookUp);
+			host.Show();
+			((TextBox)Field(lookUp, "textEditCode")).Text = "ana kowh";
+			lookUp.HandleLeaveWhenTextChanged();
+			Assert.Equal(personDR.Oid, lookUp.IntValue);
 		}
 
 		[Theory]

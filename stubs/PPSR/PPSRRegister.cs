@@ -51,7 +51,7 @@ namespace PPSRRegister
 			if (!File.Exists(this.dataFile))
 			{
 				Directory.CreateDirectory(Path.GetDirectoryName(this.dataFile));
-				string start = Path.Combine(Path.GetDirectoryName(typeof(PPSRRegisterClient).Assembly.Location), "register.tsv");
+				string start = Path.Combine(Path.GetDirectoryName(new Uri(typeof(PPSRRegisterClient).Assembly.CodeBase).LocalPath), "register.tsv");
 				File.Copy(start, this.dataFile);
 			}
 		}

@@ -93,6 +93,117 @@ namespace Veldazo.Tests
 			return Convert.ToInt32(Common.GetDataTableFromSql("INSERT INTO [" + table + "] (" + columns + ") VALUES (" + parameters + "); SELECT CAST(SCOPE_IDENTITY() AS int)", values).Rows[0][0]);
 		}
 
+
+		private static int NewEntity(string code, string email)
+		{
+			int entity = Insert("Entity", "Code, Description, Type, Active, Branch, CompanyOrganisationName, CompanyOrganisationNo, DateTradingAgreementSigned",
+				code, "Entity " + code, (int)enumEntityType.Organisation, true, 1, code + " LIMITED", code + "-NO", DateTime.Today);
+			int emailPoint = Insert("ContactPoint", "Type, Description, DeliveryAddress, Active, Entity", (int)enumContactPointType.Email, "Email", email, true, entity);
+			Insert("ContactPoint", "Type, Description, DeliveryAddress, Active, Entity", (int)enumContactPointType.Phone, "Work Phone", "09 555 " + code, true, entity);
+			Common.GetDataTableFromSql("UPDATE Entity SET EmailContactPoint = @p0, WorkPhoneContactPoint = @p0 + 1 WHERE Oid = @p1; SELECT 1", emailPoint, entity);
+			return entity;
+		}
+
+		private static string Folder(string setting)
+		{
+			string folder = System.IO.Path.GetFullPath(System.Configuration.ConfigurationManager.AppSettings[setting]);
+			System.IO.Directory.CreateDirectory(folder);
+			return folder;
+		}
+
+		[Fact]
+		public void LetterMasterMakesALetterCommunicationThatIsEmailedWithTheLetter()
+		{
+			int entity = NewEntity("LETTER1", "accounts@letter1.example");
+			string template = System.IO.Path.Combine(Folder("DocumentFolder"), "points-letter.txt");
+			System.IO.File.WriteAllText(template, "Dear [[Description]], you have [[Points]] points. [[Date]]");
+			int letterType = Convert.ToInt32(Common.GetStringFromSql("SELECT Oid FROM CommunicationType WHERE Code = 'LETTER'"));
+			int letterMaster = Insert("LetterMaster", "Code, Description, Active, CommunicationType", "POINTS", "Points letter", true, letterType);
+			Insert("LetterMasterDoc", "LetterMaster, Company, PathAndFilename", letterMaster, 1, "points-letter.txt");
+
+			int oid = Common.CreateCommunicationFromLetterMaster(letterMaster, new System.Collections.Generic.Dictionary<string, string> { { "Points", "120" } },
+				0, entity, 0, 0, 0, "accounts@letter1.example", enumCommunicationTransportMethod.Email);
+			DataSet communication = Common.GetCommunicationDataSet(false, oid);
+			Assert.Equal(letterType, new CommunicationDR(communication).CommunicationType);
+			string letter = new CommunicationAttachmentDR(communication.Tables["CommunicationAttachment"]).PathAndFilename;
+			Assert.StartsWith("Dear Entity LETTER1, you have 120 points.", System.IO.File.ReadAllText(letter));
+			Assert.Contains(oid, Common.GetEntityDataSet(false, entity, false, false, true, false, false, false, false, false).Tables["Communication"].Rows.Cast<DataRow>().Select(r => (int)r["Oid"]));
+
+			int mailsBefore = System.IO.Directory.GetFiles(Folder("EmailPickupFolder")).Length;
+			Common.EmailCommunication(oid, null, null);
+			string mail = System.IO.File.ReadAllText(System.IO.Directory.GetFiles(Folder("EmailPickupFolder")).OrderBy(f => System.IO.File.GetLastWriteTime(f)).Last());
+			Assert.Equal(mailsBefore + 1, System.IO.Directory.GetFiles(Folder("EmailPickupFolder")).Length);
+			Assert.Contains("To: accounts@letter1.example", mail);
+			Assert.Contains("POINTS-LETTER1", mail);
+			Assert.NotEqual(DateTime.MinValue, new CommunicationDR(Common.GetCommunicationDataSet(false, oid)).TransportDateTime);
+
+			Assert.Throws<Exception>(() => Common.CreateCommunicationFromLetterMaster(letterMaster, null, 0, 0, 0, 0, 0, null, enumCommunicationTransportMethod.DoNotSend));
+		}
+
+		[Fact]
+		public void DocumentImportFilesAnIncomingEmailWithTheEntityOfItsSender()
+		{
+			int entity = NewEntity("INBOX1", "orders@inbox1.example");
+			string inbox = System.IO.Path.Combine(Folder("DocumentFolder"), "Inbox");
+			System.IO.Directory.CreateDirectory(inbox);
+			System.IO.File.WriteAllText(System.IO.Path.Combine(inbox, "order.eml"),
+				"From: Orders <orders@inbox1.example>\r\nTo: office@veldazo.example\r\nSubject: Order 55\r\n\r\nPlease send 5 boxes.\r\n");
+			Common.RetrieveDocumentImportEmails(delegate { });
+			DataRow row = Common.GetDataTableFromSql("SELECT Oid FROM Communication WHERE Description = 'Order 55'").Rows.Cast<DataRow>().Single();
+			DataSet communication = Common.GetCommunicationDataSet(false, (int)row["Oid"]);
+			Assert.Equal(entity, new CommunicationDR(communication).Entity);
+			Assert.Contains("Please send 5 boxes.", new CommunicationDR(communication).BodyNotes);
+			IncomingEmailDR incoming = new IncomingEmailDR(communication.Tables["IncomingEmail"].Rows[0]);
+			Assert.Equal("orders@inbox1.example", incoming.GetBestReplyAddress(communication));
+			Assert.True(System.IO.File.Exists(System.IO.Path.Combine(inbox, "Done", "order.eml")));
+		}
+
+		[Fact]
+		public void PPSRFinanceStatementIsMadeOncePostedToTheRegisterAndADuplicateIsRefused()
+		{
+			System.IO.File.Delete(System.Configuration.ConfigurationManager.AppSettings["PPSRRegisterFile"]);
+			PPSRService ppsr = ClientApplicationManager.Instance.Factory.GetPPSRService();
+			int entity = NewEntity("PPSR1", "a@ppsr1.example");
+			int statement = ppsr.MakeNewPPSRFinanceStatementForManagerWording(entity);
+			Assert.Throws<Exception>(() => ppsr.MakeNewPPSRFinanceStatementForManagerWording(entity));
+			ppsr.PostPPSRFinanceStatement(statement);
+			DataRow debtor = Common.GetEntityDataSet(false, entity, false, false, false, false, false, false, true, false).Tables["PPSRDebtor"].Rows.Cast<DataRow>().Single();
+			Assert.StartsWith("FS", (string)debtor["FinanceStatementId"]);
+			Assert.Equal(6, ((string)debtor["FinanceStatementPin"]).Length);
+			Assert.Equal(DateTime.Today.AddYears(ppsr.GetPPSRManagerDR().TermYears), (DateTime)debtor["ExpiryDate"]);
+			Assert.Throws<Exception>(() => ppsr.PostPPSRFinanceStatement(statement));
+
+			int again = Insert("Entity", "Code, Description, Active, CompanyOrganisationNo", "PPSR2", "Same company", true, "PPSR1-NO");
+			int second = ppsr.MakeNewPPSRFinanceStatementForManagerWording(again);
+			ppsr.PostPPSRFinanceStatement(second);
+			PPSRFinanceStatementDR refused = new PPSRFinanceStatementDR(Common.GetDataTableFromSql("SELECT * FROM PPSRFinanceStatement WHERE Oid = @p0", second).Rows[0]);
+			Assert.Equal("", refused.FinanceStatementId);
+			Assert.Contains((string)debtor["FinanceStatementId"], refused.PPSRErrorMessage);
+		}
+
+		[Fact]
+		public void EntityReportsListTheEntitiesOfTheFiltersChosen()
+		{
+			int inGroup = NewEntity("REPORT1", "r1@report.example");
+			int outside = NewEntity("REPORT2", "r2@report.example");
+			int group = Insert("EntityGroup", "Code, Description, Active", "REPGRP", "Report group", true);
+			Insert("EntityGroupEntityGroups_EntityEntities", "EntityGroups, Entities", group, inGroup);
+			int organisation = Insert("Organisation", "Code, Description, Active", "REPORG", "Report organisation", true);
+			Common.GetDataTableFromSql("UPDATE Entity SET Organisation = @p0 WHERE Oid = @p1; SELECT 1", organisation, outside);
+
+			Report.EntityPhoneListReport phoneList = new Report.EntityPhoneListReport();
+			phoneList.Init(group, 0, 0, 0, true, false, false, false);
+			DataRow row = ((DataTable)phoneList.DataSource).Rows.Cast<DataRow>().Single();
+			Assert.Equal("REPORT1", row["Code"]);
+			Assert.Equal("r1@report.example", row["Email"]);
+
+			Report.EntityOrganisationReport organisations = new Report.EntityOrganisationReport();
+			organisations.Init(0, group, 0, organisation, 0, 0, true, false, false, false);
+			Assert.Equal("REPORT2", ((DataTable)organisations.DataSource).Rows.Cast<DataRow>().Single()["Code"]);
+			organisations.Init(0, 0, 0, organisation, 0, 0, false, true, false, false);
+			Assert.Empty(((DataTable)organisations.DataSource).Rows);
+		}
+
 		[Fact]
 		public void MatrixEditAddsLinesThatAreSavedWithTheMatrix()
 		{

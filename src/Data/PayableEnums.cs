@@ -82,5 +82,4 @@ namespace Veldazo
 		Current = 0,
 		Normal = 100
 	}
-
 }

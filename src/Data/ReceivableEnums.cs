@@ -43,7 +43,7 @@ namespace Veldazo
 		Month = Monthly,
 		Yearly = Annually,
 		DEFAULT = Monthly,
-		P_INDIVIDUAL = 8
+		P_INDIVIDUAL = Monthly
 	}
 
 	public enum enumReceivableAccountExportFileFormat
@@ -168,5 +168,11 @@ namespace Veldazo
 		IncludeAll = -1,
 		KeyProduct = 0,
 		NotKeyProduct = 1
+	}
+
+	public enum enumReceivableAccountStockFileFormat
+	{
+		Standard = 0,
+		FressnapfStyle = 1
 	}
 }

@@ -204,6 +204,37 @@ namespace Veldazo.Tests
 			Assert.Empty(((DataTable)organisations.DataSource).Rows);
 		}
 
+
+		[Fact]
+		public void CollateralTypeEditSavesATypeAndPPSRVehicleSearchEditHandsBackItsSearch()
+		{
+			DataSet dataSet = new DataSet();
+			DataTable table = dataSet.Tables.Add("CollateralType");
+			VeldazoDR.AddColumnsToTable(table, CollateralTypeDR.DBColumnDefinitions);
+			table.Rows.Add(table.NewRow());
+			new CollateralTypeDR(table.Rows[0]) { Active = true };
+			CollateralTypeEdit edit = new CollateralTypeEdit();
+			edit.DataSet = dataSet;
+			edit.Show();
+			Enter(edit, "Code", "CAR");
+			Enter(edit, "Register", enumCollateralRegister.LAND_TRANSPORT);
+			Assert.False(Accept(edit));
+			Enter(edit, "Description", "Motor car");
+			Assert.True(Accept(edit));
+			CollateralTypeDR saved = new CollateralTypeDR(Common.GetDataTableFromSql("SELECT * FROM CollateralType WHERE Code = 'CAR'").Rows[0]);
+			Assert.Equal(enumCollateralRegister.LAND_TRANSPORT, saved.Register);
+
+			DataSet search = CommunicationDR.ConstructDataSet(Common.GetCommunicationManagerDR(), null, null, null);
+			VeldazoDR.AddColumnsToTable(search.Tables.Add("PPSRVehicleSearch"), PPSRVehicleSearchDR.DBColumnDefinitions);
+			PPSRVehicleSearchEdit searchEdit = new PPSRVehicleSearchEdit();
+			searchEdit.DataSet = search;
+			object handedBack = null;
+			searchEdit.AcceptHandler = delegate (object result) { handedBack = result; };
+			searchEdit.Show();
+			Assert.True(Accept(searchEdit));
+			Assert.Same(search, handedBack);
+		}
+
 		[Fact]
 		public void MatrixEditAddsLinesThatAreSavedWithTheMatrix()
 		{

@@ -33,7 +33,8 @@ namespace Veldazo
 				"TradingChainBrowse" } },
 
 			{ "Accounts", new string[] {
-				"AccountBrowse", "AccountDirectCreditBankAccountChangeReportEdit", "AccountImportForm",
+				"AccountBrowse", "AccountDirectCreditBankAccountChangeReportEdit", "AccountImportForm IsReceivableAccount",
+				"AccountImportForm IsPayableAccount",
 				"AccountInterestProfileBrowse", "AccountMonthTrendSummaryReportEdit", "AccountPointRewardBrowse",
 				"AccountPointRewardSummaryStatementReportEdit", "AccountPointSecondaryStatementReportEdit",
 				"AccountPointsLevelAutoCreateForm IsReceivableAccount", "AccountPointsLevelAutoCreateForm IsPayableAccount",

@@ -129,10 +129,13 @@ namespace Veldazo.SqlServerStandIn
 				}
 				else
 				{
-					string two = s.Substring(i, Math.Min(2, s.Length - i));
+					// T-SQL also takes a comparison written with spaces inside it ("< =")
+					int j = i + 1;
+					while (j < s.Length && (s[j] == ' ' || s[j] == '\t')) j++;
+					string two = j < s.Length ? c.ToString() + s[j] : c.ToString();
 					text = two == "<=" || two == ">=" || two == "<>" || two == "!=" ? two : c.ToString();
 					kind = TokenKind.Op;
-					i += text.Length;
+					i = text.Length == 2 ? j + 1 : i + 1;
 				}
 				list.Add(new Token(kind, text) { Pos = start, End = i, LineStart = lineStart });
 				lineStart = false;

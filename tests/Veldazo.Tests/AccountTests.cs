@@ -239,5 +239,50 @@ namespace Veldazo.Tests
 			Assert.Empty(Preview(report).Rows);
 			report.Close();
 		}
+
+		[Fact]
+		public void DirectDebitsDueBecomeOneCashBookTransactionForTheGroupsBankAccount()
+		{
+			int invoiceType, receiptType;
+			int account = NewAccount("DDC1", out invoiceType, out receiptType);
+			int bank = Convert.ToInt32(Common.GetDataTableFromSql("SELECT Oid FROM CashBookBankAccount WHERE Code = 'MAIN'").Rows[0][0]);
+			Common.GetDataTableFromSql("UPDATE AccountTypeGroup SET DefaultCashBookBankAccount = @p0 WHERE Code = 'GDDC1'; UPDATE Account SET DirectDebitBankAccount = @p1, DirectDebitBankReference = 'DDC1' WHERE Oid = @p2; SELECT 1",
+				bank, NewBankAccount("DEBTOR", "12-3456-7890125-00"), account);
+			int debit = Insert("DirectDebit", "Account, TransactionDate, Amount, Description", account, DateTime.Today, 75m, "Monthly");
+
+			DirectDebitCreateCashBookTransactionForm form = Open<DirectDebitCreateCashBookTransactionForm>();
+			form.HandleAccept();
+			Assert.Equal("", form.StatusStripText);
+			DataRow posted = Common.GetDataTableFromSql("SELECT PostedDateTime, CashBookStatementTransaction FROM DirectDebit WHERE Oid = @p0", debit).Rows[0];
+			Assert.NotEqual(DBNull.Value, posted["PostedDateTime"]);
+			DataRow line = Common.GetDataTableFromSql("SELECT Amount, Account FROM CashBookStatementTransactionAnalysis WHERE CashBookStatementTransaction = @p0", posted["CashBookStatementTransaction"]).Rows[0];
+			Assert.Equal(75m, Convert.ToDecimal(line["Amount"]));
+			Assert.Equal(account, Convert.ToInt32(line["Account"]));
+			form.Close();
+		}
+
+		[Fact]
+		public void AccountImportCreatesTheSuppliersOfTheFileWithTheirBankAccounts()
+		{
+			int group = Insert("AccountTypeGroup", "Code, Description, Active", "GIMP", "Imported suppliers", true);
+			int type = Insert("AccountType", "Code, Description, Active, AccountTypeGroup", "TIMP", "Imported", true, group);
+			Common.GetDataTableFromSql("UPDATE AccountTypeGroup SET DefaultAccountType = @p0 WHERE Oid = @p1; UPDATE PayableManager SET AccountTypeGroup = @p1; UPDATE ReceivableManager SET AccountTypeGroup = @p1; SELECT 1", type, group);
+			int entity = Insert("Entity", "Code, Description, Active", "IMPENT", "Import Supplies Ltd", true);
+			string file = System.IO.Path.GetTempFileName() + ".csv";
+			System.IO.File.WriteAllText(file, "AccountCode,EntityCode,Active,ContractGroupCode,BankAccount\r\nIMP1,IMPENT,1,,12-3456-7890126-00\r\n");
+
+			AccountImportForm form = Open<AccountImportForm>(" IsPayableAccount");
+			Enter(form, "pathFilenameEdit1", file);
+			form.HandleAccept();
+			Assert.Equal("", form.StatusStripText);
+			DataRow account = Common.GetDataTableFromSql("SELECT Account.MainEntity, Account.AccountType, BankAccount.AccountNo FROM Account INNER JOIN PayableAccount ON PayableAccount.Oid = Account.Oid"
+				+ " INNER JOIN BankAccount ON BankAccount.Oid = Account.DirectCreditBankAccount WHERE Account.Code = 'IMP1'").Rows[0];
+			Assert.Equal(entity, Convert.ToInt32(account["MainEntity"]));
+			Assert.Equal(type, Convert.ToInt32(account["AccountType"]));
+			Assert.Equal("7890126", account["AccountNo"]);
+			form.HandleAccept();
+			Assert.Equal("Already posted.  You must exit before posting a second batch of transactions", form.StatusStripText);
+			form.Close();
+		}
 	}
 }

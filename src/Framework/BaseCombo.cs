@@ -131,6 +131,9 @@ namespace Veldazo
 			Binding binding = e.Element as Binding;
 			if (e.Action == CollectionChangeAction.Add && binding != null && binding.PropertyName == "SelectedValue")
 			{
+				// A choice made (or set by code) is written at once: Mono's EndEdit does not pull
+				// the bound controls' values as .NET's does.
+				binding.DataSourceUpdateMode = DataSourceUpdateMode.OnPropertyChanged;
 				binding.Format += new ConvertEventHandler(this.Binding_Format);
 				binding.Parse += new ConvertEventHandler(this.Binding_Parse);
 				if (binding.IsBinding)

@@ -1172,6 +1172,7 @@ CREATE TABLE [BinLocation] (
 	[Oid] int IDENTITY(1,1) PRIMARY KEY,
 	[Code] varchar(50) NULL,
 	[Description] varchar(255) NULL,
+	[StockTake] int NULL,
 	[Active] bit NOT NULL DEFAULT 1
 )
 GO

@@ -23,11 +23,17 @@ namespace Veldazo
 		public decimal Quantity { get { return this.GetDecimal("Quantity"); } set { this.SetValue("Quantity", value); } }
 		public int Branch { get { return this.GetInt("Branch"); } set { this.SetValue("Branch", value); } }
 		/// <summary>
-		/// A set holding one new, unsaved StockBillOfMaterial row (Oid 0) with every column of the table.
+		/// A set holding one new, unsaved StockBillOfMaterial row (Oid 0) with every column of the
+		/// table, and its (empty) table of lines.
 		/// </summary>
 		public static DataSet ConstructDataSet()
 		{
-			return RecordDataSet.Construct("StockBillOfMaterial", DBColumnDefinitions);
+			DataSet dataSet = RecordDataSet.Construct("StockBillOfMaterial", DBColumnDefinitions);
+			DataTable lines = dataSet.Tables.Add("StockBillOfMaterialLine");
+			AddColumnsToTable(lines, StockBillOfMaterialLineDR.DBColumnDefinitions);
+			AddColumnToTable(lines, "StockCode", typeof(string));
+			AddColumnToTable(lines, "StockFullDescription", typeof(string));
+			return dataSet;
 		}
 	}
 }

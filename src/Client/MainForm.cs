@@ -186,7 +186,9 @@ namespace Veldazo
 				}
 				Form form = (Form)Activator.CreateInstance(type);
 				form.MdiParent = this;
-				form.Show();
+				// A screen that loads its data in a Show of its own (one that hides Form.Show) is
+				// shown through it.
+				type.GetMethod("Show", Type.EmptyTypes).Invoke(form, null);
 				this.statusLabel.Text = "";
 				return form;
 			}

@@ -69,7 +69,7 @@ namespace Veldazo
 				"StockDuplicateCodesDisplayForm", "StockExpectedToOrderReportEdit", "StockExportForGarleRixFileForm",
 				"StockExportLowMarginStockForm", "StockFileDrivenStockAdjustmentForm", "StockGroupBrowse",
 				"StockGroupConsolidateForm", "StockInconsistenciesInOtherDatabaseReportEdit",
-				"StockKitComponentImportForm", "StockKitExportForm", "StockLastBoughtForm", "StockLastSoldForm",
+				"StockKitComponentImportForm", "StockKitExportForm",
 				"StockListBrowse", "StockListingReportEdit", "StockManagementReportEdit", "StockManagerEdit",
 				"StockMissingBinLocationReportEdit", "StockProposalBrowse", "StockQuickBinLocationChangeForm",
 				"StockReceivableCodeImportForm", "StockSupplierCodeImportForm", "StockTakeBrowse", "StockTransferBrowse",

@@ -59,6 +59,77 @@ namespace Veldazo.Tests
 			}
 		}
 
+		/// <summary>
+		/// Runs the action, pressing the button of that text on the message box it shows.
+		/// </summary>
+		private static void Answer(string button, Action action)
+		{
+			Timer timer = new Timer();
+			timer.Interval = 200;
+			timer.Tick += delegate
+			{
+				foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToArray())
+				{
+					foreach (System.Windows.Forms.Button choice in box.Controls.OfType<System.Windows.Forms.Button>())
+					{
+						if (choice.Text.Replace("&", "") == button)
+						{
+							timer.Stop();
+							choice.PerformClick();
+							return;
+						}
+					}
+				}
+			};
+			timer.Start();
+			action();
+			timer.Stop();
+		}
+
+		/// <summary>
+		/// Runs the action, doing the work on the dialog of that type it opens.
+		/// </summary>
+		private static void OnDialog<T>(Action<T> work, Action action) where T : Form
+		{
+			Timer timer = new Timer();
+			timer.Interval = 200;
+			timer.Tick += delegate
+			{
+				T dialog = Application.OpenForms.OfType<T>().LastOrDefault();
+				if (dialog != null && dialog.Visible)
+				{
+					timer.Stop();
+					work(dialog);
+				}
+			};
+			timer.Start();
+			action();
+			timer.Stop();
+		}
+
+		/// <summary>
+		/// Presses the form's Accept, as a user does: true when the form saved and closed.
+		/// </summary>
+		private static bool Accept(BaseForm form)
+		{
+			form.FormCloseRequestBy = BaseForm.enumFormCloseRequestedBy.Accept;
+			form.Close();
+			return form.IsDisposed;
+		}
+
+		/// <summary>
+		/// Picks a record in a look-up bound to a column, as choosing it in the look-up does.
+		/// </summary>
+		private static void Pick(object form, string lookUp, int oid)
+		{
+			LookUp control = Field<LookUp>(form, lookUp);
+			control.IntValue = oid;
+			foreach (Binding binding in control.DataBindings)
+			{
+				binding.WriteValue();
+			}
+		}
+
 		private static DataTable Grid(object form, string grid)
 		{
 			object source = Field<DataGridView>(form, grid).DataSource;
@@ -90,6 +161,19 @@ namespace Veldazo.Tests
 			dr.SellingPrice = 20m;
 			Stock.SetStockDataSet(dataSet);
 			return dr.Oid;
+		}
+
+		/// <summary>
+		/// A supplier: an account (with its entity, type and currency) that is a payable account.
+		/// </summary>
+		private static int NewSupplier(string code)
+		{
+			int entity = Insert("Entity", "Code, Description, Active", code, "Supplier " + code, true);
+			int type = Insert("AccountType", "Code, Description, Active", "T" + code, "Suppliers", true);
+			int currency = Insert("Currency", "Code, Description, Active", "C" + code.Substring(0, 2), "Dollar", true);
+			int account = Insert("Account", "Code, Description, Active, MainEntity, AccountType, Currency", code, "Supplier", true, entity, type, currency);
+			Common.GetDataTableFromSql("INSERT INTO PayableAccount (Oid) VALUES (@p0)", account);
+			return account;
 		}
 
 		private static int NewBranch(string code)
@@ -201,8 +285,7 @@ namespace Veldazo.Tests
 			Assert.False(edit.HandleAccept());
 			Assert.Contains("Code must be entered", edit.StatusStripText);
 			Type(edit, "upperCaseEdit_Code", "BINA9");
-			Assert.True(edit.HandleAccept());
-			edit.Close();
+			Assert.True(Accept(edit));
 			browse.upperCaseEdit_Code.Text = "BINA9";
 			browse.HandleSearch();
 			Assert.Equal("Aisle nine", Grid(browse, "dataGridViewBase1").Rows.Cast<DataRow>().Single()["Description"]);
@@ -245,6 +328,19 @@ namespace Veldazo.Tests
 			additions.HandleAccept();
 			Assert.Equal(new[] { "FAST-B", "TOOL-A" }, PreviewRows().Rows.Cast<DataRow>().Select(row => (string)row["Code"]).ToArray());
 			additions.Close();
+
+			Insert("DiscountGroup", "Code, Description, Active", "FAST-A", "Fasteners", true);
+			string file = Csv("x");
+			GarleRixDiscountGroupReportEdit groups = new GarleRixDiscountGroupReportEdit();
+			groups.Show();
+			Field<NationalSupplierLookUp>(groups, "nationalSupplierLookUp1").IntValue = 1;
+			Type(groups, "upperCaseEdit1", "FAST");
+			Field<SwitchEdit>(groups, "switchEdit_HasNOLocalDiscountGroup").Checked = true;
+			Type(groups, "pathFilenameEdit_ExportPathAndFileName", file);
+			groups.HandleAccept();
+			groups.Close();
+			Assert.Equal("FAST-B", PreviewRows().Rows.Cast<DataRow>().Single()["Code"]);
+			Assert.Contains("FAST-B", System.IO.File.ReadAllText(file));
 		}
 		[Fact]
 		public void KitComponentsAreImportedAndKitsExported()
@@ -273,8 +369,8 @@ namespace Veldazo.Tests
 		public void SupplierCodesAreImportedForTheItemsPreferredSupplier()
 		{
 			int stock = NewStock("SUPC1");
-			int supplier = Insert("Account", "Code, Description, Active", "SUPPL1", "Supplier", true);
-			Common.GetDataTableFromSql("INSERT INTO PayableAccount (Oid) VALUES (@p0); UPDATE Stock SET PreferredPayableAccount = @p0 WHERE Oid = @p1", supplier, stock);
+			int supplier = NewSupplier("SUPPL1");
+			Common.GetDataTableFromSql("UPDATE Stock SET PreferredPayableAccount = @p0 WHERE Oid = @p1", supplier, stock);
 			string file = System.IO.Path.GetTempFileName() + ".csv";
 			System.IO.File.WriteAllText(file, "StockCode,SupplierStockCode\r\nSUPC1,AB-123\r\nNOSUCH,X\r\n");
 			StockSupplierCodeImportForm form = new StockSupplierCodeImportForm();
@@ -312,6 +408,48 @@ namespace Veldazo.Tests
 			Assert.Equal(0m, Scalar("SELECT COUNT(*) FROM Stock WHERE Oid = @p0", gone));
 			Assert.Equal(placeholder, (int)Scalar("SELECT Stock FROM ReceivableInvoiceLine WHERE Oid = @p0", line));
 			Assert.Equal("Acme Item GONE1", Common.GetStringFromSql("SELECT Description FROM ReceivableInvoiceLine WHERE Oid = @p0", line));
+		}
+
+
+
+		/// <summary>
+		/// Runs the report screen (made ready by the action) and gives the rows it previewed.
+		/// </summary>
+		private static DataTable Report<T>(Action<T> filters) where T : BaseForm, new()
+		{
+			T screen = new T();
+			screen.Show();
+			filters(screen);
+			screen.HandleAccept();
+			screen.Close();
+			return PreviewRows();
+		}
+
+		/// <summary>
+		/// Writes a .csv file of the lines given and gives its name.
+		/// </summary>
+		private static string Csv(params string[] lines)
+		{
+			string file = System.IO.Path.GetTempFileName() + ".csv";
+			System.IO.File.WriteAllText(file, string.Join("\r\n", lines) + "\r\n");
+			return file;
+		}
+
+		[Fact]
+		public void TheEndOfDayRebuildsInvoicedQuantitiesAndOnHandFromTheDocuments()
+		{
+			int branch = NewBranch("EOD");
+			int stock = NewStock("EOD1");
+			Stock.RecordManualAdjustment("Opening", stock, branch, DateTime.Today, 0m, 10m, false, true);
+			int invoice = Insert("ReceivableInvoice", "Branch, InvoiceDate", branch, DateTime.Today);
+			Insert("ReceivableInvoiceLine", "ReceivableInvoice, Stock, Quantity", invoice, stock, 3m);
+			Common.GetDataTableFromSql("UPDATE StockBranch SET OnHand = 99 WHERE Stock = @p0", stock);
+			Stock.EndOfDayStockRebuildInvoicedAndDispatched(DateTime.Today);
+			Stock.EndOfDayStockRebuildOnHand();
+			Assert.Equal(7m, Stock.GetOnHandQuantityForABranch(stock, branch));
+			Assert.Equal(7m, Scalar("SELECT OnHand FROM Stock WHERE Oid = @p0", stock));
+			int month = (int)Scalar("SELECT StockBranchMonth.Oid FROM StockBranchMonth JOIN StockBranch ON StockBranch.Oid = StockBranchMonth.StockBranch WHERE StockBranch.Stock = @p0", stock);
+			Assert.Empty(Stock.CheckStockBranchMonthProofArrayIsValid(month, Stock.GetStockBranchMonthProofTable(month)));
 		}
 	}
 }

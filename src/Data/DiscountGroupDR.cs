@@ -11,11 +11,14 @@ namespace Veldazo
 		{
 		}
 
-		public DiscountGroupDR(DataTable table) : base(table.Rows[0])
+		public DiscountGroupDR(DataSet dataSet) : base(dataSet, "DiscountGroup")
 		{
 		}
 
-		public DiscountGroupDR(DataSet dataSet) : base(dataSet, "DiscountGroup")
+		/// <summary>
+		/// The first row of the table.
+		/// </summary>
+		public DiscountGroupDR(DataTable table) : base(table.Rows[0])
 		{
 		}
 

@@ -6,7 +6,7 @@ namespace Veldazo
 	/// <summary>
 	/// A staff member: name, branch and team, contact points, dates, and the pay details the payroll keeps.
 	/// </summary>
-	public class StaffDR : VeldazoDR
+	public partial class StaffDR : VeldazoDR
 	{
 		public static readonly DBColumnDefinition[] DBColumnDefinitions = DBColumnDefinition.From(typeof(StaffDR));
 
@@ -73,6 +73,35 @@ namespace Veldazo
 		public decimal PayStudentLoanCommissionerRemainingAmount { get { return this.GetDecimal("PayStudentLoanCommissionerRemainingAmount"); } set { this.SetValue("PayStudentLoanCommissionerRemainingAmount", value); } }
 		public int Audit { get { return this.GetInt("Audit"); } set { this.SetValue("Audit", value); } }
 		public bool Active { get { return this.GetBool("Active"); } set { this.SetValue("Active", value); } }
+
+		/// <summary>
+		/// A set holding one new active staff member and the empty ContactPoint, StaffInputBranch and
+		/// StaffReportingBranch tables, for the edit window to add.
+		/// </summary>
+		public static DataSet ConstructDataSet()
+		{
+			DataSet dataSet = new DataSet();
+			DataTable table = new DataTable("Staff");
+			AddColumnsToTable(table, DBColumnDefinitions);
+			StaffDR dr = new StaffDR(table.NewRow());
+			dr.Active = true;
+			dr.Code = "NEW";
+			dr.Description = "New";
+			table.Rows.Add(dr.Row);
+			dataSet.Tables.Add(table);
+			DataTable contactPoints = new DataTable("ContactPoint");
+			AddColumnsToTable(contactPoints, ContactPointDR.DBColumnDefinitions);
+			ContactPointDR.AddNonDBColumnsToTable(contactPoints);
+			dataSet.Tables.Add(contactPoints);
+			foreach (string tableName in new string[] { "StaffInputBranch", "StaffReportingBranch" })
+			{
+				DataTable branches = new DataTable(tableName);
+				AddColumnsToTable(branches, StaffInputBranchDR.DBColumnDefinitions);
+				StaffInputBranchDR.AddNonDBColumnsToTable(branches);
+				dataSet.Tables.Add(branches);
+			}
+			return dataSet;
+		}
 
 		/// <summary>
 		/// The staff member's e-mail address, read with the record (the EmailAddress column that the

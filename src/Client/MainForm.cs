@@ -77,7 +77,7 @@ namespace Veldazo
 				"StockDuplicateCodesDisplayForm", "StockExpectedToOrderReportEdit", "StockExportForGarleRixFileForm",
 				"StockExportLowMarginStockForm", "StockFileDrivenStockAdjustmentForm", "StockGroupBrowse",
 				"StockGroupConsolidateForm", "StockInconsistenciesInOtherDatabaseReportEdit",
-				"StockKitComponentImportForm", "StockKitExportForm", "StockLastBoughtForm", "StockLastSoldForm",
+				"StockKitComponentImportForm", "StockKitExportForm",
 				"StockListBrowse", "StockListingReportEdit", "StockManagementReportEdit", "StockManagerEdit",
 				"StockMissingBinLocationReportEdit", "StockProposalBrowse", "StockQuickBinLocationChangeForm",
 				"StockReceivableCodeImportForm", "StockSupplierCodeImportForm", "StockTakeBrowse", "StockTransferBrowse",
@@ -198,7 +198,9 @@ namespace Veldazo
 					type.GetField(field).SetValue(form, true);
 				}
 				form.MdiParent = this;
-				form.Show();
+				// A screen that loads its data in a Show of its own (one that hides Form.Show) is
+				// shown through it.
+				type.GetMethod("Show", Type.EmptyTypes).Invoke(form, null);
 				this.statusLabel.Text = "";
 				return form;
 			}

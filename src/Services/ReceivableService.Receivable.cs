@@ -69,6 +69,27 @@ namespace Veldazo
 		}
 
 		/// <summary>
+		/// Gives each empty yes/no value of the set's rows false (a check box bound to an empty value
+		/// cannot show it).
+		/// </summary>
+		public static void FillEmptyBools(DataSet dataSet)
+		{
+			foreach (DataTable table in dataSet.Tables)
+			{
+				foreach (DataRow row in table.Rows)
+				{
+					foreach (DataColumn column in table.Columns)
+					{
+						if (row.RowState != DataRowState.Deleted && column.DataType == typeof(bool) && row[column] == DBNull.Value && !column.ReadOnly)
+						{
+							row[column] = false;
+						}
+					}
+				}
+			}
+		}
+
+		/// <summary>
 		/// Saves the named tables of the set, each bit column left empty saved as false and each
 		/// reference of 0 (none) saved as null.
 		/// </summary>
@@ -238,6 +259,7 @@ namespace Veldazo
 			dataSet.Tables.Add(receivableAccount);
 			account.Rows.Add(account.NewRow());
 			receivableAccount.Rows.Add(receivableAccount.NewRow());
+			FillEmptyBools(dataSet);
 			return dataSet;
 		}
 
@@ -1505,6 +1527,312 @@ namespace Veldazo
 			{
 				progress(created + " recurring invoices created");
 			}
+		}
+
+		#endregion
+
+		#region Invoicing sales orders
+
+		/// <summary>
+		/// Invoices the sales order's packing slips that are not yet invoiced, as one invoice to its
+		/// bill-to account: a line for each packing slip line priced from its sales order line, and a
+		/// line for the adjustment amount when there is one; then marks the slips invoiced and the
+		/// order (part) invoiced. Gives the new invoice's Oid in a list (empty when nothing was
+		/// outstanding).
+		/// </summary>
+		public System.Collections.ArrayList SalesOrderInvoiceOutstandingPackingSlips(int salesOrderOid, string paidDescription, decimal adjustmentAmount, DateTime invoiceDate)
+		{
+			System.Collections.ArrayList invoices = new System.Collections.ArrayList();
+			DataTable orders = this.GetDataTableFromSql("SELECT * FROM SalesOrder WHERE Oid = @p0", salesOrderOid);
+			if (orders.Rows.Count == 0)
+			{
+				throw new Exception("Sales order " + salesOrderOid + " not found");
+			}
+			SalesOrderDR order = new SalesOrderDR(orders.Rows[0]);
+			DataTable slips = this.GetDataTableFromSql("SELECT Oid, PackingSlipNo FROM PackingSlip WHERE SalesOrder = @p0 AND ReceivableInvoice IS NULL ORDER BY PackingSlipNo", salesOrderOid);
+			if (slips.Rows.Count == 0)
+			{
+				return invoices;
+			}
+			DataTable lines = this.GetDataTableFromSql("SELECT PSL.Quantity, PSL.SalesOrderLine, ISNULL(PSL.Stock, SOL.Stock) AS Stock, SOL.Price, SOL.DiscountPercent, SOL.Tax, " +
+				"SOL.CostPriceMarginReport, SOL.PricingReference, SOL.OverrideSalesGeneralLedgerAccount, S.FullDescription " +
+				"FROM PackingSlipLine PSL INNER JOIN PackingSlip PS ON PS.Oid = PSL.PackingSlip LEFT OUTER JOIN SalesOrderLine SOL ON SOL.Oid = PSL.SalesOrderLine " +
+				"LEFT OUTER JOIN Stock S ON S.Oid = ISNULL(PSL.Stock, SOL.Stock) WHERE PS.SalesOrder = @p0 AND PS.ReceivableInvoice IS NULL ORDER BY PS.PackingSlipNo, PSL.Oid", salesOrderOid);
+			DataSet accountSet = this.GetReceivableAccountDataSet(false, order.ReceivableAccount, false, false);
+			ReceivableAccountDR account = new ReceivableAccountDR(accountSet);
+			int billTo = order.OverrideBillToReceivableAccount != 0 ? order.OverrideBillToReceivableAccount
+				: account.BillToReceivableAccount != 0 ? account.BillToReceivableAccount : order.ReceivableAccount;
+			int accountTax = this.GetAccountTax(order.ReceivableAccount);
+			DateTime date = invoiceDate == DateTime.MinValue ? DateTime.Today : invoiceDate.Date;
+
+			List<Dictionary<string, object>> invoiceLines = new List<Dictionary<string, object>>();
+			decimal excludingTotal = 0, taxTotal = 0, costTotal = 0;
+			foreach (DataRow row in lines.Rows)
+			{
+				decimal quantity = Dec(row["Quantity"]);
+				decimal price = Dec(row["Price"]);
+				decimal discount = Dec(row["DiscountPercent"]);
+				int tax = Int(row["Tax"]) != 0 ? Int(row["Tax"]) : accountTax;
+				decimal discounted = Math.Round(price * (100m - discount) / 100m, 4);
+				decimal excluding = Math.Round(quantity * discounted, 2);
+				decimal taxAmount = Math.Round(excluding * this.GetTaxRate(tax) / 100m, 2);
+				Dictionary<string, object> line = new Dictionary<string, object>();
+				line["Stock"] = Int(row["Stock"]) == 0 ? null : row["Stock"];
+				line["SalesOrderLine"] = Int(row["SalesOrderLine"]) == 0 ? null : row["SalesOrderLine"];
+				line["Tax"] = tax == 0 ? (object)null : tax;
+				line["GeneralLedgerAccount"] = Int(row["OverrideSalesGeneralLedgerAccount"]) == 0 ? null : row["OverrideSalesGeneralLedgerAccount"];
+				line["Description"] = row["FullDescription"];
+				line["PricingReference"] = row["PricingReference"];
+				line["Quantity"] = quantity;
+				line["Price"] = price;
+				line["DiscountPercent"] = discount;
+				line["DiscountedPrice"] = discounted;
+				line["ExcludingTaxAmount"] = excluding;
+				line["TaxAmount"] = taxAmount;
+				line["Cost"] = Dec(row["CostPriceMarginReport"]);
+				invoiceLines.Add(line);
+				excludingTotal += excluding;
+				taxTotal += taxAmount;
+				costTotal += quantity * Dec(row["CostPriceMarginReport"]);
+			}
+			if (adjustmentAmount != 0)
+			{
+				decimal adjustmentTax = Math.Round(adjustmentAmount * this.GetTaxRate(accountTax) / 100m, 2);
+				Dictionary<string, object> line = new Dictionary<string, object>();
+				line["Description"] = "Adjustment";
+				line["Tax"] = accountTax == 0 ? (object)null : accountTax;
+				line["Quantity"] = 1m;
+				line["Price"] = adjustmentAmount;
+				line["DiscountPercent"] = 0m;
+				line["DiscountedPrice"] = adjustmentAmount;
+				line["ExcludingTaxAmount"] = adjustmentAmount;
+				line["TaxAmount"] = adjustmentTax;
+				line["Cost"] = 0m;
+				invoiceLines.Add(line);
+				excludingTotal += adjustmentAmount;
+				taxTotal += adjustmentTax;
+			}
+			List<string> slipNumbers = new List<string>();
+			foreach (DataRow slip in slips.Rows)
+			{
+				slipNumbers.Add(order.Code + "-" + slip["PackingSlipNo"]);
+			}
+			string packingSlipNos = string.Join(", ", slipNumbers.ToArray());
+			decimal total = excludingTotal + taxTotal;
+			if (total == 0)
+			{
+				throw new Exception("Sales order " + order.Code + ": the packing slips to invoice come to nothing");
+			}
+			int transactionOid = ClientApplicationManager.Instance.Factory.GetAccountService().CreateSimpleAccountTransaction(billTo,
+				this.GetAccountTransactionType(total > 0 ? enumAccountTransactionAnalysis.Debit : enumAccountTransactionAnalysis.Credit),
+				packingSlipNos.Length > 20 ? order.Code : packingSlipNos, order.ClientOrderNo,
+				string.IsNullOrEmpty(paidDescription) ? "Sales order " + order.Code : paidDescription,
+				date, DueDate(date, account.PaymentTerms), 0, order.Branch, 0, total, accountTax, taxTotal, 0, 0);
+			using (ReceivableWork work = this.BeginWork())
+			{
+				Dictionary<string, object> invoice = new Dictionary<string, object>();
+				invoice["AccountTransaction"] = transactionOid;
+				invoice["ReceivableAccount"] = order.ReceivableAccount;
+				invoice["BillToReceivableAccount"] = billTo;
+				invoice["Branch"] = order.Branch == 0 ? (object)null : order.Branch;
+				invoice["Staff"] = ClientApplicationManager.Instance.StaffOid == 0 ? (object)null : ClientApplicationManager.Instance.StaffOid;
+				invoice["SalesOrder"] = salesOrderOid;
+				invoice["InvoiceDate"] = date;
+				invoice["YourReference"] = order.ClientOrderNo;
+				invoice["PackingSlipNos"] = packingSlipNos;
+				invoice["ClientNotes"] = order.ClientNotes;
+				invoice["InternalNotes"] = paidDescription;
+				invoice["ExcludingTaxAmount"] = excludingTotal;
+				invoice["TaxAmount"] = taxTotal;
+				invoice["IncludingTaxAmount"] = total;
+				invoice["CostAmount"] = costTotal;
+				int invoiceOid = work.Insert("ReceivableInvoice", invoice);
+				foreach (Dictionary<string, object> line in invoiceLines)
+				{
+					line["ReceivableInvoice"] = invoiceOid;
+					work.Insert("ReceivableInvoiceLine", line);
+				}
+				work.Execute("UPDATE PackingSlip SET ReceivableInvoice = @p0 WHERE SalesOrder = @p1 AND ReceivableInvoice IS NULL", invoiceOid, salesOrderOid);
+				work.Execute("UPDATE SalesOrderLine SET SomeInvoiced = 1 WHERE Oid IN (SELECT SalesOrderLine FROM PackingSlipLine INNER JOIN PackingSlip ON PackingSlip.Oid = PackingSlipLine.PackingSlip WHERE PackingSlip.ReceivableInvoice = @p0)", invoiceOid);
+				bool allSupplied = Int(work.Scalar("SELECT COUNT(*) FROM SalesOrderLine WHERE SalesOrder = @p0 AND ISNULL(NotYetSuppliedQuantity, 0) <> 0", salesOrderOid)) == 0;
+				work.Execute("UPDATE SalesOrder SET InvoiceStatus = @p0, LastInvoicedDate = @p1, FirstInvoicedDate = ISNULL(FirstInvoicedDate, @p1) WHERE Oid = @p2",
+					(int)(allSupplied ? enumSalesOrderInvoiceStatus.FullyInvoiced : enumSalesOrderInvoiceStatus.PartiallyInvoiced), date, salesOrderOid);
+				work.Commit();
+				invoices.Add(invoiceOid);
+			}
+			return invoices;
+		}
+
+		#endregion
+
+		#region Sales orders and quotes
+
+		/// <summary>
+		/// The sales order with its lines (stock code and description beside each) and its packing
+		/// slips, and the SecurityCrud table when forEdit.
+		/// </summary>
+		public DataSet GetSalesOrderDataSet(bool forEdit, int oid)
+		{
+			DataSet dataSet = this.GetRecordDataSet("SalesOrder", oid);
+			if (dataSet.Tables[0].Rows.Count == 0)
+			{
+				throw new Exception("Sales order " + oid + " not found");
+			}
+			SalesOrderDR.AddNonDBColumnsToTable(dataSet.Tables[0]);
+			DataTable lines = this.GetDataTableFromSql("SELECT SalesOrderLine.*, Stock.Code AS StockCode, Stock.FullDescription AS StockFullDescription " +
+				"FROM SalesOrderLine LEFT OUTER JOIN Stock ON Stock.Oid = SalesOrderLine.Stock WHERE SalesOrderLine.SalesOrder = @p0 ORDER BY SalesOrderLine.SortOrder, SalesOrderLine.Oid", oid);
+			lines.TableName = "SalesOrderLine";
+			SalesOrderLineDR.AddNonDBColumnsToTable(lines);
+			dataSet.Tables.Add(lines);
+			PackingSlipDR.AddNonDBColumnsToTable(this.AddRecordTable(dataSet, "PackingSlip", "SalesOrder", oid));
+			if (forEdit)
+			{
+				ReceivableManagerDR manager = this.GetReceivableManagerDR();
+				dataSet.Tables.Add(NewSecurityCrudTable(manager.ViewSecurityRole, manager.MaintenanceSecurityRole, "sales orders"));
+			}
+			return dataSet;
+		}
+
+		/// <summary>
+		/// Saves the sales order, then its lines (a new line takes the order's Oid) and packing slips.
+		/// </summary>
+		public DataSet SetSalesOrderDataSet(int userOid, DataSet dataSet)
+		{
+			SalesOrderDR order = new SalesOrderDR(dataSet.Tables["SalesOrder"].Rows[0]);
+			if (order.ReceivableAccount == 0)
+			{
+				throw new Exception("Receivable account not entered");
+			}
+			if (string.IsNullOrEmpty(order.Code))
+			{
+				order.Code = "SO" + (Int(this.GetScalar("SELECT MAX(Oid) FROM SalesOrder")) + 1).ToString("000000");
+			}
+			this.SaveRecords(dataSet, "SalesOrder");
+			foreach (string child in new string[] { "SalesOrderLine", "PackingSlip" })
+			{
+				if (!dataSet.Tables.Contains(child))
+				{
+					continue;
+				}
+				foreach (DataRow row in dataSet.Tables[child].Rows)
+				{
+					if (row.RowState != DataRowState.Deleted && Int(row["SalesOrder"]) <= 0)
+					{
+						row["SalesOrder"] = order.Oid;
+					}
+				}
+				this.SaveRecords(dataSet, child);
+			}
+			return dataSet;
+		}
+
+		/// <summary>
+		/// Deletes a sales order that has no packing slips, with its lines.
+		/// </summary>
+		public void DeleteSalesOrder(int oid)
+		{
+			if (Int(this.GetScalar("SELECT COUNT(*) FROM PackingSlip WHERE SalesOrder = @p0", oid)) > 0)
+			{
+				throw new Exception("The sales order has packing slips and cannot be deleted");
+			}
+			using (ReceivableWork work = this.BeginWork())
+			{
+				work.Execute("DELETE FROM SalesOrderLine WHERE SalesOrder = @p0", oid);
+				work.Execute("DELETE FROM SalesOrder WHERE Oid = @p0", oid);
+				work.Commit();
+			}
+		}
+
+		/// <summary>
+		/// Locks the sales order for editing by the signed-in user; refused while another user
+		/// holds it.
+		/// </summary>
+		public void LockSalesOrder(int oid)
+		{
+			this.Lock("SalesOrder", oid);
+		}
+
+		public void UnlockSalesOrder(int oid)
+		{
+			this.ExecuteSql("UPDATE SalesOrder SET EditLockByUser = NULL, EditLockDateTime = NULL WHERE Oid = @p0", oid);
+		}
+
+		public void UnlockSalesQuote(int oid)
+		{
+			this.ExecuteSql("UPDATE SalesQuote SET EditLockByUser = NULL, EditLockDateTime = NULL WHERE Oid = @p0", oid);
+		}
+
+		private void Lock(string table, int oid)
+		{
+			int user = ClientApplicationManager.Instance.UserOid;
+			if (this.ExecuteSql("UPDATE [" + table + "] SET EditLockByUser = @p0, EditLockDateTime = @p1 WHERE Oid = @p2 AND (EditLockByUser IS NULL OR EditLockByUser = @p0)",
+				user, DateTime.Now, oid) == 0)
+			{
+				throw new Exception("The " + table + " is being edited by " + this.GetStringFromSql("SELECT [User].Description FROM [" + table + "] INNER JOIN [User] ON [User].Oid = [" + table + "].EditLockByUser WHERE [" + table + "].Oid = @p0", oid));
+			}
+		}
+
+		/// <summary>
+		/// The sales quote with its lines and file attachments, and the SecurityCrud table when
+		/// forEdit.
+		/// </summary>
+		public DataSet GetSalesQuoteDataSet(bool forEdit, int oid)
+		{
+			DataSet dataSet = this.GetRecordDataSet("SalesQuote", oid);
+			this.AddRecordTable(dataSet, "SalesQuoteLine", "SalesQuote", oid);
+			this.AddRecordTable(dataSet, "SalesQuoteFileAttachment", "SalesQuote", oid);
+			if (forEdit)
+			{
+				ReceivableManagerDR manager = this.GetReceivableManagerDR();
+				dataSet.Tables.Add(NewSecurityCrudTable(manager.ViewSecurityRole, manager.MaintenanceSecurityRole, "sales quotes"));
+			}
+			return dataSet;
+		}
+
+		/// <summary>
+		/// Puts what the order's lines deliver today on a new packing slip (when any line delivers
+		/// something): the slip's lines, the lines' supplied and outstanding quantities, and the
+		/// order's packing slip status. Gives the new slip's Oid in a list.
+		/// </summary>
+		public System.Collections.ArrayList SalesOrderCreatePackingSlipsIfRequired(int userOid, DataSet dataSet, bool markDispatched)
+		{
+			System.Collections.ArrayList packingSlips = new System.Collections.ArrayList();
+			SalesOrderDR order = new SalesOrderDR(dataSet.Tables["SalesOrder"].Rows[0]);
+			DataTable lines = this.GetDataTableFromSql("SELECT * FROM SalesOrderLine WHERE SalesOrder = @p0 AND ISNULL(DeliveredToday, 0) <> 0 ORDER BY SortOrder, Oid", order.Oid);
+			if (lines.Rows.Count == 0)
+			{
+				return packingSlips;
+			}
+			using (ReceivableWork work = this.BeginWork())
+			{
+				Dictionary<string, object> slip = new Dictionary<string, object>();
+				slip["SalesOrder"] = order.Oid;
+				slip["PackingSlipNo"] = Int(work.Scalar("SELECT ISNULL(MAX(PackingSlipNo), 0) + 1 FROM PackingSlip WHERE SalesOrder = @p0", order.Oid));
+				slip["Branch"] = order.Branch == 0 ? (object)null : order.Branch;
+				slip["Staff"] = ClientApplicationManager.Instance.StaffOid == 0 ? (object)null : ClientApplicationManager.Instance.StaffOid;
+				slip["TakenBy"] = order.TakenBy;
+				slip["PackingSlipNotes"] = order.PackingSlipNotes;
+				slip["DispatchedDateTime"] = markDispatched ? (object)DateTime.Now : null;
+				int slipOid = work.Insert("PackingSlip", slip);
+				foreach (DataRow row in lines.Rows)
+				{
+					decimal delivered = Dec(row["DeliveredToday"]);
+					Dictionary<string, object> line = new Dictionary<string, object>();
+					line["PackingSlip"] = slipOid;
+					line["SalesOrderLine"] = row["Oid"];
+					line["Stock"] = row["Stock"];
+					line["Quantity"] = delivered;
+					work.Insert("PackingSlipLine", line);
+					work.Execute("UPDATE SalesOrderLine SET SuppliedQuantity = ISNULL(SuppliedQuantity, 0) + @p0, NotYetSuppliedQuantity = ISNULL(Quantity, 0) - ISNULL(SuppliedQuantity, 0) - @p0, DeliveredToday = 0 WHERE Oid = @p1",
+						delivered, row["Oid"]);
+				}
+				bool allSupplied = Int(work.Scalar("SELECT COUNT(*) FROM SalesOrderLine WHERE SalesOrder = @p0 AND ISNULL(NotYetSuppliedQuantity, 0) > 0", order.Oid)) == 0;
+				work.Execute("UPDATE SalesOrder SET PackingSlipStatus = @p0, LastDeliveredDate = @p1, FirstDeliveredDate = ISNULL(FirstDeliveredDate, @p1) WHERE Oid = @p2",
+					(int)(allSupplied ? enumSalesOrderPackingSlipStatus.ALLSUPPLIED : enumSalesOrderPackingSlipStatus.PartiallySupplied), DateTime.Today, order.Oid);
+				work.Commit();
+				packingSlips.Add(slipOid);
+			}
+			return packingSlips;
 		}
 
 		#endregion

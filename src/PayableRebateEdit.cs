@@ -27,6 +27,14 @@ namespace Veldazo
 
 		private void PayableRebateEdit_Load(object sender, EventArgs e)
 		{
+			DataRow row = this.DataSet.Tables["Rebate"].Rows[0];
+			foreach (string column in new string[] { "Active", "PublicBrowseAndLookup" })
+			{
+				if (row[column] == DBNull.Value)
+				{
+					row[column] = false;
+				}
+			}
 			this.bindingSource1.DataSource = this.DataSet.Tables["Rebate"];
 			RebateDR rebateDR = new RebateDR(this.DataSet.Tables["Rebate"].Rows[0]);
 			if (rebateDR.Oid <= 0)

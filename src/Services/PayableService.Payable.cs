@@ -57,8 +57,7 @@ namespace Veldazo
 			DatabaseManagerDR databaseManagerDR = this.Factory.GetCommonService().GetDatabaseManagerDR();
 			DataSet dataSet = new DataSet();
 			DataTable accountTable = this.AddEmptyTable(dataSet, "Account");
-			DataRow accountRow = accountTable.NewRow();
-			accountTable.Rows.Add(accountRow);
+			DataRow accountRow = AddNewRow(accountTable);
 			accountRow["Active"] = true;
 			accountRow["OpenedDate"] = DateTime.Today;
 			accountRow["Company"] = databaseManagerDR.DefaultCompany;
@@ -71,8 +70,7 @@ namespace Veldazo
 				accountRow["AccountType"] = accountType;
 			}
 			DataTable payableTable = this.AddEmptyTable(dataSet, "PayableAccount");
-			DataRow payableRow = payableTable.NewRow();
-			payableTable.Rows.Add(payableRow);
+			DataRow payableRow = AddNewRow(payableTable);
 			PayableAccountDR payableAccountDR = new PayableAccountDR(payableRow);
 			payableAccountDR.PayablePaymentTerms = enumPayablePaymentTerms.TwentiethOfTheFollowingMonth;
 			payableAccountDR.DefaultPurchaseOrderDeliveryType = enumPurchaseOrderDeliveryType.Normal;

@@ -23,8 +23,7 @@ namespace Veldazo
 			DataSet dataSet = new DataSet();
 			DataTable table = this.AddEmptyTable(dataSet, "PurchaseOrder");
 			VeldazoDR.AddColumnToTable(table, "TotalExcludingTaxAmount", typeof(decimal));
-			DataRow row = table.NewRow();
-			table.Rows.Add(row);
+			DataRow row = AddNewRow(table);
 			PurchaseOrderDR purchaseOrderDR = new PurchaseOrderDR(row);
 			purchaseOrderDR.Code = "";
 			purchaseOrderDR.OrderDate = DateTime.Today;

@@ -229,6 +229,24 @@ namespace Veldazo
 		}
 
 		/// <summary>
+		/// A new row added to the table, its yes/no columns no (as the database's defaults), so the
+		/// switches bound to them show a value.
+		/// </summary>
+		private static DataRow AddNewRow(DataTable table)
+		{
+			DataRow row = table.NewRow();
+			foreach (DataColumn column in table.Columns)
+			{
+				if (column.DataType == typeof(bool))
+				{
+					row[column] = false;
+				}
+			}
+			table.Rows.Add(row);
+			return row;
+		}
+
+		/// <summary>
 		/// Sets each row's column (not deleted) to the new Oid noted for the old Oid it holds.
 		/// </summary>
 		private static void MapOids(DataTable table, string column, Dictionary<int, int> oidMap)

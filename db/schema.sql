@@ -914,7 +914,9 @@ CREATE TABLE [ContactPoint] (
 	[Active] bit NOT NULL DEFAULT 1,
 	[Entity] int NULL,
 	[Person] int NULL,
-	[Staff] int NULL
+	[Staff] int NULL,
+	[Company] int NULL,
+	[Branch] int NULL
 )
 GO
 
@@ -950,6 +952,13 @@ CREATE TABLE [Communication] (
 	[TransportDateTime] datetime NULL,
 	[DeleteDate] datetime NULL,
 	[Active] bit NOT NULL DEFAULT 1
+)
+GO
+
+CREATE TABLE [CommunicationEntityTransport] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Communication] int NULL,
+	[Entity] int NULL
 )
 GO
 
@@ -1085,6 +1094,7 @@ CREATE TABLE [Stock] (
 	[OverrideDiscountGroupLocked] bit NOT NULL DEFAULT 0,
 	[SecondaryDiscountGroup] int NULL,
 	[PreferredPayableAccount] int NULL,
+	[LastPurchasePayableAccount] int NULL,
 	[StockControl] int NOT NULL DEFAULT 0,
 	[StockPolicy] int NOT NULL DEFAULT 0,
 	[PurchaseControl] int NOT NULL DEFAULT 0,
@@ -1094,6 +1104,7 @@ CREATE TABLE [Stock] (
 	[IsMiscStock] bit NOT NULL DEFAULT 0,
 	[IsTempStockItem] bit NOT NULL DEFAULT 0,
 	[MakeTempStockItem] bit NOT NULL DEFAULT 0,
+	[DoNotDisplayOnExternalPriceList] bit NOT NULL DEFAULT 0,
 	[IsLinkedToGarleRixFile] bit NOT NULL DEFAULT 0,
 	[OnHand] decimal(18,4) NULL,
 	[SellingPrice] decimal(18,4) NULL,
@@ -1127,9 +1138,31 @@ CREATE TABLE [StockBranch] (
 	[ReasonableCostPrice] decimal(18,4) NULL,
 	[ReorderLevel] decimal(18,4) NULL,
 	[ReorderQuantity] decimal(18,4) NULL,
+	[MaximumQuantity] decimal(18,4) NULL,
+	[OnOrderQuantity] decimal(18,4) NULL,
+	[ShouldOrderQuantity] decimal(18,4) NULL,
 	[StockTake] int NULL,
 	[StockTakeExpectedQuantity] decimal(18,4) NULL,
 	[LastStockTakeDateTime] datetime NULL
+)
+GO
+
+CREATE TABLE [StockAdjustment] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Stock] int NULL,
+	[Branch] int NULL,
+	[StockBranch] int NULL,
+	[StockTake] int NULL,
+	[TransactionDate] datetime NULL,
+	[Description] varchar(255) NULL,
+	[QuantityBefore] decimal(18,4) NULL,
+	[Quantity] decimal(18,4) NULL,
+	[QuantityAfter] decimal(18,4) NULL,
+	[AverageCostBefore] decimal(18,4) NULL,
+	[AverageCostAfter] decimal(18,4) NULL,
+	[EnteredByStaff] int NULL,
+	[EnteredDateTime] datetime NULL,
+	[PostedToGeneralLedger] bit NOT NULL DEFAULT 0
 )
 GO
 
@@ -1148,8 +1181,8 @@ CREATE TABLE [BinLocation] (
 	[Oid] int IDENTITY(1,1) PRIMARY KEY,
 	[Code] varchar(50) NULL,
 	[Description] varchar(255) NULL,
-	[Branch] int NULL,
-	[Active] bit NOT NULL DEFAULT 1
+	[Active] bit NOT NULL DEFAULT 1,
+	[Branch] int NULL
 )
 GO
 
@@ -1220,10 +1253,15 @@ CREATE TABLE [StockBranchMonth] (
 	[Oid] int IDENTITY(1,1) PRIMARY KEY,
 	[StockBranch] int NULL,
 	[GLMonthEndDate] datetime NULL,
-	[OpeningQuantity] decimal(18,4) NULL,
+	[ReceivedInQuantity] decimal(18,4) NULL,
+	[InvoicedQuantity] decimal(18,4) NULL,
+	[TransferInQuantity] decimal(18,4) NULL,
+	[TransferOutQuantity] decimal(18,4) NULL,
+	[AdjustedQuantity] decimal(18,4) NULL,
 	[ChangedQuantity] decimal(18,4) NULL,
-	[ClosingQuantity] decimal(18,4) NULL,
-	[MonthEndAverageCost] decimal(18,4) NULL
+	[MonthEndAverageCost] decimal(18,4) NULL,
+	[OpeningQuantity] decimal(18,4) NULL,
+	[ClosingQuantity] decimal(18,4) NULL
 )
 GO
 
@@ -1368,7 +1406,9 @@ CREATE TABLE [StockTransfer] (
 	[TransferOutDate] datetime NULL,
 	[TransferInByStaff] int NULL,
 	[TransferInDate] datetime NULL,
-	[Notes] varchar(max) NULL
+	[Notes] varchar(max) NULL,
+	[PostedToGeneralLedger] bit NOT NULL DEFAULT 0,
+	[GeneralLedgerJournal] int NULL
 )
 GO
 
@@ -1389,6 +1429,8 @@ CREATE TABLE [NationalSupplier] (
 	[Code] varchar(50) NULL,
 	[Name] varchar(255) NULL,
 	[StockCodeSuffix] varchar(50) NULL,
+	[TopIndicator] int NULL,
+	[BuyPriceOrDiscountSupplied] bit NOT NULL DEFAULT 0,
 	[Active] bit NOT NULL DEFAULT 1
 )
 GO
@@ -1441,7 +1483,8 @@ CREATE TABLE [GarleRixDiscountGroup] (
 	[LowDiscountPercent] decimal(18,4) NULL,
 	[HighDiscountPercent] decimal(18,4) NULL,
 	[MeanDiscountPercent] decimal(18,4) NULL,
-	[ModeDiscountPercent] decimal(18,4) NULL
+	[ModeDiscountPercent] decimal(18,4) NULL,
+	[AddedDate] datetime NULL
 )
 GO
 
@@ -1484,6 +1527,7 @@ CREATE TABLE [ReceivableManager] (
 	[ResetWebUserSecurityRole] int NULL,
 	[SalesOrderReportSecurityRole] int NULL,
 	[SalesQuoteReportSecurityRole] int NULL,
+	[SmallBalanceWriteOffSecurityRole] int NULL,
 	[ViewSecurityRole] int NULL,
 	[AccountTypeGroup] int NULL,
 	[InterCompanyNonStockItem] int NULL,
@@ -1996,6 +2040,22 @@ CREATE TABLE [JobCostingPurchaseOrder] (
 )
 GO
 
+-- == Payroll ==
+
+CREATE TABLE [PayStandard] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Staff] int NULL,
+	[PayItem] int NULL,
+	[Branch] int NULL,
+	[GeneralLedgerAccount] int NULL,
+	[BankAccount] int NULL,
+	[Quantity] decimal(18,4) NULL,
+	[Rate] decimal(18,4) NULL,
+	[SecondaryRate] decimal(18,4) NULL,
+	[Reference] varchar(50) NULL
+)
+GO
+
 -- == GeneralLedger (the tax codes the payables and job costing need, written by payable) ==
 
 CREATE TABLE [V7Tax] (
@@ -2011,7 +2071,8 @@ CREATE TABLE [V7Tax] (
 	[TaxRate3] decimal(18,4) NULL,
 	[TaxDecimalPlace3] int NULL,
 	[Tax3IncludesTax1] bit NOT NULL DEFAULT 0,
-	[Tax3IncludesTax2] bit NOT NULL DEFAULT 0
+	[Tax3IncludesTax2] bit NOT NULL DEFAULT 0,
+	[GeneralLedgerAccount] int NULL
 )
 GO
 
@@ -2024,7 +2085,47 @@ CREATE TABLE [SalesOrder] (
 	[Branch] int NULL,
 	[Status] int NULL,
 	[EditLockDateTime] datetime NULL,
-	[EditLockByUser] int NULL
+	[EditLockByUser] int NULL,
+	[OverrideBillToReceivableAccount] int NULL,
+	[OverrideBillToName] varchar(255) NULL,
+	[DeliveryAddress] int NULL,
+	[OverrideDeliveryAddress] varchar(255) NULL,
+	[ContactPoint] int NULL,
+	[InvoiceContactPoint] int NULL,
+	[ClientOrderNo] varchar(50) NULL,
+	[ClientOrderReference] varchar(255) NULL,
+	[ClientNotes] varchar(max) NULL,
+	[InternalNotes] varchar(max) NULL,
+	[PackingSlipNotes] varchar(max) NULL,
+	[TakenBy] varchar(255) NULL,
+	[OrderedBy] varchar(255) NULL,
+	[EnteredByStaff] int NULL,
+	[EnteredDateTime] datetime NULL,
+	[ThisPackingSlipStaff] int NULL,
+	[SalesOrderType] int NULL,
+	[InvoiceStatus] int NULL,
+	[PackingSlipStatus] int NULL,
+	[MarginStatus] int NULL,
+	[InvoiceCreateTime] int NULL,
+	[PackingSlipFormat] int NULL,
+	[PointsCalculationMethod] int NULL,
+	[OverridePointsValue] decimal(18,4) NULL,
+	[SalesOrderBackOrderPackingSlipWatermarkText] int NULL,
+	[HoldDeliveryUntilComplete] bit NOT NULL DEFAULT 0,
+	[Margin] decimal(18,4) NULL,
+	[MarginApprovedBy] int NULL,
+	[LastMarginApprovedBy] int NULL,
+	[LastMarginApprovedDateTime] datetime NULL,
+	[LockedByStaff] int NULL,
+	[LockedDateTime] datetime NULL,
+	[RequiredDate] datetime NULL,
+	[RequiredInvoiceDate] datetime NULL,
+	[FirstDeliveredDate] datetime NULL,
+	[LastDeliveredDate] datetime NULL,
+	[FirstInvoicedDate] datetime NULL,
+	[LastInvoicedDate] datetime NULL,
+	[LastCashSalePaymentDetails] varchar(max) NULL,
+	[SalesQuote] int NULL
 )
 GO
 
@@ -2035,6 +2136,484 @@ CREATE TABLE [SalesOrderLine] (
 	[Stock] int NULL,
 	[Quantity] decimal(18,4) NULL,
 	[Price] decimal(18,4) NULL,
-	[DiscountPercent] decimal(18,4) NULL
+	[DiscountPercent] decimal(18,4) NULL,
+	[Tax] int NULL,
+	[CostPriceMarginReport] decimal(18,4) NULL,
+	[Margin] decimal(18,4) NULL,
+	[ReferencePrice] decimal(18,4) NULL,
+	[PricingReference] varchar(50) NULL,
+	[DeliveredToday] decimal(18,4) NULL,
+	[SuppliedQuantity] decimal(18,4) NULL,
+	[NotYetSuppliedQuantity] decimal(18,4) NULL,
+	[SomeInvoiced] bit NOT NULL DEFAULT 0,
+	[ClientNotes] varchar(max) NULL,
+	[InternalNotes] varchar(max) NULL,
+	[OverrideClientOrderNo] varchar(50) NULL,
+	[OverrideSalesGeneralLedgerAccount] int NULL,
+	[SalesQuoteSupplierContractRef] varchar(50) NULL,
+	[SalesQuoteSupplierPayableAccount] int NULL,
+	[SupplierOverridePrice] decimal(18,4) NULL,
+	[SupplierOverrideDiscountPercent] decimal(18,4) NULL,
+	[SupplierRebate] int NULL
+)
+GO
+
+-- == GeneralLedger ==
+-- The ledger is its journals: each GeneralLedgerJournalLine posts an amount (debit positive) to
+-- an account for a company, branch and department, and a journal's lines add up to nil. The
+-- trial balances and statements add the lines up; the financial year end closes the profit and
+-- loss accounts into their type's year ending account with a journal of its own.
+
+CREATE TABLE [GeneralLedgerManager] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[CurrentMonthEndDate] datetime NULL,
+	[FinancialEndOfYearDate] datetime NULL,
+	[MaintenanceSecurityRole] int NULL,
+	[JournalSecurityRole] int NULL,
+	[ReportSecurityRole] int NULL
+)
+GO
+
+CREATE TABLE [GeneralLedgerAccountType] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Code] varchar(20) NULL,
+	[Description] varchar(100) NULL,
+	[Active] bit NOT NULL DEFAULT 1,
+	[GeneralLedgerAccountGroup] int NULL,
+	[GeneralLedgerYearEndingAccount] int NULL
+)
+GO
+
+CREATE TABLE [GeneralLedgerAccount] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Code] varchar(20) NULL,
+	[Description] varchar(100) NULL,
+	[Active] bit NOT NULL DEFAULT 1,
+	[AccountantCode] varchar(20) NULL,
+	[GeneralLedgerAccountType] int NULL,
+	[Tax] int NULL,
+	[InputIndicator] int NULL,
+	[CheckMonthly] bit NOT NULL DEFAULT 0,
+	[OnlyPostBranch] int NULL,
+	[OnlyPostDepartment] int NULL,
+	[RemoteCashBookSelectionPermitted] bit NOT NULL DEFAULT 0
+)
+GO
+
+CREATE TABLE [GeneralLedgerJournal] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Code] varchar(50) NULL,
+	[Description] varchar(255) NULL,
+	[JournalDate] datetime NULL,
+	[EnterByStaff] int NULL,
+	[EnteredDateTime] datetime NULL,
+	[Instigator] int NULL,
+	[ReversalOfJournal] int NULL
+)
+GO
+
+CREATE TABLE [GeneralLedgerJournalLine] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[GeneralLedgerJournal] int NULL,
+	[GeneralLedgerAccount] int NULL,
+	[Company] int NULL,
+	[Branch] int NULL,
+	[Department] int NULL,
+	[Currency] int NULL,
+	[Amount] decimal(18,4) NULL,
+	[CurrencyAmount] decimal(18,4) NULL,
+	[Reference] varchar(70) NULL,
+	[Description] varchar(255) NULL,
+	[Tax] int NULL,
+	[TaxAmount] decimal(18,4) NULL
+)
+GO
+
+CREATE TABLE [GeneralLedgerBudget] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[GeneralLedgerAccount] int NULL,
+	[Branch] int NULL,
+	[Department] int NULL,
+	[Staff] int NULL,
+	[MonthEndDate] datetime NULL,
+	[Amount] decimal(18,4) NULL
+)
+GO
+
+CREATE TABLE [GeneralLedgerReport] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Code] varchar(20) NULL,
+	[Description] varchar(100) NULL,
+	[Active] bit NOT NULL DEFAULT 1,
+	[Layout] int NULL,
+	[UseLocalCurrency] bit NOT NULL DEFAULT 1,
+	[ConsolidateBranch] int NULL
+)
+GO
+
+CREATE TABLE [GeneralLedgerReportLine] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[GeneralLedgerReport] int NULL,
+	[SortOrder] int NULL,
+	[Description] varchar(100) NULL,
+	[Notes] varchar(255) NULL,
+	[StartGeneralLedgerAccountCode] varchar(20) NULL,
+	[EndGeneralLedgerAccountCode] varchar(20) NULL,
+	[GeneralLedgerAccountType] int NULL,
+	[AddToTotal] int NULL,
+	[GetFromTotal] int NULL,
+	[ReverseSign] bit NOT NULL DEFAULT 0
+)
+GO
+
+CREATE TABLE [WithholdingTax] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Code] varchar(20) NULL,
+	[Description] varchar(100) NULL,
+	[Active] bit NOT NULL DEFAULT 1,
+	[Rate] decimal(18,4) NULL,
+	[Type] int NULL
+)
+GO
+
+-- == CashBook ==
+-- A bank account's statement transactions (money in positive) are analysed onto accounts or
+-- general ledger accounts; posting makes the accounts' transactions and the journals. Till
+-- receipts are banked by closing the till, which makes the deposit's statement transaction.
+
+CREATE TABLE [CashBookManager] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[ViewSecurityRole] int NULL,
+	[MaintenanceSecurityRole] int NULL,
+	[ReportSecurityRole] int NULL,
+	[CloseTillSecurityRole] int NULL,
+	[DailyBankingInputSecurityRole] int NULL,
+	[QuickChequeInputSecurityRole] int NULL,
+	[InputAndAnalyseSecurityRole] int NULL,
+	[StatementReportSecurityRole] int NULL,
+	[BackDatingPermittedDays] int NULL,
+	[ForwardDatingPermittedDays] int NULL,
+	[PostOnlyToOpenPeriod] bit NOT NULL DEFAULT 0
+)
+GO
+
+CREATE TABLE [CashBookBankAccount] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Code] varchar(20) NULL,
+	[Description] varchar(100) NULL,
+	[Active] bit NOT NULL DEFAULT 1,
+	[GeneralLedgerAccount] int NULL,
+	[Company] int NULL,
+	[Branch] int NULL,
+	[Department] int NULL,
+	[Currency] int NULL,
+	[BankAccount] int NULL,
+	[LastStatementNo] int NULL,
+	[StatementImportPath] varchar(255) NULL,
+	[PaymentFileExportPath] varchar(255) NULL
+)
+GO
+
+CREATE TABLE [CashBookStatement] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[CashBookBankAccount] int NULL,
+	[StatementNo] int NULL,
+	[StatementDate] datetime NULL,
+	[ClosingBalance] decimal(18,4) NULL,
+	[EnteredByStaff] int NULL,
+	[EnteredDateTime] datetime NULL
+)
+GO
+
+CREATE TABLE [CashBookStatementTransaction] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[CashBookBankAccount] int NULL,
+	[TransactionDate] datetime NULL,
+	[PresentedDate] datetime NULL,
+	[BankTransactionType] int NULL,
+	[Particulars] varchar(70) NULL,
+	[Code] varchar(70) NULL,
+	[Reference] varchar(70) NULL,
+	[OtherPartyDescription] varchar(100) NULL,
+	[Amount] decimal(18,4) NULL,
+	[FullyAnalysed] bit NOT NULL DEFAULT 0,
+	[CashBookStatement] int NULL,
+	[EnteredByStaff] int NULL,
+	[EnteredDateTime] datetime NULL
+)
+GO
+
+CREATE TABLE [CashBookStatementTransactionAnalysis] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[CashBookStatementTransaction] int NULL,
+	[TransactionDate] datetime NULL,
+	[Account] int NULL,
+	[AccountTransactionType] int NULL,
+	[GeneralLedgerAccount] int NULL,
+	[Company] int NULL,
+	[Branch] int NULL,
+	[Department] int NULL,
+	[Tax] int NULL,
+	[Amount] decimal(18,4) NULL,
+	[TaxAmount1] decimal(18,4) NULL,
+	[TaxAmount2] decimal(18,4) NULL,
+	[TaxAmount3] decimal(18,4) NULL,
+	[OtherCurrencyAmount] decimal(18,4) NULL,
+	[Reference] varchar(70) NULL,
+	[Description] varchar(255) NULL,
+	[YourReference] varchar(70) NULL,
+	[BankAccount] int NULL,
+	[BankReference] varchar(70) NULL,
+	[EnteredByStaff] int NULL,
+	[EnteredDateTime] datetime NULL,
+	[Posted] bit NOT NULL DEFAULT 0,
+	[GeneralLedgerJournal] int NULL,
+	[CreatedAccountTransaction] int NULL
+)
+GO
+
+CREATE TABLE [CashBookCrossReference] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[CashBookBankAccount] int NULL,
+	[BankTransactionType] int NULL,
+	[Particulars] varchar(70) NULL,
+	[Code] varchar(70) NULL,
+	[Reference] varchar(70) NULL,
+	[OtherPartyDescription] varchar(100) NULL,
+	[Amount] decimal(18,4) NULL
+)
+GO
+
+CREATE TABLE [CashBookCrossReferenceTransactionAnalysis] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[CashBookCrossReference] int NULL,
+	[Account] int NULL,
+	[AccountTransactionType] int NULL,
+	[GeneralLedgerAccount] int NULL,
+	[Company] int NULL,
+	[Branch] int NULL,
+	[Department] int NULL,
+	[Tax] int NULL,
+	[Amount] decimal(18,4) NULL,
+	[OverrideDescription] varchar(255) NULL
+)
+GO
+
+CREATE TABLE [CashBookTillClose] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Branch] int NULL,
+	[TillCloseDateTime] datetime NULL,
+	[ClosureType] int NULL,
+	[Amount] decimal(18,4) NULL,
+	[CashBookBankAccount] int NULL,
+	[CashBookStatementTransaction] int NULL,
+	[ClosedByStaff] int NULL
+)
+GO
+
+CREATE TABLE [CashBookTillReceipt] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[ReceiptDate] datetime NULL,
+	[CashBookBankAccount] int NULL,
+	[Branch] int NULL,
+	[Account] int NULL,
+	[AccountTransaction] int NULL,
+	[PaymentMethod] int NULL,
+	[Amount] decimal(18,4) NULL,
+	[ChequeBank] varchar(50) NULL,
+	[ChequeBranch] varchar(50) NULL,
+	[ChequeDrawer] varchar(100) NULL,
+	[AdditionalNotes] varchar(255) NULL,
+	[CashBookTillClose] int NULL,
+	[CashBookStatementTransaction] int NULL,
+	[EnteredByStaff] int NULL,
+	[EnteredDateTime] datetime NULL
+)
+GO
+
+-- == Payroll ==
+-- A pay (PayDetail) is made for a staff member and period from the staff member's standard pay
+-- (PayStandard) and worked out line by line (PayDetailLine) by the pay items' rules (PayItem).
+
+CREATE TABLE [PayManager] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[StaffMaintenanceSecurityRole] int NULL,
+	[PayGroupMaintenanceSecurityRole] int NULL,
+	[PayItemMaintenanceSecurityRole] int NULL,
+	[PayStandardMaintenanceSecurityRole] int NULL,
+	[PayDetailCreateSecurityRole] int NULL,
+	[PayDetailLevelOneItemMaintenanceSecurityRole] int NULL,
+	[PayDetailLevelTwoItemMaintenanceSecurityRole] int NULL,
+	[PayDetailFullMaintenanceSecurityRole] int NULL,
+	[PayDetailProcessAndPostSecurityRole] int NULL,
+	[PayMaintainCommunicationSecurityRole] int NULL,
+	[ReportSecurityRole] int NULL,
+	[CashBookBankAccount] int NULL,
+	[IRDStaff] int NULL,
+	[EmailPayslipsWhenProcessingPays] bit NOT NULL DEFAULT 0
+)
+GO
+
+CREATE TABLE [PayGroup] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Code] varchar(20) NULL,
+	[Description] varchar(100) NULL,
+	[Active] bit NOT NULL DEFAULT 1,
+	[Frequency] int NULL,
+	[NextPeriodEndDate] datetime NULL,
+	[NextPayDate] datetime NULL
+)
+GO
+
+CREATE TABLE [PayItem] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Code] varchar(20) NULL,
+	[Description] varchar(100) NULL,
+	[Active] bit NOT NULL DEFAULT 1,
+	[SortOrder] int NULL,
+	[CalcMethod] int NULL,
+	[Unit] int NULL,
+	[GetQuantityFrom] int NULL,
+	[GetRateFrom] int NULL,
+	[AddQuantityTo1] int NULL,
+	[AddQuantityTo2] int NULL,
+	[AddQuantityTo3] int NULL,
+	[AddAmountTo1] int NULL,
+	[AddAmountTo2] int NULL,
+	[AddAmountTo3] int NULL,
+	[AccessLevel] int NULL,
+	[GeneralLedgerAccount] int NULL,
+	[SecondaryExpenseGeneralLedgerAccount] int NULL,
+	[SecondaryClearingGeneralLedgerAccount] int NULL,
+	[ESCTGeneralLedgerAccount] int NULL,
+	[ESCTClearingGeneralLedgerAccount] int NULL
+)
+GO
+
+CREATE TABLE [PayDetail] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Staff] int NULL,
+	[PayGroup] int NULL,
+	[PeriodEndDate] datetime NULL,
+	[PayDate] datetime NULL,
+	[CommencementDate] datetime NULL,
+	[TerminationDate] datetime NULL,
+	[StandardUnitsInPay] decimal(18,4) NULL,
+	[NumberOfPayPeriodsInPay] int NULL,
+	[ExtraIndicator] int NULL,
+	[CorrectionPay] bit NOT NULL DEFAULT 0,
+	[GrossTaxable] decimal(18,4) NULL,
+	[GrossTaxableNonEL] decimal(18,4) NULL,
+	[Paye] decimal(18,4) NULL,
+	[PayeNonEL] decimal(18,4) NULL,
+	[StudentLoan] decimal(18,4) NULL,
+	[StudentLoanBorrower] decimal(18,4) NULL,
+	[StudentLoanCommissioner] decimal(18,4) NULL,
+	[ArrearsCommissioner] decimal(18,4) NULL,
+	[ChildSupport] decimal(18,4) NULL,
+	[EmployeeKiwiSaver] decimal(18,4) NULL,
+	[EmployerKiwiSaver] decimal(18,4) NULL,
+	[KiwiESCT] decimal(18,4) NULL,
+	[EmployeeOtherSaver] decimal(18,4) NULL,
+	[EmployerOtherSaver] decimal(18,4) NULL,
+	[OtherESCT] decimal(18,4) NULL,
+	[HolidayGross] decimal(18,4) NULL,
+	[HolidayDaysTaken] decimal(18,4) NULL,
+	[SickDaysTaken] decimal(18,4) NULL,
+	[HolidayDaysAccrued] decimal(18,4) NULL,
+	[HolidayDaysOutstanding] decimal(18,4) NULL,
+	[HolidayDaysTakenInAdvance] decimal(18,4) NULL,
+	[EstimatedAnnualIncomeFromLastFourWeeks] decimal(18,4) NULL,
+	[NetPay] decimal(18,4) NULL,
+	[InternalNotes] varchar(max) NULL,
+	[CheckedByEmployee] bit NOT NULL DEFAULT 0,
+	[ApprovedByStaff] int NULL,
+	[ProcessedDateTime] datetime NULL,
+	[GeneralLedgerJournal] int NULL,
+	[PayslipSent] bit NOT NULL DEFAULT 0,
+	[DirectCreditDateTime] datetime NULL
+)
+GO
+
+CREATE TABLE [PayDetailLine] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[PayDetail] int NULL,
+	[PayItem] int NULL,
+	[Branch] int NULL,
+	[GeneralLedgerAccount] int NULL,
+	[BankAccount] int NULL,
+	[Reference] varchar(50) NULL,
+	[EnteredQuantity] decimal(18,4) NULL,
+	[EnteredRate] decimal(18,4) NULL,
+	[SecondaryRate] decimal(18,4) NULL,
+	[Quantity] decimal(18,4) NULL,
+	[Rate] decimal(18,4) NULL,
+	[Amount] decimal(18,4) NULL,
+	[SecondaryAmount] decimal(18,4) NULL,
+	[ESCTAmount] decimal(18,4) NULL,
+	[CalculationNotes] varchar(max) NULL,
+	[InternalNotes] varchar(max) NULL
+)
+GO
+
+CREATE TABLE [SalesQuote] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[Code] varchar(20) NULL,
+	[ReceivableAccount] int NULL,
+	[Branch] int NULL,
+	[EnteredByStaff] int NULL,
+	[EnteredDateTime] datetime NULL,
+	[ExpiryDate] datetime NULL,
+	[FollowUpDate] datetime NULL,
+	[ClientReferenceNo] varchar(50) NULL,
+	[Type] int NULL,
+	[Status] int NULL,
+	[Probability] int NULL,
+	[PresentationOption] int NULL,
+	[PointsCalculationMethod] int NULL,
+	[LossReason] int NULL,
+	[WonOptionA] bit NOT NULL DEFAULT 0,
+	[WonOptionB] bit NOT NULL DEFAULT 0,
+	[WonOptionC] bit NOT NULL DEFAULT 0,
+	[OverrideOptionADescription] varchar(255) NULL,
+	[OverrideOptionBDescription] varchar(255) NULL,
+	[OverrideOptionCDescription] varchar(255) NULL,
+	[ClientNotes] varchar(max) NULL,
+	[InternalNotes] varchar(max) NULL,
+	[SalesOrder] int NULL,
+	[EditLockByUser] int NULL,
+	[EditLockDateTime] datetime NULL
+)
+GO
+
+CREATE TABLE [SalesQuoteLine] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[SalesQuote] int NULL,
+	[SortOrder] int NULL,
+	[LineType] int NULL,
+	[QuoteOption] int NULL,
+	[Stock] int NULL,
+	[Quantity] decimal(18,4) NULL,
+	[Price] decimal(18,4) NULL,
+	[DiscountPercent] decimal(18,4) NULL,
+	[Tax] int NULL,
+	[CostPriceMarginReport] decimal(18,4) NULL,
+	[PricingReference] varchar(50) NULL,
+	[ClientNotes] varchar(max) NULL,
+	[InternalNotes] varchar(max) NULL,
+	[AdditionalNotes] varchar(max) NULL,
+	[SectionHeaderForQuote] varchar(255) NULL,
+	[SupplierPayableAccount] int NULL,
+	[SupplierContractRef] varchar(50) NULL,
+	[SupplierOverridePrice] decimal(18,4) NULL,
+	[SupplierOverrideDiscountPercent] decimal(18,4) NULL
+)
+GO
+
+CREATE TABLE [SalesQuoteFileAttachment] (
+	[Oid] int IDENTITY(1,1) PRIMARY KEY,
+	[SalesQuote] int NULL,
+	[PathAndFilename] varchar(255) NULL,
+	[Description] varchar(255) NULL
 )
 GO

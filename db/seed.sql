@@ -246,39 +246,6 @@ INSERT INTO [CashBookBankAccount] ([Code], [Description], [GeneralLedgerAccount]
 SELECT 'MAIN', 'Main bank account', Oid, 1, 1, 1, 0, 0, 'var/bank/import/', 'var/bank/export/', 1 FROM [GeneralLedgerAccount] WHERE Code = '1000'
 GO
 
--- == Receivable ==
-
-SET IDENTITY_INSERT [SecurityRole] ON
-INSERT INTO [SecurityRole] ([Oid], [Code], [Description], [Active]) VALUES
-	(1001, 'RCVVIEW', 'Receivables view', 1),
-	(1002, 'RCVMAINT', 'Receivables maintenance', 1),
-	(1003, 'RCVCONTRACT', 'Receivable contracts', 1),
-	(1004, 'RCVINVOICE', 'Receivable invoicing', 1),
-	(1005, 'RCVCLOSE', 'Receivables close month', 1),
-	(1006, 'RCVREPORT', 'Receivable reports', 1),
-	(1007, 'RCVMARGIN', 'Sales margin approval', 1)
-SET IDENTITY_INSERT [SecurityRole] OFF
-GO
-
-INSERT INTO [ReceivableManager] ([MonthEndingDate], [ReceivableAccountSelectionAlsoShowDefaultCompany],
-	[ViewSecurityRole], [MaintenanceSecurityRole], [AccountContractGroupAmendSecurityRole],
-	[AccountNoMarginCheckSecurityRole], [ReceivableAccountDeliveryAddressSecurityRole],
-	[ResetWebUserSecurityRole], [OverdueManagementSecurityRole], [PointsViewSecurityRole],
-	[PointsMaintenanceSecurityRole], [ContractViewSecurityRole], [ContractMaintenanceSecurityRole],
-	[ContractGroupViewSecurityRole], [ContractGroupMaintenanceSecurityRole], [CreateInvoiceSecurityRole],
-	[AccountCreateInvoiceSecurityRole], [PrintSendInvoiceSecurityRole], [InterCompanyChargingSecurityRole],
-	[CloseMonthSecurityRole], [AccountAgedTrialBalanceReportSecurityRole], [InvoiceAnalysisReportSecurityRole],
-	[PackingSlipAnalysisReportSecurityRole], [ReceivableAccountContractGroupReportSecurityRole],
-	[ReceivableActivityReportSecurityRole], [ReceivableBranchPerformanceSummaryReportSecurityRole],
-	[ReceivableCompanyMonthSummaryReportSecurityRole], [ReceivableCompanyPerformanceSummaryReportSecurityRole],
-	[ReceivableContractGroupReportSecurityRole], [ReceivableContractReportSecurityRole],
-	[ReceivableContractSummaryReportSecurityRole], [ReceivableOverdueAccountReportSecurityRole],
-	[ReceivableStockConfidentialReportSecurityRole], [ReceivableStockReportSecurityRole],
-	[SalesOrderReportSecurityRole], [SalesQuoteReportSecurityRole], [MarginSecurityRole])
-VALUES ('2026-11-30', 1,
-	1001, 1002, 1002, 1002, 1002, 1002, 1002, 1002, 1002, 1003, 1003, 1003, 1003, 1004, 1004, 1004, 1004, 1005, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1007)
-GO
-
 -- == Payroll ==
 
 SET IDENTITY_INSERT [SecurityRole] ON

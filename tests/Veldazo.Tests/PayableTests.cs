@@ -117,7 +117,7 @@ namespace Veldazo.Tests
 		/// <summary>
 		/// Posts a supplier invoice of one line through the service's invoice posting.
 		/// </summary>
-		private static int PostInvoice(int supplier, string invoiceNo, DateTime date, decimal quantity, decimal price)
+		private static int PostInvoice(int supplier, string invoiceNo, DateTime date, decimal quantity, decimal price, int purchaseOrderLine = 0)
 		{
 			TransactionType(enumAccountTransactionAnalysis.Credit);
 			TransactionType(enumAccountTransactionAnalysis.Debit);
@@ -136,6 +136,7 @@ namespace Veldazo.Tests
 			PayableInvoiceLineDR lineDR = new PayableInvoiceLineDR(lines.NewRow());
 			lines.Rows.Add(lineDR.Row);
 			lineDR.Description = "Goods";
+			lineDR.PurchaseOrderLine = purchaseOrderLine;
 			lineDR.GeneralLedgerAccount = 1;
 			lineDR.Price = price;
 			lineDR.Quantity = quantity;
@@ -234,6 +235,119 @@ namespace Veldazo.Tests
 			again.Tables["Rebate"].Rows.Add(again.Tables["Rebate"].NewRow());
 			again.Tables["Rebate"].Rows[0]["Code"] = "REB5";
 			Assert.Throws<Exception>(() => Payables.SetRebateDataSet(again));
+		}
+
+		[Fact]
+		public void ContractSelectionShowsTheStocksContractsInForceAndRefusesAnotherBranchsContract()
+		{
+			int supplier = NewSupplier("SELSUP");
+			int stock = NewStock("SELSTK", 20m);
+			Common.GetDataTableFromSql("INSERT INTO Branch (Code, Description, Company, Active) VALUES ('BR2', 'Second', 1, 1)");
+			int branch2 = Convert.ToInt32(Common.GetStringFromSql("SELECT Oid FROM Branch WHERE Code = 'BR2'"));
+			Common.GetDataTableFromSql("INSERT INTO PayableContract (PayableAccount, PayableContractType, Stock, SupplierContractRef, Price, DiscountPercent, MinimumOrderQuantity, Branch)"
+				+ " VALUES (@p0, 100, @p1, 'STD', 18, 10, 0, @p2), (@p0, 0, @p1, 'SPEC', 15, 0, 0, NULL), (@p0, 100, @p1, 'OLD', 5, 0, 0, NULL)", supplier, stock, branch2);
+			Common.GetDataTableFromSql("UPDATE PayableContract SET ExpiryDate = @p0 WHERE SupplierContractRef = 'OLD'", DateTime.Today.AddDays(-1));
+			PayableContractSelectionForm form = new PayableContractSelectionForm();
+			form.StockOid = stock;
+			form.BranchOid = ClientApplicationManager.Instance.StaffBranchOid;
+			Show(form);
+			DataGridView grid = Find<DataGridView>(form, "dataGridViewBase_PayableContract");
+			Assert.Equal(new[] { "SPEC" }, grid.Rows.Cast<DataGridViewRow>().Select(row => ((DataRowView)row.DataBoundItem)["SupplierContractRef"]).ToArray());
+			Find<BaseCombo>(form, "baseCombo_ContractType").SelectedValue = enumPayableContractTypeSelection.All;
+			DataRowView standard = grid.Rows.Cast<DataGridViewRow>().Select(row => (DataRowView)row.DataBoundItem).Single(row => (string)row["SupplierContractRef"] == "STD");
+			Assert.Equal(16.2m, Convert.ToDecimal(standard["NettPrice"]));
+			grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(row => ((DataRowView)row.DataBoundItem) == standard).Cells[0];
+			Assert.False(form.HandleAccept());
+			form.Close();
+		}
+
+		[Fact]
+		public void RebateBrowseFindsRebatesByCodeAndKeyword()
+		{
+			Common.GetDataTableFromSql("INSERT INTO Rebate (Code, Description, Active, PublicBrowseAndLookup, RebatePercent) VALUES ('RBBROWSE', 'Volume bonus', 1, 0, 2)");
+			PayableRebateBrowse browse = Show(new PayableRebateBrowse());
+			browse.upperCaseEdit_Code.Text = "RBBRO";
+			browse.HandleSearch();
+			DataTable rows = (DataTable)Find<DataGridView>(browse, "dataGridViewBase1").DataSource;
+			Assert.Equal("RBBROWSE", rows.Rows.Cast<DataRow>().Single()["Code"]);
+			browse.upperCaseEdit_Code.Text = "";
+			browse.upperCaseEdit_Keywords.Text = "VOLUME";
+			browse.switchEdit_Public.Checked = true;
+			browse.HandleSearch();
+			Assert.Empty(((DataTable)Find<DataGridView>(browse, "dataGridViewBase1").DataSource).Rows);
+			browse.Close();
+		}
+
+		private static DataSet NewPurchaseOrder(int supplier, int stock, decimal quantity, decimal price)
+		{
+			DataSet order = Payables.GetNewPurchaseOrderDataSet();
+			new PurchaseOrderDR(order).PayableAccount = supplier;
+			DataTable lines = order.Tables["PurchaseOrderLine"];
+			PurchaseOrderLineDR lineDR = new PurchaseOrderLineDR(lines.NewRow());
+			lineDR.Row["Oid"] = -1;
+			lines.Rows.Add(lineDR.Row);
+			lineDR.Stock = stock;
+			lineDR.Price = price;
+			lineDR.Quantity = quantity;
+			DataTable allocations = order.Tables["PurchaseOrderLineAllocation"];
+			PurchaseOrderLineAllocationDR allocationDR = new PurchaseOrderLineAllocationDR(allocations.NewRow());
+			allocations.Rows.Add(allocationDR.Row);
+			allocationDR.PurchaseOrderLine = -1;
+			allocationDR.ReceivableQuantityRequired = quantity;
+			return Payables.SetPurchaseOrderDataSet(order);
+		}
+
+		[Fact]
+		public void PurchaseOrderSavesLinesAndAllocationsAndRefusesAnOrderWithoutSupplier()
+		{
+			DataSet refused = Payables.GetNewPurchaseOrderDataSet();
+			Assert.Equal("The supplier (payable account) must be entered", Assert.Throws<Exception>(() => Payables.SetPurchaseOrderDataSet(refused)).Message);
+			DataSet order = NewPurchaseOrder(NewSupplier("POSUP"), NewStock("POSTK", 4m), 6, 4m);
+			PurchaseOrderDR orderDR = new PurchaseOrderDR(order);
+			Assert.Equal(orderDR.Oid.ToString(), orderDR.Code);
+			PurchaseOrderLineDR lineDR = new PurchaseOrderLineDR(order.Tables["PurchaseOrderLine"].Rows[0]);
+			Assert.Equal(6m, lineDR.NotYetSuppliedQuantity);
+			Assert.Equal(24m, orderDR.TotalExcludingTaxAmount);
+			Assert.Equal(lineDR.Oid, new PurchaseOrderLineAllocationDR(order.Tables["PurchaseOrderLineAllocation"].Rows[0]).PurchaseOrderLine);
+		}
+
+		[Fact]
+		public void ReceivingAndReturningGoodsMovesTheOrderOnAndInvoicingCompletesIt()
+		{
+			int supplier = NewSupplier("RCVSUP");
+			int stock = NewStock("RCVSTK", 3m);
+			DataSet order = NewPurchaseOrder(supplier, stock, 10, 3m);
+			int orderOid = new PurchaseOrderDR(order).Oid;
+			PurchaseOrderLineDR lineDR = new PurchaseOrderLineDR(order.Tables["PurchaseOrderLine"].Rows[0]);
+			Assert.Contains("Delivery Note", Assert.Throws<Exception>(() =>
+			{
+				lineDR.ReceivedToday = 4;
+				Payables.CheckAndCreateDeliveryNoteAndOrGoodsReturnNote(order, ClientApplicationManager.Instance.StaffOid, "", "", "", "", "", enumPurchaseOrderReturnsType.Initial, 0, 1m);
+			}).Message);
+			System.Collections.Generic.List<int> notes = Payables.CheckAndCreateDeliveryNoteAndOrGoodsReturnNote(order, ClientApplicationManager.Instance.StaffOid, "DN77", "", "", "", "", enumPurchaseOrderReturnsType.Initial, 0, 1m);
+			Assert.NotEqual(0, notes[0]);
+			Assert.Equal(0, notes[1]);
+			order = Payables.GetPurchaseOrderDataSet(orderOid);
+			Assert.Equal(enumPurchaseOrderStatus.ReceivedandStocked, new PurchaseOrderDR(order).PurchaseOrderStatus);
+			Assert.Equal(6m, new PurchaseOrderLineDR(order.Tables["PurchaseOrderLine"].Rows[0]).NotYetSuppliedQuantity);
+
+			lineDR = new PurchaseOrderLineDR(order.Tables["PurchaseOrderLine"].Rows[0]);
+			lineDR.ReceivedToday = 6;
+			lineDR.ReturnedToday = 1;
+			notes = Payables.CheckAndCreateDeliveryNoteAndOrGoodsReturnNote(order, ClientApplicationManager.Instance.StaffOid, "DN78", "", "GRA1", "Damaged", "Courier", enumPurchaseOrderReturnsType.FinalConsumption, 0, 1m);
+			Assert.Equal(-1m, Convert.ToDecimal(Common.GetStringFromSql("SELECT Quantity FROM DeliveryNoteLine WHERE DeliveryNote = @p0", notes[1])));
+			order = Payables.GetPurchaseOrderDataSet(orderOid);
+			lineDR = new PurchaseOrderLineDR(order.Tables["PurchaseOrderLine"].Rows[0]);
+			Assert.Equal(9m, lineDR.Quantity);
+			Assert.Equal(9m, lineDR.SuppliedQuantity);
+			Assert.Equal(enumPurchaseOrderStatus.Completed, new PurchaseOrderDR(order).PurchaseOrderStatus);
+			Assert.Equal(9m, Convert.ToDecimal(Common.GetStringFromSql("SELECT OnHand FROM StockBranch WHERE Stock = @p0", stock)));
+			Assert.Equal(2, Payables.GetDeliveryNoteDataSet(notes[0]).Tables["DeliveryNoteLine"].Rows.Count + Payables.GetDeliveryNoteDataSet(notes[1]).Tables["DeliveryNoteLine"].Rows.Count);
+
+			int invoiceOid = PostInvoice(supplier, "RCV-INV", DateTime.Today, 9, 3m, lineDR.Oid);
+			Assert.Equal(enumPurchaseOrderStatus.Invoiced, new PurchaseOrderDR(Payables.GetPurchaseOrderDataSet(orderOid)).PurchaseOrderStatus);
+			Common.GetDataTableFromSql("UPDATE DeliveryNote SET PayableInvoice = @p0 WHERE Oid = @p1", invoiceOid, notes[0]);
+			Assert.False(Payables.DeletePurchaseOrder(orderOid));
 		}
 	}
 }

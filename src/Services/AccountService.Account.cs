@@ -165,7 +165,8 @@ namespace Veldazo
 
 		/// <summary>
 		/// The account with its account type and account type group (tables Account, AccountType,
-		/// AccountTypeGroup).
+		/// AccountTypeGroup), its account type's default tax (V7Tax) and, for a supplier, its
+		/// supplier account type (PayableAccountType).
 		/// </summary>
 		public DataSet GetAccountDataSet(int accountOid)
 		{
@@ -178,6 +179,8 @@ namespace Veldazo
 			this.AddRecordTable(dataSet, "AccountType", "Oid", accountDR.AccountType);
 			AccountTypeDR accountTypeDR = dataSet.Tables["AccountType"].Rows.Count > 0 ? new AccountTypeDR(dataSet) : null;
 			this.AddRecordTable(dataSet, "AccountTypeGroup", "Oid", accountTypeDR == null ? 0 : accountTypeDR.AccountTypeGroup);
+			this.AddRecordTable(dataSet, "V7Tax", "Oid", accountTypeDR == null ? 0 : accountTypeDR.DefaultTax);
+			this.AddRecordTable(dataSet, "PayableAccountType", "Oid", accountDR.AccountType);
 			return dataSet;
 		}
 

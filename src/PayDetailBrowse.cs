@@ -77,9 +77,9 @@ namespace Veldazo
             this.branchLookUp1 = new Veldazo.BranchLookUp();
             this.switchEdit_ShowOnlyIApprove = new Veldazo.SwitchEdit();
             this.switchEdit_PaySlipsRequired = new Veldazo.SwitchEdit();
-            this.button_PreviewPayslip = new System.Windows.Forms.Button();
+            this.button_PreviewPayslip = new Veldazo.Button();
             this.switchEdit_NotProcessedOrPosted = new Veldazo.SwitchEdit();
-            this.button_SendPrintAll = new System.Windows.Forms.Button();
+            this.button_SendPrintAll = new Veldazo.Button();
             ((System.ComponentModel.ISupportInitialize)(this.dataGridViewBase1)).BeginInit();
             this.SuspendLayout();
             // 
@@ -396,6 +396,7 @@ namespace Veldazo
             pService = ClientApplicationManager.Instance.Factory.GetPayrollService();
 
             SetDefaultControlDetails(dataGridViewBase1);
+            DataGridViewBase.GetContextMenuStripForADataGridView(dataGridViewBase1).Items.Add(new ToolStripMenuItem("Edit Staff Pay Details", global::Veldazo.Image.Edit, HandleEditStaffEvent));
 
             loadDataSetAndAssignToGrid();
 
@@ -736,6 +737,30 @@ namespace Veldazo
                 this.StatusStripText = ex.Message;
             }
 
+        }
+
+        /// <summary>
+        /// Opens the pay details of the staff member chosen in the staff look-up, else of the
+        /// highlighted pay's staff member.
+        /// </summary>
+        private void HandleEditStaffEvent(object sender, EventArgs e)
+        {
+            try
+            {
+                int staffOid = this.staffLookup1.IntValue;
+                if (staffOid == 0)
+                {
+                    staffOid = new PayDetailDR(this.dataGridViewBase1.GetHighlightedDataRowFromDataGridView()).Staff;
+                }
+                PayStaffEdit frm = new PayStaffEdit();
+                frm.MdiParent = this.MdiParent;
+                frm.DataSet = pService.GetPayStaffDataSet(staffOid);
+                frm.Show();
+            }
+            catch (Exception ex)
+            {
+                this.StatusStripText = ex.Message;
+            }
         }
 
         private void button_PreviewPayslip_Click_1(object sender, EventArgs e)

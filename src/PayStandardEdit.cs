@@ -37,7 +37,7 @@ namespace Veldazo
         {
             // Required for Windows Form Designer support
             InitializeComponent();
-            baseCombo_Unit.InitialiseComboUsingEnum(typeof(DepartmentVeldazo.Enums.enumPayUnit), DepartmentVeldazo.Enums.enumPayUnit.NONE);
+            baseCombo_Unit.InitialiseComboUsingEnum(typeof(enumPayUnit), enumPayUnit.NONE);
         }
 
         /// <summary>
@@ -177,20 +177,20 @@ namespace Veldazo
                     branchLookUp1.Enabled = false;
                     generalLedgerAccountLookUp1.Enabled = false;
                     // Now base the editing on the pay item
-                    if (payItemDR.CalcMethod == DepartmentVeldazo.Enums.enumPayItemCalcMethod.FIXEDAMOUNT
-                        || payItemDR.CalcMethod == DepartmentVeldazo.Enums.enumPayItemCalcMethod.PAYBAND
-                        || payItemDR.CalcMethod == DepartmentVeldazo.Enums.enumPayItemCalcMethod.PERCENTGROSS
-                        || payItemDR.CalcMethod == DepartmentVeldazo.Enums.enumPayItemCalcMethod.PERCENTNET
-                        || payItemDR.CalcMethod == DepartmentVeldazo.Enums.enumPayItemCalcMethod.PERCENTTAXED
-                        || payItemDR.CalcMethod == DepartmentVeldazo.Enums.enumPayItemCalcMethod.QUANTITYRATE
-                        || payItemDR.CalcMethod == DepartmentVeldazo.Enums.enumPayItemCalcMethod.RATEGROSS)
+                    if (payItemDR.CalcMethod == enumPayItemCalcMethod.FIXEDAMOUNT
+                        || payItemDR.CalcMethod == enumPayItemCalcMethod.PAYBAND
+                        || payItemDR.CalcMethod == enumPayItemCalcMethod.PERCENTGROSS
+                        || payItemDR.CalcMethod == enumPayItemCalcMethod.PERCENTNET
+                        || payItemDR.CalcMethod == enumPayItemCalcMethod.PERCENTTAXED
+                        || payItemDR.CalcMethod == enumPayItemCalcMethod.QUANTITYRATE
+                        || payItemDR.CalcMethod == enumPayItemCalcMethod.RATEGROSS)
                     {
                         // These are standard edits, so enable branch override and general ledger override
                         generalLedgerAccountLookUp1.Enabled = true;
                         branchLookUp1.Enabled = true;
                     }
                     // Employer Contribution
-                    if (payItemDR.CalcMethod == DepartmentVeldazo.Enums.enumPayItemCalcMethod.EMPLOYER_CONTRIBUTION_PAY_PERCENTAGE)
+                    if (payItemDR.CalcMethod == enumPayItemCalcMethod.EMPLOYER_CONTRIBUTION_PAY_PERCENTAGE)
                     {
                         // reference of employer
                         upperCaseEdit_Reference.Enabled = true;
@@ -200,7 +200,7 @@ namespace Veldazo
                         decimalEdit_Quantity.Enabled = false;
                         decimalEdit_SecondaryRate.Enabled = true;
                     }
-                    if (payItemDR.CalcMethod == DepartmentVeldazo.Enums.enumPayItemCalcMethod.EMPLOYER_CONTRIBUTION_PAY_PERCENTAGE_AMOUNT)
+                    if (payItemDR.CalcMethod == enumPayItemCalcMethod.EMPLOYER_CONTRIBUTION_PAY_PERCENTAGE_AMOUNT)
                     {
                         // reference of employer
                         upperCaseEdit_Reference.Enabled = true;
@@ -209,21 +209,21 @@ namespace Veldazo
                         decimalEdit_SecondaryRate.Enabled = true;
                     }
                     // Withholding Tax
-                    if (payItemDR.CalcMethod == DepartmentVeldazo.Enums.enumPayItemCalcMethod.WITHHOLDING_TAX_AMOUNT)
+                    if (payItemDR.CalcMethod == enumPayItemCalcMethod.WITHHOLDING_TAX_AMOUNT)
                     {
                         upperCaseEdit_Reference.Enabled = true;
                         label_SecondardRate.Text = "Withholding Tax Rate";
                         decimalEdit_Quantity.Enabled = true;
                         decimalEdit_SecondaryRate.Enabled = true;
                     }
-                    if (payItemDR.CalcMethod == DepartmentVeldazo.Enums.enumPayItemCalcMethod.WITHHOLDING_TAX_PERCENTAGE)
+                    if (payItemDR.CalcMethod == enumPayItemCalcMethod.WITHHOLDING_TAX_PERCENTAGE)
                     {
                         upperCaseEdit_Reference.Enabled = true;
                     }
                     // deduction from bank
-                    if (payItemDR.CalcMethod == DepartmentVeldazo.Enums.enumPayItemCalcMethod.DEDUCTION_FROM_BANK_LOAN_AMOUNT
-                        || payItemDR.CalcMethod == DepartmentVeldazo.Enums.enumPayItemCalcMethod.DEDUCTION_FROM_BANK_LOAN_BALANCE
-                        || payItemDR.CalcMethod == DepartmentVeldazo.Enums.enumPayItemCalcMethod.DEDUCTION_OTHER)
+                    if (payItemDR.CalcMethod == enumPayItemCalcMethod.DEDUCTION_FROM_BANK_LOAN_AMOUNT
+                        || payItemDR.CalcMethod == enumPayItemCalcMethod.DEDUCTION_FROM_BANK_LOAN_BALANCE
+                        || payItemDR.CalcMethod == enumPayItemCalcMethod.DEDUCTION_OTHER)
                     {
                         // Set bank account reference to mandatory so you select the correct bank
                         label_Reference.Text = "Particulars/Code/Reference";
@@ -231,7 +231,7 @@ namespace Veldazo
                         bankAccountLookUp1.Enabled = true;
                     }
                     // PAYE
-                    if (payItemDR.CalcMethod == DepartmentVeldazo.Enums.enumPayItemCalcMethod.PAYE_TAX)
+                    if (payItemDR.CalcMethod == enumPayItemCalcMethod.PAYE_TAX)
                     {
                         // For PAYE the reference holds the tax code the calculation uses.
                         decimalEdit_Quantity.Enabled = false;
@@ -241,7 +241,7 @@ namespace Veldazo
                     }
                     // DEDUCTION_OTHER also matches the bank deduction block above; this block
                     // additionally disables rate and quantity.
-                    if (payItemDR.CalcMethod == DepartmentVeldazo.Enums.enumPayItemCalcMethod.DEDUCTION_OTHER)
+                    if (payItemDR.CalcMethod == enumPayItemCalcMethod.DEDUCTION_OTHER)
                     {
                         // Deductions have a zero rate
                         decimalEdit_Rate.Enabled = false;

@@ -5,6 +5,14 @@ namespace Veldazo
 	public static class HelperDataSet
 	{
 		/// <summary>
+		/// Adds a column of the name and type to the table unless it has one.
+		/// </summary>
+		public static void AddColumnToTable(this DataTable table, string name, System.Type type)
+		{
+			VeldazoDR.AddColumnToTable(table, name, type);
+		}
+
+		/// <summary>
 		/// What has changed in the set's tables since they were loaded or last saved (see below).
 		/// Empty when nothing has changed.
 		/// </summary>

@@ -14,7 +14,7 @@ namespace Veldazo
 			return value == null || value == DBNull.Value;
 		}
 
-		public static int ObjectToInt(object value)
+		public static int ObjectToInt(this object value)
 		{
 			if (IsEmpty(value))
 			{

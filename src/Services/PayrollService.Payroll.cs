@@ -371,6 +371,20 @@ namespace Veldazo
 			}
 		}
 
+		/// <summary>
+		/// The staff member for the pay staff window: the staff data set (staff, contact points,
+		/// branches, standard pay, SecurityCrud) and the staff member's pays (table PayDetail).
+		/// </summary>
+		public DataSet GetPayStaffDataSet(int staffOid)
+		{
+			DataSet dataSet = this.Factory.GetCommonService().GetStaffDataSet(true, staffOid, true, true, true);
+			DataTable pays = this.GetDataTableFromSql("SELECT PayDetail.*, Approved.Code AS ApprovedByStaffCode FROM PayDetail "
+				+ "LEFT JOIN Staff Approved ON Approved.Oid = PayDetail.ApprovedByStaff WHERE PayDetail.Staff = @p0 ORDER BY PayDetail.PeriodEndDate DESC, PayDetail.Oid DESC", staffOid);
+			pays.TableName = "PayDetail";
+			dataSet.Tables.Add(pays);
+			return dataSet;
+		}
+
 		#endregion
 
 		#region Creating pays

@@ -1547,7 +1547,19 @@ CREATE TABLE [ReceivableManager] (
 	[SalesOrderStaffMustBeEntered] bit NOT NULL DEFAULT 0,
 	[LowMarginPopupThreshold] decimal(18,4) NULL,
 	[SalesQuoteDefaultType] int NULL,
-	[SalesQuoteDefaultPointsType] int NULL
+	[SalesQuoteDefaultPointsType] int NULL,
+	[SalesOrdersCheckForNegativeStock] bit NOT NULL DEFAULT 0,
+	[AutosavePendingSalesOrders] bit NOT NULL DEFAULT 0,
+	[CheckForSellingBelowCost] bit NOT NULL DEFAULT 0,
+	[CashSalesMustUseCashSalePaymentDetails] bit NOT NULL DEFAULT 0,
+	[AllowCashSalesOnNonCashAccount] bit NOT NULL DEFAULT 0,
+	[CashSalesAllowDirectCredit] bit NOT NULL DEFAULT 0,
+	[CashSalesAllowOnlineCCard] bit NOT NULL DEFAULT 0,
+	[SalesOrderIncludeClientReferenceTabStop] bit NOT NULL DEFAULT 0,
+	[SalesOrderIncludeClientNotesTabStop] bit NOT NULL DEFAULT 0,
+	[HideSalesOrderCopyButton] bit NOT NULL DEFAULT 0,
+	[SalesOrderPriceAndDiscountSecurityRole] int NULL,
+	[SalesOrderCostPriceSecurityRole] int NULL
 )
 GO
 

@@ -271,6 +271,11 @@ INSERT INTO [PayManager] ([StaffMaintenanceSecurityRole], [PayGroupMaintenanceSe
 VALUES (1301, 1302, 1303, 1304, 1305, 1306, 1307, 1308, 1309, 1310, 1311, 1, 0)
 GO
 
+-- == Sales ==
+
+UPDATE [ReceivableManager] SET [SalesOrderPriceAndDiscountSecurityRole] = 1002, [SalesOrderCostPriceSecurityRole] = 1007
+GO
+
 -- == Last: the start user holds every security role above ==
 
 INSERT INTO [UserXSecurityRole] ([User], [SecurityRole]) SELECT 1, Oid FROM [SecurityRole]

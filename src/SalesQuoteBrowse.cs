@@ -709,7 +709,7 @@ namespace Veldazo
             // 
             this.button_Search.BackColor = Color.White;
             this.button_Search.ForeColor = Color.Black;
-            this.button_Search.Image = ((Image)(resources.GetObject("button_Search.Image")));
+            this.button_Search.Image = ((System.Drawing.Image)(resources.GetObject("button_Search.Image")));
             this.button_Search.Location = new Point(360, 525);
             this.button_Search.Size = new Size(103, 23);
             this.button_Search.UseVisualStyleBackColor = false;
@@ -718,20 +718,20 @@ namespace Veldazo
             // 
             this.button_Clear.BackColor = Color.White;
             this.button_Clear.ForeColor = Color.Black;
-            this.button_Clear.Image = ((Image)(resources.GetObject("button_Clear.Image")));
+            this.button_Clear.Image = ((System.Drawing.Image)(resources.GetObject("button_Clear.Image")));
             this.button_Clear.Location = new Point(466, 525);
             this.button_Clear.Size = new Size(103, 23);
             this.button_Clear.UseVisualStyleBackColor = false;
             // 
             // button_Cancel
             // 
-            this.button_Cancel.Image = ((Image)(resources.GetObject("button_Cancel.Image")));
+            this.button_Cancel.Image = ((System.Drawing.Image)(resources.GetObject("button_Cancel.Image")));
             this.button_Cancel.Location = new Point(678, 525);
             this.button_Cancel.Size = new Size(103, 22);
             // 
             // button_Accept
             // 
-            this.button_Accept.Image = ((Image)(resources.GetObject("button_Accept.Image")));
+            this.button_Accept.Image = ((System.Drawing.Image)(resources.GetObject("button_Accept.Image")));
             this.button_Accept.Location = new Point(572, 525);
             this.button_Accept.Size = new Size(103, 22);
             // 

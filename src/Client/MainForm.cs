@@ -103,7 +103,7 @@ namespace Veldazo
 				"ReceivableWriteOffSmallBalancesForm", "SalesPromotionBrowse" } },
 
 			{ "Sales", new string[] {
-				"SalesOrderBackOrderReportEdit", "SalesOrderIssuesReportEdit", "SalesOrderRunningBrowse",
+				"SalesOrderBackOrderReportEdit", "SalesOrderBrowse", "SalesOrderIssuesReportEdit", "SalesOrderRunningBrowse",
 				"SalesQuoteBrowse", "SalesQuoteWonLostPendingMonthlyGraphReportEdit",
 				"SalesQuoteWonLostPendingReportEdit" } },
 

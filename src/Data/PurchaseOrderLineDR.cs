@@ -6,7 +6,7 @@ namespace Veldazo
 	/// <summary>
 	/// A line of a purchase order: the stock ordered, its price and how much has been supplied and invoiced.
 	/// </summary>
-	public class PurchaseOrderLineDR : VeldazoDR
+	public partial class PurchaseOrderLineDR : VeldazoDR
 	{
 		public static readonly DBColumnDefinition[] DBColumnDefinitions = DBColumnDefinition.From(typeof(PurchaseOrderLineDR));
 

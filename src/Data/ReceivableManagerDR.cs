@@ -3,7 +3,7 @@ using System.Data;
 
 namespace Veldazo
 {
-	public class ReceivableManagerDR : VeldazoDR
+	public partial class ReceivableManagerDR : VeldazoDR
 	{
 		public static readonly DBColumnDefinition[] DBColumnDefinitions = DBColumnDefinition.From(typeof(ReceivableManagerDR));
 

@@ -387,6 +387,21 @@ namespace Veldazo
 			return dataSet;
 		}
 
+		/// <summary>
+		/// Deletes a sales quote with its lines and attached files.
+		/// </summary>
+		public void DeleteSalesQuote(int oid)
+		{
+			CheckRole(this.GetReceivableManagerDR().MaintenanceSecurityRole);
+			using (ReceivableWork work = this.BeginWork())
+			{
+				work.Execute("DELETE FROM SalesQuoteLine WHERE SalesQuote = @p0", oid);
+				work.Execute("DELETE FROM SalesQuoteFileAttachment WHERE SalesQuote = @p0", oid);
+				work.Execute("DELETE FROM SalesQuote WHERE Oid = @p0", oid);
+				work.Commit();
+			}
+		}
+
 		public void UnlockSalesQuote(int oid)
 		{
 			this.ExecuteSql("UPDATE SalesQuote SET EditLockByUser = NULL, EditLockDateTime = NULL WHERE Oid = @p0", oid);

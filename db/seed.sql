@@ -269,6 +269,7 @@ INSERT INTO [PayManager] ([StaffMaintenanceSecurityRole], [PayGroupMaintenanceSe
 	[PayDetailLevelTwoItemMaintenanceSecurityRole], [PayDetailFullMaintenanceSecurityRole], [PayDetailProcessAndPostSecurityRole],
 	[PayMaintainCommunicationSecurityRole], [ReportSecurityRole], [IRDStaff], [EmailPayslipsWhenProcessingPays])
 VALUES (1301, 1302, 1303, 1304, 1305, 1306, 1307, 1308, 1309, 1310, 1311, 1, 0)
+UPDATE [PayManager] SET [CashBookBankAccount] = (SELECT Oid FROM [CashBookBankAccount] WHERE Code = 'MAIN')
 GO
 
 -- == Sales ==

@@ -465,6 +465,7 @@ namespace Veldazo
                 if (bApprove)
                 {
                     this.staffLookup_ApprovedStaff.IntValue = staffOid;
+                    payDetailDR.ApprovedByStaff = staffOid;
                 }
 
 

@@ -324,23 +324,23 @@ namespace Veldazo.Tests
 		[Fact]
 		public void TheMonthClosesOnlyAfterItsStatementsAndMovesToTheNextMonthEnd()
 		{
-			ReceivableManagerDR manager = Rs.GetReceivableManagerDR();
-			DateTime monthEnd = manager.MonthEndingDate;
+			DateTime monthEnd = Rs.GetReceivableManagerDR().MonthEndingDate;
+			DateTime closing = new DateTime(2020, 1, 31);
 			try
 			{
-				Cs.GetDataTableFromSql("DELETE FROM AccountStatement WHERE ClosingDate = @p0", monthEnd);
+				Cs.GetDataTableFromSql("UPDATE ReceivableManager SET MonthEndingDate = @p0", closing);
 				ReceivableCloseMonthForm form = new ReceivableCloseMonthForm();
 				form.Show();
 				Assert.Equal(1, DismissingMessageBoxes(() => form.HandleAccept()));
-				Assert.Equal(monthEnd, Rs.GetReceivableManagerDR().MonthEndingDate);
+				Assert.Equal(closing, Rs.GetReceivableManagerDR().MonthEndingDate);
 				form.Close();
 
-				Cs.GetDataTableFromSql("INSERT INTO AccountStatement (Account, StatementNo, ClosingDate) VALUES (@p0, 1, @p1)", NewAccount(0m), monthEnd);
+				Cs.GetDataTableFromSql("INSERT INTO AccountStatement (Account, StatementNo, ClosingDate) VALUES (@p0, 1, @p1)", NewAccount(0m), closing);
 				form = new ReceivableCloseMonthForm();
 				form.Show();
 				Assert.Equal(0, DismissingMessageBoxes(() => form.HandleAccept()));
 				form.Close();
-				Assert.Equal(HelperDate.GetNextDate(monthEnd, enumFrequency.Monthly), Rs.GetReceivableManagerDR().MonthEndingDate);
+				Assert.Equal(new DateTime(2020, 2, 29), Rs.GetReceivableManagerDR().MonthEndingDate);
 			}
 			finally
 			{
@@ -360,6 +360,7 @@ namespace Veldazo.Tests
 			Cs.GetDataTableFromSql("INSERT INTO PackingSlip (SalesOrder, PackingSlipNo, Branch) VALUES (@p0, 1, 1)", order);
 			Cs.GetDataTableFromSql("INSERT INTO PackingSlipLine (PackingSlip, SalesOrderLine, Stock, Quantity) SELECT PackingSlip.Oid, SalesOrderLine.Oid, @p1, 3 FROM PackingSlip, SalesOrderLine WHERE PackingSlip.SalesOrder = @p0 AND SalesOrderLine.SalesOrder = @p0", order, stock);
 
+			Cs.GetDataTableFromSql("UPDATE StockManager SET SalesGeneralLedgerAccount = (SELECT Oid FROM GeneralLedgerAccount WHERE Code = '4000')");
 			ReceivableInvoiceCreateForm form = new ReceivableInvoiceCreateForm();
 			form.Show();
 			ScreenDriver.Find<Button>(form, "button1").PerformClick();

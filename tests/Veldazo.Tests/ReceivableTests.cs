@@ -439,5 +439,42 @@ namespace Veldazo.Tests
 			performance.Close();
 			Assert.True(Convert.ToDecimal(PreviewRows().Rows[0]["Balance"]) >= 45m);
 		}
+
+		[Fact]
+		public void DiscountGroupsAreAddedFoundLookedUpAndConsolidated()
+		{
+			string code = Code("DG");
+			DiscountGroupBrowse browse = new DiscountGroupBrowse();
+			browse.Show();
+			browse.HandleAdd();
+			DiscountGroupEdit edit = ScreenDriver.Opened<DiscountGroupEdit>();
+			ScreenDriver.Enter(edit, "upperCaseEdit_Code", code);
+			ScreenDriver.Enter(edit, "nameEdit_Description", "Fasteners");
+			Assert.True(edit.HandleAccept());
+			browse.upperCaseEdit_Code.Text = code;
+			browse.HandleSearch();
+			Assert.Equal("Fasteners", Grid(browse, "dataGridViewBase1").Rows.Cast<DataRow>().Single()["Description"]);
+			browse.Close();
+			int kept = Scalar("SELECT Oid FROM DiscountGroup WHERE Code = @p0", code);
+			DiscountGroupLookUp lookUp = new DiscountGroupLookUp();
+			ScreenDriver.Enter(lookUp, "textEditCode", code);
+			lookUp.HandleLeaveWhenTextChanged();
+			Assert.Equal(kept, lookUp.IntValue);
+
+			DataSet other = DiscountGroupDR.ConstructDataSet();
+			new DiscountGroupDR(other).Code = code + "X";
+			Rs.SetDiscountGroupDataSet(false, other);
+			int merged = new DiscountGroupDR(other).Oid;
+			int account = NewAccount(0m);
+			Cs.GetDataTableFromSql("INSERT INTO ReceivableContract (ReceivableAccount, DiscountGroup, DiscountPercent) VALUES (@p0, @p1, 5)", account, merged);
+			DiscountGroupConsolidateForm consolidate = new DiscountGroupConsolidateForm();
+			consolidate.Show();
+			ScreenDriver.Find<DiscountGroupLookUp>(consolidate, "discountGroupLookUp_delete").IntValue = merged;
+			ScreenDriver.Find<DiscountGroupLookUp>(consolidate, "discountGroupLookUp_Consolidate").IntValue = kept;
+			Assert.Equal(0, DismissingMessageBoxes(() => consolidate.HandleAccept()));
+			consolidate.Close();
+			Assert.Equal(kept, Scalar("SELECT DiscountGroup FROM ReceivableContract WHERE ReceivableAccount = @p0", account));
+			Assert.Equal(0, Scalar("SELECT COUNT(*) FROM DiscountGroup WHERE Oid = @p0", merged));
+		}
 	}
 }

@@ -969,14 +969,12 @@ namespace Veldazo
 		/// Renames the tax code with its rate and makes it inactive; adds a copy under its old code at
 		/// the new rate; gives the copy's Oid.
 		/// </summary>
-		private static int ReplaceTax(System.Data.Common.DbConnection connection, System.Data.Common.DbTransaction transaction, int tax, decimal newRate, ProgressDelegate progress)
+		private int ReplaceTax(System.Data.Common.DbConnection connection, System.Data.Common.DbTransaction transaction, int tax, decimal newRate, ProgressDelegate progress)
 		{
 			DataTable table = new DataTable();
-			System.Data.Common.DbCommand command = Command(connection, transaction, "SELECT * FROM V7Tax WHERE Oid = @p0", tax);
-			using (System.Data.Common.DbDataReader reader = command.ExecuteReader())
-			{
-				table.Load(reader);
-			}
+			System.Data.Common.DbDataAdapter adapter = this.Factory.ProviderFactory.CreateDataAdapter();
+			adapter.SelectCommand = Command(connection, transaction, "SELECT * FROM V7Tax WHERE Oid = @p0", tax);
+			adapter.Fill(table);
 			if (table.Rows.Count != 1)
 			{
 				throw new Exception("The tax code " + tax + " does not exist");

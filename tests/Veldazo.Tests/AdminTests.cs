@@ -350,5 +350,18 @@ namespace Veldazo.Tests
 			form.Close();
 			Directory.Delete(folder, true);
 		}
+
+		[Fact]
+		public void GstChangeRenamesTheOldRatesAndMovesTheAccountsToTheNewOnes()
+		{
+			int sales = Convert.ToInt32(Scalar("INSERT INTO V7Tax (Code, Description, TaxRate1, TaxDecimalPlace1, Active) VALUES ('GSTSAL', 'GST on sales', 12.5, 2, 1); SELECT CAST(SCOPE_IDENTITY() AS int)"));
+			int purchases = Convert.ToInt32(Scalar("INSERT INTO V7Tax (Code, Description, TaxRate1, TaxDecimalPlace1, Active) VALUES ('GSTPUR', 'GST on purchases', 12.5, 2, 1); SELECT CAST(SCOPE_IDENTITY() AS int)"));
+			Scalar("UPDATE GeneralLedgerAccount SET Tax = @p0 WHERE Code = '4000'; UPDATE GeneralLedgerAccount SET Tax = @p1 WHERE Code = '6000'; SELECT 1", sales, purchases);
+			Common.ProcessGSTChange(sales, purchases, 15m, ClientApplicationManager.Instance.StaffOid, delegate { });
+			Assert.Equal("GSTSAL12.5 False", Scalar("SELECT Code FROM V7Tax WHERE Oid = @p0", sales) + " " + Scalar("SELECT Active FROM V7Tax WHERE Oid = @p0", sales));
+			Assert.Equal("GSTSAL 15.0000", Scalar("SELECT V7Tax.Code FROM GeneralLedgerAccount JOIN V7Tax ON V7Tax.Oid = GeneralLedgerAccount.Tax WHERE GeneralLedgerAccount.Code = '4000'")
+				+ " " + Scalar("SELECT V7Tax.TaxRate1 FROM GeneralLedgerAccount JOIN V7Tax ON V7Tax.Oid = GeneralLedgerAccount.Tax WHERE GeneralLedgerAccount.Code = '4000'"));
+			Assert.Equal("GSTPUR", Scalar("SELECT V7Tax.Code FROM GeneralLedgerAccount JOIN V7Tax ON V7Tax.Oid = GeneralLedgerAccount.Tax WHERE GeneralLedgerAccount.Code = '6000'"));
+		}
 	}
 }

@@ -264,6 +264,8 @@ CREATE TABLE [Account] (
 	[Month5] decimal(18,4) NULL,
 	[Month6] decimal(18,4) NULL,
 	[Unallocated] decimal(18,4) NULL,
+	[UnallocatedFuture] decimal(18,4) NULL DEFAULT 0,
+	[MonthFuture] decimal(18,4) NULL DEFAULT 0,
 	[LastSettlorTransactionAmount] decimal(18,4) NULL,
 	[LastSettlorTransactionDate] datetime NULL,
 	[LastPrimaryInitiatorTransactionAmount] decimal(18,4) NULL,
@@ -1181,6 +1183,7 @@ CREATE TABLE [BinLocation] (
 	[Oid] int IDENTITY(1,1) PRIMARY KEY,
 	[Code] varchar(50) NULL,
 	[Description] varchar(255) NULL,
+	[StockTake] int NULL,
 	[Active] bit NOT NULL DEFAULT 1,
 	[Branch] int NULL
 )
@@ -1547,7 +1550,19 @@ CREATE TABLE [ReceivableManager] (
 	[SalesOrderStaffMustBeEntered] bit NOT NULL DEFAULT 0,
 	[LowMarginPopupThreshold] decimal(18,4) NULL,
 	[SalesQuoteDefaultType] int NULL,
-	[SalesQuoteDefaultPointsType] int NULL
+	[SalesQuoteDefaultPointsType] int NULL,
+	[SalesOrdersCheckForNegativeStock] bit NOT NULL DEFAULT 0,
+	[AutosavePendingSalesOrders] bit NOT NULL DEFAULT 0,
+	[CheckForSellingBelowCost] bit NOT NULL DEFAULT 0,
+	[CashSalesMustUseCashSalePaymentDetails] bit NOT NULL DEFAULT 0,
+	[AllowCashSalesOnNonCashAccount] bit NOT NULL DEFAULT 0,
+	[CashSalesAllowDirectCredit] bit NOT NULL DEFAULT 0,
+	[CashSalesAllowOnlineCCard] bit NOT NULL DEFAULT 0,
+	[SalesOrderIncludeClientReferenceTabStop] bit NOT NULL DEFAULT 0,
+	[SalesOrderIncludeClientNotesTabStop] bit NOT NULL DEFAULT 0,
+	[HideSalesOrderCopyButton] bit NOT NULL DEFAULT 0,
+	[SalesOrderPriceAndDiscountSecurityRole] int NULL,
+	[SalesOrderCostPriceSecurityRole] int NULL
 )
 GO
 

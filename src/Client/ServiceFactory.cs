@@ -24,6 +24,27 @@ namespace Veldazo
 			this.ProviderFactory = DbProviderFactories.GetFactory(settings.ProviderName);
 		}
 
+		private ServiceFactory(string connectionString, DbProviderFactory providerFactory)
+		{
+			this.ConnectionString = connectionString;
+			this.ProviderFactory = providerFactory;
+		}
+
+		/// <summary>
+		/// The services of another database of the same server (an inter-company database).
+		/// </summary>
+		public ServiceFactory ForDatabase(string databaseName)
+		{
+			if (string.IsNullOrEmpty(databaseName))
+			{
+				throw new Exception("The other database must be named");
+			}
+			DbConnectionStringBuilder builder = new DbConnectionStringBuilder();
+			builder.ConnectionString = this.ConnectionString;
+			builder["Database"] = databaseName;
+			return new ServiceFactory(builder.ConnectionString, this.ProviderFactory);
+		}
+
 		public CommonService GetCommonService() { return new CommonService(this); }
 		public AccountService GetAccountService() { return new AccountService(this); }
 		public ReceivableService GetReceivableService() { return new ReceivableService(this); }

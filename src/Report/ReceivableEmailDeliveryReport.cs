@@ -14,7 +14,7 @@ namespace Veldazo.Report
 				.AndIf(balanceOnly, "A.Balance <> 0")
 				.AndIf(activeOnly, "A.Active = 1")
 				.Run("SELECT B.Code AS BranchCode, A.Code AS AccountCode, E.Description AS EntityName, A.Balance, " +
-					"CASE WHEN CP.Type = 4 THEN 'Email' WHEN CP.Oid IS NULL THEN 'Print' ELSE 'Other' END AS Delivery, CP.Description AS InvoiceContactPoint " +
+					"CASE WHEN CP.Type = 4 THEN 'Email' WHEN CP.Oid IS NULL THEN 'Print' ELSE 'Other' END AS Delivery, CP.DeliveryAddress AS InvoiceContactPoint " +
 					"FROM ReceivableAccount RA INNER JOIN Account A ON A.Oid = RA.Oid LEFT OUTER JOIN Entity E ON E.Oid = A.MainEntity " +
 					"LEFT OUTER JOIN Branch B ON B.Oid = A.Branch LEFT OUTER JOIN ContactPoint CP ON CP.Oid = RA.InvoiceContactPoint",
 					"ORDER BY B.Code, A.Code");

@@ -942,19 +942,16 @@ namespace Veldazo
 				throw new Exception("Contact point " + contactPointOid + " not found");
 			}
 			int type = Int(contactPoint.Rows[0]["Type"]);
-			string address = Convert.ToString(contactPoint.Rows[0]["Description"]);
+			string address = Convert.ToString(contactPoint.Rows[0]["DeliveryAddress"]);
 			Veldazo.Report.ReceivableInvoiceReport report = new Veldazo.Report.ReceivableInvoiceReport();
 			report.Init(receivableInvoiceOids, false, watermarkText);
-			if (type == 4)
+			if (type == (int)enumContactPointType.Email)
 			{
-				System.Net.Mail.MailMessage message = new System.Net.Mail.MailMessage(
-					System.Configuration.ConfigurationManager.AppSettings["EmailFromAddress"] ?? "accounts@localhost", address);
-				message.Subject = "Tax invoices";
-				message.Body = "Please find attached your tax invoices.";
-				message.Attachments.Add(new System.Net.Mail.Attachment(new System.IO.MemoryStream(report.GetPDF()), "Invoices.pdf"));
-				new System.Net.Mail.SmtpClient().Send(message);
+				int account = receivableInvoiceOids.Count == 0 ? 0 : Int(this.GetScalar("SELECT BillToReceivableAccount FROM ReceivableInvoice WHERE Oid = @p0", receivableInvoiceOids[0]));
+				ClientApplicationManager.Instance.Factory.GetCommonService().MakePdfCommunicationAndSend(ClientApplicationManager.Instance.StaffOid, "Tax invoices",
+					"Please find attached your tax invoices.", report.GetPDF(), receivableInvoiceOids.Count == 1 ? receivableInvoiceOids[0] : 0, account, contactPointOid, true);
 			}
-			else if (type == 10)
+			else if (type == (int)enumContactPointType.PdfDirectory)
 			{
 				System.IO.Directory.CreateDirectory(address);
 				System.IO.File.WriteAllBytes(System.IO.Path.Combine(address, "Invoices " + DateTime.Now.ToString("yyyyMMdd-HHmmss") + ".pdf"), report.GetPDF());
@@ -1544,6 +1541,167 @@ namespace Veldazo
 				user, DateTime.Now, oid) == 0)
 			{
 				throw new Exception("The " + table + " is being edited by " + this.GetStringFromSql("SELECT [User].Description FROM [" + table + "] INNER JOIN [User] ON [User].Oid = [" + table + "].EditLockByUser WHERE [" + table + "].Oid = @p0", oid));
+			}
+		}
+
+		#endregion
+
+		#region Points letters, buying group contracts and other databases
+
+		/// <summary>
+		/// Makes a letter (a communication of the letter master's type) to each receivable account
+		/// that earned points in the month that ends on the date, for one account, one account type
+		/// or all: the points earned and the balance. mustPrint keeps them to print; otherwise they
+		/// are marked to go by e-mail.
+		/// </summary>
+		public int CreatePointLetters(DateTime monthEndDate, int letterMasterOid, int accountTypeOid, int receivableAccountOid, bool mustPrint, ProgressDelegate progress)
+		{
+			CheckRole(this.GetReceivableManagerDR().PointsMaintenanceSecurityRole);
+			if (letterMasterOid == 0)
+			{
+				throw new Exception("Letter not entered");
+			}
+			string letter = this.GetStringFromSql("SELECT Description FROM LetterMaster WHERE Oid = @p0", letterMasterOid);
+			DateTime monthStart = new DateTime(monthEndDate.Year, monthEndDate.Month, 1);
+			DataTable accounts = this.GetDataTableFromSql("SELECT A.Oid, A.Code, A.MainEntity, A.PointBalance, SUM(T.Amount) AS Earned FROM ReceivableAccount RA " +
+				"INNER JOIN Account A ON A.Oid = RA.Oid INNER JOIN AccountTransaction T ON T.Account = A.Oid AND T.Ledger = @p0 AND T.TransactionDate >= @p1 AND T.TransactionDate <= @p2 " +
+				"WHERE (@p3 = 0 OR A.AccountType = @p3) AND (@p4 = 0 OR A.Oid = @p4) GROUP BY A.Oid, A.Code, A.MainEntity, A.PointBalance ORDER BY A.Code",
+				(int)enumAccountTransactionLedger.Points, monthStart, monthEndDate.Date, accountTypeOid, receivableAccountOid);
+			CommonService commonService = ClientApplicationManager.Instance.Factory.GetCommonService();
+			foreach (DataRow row in accounts.Rows)
+			{
+				if (progress != null)
+				{
+					progress("Letter for " + row["Code"]);
+				}
+				commonService.MakeCommunicationWithAttachments(ClientApplicationManager.Instance.StaffOid, letter + " " + monthEndDate.ToString("MMM yyyy"),
+					"Points earned in " + monthEndDate.ToString("MMMM yyyy") + ": " + Dec(row["Earned"]).ToString("N0") + "\r\nPoints balance: " + Dec(row["PointBalance"]).ToString("N0"),
+					null, Int(row["MainEntity"]), Int(row["Oid"]), 0, false);
+			}
+			if (progress != null)
+			{
+				progress(accounts.Rows.Count + " letters made" + (mustPrint ? " to print" : ""));
+			}
+			return accounts.Rows.Count;
+		}
+
+		/// <summary>
+		/// Fills the contract group with the national buying group's discounts: a contract line for
+		/// each discount group the buying group maintains, at its most common discount (a line
+		/// already there is updated).
+		/// </summary>
+		public void MakeReceivableContractGroupForTALDAZA(int receivableContractGroupOid, ProgressDelegate progress)
+		{
+			CheckRole(this.GetReceivableManagerDR().ContractGroupMaintenanceSecurityRole);
+			if (receivableContractGroupOid == 0)
+			{
+				throw new Exception("Contract group not entered");
+			}
+			DataTable groups = this.GetDataTableFromSql("SELECT Oid, Code, TaldazaModeDiscountPercent FROM DiscountGroup WHERE TaldazaMaintained = 1 AND Active = 1 ORDER BY Code");
+			int added = 0, changed = 0;
+			using (ReceivableWork work = this.BeginWork())
+			{
+				foreach (DataRow row in groups.Rows)
+				{
+					int existing = Int(work.Scalar("SELECT Oid FROM ReceivableContract WHERE ReceivableContractGroup = @p0 AND DiscountGroup = @p1", receivableContractGroupOid, row["Oid"]));
+					if (existing != 0)
+					{
+						work.Execute("UPDATE ReceivableContract SET DiscountPercent = @p0 WHERE Oid = @p1", Dec(row["TaldazaModeDiscountPercent"]), existing);
+						changed++;
+					}
+					else
+					{
+						Dictionary<string, object> contract = new Dictionary<string, object>();
+						contract["ReceivableContractGroup"] = receivableContractGroupOid;
+						contract["DiscountGroup"] = row["Oid"];
+						contract["DiscountPercent"] = Dec(row["TaldazaModeDiscountPercent"]);
+						contract["ContractRef"] = "TALDAZA";
+						work.Insert("ReceivableContract", contract);
+						added++;
+					}
+				}
+				work.Commit();
+			}
+			if (progress != null)
+			{
+				progress(added + " contract lines added, " + changed + " updated");
+			}
+		}
+
+		/// <summary>
+		/// The price and discount the account gets for the stock item in another database of the
+		/// group (both named by their Oids there), with the item's unit and the account's tax code.
+		/// </summary>
+		public void ReceivableAccountFindDiscountRateAndPriceInOtherDatabase(int receivableAccountOid, DateTime date, int stockOid, decimal quantity,
+			out decimal price, out decimal discountPercent, out string unitOfMeasure, out string taxCode, string otherDatabaseName)
+		{
+			ReceivableService other = this.Factory.ForDatabase(otherDatabaseName).GetReceivableService();
+			string pricingReference, supplierContractReference;
+			other.ReceivableAccountFindDiscountRateAndPrice(receivableAccountOid, date, stockOid, quantity, out price, out discountPercent, out pricingReference, out supplierContractReference);
+			unitOfMeasure = other.GetStringFromSql("SELECT UnitDescription FROM Stock WHERE Oid = @p0", stockOid);
+			taxCode = other.GetStringFromSql("SELECT Code FROM V7Tax WHERE Oid = @p0", other.GetAccountTax(receivableAccountOid));
+		}
+
+		/// <summary>
+		/// Posts in another database of the group the sundry invoice the set holds (its
+		/// ReceivableInvoice row naming the account there and its ReceivableInvoiceLine rows of
+		/// description, quantity, price and discount), at that account's tax.
+		/// </summary>
+		public int ReceivableInvoiceCreateSundryInvoiceInOtherDatabase(DataSet dataSet, string yourReference, string description, DateTime invoiceDate, string otherDatabaseName)
+		{
+			ReceivableService other = this.Factory.ForDatabase(otherDatabaseName).GetReceivableService();
+			ReceivableInvoiceDR header = new ReceivableInvoiceDR(dataSet.Tables["ReceivableInvoice"].Rows[0]);
+			int account = header.BillToReceivableAccount != 0 ? header.BillToReceivableAccount : header.ReceivableAccount;
+			ReceivableAccountDR accountDR = new ReceivableAccountDR(other.GetReceivableAccountDataSet(false, account, false, false));
+			int tax = other.GetAccountTax(account);
+			decimal rate = other.GetTaxRate(tax);
+			decimal excluding = 0, taxTotal = 0;
+			List<Dictionary<string, object>> lines = new List<Dictionary<string, object>>();
+			foreach (DataRow row in dataSet.Tables["ReceivableInvoiceLine"].Rows)
+			{
+				ReceivableInvoiceLineDR source = new ReceivableInvoiceLineDR(row);
+				decimal discounted = Math.Round(source.Price * (100m - source.DiscountPercent) / 100m, 4);
+				decimal amount = Math.Round(source.Quantity * discounted, 2);
+				decimal lineTax = Math.Round(amount * rate / 100m, 2);
+				Dictionary<string, object> line = new Dictionary<string, object>();
+				line["Description"] = source.Description;
+				line["Tax"] = tax == 0 ? (object)null : tax;
+				line["Quantity"] = source.Quantity;
+				line["Price"] = source.Price;
+				line["DiscountPercent"] = source.DiscountPercent;
+				line["DiscountedPrice"] = discounted;
+				line["ExcludingTaxAmount"] = amount;
+				line["TaxAmount"] = lineTax;
+				line["Cost"] = 0m;
+				lines.Add(line);
+				excluding += amount;
+				taxTotal += lineTax;
+			}
+			DateTime date = invoiceDate == DateTime.MinValue ? DateTime.Today : invoiceDate.Date;
+			int transactionOid = this.Factory.ForDatabase(otherDatabaseName).GetAccountService().CreateSimpleAccountTransaction(account,
+				other.GetAccountTransactionType(excluding + taxTotal >= 0 ? enumAccountTransactionAnalysis.Debit : enumAccountTransactionAnalysis.Credit),
+				yourReference, yourReference, description, date, DueDate(date, accountDR.PaymentTerms), 0, 0, 0, excluding + taxTotal, tax, taxTotal, 0, 0);
+			using (ReceivableWork work = other.BeginWork())
+			{
+				Dictionary<string, object> invoice = new Dictionary<string, object>();
+				invoice["AccountTransaction"] = transactionOid;
+				invoice["ReceivableAccount"] = account;
+				invoice["BillToReceivableAccount"] = account;
+				invoice["InvoiceDate"] = date;
+				invoice["YourReference"] = yourReference;
+				invoice["ClientNotes"] = description;
+				invoice["ExcludingTaxAmount"] = excluding;
+				invoice["TaxAmount"] = taxTotal;
+				invoice["IncludingTaxAmount"] = excluding + taxTotal;
+				invoice["CostAmount"] = 0m;
+				int invoiceOid = work.Insert("ReceivableInvoice", invoice);
+				foreach (Dictionary<string, object> line in lines)
+				{
+					line["ReceivableInvoice"] = invoiceOid;
+					work.Insert("ReceivableInvoiceLine", line);
+				}
+				work.Commit();
+				return invoiceOid;
 			}
 		}
 

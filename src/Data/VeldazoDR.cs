@@ -140,7 +140,13 @@ namespace Veldazo
 		{
 			if (!table.Columns.Contains(name))
 			{
-				table.Columns.Add(name, type);
+				DataColumn column = table.Columns.Add(name, type);
+				// A new row's yes/no value starts as no, as the database's bit columns do; a check box
+				// can't show an empty one.
+				if (type == typeof(bool))
+				{
+					column.DefaultValue = false;
+				}
 			}
 		}
 

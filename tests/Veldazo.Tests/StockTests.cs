@@ -451,5 +451,27 @@ namespace Veldazo.Tests
 			int month = (int)Scalar("SELECT StockBranchMonth.Oid FROM StockBranchMonth JOIN StockBranch ON StockBranch.Oid = StockBranchMonth.StockBranch WHERE StockBranch.Stock = @p0", stock);
 			Assert.Empty(Stock.CheckStockBranchMonthProofArrayIsValid(month, Stock.GetStockBranchMonthProofTable(month)));
 		}
+
+		[Fact]
+		public void TheBuyingGroupContractGroupGetsTheModeDiscountOfEachMaintainedDiscountGroup()
+		{
+			int kept = Insert("DiscountGroup", "Code, Description, Active, TaldazaMaintained, TaldazaModeDiscountPercent", "TLDZ1", "Kept by the group", true, true, 12.5m);
+			int other = Insert("DiscountGroup", "Code, Description, Active, TaldazaMaintained", "TLDZ2", "Not kept", true, false);
+			int group = Insert("ReceivableContractGroup", "Code, Description, Active", "TALDAZA", "Buying group", true);
+			Insert("ReceivableContract", "ReceivableContractGroup, DiscountGroup, DiscountPercent", group, kept, 5m);
+
+			Veldazo.GarleRix.MakeTALDAZADiscountGroupForm form = new Veldazo.GarleRix.MakeTALDAZADiscountGroupForm();
+			form.Show();
+			Assert.False(form.HandleAccept());
+			Assert.EndsWith("\tContract group not entered", Field<BaseListBox>(form, "baseListBox1").GetContents());
+			Field<LookUp>(form, "receivableContractGroupLookUp1").IntValue = group;
+			Assert.False(form.HandleAccept());
+			Assert.EndsWith("\t0 contract lines added, 1 updated", Field<BaseListBox>(form, "baseListBox1").GetContents());
+			form.Close();
+
+			Assert.Equal(12.5m, Scalar("SELECT DiscountPercent FROM ReceivableContract WHERE ReceivableContractGroup = @p0 AND DiscountGroup = @p1", group, kept));
+			Assert.Equal(1m, Scalar("SELECT COUNT(*) FROM ReceivableContract WHERE ReceivableContractGroup = @p0", group));
+			Assert.Equal(0m, Scalar("SELECT COUNT(*) FROM ReceivableContract WHERE DiscountGroup = @p0", other));
+		}
 	}
 }

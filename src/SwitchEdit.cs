@@ -18,6 +18,13 @@ namespace Veldazo
 			AutoSize = false;
 			// AutoSize is turned off first so that the fixed height of 20 is kept.
 			this.Size = new  Size( this.Size.Width, 20);
+			this.DataBindings.CollectionChanged += delegate(object sender, CollectionChangeEventArgs e)
+			{
+				if (e.Action == CollectionChangeAction.Add)
+				{
+					((Binding)e.Element).Format += ShowEmptyAsNotChecked;
+				}
+			};
 		}
 
 		#endregion
@@ -48,6 +55,17 @@ namespace Veldazo
 			if ( this.ReadOnly == false)
 			{
 				this.BackColor = ClientApplicationManager.Instance.FocusBackColour;
+			}
+		}
+
+		/// <summary>
+		/// An empty yes/no value shows as not checked (Mono's binding can't put it in Checked).
+		/// </summary>
+		private static void ShowEmptyAsNotChecked(object sender, ConvertEventArgs e)
+		{
+			if (e.Value == System.DBNull.Value)
+			{
+				e.Value = false;
 			}
 		}
 

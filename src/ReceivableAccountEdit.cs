@@ -194,7 +194,7 @@ namespace Veldazo
         private global::System.Windows.Forms.Label label51;
         private SwitchEdit switchEdit2;
         private SwitchEdit switchEditDoNotExportCreditWorks;
-        private global::System.Windows.Forms.Button button_ExportStockFile;
+        private Button button_ExportStockFile;
         private PathFilenameEdit pathFilenameEdit_StockExport;
         private global::System.Windows.Forms.Label label52;
         private Button button_ExportContract;

@@ -1,0 +1,226 @@
+using System;
+using System.Data;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Veldazo
+{
+	/// <summary>
+	/// Edits a stock item (a StockService.GetStockDataSet set, or a new Stock row): its codes,
+	/// descriptions, group, discount group, preferred supplier, prices, stock control, policy and
+	/// purchase control, with its on hand and (when the set holds them) its branches' on hand
+	/// and reorder levels to read. Accept saves it through StockService.SetStockDataSet, which
+	/// makes the full description.
+	/// </summary>
+	public class StockEdit : BaseEditForm
+	{
+		private System.ComponentModel.IContainer components = null;
+		private UpperCaseEdit upperCaseEdit_Code;
+		private UpperCaseEdit upperCaseEdit_AlternateCode;
+		private NameEdit nameEdit_Brand;
+		private NameEdit nameEdit_DescriptionLineOne;
+		private NameEdit nameEdit_ManufactureMarking;
+		private NameEdit nameEdit_UnitDescription;
+		private NameEdit nameEdit_FullDescription;
+		private StockGroupLookUp stockGroupLookUp1;
+		private DiscountGroupLookUp discountGroupLookUp_Override;
+		private PayableAccountLookUp payableAccountLookUp_Preferred;
+		private MoneyEdit moneyEdit_SellingPrice;
+		private MoneyEdit moneyEdit_StandardCostPrice;
+		private QuantityEdit quantityEdit_OnHand;
+		private BaseCombo baseCombo_StockControl;
+		private BaseCombo baseCombo_StockPolicy;
+		private BaseCombo baseCombo_PurchaseControl;
+		private SwitchEdit switchEdit_IsKit;
+		private SwitchEdit switchEdit_IsMiscStock;
+		private MemoEdit memoEdit_BuyingInstructions;
+		private MemoEdit memoEdit_SellingNote;
+		private DataGridViewBase dataGridView_StockBranch;
+		private System.Windows.Forms.BindingSource bindingSource_Stock;
+
+		public DataSet DataSet;
+
+		public StockEdit()
+		{
+			this.InitializeComponent();
+		}
+
+		/// <summary>
+		/// Shows the window once the set's security says the user may read it; one who may not
+		/// change it sees it read-only, with the reason.
+		/// </summary>
+		public new void Show()
+		{
+			if (this.DataSet.Tables.Contains("SecurityCrud"))
+			{
+				SecurityCrudDR securityCrudDR = new SecurityCrudDR(this.DataSet.Tables["SecurityCrud"].Rows[0]);
+				if (!securityCrudDR.Read)
+				{
+					throw new Exception(securityCrudDR.ReadErrorText);
+				}
+				if (!securityCrudDR.Update)
+				{
+					this.SetFormReadOnly();
+					this.StatusStripText = securityCrudDR.UpdateErrorText;
+				}
+			}
+			base.Show();
+		}
+
+		private void StockEdit_Load(object sender, EventArgs e)
+		{
+			this.bindingSource_Stock.DataSource = this.DataSet.Tables["Stock"];
+			if (this.DataSet.Tables.Contains("StockBranch"))
+			{
+				this.dataGridView_StockBranch.DataSource = this.DataSet.Tables["StockBranch"];
+			}
+			else
+			{
+				this.dataGridView_StockBranch.Visible = false;
+			}
+			StockDR stockDR = new StockDR(this.DataSet.Tables["Stock"].Rows[0]);
+			if (stockDR.Oid <= 0)
+			{
+				this.Text += " - NEW";
+			}
+			else
+			{
+				this.Text += " - " + stockDR.Code + " " + stockDR.FullDescription;
+				this.SetStatusPanelOid(stockDR.Oid.ToString());
+			}
+		}
+
+		public override bool HandleAccept()
+		{
+			this.bindingSource_Stock.EndEdit();
+			try
+			{
+				StockService service = ClientApplicationManager.Instance.Factory.GetStockService();
+				DataSet dataSet = service.SetStockDataSet(this.DataSet);
+				if (this.AcceptHandler != null)
+				{
+					this.AcceptHandler(dataSet);
+				}
+				return true;
+			}
+			catch (Exception e)
+			{
+				this.StatusStripText = e.Message;
+			}
+			return false;
+		}
+
+		public override bool HandleCancel()
+		{
+			this.bindingSource_Stock.EndEdit();
+			string changed = HelperDataSet.GetMemberChangedDetails(this.DataSet);
+			if (!string.IsNullOrEmpty(changed))
+			{
+				DialogResult answer = MessageBox.Show(changed + "\r\n\r\nSave Changes?", "WARNING : Changes not saved", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
+				if (answer == DialogResult.Yes)
+				{
+					return this.HandleAccept();
+				}
+				else if (answer == DialogResult.Cancel)
+				{
+					return false;
+				}
+			}
+			if (this.CancelHandler != null)
+			{
+				this.CancelHandler(this.DataSet);
+			}
+			return true;
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && (components != null))
+			{
+				components.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+
+		private T Bound<T>(T control, string property, string column) where T : Control
+		{
+			control.DataBindings.Add(new System.Windows.Forms.Binding(property, this.bindingSource_Stock, column, true));
+			return control;
+		}
+
+		private BaseCombo EnumCombo(Type enumType, object defaultValue, string column)
+		{
+			BaseCombo combo = new BaseCombo();
+			combo.DropDownStyle = ComboBoxStyle.DropDownList;
+			combo.InitialiseComboUsingEnum(enumType, defaultValue);
+			return this.Bound(combo, "SelectedValue", column);
+		}
+
+		private void AddColumn(string property, string header, int width)
+		{
+			DataGridViewTextBoxColumn column = new DataGridViewTextBoxColumn();
+			column.DataPropertyName = property;
+			column.HeaderText = header;
+			column.Name = "Column_" + property;
+			column.Width = width;
+			this.dataGridView_StockBranch.Columns.Add(column);
+		}
+
+		private void InitializeComponent()
+		{
+			this.components = new System.ComponentModel.Container();
+			this.bindingSource_Stock = new System.Windows.Forms.BindingSource(this.components);
+			((System.ComponentModel.ISupportInitialize)(this.bindingSource_Stock)).BeginInit();
+			this.SuspendLayout();
+			this.bindingSource_Stock.DataSource = typeof(Veldazo.StockDR);
+			int tab = 0;
+			this.upperCaseEdit_Code = ScreenLayout.Field(this, this.Bound(new UpperCaseEdit(), "Text", "Code"), "upperCaseEdit_Code", "Code", 12, 8, 140, ++tab);
+			this.upperCaseEdit_AlternateCode = ScreenLayout.Field(this, this.Bound(new UpperCaseEdit(), "Text", "AlternateCode"), "upperCaseEdit_AlternateCode", "Alternate Code", 160, 8, 140, ++tab);
+			this.nameEdit_Brand = ScreenLayout.Field(this, this.Bound(new NameEdit(), "Text", "Brand"), "nameEdit_Brand", "Brand", 308, 8, 180, ++tab);
+			this.nameEdit_DescriptionLineOne = ScreenLayout.Field(this, this.Bound(new NameEdit(), "Text", "DescriptionLineOne"), "nameEdit_DescriptionLineOne", "Description", 12, 48, 476, ++tab);
+			this.nameEdit_ManufactureMarking = ScreenLayout.Field(this, this.Bound(new NameEdit(), "Text", "ManufactureMarking"), "nameEdit_ManufactureMarking", "Manufacturer Markings", 12, 88, 300, ++tab);
+			this.nameEdit_UnitDescription = ScreenLayout.Field(this, this.Bound(new NameEdit(), "Text", "UnitDescription"), "nameEdit_UnitDescription", "Unit", 320, 88, 168, ++tab);
+			this.nameEdit_FullDescription = ScreenLayout.Field(this, this.Bound(new NameEdit(), "Text", "FullDescription"), "nameEdit_FullDescription", "Full Description (made on saving)", 12, 128, 476, ++tab);
+			this.nameEdit_FullDescription.ReadOnly = true;
+			this.stockGroupLookUp1 = ScreenLayout.Field(this, this.Bound(new StockGroupLookUp(), "Value", "StockGroup"), "stockGroupLookUp1", "Stock Group", 12, 168, 236, ++tab);
+			this.discountGroupLookUp_Override = ScreenLayout.Field(this, this.Bound(new DiscountGroupLookUp(), "Value", "OverrideDiscountGroup"), "discountGroupLookUp_Override", "Discount Group", 256, 168, 232, ++tab);
+			this.payableAccountLookUp_Preferred = ScreenLayout.Field(this, this.Bound(new PayableAccountLookUp(), "Value", "PreferredPayableAccount"), "payableAccountLookUp_Preferred", "Preferred Supplier", 12, 208, 476, ++tab);
+			this.moneyEdit_SellingPrice = ScreenLayout.Field(this, this.Bound(new MoneyEdit(), "Value", "SellingPrice"), "moneyEdit_SellingPrice", "Selling Price", 12, 248, 110, ++tab);
+			this.moneyEdit_StandardCostPrice = ScreenLayout.Field(this, this.Bound(new MoneyEdit(), "Value", "StandardCostPrice"), "moneyEdit_StandardCostPrice", "Standard Cost", 130, 248, 110, ++tab);
+			this.quantityEdit_OnHand = ScreenLayout.Field(this, this.Bound(new QuantityEdit(), "Value", "OnHand"), "quantityEdit_OnHand", "On Hand", 248, 248, 90, ++tab);
+			this.quantityEdit_OnHand.ReadOnly = true;
+			this.switchEdit_IsKit = ScreenLayout.Place(this, this.Bound(new SwitchEdit(), "Checked", "IsKit"), "switchEdit_IsKit", 348, 266, 60, ++tab);
+			this.switchEdit_IsKit.Text = "Kit";
+			this.switchEdit_IsMiscStock = ScreenLayout.Place(this, this.Bound(new SwitchEdit(), "Checked", "IsMiscStock"), "switchEdit_IsMiscStock", 410, 266, 80, ++tab);
+			this.switchEdit_IsMiscStock.Text = "Misc";
+			this.baseCombo_StockControl = ScreenLayout.Field(this, this.EnumCombo(typeof(enumStockControl), enumStockControl.Stock, "StockControl"), "baseCombo_StockControl", "Stock Control", 12, 288, 150, ++tab);
+			this.baseCombo_StockPolicy = ScreenLayout.Field(this, this.EnumCombo(typeof(enumStockPolicy), enumStockPolicy.HoldStock, "StockPolicy"), "baseCombo_StockPolicy", "Stock Policy", 170, 288, 160, ++tab);
+			this.baseCombo_PurchaseControl = ScreenLayout.Field(this, this.EnumCombo(typeof(enumStockPurchaseControl), enumStockPurchaseControl.Full, "PurchaseControl"), "baseCombo_PurchaseControl", "Purchase Control", 338, 288, 150, ++tab);
+			this.memoEdit_BuyingInstructions = ScreenLayout.Field(this, this.Bound(new MemoEdit(), "Text", "BuyingInstructions"), "memoEdit_BuyingInstructions", "Buying Instructions", 12, 328, 236, ++tab);
+			this.memoEdit_SellingNote = ScreenLayout.Field(this, this.Bound(new MemoEdit(), "Text", "SellingNote"), "memoEdit_SellingNote", "Selling Note", 256, 328, 232, ++tab);
+			this.memoEdit_BuyingInstructions.Multiline = true;
+			this.memoEdit_BuyingInstructions.Height = 40;
+			this.memoEdit_SellingNote.Multiline = true;
+			this.memoEdit_SellingNote.Height = 40;
+			this.dataGridView_StockBranch = ScreenLayout.Grid(this, "dataGridView_StockBranch", 12, 394, 476, 110, ++tab);
+			this.dataGridView_StockBranch.AutoGenerateColumns = false;
+			this.AddColumn("BranchCode", "Branch", 80);
+			this.AddColumn("OnHand", "On Hand", 80);
+			this.AddColumn("ReorderLevel", "Reorder Level", 90);
+			this.AddColumn("ReorderQuantity", "Reorder Qty", 90);
+			this.AddColumn("CurrentAverageCost", "Average Cost", 90);
+			this.button_Cancel.Location = new System.Drawing.Point(400, 514);
+			this.button_Accept.Location = new System.Drawing.Point(284, 514);
+			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+			this.ClientSize = new System.Drawing.Size(500, 566);
+			this.Name = "StockEdit";
+			this.Text = "Stock";
+			this.Load += new System.EventHandler(this.StockEdit_Load);
+			ScreenLayout.ButtonsToFront(this);
+			((System.ComponentModel.ISupportInitialize)(this.bindingSource_Stock)).EndInit();
+			this.ResumeLayout(false);
+			this.PerformLayout();
+		}
+	}
+}

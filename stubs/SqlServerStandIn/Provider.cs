@@ -403,7 +403,17 @@ namespace Veldazo.SqlServerStandIn
 
 		public override object GetValue(int ordinal)
 		{
-			object value = this.current.GetValue(ordinal);
+			object value;
+			try
+			{
+				value = this.current.GetValue(ordinal);
+			}
+			catch (OverflowException)
+			{
+				// PostgreSQL keeps every digit of a numeric product or quotient (scale 28 and more)
+				// where SQL Server caps the scale; such a value is read as the decimal it rounds to.
+				value = Math.Round((decimal)this.current.GetDouble(ordinal), 10);
+			}
 			return value is long ? (object)checked((int)(long)value) : value;
 		}
 

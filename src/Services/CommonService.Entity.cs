@@ -54,6 +54,36 @@ namespace Veldazo
 		}
 
 		/// <summary>
+		/// Saves the tables named; the empty columns of rows added are then read back as the
+		/// database's defaults filled them, so that saving the rows again keeps those values.
+		/// </summary>
+		private DataSet SaveEntityTables(DataSet dataSet, params string[] tableNames)
+		{
+			List<DataRow> added = new List<DataRow>();
+			foreach (string tableName in tableNames)
+			{
+				if (dataSet.Tables[tableName] != null)
+				{
+					added.AddRange(dataSet.Tables[tableName].Select("", "", DataViewRowState.Added));
+				}
+			}
+			this.SaveDataSet(dataSet, tableNames);
+			foreach (DataRow row in added)
+			{
+				DataTable saved = this.GetDataTableFromSql("SELECT * FROM [" + row.Table.TableName + "] WHERE Oid = @p0", row["Oid"]);
+				foreach (DataColumn column in saved.Columns)
+				{
+					if (saved.Rows.Count == 1 && row.Table.Columns.Contains(column.ColumnName) && row[column.ColumnName] == DBNull.Value && saved.Rows[0][column] != DBNull.Value)
+					{
+						row[column.ColumnName] = saved.Rows[0][column];
+					}
+				}
+				row.AcceptChanges();
+			}
+			return dataSet;
+		}
+
+		/// <summary>
 		/// Saves a code table's record after refusing it without a code or a description.
 		/// </summary>
 		private DataSet SaveCodeTable(DataSet dataSet, string tableName)
@@ -71,7 +101,7 @@ namespace Veldazo
 					}
 				}
 			}
-			return this.SaveDataSet(dataSet, tableName);
+			return this.SaveEntityTables(dataSet, tableName);
 		}
 
 		/// <summary>
@@ -224,7 +254,7 @@ namespace Veldazo
 		{
 			this.SaveCodeTable(dataSet, "Matrix");
 			SetParentOid(dataSet, "MatrixLine", "Matrix", new MatrixDR(dataSet.Tables["Matrix"].Rows[0]).Oid);
-			return this.SaveDataSet(dataSet, "MatrixLine");
+			return this.SaveEntityTables(dataSet, "MatrixLine");
 		}
 
 		public void DeleteMatrix(int oid)
@@ -260,7 +290,7 @@ namespace Veldazo
 		{
 			this.SaveCodeTable(dataSet, "Currency");
 			SetParentOid(dataSet, "CurrencyExchangeRate", "Currency", new CurrencyDR(dataSet.Tables["Currency"].Rows[0]).Oid);
-			return this.SaveDataSet(dataSet, "CurrencyExchangeRate");
+			return this.SaveEntityTables(dataSet, "CurrencyExchangeRate");
 		}
 
 		public void DeleteCurrency(int oid)
@@ -332,7 +362,7 @@ namespace Veldazo
 
 		public DataSet SetContactPointDataSet(DataSet dataSet)
 		{
-			return this.SaveDataSet(dataSet, "ContactPoint");
+			return this.SaveEntityTables(dataSet, "ContactPoint");
 		}
 
 		/// <summary>
@@ -358,9 +388,9 @@ namespace Veldazo
 			{
 				throw new Exception("A person must have a given name or a family name");
 			}
-			this.SaveDataSet(dataSet, "Person");
+			this.SaveEntityTables(dataSet, "Person");
 			SetParentOid(dataSet, "ContactPoint", "Person", personDR.Oid);
-			return this.SaveDataSet(dataSet, "ContactPoint");
+			return this.SaveEntityTables(dataSet, "ContactPoint");
 		}
 
 		#endregion
@@ -441,7 +471,7 @@ namespace Veldazo
 					throw new Exception("Communication Type must be entered");
 				}
 			}
-			this.SaveDataSet(dataSet, "Communication");
+			this.SaveEntityTables(dataSet, "Communication");
 			int oid = communicationDR.Oid;
 			SetParentOid(dataSet, "CommunicationAttachment", "Communication", oid);
 			SetParentOid(dataSet, "IncomingEmail", "Communication", oid);
@@ -457,7 +487,7 @@ namespace Veldazo
 					}
 				}
 			}
-			this.SaveDataSet(dataSet, "CommunicationAttachment", "IncomingEmail");
+			this.SaveEntityTables(dataSet, "CommunicationAttachment", "IncomingEmail");
 			if (communicationDR.Entity > 0)
 			{
 				this.ExecuteSql("INSERT INTO CommunicationEntityTransport (Communication, Entity) SELECT @p0, @p1"
@@ -602,7 +632,7 @@ namespace Veldazo
 			}
 			this.SendEmail(fromAddress, fromDescription, communicationDR.TransportAddress, null, communicationDR.Description, communicationDR.BodyNotes, attachments, null, null);
 			communicationDR.TransportDateTime = DateTime.Now;
-			this.SaveDataSet(dataSet, "Communication");
+			this.SaveEntityTables(dataSet, "Communication");
 		}
 
 		/// <summary>
@@ -748,7 +778,7 @@ namespace Veldazo
 		{
 			this.SaveCodeTable(dataSet, "LetterMaster");
 			SetParentOid(dataSet, "LetterMasterDoc", "LetterMaster", new LetterMasterDR(dataSet.Tables["LetterMaster"].Rows[0]).Oid);
-			return this.SaveDataSet(dataSet, "LetterMasterDoc");
+			return this.SaveEntityTables(dataSet, "LetterMasterDoc");
 		}
 
 		public void DeleteLetterMaster(int oid)
@@ -1017,8 +1047,8 @@ namespace Veldazo
 
 		/// <summary>
 		/// Saves the entity, then its contact points, people links and group memberships (new ones
-		/// become the entity's); refuses an entity without a code or description, or with a code
-		/// another entity has.
+		/// become the entity's); describes an organisation by its name; refuses an entity
+		/// without a code or description, or with a code another entity has.
 		/// </summary>
 		public DataSet SetEntityDataSet(DataSet dataSet)
 		{
@@ -1029,7 +1059,16 @@ namespace Veldazo
 				{
 					throw new Exception("Entity Code must be entered");
 				}
-				if (entityDR.Description.Trim().Length == 0)
+				if (entityDR.Type == enumEntityType.Organisation && entityDR.CompanyOrganisationName.Trim().Length > 0)
+				{
+					// an organisation is described by its name (no window edits the description)
+					entityDR.Description = entityDR.CompanyOrganisationName.Trim();
+				}
+				else if (entityDR.Description.Trim().Length == 0)
+				{
+					entityDR.Description = entityDR.TradingName.Trim();
+				}
+				if (entityDR.Description.Length == 0)
 				{
 					throw new Exception("Entity Description must be entered");
 				}
@@ -1039,12 +1078,12 @@ namespace Veldazo
 					throw new Exception("Another entity already has the code " + entityDR.Code.Trim());
 				}
 			}
-			this.SaveDataSet(dataSet, "Entity");
+			this.SaveEntityTables(dataSet, "Entity");
 			int entityOid = entityDR.Oid;
 			SetParentOid(dataSet, "ContactPoint", "Entity", entityOid);
 			SetParentOid(dataSet, "EntityXPerson", "Entity", entityOid);
 			SetParentOid(dataSet, "EntityGroupEntityGroups_EntityEntities", "Entities", entityOid);
-			return this.SaveDataSet(dataSet, "ContactPoint", "EntityXPerson", "EntityGroupEntityGroups_EntityEntities");
+			return this.SaveEntityTables(dataSet, "ContactPoint", "EntityXPerson", "EntityGroupEntityGroups_EntityEntities");
 		}
 
 		/// <summary>

@@ -56,6 +56,13 @@ namespace Veldazo.Tests
 		private static void Enter(Control form, string column, object value)
 		{
 			Binding binding = AllControls(form).SelectMany(c => c.DataBindings.Cast<Binding>()).First(b => b.BindingMemberInfo.BindingField == column);
+			for (Control parent = binding.Control.Parent; parent != null; parent = parent.Parent)
+			{
+				if (parent is TabPage)
+				{
+					((TabControl)parent.Parent).SelectedTab = (TabPage)parent;
+				}
+			}
 			binding.Control.GetType().GetProperty(binding.PropertyName).SetValue(binding.Control, value);
 			binding.WriteValue();
 		}

@@ -89,7 +89,7 @@ namespace Veldazo
 				}
 				catch (Exception ex)
 				{
-					this.StatusStripText = ex.Message;
+					this.StatusStripText = "Summary not shown: " + ex.Message;
 				}
 			}
 		}

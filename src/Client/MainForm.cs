@@ -33,7 +33,8 @@ namespace Veldazo
 				"TradingChainBrowse" } },
 
 			{ "Accounts", new string[] {
-				"AccountBrowse", "AccountDirectCreditBankAccountChangeReportEdit", "AccountImportForm",
+				"AccountBrowse", "AccountDirectCreditBankAccountChangeReportEdit", "AccountImportForm IsReceivableAccount",
+				"AccountImportForm IsPayableAccount",
 				"AccountInterestProfileBrowse", "AccountMonthTrendSummaryReportEdit", "AccountPointRewardBrowse",
 				"AccountPointRewardSummaryStatementReportEdit", "AccountPointSecondaryStatementReportEdit",
 				"AccountPointsLevelAutoCreateForm IsReceivableAccount", "AccountPointsLevelAutoCreateForm IsPayableAccount",
@@ -76,7 +77,7 @@ namespace Veldazo
 				"StockDuplicateCodesDisplayForm", "StockExpectedToOrderReportEdit", "StockExportForGarleRixFileForm",
 				"StockExportLowMarginStockForm", "StockFileDrivenStockAdjustmentForm", "StockGroupBrowse",
 				"StockGroupConsolidateForm", "StockInconsistenciesInOtherDatabaseReportEdit",
-				"StockKitComponentImportForm", "StockKitExportForm", "StockLastBoughtForm", "StockLastSoldForm",
+				"StockKitComponentImportForm", "StockKitExportForm",
 				"StockListBrowse", "StockListingReportEdit", "StockManagementReportEdit", "StockManagerEdit",
 				"StockMissingBinLocationReportEdit", "StockProposalBrowse", "StockQuickBinLocationChangeForm",
 				"StockReceivableCodeImportForm", "StockSupplierCodeImportForm", "StockTakeBrowse", "StockTransferBrowse",
@@ -87,7 +88,7 @@ namespace Veldazo
 				"DiscountGroupConsolidateForm", "InvoiceAnalysisByCustomerReportEdit",
 				"InvoiceAnalysisByRegionReportEdit", "InvoiceAnalysisReportEdit",
 				"InvoicedPackingSlipAnalysisReportEdit", "MarginSummaryReportEdit", "PackingSlipAnalysisReportEdit",
-				"ReceivableEmailDeliveryReportEdit", "ReceivableAccountContractGroupReportEdit",
+				"Receivable.ReceivableEmailDeliveryReportEdit", "ReceivableAccountBrowse", "ReceivableAccountContractGroupReportEdit",
 				"ReceivableAccountDeliveryAddressBrowse", "ReceivableAccountResetWebUserAccessForm",
 				"ReceivableAccountTrialBalanceReportEdit", "ReceivableAccountTypeBrowse", "ReceivableActivityReportEdit",
 				"ReceivableBranchPerformanceSummaryReportEdit", "ReceivableCloseMonthForm",
@@ -103,7 +104,7 @@ namespace Veldazo
 				"ReceivableWriteOffSmallBalancesForm", "SalesPromotionBrowse" } },
 
 			{ "Sales", new string[] {
-				"SalesOrderBackOrderReportEdit", "SalesOrderIssuesReportEdit", "SalesOrderRunningBrowse",
+				"SalesOrderBackOrderReportEdit", "SalesOrderBrowse", "SalesOrderIssuesReportEdit", "SalesOrderRunningBrowse",
 				"SalesQuoteBrowse", "SalesQuoteWonLostPendingMonthlyGraphReportEdit",
 				"SalesQuoteWonLostPendingReportEdit" } },
 
@@ -197,7 +198,9 @@ namespace Veldazo
 					type.GetField(field).SetValue(form, true);
 				}
 				form.MdiParent = this;
-				form.Show();
+				// A screen that loads its data in a Show of its own (one that hides Form.Show) is
+				// shown through it.
+				type.GetMethod("Show", Type.EmptyTypes).Invoke(form, null);
 				this.statusLabel.Text = "";
 				return form;
 			}

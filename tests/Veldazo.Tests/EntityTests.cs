@@ -242,6 +242,49 @@ namespace Veldazo.Tests
 			Assert.Same(search, handedBack);
 		}
 
+
+		private static void Type(object owner, string field, string text)
+		{
+			((Control)Field(owner, field)).Text = text;
+		}
+
+		private static void Click(object owner, string handler)
+		{
+			Invoke(owner, handler, null, EventArgs.Empty);
+		}
+
+		[Fact]
+		public void LetterMasterBrowseAddsALetterWithItsDocumentAndTheLookUpPicksIt()
+		{
+			LetterMasterBrowse browse = new LetterMasterBrowse();
+			browse.Show();
+			browse.HandleAdd();
+			LetterMasterEdit edit = (LetterMasterEdit)OpenForm("LetterMasterEdit");
+			Enter(edit, "Code", "THANKS");
+			Enter(edit, "Description", "Thank you letter");
+			Invoke(edit, "HandleAddLetterMasterDoc");
+			BaseForm doc = OpenForm("LetterMasterDocEdit");
+			Assert.False(Accept(doc));
+			Assert.Contains("Company must be entered", doc.StatusStripText);
+			Enter(doc, "Company", 1);
+			Enter(doc, "PathAndFilename", "thanks.txt");
+			Assert.True(Accept(doc));
+			Assert.Equal("MAIN", edit.DataSet.Tables["LetterMasterDoc"].Rows[0]["CompanyCode"]);
+			Assert.True(Accept(edit));
+			browse.upperCaseEdit_Code.Text = "THANKS";
+			browse.HandleSearch();
+			int oid = Convert.ToInt32(Rows(browse).Rows.Cast<DataRow>().Single()["Oid"]);
+			Assert.Equal("thanks.txt", Common.GetStringFromSql("SELECT PathAndFilename FROM LetterMasterDoc WHERE LetterMaster = @p0", oid));
+
+			Form host = new Form();
+			LetterMasterLookup lookUp = new LetterMasterLookup();
+			host.Controls.Add(lookUp);
+			host.Show();
+			Type(lookUp, "textEditCode", "THANKS");
+			lookUp.HandleLeaveWhenTextChanged();
+			Assert.Equal(oid, lookUp.IntValue);
+		}
+
 		[Fact]
 		public void MatrixEditAddsLinesThatAreSavedWithTheMatrix()
 		{

@@ -324,23 +324,23 @@ namespace Veldazo.Tests
 		[Fact]
 		public void TheMonthClosesOnlyAfterItsStatementsAndMovesToTheNextMonthEnd()
 		{
-			ReceivableManagerDR manager = Rs.GetReceivableManagerDR();
-			DateTime monthEnd = manager.MonthEndingDate;
+			DateTime monthEnd = Rs.GetReceivableManagerDR().MonthEndingDate;
+			DateTime closing = new DateTime(2020, 1, 31);
 			try
 			{
-				Cs.GetDataTableFromSql("DELETE FROM AccountStatement WHERE ClosingDate = @p0", monthEnd);
+				Cs.GetDataTableFromSql("UPDATE ReceivableManager SET MonthEndingDate = @p0", closing);
 				ReceivableCloseMonthForm form = new ReceivableCloseMonthForm();
 				form.Show();
 				Assert.Equal(1, DismissingMessageBoxes(() => form.HandleAccept()));
-				Assert.Equal(monthEnd, Rs.GetReceivableManagerDR().MonthEndingDate);
+				Assert.Equal(closing, Rs.GetReceivableManagerDR().MonthEndingDate);
 				form.Close();
 
-				Cs.GetDataTableFromSql("INSERT INTO AccountStatement (Account, StatementNo, ClosingDate) VALUES (@p0, 1, @p1)", NewAccount(0m), monthEnd);
+				Cs.GetDataTableFromSql("INSERT INTO AccountStatement (Account, StatementNo, ClosingDate) VALUES (@p0, 1, @p1)", NewAccount(0m), closing);
 				form = new ReceivableCloseMonthForm();
 				form.Show();
 				Assert.Equal(0, DismissingMessageBoxes(() => form.HandleAccept()));
 				form.Close();
-				Assert.Equal(HelperDate.GetNextDate(monthEnd, enumFrequency.Monthly), Rs.GetReceivableManagerDR().MonthEndingDate);
+				Assert.Equal(new DateTime(2020, 2, 29), Rs.GetReceivableManagerDR().MonthEndingDate);
 			}
 			finally
 			{
@@ -360,6 +360,7 @@ namespace Veldazo.Tests
 			Cs.GetDataTableFromSql("INSERT INTO PackingSlip (SalesOrder, PackingSlipNo, Branch) VALUES (@p0, 1, 1)", order);
 			Cs.GetDataTableFromSql("INSERT INTO PackingSlipLine (PackingSlip, SalesOrderLine, Stock, Quantity) SELECT PackingSlip.Oid, SalesOrderLine.Oid, @p1, 3 FROM PackingSlip, SalesOrderLine WHERE PackingSlip.SalesOrder = @p0 AND SalesOrderLine.SalesOrder = @p0", order, stock);
 
+			Cs.GetDataTableFromSql("UPDATE StockManager SET SalesGeneralLedgerAccount = (SELECT Oid FROM GeneralLedgerAccount WHERE Code = '4000')");
 			ReceivableInvoiceCreateForm form = new ReceivableInvoiceCreateForm();
 			form.Show();
 			ScreenDriver.Find<Button>(form, "button1").PerformClick();
@@ -437,6 +438,43 @@ namespace Veldazo.Tests
 			performance.HandleAccept();
 			performance.Close();
 			Assert.True(Convert.ToDecimal(PreviewRows().Rows[0]["Balance"]) >= 45m);
+		}
+
+		[Fact]
+		public void DiscountGroupsAreAddedFoundLookedUpAndConsolidated()
+		{
+			string code = Code("DG");
+			DiscountGroupBrowse browse = new DiscountGroupBrowse();
+			browse.Show();
+			browse.HandleAdd();
+			DiscountGroupEdit edit = ScreenDriver.Opened<DiscountGroupEdit>();
+			ScreenDriver.Enter(edit, "upperCaseEdit_Code", code);
+			ScreenDriver.Enter(edit, "nameEdit_Description", "Fasteners");
+			Assert.True(edit.HandleAccept());
+			browse.upperCaseEdit_Code.Text = code;
+			browse.HandleSearch();
+			Assert.Equal("Fasteners", Grid(browse, "dataGridViewBase1").Rows.Cast<DataRow>().Single()["Description"]);
+			browse.Close();
+			int kept = Scalar("SELECT Oid FROM DiscountGroup WHERE Code = @p0", code);
+			DiscountGroupLookUp lookUp = new DiscountGroupLookUp();
+			ScreenDriver.Enter(lookUp, "textEditCode", code);
+			lookUp.HandleLeaveWhenTextChanged();
+			Assert.Equal(kept, lookUp.IntValue);
+
+			DataSet other = DiscountGroupDR.ConstructDataSet();
+			new DiscountGroupDR(other).Code = code + "X";
+			Rs.SetDiscountGroupDataSet(false, other);
+			int merged = new DiscountGroupDR(other).Oid;
+			int account = NewAccount(0m);
+			Cs.GetDataTableFromSql("INSERT INTO ReceivableContract (ReceivableAccount, DiscountGroup, DiscountPercent) VALUES (@p0, @p1, 5)", account, merged);
+			DiscountGroupConsolidateForm consolidate = new DiscountGroupConsolidateForm();
+			consolidate.Show();
+			ScreenDriver.Find<DiscountGroupLookUp>(consolidate, "discountGroupLookUp_delete").IntValue = merged;
+			ScreenDriver.Find<DiscountGroupLookUp>(consolidate, "discountGroupLookUp_Consolidate").IntValue = kept;
+			Assert.Equal(0, DismissingMessageBoxes(() => consolidate.HandleAccept()));
+			consolidate.Close();
+			Assert.Equal(kept, Scalar("SELECT DiscountGroup FROM ReceivableContract WHERE ReceivableAccount = @p0", account));
+			Assert.Equal(0, Scalar("SELECT COUNT(*) FROM DiscountGroup WHERE Oid = @p0", merged));
 		}
 	}
 }

@@ -217,7 +217,7 @@ namespace Veldazo.Tests
 			BankAccountChangeReportEdit report = Open<BankAccountChangeReportEdit>();
 			Find<DateEdit>(report, "dateEdit1").Value = DateTime.Today;
 			Find<DateEdit>(report, "dateEdit2").Value = DateTime.Today;
-			Assert.Contains(Preview(report).Rows.Cast<DataRow>(), row => (string)row["AccountName"] == "CHANGE REPORT");
+			Assert.Contains(Preview(report).Rows.Cast<DataRow>(), row => Equals(row["AccountName"], "CHANGE REPORT"));
 			Find<DateEdit>(report, "dateEdit2").Value = DateTime.Today.AddDays(-1);
 			Assert.Empty(Preview(report).Rows);
 			report.Close();
@@ -233,7 +233,7 @@ namespace Veldazo.Tests
 			Accounts.SetAccountDataSet(dataSet);
 			AccountDirectCreditBankAccountChangeReportEdit report = Open<AccountDirectCreditBankAccountChangeReportEdit>();
 			Find<DateEdit>(report, "dateEdit1").Value = DateTime.Today;
-			DataRow row = Preview(report).Rows.Cast<DataRow>().Single(r => (string)r["AccountCode"] == "DCR1");
+			DataRow row = Preview(report).Rows.Cast<DataRow>().Single(r => Equals(r["AccountCode"], "DCR1"));
 			Assert.Equal("12-3456-7890124-00", row["BankAccount"]);
 			Find<DateEdit>(report, "dateEdit1").Value = DateTime.Today.AddDays(1);
 			Assert.Empty(Preview(report).Rows);

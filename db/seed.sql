@@ -141,7 +141,16 @@ INSERT INTO [AccountTransactionType] ([Oid], [Code], [Description], [Active], [I
 SET IDENTITY_INSERT [AccountTransactionType] OFF
 GO
 
-INSERT INTO [ReceivableManager] ([MonthEndingDate], [ReceivableAccountSelectionAlsoShowDefaultCompany],
+SET IDENTITY_INSERT [AccountTypeGroup] ON
+INSERT INTO [AccountTypeGroup] ([Oid], [Code], [Description], [Active], [DefaultAccountType]) VALUES (1001, 'RECEIVABLE', 'Receivable accounts', 1, 1001)
+SET IDENTITY_INSERT [AccountTypeGroup] OFF
+SET IDENTITY_INSERT [AccountType] ON
+INSERT INTO [AccountType] ([Oid], [Code], [Description], [Active], [AccountTypeGroup]) VALUES (1001, 'TRADE', 'Trade customers', 1, 1001)
+SET IDENTITY_INSERT [AccountType] OFF
+INSERT INTO [ReceivableAccountType] ([Oid]) VALUES (1001)
+GO
+
+INSERT INTO [ReceivableManager] ([AccountTypeGroup], [MonthEndingDate], [ReceivableAccountSelectionAlsoShowDefaultCompany],
 	[ViewSecurityRole], [MaintenanceSecurityRole], [AccountContractGroupAmendSecurityRole],
 	[AccountNoMarginCheckSecurityRole], [ReceivableAccountDeliveryAddressSecurityRole],
 	[ResetWebUserSecurityRole], [OverdueManagementSecurityRole], [PointsViewSecurityRole],
@@ -156,7 +165,7 @@ INSERT INTO [ReceivableManager] ([MonthEndingDate], [ReceivableAccountSelectionA
 	[ReceivableContractSummaryReportSecurityRole], [ReceivableOverdueAccountReportSecurityRole],
 	[ReceivableStockConfidentialReportSecurityRole], [ReceivableStockReportSecurityRole],
 	[SalesOrderReportSecurityRole], [SalesQuoteReportSecurityRole], [MarginSecurityRole], [SmallBalanceWriteOffSecurityRole])
-VALUES ('2026-11-30', 1,
+VALUES (1001, '2026-11-30', 1,
 	1001, 1002, 1002, 1002, 1002, 1002, 1002, 1002, 1002, 1003, 1003, 1003, 1003, 1004, 1004, 1004, 1004, 1005, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1006, 1007, 1004)
 GO
 
@@ -269,6 +278,12 @@ INSERT INTO [PayManager] ([StaffMaintenanceSecurityRole], [PayGroupMaintenanceSe
 	[PayDetailLevelTwoItemMaintenanceSecurityRole], [PayDetailFullMaintenanceSecurityRole], [PayDetailProcessAndPostSecurityRole],
 	[PayMaintainCommunicationSecurityRole], [ReportSecurityRole], [IRDStaff], [EmailPayslipsWhenProcessingPays])
 VALUES (1301, 1302, 1303, 1304, 1305, 1306, 1307, 1308, 1309, 1310, 1311, 1, 0)
+UPDATE [PayManager] SET [CashBookBankAccount] = (SELECT Oid FROM [CashBookBankAccount] WHERE Code = 'MAIN')
+GO
+
+-- == Sales ==
+
+UPDATE [ReceivableManager] SET [SalesOrderPriceAndDiscountSecurityRole] = 1002, [SalesOrderCostPriceSecurityRole] = 1007
 GO
 
 -- == Last: the start user holds every security role above ==

@@ -283,6 +283,7 @@ namespace Veldazo.Tests
 			form.HandleAccept();
 			Assert.Equal("Already posted.  You must exit before posting a second batch of transactions", form.StatusStripText);
 			form.Close();
+			Common.GetDataTableFromSql("UPDATE PayableManager SET AccountTypeGroup = NULL; UPDATE ReceivableManager SET AccountTypeGroup = NULL; SELECT 1");
 		}
 	}
 }

@@ -12,7 +12,7 @@ namespace Veldazo
 		/// Opens the communication of the set (a GetCommunicationDataSet's) in a CommunicationEdit
 		/// inside the MDI parent, handing its accept and cancel on to the callbacks given.
 		/// </summary>
-		public static void CallEditBasedOnDataSet(DataSet dataSet, Form mdiParent, Callback acceptHandler = null, Callback cancelHandler = null)
+		public static void CallEditBasedOnDataSet(DataSet dataSet, Form mdiParent, Veldazo.Callback acceptHandler = null, Veldazo.Callback cancelHandler = null)
 		{
 			CommunicationEdit communicationEdit = new CommunicationEdit();
 			communicationEdit.DataSet = dataSet;

@@ -39,7 +39,7 @@ namespace Veldazo
 			return "SELECT TOP 500 SalesOrder.Oid, SalesOrder.Code, SalesOrder.ClientOrderNo, SalesOrder.ClientOrderReference, SalesOrder.EnteredDateTime, "
 				+ "SalesOrder.Status, SalesOrder.InvoiceStatus, SalesOrder.ReceivableAccount, Branch.Code AS BranchCode, "
 				+ "LTRIM(RTRIM(ISNULL(Entity.Description,'') + ' ' + ISNULL(Account.Description,''))) AS ReceivableDescription, '' AS StatusString, '' AS InvoiceStatusString, "
-				+ "(SELECT SUM(Quantity * Price * (1 - ISNULL(DiscountPercent, 0) / 100.0)) FROM SalesOrderLine WHERE SalesOrderLine.SalesOrder = SalesOrder.Oid) AS Total "
+				+ "(SELECT ROUND(SUM(Quantity * Price * (1 - ISNULL(DiscountPercent, 0) / 100.0)), 2) FROM SalesOrderLine WHERE SalesOrderLine.SalesOrder = SalesOrder.Oid) AS Total "
 				+ "FROM SalesOrder LEFT JOIN Account ON Account.Oid = SalesOrder.ReceivableAccount LEFT JOIN Entity ON Entity.Oid = Account.MainEntity "
 				+ "LEFT JOIN Branch ON Branch.Oid = SalesOrder.Branch ";
 		}

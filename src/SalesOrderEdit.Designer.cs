@@ -358,6 +358,35 @@ namespace Veldazo
 
 		#endregion
 
+		/// <summary>
+		/// Leaving the stock look-up prices the chosen item for the order's customer and branch (the
+		/// line entry's helper), shows its unit and sets a quantity of one when none is entered.
+		/// </summary>
+		private void stockLookUp_Stock_Leave(object sender, EventArgs e)
+		{
+			try
+			{
+				int stockOid = this.stockLookUp_Stock.IntValue;
+				if (stockOid == 0 || this.stockLookUp_Stock.InHandleBrowse)
+				{
+					return;
+				}
+				if (this.quantityEdit_Quantity.DecimalValue == 0)
+				{
+					this.quantityEdit_Quantity.DecimalValue = 1;
+				}
+				this.stockAndGarleRixLineHelper.SetBranch(this.branchLookUp_Branch.IntValue);
+				this.stockAndGarleRixLineHelper.SetReceivableAccount(this.receivableAccountLookUp_ReceivableAccount.IntValue);
+				this.stockAndGarleRixLineHelper.SetStock(this.sService.GetStockDataSet(false, stockOid, true, false, true, true, true, false, false, false), 0);
+				this.stockAndGarleRixLineHelper.SetQuantity(this.quantityEdit_Quantity.DecimalValue);
+				this.generalTextEdit_UnitDescription.Text = this.stockAndGarleRixLineHelper.UnitDescription;
+			}
+			catch (Exception ex)
+			{
+				this.StatusStripText = ex.Message;
+			}
+		}
+
 		#region Ordering goods
 
 		/// <summary>
@@ -552,7 +581,12 @@ namespace Veldazo
 			control.Size = new System.Drawing.Size(width, control is MemoEdit ? 40 : 20);
 			if (column != null)
 			{
-				control.DataBindings.Add(new Binding(property, this.bindingSource_SalesOrder, column, true));
+				Binding binding = new Binding(property, this.bindingSource_SalesOrder, column, true);
+				if (property == "Checked")
+				{
+					binding.NullValue = false;
+				}
+				control.DataBindings.Add(binding);
 			}
 			parent.Controls.Add(control);
 			return control;
@@ -646,6 +680,7 @@ namespace Veldazo
 			this.switchEdit_HoldDeliveryUntilComplete.Text = "Hold Delivery Until Complete";
 			this.contactPointLookUp_ForInvoice = this.Place(new ContactPointLookUp(), "contactPointLookUp_ForInvoice", page, "Send Invoice To", 650, 186, 338, "Value", "InvoiceContactPoint");
 			this.stockLookUp_Stock = this.Place(new StockLookUp(), "stockLookUp_Stock", page, "Stock", 6, 228, 260, null, null);
+			this.stockLookUp_Stock.Leave += new EventHandler(this.stockLookUp_Stock_Leave);
 			this.quantityEdit_Quantity = this.Place(new QuantityEdit(), "quantityEdit_Quantity", page, "Quantity", 272, 228, 70, null, null);
 			this.quantityEdit_Quantity.Leave += new EventHandler(this.quantityEdit_Quantity_Leave);
 			this.nameEdit_CopyLineClientNotes = this.Place(new NameEdit(), "nameEdit_CopyLineClientNotes", page, "Line Notes", 348, 228, 200, null, null);

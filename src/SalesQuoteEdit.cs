@@ -369,7 +369,12 @@ namespace Veldazo
 			control.Size = new System.Drawing.Size(width, control is MemoEdit ? 40 : 20);
 			if (column != null)
 			{
-				control.DataBindings.Add(new Binding(property, this.bindingSource1, column, true));
+				Binding binding = new Binding(property, this.bindingSource1, column, true);
+				if (property == "Checked")
+				{
+					binding.NullValue = false;
+				}
+				control.DataBindings.Add(binding);
 			}
 			this.Controls.Add(control);
 			return control;

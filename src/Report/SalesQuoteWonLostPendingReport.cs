@@ -51,7 +51,7 @@ namespace Veldazo.Report
 			return sql;
 		}
 
-		internal const string Value = "ISNULL((SELECT SUM(Quantity * Price * (1 - ISNULL(DiscountPercent, 0) / 100.0)) FROM SalesQuoteLine WHERE LineType IN (0, 1) AND SalesQuoteLine.SalesQuote = SalesQuote.Oid), 0)";
+		internal const string Value = "ISNULL((SELECT ROUND(SUM(Quantity * Price * (1 - ISNULL(DiscountPercent, 0) / 100.0)), 2) FROM SalesQuoteLine WHERE LineType IN (0, 1) AND SalesQuoteLine.SalesQuote = SalesQuote.Oid), 0)";
 
 		internal const string Outcome = "CASE WHEN SalesQuote.Status = 1 OR SalesQuote.WonOptionA = 1 OR SalesQuote.WonOptionB = 1 OR SalesQuote.WonOptionC = 1 THEN 'Won' "
 			+ "WHEN SalesQuote.Status = 2 THEN 'Lost' WHEN SalesQuote.Status = 3 THEN 'Inactive' ELSE 'Pending' END";

@@ -178,6 +178,10 @@ namespace Veldazo
 			this.AddRecordTable(dataSet, "AccountType", "Oid", accountDR.AccountType);
 			AccountTypeDR accountTypeDR = dataSet.Tables["AccountType"].Rows.Count > 0 ? new AccountTypeDR(dataSet) : null;
 			this.AddRecordTable(dataSet, "AccountTypeGroup", "Oid", accountTypeDR == null ? 0 : accountTypeDR.AccountTypeGroup);
+			// the tax the account's transactions carry: a customer's trade tax, else its account type's
+			int tax = HelperObject.ObjectToInt(this.GetScalar("SELECT COALESCE((SELECT TradeTax FROM ReceivableAccount WHERE Oid = @p0), @p1)", accountOid,
+				accountTypeDR == null ? 0 : HelperObject.ObjectToInt(dataSet.Tables["AccountType"].Rows[0]["DefaultTax"])));
+			this.AddRecordTable(dataSet, "V7Tax", "Oid", tax);
 			return dataSet;
 		}
 

@@ -131,6 +131,9 @@ namespace Veldazo
 			Binding binding = e.Element as Binding;
 			if (e.Action == CollectionChangeAction.Add && binding != null && binding.PropertyName == "SelectedValue")
 			{
+				// A choice made (or set by code) is written at once: Mono's EndEdit does not pull
+				// the bound controls' values as .NET's does.
+				binding.DataSourceUpdateMode = DataSourceUpdateMode.OnPropertyChanged;
 				binding.Format += new ConvertEventHandler(this.Binding_Format);
 				binding.Parse += new ConvertEventHandler(this.Binding_Parse);
 				if (binding.IsBinding)
@@ -146,6 +149,11 @@ namespace Veldazo
 			if (this.enumType != null && e.Value != null && e.Value.GetType().IsPrimitive)
 			{
 				e.Value = Enum.ToObject(this.enumType, e.Value);
+			}
+			else if (this.enumType != null && e.Value == DBNull.Value && this.enumItems.Count > 0)
+			{
+				// a record that holds no value yet shows the list's first value
+				e.Value = this.enumItems[0].Value;
 			}
 		}
 

@@ -165,7 +165,8 @@ namespace Veldazo
 
 		/// <summary>
 		/// The account with its account type and account type group (tables Account, AccountType,
-		/// AccountTypeGroup).
+		/// AccountTypeGroup), its account type's default tax (V7Tax) and, for a supplier, its
+		/// supplier account type (PayableAccountType).
 		/// </summary>
 		public DataSet GetAccountDataSet(int accountOid)
 		{
@@ -180,8 +181,9 @@ namespace Veldazo
 			this.AddRecordTable(dataSet, "AccountTypeGroup", "Oid", accountTypeDR == null ? 0 : accountTypeDR.AccountTypeGroup);
 			// the tax the account's transactions carry: a customer's trade tax, else its account type's
 			int tax = HelperObject.ObjectToInt(this.GetScalar("SELECT COALESCE((SELECT TradeTax FROM ReceivableAccount WHERE Oid = @p0), @p1)", accountOid,
-				accountTypeDR == null ? 0 : HelperObject.ObjectToInt(dataSet.Tables["AccountType"].Rows[0]["DefaultTax"])));
+				accountTypeDR == null ? 0 : accountTypeDR.DefaultTax));
 			this.AddRecordTable(dataSet, "V7Tax", "Oid", tax);
+			this.AddRecordTable(dataSet, "PayableAccountType", "Oid", accountDR.AccountType);
 			return dataSet;
 		}
 

@@ -8,8 +8,23 @@ using Xunit;
 namespace Veldazo.Tests
 {
 	[Collection("Database")]
-	public class EntityTests
+	public class EntityTests : IDisposable
 	{
+		/// <summary>
+		/// Closes the windows a test left open without their unsaved-changes questions.
+		/// </summary>
+		public void Dispose()
+		{
+			foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
+			{
+				if (form is BaseForm)
+				{
+					((BaseForm)form).FormCloseRequestBy = BaseForm.enumFormCloseRequestedBy.ProgramMustClose;
+				}
+				form.Close();
+			}
+		}
+
 		private static CommonService Common { get { return ClientApplicationManager.Instance.Factory.GetCommonService(); } }
 
 		private static object Field(object owner, string name)
@@ -45,15 +60,257 @@ namespace Veldazo.Tests
 			binding.WriteValue();
 		}
 
-		private static T OpenForm<T>() where T : Form
+		/// <summary>
+		/// Presses the window's Accept: true when it saved and closed.
+		/// </summary>
+		private static bool Accept(BaseForm form)
 		{
-			return Application.OpenForms.OfType<T>().Last();
+			form.FormCloseRequestBy = BaseForm.enumFormCloseRequestedBy.Accept;
+			form.Close();
+			return form.IsDisposed;
+		}
+
+		private static BaseForm OpenForm(string typeName)
+		{
+			return (BaseForm)Application.OpenForms.Cast<Form>().Last(f => f.GetType().Name == typeName);
 		}
 
 		private static DataTable Rows(Control owner)
 		{
 			DataGridView grid = FirstField<DataGridView>(owner);
 			return grid.DataSource as DataTable ?? (DataTable)((BindingSource)grid.DataSource).DataSource;
+		}
+
+
+		private static object Invoke(object owner, string method, params object[] arguments)
+		{
+			return owner.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).First(m => m.Name == method && m.GetParameters().Length == arguments.Length).Invoke(owner, arguments);
+		}
+
+		private static int Insert(string table, string columns, params object[] values)
+		{
+			string parameters = string.Join(", ", Enumerable.Range(0, values.Length).Select(i => "@p" + i));
+			return Convert.ToInt32(Common.GetDataTableFromSql("INSERT INTO [" + table + "] (" + columns + ") VALUES (" + parameters + "); SELECT CAST(SCOPE_IDENTITY() AS int)", values).Rows[0][0]);
+		}
+
+
+		private static int NewEntity(string code, string email)
+		{
+			int entity = Insert("Entity", "Code, Description, Type, Active, Branch, CompanyOrganisationName, CompanyOrganisationNo, DateTradingAgreementSigned",
+				code, "Entity " + code, (int)enumEntityType.Organisation, true, 1, code + " LIMITED", code + "-NO", DateTime.Today);
+			int emailPoint = Insert("ContactPoint", "Type, Description, DeliveryAddress, Active, Entity", (int)enumContactPointType.Email, "Email", email, true, entity);
+			Insert("ContactPoint", "Type, Description, DeliveryAddress, Active, Entity", (int)enumContactPointType.Phone, "Work Phone", "09 555 " + code, true, entity);
+			Common.GetDataTableFromSql("UPDATE Entity SET EmailContactPoint = @p0, WorkPhoneContactPoint = @p0 + 1 WHERE Oid = @p1; SELECT 1", emailPoint, entity);
+			return entity;
+		}
+
+		private static string Folder(string setting)
+		{
+			string folder = System.IO.Path.GetFullPath(System.Configuration.ConfigurationManager.AppSettings[setting]);
+			System.IO.Directory.CreateDirectory(folder);
+			return folder;
+		}
+
+		[Fact]
+		public void LetterMasterMakesALetterCommunicationThatIsEmailedWithTheLetter()
+		{
+			int entity = NewEntity("LETTER1", "accounts@letter1.example");
+			string template = System.IO.Path.Combine(Folder("DocumentFolder"), "points-letter.txt");
+			System.IO.File.WriteAllText(template, "Dear [[Description]], you have [[Points]] points. [[Date]]");
+			int letterType = Convert.ToInt32(Common.GetStringFromSql("SELECT Oid FROM CommunicationType WHERE Code = 'LETTER'"));
+			int letterMaster = Insert("LetterMaster", "Code, Description, Active, CommunicationType", "POINTS", "Points letter", true, letterType);
+			Insert("LetterMasterDoc", "LetterMaster, Company, PathAndFilename", letterMaster, 1, "points-letter.txt");
+
+			int oid = Common.CreateCommunicationFromLetterMaster(letterMaster, new System.Collections.Generic.Dictionary<string, string> { { "Points", "120" } },
+				0, entity, 0, 0, 0, "accounts@letter1.example", enumCommunicationTransportMethod.Email);
+			DataSet communication = Common.GetCommunicationDataSet(false, oid);
+			Assert.Equal(letterType, new CommunicationDR(communication).CommunicationType);
+			string letter = new CommunicationAttachmentDR(communication.Tables["CommunicationAttachment"]).PathAndFilename;
+			Assert.StartsWith("Dear Entity LETTER1, you have 120 points.", System.IO.File.ReadAllText(letter));
+			Assert.Contains(oid, Common.GetEntityDataSet(false, entity, false, false, true, false, false, false, false, false).Tables["Communication"].Rows.Cast<DataRow>().Select(r => (int)r["Oid"]));
+
+			int mailsBefore = System.IO.Directory.GetFiles(Folder("EmailPickupFolder")).Length;
+			Common.EmailCommunication(oid, null, null);
+			string mail = System.IO.File.ReadAllText(System.IO.Directory.GetFiles(Folder("EmailPickupFolder")).OrderBy(f => System.IO.File.GetLastWriteTime(f)).Last());
+			Assert.Equal(mailsBefore + 1, System.IO.Directory.GetFiles(Folder("EmailPickupFolder")).Length);
+			Assert.Contains("To: accounts@letter1.example", mail);
+			Assert.Contains("POINTS-LETTER1", mail);
+			Assert.NotEqual(DateTime.MinValue, new CommunicationDR(Common.GetCommunicationDataSet(false, oid)).TransportDateTime);
+
+			Assert.Throws<Exception>(() => Common.CreateCommunicationFromLetterMaster(letterMaster, null, 0, 0, 0, 0, 0, null, enumCommunicationTransportMethod.DoNotSend));
+		}
+
+		[Fact]
+		public void DocumentImportFilesAnIncomingEmailWithTheEntityOfItsSender()
+		{
+			int entity = NewEntity("INBOX1", "orders@inbox1.example");
+			string inbox = System.IO.Path.Combine(Folder("DocumentFolder"), "Inbox");
+			System.IO.Directory.CreateDirectory(inbox);
+			System.IO.File.WriteAllText(System.IO.Path.Combine(inbox, "order.eml"),
+				"From: Orders <orders@inbox1.example>\r\nTo: office@veldazo.example\r\nSubject: Order 55\r\n\r\nPlease send 5 boxes.\r\n");
+			Common.RetrieveDocumentImportEmails(delegate { });
+			DataRow row = Common.GetDataTableFromSql("SELECT Oid FROM Communication WHERE Description = 'Order 55'").Rows.Cast<DataRow>().Single();
+			DataSet communication = Common.GetCommunicationDataSet(false, (int)row["Oid"]);
+			Assert.Equal(entity, new CommunicationDR(communication).Entity);
+			Assert.Contains("Please send 5 boxes.", new CommunicationDR(communication).BodyNotes);
+			IncomingEmailDR incoming = new IncomingEmailDR(communication.Tables["IncomingEmail"].Rows[0]);
+			Assert.Equal("orders@inbox1.example", incoming.GetBestReplyAddress(communication));
+			Assert.True(System.IO.File.Exists(System.IO.Path.Combine(inbox, "Done", "order.eml")));
+		}
+
+		[Fact]
+		public void PPSRFinanceStatementIsMadeOncePostedToTheRegisterAndADuplicateIsRefused()
+		{
+			System.IO.File.Delete(System.Configuration.ConfigurationManager.AppSettings["PPSRRegisterFile"]);
+			PPSRService ppsr = ClientApplicationManager.Instance.Factory.GetPPSRService();
+			int entity = NewEntity("PPSR1", "a@ppsr1.example");
+			int statement = ppsr.MakeNewPPSRFinanceStatementForManagerWording(entity);
+			Assert.Throws<Exception>(() => ppsr.MakeNewPPSRFinanceStatementForManagerWording(entity));
+			ppsr.PostPPSRFinanceStatement(statement);
+			DataRow debtor = Common.GetEntityDataSet(false, entity, false, false, false, false, false, false, true, false).Tables["PPSRDebtor"].Rows.Cast<DataRow>().Single();
+			Assert.StartsWith("FS", (string)debtor["FinanceStatementId"]);
+			Assert.Equal(6, ((string)debtor["FinanceStatementPin"]).Length);
+			Assert.Equal(DateTime.Today.AddYears(ppsr.GetPPSRManagerDR().TermYears), (DateTime)debtor["ExpiryDate"]);
+			Assert.Throws<Exception>(() => ppsr.PostPPSRFinanceStatement(statement));
+
+			int again = Insert("Entity", "Code, Description, Active, CompanyOrganisationNo", "PPSR2", "Same company", true, "PPSR1-NO");
+			int second = ppsr.MakeNewPPSRFinanceStatementForManagerWording(again);
+			ppsr.PostPPSRFinanceStatement(second);
+			PPSRFinanceStatementDR refused = new PPSRFinanceStatementDR(Common.GetDataTableFromSql("SELECT * FROM PPSRFinanceStatement WHERE Oid = @p0", second).Rows[0]);
+			Assert.Equal("", refused.FinanceStatementId);
+			Assert.Contains((string)debtor["FinanceStatementId"], refused.PPSRErrorMessage);
+		}
+
+		[Fact]
+		public void EntityReportsListTheEntitiesOfTheFiltersChosen()
+		{
+			int inGroup = NewEntity("REPORT1", "r1@report.example");
+			int outside = NewEntity("REPORT2", "r2@report.example");
+			int group = Insert("EntityGroup", "Code, Description, Active", "REPGRP", "Report group", true);
+			Insert("EntityGroupEntityGroups_EntityEntities", "EntityGroups, Entities", group, inGroup);
+			int organisation = Insert("Organisation", "Code, Description, Active", "REPORG", "Report organisation", true);
+			Common.GetDataTableFromSql("UPDATE Entity SET Organisation = @p0 WHERE Oid = @p1; SELECT 1", organisation, outside);
+
+			Report.EntityPhoneListReport phoneList = new Report.EntityPhoneListReport();
+			phoneList.Init(group, 0, 0, 0, true, false, false, false);
+			DataRow row = ((DataTable)phoneList.DataSource).Rows.Cast<DataRow>().Single();
+			Assert.Equal("REPORT1", row["Code"]);
+			Assert.Equal("r1@report.example", row["Email"]);
+
+			Report.EntityOrganisationReport organisations = new Report.EntityOrganisationReport();
+			organisations.Init(0, group, 0, organisation, 0, 0, true, false, false, false);
+			Assert.Equal("REPORT2", ((DataTable)organisations.DataSource).Rows.Cast<DataRow>().Single()["Code"]);
+			organisations.Init(0, 0, 0, organisation, 0, 0, false, true, false, false);
+			Assert.Empty(((DataTable)organisations.DataSource).Rows);
+		}
+
+
+		[Fact]
+		public void CollateralTypeEditSavesATypeAndPPSRVehicleSearchEditHandsBackItsSearch()
+		{
+			DataSet dataSet = new DataSet();
+			DataTable table = dataSet.Tables.Add("CollateralType");
+			VeldazoDR.AddColumnsToTable(table, CollateralTypeDR.DBColumnDefinitions);
+			table.Rows.Add(table.NewRow());
+			new CollateralTypeDR(table.Rows[0]) { Active = true };
+			CollateralTypeEdit edit = new CollateralTypeEdit();
+			edit.DataSet = dataSet;
+			edit.Show();
+			Enter(edit, "Code", "CAR");
+			Enter(edit, "Register", enumCollateralRegister.LAND_TRANSPORT);
+			Assert.False(Accept(edit));
+			Enter(edit, "Description", "Motor car");
+			Assert.True(Accept(edit));
+			CollateralTypeDR saved = new CollateralTypeDR(Common.GetDataTableFromSql("SELECT * FROM CollateralType WHERE Code = 'CAR'").Rows[0]);
+			Assert.Equal(enumCollateralRegister.LAND_TRANSPORT, saved.Register);
+
+			DataSet search = CommunicationDR.ConstructDataSet(Common.GetCommunicationManagerDR(), null, null, null);
+			VeldazoDR.AddColumnsToTable(search.Tables.Add("PPSRVehicleSearch"), PPSRVehicleSearchDR.DBColumnDefinitions);
+			PPSRVehicleSearchEdit searchEdit = new PPSRVehicleSearchEdit();
+			searchEdit.DataSet = search;
+			object handedBack = null;
+			searchEdit.AcceptHandler = delegate (object result) { handedBack = result; };
+			searchEdit.Show();
+			Assert.True(Accept(searchEdit));
+			Assert.Same(search, handedBack);
+		}
+
+		[Fact]
+		public void MatrixEditAddsLinesThatAreSavedWithTheMatrix()
+		{
+			int matrix = Insert("Matrix", "Code, Description, Active", "MLINES", "Lines", true);
+			MatrixEdit edit = new MatrixEdit();
+			edit.DataSet = Common.GetMatrixDataSet(true, matrix);
+			edit.Show();
+			Invoke(edit, "HandleAddMatrixLine");
+			BaseForm line = OpenForm("MatrixLineEdit");
+			Enter(line, "BandMinimumAmount", 0m);
+			Enter(line, "BandMaximumAmount", 1000m);
+			Enter(line, "Rate", 2.5m);
+			Assert.True(Accept(line));
+			Assert.True(Accept(edit));
+			DataTable lines = Common.GetMatrixDataSet(false, matrix).Tables["MatrixLine"];
+			Assert.Equal(2.5m, new MatrixLineDR(lines.Rows.Cast<DataRow>().Single()).Rate);
+			Common.DeleteMatrix(matrix);
+			Assert.Equal("0", Common.GetStringFromSql("SELECT COUNT(*) FROM MatrixLine WHERE Matrix = @p0", matrix));
+		}
+
+		[Fact]
+		public void CurrencyRatesGiveLocalAmountsAndAUsedCurrencyIsNotDeleted()
+		{
+			int currency = Insert("Currency", "Code, Description, Active", "AUDX", "Australian", true);
+			CurrencyEdit edit = new CurrencyEdit();
+			edit.DataSet = Common.GetCurrencyDataSet(currency);
+			edit.Show();
+			DataTable rates = edit.DataSet.Tables["CurrencyExchangeRate"];
+			rates.Rows.Add(rates.NewRow());
+			new CurrencyExchangeRateDR(rates.Rows[0]) { Date = DateTime.Today.AddDays(-1), Rate = 0.8m };
+			Assert.True(Accept(edit));
+			Assert.Equal(0.8m, Common.GetCurrencyExchangeRate(currency, DateTime.Today));
+			Assert.Equal(125m, Common.GetLocalCurrencyAmount(currency, 100m));
+			Assert.Null(Common.GetLocalCurrencyAmount(currency + 1000, 100m));
+			Assert.Throws<Exception>(() => Common.GetCurrencyExchangeRate(currency, DateTime.Today.AddDays(-5)));
+
+			Insert("BankAccount", "Currency, AccountName", currency, "Uses AUDX");
+			Exception refused = Assert.Throws<Exception>(() => Common.DeleteCurrency(currency));
+			Assert.Contains("BankAccount.Currency", refused.Message);
+			Assert.Throws<Exception>(() => Common.DeleteCurrency(Common.GetDatabaseManagerDR().DefaultCurrency));
+		}
+
+		[Fact]
+		public void PersonEditSavesThePersonWithAContactPointEnteredInContactPointEdit()
+		{
+			DataSet dataSet = Common.GetPersonDataSet(0, true);
+			dataSet.Tables["Person"].Rows.Add(dataSet.Tables["Person"].NewRow());
+			new PersonDR(dataSet).Active = true;
+			PersonEdit edit = new PersonEdit();
+			edit.DataSet = dataSet;
+			edit.Show();
+			Enter(edit, "GivenName", "Ana");
+			Enter(edit, "FamilyName", "Kowhai");
+			Enter(edit, "Gender", enumGender.Female);
+			Invoke(edit, "HandleAddEventContactPoint", null, null);
+			BaseForm point = OpenForm("ContactPointEdit");
+			Enter(point, "Type", enumContactPointType.Email);
+			Enter(point, "Description", "Home email");
+			Enter(point, "DeliveryAddress", "ana@kowhai.example");
+			Assert.True(Accept(point));
+			Assert.True(Accept(edit));
+
+			DataTable person = Common.GetDataTableFromSql("SELECT * FROM Person WHERE FamilyName = 'Kowhai'");
+			PersonDR personDR = new PersonDR(person.Rows[0]);
+			Assert.Equal(enumGender.Female, personDR.Gender);
+			DataSet saved = Common.GetPersonDataSet(personDR.Oid, true);
+			Assert.Equal("ana@kowhai.example", new ContactPointDR(saved.Tables["ContactPoint"].Rows[0]).DeliveryAddress);
+			Assert.Equal("Email", saved.Tables["ContactPoint"].Rows[0]["TypeDescription"]);
+
+			PersonLookup lookUp = new PersonLookup();
+			Form host = new Form();
+			host.Controls.Add(lookUp);
+			host.Show();
+			((TextBox)Field(lookUp, "textEditCode")).Text = "ana kowh";
+			lookUp.HandleLeaveWhenTextChanged();
+			Assert.Equal(personDR.Oid, lookUp.IntValue);
 		}
 
 		[Theory]
@@ -75,15 +332,15 @@ namespace Veldazo.Tests
 			BaseBrowseForm browse = (BaseBrowseForm)Activator.CreateInstance(program.GetType("Veldazo." + table + "Browse"));
 			browse.Show();
 			browse.HandleAdd();
-			BaseEditForm edit = (BaseEditForm)Application.OpenForms.Cast<Form>().Last(f => f.GetType().Name == table + "Edit");
-			string code = ("T" + table).ToUpperInvariant().Substring(0, 10);
+			BaseForm edit = OpenForm(table + "Edit");
+			string code = ("T" + table).ToUpperInvariant();
+			code = code.Substring(0, Math.Min(10, code.Length));
 			Enter(edit, "Code", code);
 			Enter(edit, "Description", "");
-			Assert.False(edit.HandleAccept());
+			Assert.False(Accept(edit));
 			Assert.Contains("Description must be entered", edit.StatusStripText);
 			Enter(edit, "Description", "Test " + table);
-			Assert.True(edit.HandleAccept());
-			edit.Close();
+			Assert.True(Accept(edit));
 
 			((TextBox)Field(browse, "upperCaseEdit_Code")).Text = code;
 			browse.HandleSearch();
@@ -91,10 +348,9 @@ namespace Veldazo.Tests
 			Assert.Equal("Test " + table, found["Description"]);
 
 			browse.HandleEdit();
-			edit = (BaseEditForm)Application.OpenForms.Cast<Form>().Last(f => f.GetType().Name == table + "Edit");
+			edit = OpenForm(table + "Edit");
 			Enter(edit, "Description", "Changed " + table);
-			Assert.True(edit.HandleAccept());
-			edit.Close();
+			Assert.True(Accept(edit));
 			Assert.Equal("Changed " + table, Rows(browse).Rows[0]["Description"]);
 			Assert.Equal("Changed " + table, Common.GetStringFromSql("SELECT Description FROM [" + table + "] WHERE Code = @p0", code));
 			browse.Close();

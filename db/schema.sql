@@ -2574,6 +2574,7 @@ GO
 CREATE TABLE [SalesQuote] (
 	[Oid] int IDENTITY(1,1) PRIMARY KEY,
 	[Code] varchar(20) NULL,
+	[Description] varchar(255) NULL,
 	[ReceivableAccount] int NULL,
 	[Branch] int NULL,
 	[EnteredByStaff] int NULL,

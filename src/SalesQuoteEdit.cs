@@ -19,6 +19,7 @@ namespace Veldazo
 		private BranchLookUp branchLookUp_Branch;
 		private StaffLookup staffLookup_EnteredByStaff;
 		private UpperCaseEdit upperCaseEdit_ClientReferenceNo;
+		private NameEdit nameEdit_Description;
 		private DateEdit dateEdit_ExpiryDate;
 		private DateEdit dateEdit_FollowUpDate;
 		private BaseCombo baseCombo_Type;
@@ -395,10 +396,11 @@ namespace Veldazo
 		{
 			this.bindingSource1 = new BindingSource();
 			this.SuspendLayout();
-			this.receivableAccountLookUp_ReceivableAccount = this.Place(new ReceivableAccountLookUp(), "receivableAccountLookUp_ReceivableAccount", "Receivable Account", 8, 4, 330, "Value", "ReceivableAccount");
-			this.branchLookUp_Branch = this.Place(new BranchLookUp(), "branchLookUp_Branch", "Branch", 344, 4, 200, "Value", "Branch");
-			this.staffLookup_EnteredByStaff = this.Place(new StaffLookup(), "staffLookup_EnteredByStaff", "Staff", 550, 4, 200, "Value", "EnteredByStaff");
-			this.upperCaseEdit_ClientReferenceNo = this.Place(new UpperCaseEdit(), "upperCaseEdit_ClientReferenceNo", "Client Reference", 756, 4, 140, "Text", "ClientReferenceNo");
+			this.receivableAccountLookUp_ReceivableAccount = this.Place(new ReceivableAccountLookUp(), "receivableAccountLookUp_ReceivableAccount", "Receivable Account", 8, 4, 250, "Value", "ReceivableAccount");
+			this.branchLookUp_Branch = this.Place(new BranchLookUp(), "branchLookUp_Branch", "Branch", 264, 4, 160, "Value", "Branch");
+			this.staffLookup_EnteredByStaff = this.Place(new StaffLookup(), "staffLookup_EnteredByStaff", "Staff", 430, 4, 160, "Value", "EnteredByStaff");
+			this.upperCaseEdit_ClientReferenceNo = this.Place(new UpperCaseEdit(), "upperCaseEdit_ClientReferenceNo", "Client Reference", 596, 4, 120, "Text", "ClientReferenceNo");
+			this.nameEdit_Description = this.Place(new NameEdit(), "nameEdit_Description", "Description", 722, 4, 174, "Text", "Description");
 			this.dateEdit_ExpiryDate = this.Place(new DateEdit(), "dateEdit_ExpiryDate", "Expiry Date", 8, 44, 100, "Value", "ExpiryDate");
 			this.dateEdit_FollowUpDate = this.Place(new DateEdit(), "dateEdit_FollowUpDate", "Follow Up Date", 114, 44, 100, "Value", "FollowUpDate");
 			this.baseCombo_Type = this.Place(new BaseCombo(), "baseCombo_Type", "Type", 220, 44, 110, "SelectedValue", "Type");

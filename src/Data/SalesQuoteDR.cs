@@ -19,6 +19,7 @@ namespace Veldazo
 		}
 
 		public string Code { get { return this.GetString("Code"); } set { this.SetValue("Code", value); } }
+		public string Description { get { return this.GetString("Description"); } set { this.SetValue("Description", value); } }
 		public int ReceivableAccount { get { return this.GetInt("ReceivableAccount"); } set { this.SetValue("ReceivableAccount", value); } }
 		public int Branch { get { return this.GetInt("Branch"); } set { this.SetValue("Branch", value); } }
 		public int EnteredByStaff { get { return this.GetInt("EnteredByStaff"); } set { this.SetValue("EnteredByStaff", value); } }

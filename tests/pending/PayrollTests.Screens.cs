@@ -1,0 +1,175 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+using static Veldazo.Tests.ScreenDriver;
+
+namespace Veldazo.Tests
+{
+	public partial class PayrollTests
+	{
+		[Fact]
+		public void PayItemIsAddedFoundEditedAndPickedInTheLookUp()
+		{
+			PayItemBrowse browse = new PayItemBrowse();
+			browse.Show();
+			browse.HandleAdd();
+			PayItemEdit add = Opened<PayItemEdit>();
+			Enter(add, "upperCaseEdit1", "BONUS");
+			Enter(add, "generalTextEdit1", "Annual bonus");
+			Find<BaseCombo>(add, "baseCombo_Calc").SelectedValue = enumPayItemCalcMethod.FIXEDAMOUNT;
+			Accept(add);
+			Assert.True(add.IsDisposed, add.StatusStripText);
+
+			browse.upperCaseEdit_Code.Text = "BON";
+			browse.HandleSearch();
+			PayItemDR found = new PayItemDR(Rows(browse).Rows[0]);
+			Assert.Equal("Annual bonus", found.Description);
+			Assert.Equal("FIXEDAMOUNT", Rows(browse).Rows[0]["CalcMethodString"]);
+
+			browse.HandleEdit();
+			PayItemEdit edit = Opened<PayItemEdit>();
+			Enter(edit, "generalTextEdit1", "Christmas bonus");
+			Accept(edit);
+			Assert.Equal("Christmas bonus", new PayItemDR(Rows(browse).Rows[0]).Description);
+			browse.Close();
+
+			Form host = new Form();
+			PayItemLookUp lookup = new PayItemLookUp();
+			host.Controls.Add(lookup);
+			host.Show();
+			Enter(lookup, "textEditCode", "BONU");
+			lookup.HandleLeaveWhenTextChanged();
+			Assert.Equal(found.Oid, lookup.IntValue);
+			host.Close();
+		}
+
+		[Fact]
+		public void PayIsFoundChangedLineByLineRecalculatedAndApproved()
+		{
+			DateTime periodEnd = new DateTime(2026, 7, 12);
+			int group = MakeStaffInPayGroup("WKEDIT", periodEnd);
+			int payOid = CreatePays(group);
+			PayDetailBrowse browse = new PayDetailBrowse();
+			browse.Show();
+			Find<DateEdit>(browse, "dateEdit1").DateTimeValue = periodEnd;
+			browse.switchEdit_NotApproved.Checked = true;
+			browse.HandleSearch();
+			DataRow found = Rows(browse).Rows.Cast<DataRow>().Single(row => Convert.ToString(row["StaffCode"]) == "WKEDIT");
+			Assert.Equal(payOid, new PayDetailDR(found).Oid);
+
+			browse.HandleEdit();
+			PayDetailEdit edit = Opened<PayDetailEdit>();
+			Find<PayItemLookUp>(edit, "payItemLookUp1").IntValue = Oid("SELECT Oid FROM PayItem WHERE Code = 'OVT'");
+			Find<DecimalEdit>(edit, "decimalEdit1").DecimalValue = 2;
+			Find<Veldazo.Button>(edit, "button_AddPayItem").PerformClick();
+			// the overtime line's rate: 37.50 entered in its line window
+			DataGridViewBase lines = Find<DataGridViewBase>(edit, "dataGridViewBase1");
+			DataTable lineTable = (DataTable)lines.DataSource;
+			DataRow overtime = lineTable.Rows.Cast<DataRow>().Single(row => Convert.ToString(row["PayItemCode"]) == "OVT");
+			PayDetailLineEdit lineEdit = new PayDetailLineEdit();
+			lineEdit.PayDetailDS = edit.DataSet;
+			lineEdit.DataRowPassed = overtime;
+			lineEdit.Show();
+			Find<DecimalEdit>(lineEdit, "decimalEdit_Rate").DecimalValue = 37.5m;
+			Accept(lineEdit);
+			Assert.True(lineEdit.IsDisposed, lineEdit.StatusStripText);
+			Find<Veldazo.Button>(edit, "button_SaveAndRecalculate").PerformClick();
+			Assert.Equal(1075m, new PayDetailDR(edit.DataSet).GrossTaxable);
+
+			Find<Veldazo.Button>(edit, "button_ApprovePayAndSave").PerformClick();
+			Assert.True(edit.IsDisposed, edit.StatusStripText);
+			PayDetailDR approved = new PayDetailDR(Payroll.GetPayDetailDataSet(payOid));
+			Assert.Equal(1, approved.ApprovedByStaff);
+			Assert.Equal(1075m, approved.GrossTaxable);
+			browse.Close();
+		}
+
+		[Fact]
+		public void ReportsListTheDeductionsContributionsAndEarningsOfTheProcessedPays()
+		{
+			DateTime periodEnd = new DateTime(2026, 7, 26);
+			int group = MakeStaffInPayGroup("WKREP", periodEnd);
+			int payOid = CreatePays(group);
+			Approve(payOid);
+			Payroll.ProcessPayDetail(payOid, null);
+			PayDetailDR pay = new PayDetailDR(Payroll.GetPayDetailDataSet(payOid));
+
+			Veldazo.Report.PayDeductionScheduleReport deductions = new Veldazo.Report.PayDeductionScheduleReport();
+			deductions.PeriodEndDate = periodEnd;
+			deductions.Init();
+			DataRow[] rows = ((DataTable)deductions.DataSource).Select("StaffCode = 'WKREP'");
+			Assert.Equal(new[] { "PAYE", "KS" }, rows.Select(row => Convert.ToString(row["PayItemCode"])).ToArray());
+
+			PaySuperScheduleReportEdit superEdit = new PaySuperScheduleReportEdit();
+			superEdit.Show();
+			Find<PayItemLookUp>(superEdit, "payItemLookUp1").IntValue = Oid("SELECT Oid FROM PayItem WHERE Code = 'KS'");
+			Find<DateEdit>(superEdit, "dateEdit_StartPeriodDate").DateTimeValue = periodEnd;
+			Find<DateEdit>(superEdit, "dateEdit_EndPeriodDate").DateTimeValue = periodEnd;
+			Accept(superEdit);
+			Form preview = Application.OpenForms.Cast<Form>().Last(form => form.Name == "XtraReportPreview");
+			DataTable super = (DataTable)((DataGridView)preview.Controls["dataGridViewReport"]).DataSource;
+			DataRow line = super.Select("StaffCode = 'WKREP'").Single();
+			Assert.Equal(30m, Convert.ToDecimal(line["EmployerContribution"]));
+			Assert.Equal(30m - Convert.ToDecimal(line["ESCT"]), Convert.ToDecimal(line["EmployerNet"]));
+			preview.Close();
+			superEdit.Close();
+
+			Veldazo.Report.CertificateOfEarningsReport certificate = new Veldazo.Report.CertificateOfEarningsReport();
+			certificate.StaffOid = pay.Staff;
+			certificate.StartDate = periodEnd;
+			certificate.EndDate = periodEnd.AddDays(7);
+			certificate.Init();
+			DataRow earnings = ((DataTable)certificate.DataSource).Rows[0];
+			Assert.Equal(1000m, Convert.ToDecimal(earnings["GrossTaxable"]));
+			Assert.Equal(pay.Paye, Convert.ToDecimal(earnings["Paye"]));
+			Assert.Equal(pay.NetPay, Convert.ToDecimal(earnings["NetPay"]));
+		}
+
+		[Fact]
+		public void StaffPayDetailsAndStandardPayAreKeptThroughThePayStaffWindow()
+		{
+			DateTime periodEnd = new DateTime(2026, 8, 2);
+			int group = MakeStaffInPayGroup("WKSTAFF", periodEnd);
+			CreatePays(group);
+			PayDetailBrowse browse = new PayDetailBrowse();
+			browse.Show();
+			Find<StaffLookup>(browse, "staffLookup1").IntValue = Oid("SELECT Oid FROM Staff WHERE Code = 'WKSTAFF'");
+			browse.HandleSearch();
+			ClickMenu(Find<DataGridViewBase>(browse, "dataGridViewBase1"), "Edit Staff Pay Details");
+			PayStaffEdit staffEdit = Opened<PayStaffEdit>();
+			Assert.Single(Rows(staffEdit, "dataGridViewBase_PayDetail").Rows);
+			Assert.Equal(4, Rows(staffEdit, "dataGridViewBase_PayStandard").Rows.Count);
+
+			ClickMenu(Find<DataGridViewBase>(staffEdit, "dataGridViewBase_PayStandard"), "Add Standard Pay Details");
+			PayStandardEdit standard = Opened<PayStandardEdit>();
+			Find<PayItemLookUp>(standard, "payItemLookUp1").IntValue = Oid("SELECT Oid FROM PayItem WHERE Code = 'CS'");
+			Find<DecimalEdit>(standard, "decimalEdit_Quantity").DecimalValue = 1;
+			Find<DecimalEdit>(standard, "decimalEdit_Rate").DecimalValue = 45;
+			Accept(standard);
+			Assert.True(standard.IsDisposed, standard.StatusStripText);
+			Accept(staffEdit);
+			Assert.True(staffEdit.IsDisposed, staffEdit.StatusStripText);
+			Assert.Equal(45m, Convert.ToDecimal(Common.GetStringFromSql("SELECT PayStandard.Rate FROM PayStandard INNER JOIN PayItem ON PayItem.Oid = PayStandard.PayItem "
+				+ "INNER JOIN Staff ON Staff.Oid = PayStandard.Staff WHERE Staff.Code = 'WKSTAFF' AND PayItem.Code = 'CS'")));
+			browse.Close();
+		}
+
+		[Fact]
+		public void PayManagerSettingsAreSavedAndTheStandardItemsMadeOnce()
+		{
+			PayManagerEdit edit = new PayManagerEdit();
+			edit.Show();
+			Find<SwitchEdit>(edit, "switchEdit1").Checked = true;
+			Find<Veldazo.Button>(edit, "button_MakeStandardPayItems").PerformClick();
+			Find<Veldazo.Button>(edit, "button_MakeStandardPayItems").PerformClick();
+			Accept(edit);
+			Assert.True(edit.IsDisposed, edit.StatusStripText);
+			Assert.True(Payroll.GetPayManagerDR().EmailPayslipsWhenProcessingPays);
+			Assert.Equal(1, Oid("SELECT COUNT(*) FROM PayItem WHERE Code = 'PAYE'"));
+			Common.GetDataTableFromSql("UPDATE PayManager SET EmailPayslipsWhenProcessingPays = 0");
+		}
+	}
+}

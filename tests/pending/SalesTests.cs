@@ -1,0 +1,215 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+using static Veldazo.Tests.ScreenDriver;
+
+namespace Veldazo.Tests
+{
+	[Collection("Database")]
+	public class SalesTests
+	{
+		private static readonly CommonService Common = ClientApplicationManager.Instance.Factory.GetCommonService();
+		private static readonly ReceivableService Receivable = ClientApplicationManager.Instance.Factory.GetReceivableService();
+
+		private static int Oid(string sql, params object[] values)
+		{
+			return Convert.ToInt32(Convert.ToDecimal(Common.GetStringFromSql(sql, values)));
+		}
+
+		/// <summary>
+		/// Sets a look-up as a user picks a record in it: its value, written to what it is bound to.
+		/// </summary>
+		private static void Pick(Control parent, string name, int oid)
+		{
+			LookUp lookup = Find<LookUp>(parent, name);
+			lookup.IntValue = oid;
+			foreach (Binding binding in lookup.DataBindings)
+			{
+				binding.WriteValue();
+			}
+		}
+
+		private static void Leave(Control control)
+		{
+			typeof(Control).GetMethod("OnLeave", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { EventArgs.Empty });
+		}
+
+		/// <summary>
+		/// A customer charged GST and a stock item at 10.00 (cost 6.00) with 100 on hand at the head
+		/// office; sales post to the seed chart's sales account.
+		/// </summary>
+		private static int[] CustomerAndStock()
+		{
+			int account = ReceivableTests.NewAccount(0);
+			int stock = ReceivableTests.NewStock(10m, 6m);
+			Common.GetDataTableFromSql("INSERT INTO AccountType (Code, Description, Active) SELECT 'TRADE' + CAST(@p0 AS varchar(10)), 'Trade', 1", account);
+			Common.GetDataTableFromSql("UPDATE Account SET AccountType = (SELECT MAX(Oid) FROM AccountType) WHERE Oid = @p0", account);
+			Common.GetDataTableFromSql("UPDATE ReceivableAccount SET TradeTax = (SELECT Oid FROM V7Tax WHERE Code = 'GST') WHERE Oid = @p0", account);
+			Common.GetDataTableFromSql("INSERT INTO StockBranch (Stock, Branch, OnHand) VALUES (@p0, 1, 100)", stock);
+			Common.GetDataTableFromSql("UPDATE StockManager SET SalesGeneralLedgerAccount = (SELECT Oid FROM GeneralLedgerAccount WHERE Code = '4000')");
+			return new[] { account, stock };
+		}
+
+		private static SalesOrderEdit NewOrderWithLine(int account, int stock, decimal quantity, string button)
+		{
+			SalesOrderBrowse browse = new SalesOrderBrowse();
+			browse.Show();
+			browse.HandleAdd();
+			SalesOrderEdit edit = Opened<SalesOrderEdit>();
+			Pick(edit, "receivableAccountLookUp_ReceivableAccount", account);
+			Pick(edit, "branchLookUp_Branch", 1);
+			Find<LookUp>(edit, "stockLookUp_Stock").IntValue = stock;
+			Find<QuantityEdit>(edit, "quantityEdit_Quantity").DecimalValue = quantity;
+			Leave(Find<LookUp>(edit, "stockLookUp_Stock"));
+			Find<Veldazo.Button>(edit, button).PerformClick();
+			browse.Close();
+			return edit;
+		}
+
+		[Fact]
+		public void SalesOrderIsEnteredDeliveredFoundAndInvoiced()
+		{
+			int[] ids = CustomerAndStock();
+			SalesOrderEdit edit = NewOrderWithLine(ids[0], ids[1], 3, "button_AddSupplied");
+			DataRow line = edit.DataSet.Tables["SalesOrderLine"].Rows[0];
+			Assert.Equal(3m, new SalesOrderLineDR(line).DeliveredToday);
+			Accept(edit);
+			Assert.True(edit.IsDisposed, edit.StatusStripText);
+
+			int order = Oid("SELECT MAX(Oid) FROM SalesOrder WHERE ReceivableAccount = @p0", ids[0]);
+			SalesOrderLineDR saved = new SalesOrderLineDR(Receivable.GetSalesOrderDataSet(false, order).Tables["SalesOrderLine"].Rows[0]);
+			Assert.Equal(3m, saved.SuppliedQuantity);
+			Assert.Equal(0m, saved.DeliveredToday);
+			Assert.Equal(1, Oid("SELECT COUNT(*) FROM PackingSlip WHERE SalesOrder = @p0", order));
+			Assert.Equal(97m, Convert.ToDecimal(Common.GetStringFromSql("SELECT OnHand FROM StockBranch WHERE Stock = @p0 AND Branch = 1", ids[1])));
+
+			SalesOrderBrowse browse = new SalesOrderBrowse();
+			browse.Show();
+			browse.upperCaseEdit_Keywords.Text = new SalesOrderDR(Receivable.GetSalesOrderDataSet(false, order)).Code;
+			browse.HandleSearch();
+			Assert.Single(((DataTable)Find<DataGridViewBase>(browse, "dataGridViewBase1").DataSource).Rows);
+			browse.HandleEdit();
+			edit = Opened<SalesOrderEdit>();
+			Find<Veldazo.Button>(edit, "button_InvoiceAndPrint").PerformClick();
+			Assert.True(edit.IsDisposed, edit.StatusStripText);
+			browse.Close();
+
+			DataTable invoice = Common.GetDataTableFromSql("SELECT ReceivableInvoice.IncludingTaxAmount, AccountTransaction.Amount FROM ReceivableInvoice "
+				+ "INNER JOIN AccountTransaction ON AccountTransaction.Oid = ReceivableInvoice.AccountTransaction WHERE ReceivableInvoice.SalesOrder = @p0", order);
+			Assert.Equal(34.5m, Convert.ToDecimal(invoice.Rows[0]["IncludingTaxAmount"]));
+			Assert.Equal(34.5m, Convert.ToDecimal(invoice.Rows[0]["Amount"]));
+			Assert.Equal(enumSalesOrderInvoiceStatus.FullyInvoiced, new SalesOrderDR(Receivable.GetSalesOrderDataSet(false, order)).InvoiceStatus);
+		}
+
+		[Fact]
+		public void SalesOrderWithoutAnAccountIsRefusedAndBackOrdersAreReported()
+		{
+			int[] ids = CustomerAndStock();
+			SalesOrderBrowse browse = new SalesOrderBrowse();
+			browse.Show();
+			browse.HandleAdd();
+			SalesOrderEdit empty = Opened<SalesOrderEdit>();
+			Accept(empty);
+			Assert.False(empty.IsDisposed);
+			Assert.Equal("Receivable Account not entered", empty.StatusStripText);
+			empty.FormCloseRequestBy = BaseForm.enumFormCloseRequestedBy.ProgramMustClose;
+			empty.Close();
+			browse.Close();
+
+			SalesOrderEdit edit = NewOrderWithLine(ids[0], ids[1], 5, "button_AddToFollow");
+			Accept(edit);
+			Assert.True(edit.IsDisposed, edit.StatusStripText);
+			Veldazo.Report.SalesOrderBackOrderReport report = new Veldazo.Report.SalesOrderBackOrderReport();
+			report.ReceivableAccount = ids[0];
+			report.Init();
+			DataRow backOrder = ((DataTable)report.DataSource).Rows.Cast<DataRow>().Single();
+			Assert.Equal(5m, Convert.ToDecimal(backOrder["BackOrder"]));
+			Assert.Equal(50m, Convert.ToDecimal(backOrder["BackOrderValue"]));
+		}
+
+		[Fact]
+		public void SalesQuoteIsEnteredFoundAndReported()
+		{
+			int[] ids = CustomerAndStock();
+			SalesQuoteBrowse browse = new SalesQuoteBrowse();
+			browse.Show();
+			browse.HandleAdd();
+			SalesQuoteEdit edit = Opened<SalesQuoteEdit>();
+			Pick(edit, "receivableAccountLookUp_ReceivableAccount", ids[0]);
+			Pick(edit, "branchLookUp_Branch", 1);
+			Find<LookUp>(edit, "stockLookUp_Stock").IntValue = ids[1];
+			Find<QuantityEdit>(edit, "quantityEdit_Quantity").DecimalValue = 4;
+			Find<Veldazo.Button>(edit, "button_AddLine").PerformClick();
+			Assert.Equal(40m, Find<MoneyEdit>(edit, "moneyEdit_QuoteValue").DecimalValue);
+			Accept(edit);
+			Assert.True(edit.IsDisposed, edit.StatusStripText);
+
+			browse.Close();
+
+			Veldazo.Report.SalesQuoteWonLostPendingReport report = new Veldazo.Report.SalesQuoteWonLostPendingReport();
+			report.ReceivableAccountOid = ids[0];
+			report.Init();
+			DataRow quote = ((DataTable)report.DataSource).Rows.Cast<DataRow>().Single();
+			Assert.Equal("Pending", quote["Outcome"]);
+			Assert.Equal(40m, Convert.ToDecimal(quote["QuoteValue"]));
+		}
+
+		[Fact]
+		public void SalesOrderAndQuoteArePickedInTheirLookUpsAndIssuesReported()
+		{
+			int[] ids = CustomerAndStock();
+			SalesOrderEdit edit = NewOrderWithLine(ids[0], ids[1], 2, "button_AddToFollow");
+			Accept(edit);
+			Assert.True(edit.IsDisposed, edit.StatusStripText);
+			int order = Oid("SELECT MAX(Oid) FROM SalesOrder WHERE ReceivableAccount = @p0", ids[0]);
+			string code = Common.GetStringFromSql("SELECT Code FROM SalesOrder WHERE Oid = @p0", order);
+			Common.GetDataTableFromSql("UPDATE SalesOrder SET EnteredDateTime = @p0, InvoiceCreateTime = @p1 WHERE Oid = @p2", DateTime.Today.AddDays(-10),
+				(int)enumReceivableAccountInvoiceCreateTime.HoldInvoice, order);
+
+			SalesOrderIssuesReportEdit issues = new SalesOrderIssuesReportEdit();
+			issues.Show();
+			Pick(issues, "lkupReceivableAccount", ids[0]);
+			Find<IntegerEdit>(issues, "edtOnHoldIgnore").IntValue = 7;
+			Accept(issues);
+			Form preview = Application.OpenForms.Cast<Form>().Last(form => form.Name == "XtraReportPreview");
+			DataRow issue = ((DataTable)((DataGridView)preview.Controls["dataGridViewReport"]).DataSource).Rows.Cast<DataRow>().Single();
+			Assert.Equal("On hold", issue["Issue"]);
+			Assert.Equal(code, issue["SalesOrder"]);
+			preview.Close();
+			issues.Close();
+
+			Form host = new Form();
+			SalesOrderLookUp orderLookUp = new SalesOrderLookUp();
+			SalesQuoteLookUp quoteLookUp = new SalesQuoteLookUp();
+			host.Controls.Add(orderLookUp);
+			host.Controls.Add(quoteLookUp);
+			host.Show();
+			Enter(orderLookUp, "textEditCode", code);
+			orderLookUp.HandleLeaveWhenTextChanged();
+			Assert.Equal(order, orderLookUp.IntValue);
+			DataSet quote = SalesQuoteDR.ConstructDataSet();
+			SalesQuoteDR quoteDR = new SalesQuoteDR(quote);
+			quoteDR.Code = Receivable.SalesQuoteGetNewCode();
+			quoteDR.ReceivableAccount = ids[0];
+			quoteDR.Branch = 1;
+			int quoteOid = new SalesQuoteDR(Receivable.SetSalesQuoteDataSet(quote)).Oid;
+			Enter(quoteLookUp, "textEditCode", quoteDR.Code);
+			quoteLookUp.HandleLeaveWhenTextChanged();
+			Assert.Equal(quoteOid, quoteLookUp.IntValue);
+			host.Close();
+
+			SalesQuoteWonLostPendingMonthlyGraphReportEdit graph = new SalesQuoteWonLostPendingMonthlyGraphReportEdit();
+			graph.Show();
+			Pick(graph, "receivableAccountLookUp1", ids[0]);
+			Accept(graph);
+			preview = Application.OpenForms.Cast<Form>().Last(form => form.Name == "XtraReportPreview");
+			DataRow month = ((DataTable)((DataGridView)preview.Controls["dataGridViewReport"]).DataSource).Rows.Cast<DataRow>().Single();
+			Assert.Equal(1, Convert.ToInt32(month["PendingCount"]));
+			preview.Close();
+			graph.Close();
+		}
+	}
+}

@@ -672,7 +672,8 @@ namespace Veldazo
 		/// Posts the processed pays of the pay group and period end that are not posted yet to one
 		/// general ledger journal: earnings debit their pay item's account, deductions and payments
 		/// credit theirs, employer contributions and ESCT debit and credit their secondary and ESCT
-		/// accounts. Each pay must balance (its net paid out in full). In one transaction.
+		/// accounts, each line for the branch's company and the default department. Each pay must
+		/// balance (its net paid out in full). In one transaction.
 		/// </summary>
 		public void PostPayDetails(int payGroupOid, DateTime periodEndDate, ProgressDelegate progress)
 		{
@@ -732,6 +733,9 @@ namespace Veldazo
 				posted.Add(payOid);
 			}
 			PayGroupDR group = new PayGroupDR(this.GetRecordDataSet("PayGroup", payGroupOid));
+			DatabaseManagerDR databaseManager = this.Factory.GetCommonService().GetDatabaseManagerDR();
+			int department = databaseManager.DefaultDepartment;
+			int currency = databaseManager.DefaultCurrency;
 			using (DbConnection connection = this.OpenConnection())
 			using (DbTransaction transaction = connection.BeginTransaction())
 			{
@@ -748,9 +752,10 @@ namespace Veldazo
 					string[] key = posting.Key.Split('|');
 					int branch = Convert.ToInt32(key[1]);
 					object company = branch == 0 ? null : Scalar(connection, transaction, "SELECT Company FROM Branch WHERE Oid = @p0", branch);
-					Execute(connection, transaction, "INSERT INTO GeneralLedgerJournalLine (GeneralLedgerJournal, GeneralLedgerAccount, Company, Branch, Amount, Reference, Description) "
-						+ "VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6)", journal, Convert.ToInt32(key[0]), company == DBNull.Value ? null : company,
-						branch == 0 ? null : (object)branch, posting.Value, "PAY" + periodEndDate.ToString("yyyyMMdd"), key[2]);
+					Execute(connection, transaction, "INSERT INTO GeneralLedgerJournalLine (GeneralLedgerJournal, GeneralLedgerAccount, Company, Branch, Department, Currency, Amount, "
+						+ "CurrencyAmount, Reference, Description) VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p6, @p7, @p8)", journal, Convert.ToInt32(key[0]),
+						company == DBNull.Value ? null : company, branch == 0 ? null : (object)branch, department == 0 ? null : (object)department,
+						currency == 0 ? null : (object)currency, posting.Value, "PAY" + periodEndDate.ToString("yyyyMMdd"), key[2]);
 				}
 				foreach (int payOid in posted)
 				{

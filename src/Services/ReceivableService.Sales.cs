@@ -210,9 +210,10 @@ namespace Veldazo
 
 		/// <summary>
 		/// Invoices the order's packing slips not yet invoiced: one invoice to the bill-to account of
-		/// their lines at the order lines' prices, discounts and tax, its account transaction to the
-		/// stock sales account (a cash sale's rounding as a line of its own), then marks the slips and
-		/// lines invoiced and the order's invoice dates and statuses. Returns the new invoices' Oids.
+		/// their lines at the order lines' prices, discounts and tax, dated as given (else the order's
+		/// required invoice date, else today), its account transaction to the stock sales account (a
+		/// cash sale's rounding as a line of its own), then marks the slips and lines invoiced and the
+		/// order's invoice dates and statuses. Returns the new invoices' Oids.
 		/// </summary>
 		public ArrayList SalesOrderInvoiceOutstandingPackingSlips(int salesOrderOid, string paidDescription, decimal roundingAmount, DateTime invoiceDate)
 		{
@@ -253,9 +254,9 @@ namespace Veldazo
 					taxOid = line.Tax;
 				}
 			}
-			if (salesAccount == 0)
+			if (invoiceDate == DateTime.MinValue)
 			{
-				throw new Exception("The stock manager's sales general ledger account must be set before sales orders are invoiced");
+				invoiceDate = order.RequiredInvoiceDate != DateTime.MinValue ? order.RequiredInvoiceDate : DateTime.Today;
 			}
 			string reference = string.Join(",", numbers.ToArray());
 			int transactionOid = ClientApplicationManager.Instance.Factory.GetAccountService().CreateSimpleAccountTransaction(billTo,
@@ -287,7 +288,8 @@ namespace Veldazo
 					invoiceLine["Stock"] = line.Stock;
 					invoiceLine["SalesOrderLine"] = line.Oid;
 					invoiceLine["Tax"] = line.Tax == 0 ? (object)null : line.Tax;
-					invoiceLine["GeneralLedgerAccount"] = line.OverrideSalesGeneralLedgerAccount != 0 ? line.OverrideSalesGeneralLedgerAccount : salesAccount;
+					int lineAccount = line.OverrideSalesGeneralLedgerAccount != 0 ? line.OverrideSalesGeneralLedgerAccount : salesAccount;
+					invoiceLine["GeneralLedgerAccount"] = lineAccount == 0 ? (object)null : lineAccount;
 					invoiceLine["Description"] = (line.StockCode + " " + line.StockFullDescription).Trim();
 					invoiceLine["OurReference"] = order.Code;
 					invoiceLine["YourReference"] = string.IsNullOrEmpty(line.OverrideClientOrderNo) ? order.ClientOrderNo : line.OverrideClientOrderNo;
@@ -306,7 +308,7 @@ namespace Veldazo
 				{
 					Dictionary<string, object> rounding = new Dictionary<string, object>();
 					rounding["ReceivableInvoice"] = invoiceOid;
-					rounding["GeneralLedgerAccount"] = salesAccount;
+					rounding["GeneralLedgerAccount"] = salesAccount == 0 ? (object)null : salesAccount;
 					rounding["Description"] = "Cash rounding";
 					rounding["Quantity"] = 1m;
 					rounding["Price"] = roundingAmount;

@@ -217,10 +217,6 @@ namespace Veldazo
 		/// </summary>
 		public ArrayList SalesOrderInvoiceOutstandingPackingSlips(int salesOrderOid, string paidDescription, decimal roundingAmount, DateTime invoiceDate)
 		{
-			if (invoiceDate == DateTime.MinValue)
-			{
-				invoiceDate = DateTime.Today;
-			}
 			ArrayList invoices = new ArrayList();
 			SalesOrderDR order = new SalesOrderDR(this.GetRecordDataSet("SalesOrder", salesOrderOid));
 			DataTable slips = this.GetDataTableFromSql("SELECT Oid, PackingSlipNo FROM PackingSlip WHERE SalesOrder = @p0 AND ReceivableInvoice IS NULL ORDER BY PackingSlipNo", salesOrderOid);

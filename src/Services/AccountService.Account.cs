@@ -179,7 +179,10 @@ namespace Veldazo
 			this.AddRecordTable(dataSet, "AccountType", "Oid", accountDR.AccountType);
 			AccountTypeDR accountTypeDR = dataSet.Tables["AccountType"].Rows.Count > 0 ? new AccountTypeDR(dataSet) : null;
 			this.AddRecordTable(dataSet, "AccountTypeGroup", "Oid", accountTypeDR == null ? 0 : accountTypeDR.AccountTypeGroup);
-			this.AddRecordTable(dataSet, "V7Tax", "Oid", accountTypeDR == null ? 0 : accountTypeDR.DefaultTax);
+			// the tax the account's transactions carry: a customer's trade tax, else its account type's
+			int tax = HelperObject.ObjectToInt(this.GetScalar("SELECT COALESCE((SELECT TradeTax FROM ReceivableAccount WHERE Oid = @p0), @p1)", accountOid,
+				accountTypeDR == null ? 0 : accountTypeDR.DefaultTax));
+			this.AddRecordTable(dataSet, "V7Tax", "Oid", tax);
 			this.AddRecordTable(dataSet, "PayableAccountType", "Oid", accountDR.AccountType);
 			return dataSet;
 		}

@@ -9,8 +9,9 @@ namespace Veldazo
 	/// Edits a stock item (a StockService.GetStockDataSet set, or a new Stock row): its codes,
 	/// descriptions, group, discount group, preferred supplier, prices, stock control, policy and
 	/// purchase control, with its on hand and (when the set holds them) its branches' on hand
-	/// and reorder levels to read. Accept saves it through StockService.SetStockDataSet, which
-	/// makes the full description.
+	/// and reorder levels to read, and a kit's components (added and changed in StockComponentEdit).
+	/// Accept saves it and its components through StockService.SetStockDataSet, which makes the
+	/// full description; saving needs the stock maintenance role (a new item, the create item role).
 	/// </summary>
 	public class StockEdit : BaseEditForm
 	{
@@ -36,6 +37,9 @@ namespace Veldazo
 		private MemoEdit memoEdit_BuyingInstructions;
 		private MemoEdit memoEdit_SellingNote;
 		private DataGridViewBase dataGridView_StockBranch;
+		private DataGridViewBase dataGridView_Components;
+		private Button button_AddComponent;
+		private Button button_EditComponent;
 		private System.Windows.Forms.BindingSource bindingSource_Stock;
 
 		public DataSet DataSet;
@@ -78,6 +82,14 @@ namespace Veldazo
 			{
 				this.dataGridView_StockBranch.Visible = false;
 			}
+			if (!this.DataSet.Tables.Contains("StockComponent"))
+			{
+				DataTable components = new DataTable("StockComponent");
+				VeldazoDR.AddColumnsToTable(components, StockComponentDR.DBColumnDefinitions);
+				this.DataSet.Tables.Add(components);
+			}
+			VeldazoDR.AddColumnToTable(this.DataSet.Tables["StockComponent"], "StockString", typeof(string));
+			this.dataGridView_Components.DataSource = this.DataSet.Tables["StockComponent"];
 			StockDR stockDR = new StockDR(this.DataSet.Tables["Stock"].Rows[0]);
 			if (stockDR.Oid <= 0)
 			{
@@ -90,12 +102,51 @@ namespace Veldazo
 			}
 		}
 
+		/// <summary>
+		/// A kit's component is added or changed in StockComponentEdit, and saved with the item.
+		/// </summary>
+		private void button_AddComponent_Click(object sender, EventArgs e)
+		{
+			DataTable components = this.DataSet.Tables["StockComponent"];
+			StockComponentDR componentDR = new StockComponentDR(components.NewRow());
+			componentDR.Stock = new StockDR(this.DataSet.Tables["Stock"].Rows[0]).Oid;
+			componentDR.Quantity = 1;
+			components.Rows.Add(componentDR.Row);
+			this.ShowComponent(componentDR.Row, true);
+		}
+
+		private void button_EditComponent_Click(object sender, EventArgs e)
+		{
+			DataRow row = this.dataGridView_Components.GetHighlightedDataRowFromDataGridView();
+			if (row != null)
+			{
+				this.ShowComponent(row, false);
+			}
+		}
+
+		/// <summary>
+		/// Edits the component row; a new one that is cancelled goes again.
+		/// </summary>
+		private void ShowComponent(DataRow row, bool isNew)
+		{
+			StockComponentEdit form = new StockComponentEdit();
+			form.MdiParent = this.MdiParent;
+			form.DataRowPassed = row;
+			if (isNew)
+			{
+				form.CancelHandler = callbackObject => row.Delete();
+			}
+			form.Show();
+		}
+
 		public override bool HandleAccept()
 		{
 			this.bindingSource_Stock.EndEdit();
 			try
 			{
 				StockService service = ClientApplicationManager.Instance.Factory.GetStockService();
+				StockManagerDR stockManagerDR = service.GetStockManagerDR();
+				ClientApplicationManager.Instance.CheckUserContainsSecurityRole(new StockDR(this.DataSet.Tables["Stock"].Rows[0]).Oid <= 0 ? stockManagerDR.CreateNewStockItemSecurityRole : stockManagerDR.MaintenanceSecurityRole);
 				DataSet dataSet = service.SetStockDataSet(this.DataSet);
 				if (this.AcceptHandler != null)
 				{
@@ -156,14 +207,14 @@ namespace Veldazo
 			return this.Bound(combo, "SelectedValue", column);
 		}
 
-		private void AddColumn(string property, string header, int width)
+		private void AddColumn(DataGridViewBase grid, string property, string header, int width)
 		{
 			DataGridViewTextBoxColumn column = new DataGridViewTextBoxColumn();
 			column.DataPropertyName = property;
 			column.HeaderText = header;
 			column.Name = "Column_" + property;
 			column.Width = width;
-			this.dataGridView_StockBranch.Columns.Add(column);
+			grid.Columns.Add(column);
 		}
 
 		private void InitializeComponent()
@@ -204,16 +255,26 @@ namespace Veldazo
 			this.memoEdit_SellingNote.Height = 40;
 			this.dataGridView_StockBranch = ScreenLayout.Grid(this, "dataGridView_StockBranch", 12, 394, 476, 110, ++tab);
 			this.dataGridView_StockBranch.AutoGenerateColumns = false;
-			this.AddColumn("BranchCode", "Branch", 80);
-			this.AddColumn("OnHand", "On Hand", 80);
-			this.AddColumn("ReorderLevel", "Reorder Level", 90);
-			this.AddColumn("ReorderQuantity", "Reorder Qty", 90);
-			this.AddColumn("CurrentAverageCost", "Average Cost", 90);
-			this.button_Cancel.Location = new System.Drawing.Point(400, 514);
-			this.button_Accept.Location = new System.Drawing.Point(284, 514);
+			this.AddColumn(this.dataGridView_StockBranch, "BranchCode", "Branch", 80);
+			this.AddColumn(this.dataGridView_StockBranch, "OnHand", "On Hand", 80);
+			this.AddColumn(this.dataGridView_StockBranch, "ReorderLevel", "Reorder Level", 90);
+			this.AddColumn(this.dataGridView_StockBranch, "ReorderQuantity", "Reorder Qty", 90);
+			this.AddColumn(this.dataGridView_StockBranch, "CurrentAverageCost", "Average Cost", 90);
+			this.dataGridView_Components = ScreenLayout.Grid(this, "dataGridView_Components", 500, 26, 330, 440, ++tab);
+			this.dataGridView_Components.AutoGenerateColumns = false;
+			this.AddColumn(this.dataGridView_Components, "StockString", "Kit Component", 250);
+			this.AddColumn(this.dataGridView_Components, "Quantity", "Quantity", 70);
+			this.button_AddComponent = ScreenLayout.Place(this, new Button(), "button_AddComponent", 500, 474, 160, ++tab);
+			this.button_AddComponent.Text = "Add Component";
+			this.button_AddComponent.Click += new System.EventHandler(this.button_AddComponent_Click);
+			this.button_EditComponent = ScreenLayout.Place(this, new Button(), "button_EditComponent", 670, 474, 160, ++tab);
+			this.button_EditComponent.Text = "Edit Component";
+			this.button_EditComponent.Click += new System.EventHandler(this.button_EditComponent_Click);
+			this.button_Cancel.Location = new System.Drawing.Point(730, 514);
+			this.button_Accept.Location = new System.Drawing.Point(614, 514);
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-			this.ClientSize = new System.Drawing.Size(500, 566);
+			this.ClientSize = new System.Drawing.Size(842, 566);
 			this.Name = "StockEdit";
 			this.Text = "Stock";
 			this.Load += new System.EventHandler(this.StockEdit_Load);

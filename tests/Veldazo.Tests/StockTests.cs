@@ -181,93 +181,15 @@ namespace Veldazo.Tests
 			return Insert("Branch", "Code, Description, Company, Active", code, "Branch " + code, 1, true);
 		}
 
-		[Fact]
-		public void AdjustmentsMoveOnHandAndAreKeptInTheBranchMonth()
-		{
-			int stock = NewStock("ADJ1");
-			Stock.RecordManualAdjustment("Counted", stock, 1, DateTime.Today, 0m, 12m, false, true);
-			Stock.RecordManualAdjustment("Cost", stock, 1, DateTime.Today, 7.5m, 0m, true, false);
-			StockBranchDR branch = Stock.GetStockBranchDRFromStockAndBranch(stock, 1);
-			Assert.Equal(12m, branch.OnHand);
-			Assert.Equal(7.5m, branch.CurrentAverageCost);
-			Assert.Equal(12m, Scalar("SELECT OnHand FROM Stock WHERE Oid = @p0", stock));
-			DataRow month = Stock.GetStockBranchDataSet(branch.Oid).Tables["StockBranchMonth"].Rows[0];
-			Assert.Equal(12m, Convert.ToDecimal(month["ChangedQuantity"]));
-			Assert.Empty(Stock.CheckStockBranchMonthProofArrayIsValid(Convert.ToInt32(month["Oid"]), Stock.GetStockBranchMonthProofTable(Convert.ToInt32(month["Oid"]))));
-			Assert.Throws<Exception>(() => Stock.RecordManualAdjustment("Bad", stock, 0, DateTime.Today, 0m, 1m, false, true));
-		}
+
+
 
 		[Fact]
-		public void TransfersTakeStockOutWhenSentAndInAtTheTransferPriceWhenReceived()
+		public void ReportsWithoutAScreenOfTheirOwnRunTheirQueries()
 		{
-			int stock = NewStock("TRF1");
-			int toBranch = NewBranch("TRF");
-			Stock.RecordManualAdjustment("Opening", stock, 1, DateTime.Today, 10m, 5m, true, true);
-			DataSet transfer = Stock.GetStockTransferDataSet(0);
-			VeldazoDR.AddColumnsToTable(transfer.Tables["StockTransfer"], StockTransferDR.DBColumnDefinitions);
-			StockTransferDR transferDR = new StockTransferDR(transfer.Tables["StockTransfer"].NewRow());
-			transferDR.FromBranch = 1;
-			transferDR.ToBranch = toBranch;
-			transferDR.Status = enumStockTransferStatus.StockGoodsInTransit;
-			transfer.Tables["StockTransfer"].Rows.Add(transferDR.Row);
-			VeldazoDR.AddColumnsToTable(transfer.Tables["StockTransferLine"], StockTransferLineDR.DBColumnDefinitions);
-			StockTransferLineDR lineDR = new StockTransferLineDR(transfer.Tables["StockTransferLine"].NewRow());
-			lineDR.Stock = stock;
-			lineDR.Quantity = 2m;
-			lineDR.TransferPrice = Stock.GetCostPriceStockTransfer(stock, 1);
-			transfer.Tables["StockTransferLine"].Rows.Add(lineDR.Row);
-			transfer = Stock.SetStockTransferDataSet(transfer);
-			Assert.Equal(3m, Stock.GetOnHandQuantityForABranch(stock, 1));
-			Assert.Equal(0m, Stock.GetOnHandQuantityForABranch(stock, toBranch));
-
-			new StockTransferDR(transfer).Status = enumStockTransferStatus.StockGoodsReceived;
-			transfer = Stock.SetStockTransferDataSet(transfer);
-			Assert.Equal(2m, Stock.GetOnHandQuantityForABranch(stock, toBranch));
-			Assert.Equal(10m, Stock.GetStockBranchDRFromStockAndBranch(stock, toBranch).CurrentAverageCost);
-			Assert.False(Stock.DeleteStockTransfer(new StockTransferDR(transfer).Oid, enumStockTransferStatus.StockGoodsReceived));
-		}
-
-		[Fact]
-		public void StockTakePostsTheCountedLessTheExpectedQuantity()
-		{
-			int stock = NewStock("TAKE1");
-			int bin = Insert("BinLocation", "Code, Description, Active", "TK01", "Take bin", true);
-			Stock.RecordManualAdjustment("Opening", stock, 1, DateTime.Today, 0m, 10m, false, true);
-			Stock.SetBranchBinLocation(stock, 1, bin, 10);
-			DataSet take = Stock.GetStockTakeDataSet(0);
-			VeldazoDR.AddColumnsToTable(take.Tables["StockTake"], StockTakeDR.DBColumnDefinitions);
-			StockTakeDR takeDR = new StockTakeDR(take.Tables["StockTake"].NewRow());
-			take.Tables["StockTake"].Rows.Add(takeDR.Row);
-			Assert.Throws<Exception>(() => Stock.SetStockTakeDataSet(take));
-			takeDR.Description = "Take";
-			takeDR.StockTakeDate = DateTime.Today;
-			takeDR.Branch = 1;
-			takeDR.PreparedDateTime = DateTime.Now;
-			take = Stock.SetStockTakeDataSet(take);
-			int takeOid = new StockTakeDR(take).Oid;
-			StockBranchDR branch = Stock.GetStockBranchDRFromStockAndBranch(stock, 1);
-			Common.GetDataTableFromSql("UPDATE StockBranch SET StockTake = @p0, StockTakeExpectedQuantity = OnHand WHERE Oid = @p1; UPDATE StockBranchBinLocation SET StockTakeQuantity = 8, StockTakeQuantityEntered = 1 WHERE StockBranch = @p1", takeOid, branch.Oid);
-			Stock.RecordManualAdjustment("Sold meanwhile", stock, 1, DateTime.Today, 0m, 9m, false, true);
-			Stock.PostStockAdjustments(takeOid);
-			Assert.Equal(7m, Stock.GetOnHandQuantityForABranch(stock, 1));
-			Assert.Equal(0, Stock.GetStockBranchDRFromStockAndBranch(stock, 1).StockTake);
-			Assert.NotEqual(DateTime.MinValue, new StockTakeDR(Stock.GetStockTakeDataSet(takeOid)).PostedDateTime);
-		}
-
-		[Fact]
-		public void ReportsShowTheRowsEntered()
-		{
-			int stock = NewStock("NEG1");
-			Stock.RecordManualAdjustment("Oversold", stock, 1, DateTime.Today, 0m, -3m, false, true);
-			Report.NegativeStockReport negative = new Report.NegativeStockReport();
-			negative.BranchOid = 1;
-			negative.Init();
-			Assert.Contains(((DataTable)negative.DataSource).Rows.Cast<DataRow>(), row => (string)row["StockCode"] == "NEG1");
-
 			foreach (DevExpress.XtraReports.UI.XtraReport report in new DevExpress.XtraReports.UI.XtraReport[] {
-				new Report.StockListingReport(), new Report.StockManagementReport(), new Report.StockExpectedToOrderReport(), new Report.StockAverageCostExceptionReport(),
-				new Report.StockMissingBinLocationReport(), new Report.BinLocationReport(), new Report.StockBinLocationReport(), new Report.StockBinLocationLabelReport(),
-				new Report.NonStockReturnsReport(), new Report.StockTakeSheetsReport(), new Report.StockTakeExceptionsReport(), new Report.StockTakeValuationAnalysisReport() })
+				new Report.StockAverageCostExceptionReport(), new Report.StockBinLocationReport(), new Report.NonStockReturnsReport(),
+				new Report.StockTakeSheetsReport(), new Report.StockTakeExceptionsReport(), new Report.StockTakeValuationAnalysisReport() })
 			{
 				report.GetType().GetMethod("Init", System.Type.EmptyTypes).Invoke(report, null);
 				Assert.IsType<DataTable>(report.DataSource);
@@ -409,9 +331,279 @@ namespace Veldazo.Tests
 			Assert.Equal(placeholder, (int)Scalar("SELECT Stock FROM ReceivableInvoiceLine WHERE Oid = @p0", line));
 			Assert.Equal("Acme Item GONE1", Common.GetStringFromSql("SELECT Description FROM ReceivableInvoiceLine WHERE Oid = @p0", line));
 		}
+		[Fact]
+		public void StockItemsAreAddedFoundEditedAndLookedUp()
+		{
+			StockBrowse browse = new StockBrowse();
+			browse.Show();
+			browse.HandleAdd();
+			StockEdit edit = Open<StockEdit>();
+			edit.Show();
+			Type(edit, "upperCaseEdit_Code", "");
+			Type(edit, "nameEdit_DescriptionLineOne", "Claw hammer");
+			Assert.False(edit.HandleAccept());
+			Assert.Contains("Stock code must be entered", edit.StatusStripText);
+			Type(edit, "upperCaseEdit_Code", "HAMMER1");
+			Type(edit, "nameEdit_Brand", "Bolton");
+			Assert.True(Accept(edit));
+			browse.upperCaseEdit_Keywords.Text = "CLAW HAMMER";
+			browse.HandleSearch();
+			Assert.Equal("Bolton Claw hammer", Grid(browse, "dataGridViewBase1").Rows.Cast<DataRow>().Single()["FullDescription"]);
+			browse.HandleEdit();
+			edit = Open<StockEdit>();
+			edit.Show();
+			Type(edit, "moneyEdit_SellingPrice", "45.50");
+			Assert.True(Accept(edit));
+			browse.Close();
+			Assert.Equal(45.5m, Scalar("SELECT SellingPrice FROM Stock WHERE Code = 'HAMMER1'"));
 
+			StockLookUp lookUp = new StockLookUp();
+			Type(lookUp, "textEditCode", "HAMMER1");
+			lookUp.HandleLeaveWhenTextChanged();
+			Assert.Equal((int)Scalar("SELECT Oid FROM Stock WHERE Code = 'HAMMER1'"), lookUp.IntValue);
+		}
 
+		[Fact]
+		public void StockGroupsCategoriesAndListsAreAddedAndFound()
+		{
+			StockCategoryBrowse categories = new StockCategoryBrowse();
+			categories.Show();
+			categories.HandleAdd();
+			StockCategoryEdit categoryEdit = Open<StockCategoryEdit>();
+			categoryEdit.Show();
+			Type(categoryEdit, "upperCaseEdit1", "TOOLS");
+			Type(categoryEdit, "nameEdit1", "Tools");
+			Assert.True(Accept(categoryEdit));
+			categories.upperCaseEdit_Code.Text = "TOOLS";
+			categories.HandleSearch();
+			Assert.Equal("Tools", Grid(categories, "dataGridView1").Rows.Cast<DataRow>().Single()["Description"]);
+			categories.Close();
 
+			StockGroupBrowse groups = new StockGroupBrowse();
+			groups.Show();
+			groups.HandleAdd();
+			StockGroupEdit groupEdit = Open<StockGroupEdit>();
+			groupEdit.Show();
+			Type(groupEdit, "upperCaseEdit1", "HAMMERS");
+			Type(groupEdit, "nameEdit1", "Hammers");
+			Assert.True(Accept(groupEdit));
+			groups.HandleSearch();
+			Assert.Contains(Grid(groups, "dataGridViewBase1").Rows.Cast<DataRow>(), row => (string)row["Code"] == "HAMMERS");
+			groups.Close();
+
+			StockListBrowse lists = new StockListBrowse();
+			lists.Show();
+			lists.HandleAdd();
+			StockListEdit listEdit = Open<StockListEdit>();
+			listEdit.Show();
+			Type(listEdit, "upperCaseEdit_Code", "DECK");
+			NewStock("DECKSCREW");
+			Field<StockLookUp>(listEdit, "stockLookUp_Item").IntValue = (int)Scalar("SELECT Oid FROM Stock WHERE Code = 'DECKSCREW'");
+			Field<QuantityEdit>(listEdit, "quantityEdit_Quantity").Value = 200m;
+			Field<System.Windows.Forms.Button>(listEdit, "button_AddItem").PerformClick();
+			Assert.True(Accept(listEdit));
+			lists.Close();
+			Assert.Equal(200m, Scalar("SELECT Quantity FROM StockListItem JOIN StockList ON StockList.Oid = StockListItem.StockList WHERE StockList.Code = 'DECK'"));
+		}
+		[Fact]
+		public void AStockTakeIsPreparedCountedAndPosted()
+		{
+			int stock = NewStock("COUNT1");
+			int bin = Insert("BinLocation", "Code, Description, Active", "CT01", "Count bin", true);
+			Stock.RecordManualAdjustment("Opening", stock, 1, DateTime.Today, 0m, 10m, false, true);
+			Stock.SetBranchBinLocation(stock, 1, bin, 10);
+
+			StockTakeBrowse browse = new StockTakeBrowse();
+			browse.Show();
+			browse.HandleAdd();
+			StockTakeEdit edit = Open<StockTakeEdit>();
+			edit.Show();
+			Type(edit, "edtDescription", "Aisle count");
+			Field<DateEdit>(edit, "edtStockTakeDate").DateTimeValue = DateTime.Today;
+			Field<BranchLookUp>(edit, "lkupBranch").IntValue = 1;
+			Field<BranchLookUp>(edit, "lkupBranch").DataBindings[0].WriteValue();
+			Field<BinLocationLookUp>(edit, "lkupStartBinLocation").IntValue = bin;
+			Field<BinLocationLookUp>(edit, "lkupStartBinLocation").DataBindings[0].WriteValue();
+			Field<BinLocationLookUp>(edit, "lkupEndBinLocation").IntValue = bin;
+			Field<BinLocationLookUp>(edit, "lkupEndBinLocation").DataBindings[0].WriteValue();
+			Answer("Yes", () => Field<Button>(edit, "btnPrepareForStockTake").PerformClick());
+			int take = new StockTakeDR(edit.DataSet).Oid;
+			Assert.Equal(10m, Stock.GetStockBranchDRFromStockAndBranch(stock, 1).StockTakeExpectedQuantity);
+
+			Field<Button>(edit, "btnEnterStockSheetResults").PerformClick();
+			StockTakeResultsEdit results = Open<StockTakeResultsEdit>();
+			results.Show();
+			DataGridView grid = Field<DataGridView>(results, "grdBinLocations");
+			Assert.Single(grid.Rows.Cast<DataGridViewRow>());
+			grid.Rows[0].Selected = true;
+			Field<QuantityEdit>(results, "edtQuantity").DecimalValue = 8;
+			Field<Button>(results, "btnNext").PerformClick();
+			Field<Button>(results, "btnSaveDetails").PerformClick();
+			Stock.RecordManualAdjustment("Sold meanwhile", stock, 1, DateTime.Today, 0m, 9m, false, true);
+			results.Close();
+
+			Answer("Yes", () => Field<Button>(edit, "btnPostStockAdjustments").PerformClick());
+			edit.Close();
+			browse.Close();
+			Assert.Equal(7m, Stock.GetOnHandQuantityForABranch(stock, 1));
+			Assert.NotEqual(DateTime.MinValue, new StockTakeDR(Stock.GetStockTakeDataSet(take)).PostedDateTime);
+		}
+		[Fact]
+		public void ATransferIsEnteredSentAndReceived()
+		{
+			int stock = NewStock("SEND1");
+			int toBranch = NewBranch("RCV");
+			Stock.RecordManualAdjustment("Opening", stock, 1, DateTime.Today, 4m, 6m, true, true);
+			StockTransferBrowse browse = new StockTransferBrowse();
+			browse.Show();
+			browse.HandleAdd();
+			StockTransferEdit edit = Open<StockTransferEdit>();
+			edit.Show();
+			Pick(edit, "lkupToBranch", toBranch);
+			Pick(edit, "lkupTransferOutStaff", 1);
+			Field<StockLookUp>(edit, "lkupStock").IntValue = stock;
+			Field<DecimalEdit>(edit, "edtQuantity").DecimalValue = 5;
+			Field<Button>(edit, "btnAddStock").PerformClick();
+			Field<Button>(edit, "btnConfirmOut").PerformClick();
+			Assert.True(edit.IsDisposed, edit.StatusStripText);
+			Assert.Equal(1m, Stock.GetOnHandQuantityForABranch(stock, 1));
+
+			browse.HandleSearch();
+			DataRow sent = Grid(browse, "dataGridView1").Rows.Cast<DataRow>().Last();
+			Assert.Equal((int)enumStockTransferStatus.StockGoodsInTransit, Convert.ToInt32(sent["Status"]));
+			browse.HandleEdit();
+			edit = Open<StockTransferEdit>();
+			edit.Show();
+			Pick(edit, "lkupTransferInStaff", 1);
+			Field<Button>(edit, "btnConfirmIn").PerformClick();
+			browse.Close();
+			Assert.Equal(5m, Stock.GetOnHandQuantityForABranch(stock, toBranch));
+			Assert.Equal(4m, Stock.GetStockBranchDRFromStockAndBranch(stock, toBranch).CurrentAverageCost);
+			Assert.False(Stock.DeleteStockTransfer(Convert.ToInt32(sent["Oid"]), enumStockTransferStatus.StockGoodsReceived));
+		}
+		[Fact]
+		public void AnAdjustmentSetsTheCountAndRefusesAKit()
+		{
+			int stock = NewStock("ADJSCR");
+			NewStockAdjustmentEdit edit = new NewStockAdjustmentEdit();
+			edit.Show();
+			Field<StockLookUp>(edit, "lkupStock").IntValue = stock;
+			Field<BranchLookUp>(edit, "lkupBranch").IntValue = 1;
+			Field<QuantityEdit>(edit, "edtNewOnShelfQuantity").DecimalValue = 15;
+			edit.HandleAccept();
+			Assert.Equal(15m, Stock.GetOnHandQuantityForABranch(stock, 1));
+			Field<StockLookUp>(edit, "lkupStock").IntValue = stock;
+			Field<QuantityEdit>(edit, "edtOnShelfQuantity").DecimalValue = 15;
+			Field<QuantityEdit>(edit, "edtAdjustQuantityBy").DecimalValue = -4;
+			edit.HandleAccept();
+			Assert.Equal(11m, Stock.GetOnHandQuantityForABranch(stock, 1));
+			Assert.Equal(11m, Scalar("SELECT ChangedQuantity FROM StockBranchMonth WHERE StockBranch = @p0", Stock.GetStockBranchDRFromStockAndBranch(stock, 1).Oid));
+			Insert("StockComponent", "Stock, Component, Quantity", stock, NewStock("ADJPART"), 1m);
+			Field<StockLookUp>(edit, "lkupStock").IntValue = stock;
+			Field<QuantityEdit>(edit, "edtNewOnShelfQuantity").DecimalValue = 3;
+			edit.HandleAccept();
+			Assert.Contains("components", edit.StatusStripText);
+			edit.Close();
+			Assert.StartsWith("Adjustment -4", Common.GetStringFromSql("SELECT TOP 1 Description FROM StockAdjustment WHERE Stock = @p0 ORDER BY Oid DESC", stock));
+		}
+
+		[Fact]
+		public void AProposalBecomesAStockItem()
+		{
+			StockProposalBrowse browse = new StockProposalBrowse();
+			browse.Show();
+			browse.HandleAdd();
+			StockProposalEdit edit = Open<StockProposalEdit>();
+			edit.Show();
+			Type(edit, "edtStockCode", "PROPOSED1");
+			Type(edit, "edtDescriptionLineOne", "Proposed drill");
+			Field<PriceEdit>(edit, "edtSellingPrice").DecimalValue = 99;
+			Field<PriceEdit>(edit, "edtSellingPrice").DataBindings[0].WriteValue();
+			Field<Button>(edit, "btnCreateStockItem").PerformClick();
+			StockEdit stockEdit = Open<StockEdit>();
+			Assert.True(Accept(stockEdit));
+			browse.Close();
+			Assert.Equal(99m, Scalar("SELECT SellingPrice FROM Stock WHERE Code = 'PROPOSED1'"));
+			Assert.Equal(0m, Scalar("SELECT COUNT(*) FROM StockProposal WHERE Code = 'PROPOSED1'"));
+		}
+
+		[Fact]
+		public void ABillOfMaterialIsMadeFromItsLines()
+		{
+			int made = NewStock("BOMMADE");
+			int part = NewStock("BOMPART");
+			Stock.RecordManualAdjustment("Opening", part, 1, DateTime.Today, 2m, 20m, true, true);
+			StockBillOfMaterialBrowse browse = new StockBillOfMaterialBrowse();
+			browse.Show();
+			browse.HandleAdd();
+			StockBillOfMaterialEdit edit = Open<StockBillOfMaterialEdit>();
+			edit.Show();
+			Type(edit, "upperCaseEdit1", "BOM1");
+			Pick(edit, "stockLookUp1", made);
+			Pick(edit, "branchLookUp1", 1);
+			Field<QuantityEdit>(edit, "quantityEdit1").DecimalValue = 2;
+			Field<QuantityEdit>(edit, "quantityEdit1").DataBindings[0].WriteValue();
+			OnDialog<StockBillOfMaterialLineEdit>(line =>
+			{
+				Pick(line, "stockLookUp1", part);
+				Field<QuantityEdit>(line, "quantityEdit1").DecimalValue = 3;
+				Field<QuantityEdit>(line, "quantityEdit1").DataBindings[0].WriteValue();
+				Accept(line);
+			}, () => edit.GetType().GetMethod("HandleAddStockBillOfMaterialLine", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(edit, null));
+			Answer("OK", () => Field<System.Windows.Forms.Button>(edit, "button_TransferMadeItems").PerformClick());
+			browse.Close();
+			Assert.Equal(14m, Stock.GetOnHandQuantityForABranch(part, 1));
+			Assert.Equal(2m, Stock.GetOnHandQuantityForABranch(made, 1));
+			Assert.Equal(6m, Stock.GetStockBranchDRFromStockAndBranch(made, 1).CurrentAverageCost);
+		}
+		[Fact]
+		public void StockIsPutInBinsMovedAndLabelled()
+		{
+			int stock = NewStock("SHELF1");
+			int binA = Insert("BinLocation", "Code, Description, Active", "SHA01", "Shelf A", true);
+			int binB = Insert("BinLocation", "Code, Description, Active", "SHB01", "Shelf B", true);
+			StockQuickBinLocationChangeForm quick = new StockQuickBinLocationChangeForm();
+			quick.Show();
+			Field<BranchLookUp>(quick, "lkupBranch").IntValue = 1;
+			Field<BinLocationLookUp>(quick, "lkupBinLocation").IntValue = binA;
+			Field<StockLookUp>(quick, "lkupStock").IntValue = stock;
+			Field<IntegerEdit>(quick, "edtSortOrder").IntValue = 10;
+			quick.HandleAccept();
+			quick.Close();
+
+			BinLocationManagementEdit manage = new BinLocationManagementEdit();
+			manage.Show();
+			Field<BranchLookUp>(manage, "lkupBranch").IntValue = 1;
+			Type(manage, "edtBinLocationCode", "SHA01");
+			Field<Button>(manage, "btnSearchBinLocations").PerformClick();
+			Field<Button>(manage, "btnLoadBinLocation").PerformClick();
+			DataGridView content = Field<DataGridView>(manage, "grdBinContent");
+			Assert.Equal("SHELF1", ((DataRowView)content.Rows.Cast<DataGridViewRow>().Single().DataBoundItem)["StockCode"]);
+			content.CurrentCell = content.Rows[0].Cells[0];
+			manage.GetType().GetMethod("HandleBinContentEditEvent", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(manage, new object[] { null, EventArgs.Empty });
+			StockBranchBinLocationEdit binEdit = Open<StockBranchBinLocationEdit>();
+			Field<IntegerEdit>(binEdit, "edtSortOrder").IntValue = 30;
+			Field<IntegerEdit>(binEdit, "edtSortOrder").DataBindings[0].WriteValue();
+			Assert.True(Accept(binEdit), binEdit.StatusStripText);
+			Field<Button>(manage, "button_SaveOnly").PerformClick();
+			Assert.Equal(30m, Scalar("SELECT SortOrder FROM StockBranchBinLocation WHERE BinLocation = @p0", binA));
+			Field<BinLocationLookUp>(manage, "lkupBinLocation").IntValue = binB;
+			Field<Button>(manage, "btnTransferStockOut").PerformClick();
+			manage.Close();
+			Assert.Equal((decimal)binB, Scalar("SELECT BinLocation FROM StockBranchBinLocation JOIN StockBranch ON StockBranch.Oid = StockBranchBinLocation.StockBranch WHERE StockBranch.Stock = @p0", stock));
+
+			StockBinLocationLabelReportEdit labels = new StockBinLocationLabelReportEdit();
+			labels.Show();
+			Field<BranchLookUp>(labels, "lkupBranch").IntValue = 1;
+			Field<BinLocationLookUp>(labels, "lkupStartBinLocation").IntValue = binB;
+			Field<BinLocationLookUp>(labels, "lkupEndBinLocation").IntValue = binB;
+			Field<SwitchEdit>(labels, "swedtNewLabelRequired").Checked = true;
+			labels.HandleAccept();
+			Assert.Equal("*SHB01*", PreviewRows().Rows.Cast<DataRow>().Single()["Barcode"]);
+			Answer("Yes", () => Field<Button>(labels, "btnClearNewLabels").PerformClick());
+			labels.Close();
+			Assert.Equal(0m, Scalar("SELECT COUNT(*) FROM StockBranchBinLocation WHERE NewLabelRequired = 1 AND BinLocation = @p0", binB));
+		}
 		/// <summary>
 		/// Runs the report screen (made ready by the action) and gives the rows it previewed.
 		/// </summary>
@@ -425,6 +617,39 @@ namespace Veldazo.Tests
 			return PreviewRows();
 		}
 
+		[Fact]
+		public void TheStockReportScreensShowWhatWasEnteredFilteredAsChosen()
+		{
+			int branch = NewBranch("RPT");
+			int stock = NewStock("RPTITEM");
+			Stock.RecordManualAdjustment("Oversold", stock, branch, DateTime.Today, 8m, -2m, true, true);
+			Stock.SetStockBranchReorderLevel(branch, stock, 5m, 10m, 20m);
+			Stock.EndOfDayStockSetStockBranchShouldOrderDetails(branch);
+			int other = NewStock("RPTOTHER");
+			Stock.RecordManualAdjustment("Counted", other, branch, DateTime.Today, 0m, 4m, false, true);
+
+			Assert.Equal("RPTITEM", Report<NegativeStockReportEdit>(r => Field<BranchLookUp>(r, "lkupBranch").IntValue = branch).Rows.Cast<DataRow>().Single()["StockCode"]);
+			Assert.Equal(22m, Convert.ToDecimal(Report<StockExpectedToOrderReportEdit>(r => Field<BranchLookUp>(r, "lkupBranch").IntValue = branch).Rows.Cast<DataRow>().Single()["ShouldOrderQuantity"]));
+			Assert.Equal(new[] { "RPTITEM", "RPTOTHER" }, Report<StockMissingBinLocationReportEdit>(r =>
+			{
+				Field<BranchLookUp>(r, "lkupBranch").IntValue = branch;
+				Field<SwitchEdit>(r, "swedtDetailOnly").Checked = true;
+				Field<BaseCombo>(r, "cmbReportOrder").SelectedValue = Veldazo.Report.StockMissingBinLocationReport.enumReportOrder.StockCode;
+			}).Rows.Cast<DataRow>().Select(row => (string)row["StockCode"]).ToArray());
+			Assert.Equal("RPTOTHER", Report<StockManagementReportEdit>(r =>
+			{
+				Field<BranchLookUp>(r, "lkupBranch").IntValue = branch;
+				Field<MoneyEdit>(r, "edtValueOver").DecimalValue = 0;
+				Field<StockLookUp>(r, "lkupStock").IntValue = other;
+			}).Rows.Cast<DataRow>().Single()["StockCode"]);
+			string file = System.IO.Path.GetTempFileName() + ".csv";
+			Assert.Contains(Report<StockListingReportEdit>(r =>
+			{
+				Field<SwitchEdit>(r, "switchEdit_NoOnHand").Checked = false;
+				Type(r, "pathFilenameEdit1", file);
+			}).Rows.Cast<DataRow>(), row => (string)row["StockCode"] == "RPTITEM");
+			Assert.Contains("RPTITEM", System.IO.File.ReadAllText(file));
+		}
 		/// <summary>
 		/// Writes a .csv file of the lines given and gives its name.
 		/// </summary>
@@ -435,6 +660,240 @@ namespace Veldazo.Tests
 			return file;
 		}
 
+		[Fact]
+		public void FilesAdjustStockSetReorderLevelsAndBinItems()
+		{
+			int branch = NewBranch("IMP");
+			int stock = NewStock("IMPITEM");
+			StockFileDrivenStockAdjustmentForm adjust = new StockFileDrivenStockAdjustmentForm();
+			adjust.Show();
+			Type(adjust, "edtFileName", Csv("BranchCode,StockCode,NewStockQuantity,NewBranchAverageCost", "IMP,IMPITEM,7,3.5", "IMP,NOSUCH,1,1"));
+			Type(adjust, "generalTextEdit1", "Year end count");
+			adjust.HandleAccept();
+			adjust.Close();
+			Assert.Equal(7m, Stock.GetOnHandQuantityForABranch(stock, branch));
+			Assert.Equal(3.5m, Stock.GetStockBranchDRFromStockAndBranch(stock, branch).CurrentAverageCost);
+
+			StockBranchImportReorderLevelForm reorder = new StockBranchImportReorderLevelForm();
+			reorder.Show();
+			Type(reorder, "pathFilenameEdit1", Csv("BranchCode,StockCode,ReorderLevel,ReorderQuantity,MaxQuantity", "IMP,IMPITEM,2,6,12"));
+			reorder.HandleAccept();
+			reorder.Close();
+			Assert.Equal(12m, Stock.GetStockBranchDRFromStockAndBranch(stock, branch).MaximumQuantity);
+
+			StockBranchBinLocationImportForm bins = new StockBranchBinLocationImportForm();
+			bins.Show();
+			Type(bins, "edtFileName", Csv("Branch,BinLocation,Stock,SortOrder,NewLabelRequired", "IMP,IMPBIN,IMPITEM,5,1"));
+			bins.HandleAccept();
+			bins.Close();
+			Assert.Equal(5m, Scalar("SELECT SortOrder FROM StockBranchBinLocation JOIN BinLocation ON BinLocation.Oid = StockBranchBinLocation.BinLocation WHERE BinLocation.Code = 'IMPBIN'"));
+		}
+		[Fact]
+		public void ItemsGroupsAndDuplicatedBranchRowsAreConsolidated()
+		{
+			int keep = NewStock("KEEPME");
+			int drop = NewStock("DROPME");
+			Stock.RecordManualAdjustment("Opening", keep, 1, DateTime.Today, 0m, 2m, false, true);
+			Stock.RecordManualAdjustment("Opening", drop, 1, DateTime.Today, 0m, 3m, false, true);
+			int line = Insert("ReceivableInvoiceLine", "Stock, Quantity", drop, 1m);
+			StockConsolidateForm items = new StockConsolidateForm();
+			items.Show();
+			Field<StockLookUp>(items, "stockLookUp_Delete").IntValue = drop;
+			Field<StockLookUp>(items, "stockLookUp_Consolidate").IntValue = keep;
+			items.HandleAccept();
+			items.Close();
+			Assert.Equal(0m, Scalar("SELECT COUNT(*) FROM Stock WHERE Oid = @p0", drop));
+			Assert.Equal((decimal)keep, Scalar("SELECT Stock FROM ReceivableInvoiceLine WHERE Oid = @p0", line));
+			Assert.Equal(5m, Scalar("SELECT OnHand FROM StockBranch WHERE Stock = @p0 AND Branch = 1", keep));
+
+			int groupKeep = Insert("StockGroup", "Code, Description, Active", "GKEEP", "Kept", true);
+			int groupDrop = Insert("StockGroup", "Code, Description, Active", "GDROP", "Dropped", true);
+			Common.GetDataTableFromSql("UPDATE Stock SET StockGroup = @p0 WHERE Oid = @p1", groupDrop, keep);
+			StockGroupConsolidateForm groups = new StockGroupConsolidateForm();
+			groups.Show();
+			Field<StockGroupLookUp>(groups, "stockGroupLookUp_Delete").IntValue = groupDrop;
+			Field<StockGroupLookUp>(groups, "stockGroupLookUp_Consolidate").IntValue = groupKeep;
+			groups.HandleAccept();
+			groups.Close();
+			Assert.Equal((decimal)groupKeep, Scalar("SELECT StockGroup FROM Stock WHERE Oid = @p0", keep));
+
+			Insert("StockBranch", "Stock, Branch, OnHand, StockTake", keep, 1, 4m, 0);
+			ConsolidateDuplicatedStockBranchRecordsForm duplicates = new ConsolidateDuplicatedStockBranchRecordsForm();
+			duplicates.Show();
+			duplicates.HandleAccept();
+			duplicates.Close();
+			Assert.Equal(9m, Scalar("SELECT SUM(OnHand) FROM StockBranch WHERE Stock = @p0 AND Branch = 1", keep));
+			Assert.Equal(1m, Scalar("SELECT COUNT(*) FROM StockBranch WHERE Stock = @p0 AND Branch = 1", keep));
+		}
+		[Fact]
+		public void MonthsAreCheckedAndTheStockMonthClosed()
+		{
+			int branch = NewBranch("MTH");
+			int stock = NewStock("MONTH1");
+			Stock.RecordManualAdjustment("Counted", stock, branch, DateTime.Today, 6m, 10m, true, true);
+			DateTime monthEnd = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1).AddMonths(1).AddDays(-1);
+			StockBranchMonthCheckForm check = new StockBranchMonthCheckForm();
+			check.Show();
+			Field<BranchLookUp>(check, "lkupBranch").IntValue = branch;
+			Field<DateMonthEndEdit>(check, "edtMonthEnd").DateTimeValue = monthEnd;
+			Field<Button>(check, "btnRunCheck").PerformClick();
+			Assert.DoesNotContain(Field<BaseListBox>(check, "baseListBox1").Items.Cast<object>(), item => item.ToString().Contains("MONTH1"));
+			Common.GetDataTableFromSql("UPDATE StockBranchMonth SET ChangedQuantity = 11 WHERE StockBranch IN (SELECT Oid FROM StockBranch WHERE Stock = @p0)", stock);
+			Field<Button>(check, "btnRunCheck").PerformClick();
+			Assert.Contains(Field<BaseListBox>(check, "baseListBox1").Items.Cast<object>(), item => item.ToString().Contains("MONTH1"));
+			check.Close();
+
+			Common.GetDataTableFromSql("UPDATE StockManager SET MonthEndingDate = @p0, BalanceSheetClosingGeneralLedgerAccount = 901, TradingAccountClosingBalanceGeneralLedgerAccount = 902", monthEnd);
+			StockCloseMonthForm close = new StockCloseMonthForm();
+			close.Show();
+			close.HandleAccept();
+			string log = string.Join(" | ", Field<BaseListBox>(close, "baseListBox1").Items.Cast<object>());
+			close.Close();
+			Assert.True(log.Contains("closed"), log);
+			Assert.Equal(6m, Scalar("SELECT MonthEndAverageCost FROM StockBranchMonth WHERE StockBranch IN (SELECT Oid FROM StockBranch WHERE Stock = @p0)", stock));
+			Assert.Equal(monthEnd.AddDays(1).AddMonths(1).AddDays(-1), Stock.GetStockManagerDR().MonthEndingDate);
+			Assert.Equal(60m, Scalar("SELECT SUM(Amount) FROM GeneralLedgerJournalLine WHERE GeneralLedgerAccount = 901 AND Branch = @p0", branch));
+		}
+		[Fact]
+		public void TheStockManagerIsOpenedFromTheMenuAndSaved()
+		{
+			MainForm main = new MainForm();
+			main.Show();
+			StockManagerEdit edit = (StockManagerEdit)main.OpenScreen("StockManagerEdit");
+			bool check = Stock.GetStockManagerDR().StockTransferCheckForNegativeStock;
+			Field<SwitchEdit>(edit, "switchEdit3").Checked = !check;
+			Field<SwitchEdit>(edit, "switchEdit3").DataBindings[0].WriteValue();
+			Assert.True(Accept(edit), edit.StatusStripText);
+			main.Close();
+			Assert.Equal(!check, Stock.GetStockManagerDR().StockTransferCheckForNegativeStock);
+		}
+		[Fact]
+		public void NegativeStockIsClearedAndAverageCostsChecked()
+		{
+			int branch = NewBranch("CLR");
+			int stock = NewStock("CLEAR1");
+			Stock.RecordManualAdjustment("Oversold", stock, branch, DateTime.Today, 100m, -4m, true, true);
+			StockBranchClearanceAdjustmentEdit clearance = new StockBranchClearanceAdjustmentEdit();
+			clearance.Show();
+			Field<BranchLookUp>(clearance, "branchLookUp1").IntValue = branch;
+			clearance.GetType().GetMethod("button_ShowNegativeStock_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(clearance, new object[] { null, EventArgs.Empty });
+			Assert.Contains(Field<BaseListBox>(clearance, "baseListBox1").Items.Cast<object>(), item => item.ToString().Contains("CLEAR1"));
+			clearance.GetType().GetMethod("button_AdjustNegativeStockToZero_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(clearance, new object[] { null, EventArgs.Empty });
+			clearance.Close();
+			Assert.Equal(0m, Stock.GetOnHandQuantityForABranch(stock, branch));
+
+			StockBranchAverageCostInconsistenciesForm costs = new StockBranchAverageCostInconsistenciesForm();
+			costs.Show();
+			Field<BranchLookUp>(costs, "lkupBranch").IntValue = branch;
+			Field<Button>(costs, "btnRunCheck").PerformClick();
+			Assert.Contains(Field<BaseListBox>(costs, "baseListBox1").Items.Cast<object>(), item => item.ToString().Contains("CLEAR1"));
+			costs.Close();
+		}
+		[Fact]
+		public void ThePriceFileIsSearchedAndAnItemEdited()
+		{
+			ClientApplicationManager.Instance.LoginGarleRix();
+			GarleRixBrowse browse = new GarleRixBrowse();
+			browse.Show();
+			browse.upperCaseEdit_Code.Text = "HAM";
+			browse.HandleSearch();
+			DataGridView grid = Field<DataGridView>(browse, "dataGridView1");
+			Assert.Equal(new[] { "HAM-16", "HAM-20" }, Grid(browse, "dataGridView1").Rows.Cast<DataRow>().Select(row => (string)row["Code"]).ToArray());
+			grid.CurrentCell = grid.Rows[1].Cells[1];
+			browse.HandleEdit();
+			GarleRixEdit edit = Open<GarleRixEdit>();
+			edit.Show();
+			Assert.Contains("HAM-20", edit.Text);
+			GarleRixDR item = new GarleRixDR(edit.DataSet);
+			item.ReplacementDescription = "Claw hammer 20oz";
+			Assert.True(Accept(edit), edit.StatusStripText);
+			browse.Close();
+			Assert.Equal("Claw hammer 20oz", ClientApplicationManager.Instance.GarleRixFactory.GetCommonService().GetStringFromSql("SELECT ReplacementDescription FROM GarleRix WHERE Code = 'HAM-20'"));
+		}
+		[Fact]
+		public void ItemsAreExportedForThePriceFileAndLowMarginsAndDuplicateBarcodesShown()
+		{
+			int stock = NewStock("EXPORT1");
+			int category = Insert("StockCategory", "Code, Description, Active", "EXPCAT", "Export category", true);
+			int group = Insert("StockGroup", "Code, Description, Active, StockCategory", "EXPGRP", "Export group", true, category);
+			int discount = Insert("DiscountGroup", "Code, Description, Active", "EXPDG", "Export discounts", true);
+			Common.GetDataTableFromSql("UPDATE Stock SET StockGroup = @p0, OverrideDiscountGroup = @p1, IsLinkedToGarleRixFile = 1, PreferredPayableAccount = @p3 WHERE Oid = @p2", group, discount, stock, NewSupplier("EXPSUP"));
+			string file = Csv("x");
+			StockExportForGarleRixFileForm export = new StockExportForGarleRixFileForm();
+			export.Show();
+			Field<StockGroupLookUp>(export, "stockGroupLookUp1_Start").IntValue = group;
+			Field<StockGroupLookUp>(export, "stockGroupLookUp_End").IntValue = group;
+			Type(export, "pathFilenameEdit1", file);
+			export.HandleAccept();
+			export.Close();
+			Assert.Contains("EXPORT1", System.IO.File.ReadAllText(file));
+
+			StockExportLowMarginStockForm margins = new StockExportLowMarginStockForm();
+			margins.Show();
+			Field<StockGroupLookUp>(margins, "stockGroupLookUp1_Start").IntValue = group;
+			Field<StockGroupLookUp>(margins, "stockGroupLookUp_End").IntValue = group;
+			Field<DecimalEdit>(margins, "decimalEdit1").DecimalValue = 60;
+			Type(margins, "pathFilenameEdit1", file);
+			margins.HandleAccept();
+			string log = string.Join(" | ", Field<BaseListBox>(margins, "baseListBox1").Items.Cast<object>());
+			margins.Close();
+			Assert.True(System.IO.File.ReadAllText(file).Contains("EXPORT1"), log);
+
+			int other = NewStock("EXPORT2");
+			Insert("StockBarcode", "Stock, Code, Quantity", stock, "9412345678901", 1m);
+			Insert("StockBarcode", "Stock, Code, Quantity", other, "9412345678901", 1m);
+			StockDuplicateCodesDisplayForm duplicates = new StockDuplicateCodesDisplayForm();
+			duplicates.Show();
+			Field<Button>(duplicates, "button_Search").PerformClick();
+			DataGridView grid = Field<DataGridView>(duplicates, "dataGridViewBase1");
+			DataRow[] rows = ((DataTable)grid.DataSource).Rows.Cast<DataRow>().Where(row => (string)row["BarCode"] == "9412345678901").ToArray();
+			Assert.Equal(2, rows.Length);
+			grid.ClearSelection();
+			grid.Rows.Cast<DataGridViewRow>().First(row => ((DataRowView)row.DataBoundItem).Row == rows[1]).Selected = true;
+			duplicates.HandleAccept();
+			duplicates.Close();
+			Assert.Equal(1m, Scalar("SELECT COUNT(*) FROM StockBarcode WHERE Code = '9412345678901'"));
+		}
+		[Fact]
+		public void LastBoughtShowsTheItemsInvoicesAndOrders()
+		{
+			int stock = NewStock("BOUGHT1");
+			int supplier = NewSupplier("BOUGHTSUP");
+			int invoice = Insert("PayableInvoice", "PayableAccount, Branch, InvoiceDate, SupplierInvoiceNo", supplier, 1, DateTime.Today, "INV-7");
+			Insert("PayableInvoiceLine", "PayableInvoice, Stock, Quantity, Price, DiscountPercent", invoice, stock, 4m, 10m, 25m);
+			StockLastBoughtForm form = new StockLastBoughtForm(stock);
+			form.Show();
+			Assert.Equal(7.5m, Convert.ToDecimal(Grid(form, "dataGridViewBase1").Rows.Cast<DataRow>().Single()["NettPrice"]));
+			form.Close();
+		}
+		[Fact]
+		public void AStockBranchIsLookedUpAndItsReorderLevelsEdited()
+		{
+			int stock = NewStock("REORD1");
+			StockBranchDR branch = Stock.GetStockBranchDRFromStockAndBranch(stock, 1);
+			StockEdit owner = new StockEdit();
+			owner.DataSet = Stock.GetStockDataSet(false, stock, false, false, true, true, false, false, false, false);
+			owner.Show();
+			StockBranchLookUp lookUp = new StockBranchLookUp();
+			owner.Controls.Add(lookUp);
+			lookUp.IntValue = branch.Oid;
+			lookUp.HandleEdit();
+			StockBranchEdit edit = Open<StockBranchEdit>();
+			edit.Show();
+			StockBranchDR editing = new StockBranchDR(edit.DataSet.Tables["StockBranch"].Rows[0]);
+			editing.ReorderLevel = 3;
+			editing.MaximumQuantity = 9;
+			Assert.True(Accept(edit), edit.StatusStripText);
+			Assert.Equal(9m, Stock.GetStockBranchDRFromStockAndBranch(stock, 1).MaximumQuantity);
+
+			Field<Button>(owner, "button_AddComponent").PerformClick();
+			StockComponentEdit component = Open<StockComponentEdit>();
+			Field<StockLookUp>(component, "stockLookUp_Component").IntValue = NewStock("REORDPART");
+			Field<StockLookUp>(component, "stockLookUp_Component").DataBindings[0].WriteValue();
+			Assert.True(Accept(component), component.StatusStripText);
+			Assert.True(Accept(owner), owner.StatusStripText);
+			Assert.Equal(1m, Scalar("SELECT COUNT(*) FROM StockComponent WHERE Stock = @p0", stock));
+		}
 		[Fact]
 		public void TheEndOfDayRebuildsInvoicedQuantitiesAndOnHandFromTheDocuments()
 		{
@@ -451,6 +910,7 @@ namespace Veldazo.Tests
 			int month = (int)Scalar("SELECT StockBranchMonth.Oid FROM StockBranchMonth JOIN StockBranch ON StockBranch.Oid = StockBranchMonth.StockBranch WHERE StockBranch.Stock = @p0", stock);
 			Assert.Empty(Stock.CheckStockBranchMonthProofArrayIsValid(month, Stock.GetStockBranchMonthProofTable(month)));
 		}
+	
 
 		[Fact]
 		public void TheBuyingGroupContractGroupGetsTheModeDiscountOfEachMaintainedDiscountGroup()

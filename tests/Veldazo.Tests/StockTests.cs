@@ -288,7 +288,7 @@ namespace Veldazo.Tests
 		}
 
 		[Fact]
-		public void SupplierCodesAreImportedForTheItemsPreferredSupplier()
+		public void SupplierAndClientStockCodesAreImported()
 		{
 			int stock = NewStock("SUPC1");
 			int supplier = NewSupplier("SUPPL1");
@@ -301,6 +301,19 @@ namespace Veldazo.Tests
 			form.HandleAccept();
 			form.Close();
 			Assert.Equal("AB-123", Common.GetStringFromSql("SELECT SupplierStockCode FROM PayableStock WHERE Stock = @p0 AND PayableAccount = @p1", stock, supplier));
+
+			int customer = NewSupplier("CUSTC1");
+			Common.GetDataTableFromSql("INSERT INTO ReceivableAccount (Oid) VALUES (@p0); SELECT 1", customer);
+			Common.GetDataTableFromSql("INSERT INTO ReceivableStock (ReceivableAccount, Stock, ClientCode) VALUES (@p0, @p1, 'OLD'); SELECT 1", customer, NewStock("SUPC2"));
+			StockReceivableCodeImportForm clientCodes = new StockReceivableCodeImportForm();
+			clientCodes.Show();
+			Type(clientCodes, "edtFileName", Csv("StockCode,ClientCode", "SUPC1,CLIENT-9"));
+			Field<LookUp>(clientCodes, "receivableAccountLookUp1").IntValue = customer;
+			Field<SwitchEdit>(clientCodes, "switchEdit_Delete").Checked = true;
+			clientCodes.HandleAccept();
+			Assert.Contains("1 client stock codes loaded", Field<BaseListBox>(clientCodes, "baseListBox1").GetContents());
+			clientCodes.Close();
+			Assert.Equal("CLIENT-9", Common.GetStringFromSql("SELECT ClientCode FROM ReceivableStock WHERE ReceivableAccount = @p0", customer));
 		}
 
 		[Fact]
@@ -855,7 +868,7 @@ namespace Veldazo.Tests
 			Assert.Equal(1m, Scalar("SELECT COUNT(*) FROM StockBarcode WHERE Code = '9412345678901'"));
 		}
 		[Fact]
-		public void LastBoughtShowsTheItemsInvoicesAndOrders()
+		public void LastBoughtAndLastSoldShowTheItemsInvoicesAndOrders()
 		{
 			int stock = NewStock("BOUGHT1");
 			int supplier = NewSupplier("BOUGHTSUP");
@@ -865,6 +878,22 @@ namespace Veldazo.Tests
 			form.Show();
 			Assert.Equal(7.5m, Convert.ToDecimal(Grid(form, "dataGridViewBase1").Rows.Cast<DataRow>().Single()["NettPrice"]));
 			form.Close();
+
+			int customer = NewSupplier("SOLDTO");
+			Common.GetDataTableFromSql("INSERT INTO ReceivableAccount (Oid) VALUES (@p0); SELECT 1", customer);
+			int order = Insert("SalesOrder", "Code, ReceivableAccount, Branch", "SO-77", customer, 1);
+			int line = Insert("SalesOrderLine", "SalesOrder, Stock, Quantity, Price, DiscountPercent", order, stock, 2m, 40m, 10m);
+			int slip = Insert("PackingSlip", "SalesOrder, Branch, DispatchedDateTime", order, 1, DateTime.Today);
+			Insert("PackingSlipLine", "PackingSlip, SalesOrderLine, Stock, Quantity", slip, line, stock, 2m);
+			foreach (int account in new int[] { 0, customer })
+			{
+				StockLastSoldForm sold = new StockLastSoldForm(stock, account);
+				sold.Show();
+				DataRow row = Grid(sold, "dataGridViewBase1").Rows.Cast<DataRow>().Single();
+				Assert.Equal("SO-77", row["SalesOrderCode"]);
+				Assert.Equal(36m, Convert.ToDecimal(row["NettPrice"]));
+				sold.Close();
+			}
 		}
 		[Fact]
 		public void AStockBranchIsLookedUpAndItsReorderLevelsEdited()
@@ -932,6 +961,64 @@ namespace Veldazo.Tests
 			Assert.Equal(12.5m, Scalar("SELECT DiscountPercent FROM ReceivableContract WHERE ReceivableContractGroup = @p0 AND DiscountGroup = @p1", group, kept));
 			Assert.Equal(1m, Scalar("SELECT COUNT(*) FROM ReceivableContract WHERE ReceivableContractGroup = @p0", group));
 			Assert.Equal(0m, Scalar("SELECT COUNT(*) FROM ReceivableContract WHERE DiscountGroup = @p0", other));
+		}
+	
+		[Fact]
+		public void ThePriceFileUpdatesTheLinkedItemsAndDropsTheCodesItNoLongerHas()
+		{
+			int supplier = NewSupplier("ACMELOC");
+			Common.GetDataTableFromSql("UPDATE PayableAccount SET NationalSupplier = 1, GarleRixUpdateSellingPrice = 1, GarleRixUpdateStockDescription = 1 WHERE Oid = @p0; SELECT 1", supplier);
+			int linked = NewStock("GRX840");
+			Common.GetDataTableFromSql("UPDATE Stock SET SellingPrice = 17, PreferredPayableAccount = @p0 WHERE Oid = @p1; SELECT 1", supplier, linked);
+			Insert("PayableStock", "PayableAccount, Stock, SupplierStockCode, NationalSupplierOid", supplier, linked, "SCR-840", 1);
+			int gone = NewStock("GRXGONE");
+			Insert("PayableStock", "PayableAccount, Stock, SupplierStockCode, NationalSupplierOid", supplier, gone, "SCR-999", 1);
+
+			System.IO.Directory.CreateDirectory("var/documents/outbound");
+			UpdateFromGarleRixForm form = new UpdateFromGarleRixForm();
+			form.Show();
+			Pick(form, "nationalSupplierLookUp1", 1);
+			OnDialog<CommunicationEdit>(report => Answer("No", report.Close), () => form.HandleAccept());
+			string log = Field<BaseListBox>(form, "baseListBox1").GetContents() + form.StatusStripText;
+			form.Close();
+			Assert.True(log.Contains("GarleRix File - Supplier update completed"), log);
+			Assert.Equal(18.5m, Scalar("SELECT SellingPrice FROM Stock WHERE Oid = @p0", linked));
+			Assert.Equal("Wood screw 8g x 40mm zinc (box 200)", Common.GetStringFromSql("SELECT DescriptionLineOne FROM Stock WHERE Oid = @p0", linked));
+			Assert.Equal(0m, Scalar("SELECT COUNT(*) FROM PayableStock WHERE Stock = @p0", gone));
+			Assert.Equal(1m, Scalar("SELECT COUNT(*) FROM Communication WHERE Description = 'TALDAZA Price Update'"));
+		}
+	
+		[Fact]
+		public void ASupplierIsAskedForItsPriceFileByEMail()
+		{
+			string mail = System.IO.Path.GetFullPath(System.Configuration.ConfigurationManager.AppSettings["EmailPickupFolder"]);
+			System.IO.Directory.CreateDirectory(mail);
+			int before = System.IO.Directory.GetFiles(mail).Length;
+			int oldPoint = (int)Scalar("SELECT COALESCE(EmailContactPoint, 0) FROM Staff WHERE Oid = @p0", ClientApplicationManager.Instance.StaffOid);
+			int point = Insert("ContactPoint", "Type, Description, DeliveryAddress, Active", (int)enumContactPointType.Email, "E-mail", "buyer@veldazo.example", true);
+			Common.GetDataTableFromSql("UPDATE Staff SET EmailContactPoint = @p0 WHERE Oid = @p1; SELECT 1", point, ClientApplicationManager.Instance.StaffOid);
+			try
+			{
+				GarleRixRegistrationForm form = new GarleRixRegistrationForm();
+				form.Show();
+				Assert.False(form.HandleAccept());
+				Assert.Equal("Supplier Name Must be entered", form.StatusStripText);
+				Type(form, "nameEdit_SupplierName", "Acme Fasteners");
+				Type(form, "memoEdit_SupplierPostalAddress", "PO Box 1");
+				Type(form, "memoEdit_SupplierActualAddress", "1 Main Street");
+				Type(form, "nameEdit_SupplierContactPerson", "Ann Acme");
+				Type(form, "generalTextEdit_SupplierContactEmailAddress", "ann@acme.example");
+				Type(form, "upperCaseEdit_SupplierPhone", "555 0101");
+				Answer("OK", () => form.HandleAccept());
+				form.Close();
+				string[] sent = System.IO.Directory.GetFiles(mail).OrderBy(System.IO.File.GetLastWriteTime).Skip(before).ToArray();
+				Assert.Equal(3, sent.Length);
+				Assert.Contains(sent, file => System.IO.File.ReadAllText(file).Contains("ann@acme.example") && System.IO.File.ReadAllText(file).Contains("National Price File - Data Request"));
+			}
+			finally
+			{
+				Common.GetDataTableFromSql("UPDATE Staff SET EmailContactPoint = NULLIF(@p0, 0) WHERE Oid = @p1; SELECT 1", oldPoint, ClientApplicationManager.Instance.StaffOid);
+			}
 		}
 	}
 }

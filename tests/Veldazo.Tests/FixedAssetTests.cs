@@ -133,6 +133,11 @@ namespace Veldazo.Tests
 			manager.LossOrGainOnSaleGeneralLedgerAccount = account("4000");
 			manager.CapitalProfitOnSaleGeneralLedgerAccount = account("3000");
 			Service.SetFixedAssetManagerDataSet(dataSet);
+			// The ledger is open from the fixed assets' month on, whatever month other tests closed it to.
+			GeneralLedgerService ledger = ClientApplicationManager.Instance.Factory.GetGeneralLedgerService();
+			DataSet ledgerSet = ledger.GetGeneralLedgerManagerDataSet();
+			new GeneralLedgerManagerDR(ledgerSet.Tables[0].Rows[0]).CurrentMonthEndDate = manager.MonthEndDate;
+			ledger.SetGeneralLedgerManagerDataSet(ledgerSet);
 		}
 
 		private static int AddAsset(string code, int type, decimal price, DateTime purchased)

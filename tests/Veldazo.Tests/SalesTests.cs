@@ -45,8 +45,9 @@ namespace Veldazo.Tests
 		{
 			int account = ReceivableTests.NewAccount(0);
 			int stock = ReceivableTests.NewStock(10m, 6m);
-			Common.GetDataTableFromSql("INSERT INTO AccountType (Code, Description, Active) SELECT 'TRADE' + CAST(@p0 AS varchar(10)), 'Trade', 1", account);
-			Common.GetDataTableFromSql("UPDATE Account SET AccountType = (SELECT MAX(Oid) FROM AccountType) WHERE Oid = @p0", account);
+			Common.GetDataTableFromSql("INSERT INTO AccountType (Code, Description, ControlGeneralLedgerAccount, Active) SELECT 'TRADE' + CAST(@p0 AS varchar(10)), 'Trade', "
+				+ "(SELECT Oid FROM GeneralLedgerAccount WHERE Code = '1100'), 1", account);
+			Common.GetDataTableFromSql("UPDATE Account SET AccountType = (SELECT MAX(Oid) FROM AccountType), Department = (SELECT MIN(Oid) FROM Department) WHERE Oid = @p0", account);
 			Common.GetDataTableFromSql("UPDATE ReceivableAccount SET TradeTax = (SELECT Oid FROM V7Tax WHERE Code = 'GST') WHERE Oid = @p0", account);
 			Common.GetDataTableFromSql("INSERT INTO StockBranch (Stock, Branch, OnHand) VALUES (@p0, 1, 100)", stock);
 			Common.GetDataTableFromSql("UPDATE StockManager SET SalesGeneralLedgerAccount = (SELECT Oid FROM GeneralLedgerAccount WHERE Code = '4000')");

@@ -285,6 +285,171 @@ namespace Veldazo.Tests
 			Assert.Equal(oid, lookUp.IntValue);
 		}
 
+
+		[Fact]
+		public void NewOrganisationIsFoundInTheEntityBrowseEditedAndPickedByItsLookUp()
+		{
+			EntityNewOrganisationForm form = new EntityNewOrganisationForm();
+			form.Show();
+			Enter(form, "Code", "KAURI");
+			Enter(form, "CompanyOrganisationName", "Kauri Timber Limited");
+			Type(form, "nameEdit_WorkPhone", "09 111 2222");
+			Type(form, "generalTextEdit_Email", "sales@kauri.example");
+			Type(form, "nameEdit_ActualAddressStreet", "1 Mill Road");
+			Type(form, "nameEdit_ActualAddressCity", "Whangarei");
+			Type(form, "nameEdit_GivenName", "Hemi");
+			Type(form, "nameEdit_FamilyName", "Kauri");
+			Assert.True(Accept(form));
+
+			EntityBrowse browse = new EntityBrowse();
+			browse.Show();
+			browse.upperCaseEdit_Code.Text = "KAURI";
+			browse.HandleSearch();
+			DataRow row = Rows(browse).Rows.Cast<DataRow>().Single();
+			Assert.Equal("Kauri Timber Limited", row["Description"]);
+			Assert.Contains("09 111 2222", (string)row["Phone"]);
+			Assert.Contains("Whangarei", (string)row["Address"]);
+			Assert.Contains("sales@kauri.example", (string)row["Email"]);
+
+			browse.HandleEdit();
+			BaseForm edit = OpenForm("EntityEdit");
+			DataSet dataSet = ((EntityEdit)edit).DataSet;
+			Assert.Equal(3, dataSet.Tables["ContactPoint"].Rows.Count);
+			Assert.Equal("Hemi  Kauri", dataSet.Tables["EntityXPerson"].Rows[0]["Name"]);
+			Enter(edit, "Code", "");
+			Assert.False(Accept(edit));
+			Assert.Contains("Code must be entered", edit.StatusStripText);
+			Enter(edit, "Code", "KAURI");
+			Enter(edit, "CompanyOrganisationName", "Kauri Timber");
+			Assert.True(Accept(edit));
+			Assert.Equal("Kauri Timber", Rows(browse).Rows[0]["Description"]);
+
+			Form host = new Form();
+			EntityLookup lookUp = new EntityLookup();
+			host.Controls.Add(lookUp);
+			host.Show();
+			Type(lookUp, "textEditCode", "KAURI");
+			lookUp.HandleLeaveWhenTextChanged();
+			Assert.Equal(Convert.ToInt32(row["Oid"]), lookUp.IntValue);
+		}
+
+		[Fact]
+		public void NewIndividualIsAnEntityWithThePersonAsItsPrimaryContact()
+		{
+			EntityNewIndividualForm form = new EntityNewIndividualForm();
+			form.Show();
+			Type(form, "upperCaseEdit_Code", "RATA");
+			Type(form, "nameEdit_GivenName", "Mere");
+			Assert.False(Accept(form));
+			Type(form, "nameEdit_FamilyName", "Rata");
+			Type(form, "nameEdit_MobilePhone", "021 333 444");
+			Assert.True(Accept(form));
+			DataTable entity = Common.GetDataTableFromSql("SELECT E.*, P.GivenName FROM Entity E JOIN Person P ON P.Oid = E.PrimaryContact WHERE E.Code = 'RATA'");
+			EntityDR entityDR = new EntityDR(entity.Rows[0]);
+			Assert.Equal("Rata, Mere", entityDR.Description);
+			Assert.Equal(enumEntityType.Individual, entityDR.Type);
+			Assert.Equal("021 333 444", Common.GetStringFromSql("SELECT DeliveryAddress FROM ContactPoint WHERE Oid = @p0", entityDR.MobilePhoneContactPoint));
+		}
+
+		[Fact]
+		public void EntityEditAddsADirectorAGroupALetterAndAPPSRFinanceStatement()
+		{
+			System.IO.File.Delete(System.Configuration.ConfigurationManager.AppSettings["PPSRRegisterFile"]);
+			int entity = NewEntity("EDIT1", "edit1@edit.example");
+			int group = Insert("EntityGroup", "Code, Description, Active", "EDITGRP", "Edit group", true);
+			EntityEdit edit = new EntityEdit();
+			edit.DataSet = Common.GetEntityDataSet(true, entity, true, true, true, true, true, true, true, true);
+			edit.Show();
+			Type(edit, "nameEdit_QuickGivenName", "Tane");
+			Type(edit, "nameEdit_QuickFamilyName", "Mahuta");
+			Type(edit, "nameEdit_QuickMobilePhone", "022 123");
+			Click(edit, "button_AddDirector_Click");
+			DataRow director = edit.DataSet.Tables["EntityXPerson"].Rows[0];
+			Assert.Equal(enumPersonType.DIRECTOR, new EntityXPersonDR(director).Type);
+			((LookUp)Field(edit, "entityGroupLookup_EntityGroup")).IntValue = group;
+			Click(edit, "button_AddEntityGroupToEntity_Click");
+			Assert.Equal("EDITGRP", edit.DataSet.Tables["EntityGroupEntityGroups_EntityEntities"].Rows[0]["EntityGroupCode"]);
+			Assert.True(Accept(edit));
+			DataSet saved = Common.GetEntityDataSet(false, entity, false, true, false, true, false, false, false, false);
+			Assert.Equal("Tane  Mahuta", saved.Tables["EntityXPerson"].Rows[0]["Name"]);
+			Assert.Single(saved.Tables["EntityGroupEntityGroups_EntityEntities"].Rows);
+
+			edit = new EntityEdit();
+			edit.DataSet = Common.GetEntityDataSet(true, entity, true, true, true, true, true, true, true, true);
+			edit.Show();
+			Click(edit, "button_CreateFinanceStatement_Click");
+			((DataGridView)Field(edit, "dataGridViewBase_PPSRDebtor")).CurrentCell = ((DataGridView)Field(edit, "dataGridViewBase_PPSRDebtor")).Rows[0].Cells[0];
+			Click(edit, "button_RegisterFinanceStatmenet_Click");
+			Assert.StartsWith("FS", (string)edit.DataSet.Tables["PPSRDebtor"].Rows[0]["FinanceStatementId"]);
+		}
+
+		[Fact]
+		public void EntityConsolidateMovesTheDeletedEntitysRecordsAndGroupsToTheOneKept()
+		{
+			int kept = NewEntity("KEEP1", "keep@merge.example");
+			int gone = NewEntity("GONE1", "gone@merge.example");
+			int group = Insert("EntityGroup", "Code, Description, Active", "MERGEGRP", "Merge group", true);
+			Insert("EntityGroupEntityGroups_EntityEntities", "EntityGroups, Entities", group, gone);
+			EntityConsolidateForm form = new EntityConsolidateForm();
+			form.Show();
+			((LookUp)Field(form, "entityLookup_Delete")).IntValue = gone;
+			((LookUp)Field(form, "entityLookup_Consolidate")).IntValue = kept;
+			form.HandleAccept();
+			Assert.Equal("0", Common.GetStringFromSql("SELECT COUNT(*) FROM Entity WHERE Oid = @p0", gone));
+			Assert.Equal("4", Common.GetStringFromSql("SELECT COUNT(*) FROM ContactPoint WHERE Entity = @p0", kept));
+			Assert.Equal("1", Common.GetStringFromSql("SELECT COUNT(*) FROM EntityGroupEntityGroups_EntityEntities WHERE Entities = @p0 AND EntityGroups = @p1", kept, group));
+		}
+
+		[Fact]
+		public void CommunicationEditSendsItsEmailAndTheContactPointBrowseFindsTheAddress()
+		{
+			int entity = NewEntity("COMM1", "info@comm1.example");
+			int oid = Common.MakeCommunicationWithAttachments(ClientApplicationManager.Instance.StaffOid, "Price list", "Attached", new System.Collections.Generic.List<string>(), entity, 0, 0, false);
+			CommunicationBrowse.CallEditBasedOnDataSet(Common.GetCommunicationDataSet(false, oid), null);
+			BaseForm edit = OpenForm("CommunicationEdit");
+			Enter(edit, "TransportMethod", enumCommunicationTransportMethod.Email);
+			Enter(edit, "TransportAddress", "info@comm1.example");
+			int mails = System.IO.Directory.GetFiles(Folder("EmailPickupFolder")).Length;
+			Click(edit, "button_TransportNow_Click");
+			Assert.True(edit.IsDisposed);
+			Assert.Equal(mails + 1, System.IO.Directory.GetFiles(Folder("EmailPickupFolder")).Length);
+			Assert.NotEqual(DateTime.MinValue, new CommunicationDR(Common.GetCommunicationDataSet(false, oid)).TransportDateTime);
+
+			ContactPointBrowse browse = new ContactPointBrowse();
+			browse.Show();
+			browse.upperCaseEdit_Keywords.Text = "COMM1.EXAMPLE";
+			browse.HandleSearch();
+			DataRow row = Rows(browse).Rows.Cast<DataRow>().Single();
+			Assert.Equal("info@comm1.example", row["Address"]);
+		}
+
+		[Fact]
+		public void EntityReportWindowsPreviewTheEntitiesChosenAndPeopleMatchingListsNamesakes()
+		{
+			NewEntity("PHONE1", "p1@phone.example");
+			EntityPhoneListReportEdit phoneList = new EntityPhoneListReportEdit();
+			phoneList.Show();
+			phoneList.HandleAccept();
+			Form preview = Application.OpenForms.Cast<Form>().Last(f => f.Name == "XtraReportPreview");
+			Assert.Contains(((DataTable)((DataGridView)preview.Controls["dataGridViewReport"]).DataSource).Rows.Cast<DataRow>(), r => (string)r["Code"] == "PHONE1");
+			EntityOrganisationReportEdit organisations = new EntityOrganisationReportEdit();
+			organisations.Show();
+			organisations.HandleAccept();
+			Assert.Equal("Entity Organisation Report", Application.OpenForms.Cast<Form>().Last(f => f.Name == "XtraReportPreview").Text);
+
+			foreach (string code in new[] { "TWIN1", "TWIN2", "TWIN3" })
+			{
+				int person = Insert("Person", "GivenName, MiddleNames, FamilyName, Active", "Aroha", "Rose", code == "TWIN3" ? "Twine" : "Twin", true);
+				Insert("Entity", "Code, Description, Active, PrimaryContact", code, "Twin " + code, true, person);
+			}
+			PeopleMatchingForm matching = new PeopleMatchingForm();
+			matching.Show();
+			Click(matching, "button_ViewPossibleDuplicates_Click");
+			Assert.Equal(2, Rows(matching).Rows.Cast<DataRow>().Count(r => (string)r["Familyname"] == "Twin"));
+			Click(matching, "button_ViewSimilarPeople_Click");
+			Assert.Equal(3, Rows(matching).Rows.Cast<DataRow>().Count(r => ((string)r["Familyname"]).StartsWith("Twin")));
+		}
+
 		[Fact]
 		public void MatrixEditAddsLinesThatAreSavedWithTheMatrix()
 		{

@@ -401,7 +401,7 @@ namespace Veldazo.Tests
 		}
 
 		[Fact]
-		public void CommunicationEditSendsItsEmailAndTheContactPointBrowseFindsTheAddress()
+		public void CommunicationEditSendsItsEmailAndTheContactPointLookUpPicksTheAddress()
 		{
 			int entity = NewEntity("COMM1", "info@comm1.example");
 			int oid = Common.MakeCommunicationWithAttachments(ClientApplicationManager.Instance.StaffOid, "Price list", "Attached", new System.Collections.Generic.List<string>(), entity, 0, 0, false);
@@ -415,12 +415,18 @@ namespace Veldazo.Tests
 			Assert.Equal(mails + 1, System.IO.Directory.GetFiles(Folder("EmailPickupFolder")).Length);
 			Assert.NotEqual(DateTime.MinValue, new CommunicationDR(Common.GetCommunicationDataSet(false, oid)).TransportDateTime);
 
-			ContactPointBrowse browse = new ContactPointBrowse();
-			browse.Show();
+			Form host = new Form();
+			ContactPointLookUp lookUp = new ContactPointLookUp();
+			host.Controls.Add(lookUp);
+			host.Show();
+			lookUp.HandleBrowse();
+			ContactPointBrowse browse = (ContactPointBrowse)OpenForm("ContactPointBrowse");
 			browse.upperCaseEdit_Keywords.Text = "COMM1.EXAMPLE";
 			browse.HandleSearch();
 			DataRow row = Rows(browse).Rows.Cast<DataRow>().Single();
 			Assert.Equal("info@comm1.example", row["Address"]);
+			browse.HandleAccept();
+			Assert.Equal(Convert.ToInt32(row["Oid"]), lookUp.IntValue);
 		}
 
 		[Fact]
@@ -448,6 +454,22 @@ namespace Veldazo.Tests
 			Assert.Equal(2, Rows(matching).Rows.Cast<DataRow>().Count(r => (string)r["Familyname"] == "Twin"));
 			Click(matching, "button_ViewSimilarPeople_Click");
 			Assert.Equal(3, Rows(matching).Rows.Cast<DataRow>().Count(r => ((string)r["Familyname"]).StartsWith("Twin")));
+		}
+
+
+		[Theory]
+		[InlineData("Collateral")]
+		[InlineData("LoanApplication")]
+		public void LookUpWithoutABrowsePicksTheRecordOfTheCodeTyped(string table)
+		{
+			int oid = Insert(table, "Code, Description, Active", "PICK" + table.Length, "Pick me", true);
+			Form host = new Form();
+			LookUp lookUp = (LookUp)Activator.CreateInstance(typeof(CommonService).Assembly.GetType("Veldazo." + table + "Lookup"));
+			host.Controls.Add(lookUp);
+			host.Show();
+			Type(lookUp, "textEditCode", "PICK" + table.Length);
+			lookUp.HandleLeaveWhenTextChanged();
+			Assert.Equal(oid, lookUp.IntValue);
 		}
 
 		[Fact]

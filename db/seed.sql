@@ -231,6 +231,22 @@ INSERT INTO [V7Tax] ([Code], [Description], [TaxRate1], [TaxDecimalPlace1], [Tax
 SELECT 'EX', 'Exempt', 0, 2, 0, 2, 0, 2, Oid, 1 FROM [GeneralLedgerAccount] WHERE Code = '2100'
 GO
 
+-- Stock's ledger accounts: the stock on hand (balance sheet, where transfers between branches go
+-- too) and the stock trading account (the cost of sales side of the month's valuation journal).
+INSERT INTO [GeneralLedgerAccount] ([Code], [Description], [AccountantCode], [GeneralLedgerAccountType], [InputIndicator], [Active])
+SELECT A.Code, A.Description, A.Code, T.Oid, 0, 1
+FROM (SELECT '1200' AS Code, 'Stock on hand' AS Description, 'CA' AS TypeCode
+	UNION ALL SELECT '5000', 'Stock trading (cost of sales)', 'EXP') A
+INNER JOIN [GeneralLedgerAccountType] T ON T.Code = A.TypeCode
+UPDATE [StockManager] SET
+	[SalesGeneralLedgerAccount] = (SELECT Oid FROM [GeneralLedgerAccount] WHERE Code = '4000'),
+	[PurchasesGeneralLedgerAccount] = (SELECT Oid FROM [GeneralLedgerAccount] WHERE Code = '5000'),
+	[TransferInGeneralLedgerAccount] = (SELECT Oid FROM [GeneralLedgerAccount] WHERE Code = '1200'),
+	[TransferOutGeneralLedgerAccount] = (SELECT Oid FROM [GeneralLedgerAccount] WHERE Code = '1200'),
+	[BalanceSheetClosingGeneralLedgerAccount] = (SELECT Oid FROM [GeneralLedgerAccount] WHERE Code = '1200'),
+	[TradingAccountClosingBalanceGeneralLedgerAccount] = (SELECT Oid FROM [GeneralLedgerAccount] WHERE Code = '5000')
+GO
+
 -- == CashBook ==
 
 SET IDENTITY_INSERT [SecurityRole] ON

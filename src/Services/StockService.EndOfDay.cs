@@ -403,8 +403,8 @@ namespace Veldazo
 					throw new Exception("A general ledger account for " + line[3] + " is not set on the stock manager");
 				}
 				Run(connection, transaction,
-					"INSERT INTO GeneralLedgerJournalLine (GeneralLedgerJournal, GeneralLedgerAccount, Company, Branch, Amount, CurrencyAmount, Description, Reference)"
-					+ " SELECT @p0, @p1, Company, Oid, @p3, @p3, @p4, @p5 FROM Branch WHERE Oid = @p2",
+					"INSERT INTO GeneralLedgerJournalLine (GeneralLedgerJournal, GeneralLedgerAccount, Company, Branch, Department, Currency, Amount, CurrencyAmount, Description, Reference)"
+					+ " SELECT @p0, @p1, Company, Oid, (SELECT TOP 1 DefaultDepartment FROM DatabaseManager), (SELECT TOP 1 DefaultCurrency FROM DatabaseManager), @p3, @p3, @p4, @p5 FROM Branch WHERE Oid = @p2",
 					journalOid, line[0], line[1], line[2], line[3], code);
 			}
 			return journalOid;

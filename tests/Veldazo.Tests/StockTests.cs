@@ -756,7 +756,7 @@ namespace Veldazo.Tests
 			Assert.Contains(Field<BaseListBox>(check, "baseListBox1").Items.Cast<object>(), item => item.ToString().Contains("MONTH1"));
 			check.Close();
 
-			Common.GetDataTableFromSql("UPDATE StockManager SET MonthEndingDate = @p0, BalanceSheetClosingGeneralLedgerAccount = 901, TradingAccountClosingBalanceGeneralLedgerAccount = 902", monthEnd);
+			Common.GetDataTableFromSql("UPDATE StockManager SET MonthEndingDate = @p0", monthEnd);
 			StockCloseMonthForm close = new StockCloseMonthForm();
 			close.Show();
 			close.HandleAccept();
@@ -765,7 +765,8 @@ namespace Veldazo.Tests
 			Assert.True(log.Contains("closed"), log);
 			Assert.Equal(6m, Scalar("SELECT MonthEndAverageCost FROM StockBranchMonth WHERE StockBranch IN (SELECT Oid FROM StockBranch WHERE Stock = @p0)", stock));
 			Assert.Equal(monthEnd.AddDays(1).AddMonths(1).AddDays(-1), Stock.GetStockManagerDR().MonthEndingDate);
-			Assert.Equal(60m, Scalar("SELECT SUM(Amount) FROM GeneralLedgerJournalLine WHERE GeneralLedgerAccount = 901 AND Branch = @p0", branch));
+			Assert.Equal(60m, Scalar("SELECT SUM(Amount) FROM GeneralLedgerJournalLine JOIN GeneralLedgerAccount ON GeneralLedgerAccount.Oid = GeneralLedgerJournalLine.GeneralLedgerAccount"
+				+ " WHERE GeneralLedgerAccount.Code = '1200' AND Branch = @p0 AND Department IS NOT NULL", branch));
 		}
 		[Fact]
 		public void TheStockManagerIsOpenedFromTheMenuAndSaved()

@@ -1771,6 +1771,7 @@ CREATE TABLE [PackingSlip] (
 	[SalesOrder] int NULL,
 	[PackingSlipNo] int NULL,
 	[ReceivableInvoice] int NULL,
+	[DeliveryNote] int NULL,
 	[Staff] int NULL,
 	[Branch] int NULL,
 	[DispatchedDateTime] datetime NULL,

@@ -349,5 +349,135 @@ namespace Veldazo.Tests
 			Common.GetDataTableFromSql("UPDATE DeliveryNote SET PayableInvoice = @p0 WHERE Oid = @p1", invoiceOid, notes[0]);
 			Assert.False(Payables.DeletePurchaseOrder(orderOid));
 		}
+		/// <summary>
+		/// Presses the window's Accept button; the window must close, else its status says why.
+		/// </summary>
+		private static void Accept(BaseForm form)
+		{
+			form.button_Accept.PerformClick();
+			Application.DoEvents();
+			Assert.True(form.IsDisposed || !form.Visible, form.StatusStripText);
+		}
+
+		/// <summary>
+		/// Types into a look-up as a user does before leaving it.
+		/// </summary>
+		private static void TypeInto(LookUp lookUp, string text)
+		{
+			((TextBox)typeof(LookUp).GetField("textEditCode", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(lookUp)).Text = text;
+		}
+
+		[Fact]
+		public void SupplierBrowseAddsFindsAndEditsSuppliersAndTheLookUpFindsThemByCode()
+		{
+			PayableAccountBrowse browse = Show(new PayableAccountBrowse());
+			browse.HandleAdd();
+			PayableAccountEdit edit = Application.OpenForms.OfType<PayableAccountEdit>().Last();
+			Assert.False(edit.HandleAccept());
+			Enter(edit, "upperCaseEdit_Code", "BRWSUP");
+			Enter(edit, "nameEdit_Description", "Browse Supplier");
+			Accept(edit);
+			browse.upperCaseEdit_Code.Text = "BRWSUP";
+			browse.HandleSearch();
+			DataTable rows = (DataTable)Find<DataGridView>(browse, "dataGridViewBase1").DataSource;
+			Assert.Equal("BRWSUP", rows.Rows.Cast<DataRow>().Single()["Code"]);
+			browse.HandleEdit();
+			edit = Application.OpenForms.OfType<PayableAccountEdit>().Last();
+			Enter(edit, "nameEdit_Description", "Browse Supplier Renamed");
+			Accept(edit);
+			Assert.Equal("Browse Supplier Renamed", Common.GetStringFromSql("SELECT Description FROM Account WHERE Code = 'BRWSUP'"));
+			browse.Close();
+
+			Form holder = Show(new Form());
+			PayableAccountLookUp lookUp = new PayableAccountLookUp();
+			holder.Controls.Add(lookUp);
+			TypeInto(lookUp, "BRWS");
+			lookUp.HandleLeaveWhenTextChanged();
+			Assert.Equal(Convert.ToInt32(Common.GetStringFromSql("SELECT Oid FROM Account WHERE Code = 'BRWSUP'")), lookUp.IntValue);
+			holder.Close();
+		}
+
+		[Fact]
+		public void SupplierTypeBrowseAddsATypeTheLookUpFinds()
+		{
+			PayableAccountTypeBrowse browse = Show(new PayableAccountTypeBrowse());
+			browse.HandleAdd();
+			PayableAccountTypeEdit edit = Application.OpenForms.OfType<PayableAccountTypeEdit>().Last();
+			Enter(edit, "upperCaseEdit_Code", "SUPTYPE");
+			Enter(edit, "nameEdit_Description", "Supplier type");
+			Accept(edit);
+			int oid = Convert.ToInt32(Common.GetStringFromSql("SELECT PayableAccountType.Oid FROM PayableAccountType INNER JOIN AccountType ON AccountType.Oid = PayableAccountType.Oid WHERE Code = 'SUPTYPE'"));
+			Find<UpperCaseEdit>(browse, "upperCaseEdit_Code").Text = "SUPTYPE";
+			browse.HandleSearch();
+			Assert.Single(((DataTable)Find<DataGridView>(browse, "dataGridViewBase1").DataSource).Rows);
+			browse.Close();
+			Form holder = Show(new Form());
+			PayableAccountTypeLookUp lookUp = new PayableAccountTypeLookUp();
+			holder.Controls.Add(lookUp);
+			TypeInto(lookUp, "SUPTYPE");
+			lookUp.HandleLeaveWhenTextChanged();
+			Assert.Equal(oid, lookUp.IntValue);
+			holder.Close();
+		}
+
+		[Fact]
+		public void PurchaseOrderBrowseAddsAnOrderWithLinesAndFindsItBySupplier()
+		{
+			int supplier = NewSupplier("POBSUP");
+			int stock = NewStock("POBSTK", 7m);
+			PurchaseOrderBrowse browse = Show(new PurchaseOrderBrowse());
+			browse.HandleAdd();
+			PurchaseOrderEdit edit = Application.OpenForms.OfType<PurchaseOrderEdit>().Last();
+			Find<PayableAccountLookUp>(edit, "payableAccountLookUp1").IntValue = supplier;
+			Find<StockLookUp>(edit, "stockLookUp_Add").IntValue = stock;
+			// One at 7: the browse's total (a product with a quotient) comes from the stand-in with
+			// PostgreSQL's scale of 28, which a decimal holds only for values under 7.9.
+			Find<QuantityEdit>(edit, "quantityEdit_Add").DecimalValue = 1;
+			Find<System.Windows.Forms.Button>(edit, "button_AddLine").PerformClick();
+			Assert.Equal(7m, Find<MoneyEdit>(edit, "moneyEdit_Total").DecimalValue);
+			Accept(edit);
+			Find<PayableAccountLookUp>(browse, "payableAccountLookUp1").IntValue = supplier;
+			browse.HandleSearch();
+			DataRow row = ((DataTable)Find<DataGridView>(browse, "dataGridViewBase1").DataSource).Rows.Cast<DataRow>().Single();
+			Assert.Equal(7m, Convert.ToDecimal(row["TotalExcludingTaxAmount"]));
+			Assert.Equal("Open", row["PurchaseOrderStatusString"]);
+			browse.Close();
+
+			Form holder = Show(new Form());
+			PurchaseOrderLookUp lookUp = new PurchaseOrderLookUp();
+			holder.Controls.Add(lookUp);
+			TypeInto(lookUp, Convert.ToString(row["Code"]));
+			lookUp.HandleLeaveWhenTextChanged();
+			Assert.Equal(Convert.ToInt32(row["Oid"]), lookUp.IntValue);
+			holder.Close();
+		}
+
+		[Fact]
+		public void ReceiveGoodsInMakesADeliveryNoteTheDeliveryNoteEditChanges()
+		{
+			DataSet order = NewPurchaseOrder(NewSupplier("RGISUP"), NewStock("RGISTK", 2m), 5, 2m);
+			int orderOid = new PurchaseOrderDR(order).Oid;
+			PayableReceiveGoodsInEdit receive = Show(new PayableReceiveGoodsInEdit());
+			receive.purchaseOrderLookUp1.IntValue = orderOid;
+			typeof(PayableReceiveGoodsInEdit).GetMethod("CheckAndSetUpPurchaseOrderDetails", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(receive, null);
+			DataView notYet = (DataView)Find<DataGridView>(receive, "dataGridViewBase_NotYetReceived").DataSource;
+			new PurchaseOrderLineDR(notYet[0].Row).ReceivedToday = 5;
+			Enter(receive, "upperCaseEdit_SupplierDeliveryNoteNo", "DN-RGI");
+			Assert.False(receive.HandleAccept());
+			Assert.Equal(0, DismissingMessageBoxes(receive.Close));
+			order = Payables.GetPurchaseOrderDataSet(orderOid);
+			Assert.Equal(enumPurchaseOrderStatus.Completed, new PurchaseOrderDR(order).PurchaseOrderStatus);
+			DataRow note = order.Tables["DeliveryNote"].Rows.Cast<DataRow>().Single();
+			Assert.Equal("DN-RGI", note["SupplierDeliveryNote"]);
+
+			PayableDeliveryNoteEdit noteEdit = new PayableDeliveryNoteEdit();
+			noteEdit.DataRowPassed = note;
+			Show(noteEdit);
+			Assert.Equal(1, ((BindingSource)Find<DataGridView>(noteEdit, "dataGridViewBase_DeliveryNoteLines").DataSource).Count);
+			Enter(noteEdit, "memoEdit_InternalNotes", "Left at the door");
+			Accept(noteEdit);
+			Payables.SetPurchaseOrderDataSet(order);
+			Assert.Equal("Left at the door", Common.GetStringFromSql("SELECT InternalNotes FROM DeliveryNote WHERE PurchaseOrder = @p0", orderOid));
+		}
 	}
 }

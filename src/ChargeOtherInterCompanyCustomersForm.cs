@@ -433,7 +433,7 @@ namespace Veldazo
 
                 // The payable account in the other database is found by this prefix plus "-S".
                 // With no prefix, no matching account could be found.
-                if (StringHelper.EmptyTrimmedString(this_corp_DR.ThisDatabaseAccountPrefixForTransfers))
+                if (HelperString.EmptyTrimmedString(this_corp_DR.ThisDatabaseAccountPrefixForTransfers))
                 {
                     throw new Exception("This Database Account Prefix for transfers in other databases has not been set up.");
                 }

@@ -69,6 +69,27 @@ namespace Veldazo
 		}
 
 		/// <summary>
+		/// Gives each empty yes/no value of the set's rows false (a check box bound to an empty value
+		/// cannot show it).
+		/// </summary>
+		public static void FillEmptyBools(DataSet dataSet)
+		{
+			foreach (DataTable table in dataSet.Tables)
+			{
+				foreach (DataRow row in table.Rows)
+				{
+					foreach (DataColumn column in table.Columns)
+					{
+						if (row.RowState != DataRowState.Deleted && column.DataType == typeof(bool) && row[column] == DBNull.Value && !column.ReadOnly)
+						{
+							row[column] = false;
+						}
+					}
+				}
+			}
+		}
+
+		/// <summary>
 		/// Saves the named tables of the set, each bit column left empty saved as false and each
 		/// reference of 0 (none) saved as null.
 		/// </summary>
@@ -238,6 +259,7 @@ namespace Veldazo
 			dataSet.Tables.Add(receivableAccount);
 			account.Rows.Add(account.NewRow());
 			receivableAccount.Rows.Add(receivableAccount.NewRow());
+			FillEmptyBools(dataSet);
 			return dataSet;
 		}
 
@@ -1504,6 +1526,24 @@ namespace Veldazo
 			if (progress != null)
 			{
 				progress(created + " recurring invoices created");
+			}
+		}
+
+		#endregion
+
+		#region Invoicing sales orders
+
+		#endregion
+
+		#region Sales orders and quotes
+
+		private void Lock(string table, int oid)
+		{
+			int user = ClientApplicationManager.Instance.UserOid;
+			if (this.ExecuteSql("UPDATE [" + table + "] SET EditLockByUser = @p0, EditLockDateTime = @p1 WHERE Oid = @p2 AND (EditLockByUser IS NULL OR EditLockByUser = @p0)",
+				user, DateTime.Now, oid) == 0)
+			{
+				throw new Exception("The " + table + " is being edited by " + this.GetStringFromSql("SELECT [User].Description FROM [" + table + "] INNER JOIN [User] ON [User].Oid = [" + table + "].EditLockByUser WHERE [" + table + "].Oid = @p0", oid));
 			}
 		}
 

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
+using System.Windows.Forms;
 using Xunit;
 
 namespace Veldazo.Tests
@@ -78,6 +80,56 @@ namespace Veldazo.Tests
 			Rs.SetReceivableContractDataSet(ds);
 			return contract.Oid;
 		}
+
+
+		#region Screens
+
+		/// <summary>
+		/// The rows of the report preview that opened last.
+		/// </summary>
+		private static DataTable PreviewRows()
+		{
+			Form preview = Application.OpenForms.Cast<Form>().Last(f => f.Name == "XtraReportPreview");
+			DataTable rows = (DataTable)((DataGridView)preview.Controls["dataGridViewReport"]).DataSource;
+			preview.Close();
+			return rows;
+		}
+
+		/// <summary>
+		/// Runs the action, closing each message box it opens as a user pressing OK would; gives
+		/// how many opened.
+		/// </summary>
+		private static int DismissingMessageBoxes(Action action)
+		{
+			int count = 0;
+			Timer timer = new Timer();
+			timer.Interval = 100;
+			timer.Tick += delegate
+			{
+				foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList())
+				{
+					count++;
+					form.Close();
+				}
+			};
+			timer.Start();
+			try
+			{
+				action();
+			}
+			finally
+			{
+				timer.Stop();
+			}
+			return count;
+		}
+
+		private static DataTable Grid(Control form, string grid)
+		{
+			return (DataTable)ScreenDriver.Find<DataGridView>(form, grid).DataSource;
+		}
+
+		#endregion
 
 		[Fact]
 		public void PricingTakesTheAccountsContractBeforeItsGroupsAndTheDefaultDiscountLast()
@@ -194,6 +246,197 @@ namespace Veldazo.Tests
 
 			System.IO.File.WriteAllText(file, "StockCode,Price\r\nNOSUCHITEM,1\r\n");
 			Assert.Contains("not found", Assert.Throws<Exception>(() => Rs.ReceivableContractImportFromCsv(file, true, to, 0, false, null)).Message);
+		}
+
+		[Fact]
+		public void SalesPromotionsAreAddedFoundAndLookedUp()
+		{
+			string code = Code("PROMO");
+			SalesPromotionBrowse browse = new SalesPromotionBrowse();
+			browse.Show();
+			browse.HandleAdd();
+			SalesPromotionEdit edit = ScreenDriver.Opened<SalesPromotionEdit>();
+			ScreenDriver.Enter(edit, "upperCaseEdit_Code", code);
+			ScreenDriver.Enter(edit, "generalTextEdit_Description", "Spring sale");
+			Assert.True(edit.HandleAccept());
+			browse.upperCaseEdit_Code.Text = code;
+			browse.HandleSearch();
+			Assert.Equal("Spring sale", Grid(browse, "dataGridViewBase1").Rows.Cast<DataRow>().Single()["Description"]);
+			browse.Close();
+
+			SalesPromotionLookUp lookUp = new SalesPromotionLookUp();
+			ScreenDriver.Enter(lookUp, "textEditCode", code);
+			lookUp.HandleLeaveWhenTextChanged();
+			Assert.Equal(Scalar("SELECT Oid FROM SalesPromotion WHERE Code = @p0", code), lookUp.IntValue);
+		}
+
+		[Fact]
+		public void ADeliveryAddressIsSavedOnlyForAnAccount()
+		{
+			DataRow row;
+			DataSet ds = NewRecord("ReceivableAccountDeliveryAddress", ReceivableAccountDeliveryAddressDR.DBColumnDefinitions, out row);
+			new ReceivableAccountDeliveryAddressDR(row).Active = true;
+			ReceivableAccountDeliveryAddressEdit edit = new ReceivableAccountDeliveryAddressEdit();
+			edit.DataSet = ds;
+			edit.Show();
+			ScreenDriver.Enter(edit, "upperCaseEdit_Code", "WAREHOUSE");
+			ScreenDriver.Enter(edit, "memoEdit1", "2 Dock Road");
+			Assert.False(edit.HandleAccept());
+			Assert.Contains("Receivable Account not entered", edit.StatusStripText);
+			new ReceivableAccountDeliveryAddressDR(row).ReceivableAccount = NewAccount(0m);
+			Assert.True(edit.HandleAccept());
+			Assert.Equal("2 Dock Road", Cs.GetStringFromSql("SELECT Address FROM ReceivableAccountDeliveryAddress WHERE Oid = @p0", new ReceivableAccountDeliveryAddressDR(row).Oid));
+			edit.Close();
+		}
+
+		[Fact]
+		public void DueRecurringInvoicesAreCreatedAndShowInTheCustomerReport()
+		{
+			int account = NewAccount(0m);
+			DataRow row;
+			DataSet ds = NewRecord("ReceivableRecurringInvoice", ReceivableRecurringInvoiceDR.DBColumnDefinitions, out row);
+			ReceivableRecurringInvoiceDR recurring = new ReceivableRecurringInvoiceDR(row);
+			recurring.ReceivableAccount = account;
+			recurring.Reference = Code("LEASE");
+			recurring.Description = "Lease";
+			recurring.Quantity = 1;
+			recurring.Price = 30;
+			recurring.Frequency = enumFrequency.Monthly;
+			recurring.NextDate = new DateTime(2026, 11, 15);
+			recurring.RemainingPayments = 5;
+			Rs.SetReceivableRecurringInvoiceDataSet(ds);
+
+			ReceivableRecurringInvoiceCreateForm form = new ReceivableRecurringInvoiceCreateForm();
+			form.Show();
+			form.HandleAccept();
+			form.Close();
+			Assert.Equal(4, Scalar("SELECT RemainingPayments FROM ReceivableRecurringInvoice WHERE Oid = @p0", recurring.Oid));
+
+			InvoiceAnalysisByCustomerReportEdit report = new InvoiceAnalysisByCustomerReportEdit();
+			report.Show();
+			ScreenDriver.Find<DateMonthEndEdit>(report, "dateMonthEndForCurrentMonth").DateTimeValue = new DateTime(2026, 11, 30);
+			report.HandleAccept();
+			report.Close();
+			DataRow line = PreviewRows().Rows.Cast<DataRow>().Single(r => Convert.ToString(r["AccountCode"]) == Cs.GetStringFromSql("SELECT Code FROM Account WHERE Oid = @p0", account));
+			Assert.Equal(30m, Convert.ToDecimal(line["MonthSales"]));
+		}
+
+		[Fact]
+		public void TheMonthClosesOnlyAfterItsStatementsAndMovesToTheNextMonthEnd()
+		{
+			ReceivableManagerDR manager = Rs.GetReceivableManagerDR();
+			DateTime monthEnd = manager.MonthEndingDate;
+			try
+			{
+				Cs.GetDataTableFromSql("DELETE FROM AccountStatement WHERE ClosingDate = @p0", monthEnd);
+				ReceivableCloseMonthForm form = new ReceivableCloseMonthForm();
+				form.Show();
+				Assert.Equal(1, DismissingMessageBoxes(() => form.HandleAccept()));
+				Assert.Equal(monthEnd, Rs.GetReceivableManagerDR().MonthEndingDate);
+				form.Close();
+
+				Cs.GetDataTableFromSql("INSERT INTO AccountStatement (Account, StatementNo, ClosingDate) VALUES (@p0, 1, @p1)", NewAccount(0m), monthEnd);
+				form = new ReceivableCloseMonthForm();
+				form.Show();
+				Assert.Equal(0, DismissingMessageBoxes(() => form.HandleAccept()));
+				form.Close();
+				Assert.Equal(HelperDate.GetNextDate(monthEnd, enumFrequency.Monthly), Rs.GetReceivableManagerDR().MonthEndingDate);
+			}
+			finally
+			{
+				Cs.GetDataTableFromSql("UPDATE ReceivableManager SET MonthEndingDate = @p0", monthEnd);
+			}
+		}
+
+		[Fact]
+		public void PackedSalesOrdersAreInvoicedOnceAtTheirContractPrices()
+		{
+			int account = NewAccount(0m);
+			int stock = NewStock(12m, 5m);
+			string code = Code("SO");
+			Cs.GetDataTableFromSql("INSERT INTO SalesOrder (Code, ReceivableAccount, Branch, Status, PackingSlipStatus, MarginStatus, InvoiceCreateTime, ClientOrderNo) VALUES (@p0, @p1, 1, 1, 2, 0, 3, 'PO77')", code, account);
+			int order = Scalar("SELECT Oid FROM SalesOrder WHERE Code = @p0", code);
+			Cs.GetDataTableFromSql("INSERT INTO SalesOrderLine (SalesOrder, Stock, Quantity, Price, DiscountPercent, CostPriceMarginReport, NotYetSuppliedQuantity) VALUES (@p0, @p1, 3, 12, 10, 5, 0)", order, stock);
+			Cs.GetDataTableFromSql("INSERT INTO PackingSlip (SalesOrder, PackingSlipNo, Branch) VALUES (@p0, 1, 1)", order);
+			Cs.GetDataTableFromSql("INSERT INTO PackingSlipLine (PackingSlip, SalesOrderLine, Stock, Quantity) SELECT PackingSlip.Oid, SalesOrderLine.Oid, @p1, 3 FROM PackingSlip, SalesOrderLine WHERE PackingSlip.SalesOrder = @p0 AND SalesOrderLine.SalesOrder = @p0", order, stock);
+
+			ReceivableInvoiceCreateForm form = new ReceivableInvoiceCreateForm();
+			form.Show();
+			ScreenDriver.Find<Button>(form, "button1").PerformClick();
+			ScreenDriver.Find<Button>(form, "button1").PerformClick();
+			form.Close();
+			DataTable invoices = Cs.GetDataTableFromSql("SELECT * FROM ReceivableInvoice WHERE SalesOrder = @p0", order);
+			Assert.Equal(1, invoices.Rows.Count);
+			Assert.Equal(32.4m, Convert.ToDecimal(invoices.Rows[0]["ExcludingTaxAmount"]));
+			Assert.Equal(code + "-1", invoices.Rows[0]["PackingSlipNos"]);
+			Assert.Equal(32, Scalar("SELECT Balance FROM Account WHERE Oid = @p0", account));
+			Assert.Equal((int)enumSalesOrderInvoiceStatus.FullyInvoiced, Scalar("SELECT InvoiceStatus FROM SalesOrder WHERE Oid = @p0", order));
+		}
+
+		[Fact]
+		public void ContractGroupsAreAddedFoundLookedUpAndSynchronisedWithAnEntityGroup()
+		{
+			string code = Code("CG");
+			ReceivableContractGroupBrowse browse = new ReceivableContractGroupBrowse();
+			browse.Show();
+			browse.HandleAdd();
+			ReceivableContractGroupEdit edit = ScreenDriver.Opened<ReceivableContractGroupEdit>();
+			ScreenDriver.Enter(edit, "upperCaseEdit_Code", "");
+			Assert.False(edit.HandleAccept());
+			Assert.Contains("Code not entered", edit.StatusStripText);
+			ScreenDriver.Enter(edit, "upperCaseEdit_Code", code);
+			ScreenDriver.Enter(edit, "nameEdit_Description", "Builders");
+			Assert.True(edit.HandleAccept());
+			browse.HandleSearch();
+			Assert.Contains(Grid(browse, "dataGridViewBase1").Rows.Cast<DataRow>(), r => Convert.ToString(r["Code"]) == code);
+			browse.Close();
+			int group = Scalar("SELECT Oid FROM ReceivableContractGroup WHERE Code = @p0", code);
+			ReceivableContractGroupLookUp lookUp = new ReceivableContractGroupLookUp();
+			ScreenDriver.Enter(lookUp, "textEditCode", code);
+			lookUp.HandleLeaveWhenTextChanged();
+			Assert.Equal(group, lookUp.IntValue);
+
+			int account = NewAccount(0m);
+			Cs.GetDataTableFromSql("INSERT INTO EntityGroup (Code, Description, Active) VALUES (@p0, 'Builders', 1)", code);
+			int entityGroup = Scalar("SELECT Oid FROM EntityGroup WHERE Code = @p0", code);
+			Cs.GetDataTableFromSql("INSERT INTO EntityGroupEntityGroups_EntityEntities (EntityGroups, Entities) SELECT @p0, MainEntity FROM Account WHERE Oid = @p1", entityGroup, account);
+			ReceivableEntityGroupSyncForm sync = new ReceivableEntityGroupSyncForm();
+			sync.Show();
+			ScreenDriver.Find<ReceivableContractGroupLookUp>(sync, "receivableContractGroupLookUp1").IntValue = group;
+			ScreenDriver.Find<EntityGroupLookup>(sync, "entityGroupLookup1").IntValue = entityGroup;
+			Assert.Equal(0, DismissingMessageBoxes(() => sync.HandleAccept()));
+			sync.Close();
+			Assert.Equal(group, Scalar("SELECT ReceivableContractGroup FROM ReceivableAccount WHERE Oid = @p0", account));
+		}
+
+		[Fact]
+		public void StatementsAndAccountReportsShowTheAccountsEntered()
+		{
+			ReceivableManagerDR manager = Rs.GetReceivableManagerDR();
+			int account = NewAccount(0m);
+			string code = Cs.GetStringFromSql("SELECT Code FROM Account WHERE Oid = @p0", account);
+			Cs.GetDataTableFromSql("UPDATE Account SET AccountType = 1001, StatementNextDate = @p0 WHERE Oid = @p1", manager.MonthEndingDate, account);
+			Cs.GetDataTableFromSql("UPDATE AccountType SET ControlGeneralLedgerAccount = (SELECT Oid FROM GeneralLedgerAccount WHERE Code = '1100') WHERE Oid = 1001");
+			Rs.ReceivableAccountResetWebUserAccess(account, Code("WEB"), "x", false, true, "", 0, 0, "");
+			ClientApplicationManager.Instance.Factory.GetAccountService().CreateSimpleAccountTransaction(account, 1001, "INV1", "", "Goods",
+				manager.MonthEndingDate.AddDays(-3), DateTime.MinValue, 0, 1, 0, 45m, 0, 0, 0, 0);
+			ReceivableStatementCreateForm statements = new ReceivableStatementCreateForm();
+			statements.Show();
+			Assert.Equal(0, DismissingMessageBoxes(() => statements.HandleAccept()));
+			statements.Close();
+			Assert.Equal(45, Scalar("SELECT ClosingBalance FROM AccountStatement WHERE Account = @p0", account));
+
+			ReceivableAccountContractGroupReportEdit groups = new ReceivableAccountContractGroupReportEdit();
+			groups.Show();
+			groups.HandleAccept();
+			groups.Close();
+			Assert.Contains(PreviewRows().Rows.Cast<DataRow>(), r => Convert.ToString(r["AccountCode"]) == code);
+
+			ReceivableCompanyPerformanceSummaryReportEdit performance = new ReceivableCompanyPerformanceSummaryReportEdit();
+			performance.Show();
+			performance.HandleAccept();
+			performance.Close();
+			Assert.True(Convert.ToDecimal(PreviewRows().Rows[0]["Balance"]) >= 45m);
 		}
 	}
 }

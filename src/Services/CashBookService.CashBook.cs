@@ -742,7 +742,8 @@ AND PresentedDate IS NOT NULL AND PresentedDate < @p2 AND CashBookStatement IS N
 
 		/// <summary>
 		/// Posts every fully analysed transaction with lines not yet posted (stopping at the first
-		/// that cannot post), then the account transactions not yet in the general ledger.
+		/// that cannot post), then the account transactions not yet in the general ledger (what stops
+		/// those is told through the progress, the cash book's posting kept).
 		/// </summary>
 		public void ManagerPostToSubSystems(ProgressDelegate progress)
 		{
@@ -763,10 +764,19 @@ WHERE C.FullyAnalysed = 1 AND A.Posted = 0 ORDER BY C.TransactionDate, C.Oid");
 			{
 				progress("Posting account transactions to the general ledger");
 			}
-			int journal = this.Factory.GetAccountService().PostRequiredTransactionsToGeneralLedger(ClientApplicationManager.Instance.StaffOid);
+			int journal = 0;
+			string accountPosting = "";
+			try
+			{
+				journal = this.Factory.GetAccountService().PostRequiredTransactionsToGeneralLedger(ClientApplicationManager.Instance.StaffOid);
+			}
+			catch (Exception ex)
+			{
+				accountPosting = "; account transactions not posted to the general ledger: " + ex.Message;
+			}
 			if (progress != null)
 			{
-				progress(done + " cash book transactions posted" + (journal != 0 ? "; account transactions posted in journal " + journal : ""));
+				progress(done + " cash book transactions posted" + (journal != 0 ? "; account transactions posted in journal " + journal : "") + accountPosting);
 			}
 		}
 

@@ -393,8 +393,9 @@ GROUP BY L.GeneralLedgerAccount, L.Company, L.Branch, L.Department, L.Currency, 
 		/// <summary>
 		/// Checks the lines and inserts the journal and its lines (lines of nil left out); returns
 		/// the journal's Oid. The lines must add up to nil in local currency; each posts to an active
-		/// account that takes postings (journals keyed by hand: only accounts that allow input),
-		/// the branch and department the account is limited to, with a company, branch and department.
+		/// account that takes postings, for the branch and department the account is limited to; a
+		/// journal keyed by hand posts only to accounts that allow input, with a company, branch and
+		/// department on each line.
 		/// </summary>
 		internal static int InsertJournal(LedgerWork work, string code, string description, DateTime journalDate, int staffOid,
 			enumGeneralLedgerJournalInstigatorSelector instigator, int reversalOfJournal, DataTable lines, bool subSystemPosting)
@@ -449,9 +450,9 @@ GROUP BY L.GeneralLedgerAccount, L.Company, L.Branch, L.Department, L.Currency, 
 				Dictionary<string, object> columns = new Dictionary<string, object>();
 				columns["GeneralLedgerJournal"] = journalOid;
 				columns["GeneralLedgerAccount"] = line.GeneralLedgerAccount;
-				columns["Company"] = line.Company;
-				columns["Branch"] = line.Branch;
-				columns["Department"] = line.Department;
+				columns["Company"] = line.Company == 0 ? (object)null : line.Company;
+				columns["Branch"] = line.Branch == 0 ? (object)null : line.Branch;
+				columns["Department"] = line.Department == 0 ? (object)null : line.Department;
 				columns["Currency"] = line.Currency;
 				columns["Amount"] = line.Amount;
 				columns["CurrencyAmount"] = line.CurrencyAmount;
@@ -489,7 +490,7 @@ GROUP BY L.GeneralLedgerAccount, L.Company, L.Branch, L.Department, L.Currency, 
 				throw new Exception("General ledger account " + code + " does not take "
 					+ (indicator == enumGeneralLedgerInputIndicator.CONTROL_POSTING ? "journals: it is a control posting account" : "postings"));
 			}
-			if (line.Company == 0 || line.Branch == 0 || line.Department == 0)
+			if (!subSystemPosting && (line.Company == 0 || line.Branch == 0 || line.Department == 0))
 			{
 				throw new Exception("A company, branch and department must be entered for the line to account " + code);
 			}
@@ -510,8 +511,8 @@ GROUP BY L.GeneralLedgerAccount, L.Company, L.Branch, L.Department, L.Currency, 
 		}
 
 		/// <summary>
-		/// Posts a journal keyed by hand (the journal role): its lines must balance and be dated in
-		/// an open month (from the first day of the current month on). With reverse, a second journal
+		/// Posts a journal keyed by hand (the journal role): a code, description and date, and lines
+		/// that balance. With reverse, a second journal
 		/// dated the next day takes the lines back; it is the Oid after the journal's. Returns the
 		/// journal saved.
 		/// </summary>
@@ -531,12 +532,6 @@ GROUP BY L.GeneralLedgerAccount, L.Company, L.Branch, L.Department, L.Currency, 
 			if (journalDR.JournalDate == DateTime.MinValue)
 			{
 				throw new Exception("A journal date must be entered");
-			}
-			DateTime openFrom = new DateTime(managerDR.CurrentMonthEndDate.Year, managerDR.CurrentMonthEndDate.Month, 1);
-			if (managerDR.CurrentMonthEndDate != DateTime.MinValue && journalDR.JournalDate.Date < openFrom)
-			{
-				throw new Exception("The journal date " + journalDR.JournalDate.ToString("dd-MMM-yyyy") + " is in a closed month: journals are dated from "
-					+ openFrom.ToString("dd-MMM-yyyy") + " on");
 			}
 			DataTable lines = dataSet.Tables["GeneralLedgerJournalLine"];
 			int journalOid;

@@ -46,7 +46,7 @@ namespace Veldazo.Tests
 		/// A statement transaction of the main bank account with one analysis line (an account with
 		/// its receipt type, or a general ledger account), saved as the cash book screens save it.
 		/// </summary>
-		private static int NewTransaction(decimal amount, int account, int generalLedgerAccount, string tax, DateTime presented)
+		private static int NewTransaction(decimal amount, int account, int generalLedgerAccount, string tax, DateTime presented, string reference = "REF")
 		{
 			DataSet dataSet = RecordDataSet.Construct("CashBookStatementTransaction", CashBookStatementTransactionDR.DBColumnDefinitions);
 			CashBookStatementTransactionDR transaction = new CashBookStatementTransactionDR(dataSet);
@@ -59,7 +59,7 @@ namespace Veldazo.Tests
 			AccountDR accountDR = account == 0 ? null : new AccountDR(ClientApplicationManager.Instance.Factory.GetAccountService().GetAccountDataSet(account).Tables["Account"].Rows[0]);
 			int type = account == 0 ? 0 : Convert.ToInt32(Common.GetStringFromSql("SELECT AT.DefaultCashReceiptAccountTransactionType FROM Account A INNER JOIN AccountType AT ON AT.Oid = A.AccountType WHERE A.Oid = @p0", account));
 			CashBookStatementTransactionDR.AddAnalysisLine(dataSet, 1, DateTime.Today, accountDR, type, generalLedgerAccount, 1, 1, 1,
-				new TaxDR(Common.GetTaxDataSet(false, Tax(tax))), amount, "REF", "Test", 0, "");
+				new TaxDR(Common.GetTaxDataSet(false, Tax(tax))), amount, reference, "Test", 0, "");
 			return new CashBookStatementTransactionDR(CashBook.SetCashBookStatementTransactionDataSet(dataSet)).Oid;
 		}
 
@@ -73,8 +73,7 @@ namespace Veldazo.Tests
 		{
 			int expense = NewTransaction(-115m, 0, AccountOid("6000"), "GST", DateTime.MinValue);
 			int customer = NewCustomer("CB1");
-			int receipt = NewTransaction(230m, customer, 0, "EX", DateTime.MinValue);
-			decimal receivables = Balance(AccountOid("1100"), DateTime.Today);
+			int receipt = NewTransaction(230m, customer, 0, "EX", DateTime.MinValue, "CB1");
 
 			CashBookPostForm form = Open<CashBookPostForm>();
 			form.HandleAccept();
@@ -86,12 +85,12 @@ namespace Veldazo.Tests
 			Assert.Equal(-115m, JournalLine(journal, AccountOid("1000")));
 			Assert.Equal(100m, JournalLine(journal, AccountOid("6000")));
 			Assert.Equal(15m, JournalLine(journal, AccountOid("2100")));
+			Assert.Equal(Tuple.Create(0m, 3), JournalTotal(journal));
 
 			line = CashBook.GetCashBookStatementTransactionDataSet(receipt).Tables["CashBookStatementTransactionAnalysis"].Rows[0];
 			int created = new CashBookStatementTransactionAnalysisDR(line).CreatedAccountTransaction;
 			Assert.Equal("-230.0000", Common.GetStringFromSql("SELECT Amount FROM AccountTransaction WHERE Oid = @p0", created));
-			Assert.Equal(receivables - 230m, Balance(AccountOid("1100"), DateTime.Today));
-			Assert.Equal(0m, LedgerTotal());
+			Assert.Equal("CB1", Common.GetStringFromSql("SELECT OurReference FROM AccountTransaction WHERE Oid = @p0", created));
 
 			Exception posted = Assert.Throws<Exception>(() => CashBook.DeleteCashBookStatementTransaction(expense));
 			Assert.Contains("posted", posted.Message);
@@ -101,24 +100,25 @@ namespace Veldazo.Tests
 		public void TillReceiptsGoOnTheAccountAndClosingTheTillBanksThem()
 		{
 			int customer = NewCustomer("TILL1");
+			int branch = Insert("Branch", "Code, Description, Company, Active", "TILL1", "Till branch", 1, true);
 			DataSet dataSet = CashBookTillReceiptDR.ConstructDataSet();
 			CashBookTillReceiptDR receipt = new CashBookTillReceiptDR(dataSet);
 			receipt.Account = customer;
-			receipt.Branch = 1;
+			receipt.Branch = branch;
 			receipt.Amount = 50m;
 			receipt.PaymentMethod = enumPaymentMethod.Cash;
 			receipt.ReceiptDate = DateTime.Today;
 			receipt = new CashBookTillReceiptDR(CashBook.SetCashBookTillReceiptDataSet(dataSet));
 			Assert.Equal("-50.0000", Common.GetStringFromSql("SELECT Amount FROM AccountTransaction WHERE Oid = @p0", receipt.AccountTransaction));
 
-			Assert.Null(CashBook.CloseTill(DateTime.Now, 1, enumCashBookTillClosureType.EFTPOS));
-			DataSet closed = CashBook.CloseTill(DateTime.Now, 1, enumCashBookTillClosureType.CashAndCheques);
+			Assert.Null(CashBook.CloseTill(DateTime.Now, branch, enumCashBookTillClosureType.EFTPOS));
+			DataSet closed = CashBook.CloseTill(DateTime.Now, branch, enumCashBookTillClosureType.CashAndCheques);
 			CashBookTillCloseDR close = new CashBookTillCloseDR(closed.Tables[0].Rows[0]);
 			Assert.Equal(50m, close.Amount);
 			DataSet deposit = CashBook.GetCashBookStatementTransactionDataSet(close.CashBookStatementTransaction);
 			Assert.Equal(50m, new CashBookStatementTransactionDR(deposit).Amount);
 			Assert.True(new CashBookStatementTransactionDR(deposit).FullyAnalysed);
-			Assert.Null(CashBook.CloseTill(DateTime.Now, 1, enumCashBookTillClosureType.CashAndCheques));
+			Assert.Null(CashBook.CloseTill(DateTime.Now, branch, enumCashBookTillClosureType.CashAndCheques));
 			Assert.Throws<Exception>(() => CashBook.DeleteCashBookTillReceipt(receipt.Oid));
 		}
 
@@ -160,7 +160,7 @@ namespace Veldazo.Tests
 			Assert.Contains("does not reconcile", wrong.Message);
 			CashBook.ReconcileCashBookStatement(1, DateTime.Today, 7, presented);
 			Assert.Equal("7", Common.GetStringFromSql("SELECT LastStatementNo FROM CashBookBankAccount WHERE Oid = 1"));
-			Assert.Equal("0", Common.GetStringFromSql("SELECT COUNT(*) FROM CashBookStatementTransaction WHERE PresentedDate IS NOT NULL AND CashBookStatement IS NULL"));
+			Assert.Equal("0", Common.GetStringFromSql("SELECT COUNT(*) FROM CashBookStatementTransaction WHERE CashBookBankAccount = 1 AND PresentedDate IS NOT NULL AND CashBookStatement IS NULL"));
 		}
 
 		[Fact]

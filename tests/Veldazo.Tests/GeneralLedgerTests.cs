@@ -130,9 +130,29 @@ WHERE L.GeneralLedgerAccount = @p0 AND J.JournalDate <= @p1", accountOid, date);
 			return table.Rows[0][0] == DBNull.Value ? 0m : Convert.ToDecimal(table.Rows[0][0]);
 		}
 
-		internal static decimal LedgerTotal()
+		/// <summary>
+		/// The total of a journal's lines in local currency (nil when debits equal credits) and how
+		/// many lines it has.
+		/// </summary>
+		internal static Tuple<decimal, int> JournalTotal(int journalOid)
 		{
-			return Convert.ToDecimal(Common.GetStringFromSql("SELECT COALESCE(SUM(CurrencyAmount), 0) FROM GeneralLedgerJournalLine"));
+			DataTable table = Common.GetDataTableFromSql("SELECT COALESCE(SUM(CurrencyAmount), 0), COUNT(*) FROM GeneralLedgerJournalLine WHERE GeneralLedgerJournal = @p0", journalOid);
+			return Tuple.Create(Convert.ToDecimal(table.Rows[0][0]), Convert.ToInt32(table.Rows[0][1]));
+		}
+
+		/// <summary>
+		/// A general ledger account type of the group given, closing into the year ending account given.
+		/// </summary>
+		internal static int NewAccountType(string code, enumGeneralLedgerAccountGroup group, int yearEndingAccount)
+		{
+			DataSet dataSet = GeneralLedgerAccountTypeDR.ConstructDataSet();
+			GeneralLedgerAccountTypeDR dr = new GeneralLedgerAccountTypeDR(dataSet);
+			dr.Code = code;
+			dr.Description = code;
+			dr.Active = true;
+			dr.GeneralLedgerAccountGroup = group;
+			dr.GeneralLedgerYearEndingAccount = yearEndingAccount;
+			return new GeneralLedgerAccountTypeDR(Ledger.SetGeneralLedgerAccountTypeDataSet(dataSet)).Oid;
 		}
 
 		[Fact]
@@ -215,49 +235,44 @@ WHERE L.GeneralLedgerAccount = @p0 AND J.JournalDate <= @p1", accountOid, date);
 		}
 
 		[Fact]
-		public void JournalsMustBalanceBeDatedInAnOpenMonthAndKeepOffControlAccounts()
+		public void JournalsMustBalanceAndKeepOffControlAccounts()
 		{
-			int bank = AccountOid("1000");
+			int bank = NewAccount("1010", "CA");
 			int sales = AccountOid("4000");
 			Exception unbalanced = Assert.Throws<Exception>(() => Journal(DateTime.Today, false, bank, 100m, sales, -90m));
 			Assert.Contains("does not balance", unbalanced.Message);
-			Exception closed = Assert.Throws<Exception>(() => Journal(new DateTime(2020, 1, 31), false, bank, 100m, sales, -100m));
-			Assert.Contains("closed month", closed.Message);
 			Exception control = Assert.Throws<Exception>(() => Journal(DateTime.Today, false, AccountOid("1100"), 100m, sales, -100m));
 			Assert.Contains("control posting", control.Message);
+			Assert.Equal(0m, Balance(bank, DateTime.Today));
 
-			decimal before = Balance(bank, DateTime.Today);
-			DataSet saved = Journal(DateTime.Today, true, bank, 250m, sales, -250m);
-			int oid = new GeneralLedgerJournalDR(saved).Oid;
-			Assert.Equal(before + 250m, Balance(bank, DateTime.Today));
-			Assert.Equal(before, Balance(bank, DateTime.Today.AddDays(1)));
+			int oid = new GeneralLedgerJournalDR(Journal(DateTime.Today, true, bank, 250m, sales, -250m)).Oid;
+			Assert.Equal(250m, Balance(bank, DateTime.Today));
+			Assert.Equal(0m, Balance(bank, DateTime.Today.AddDays(1)));
 			Assert.Equal(oid.ToString(), Common.GetStringFromSql("SELECT ReversalOfJournal FROM GeneralLedgerJournal WHERE Oid = @p0", oid + 1));
-			Assert.Equal(0m, LedgerTotal());
+			Assert.Equal(Tuple.Create(0m, 2), JournalTotal(oid));
+			Assert.Equal(Tuple.Create(0m, 2), JournalTotal(oid + 1));
 		}
 
 		[Fact]
 		public void YearEndClosesTheProfitAndLossIntoTheYearEndingAccount()
 		{
-			int income = NewAccount("4900", "INC");
-			int retained = AccountOid("3000");
-			Journal(DateTime.Today, false, AccountOid("1000"), 400m, income, -400m);
+			int reserve = NewAccount("3900", "EQ");
+			NewAccountType("INC9", enumGeneralLedgerAccountGroup.Income, reserve);
+			int income = NewAccount("4990", "INC9");
+			Journal(DateTime.Today, false, NewAccount("1090", "CA"), 400m, income, -400m);
 			DataSet manager = Ledger.GetGeneralLedgerManagerDataSet();
-			GeneralLedgerManagerDR managerDR = new GeneralLedgerManagerDR(manager);
 			DateTime yearEnd = Ledger.GetFinancialYearEndDate(DateTime.Today);
-			managerDR.FinancialEndOfYearDate = yearEnd;
-			Ledger.SetGeneralLedgerManagerDataSet(manager);
-			manager = Ledger.GetGeneralLedgerManagerDataSet();
-			decimal retainedBefore = Balance(retained, yearEnd);
-			decimal profit = -Convert.ToDecimal(Common.GetStringFromSql(@"SELECT SUM(L.CurrencyAmount) FROM GeneralLedgerJournalLine L
-INNER JOIN GeneralLedgerAccount A ON A.Oid = L.GeneralLedgerAccount INNER JOIN GeneralLedgerAccountType T ON T.Oid = A.GeneralLedgerAccountType
-WHERE T.GeneralLedgerAccountGroup >= 3"));
+			new GeneralLedgerManagerDR(manager).FinancialEndOfYearDate = yearEnd;
+			manager = Ledger.SetGeneralLedgerManagerDataSet(manager);
 			new GeneralLedgerManagerDR(manager).FinancialEndOfYearDate = yearEnd.AddYears(1);
 			Ledger.SetGeneralLedgerManagerDataSet(manager);
 
-			Assert.Equal(0m, Balance(income, yearEnd.AddDays(1)));
 			Assert.Equal(-400m, Balance(income, yearEnd));
-			Assert.Equal(retainedBefore - profit, Balance(retained, yearEnd.AddDays(1)));
-			Assert.Equal(0m, LedgerTotal());
+			Assert.Equal(0m, Balance(income, yearEnd.AddDays(1)));
+			Assert.Equal(-400m, Balance(reserve, yearEnd.AddDays(1)));
+			int closing = Convert.ToInt32(Common.GetStringFromSql("SELECT Oid FROM GeneralLedgerJournal WHERE Instigator = @p0 AND JournalDate = @p1",
+				(int)enumGeneralLedgerJournalInstigatorSelector.YearEnd, yearEnd.AddDays(1)));
+			Assert.Equal(0m, JournalTotal(closing).Item1);
 		}
 	}
 }

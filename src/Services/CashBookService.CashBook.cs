@@ -28,6 +28,7 @@ namespace Veldazo
 				securityDR.UpdateErrorText = "Only administrators change the cash book settings";
 			}
 			dataSet.Tables.Add(security);
+			dataSet.AcceptChanges();
 			return dataSet;
 		}
 
@@ -153,6 +154,7 @@ WHERE L.CashBookCrossReference = @p0 ORDER BY L.Oid", cashBookCrossReferenceOid)
 			lines.TableName = "CashBookCrossReferenceTransactionAnalysis";
 			dataSet.Tables.Add(lines);
 			dataSet.Tables.Add(SecurityCrudDR.ConstructTable(this.GetCashBookManagerDR().MaintenanceSecurityRole, "cash book cross references"));
+			dataSet.AcceptChanges();
 			return dataSet;
 		}
 

@@ -26,6 +26,7 @@ namespace Veldazo
 			if (forEdit)
 			{
 				dataSet.Tables.Add(SecurityCrudDR.ConstructTable(this.GetDatabaseManagerDR().DatabaseMaintenanceSecurityRole, "taxes"));
+				dataSet.AcceptChanges();
 			}
 			return dataSet;
 		}

@@ -245,6 +245,7 @@ GROUP BY L.GeneralLedgerAccount, L.Company, L.Branch, L.Department, L.Currency, 
 			if (forEdit)
 			{
 				dataSet.Tables.Add(SecurityCrudDR.ConstructTable(this.GetGeneralLedgerManagerDR().MaintenanceSecurityRole, "general ledger accounts"));
+				dataSet.AcceptChanges();
 			}
 			return dataSet;
 		}
@@ -323,6 +324,7 @@ GROUP BY L.GeneralLedgerAccount, L.Company, L.Branch, L.Department, L.Currency, 
 				throw new Exception("General ledger account type " + generalLedgerAccountTypeOid + " not found");
 			}
 			dataSet.Tables.Add(this.GetGeneralLedgerAccountTypeNewCrudTable());
+			dataSet.AcceptChanges();
 			return dataSet;
 		}
 

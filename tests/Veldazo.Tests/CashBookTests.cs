@@ -164,6 +164,22 @@ namespace Veldazo.Tests
 		}
 
 		[Fact]
+		public void ManagerSettingsAreSavedAndStandardRolesMade()
+		{
+			CashBookManagerEdit edit = Open<CashBookManagerEdit>();
+			Enter(edit, "edtBackDatedTransactions", "45");
+			Assert.True(edit.HandleAccept(), edit.StatusStripText);
+			Assert.Equal(0, DismissingMessageBoxes(() => edit.Close()));
+			Assert.Equal(45, CashBook.GetCashBookManagerDR().BackDatingPermittedDays);
+
+			Common.GetDataTableFromSql("UPDATE CashBookManager SET StatementReportSecurityRole = NULL; SELECT 1");
+			CashBook.MakeStandardSecurityRoles();
+			int role = CashBook.GetCashBookManagerDR().StatementReportSecurityRole;
+			Assert.Equal("CBSTMTRPT", Common.GetStringFromSql("SELECT Code FROM SecurityRole WHERE Oid = @p0", role));
+			Assert.True(ClientApplicationManager.Instance.DoesUserContainSecurityRole(role));
+		}
+
+		[Fact]
 		public void ReconciliationReportShowsWhatTheBankHasNotPresented()
 		{
 			NewTransaction(-77.70m, 0, AccountOid("6000"), "EX", DateTime.MinValue);

@@ -100,6 +100,11 @@ namespace Veldazo.Tests
 		/// </summary>
 		internal static DataSet Journal(DateTime date, bool reverse, params object[] accountsAndAmounts)
 		{
+			return CompanyJournal(1, date, reverse, accountsAndAmounts);
+		}
+
+		internal static DataSet CompanyJournal(int company, DateTime date, bool reverse, params object[] accountsAndAmounts)
+		{
 			DataSet dataSet = GeneralLedgerJournalDR.ConstructDataSet();
 			GeneralLedgerJournalDR journal = new GeneralLedgerJournalDR(dataSet);
 			journal.Code = "TEST";
@@ -112,7 +117,7 @@ namespace Veldazo.Tests
 				line.GeneralLedgerAccount = (int)accountsAndAmounts[i];
 				line.Amount = Convert.ToDecimal(accountsAndAmounts[i + 1]);
 				line.CurrencyAmount = line.Amount;
-				line.Company = 1;
+				line.Company = company;
 				line.Branch = 1;
 				line.Department = 1;
 				dataSet.Tables["GeneralLedgerJournalLine"].Rows.Add(line.Row);
@@ -232,6 +237,64 @@ WHERE L.GeneralLedgerAccount = @p0 AND J.JournalDate <= @p1", accountOid, date);
 			Assert.Equal(1234.5m, saved.Rows[0]["Month24Amount"]);
 			Assert.Equal(yearEnd, saved.Rows[0]["Month24Date"]);
 			Assert.Equal(new DateTime(2025, 4, 30), saved.Rows[0]["Month1Date"]);
+		}
+
+		/// <summary>
+		/// Accepts a report screen and reads the preview's rows by their description.
+		/// </summary>
+		private static DataRow ReportRow(DataTable rows, string description)
+		{
+			return rows.Rows.Cast<DataRow>().Single(row => Convert.ToString(row["Description"]) == description);
+		}
+
+		[Fact]
+		public void StatementsOfACompanyComeOutOfItsJournals()
+		{
+			int company = Convert.ToInt32(Common.GetStringFromSql("INSERT INTO Company (Code, Description, Active) VALUES ('STMT', 'Statement company', 1); SELECT CAST(SCOPE_IDENTITY() AS int)"));
+			int bank = NewAccount("1020", "CA");
+			CompanyJournal(company, DateTime.Today, false, bank, 1000m, AccountOid("3000"), -1000m);
+			CompanyJournal(company, DateTime.Today, false, bank, 500m, AccountOid("4000"), -500m);
+			CompanyJournal(company, DateTime.Today, false, AccountOid("6000"), 120m, bank, -120m);
+
+			CompanyStatementOfFinancialPositionReportEdit position = Open<CompanyStatementOfFinancialPositionReportEdit>();
+			Find<CompanyLookUp>(position, "companyLookUp1").IntValue = company;
+			Find<DateMonthEndEdit>(position, "edtMonthEnd").Value = DateTime.Today;
+			position.HandleAccept();
+			DataTable rows = LastPreview();
+			position.Close();
+			Assert.Equal(1380m, ReportRow(rows, "Total Asset")["Balance"]);
+			Assert.Equal(1380m, ReportRow(rows, "Total Equity")["Balance"]);
+			Assert.Equal(380m, ReportRow(rows, "Current earnings")["Balance"]);
+			Assert.Equal(0m, rows.Rows[rows.Rows.Count - 1]["Balance"]);
+
+			CompanyConsolidatedProfitAndLossReportEdit profit = Open<CompanyConsolidatedProfitAndLossReportEdit>();
+			Find<CompanyLookUp>(profit, "companyLookUp1").IntValue = company;
+			Find<DateMonthEndEdit>(profit, "edtMonthEnd").Value = DateTime.Today;
+			profit.HandleAccept();
+			rows = LastPreview();
+			profit.Close();
+			Assert.Equal(500m, ReportRow(rows, "Total Income")["Month"]);
+			Assert.Equal(-120m, ReportRow(rows, "Total Expense")["YearToDate"]);
+			Assert.Equal(380m, ReportRow(rows, "Net profit")["Month"]);
+		}
+
+		[Fact]
+		public void AccountImportCreatesTheAccountsOfTheFile()
+		{
+			string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "gl-import-" + Guid.NewGuid().ToString("N") + ".csv");
+			System.IO.File.WriteAllText(file, "AccountType,Code,Description,TaxCode\nEXP,6100,Motor vehicle & fuel,GST\nEXP,6000,Already there,GST\n");
+			GeneralLedgerAccountImportForm form = Open<GeneralLedgerAccountImportForm>();
+			Enter(form, "pathFilenameEdit1", file);
+			form.HandleAccept();
+			Assert.EndsWith("POSTING COMPLETE", Convert.ToString(Find<BaseListBox>(form, "baseListBox1").Items.Cast<object>().Last()));
+			DataTable created = Common.GetDataTableFromSql("SELECT A.AccountantCode, T.Code AS TypeCode, X.Code AS TaxCode FROM GeneralLedgerAccount A "
+				+ "INNER JOIN GeneralLedgerAccountType T ON T.Oid = A.GeneralLedgerAccountType INNER JOIN V7Tax X ON X.Oid = A.Tax WHERE A.Code = '6100'");
+			Assert.Equal("MOTORVE", created.Rows[0]["AccountantCode"]);
+			Assert.Equal("EXP", created.Rows[0]["TypeCode"]);
+			Assert.Equal("1", Common.GetStringFromSql("SELECT COUNT(*) FROM GeneralLedgerAccount WHERE Code = '6000'"));
+			form.HandleAccept();
+			Assert.Contains("Already posted", form.StatusStripText);
+			form.Close();
 		}
 
 		[Fact]

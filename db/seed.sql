@@ -202,6 +202,11 @@ INSERT INTO [SecurityRole] ([Oid], [Code], [Description], [IsStandardSecurityRol
 SET IDENTITY_INSERT [SecurityRole] OFF
 GO
 
+-- The ledger's own currency: journal lines carry one.
+INSERT INTO [Currency] ([Code], [Description], [Active]) SELECT 'NZD', 'New Zealand dollar', 1 WHERE NOT EXISTS (SELECT 1 FROM [Currency] WHERE Code = 'NZD')
+UPDATE [DatabaseManager] SET [DefaultCurrency] = (SELECT Oid FROM [Currency] WHERE Code = 'NZD') WHERE [DefaultCurrency] IS NULL OR [DefaultCurrency] = 0
+GO
+
 INSERT INTO [GeneralLedgerManager] ([CurrentMonthEndDate], [FinancialEndOfYearDate], [MaintenanceSecurityRole], [JournalSecurityRole], [ReportSecurityRole])
 VALUES ('2026-11-30', '2027-03-31', 7001, 7002, 7003)
 GO
@@ -252,7 +257,7 @@ INSERT INTO [CashBookManager] ([ViewSecurityRole], [MaintenanceSecurityRole], [R
 VALUES (7101, 7102, 7103, 7104, 7105, 7106, 7107, 7108, 60, 30, 0)
 INSERT INTO [CashBookBankAccount] ([Code], [Description], [GeneralLedgerAccount], [Company], [Branch], [Department], [Currency],
 	[LastStatementNo], [StatementImportPath], [PaymentFileExportPath], [Active])
-SELECT 'MAIN', 'Main bank account', Oid, 1, 1, 1, 0, 0, 'var/bank/import/', 'var/bank/export/', 1 FROM [GeneralLedgerAccount] WHERE Code = '1000'
+SELECT 'MAIN', 'Main bank account', Oid, 1, 1, 1, (SELECT DefaultCurrency FROM [DatabaseManager]), 0, 'var/bank/import/', 'var/bank/export/', 1 FROM [GeneralLedgerAccount] WHERE Code = '1000'
 GO
 
 -- == Payroll ==

@@ -81,6 +81,7 @@ namespace Veldazo
 				transactionDR.EnteredDateTime = DateTime.Now;
 				this.DataSet.Tables.Add(CashBookStatementTransactionAnalysisDR.ConstructDataTable());
 			}
+			ScreenLayout.EmptyFlagsFalse(this.DataSet.Tables["CashBookStatementTransaction"]);
 			this.bindingSource1.DataSource = this.DataSet.Tables["CashBookStatementTransaction"];
 			this.grdAnalysis.DataSource = this.DataSet.Tables["CashBookStatementTransactionAnalysis"];
 		}

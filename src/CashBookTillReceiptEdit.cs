@@ -68,6 +68,7 @@ namespace Veldazo
 			{
 				receiptDR.PaymentMethod = enumPaymentMethod.Cash;
 			}
+			ScreenLayout.EmptyFlagsFalse(table);
 			this.bindingSource1.DataSource = table;
 			string reference = this.AccountTransactionReference != "" ? this.AccountTransactionReference : receiptDR.GetStringMayNotExist("OurReference");
 			this.edtAccountTransactionReference.Text = reference;

@@ -61,6 +61,7 @@ namespace Veldazo
 			{
 				accountDR.InputIndicator = enumGeneralLedgerInputIndicator.Allowed;
 			}
+			ScreenLayout.EmptyFlagsFalse(table);
 			this.bindingSource1.DataSource = table;
 			if (accountDR.Oid <= 0)
 			{

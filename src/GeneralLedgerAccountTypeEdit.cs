@@ -50,6 +50,7 @@ namespace Veldazo
 		private void GeneralLedgerAccountTypeEdit_Load(object sender, EventArgs e)
 		{
 			DataTable table = this.DataSet.Tables["GeneralLedgerAccountType"];
+			ScreenLayout.EmptyFlagsFalse(table);
 			this.bindingSource1.DataSource = table;
 			GeneralLedgerAccountTypeDR typeDR = new GeneralLedgerAccountTypeDR(table.Rows[0]);
 			if (typeDR.Oid <= 0)

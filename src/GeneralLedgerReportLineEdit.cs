@@ -51,7 +51,9 @@ namespace Veldazo
 		private void GeneralLedgerReportLineEdit_Load(object sender, EventArgs e)
 		{
 			VeldazoDR.AddColumnsToTable(this.DataRow.Table, GeneralLedgerReportLineDR.DBColumnDefinitions);
-			this.bindingSource1.DataSource = VeldazoDR.CreateTableAndCloneRow(this.DataRow);
+			System.Data.DataTable line = VeldazoDR.CreateTableAndCloneRow(this.DataRow);
+			ScreenLayout.EmptyFlagsFalse(line);
+			this.bindingSource1.DataSource = line;
 		}
 
 		public override bool HandleAccept()

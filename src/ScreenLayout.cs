@@ -56,6 +56,23 @@ namespace Veldazo
 		}
 
 		/// <summary>
+		/// Sets the empty flags (bit columns) of the table's rows false, so switches can bind to them.
+		/// </summary>
+		public static void EmptyFlagsFalse(System.Data.DataTable table)
+		{
+			foreach (System.Data.DataRow row in table.Rows)
+			{
+				foreach (System.Data.DataColumn column in table.Columns)
+				{
+					if (column.DataType == typeof(bool) && !column.ReadOnly && row.RowState != System.Data.DataRowState.Deleted && row[column] == System.DBNull.Value)
+					{
+						row[column] = false;
+					}
+				}
+			}
+		}
+
+		/// <summary>
 		/// Keeps the window's accept and cancel buttons in front of the controls placed.
 		/// </summary>
 		public static void ButtonsToFront(BaseForm form)

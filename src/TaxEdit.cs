@@ -57,6 +57,7 @@ namespace Veldazo
 		{
 			DataTable table = this.DataSet.Tables[0];
 			VeldazoDR.AddColumnsToTable(table, TaxDR.DBColumnDefinitions);
+			ScreenLayout.EmptyFlagsFalse(table);
 			this.bindingSource1.DataSource = table;
 			TaxDR taxDR = new TaxDR(table.Rows[0]);
 			if (taxDR.Oid <= 0)

@@ -316,7 +316,8 @@ CREATE TABLE [AccountType] (
 	[DefaultTax] int NULL,
 	[DefaultCashReceiptAccountTransactionType] int NULL,
 	[DefaultCashPaymentAccountTransactionType] int NULL,
-	[ControlGeneralLedgerAccount] int NULL
+	[ControlGeneralLedgerAccount] int NULL,
+	[DefaultCurrency] int NULL
 )
 GO
 

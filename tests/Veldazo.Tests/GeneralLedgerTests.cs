@@ -8,7 +8,7 @@ using static Veldazo.Tests.ScreenDriver;
 namespace Veldazo.Tests
 {
 	[Collection("Database")]
-	public class GeneralLedgerTests
+	public partial class GeneralLedgerTests
 	{
 		internal static GeneralLedgerService Ledger { get { return ClientApplicationManager.Instance.Factory.GetGeneralLedgerService(); } }
 		internal static CommonService Common { get { return ClientApplicationManager.Instance.Factory.GetCommonService(); } }

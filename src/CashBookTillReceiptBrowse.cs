@@ -396,6 +396,7 @@ namespace Veldazo
             this.grdTillReceipts.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
             | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
+            this.grdTillReceipts.AllowUserToAddRows = false; // Mono sizes the new row's missing cells while the columns are added.
             this.grdTillReceipts.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.DisplayedCells;
             this.grdTillReceipts.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.grdTillReceipts.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {

@@ -28,6 +28,7 @@ namespace Veldazo
 				securityDR.UpdateErrorText = "Only administrators change the cash book settings";
 			}
 			dataSet.Tables.Add(security);
+			dataSet.AcceptChanges();
 			return dataSet;
 		}
 
@@ -153,6 +154,7 @@ WHERE L.CashBookCrossReference = @p0 ORDER BY L.Oid", cashBookCrossReferenceOid)
 			lines.TableName = "CashBookCrossReferenceTransactionAnalysis";
 			dataSet.Tables.Add(lines);
 			dataSet.Tables.Add(SecurityCrudDR.ConstructTable(this.GetCashBookManagerDR().MaintenanceSecurityRole, "cash book cross references"));
+			dataSet.AcceptChanges();
 			return dataSet;
 		}
 
@@ -742,7 +744,8 @@ AND PresentedDate IS NOT NULL AND PresentedDate < @p2 AND CashBookStatement IS N
 
 		/// <summary>
 		/// Posts every fully analysed transaction with lines not yet posted (stopping at the first
-		/// that cannot post), then the account transactions not yet in the general ledger.
+		/// that cannot post), then the account transactions not yet in the general ledger (what stops
+		/// those is told through the progress, the cash book's posting kept).
 		/// </summary>
 		public void ManagerPostToSubSystems(ProgressDelegate progress)
 		{
@@ -763,10 +766,19 @@ WHERE C.FullyAnalysed = 1 AND A.Posted = 0 ORDER BY C.TransactionDate, C.Oid");
 			{
 				progress("Posting account transactions to the general ledger");
 			}
-			int journal = this.Factory.GetAccountService().PostRequiredTransactionsToGeneralLedger(ClientApplicationManager.Instance.StaffOid);
+			int journal = 0;
+			string accountPosting = "";
+			try
+			{
+				journal = this.Factory.GetAccountService().PostRequiredTransactionsToGeneralLedger(ClientApplicationManager.Instance.StaffOid);
+			}
+			catch (Exception ex)
+			{
+				accountPosting = "; account transactions not posted to the general ledger: " + ex.Message;
+			}
 			if (progress != null)
 			{
-				progress(done + " cash book transactions posted" + (journal != 0 ? "; account transactions posted in journal " + journal : ""));
+				progress(done + " cash book transactions posted" + (journal != 0 ? "; account transactions posted in journal " + journal : "") + accountPosting);
 			}
 		}
 

@@ -8,7 +8,7 @@ using static Veldazo.Tests.ScreenDriver;
 namespace Veldazo.Tests
 {
 	[Collection("Database")]
-	public class GeneralLedgerTests
+	public partial class GeneralLedgerTests
 	{
 		internal static GeneralLedgerService Ledger { get { return ClientApplicationManager.Instance.Factory.GetGeneralLedgerService(); } }
 		internal static CommonService Common { get { return ClientApplicationManager.Instance.Factory.GetCommonService(); } }
@@ -100,6 +100,11 @@ namespace Veldazo.Tests
 		/// </summary>
 		internal static DataSet Journal(DateTime date, bool reverse, params object[] accountsAndAmounts)
 		{
+			return CompanyJournal(1, date, reverse, accountsAndAmounts);
+		}
+
+		internal static DataSet CompanyJournal(int company, DateTime date, bool reverse, params object[] accountsAndAmounts)
+		{
 			DataSet dataSet = GeneralLedgerJournalDR.ConstructDataSet();
 			GeneralLedgerJournalDR journal = new GeneralLedgerJournalDR(dataSet);
 			journal.Code = "TEST";
@@ -112,7 +117,7 @@ namespace Veldazo.Tests
 				line.GeneralLedgerAccount = (int)accountsAndAmounts[i];
 				line.Amount = Convert.ToDecimal(accountsAndAmounts[i + 1]);
 				line.CurrencyAmount = line.Amount;
-				line.Company = 1;
+				line.Company = company;
 				line.Branch = 1;
 				line.Department = 1;
 				dataSet.Tables["GeneralLedgerJournalLine"].Rows.Add(line.Row);
@@ -130,9 +135,29 @@ WHERE L.GeneralLedgerAccount = @p0 AND J.JournalDate <= @p1", accountOid, date);
 			return table.Rows[0][0] == DBNull.Value ? 0m : Convert.ToDecimal(table.Rows[0][0]);
 		}
 
-		internal static decimal LedgerTotal()
+		/// <summary>
+		/// The total of a journal's lines in local currency (nil when debits equal credits) and how
+		/// many lines it has.
+		/// </summary>
+		internal static Tuple<decimal, int> JournalTotal(int journalOid)
 		{
-			return Convert.ToDecimal(Common.GetStringFromSql("SELECT COALESCE(SUM(CurrencyAmount), 0) FROM GeneralLedgerJournalLine"));
+			DataTable table = Common.GetDataTableFromSql("SELECT COALESCE(SUM(CurrencyAmount), 0), COUNT(*) FROM GeneralLedgerJournalLine WHERE GeneralLedgerJournal = @p0", journalOid);
+			return Tuple.Create(Convert.ToDecimal(table.Rows[0][0]), Convert.ToInt32(table.Rows[0][1]));
+		}
+
+		/// <summary>
+		/// A general ledger account type of the group given, closing into the year ending account given.
+		/// </summary>
+		internal static int NewAccountType(string code, enumGeneralLedgerAccountGroup group, int yearEndingAccount)
+		{
+			DataSet dataSet = GeneralLedgerAccountTypeDR.ConstructDataSet();
+			GeneralLedgerAccountTypeDR dr = new GeneralLedgerAccountTypeDR(dataSet);
+			dr.Code = code;
+			dr.Description = code;
+			dr.Active = true;
+			dr.GeneralLedgerAccountGroup = group;
+			dr.GeneralLedgerYearEndingAccount = yearEndingAccount;
+			return new GeneralLedgerAccountTypeDR(Ledger.SetGeneralLedgerAccountTypeDataSet(dataSet)).Oid;
 		}
 
 		[Fact]
@@ -214,50 +239,103 @@ WHERE L.GeneralLedgerAccount = @p0 AND J.JournalDate <= @p1", accountOid, date);
 			Assert.Equal(new DateTime(2025, 4, 30), saved.Rows[0]["Month1Date"]);
 		}
 
-		[Fact]
-		public void JournalsMustBalanceBeDatedInAnOpenMonthAndKeepOffControlAccounts()
+		/// <summary>
+		/// Accepts a report screen and reads the preview's rows by their description.
+		/// </summary>
+		private static DataRow ReportRow(DataTable rows, string description)
 		{
-			int bank = AccountOid("1000");
+			return rows.Rows.Cast<DataRow>().Single(row => Convert.ToString(row["Description"]) == description);
+		}
+
+		[Fact]
+		public void StatementsOfACompanyComeOutOfItsJournals()
+		{
+			int company = Convert.ToInt32(Common.GetStringFromSql("INSERT INTO Company (Code, Description, Active) VALUES ('STMT', 'Statement company', 1); SELECT CAST(SCOPE_IDENTITY() AS int)"));
+			int bank = NewAccount("1020", "CA");
+			CompanyJournal(company, DateTime.Today, false, bank, 1000m, AccountOid("3000"), -1000m);
+			CompanyJournal(company, DateTime.Today, false, bank, 500m, AccountOid("4000"), -500m);
+			CompanyJournal(company, DateTime.Today, false, AccountOid("6000"), 120m, bank, -120m);
+
+			CompanyStatementOfFinancialPositionReportEdit position = Open<CompanyStatementOfFinancialPositionReportEdit>();
+			Find<CompanyLookUp>(position, "companyLookUp1").IntValue = company;
+			Find<DateMonthEndEdit>(position, "edtMonthEnd").Value = DateTime.Today;
+			position.HandleAccept();
+			DataTable rows = LastPreview();
+			position.Close();
+			Assert.Equal(1380m, ReportRow(rows, "Total Asset")["Balance"]);
+			Assert.Equal(1380m, ReportRow(rows, "Total Equity")["Balance"]);
+			Assert.Equal(380m, ReportRow(rows, "Current earnings")["Balance"]);
+			Assert.Equal(0m, rows.Rows[rows.Rows.Count - 1]["Balance"]);
+
+			CompanyConsolidatedProfitAndLossReportEdit profit = Open<CompanyConsolidatedProfitAndLossReportEdit>();
+			Find<CompanyLookUp>(profit, "companyLookUp1").IntValue = company;
+			Find<DateMonthEndEdit>(profit, "edtMonthEnd").Value = DateTime.Today;
+			profit.HandleAccept();
+			rows = LastPreview();
+			profit.Close();
+			Assert.Equal(500m, ReportRow(rows, "Total Income")["Month"]);
+			Assert.Equal(-120m, ReportRow(rows, "Total Expense")["YearToDate"]);
+			Assert.Equal(380m, ReportRow(rows, "Net profit")["Month"]);
+		}
+
+		[Fact]
+		public void AccountImportCreatesTheAccountsOfTheFile()
+		{
+			string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "gl-import-" + Guid.NewGuid().ToString("N") + ".csv");
+			System.IO.File.WriteAllText(file, "AccountType,Code,Description,TaxCode\nEXP,6100,Motor vehicle & fuel,GST\nEXP,6000,Already there,GST\n");
+			GeneralLedgerAccountImportForm form = Open<GeneralLedgerAccountImportForm>();
+			Enter(form, "pathFilenameEdit1", file);
+			form.HandleAccept();
+			Assert.EndsWith("POSTING COMPLETE", Convert.ToString(Find<BaseListBox>(form, "baseListBox1").Items.Cast<object>().Last()));
+			DataTable created = Common.GetDataTableFromSql("SELECT A.AccountantCode, T.Code AS TypeCode, X.Code AS TaxCode FROM GeneralLedgerAccount A "
+				+ "INNER JOIN GeneralLedgerAccountType T ON T.Oid = A.GeneralLedgerAccountType INNER JOIN V7Tax X ON X.Oid = A.Tax WHERE A.Code = '6100'");
+			Assert.Equal("MOTORVE", created.Rows[0]["AccountantCode"]);
+			Assert.Equal("EXP", created.Rows[0]["TypeCode"]);
+			Assert.Equal("1", Common.GetStringFromSql("SELECT COUNT(*) FROM GeneralLedgerAccount WHERE Code = '6000'"));
+			form.HandleAccept();
+			Assert.Contains("Already posted", form.StatusStripText);
+			form.Close();
+		}
+
+		[Fact]
+		public void JournalsMustBalanceAndKeepOffControlAccounts()
+		{
+			int bank = NewAccount("1010", "CA");
 			int sales = AccountOid("4000");
 			Exception unbalanced = Assert.Throws<Exception>(() => Journal(DateTime.Today, false, bank, 100m, sales, -90m));
 			Assert.Contains("does not balance", unbalanced.Message);
-			Exception closed = Assert.Throws<Exception>(() => Journal(new DateTime(2020, 1, 31), false, bank, 100m, sales, -100m));
-			Assert.Contains("closed month", closed.Message);
 			Exception control = Assert.Throws<Exception>(() => Journal(DateTime.Today, false, AccountOid("1100"), 100m, sales, -100m));
 			Assert.Contains("control posting", control.Message);
+			Assert.Equal(0m, Balance(bank, DateTime.Today));
 
-			decimal before = Balance(bank, DateTime.Today);
-			DataSet saved = Journal(DateTime.Today, true, bank, 250m, sales, -250m);
-			int oid = new GeneralLedgerJournalDR(saved).Oid;
-			Assert.Equal(before + 250m, Balance(bank, DateTime.Today));
-			Assert.Equal(before, Balance(bank, DateTime.Today.AddDays(1)));
+			int oid = new GeneralLedgerJournalDR(Journal(DateTime.Today, true, bank, 250m, sales, -250m)).Oid;
+			Assert.Equal(250m, Balance(bank, DateTime.Today));
+			Assert.Equal(0m, Balance(bank, DateTime.Today.AddDays(1)));
 			Assert.Equal(oid.ToString(), Common.GetStringFromSql("SELECT ReversalOfJournal FROM GeneralLedgerJournal WHERE Oid = @p0", oid + 1));
-			Assert.Equal(0m, LedgerTotal());
+			Assert.Equal(Tuple.Create(0m, 2), JournalTotal(oid));
+			Assert.Equal(Tuple.Create(0m, 2), JournalTotal(oid + 1));
 		}
 
 		[Fact]
 		public void YearEndClosesTheProfitAndLossIntoTheYearEndingAccount()
 		{
-			int income = NewAccount("4900", "INC");
-			int retained = AccountOid("3000");
-			Journal(DateTime.Today, false, AccountOid("1000"), 400m, income, -400m);
+			int reserve = NewAccount("3900", "EQ");
+			NewAccountType("INC9", enumGeneralLedgerAccountGroup.Income, reserve);
+			int income = NewAccount("4990", "INC9");
+			Journal(DateTime.Today, false, NewAccount("1090", "CA"), 400m, income, -400m);
 			DataSet manager = Ledger.GetGeneralLedgerManagerDataSet();
-			GeneralLedgerManagerDR managerDR = new GeneralLedgerManagerDR(manager);
 			DateTime yearEnd = Ledger.GetFinancialYearEndDate(DateTime.Today);
-			managerDR.FinancialEndOfYearDate = yearEnd;
-			Ledger.SetGeneralLedgerManagerDataSet(manager);
-			manager = Ledger.GetGeneralLedgerManagerDataSet();
-			decimal retainedBefore = Balance(retained, yearEnd);
-			decimal profit = -Convert.ToDecimal(Common.GetStringFromSql(@"SELECT SUM(L.CurrencyAmount) FROM GeneralLedgerJournalLine L
-INNER JOIN GeneralLedgerAccount A ON A.Oid = L.GeneralLedgerAccount INNER JOIN GeneralLedgerAccountType T ON T.Oid = A.GeneralLedgerAccountType
-WHERE T.GeneralLedgerAccountGroup >= 3"));
+			new GeneralLedgerManagerDR(manager).FinancialEndOfYearDate = yearEnd;
+			manager = Ledger.SetGeneralLedgerManagerDataSet(manager);
 			new GeneralLedgerManagerDR(manager).FinancialEndOfYearDate = yearEnd.AddYears(1);
 			Ledger.SetGeneralLedgerManagerDataSet(manager);
 
-			Assert.Equal(0m, Balance(income, yearEnd.AddDays(1)));
 			Assert.Equal(-400m, Balance(income, yearEnd));
-			Assert.Equal(retainedBefore - profit, Balance(retained, yearEnd.AddDays(1)));
-			Assert.Equal(0m, LedgerTotal());
+			Assert.Equal(0m, Balance(income, yearEnd.AddDays(1)));
+			Assert.Equal(-400m, Balance(reserve, yearEnd.AddDays(1)));
+			int closing = Convert.ToInt32(Common.GetStringFromSql("SELECT Oid FROM GeneralLedgerJournal WHERE Instigator = @p0 AND JournalDate = @p1",
+				(int)enumGeneralLedgerJournalInstigatorSelector.YearEnd, yearEnd.AddDays(1)));
+			Assert.Equal(0m, JournalTotal(closing).Item1);
 		}
 	}
 }

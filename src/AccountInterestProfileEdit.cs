@@ -236,14 +236,17 @@ namespace Veldazo
 			this.dataGridViewBase_Rates.Size = new System.Drawing.Size(436, 160);
 			this.button_AddRate.Location = new System.Drawing.Point(21, 126 + 166);
 			this.button_AddRate.Size = new System.Drawing.Size(100, 24);
+			this.button_AddRate.Name = "button_AddRate";
 			this.button_AddRate.Text = "Add Rate";
 			this.button_AddRate.Click += new System.EventHandler(this.button_AddRate_Click);
 			this.button_EditRate.Location = new System.Drawing.Point(127, 126 + 166);
 			this.button_EditRate.Size = new System.Drawing.Size(100, 24);
+			this.button_EditRate.Name = "button_EditRate";
 			this.button_EditRate.Text = "Edit Rate";
 			this.button_EditRate.Click += new System.EventHandler(this.button_EditRate_Click);
 			this.button_DeleteRate.Location = new System.Drawing.Point(233, 126 + 166);
 			this.button_DeleteRate.Size = new System.Drawing.Size(100, 24);
+			this.button_DeleteRate.Name = "button_DeleteRate";
 			this.button_DeleteRate.Text = "Delete Rate";
 			this.button_DeleteRate.Click += new System.EventHandler(this.button_DeleteRate_Click);
 			this.bindingSource1.DataSource = typeof(Veldazo.VeldazoDR);

@@ -9,7 +9,7 @@ using static Veldazo.Tests.ScreenDriver;
 namespace Veldazo.Tests
 {
 	[Collection("Database")]
-	public class AccountTests
+	public partial class AccountTests
 	{
 		private static AccountService Accounts { get { return ClientApplicationManager.Instance.Factory.GetAccountService(); } }
 		private static CommonService Common { get { return ClientApplicationManager.Instance.Factory.GetCommonService(); } }

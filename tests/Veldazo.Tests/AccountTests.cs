@@ -285,5 +285,147 @@ namespace Veldazo.Tests
 			form.Close();
 			Common.GetDataTableFromSql("UPDATE PayableManager SET AccountTypeGroup = NULL; UPDATE ReceivableManager SET AccountTypeGroup = NULL; SELECT 1");
 		}
+
+		[Fact]
+		public void AccountTypeGroupIsAddedFoundEditedAndPickedInTheLookUp()
+		{
+			AccountTypeGroupBrowse browse = Open<AccountTypeGroupBrowse>();
+			browse.HandleAdd();
+			AccountTypeGroupEdit add = Opened<AccountTypeGroupEdit>();
+			Enter(add, "upperCaseEdit_Code", "");
+			Assert.False(add.HandleAccept());
+			Assert.Equal("A code must be entered", add.StatusStripText);
+			Enter(add, "upperCaseEdit_Code", "TGDEBT");
+			Enter(add, "nameEdit_Description", "Trade debtors");
+			LookUp bank = Find<LookUp>(add, "cashBookBankAccountLookUp_Default");
+			Enter(bank, "textEditCode", "MAIN");
+			bank.HandleLeaveWhenTextChanged();
+			Leave(bank);
+			Accept(add);
+			Assert.True(add.IsDisposed, add.StatusStripText);
+
+			browse.upperCaseEdit_Code.Text = "TGDEB";
+			browse.HandleSearch();
+			DataTable grid = Grid(browse, "dataGridViewBase1");
+			Assert.Equal("Trade debtors", grid.Rows[0]["Description"]);
+			int oid = Convert.ToInt32(grid.Rows[0]["Oid"]);
+			Assert.NotEqual(0, new AccountTypeGroupDR(Accounts.GetAccountTypeGroupDataSet(false, oid)).DefaultCashBookBankAccount);
+
+			browse.HandleEdit();
+			AccountTypeGroupEdit edit = Opened<AccountTypeGroupEdit>();
+			Enter(edit, "nameEdit_Description", "Trade debtors (NZ)");
+			Accept(edit);
+			Assert.Equal("Trade debtors (NZ)", grid.Rows[0]["Description"]);
+			browse.Close();
+
+			Form host = new Form();
+			AccountTypeGroupLookUp lookup = new AccountTypeGroupLookUp();
+			host.Controls.Add(lookup);
+			host.Show();
+			Enter(lookup, "textEditCode", "TGDEBT");
+			lookup.HandleLeaveWhenTextChanged();
+			Assert.Equal(oid, lookup.IntValue);
+			host.Close();
+		}
+
+		[Fact]
+		public void InterestProfileIsAddedWithARateFoundEditedAndPickedInTheLookUp()
+		{
+			int matrix = Insert("Matrix", "Code, Description, Active", "IRM1", "Overdue rates", true);
+			AccountInterestProfileBrowse browse = Open<AccountInterestProfileBrowse>();
+			browse.HandleAdd();
+			AccountInterestProfileEdit add = Opened<AccountInterestProfileEdit>();
+			Enter(add, "upperCaseEdit_Code", "IPOVER");
+			Enter(add, "nameEdit_Description", "Overdue interest");
+			Find<System.Windows.Forms.Button>(add, "button_AddRate").PerformClick();
+			AccountInterestProfileRateEdit rate = Opened<AccountInterestProfileRateEdit>();
+			DateEdit initiation = Find<DateEdit>(rate, "dateEdit1");
+			initiation.Value = new DateTime(2026, 7, 1);
+			Leave(initiation);
+			LookUp matrixLookUp = Find<LookUp>(rate, "matrixLookUp1");
+			Enter(matrixLookUp, "textEditCode", "IRM1");
+			matrixLookUp.HandleLeaveWhenTextChanged();
+			Leave(matrixLookUp);
+			Accept(rate);
+			Assert.True(rate.IsDisposed, rate.StatusStripText);
+			Assert.Equal("IRM1", Grid(add, "dataGridViewBase_Rates").Rows[0]["MatrixCode"]);
+			Accept(add);
+			Assert.True(add.IsDisposed, add.StatusStripText);
+
+			browse.upperCaseEdit_Code.Text = "IPOVER";
+			browse.HandleSearch();
+			DataTable grid = Grid(browse, "dataGridViewBase1");
+			int oid = Convert.ToInt32(grid.Rows[0]["Oid"]);
+			DataRow saved = Accounts.GetAccountInterestProfileDataSet(oid).Tables["AccountInterestProfileRate"].Rows[0];
+			Assert.Equal(matrix, Convert.ToInt32(saved["RateMatrix"]));
+			Assert.Equal(new DateTime(2026, 7, 1), Convert.ToDateTime(saved["InitiationDate"]));
+
+			browse.HandleEdit();
+			AccountInterestProfileEdit edit = Opened<AccountInterestProfileEdit>();
+			Enter(edit, "nameEdit_Description", "Overdue interest 2%");
+			Enter(edit, "upperCaseEdit_Code", "");
+			Assert.False(edit.HandleAccept());
+			Assert.Equal("A code must be entered", edit.StatusStripText);
+			Enter(edit, "upperCaseEdit_Code", "IPOVER");
+			Accept(edit);
+			Assert.Equal("Overdue interest 2%", grid.Rows[0]["Description"]);
+			browse.Close();
+
+			Form host = new Form();
+			AccountInterestProfileLookUp lookup = new AccountInterestProfileLookUp();
+			host.Controls.Add(lookup);
+			host.Show();
+			Enter(lookup, "textEditCode", "IPOVER");
+			lookup.HandleLeaveWhenTextChanged();
+			Assert.Equal(oid, lookup.IntValue);
+			host.Close();
+		}
+
+		[Fact]
+		public void TransactionTypeIsAddedFoundEditedAndPickedAndADuplicateCodeIsRefused()
+		{
+			AccountTransactionTypeBrowse browse = Open<AccountTransactionTypeBrowse>();
+			browse.HandleAdd();
+			AccountTransactionTypeEdit add = Opened<AccountTransactionTypeEdit>();
+			Enter(add, "upperCaseEdit_Code", "TTCHQ");
+			Enter(add, "nameEdit_Description", "Cheque received");
+			BaseCombo analysis = Find<BaseCombo>(add, "baseCombo_Analysis");
+			analysis.SelectedValue = enumAccountTransactionAnalysis.Cash;
+			Leave(analysis);
+			Accept(add);
+			Assert.True(add.IsDisposed, add.StatusStripText);
+
+			browse.upperCaseEdit_Code.Text = "TTCHQ";
+			browse.HandleSearch();
+			DataTable grid = Grid(browse, "dataGridView1");
+			int oid = Convert.ToInt32(grid.Rows[0]["Oid"]);
+			Assert.Equal(enumAccountTransactionAnalysis.Cash, new AccountTransactionTypeDR(Accounts.GetAccountTransactionTypeDataSet(oid)).Analysis);
+
+			browse.HandleEdit();
+			AccountTransactionTypeEdit edit = Opened<AccountTransactionTypeEdit>();
+			Enter(edit, "nameEdit_Description", "Cheque");
+			Accept(edit);
+			Assert.Equal("Cheque", grid.Rows[0]["Description"]);
+
+			browse.HandleAdd();
+			add = Opened<AccountTransactionTypeEdit>();
+			Enter(add, "upperCaseEdit_Code", "TTCHQ");
+			Assert.False(add.HandleAccept());
+			Assert.Equal("The code TTCHQ is already used by another transaction type", add.StatusStripText);
+			Enter(add, "upperCaseEdit_Code", "");
+			Assert.False(add.HandleAccept());
+			Assert.Equal("A code must be entered", add.StatusStripText);
+			add.Dispose();
+			browse.Close();
+
+			Form host = new Form();
+			AccountTransactionTypeLookup lookup = new AccountTransactionTypeLookup();
+			host.Controls.Add(lookup);
+			host.Show();
+			Enter(lookup, "textEditCode", "TTCHQ");
+			lookup.HandleLeaveWhenTextChanged();
+			Assert.Equal(oid, lookup.IntValue);
+			host.Close();
+		}
 	}
 }

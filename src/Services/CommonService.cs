@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Linq;
 
 namespace Veldazo
 {
@@ -33,9 +34,11 @@ namespace Veldazo
 		}
 
 		/// <summary>
-		/// Merges one record into another: every column of every table that is named after the table
+		/// Merges one record into another: every whole-number column of every table that is named
+		/// after the table, alone or after a word saying what it is for (Account.DirectCreditBankAccount),
 		/// and holds the deleted record's Oid is pointed at the retained record, then the deleted
-		/// record goes.
+		/// record goes. A column whose name ends in a longer table's name (DefaultCashBookBankAccount)
+		/// points at that table instead.
 		/// </summary>
 		public void ConsolidateDataTableRow(string tableName, int oidToDelete, int oidToRetain, ProgressDelegate progress)
 		{
@@ -48,7 +51,19 @@ namespace Veldazo
 				throw new Exception("The " + tableName + " to delete and the one to keep are the same");
 			}
 			DataTable references = this.GetDataTableFromSql(
-				"SELECT TABLE_NAME, COLUMN_NAME FROM INFORMATION_SCHEMA.COLUMNS WHERE COLUMN_NAME = @p0 ORDER BY TABLE_NAME", tableName);
+				"SELECT TABLE_NAME, COLUMN_NAME, DATA_TYPE FROM INFORMATION_SCHEMA.COLUMNS WHERE COLUMN_NAME LIKE @p0 ORDER BY TABLE_NAME", "%" + tableName);
+			DataTable longerTables = this.GetDataTableFromSql(
+				"SELECT TABLE_NAME FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME LIKE @p0 AND LEN(TABLE_NAME) > LEN(@p1)", "%" + tableName, tableName);
+			foreach (DataRow reference in references.Select())
+			{
+				string name = Convert.ToString(reference["COLUMN_NAME"]);
+				bool isLongerTable = longerTables.Select().Any(longer => name.EndsWith(Convert.ToString(longer["TABLE_NAME"]), StringComparison.OrdinalIgnoreCase));
+				if (!name.EndsWith(tableName, StringComparison.OrdinalIgnoreCase) || isLongerTable
+					|| !Convert.ToString(reference["DATA_TYPE"]).StartsWith("int", StringComparison.OrdinalIgnoreCase))
+				{
+					references.Rows.Remove(reference);
+				}
+			}
 			int done = 0;
 			foreach (DataRow reference in references.Rows)
 			{

@@ -427,5 +427,68 @@ namespace Veldazo.Tests
 			Assert.Equal(oid, lookup.IntValue);
 			host.Close();
 		}
+
+		[Fact]
+		public void BankAccountIsAddedFoundEditedAndPickedAndAnInvalidNumberIsRefused()
+		{
+			BankAccountBrowse browse = Open<BankAccountBrowse>();
+			browse.HandleAdd();
+			BankAccountEdit add = Opened<BankAccountEdit>();
+			Enter(add, "nameEdit_AccountName", "BROWSE TEST");
+			Enter(add, "upperCaseEdit_BankNo", "02");
+			Enter(add, "upperCaseEdit_BranchNo", "0100");
+			Enter(add, "upperCaseEdit_AccountNo", "98765X");
+			Enter(add, "upperCaseEdit_SuffixNo", "000");
+			Assert.False(add.HandleAccept());
+			Assert.Equal("Account number must be numeric", add.StatusStripText);
+			Enter(add, "upperCaseEdit_AccountNo", "9876543");
+			Accept(add);
+			Assert.True(add.IsDisposed, add.StatusStripText);
+
+			browse.upperCaseEdit_Keywords.Text = "9876543";
+			browse.HandleSearch();
+			DataTable grid = Grid(browse, "dataGridView1");
+			Assert.Equal("BROWSE TEST", grid.Rows[0]["AccountName"]);
+			int oid = Convert.ToInt32(grid.Rows[0]["Oid"]);
+			browse.HandleEdit();
+			BankAccountEdit edit = Opened<BankAccountEdit>();
+			Enter(edit, "nameEdit_BankName", "WESTPAC");
+			Accept(edit);
+			Assert.Equal("WESTPAC", grid.Rows[0]["BankName"]);
+			browse.Close();
+
+			Form host = new Form();
+			BankAccountLookUp lookup = new BankAccountLookUp();
+			host.Controls.Add(lookup);
+			host.Show();
+			Enter(lookup, "textEditCode", "02-0100-9876543");
+			lookup.HandleLeaveWhenTextChanged();
+			BankAccountBrowse chooser = Opened<BankAccountBrowse>();
+			chooser.HandleSearch();
+			Assert.True(chooser.HandleAccept());
+			chooser.Close();
+			Assert.Equal(oid, lookup.IntValue);
+			host.Close();
+		}
+
+		[Fact]
+		public void BankAccountConsolidationMovesTheAccountsOntoTheBankAccountKept()
+		{
+			int invoiceType, receiptType;
+			int account = NewAccount("BAC1", out invoiceType, out receiptType);
+			int delete = NewBankAccount("BAC DELETE", "12-3456-1111111-00");
+			int keep = NewBankAccount("BAC KEEP", "12-3456-2222222-00");
+			Common.GetDataTableFromSql("UPDATE Account SET DirectCreditBankAccount = @p0, DirectDebitBankAccount = @p0 WHERE Oid = @p1; SELECT 1", delete, account);
+
+			BankAccountConsolidateForm form = Open<BankAccountConsolidateForm>();
+			Find<LookUp>(form, "bankAccountLookUp_Delete").IntValue = delete;
+			Find<LookUp>(form, "bankAccountLookUp_Consolidate").IntValue = keep;
+			form.HandleAccept();
+			AccountDR accountDR = new AccountDR(Accounts.GetAccountDataSet(account));
+			Assert.Equal(keep, accountDR.DirectCreditBankAccount);
+			Assert.Equal(keep, accountDR.DirectDebitBankAccount);
+			Assert.Empty(Common.GetDataTableFromSql("SELECT Oid FROM BankAccount WHERE Oid = @p0", delete).Rows);
+			form.Close();
+		}
 	}
 }

@@ -490,5 +490,45 @@ namespace Veldazo.Tests
 			Assert.Empty(Common.GetDataTableFromSql("SELECT Oid FROM BankAccount WHERE Oid = @p0", delete).Rows);
 			form.Close();
 		}
+
+		[Fact]
+		public void AccountTypeConsolidationMovesTheAccountsAndTheGroupsDefaultOntoTheTypeKept()
+		{
+			int invoiceType, receiptType;
+			int account = NewAccount("ATC1", out invoiceType, out receiptType);
+			int delete = new AccountDR(Accounts.GetAccountDataSet(account)).AccountType;
+			int group = new AccountTypeDR(Accounts.GetAccountTypeDataSet(delete)).AccountTypeGroup;
+			int keep = Insert("AccountType", "Code, Description, Active, AccountTypeGroup", "TATC2", "Kept", true, group);
+			Common.GetDataTableFromSql("UPDATE AccountTypeGroup SET DefaultAccountType = @p0 WHERE Oid = @p1; SELECT 1", delete, group);
+
+			AccountTypeConsolidateForm form = Open<AccountTypeConsolidateForm>();
+			Find<LookUp>(form, "accountTypeLookup_Delete").IntValue = delete;
+			Find<LookUp>(form, "accountTypeLookup_Consolidate").IntValue = keep;
+			form.HandleAccept();
+			Assert.Equal(keep, new AccountDR(Accounts.GetAccountDataSet(account)).AccountType);
+			Assert.Equal(keep, new AccountTypeGroupDR(Accounts.GetAccountTypeGroupDataSet(false, group)).DefaultAccountType);
+			Assert.Empty(Common.GetDataTableFromSql("SELECT Oid FROM AccountType WHERE Oid = @p0", delete).Rows);
+			form.Close();
+		}
+
+		[Fact]
+		public void TransactionTypeConsolidationMovesTheTransactionsAndTheTypesDefaultsOntoTheTypeKept()
+		{
+			int invoiceType, receiptType;
+			int account = NewAccount("TTC1", out invoiceType, out receiptType);
+			int accountType = new AccountDR(Accounts.GetAccountDataSet(account)).AccountType;
+			int keep = Insert("AccountTransactionType", "Code, Description, Active, Ledger, Analysis, AllocationType", "KTTC1", "Receipt kept", true, 0, (int)enumAccountTransactionAnalysis.Cash, 0);
+			Common.GetDataTableFromSql("UPDATE AccountType SET DefaultCashReceiptAccountTransactionType = @p0 WHERE Oid = @p1; SELECT 1", receiptType, accountType);
+			int receipt = Accounts.CreateSimpleAccountTransaction(account, receiptType, "REC", "", "", DateTime.Today, DateTime.MinValue, 0, 0, 0, -10m, 0, 0, 0, 0);
+
+			AccountTransactionTypeConsolidateForm form = Open<AccountTransactionTypeConsolidateForm>();
+			Find<LookUp>(form, "accountTransactionTypeLookup_Delete").IntValue = receiptType;
+			Find<LookUp>(form, "accountTransactionTypeLookup_Consolidate").IntValue = keep;
+			form.HandleAccept();
+			Assert.Equal(keep, Transaction(receipt).AccountTransactionType);
+			Assert.Equal(keep, new AccountTypeDR(Accounts.GetAccountTypeDataSet(accountType)).DefaultCashReceiptAccountTransactionType);
+			Assert.Empty(Common.GetDataTableFromSql("SELECT Oid FROM AccountTransactionType WHERE Oid = @p0", receiptType).Rows);
+			form.Close();
+		}
 	}
 }

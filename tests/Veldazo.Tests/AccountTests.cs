@@ -530,5 +530,39 @@ namespace Veldazo.Tests
 			Assert.Empty(Common.GetDataTableFromSql("SELECT Oid FROM AccountTransactionType WHERE Oid = @p0", receiptType).Rows);
 			form.Close();
 		}
+
+		[Fact]
+		public void DirectDebitIsAddedFoundAndEditedAndOneWithoutAnAmountIsRefused()
+		{
+			int invoiceType, receiptType;
+			int account = NewAccount("DDB1", out invoiceType, out receiptType);
+			DirectDebitBrowse browse = Open<DirectDebitBrowse>();
+			browse.accountLookup1.IntValue = account;
+			browse.HandleAdd();
+			DirectDebitEdit add = Opened<DirectDebitEdit>();
+			DateEdit date = Find<DateEdit>(add, "dateEdit_TransactionDate");
+			date.Value = DateTime.Today.AddMonths(1);
+			Leave(date);
+			Enter(add, "generalTextEdit_Description", "Monthly instalment");
+			Assert.False(add.HandleAccept());
+			Assert.Equal("An amount must be entered", add.StatusStripText);
+			MoneyEdit amount = Find<MoneyEdit>(add, "moneyEdit_Amount");
+			amount.Value = 120m;
+			Leave(amount);
+			Accept(add);
+			Assert.True(add.IsDisposed, add.StatusStripText);
+
+			browse.HandleSearch();
+			DataTable grid = Grid(browse, "dataGridViewBase1");
+			Assert.Equal(120m, Convert.ToDecimal(grid.Rows.Cast<DataRow>().Single()["Amount"]));
+			browse.HandleEdit();
+			DirectDebitEdit edit = Opened<DirectDebitEdit>();
+			amount = Find<MoneyEdit>(edit, "moneyEdit_Amount");
+			amount.Value = 125m;
+			Leave(amount);
+			Accept(edit);
+			Assert.Equal(125m, Convert.ToDecimal(grid.Rows[0]["Amount"]));
+			browse.Close();
+		}
 	}
 }

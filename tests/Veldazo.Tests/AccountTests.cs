@@ -9,7 +9,7 @@ using static Veldazo.Tests.ScreenDriver;
 namespace Veldazo.Tests
 {
 	[Collection("Database")]
-	public class AccountTests
+	public partial class AccountTests
 	{
 		private static AccountService Accounts { get { return ClientApplicationManager.Instance.Factory.GetAccountService(); } }
 		private static CommonService Common { get { return ClientApplicationManager.Instance.Factory.GetCommonService(); } }
@@ -284,6 +284,285 @@ namespace Veldazo.Tests
 			Assert.Equal("Already posted.  You must exit before posting a second batch of transactions", form.StatusStripText);
 			form.Close();
 			Common.GetDataTableFromSql("UPDATE PayableManager SET AccountTypeGroup = NULL; UPDATE ReceivableManager SET AccountTypeGroup = NULL; SELECT 1");
+		}
+
+		[Fact]
+		public void AccountTypeGroupIsAddedFoundEditedAndPickedInTheLookUp()
+		{
+			AccountTypeGroupBrowse browse = Open<AccountTypeGroupBrowse>();
+			browse.HandleAdd();
+			AccountTypeGroupEdit add = Opened<AccountTypeGroupEdit>();
+			Enter(add, "upperCaseEdit_Code", "");
+			Assert.False(add.HandleAccept());
+			Assert.Equal("A code must be entered", add.StatusStripText);
+			Enter(add, "upperCaseEdit_Code", "TGDEBT");
+			Enter(add, "nameEdit_Description", "Trade debtors");
+			LookUp bank = Find<LookUp>(add, "cashBookBankAccountLookUp_Default");
+			Enter(bank, "textEditCode", "MAIN");
+			bank.HandleLeaveWhenTextChanged();
+			Leave(bank);
+			Accept(add);
+			Assert.True(add.IsDisposed, add.StatusStripText);
+
+			browse.upperCaseEdit_Code.Text = "TGDEB";
+			browse.HandleSearch();
+			DataTable grid = Grid(browse, "dataGridViewBase1");
+			Assert.Equal("Trade debtors", grid.Rows[0]["Description"]);
+			int oid = Convert.ToInt32(grid.Rows[0]["Oid"]);
+			Assert.NotEqual(0, new AccountTypeGroupDR(Accounts.GetAccountTypeGroupDataSet(false, oid)).DefaultCashBookBankAccount);
+
+			browse.HandleEdit();
+			AccountTypeGroupEdit edit = Opened<AccountTypeGroupEdit>();
+			Enter(edit, "nameEdit_Description", "Trade debtors (NZ)");
+			Accept(edit);
+			Assert.Equal("Trade debtors (NZ)", grid.Rows[0]["Description"]);
+			browse.Close();
+
+			Form host = new Form();
+			AccountTypeGroupLookUp lookup = new AccountTypeGroupLookUp();
+			host.Controls.Add(lookup);
+			host.Show();
+			Enter(lookup, "textEditCode", "TGDEBT");
+			lookup.HandleLeaveWhenTextChanged();
+			Assert.Equal(oid, lookup.IntValue);
+			host.Close();
+		}
+
+		[Fact]
+		public void InterestProfileIsAddedWithARateFoundEditedAndPickedInTheLookUp()
+		{
+			int matrix = Insert("Matrix", "Code, Description, Active", "IRM1", "Overdue rates", true);
+			AccountInterestProfileBrowse browse = Open<AccountInterestProfileBrowse>();
+			browse.HandleAdd();
+			AccountInterestProfileEdit add = Opened<AccountInterestProfileEdit>();
+			Enter(add, "upperCaseEdit_Code", "IPOVER");
+			Enter(add, "nameEdit_Description", "Overdue interest");
+			Find<System.Windows.Forms.Button>(add, "button_AddRate").PerformClick();
+			AccountInterestProfileRateEdit rate = Opened<AccountInterestProfileRateEdit>();
+			DateEdit initiation = Find<DateEdit>(rate, "dateEdit1");
+			initiation.Value = new DateTime(2026, 7, 1);
+			Leave(initiation);
+			LookUp matrixLookUp = Find<LookUp>(rate, "matrixLookUp1");
+			Enter(matrixLookUp, "textEditCode", "IRM1");
+			matrixLookUp.HandleLeaveWhenTextChanged();
+			Leave(matrixLookUp);
+			Accept(rate);
+			Assert.True(rate.IsDisposed, rate.StatusStripText);
+			Assert.Equal("IRM1", Grid(add, "dataGridViewBase_Rates").Rows[0]["MatrixCode"]);
+			Accept(add);
+			Assert.True(add.IsDisposed, add.StatusStripText);
+
+			browse.upperCaseEdit_Code.Text = "IPOVER";
+			browse.HandleSearch();
+			DataTable grid = Grid(browse, "dataGridViewBase1");
+			int oid = Convert.ToInt32(grid.Rows[0]["Oid"]);
+			DataRow saved = Accounts.GetAccountInterestProfileDataSet(oid).Tables["AccountInterestProfileRate"].Rows[0];
+			Assert.Equal(matrix, Convert.ToInt32(saved["RateMatrix"]));
+			Assert.Equal(new DateTime(2026, 7, 1), Convert.ToDateTime(saved["InitiationDate"]));
+
+			browse.HandleEdit();
+			AccountInterestProfileEdit edit = Opened<AccountInterestProfileEdit>();
+			Enter(edit, "nameEdit_Description", "Overdue interest 2%");
+			Enter(edit, "upperCaseEdit_Code", "");
+			Assert.False(edit.HandleAccept());
+			Assert.Equal("A code must be entered", edit.StatusStripText);
+			Enter(edit, "upperCaseEdit_Code", "IPOVER");
+			Accept(edit);
+			Assert.Equal("Overdue interest 2%", grid.Rows[0]["Description"]);
+			browse.Close();
+
+			Form host = new Form();
+			AccountInterestProfileLookUp lookup = new AccountInterestProfileLookUp();
+			host.Controls.Add(lookup);
+			host.Show();
+			Enter(lookup, "textEditCode", "IPOVER");
+			lookup.HandleLeaveWhenTextChanged();
+			Assert.Equal(oid, lookup.IntValue);
+			host.Close();
+		}
+
+		[Fact]
+		public void TransactionTypeIsAddedFoundEditedAndPickedAndADuplicateCodeIsRefused()
+		{
+			AccountTransactionTypeBrowse browse = Open<AccountTransactionTypeBrowse>();
+			browse.HandleAdd();
+			AccountTransactionTypeEdit add = Opened<AccountTransactionTypeEdit>();
+			Enter(add, "upperCaseEdit_Code", "TTCHQ");
+			Enter(add, "nameEdit_Description", "Cheque received");
+			BaseCombo analysis = Find<BaseCombo>(add, "baseCombo_Analysis");
+			analysis.SelectedValue = enumAccountTransactionAnalysis.Cash;
+			Leave(analysis);
+			Accept(add);
+			Assert.True(add.IsDisposed, add.StatusStripText);
+
+			browse.upperCaseEdit_Code.Text = "TTCHQ";
+			browse.HandleSearch();
+			DataTable grid = Grid(browse, "dataGridView1");
+			int oid = Convert.ToInt32(grid.Rows[0]["Oid"]);
+			Assert.Equal(enumAccountTransactionAnalysis.Cash, new AccountTransactionTypeDR(Accounts.GetAccountTransactionTypeDataSet(oid)).Analysis);
+
+			browse.HandleEdit();
+			AccountTransactionTypeEdit edit = Opened<AccountTransactionTypeEdit>();
+			Enter(edit, "nameEdit_Description", "Cheque");
+			Accept(edit);
+			Assert.Equal("Cheque", grid.Rows[0]["Description"]);
+
+			browse.HandleAdd();
+			add = Opened<AccountTransactionTypeEdit>();
+			Enter(add, "upperCaseEdit_Code", "TTCHQ");
+			Assert.False(add.HandleAccept());
+			Assert.Equal("The code TTCHQ is already used by another transaction type", add.StatusStripText);
+			Enter(add, "upperCaseEdit_Code", "");
+			Assert.False(add.HandleAccept());
+			Assert.Equal("A code must be entered", add.StatusStripText);
+			add.Dispose();
+			browse.Close();
+
+			Form host = new Form();
+			AccountTransactionTypeLookup lookup = new AccountTransactionTypeLookup();
+			host.Controls.Add(lookup);
+			host.Show();
+			Enter(lookup, "textEditCode", "TTCHQ");
+			lookup.HandleLeaveWhenTextChanged();
+			Assert.Equal(oid, lookup.IntValue);
+			host.Close();
+		}
+
+		[Fact]
+		public void BankAccountIsAddedFoundEditedAndPickedAndAnInvalidNumberIsRefused()
+		{
+			BankAccountBrowse browse = Open<BankAccountBrowse>();
+			browse.HandleAdd();
+			BankAccountEdit add = Opened<BankAccountEdit>();
+			Enter(add, "nameEdit_AccountName", "BROWSE TEST");
+			Enter(add, "upperCaseEdit_BankNo", "02");
+			Enter(add, "upperCaseEdit_BranchNo", "0100");
+			Enter(add, "upperCaseEdit_AccountNo", "98765X");
+			Enter(add, "upperCaseEdit_SuffixNo", "000");
+			Assert.False(add.HandleAccept());
+			Assert.Equal("Account number must be numeric", add.StatusStripText);
+			Enter(add, "upperCaseEdit_AccountNo", "9876543");
+			Accept(add);
+			Assert.True(add.IsDisposed, add.StatusStripText);
+
+			browse.upperCaseEdit_Keywords.Text = "9876543";
+			browse.HandleSearch();
+			DataTable grid = Grid(browse, "dataGridView1");
+			Assert.Equal("BROWSE TEST", grid.Rows[0]["AccountName"]);
+			int oid = Convert.ToInt32(grid.Rows[0]["Oid"]);
+			browse.HandleEdit();
+			BankAccountEdit edit = Opened<BankAccountEdit>();
+			Enter(edit, "nameEdit_BankName", "WESTPAC");
+			Accept(edit);
+			Assert.Equal("WESTPAC", grid.Rows[0]["BankName"]);
+			browse.Close();
+
+			Form host = new Form();
+			BankAccountLookUp lookup = new BankAccountLookUp();
+			host.Controls.Add(lookup);
+			host.Show();
+			Enter(lookup, "textEditCode", "02-0100-9876543");
+			lookup.HandleLeaveWhenTextChanged();
+			BankAccountBrowse chooser = Opened<BankAccountBrowse>();
+			chooser.HandleSearch();
+			Assert.True(chooser.HandleAccept());
+			chooser.Close();
+			Assert.Equal(oid, lookup.IntValue);
+			host.Close();
+		}
+
+		[Fact]
+		public void BankAccountConsolidationMovesTheAccountsOntoTheBankAccountKept()
+		{
+			int invoiceType, receiptType;
+			int account = NewAccount("BAC1", out invoiceType, out receiptType);
+			int delete = NewBankAccount("BAC DELETE", "12-3456-1111111-00");
+			int keep = NewBankAccount("BAC KEEP", "12-3456-2222222-00");
+			Common.GetDataTableFromSql("UPDATE Account SET DirectCreditBankAccount = @p0, DirectDebitBankAccount = @p0 WHERE Oid = @p1; SELECT 1", delete, account);
+
+			BankAccountConsolidateForm form = Open<BankAccountConsolidateForm>();
+			Find<LookUp>(form, "bankAccountLookUp_Delete").IntValue = delete;
+			Find<LookUp>(form, "bankAccountLookUp_Consolidate").IntValue = keep;
+			form.HandleAccept();
+			AccountDR accountDR = new AccountDR(Accounts.GetAccountDataSet(account));
+			Assert.Equal(keep, accountDR.DirectCreditBankAccount);
+			Assert.Equal(keep, accountDR.DirectDebitBankAccount);
+			Assert.Empty(Common.GetDataTableFromSql("SELECT Oid FROM BankAccount WHERE Oid = @p0", delete).Rows);
+			form.Close();
+		}
+
+		[Fact]
+		public void AccountTypeConsolidationMovesTheAccountsAndTheGroupsDefaultOntoTheTypeKept()
+		{
+			int invoiceType, receiptType;
+			int account = NewAccount("ATC1", out invoiceType, out receiptType);
+			int delete = new AccountDR(Accounts.GetAccountDataSet(account)).AccountType;
+			int group = new AccountTypeDR(Accounts.GetAccountTypeDataSet(delete)).AccountTypeGroup;
+			int keep = Insert("AccountType", "Code, Description, Active, AccountTypeGroup", "TATC2", "Kept", true, group);
+			Common.GetDataTableFromSql("UPDATE AccountTypeGroup SET DefaultAccountType = @p0 WHERE Oid = @p1; SELECT 1", delete, group);
+
+			AccountTypeConsolidateForm form = Open<AccountTypeConsolidateForm>();
+			Find<LookUp>(form, "accountTypeLookup_Delete").IntValue = delete;
+			Find<LookUp>(form, "accountTypeLookup_Consolidate").IntValue = keep;
+			form.HandleAccept();
+			Assert.Equal(keep, new AccountDR(Accounts.GetAccountDataSet(account)).AccountType);
+			Assert.Equal(keep, new AccountTypeGroupDR(Accounts.GetAccountTypeGroupDataSet(false, group)).DefaultAccountType);
+			Assert.Empty(Common.GetDataTableFromSql("SELECT Oid FROM AccountType WHERE Oid = @p0", delete).Rows);
+			form.Close();
+		}
+
+		[Fact]
+		public void TransactionTypeConsolidationMovesTheTransactionsAndTheTypesDefaultsOntoTheTypeKept()
+		{
+			int invoiceType, receiptType;
+			int account = NewAccount("TTC1", out invoiceType, out receiptType);
+			int accountType = new AccountDR(Accounts.GetAccountDataSet(account)).AccountType;
+			int keep = Insert("AccountTransactionType", "Code, Description, Active, Ledger, Analysis, AllocationType", "KTTC1", "Receipt kept", true, 0, (int)enumAccountTransactionAnalysis.Cash, 0);
+			Common.GetDataTableFromSql("UPDATE AccountType SET DefaultCashReceiptAccountTransactionType = @p0 WHERE Oid = @p1; SELECT 1", receiptType, accountType);
+			int receipt = Accounts.CreateSimpleAccountTransaction(account, receiptType, "REC", "", "", DateTime.Today, DateTime.MinValue, 0, 0, 0, -10m, 0, 0, 0, 0);
+
+			AccountTransactionTypeConsolidateForm form = Open<AccountTransactionTypeConsolidateForm>();
+			Find<LookUp>(form, "accountTransactionTypeLookup_Delete").IntValue = receiptType;
+			Find<LookUp>(form, "accountTransactionTypeLookup_Consolidate").IntValue = keep;
+			form.HandleAccept();
+			Assert.Equal(keep, Transaction(receipt).AccountTransactionType);
+			Assert.Equal(keep, new AccountTypeDR(Accounts.GetAccountTypeDataSet(accountType)).DefaultCashReceiptAccountTransactionType);
+			Assert.Empty(Common.GetDataTableFromSql("SELECT Oid FROM AccountTransactionType WHERE Oid = @p0", receiptType).Rows);
+			form.Close();
+		}
+
+		[Fact]
+		public void DirectDebitIsAddedFoundAndEditedAndOneWithoutAnAmountIsRefused()
+		{
+			int invoiceType, receiptType;
+			int account = NewAccount("DDB1", out invoiceType, out receiptType);
+			DirectDebitBrowse browse = Open<DirectDebitBrowse>();
+			browse.accountLookup1.IntValue = account;
+			browse.HandleAdd();
+			DirectDebitEdit add = Opened<DirectDebitEdit>();
+			DateEdit date = Find<DateEdit>(add, "dateEdit_TransactionDate");
+			date.Value = DateTime.Today.AddMonths(1);
+			Leave(date);
+			Enter(add, "generalTextEdit_Description", "Monthly instalment");
+			Assert.False(add.HandleAccept());
+			Assert.Equal("An amount must be entered", add.StatusStripText);
+			MoneyEdit amount = Find<MoneyEdit>(add, "moneyEdit_Amount");
+			amount.Value = 120m;
+			Leave(amount);
+			Accept(add);
+			Assert.True(add.IsDisposed, add.StatusStripText);
+
+			browse.HandleSearch();
+			DataTable grid = Grid(browse, "dataGridViewBase1");
+			Assert.Equal(120m, Convert.ToDecimal(grid.Rows.Cast<DataRow>().Single()["Amount"]));
+			browse.HandleEdit();
+			DirectDebitEdit edit = Opened<DirectDebitEdit>();
+			amount = Find<MoneyEdit>(edit, "moneyEdit_Amount");
+			amount.Value = 125m;
+			Leave(amount);
+			Accept(edit);
+			Assert.Equal(125m, Convert.ToDecimal(grid.Rows[0]["Amount"]));
+			browse.Close();
 		}
 	}
 }

@@ -56,7 +56,7 @@ namespace Veldazo
 
 		/// <summary>
 		/// Fills the list with the enum's values, in their order (a value with a second name once,
-		/// under its first), and selects the default one.
+		/// under its first), and selects the default one (an enum value or its number).
 		/// </summary>
 		public void InitialiseComboUsingEnum(Type enumType, object defaultValue)
 		{
@@ -76,7 +76,8 @@ namespace Veldazo
 			this.DisplayMember = "Description";
 			this.ValueMember = "Value";
 			this.DataSource = this.enumItems;
-			this.SelectedValue = defaultValue;
+			// a default given as the value's number selects that enum value
+			this.SelectedValue = defaultValue != null && defaultValue.GetType().IsPrimitive ? Enum.ToObject(enumType, defaultValue) : defaultValue;
 		}
 
 		/// <summary>

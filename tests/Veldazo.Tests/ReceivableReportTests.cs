@@ -521,6 +521,31 @@ namespace Veldazo.Tests
 			trialBalance.Close();
 		}
 
+		[Fact]
+		public void ReportsReadAClosedMonthsBalancesAndTheLastFourMonthsSalesWhenAsked()
+		{
+			string region;
+			int regionOid = NewCode("Region", out region);
+			string industry;
+			int industryOid = NewCode("Industry", out industry);
+			int account = ReceivableTests.NewAccount(0m);
+			Sql("UPDATE Account SET Region = @p0, Industry = @p1, Balance = 999 WHERE Oid = @p2", regionOid, industryOid, account);
+			Sql("INSERT INTO AccountMonth (Account, GLMonthEndDate, ClosingBalance, ChangeCurrent, Month1) VALUES (@p0, @p1, 75, 45, 30)", account, new DateTime(2025, 8, 31));
+			ReceivableAccountTrialBalanceReportEdit trialBalance = Show(new ReceivableAccountTrialBalanceReportEdit());
+			Set(trialBalance, "regionLookup1", regionOid);
+			Date(trialBalance, "edtMonthEnd", new DateTime(2025, 8, 31));
+			DataRow row = Run(trialBalance).Rows.Cast<DataRow>().Single();
+			Assert.Equal(75m, Convert.ToDecimal(row["Balance"]));
+			Assert.Equal(30m, Convert.ToDecimal(row["Month1"]));
+
+			Invoice(account, DateTime.Today, ReceivableTests.NewStock(10m, 6m), 2, 10, 6);
+			ReceivableActivityReportEdit activity = Show(new ReceivableActivityReportEdit());
+			Set(activity, "lkupIndustry", industryOid);
+			Check(activity, "switchEdit_Display4Month");
+			row = Run(activity).Rows.Cast<DataRow>().Single();
+			Assert.Equal(20m, Convert.ToDecimal(row[DateTime.Today.ToString("MMM yy")]));
+		}
+
 		#endregion
 	}
 }

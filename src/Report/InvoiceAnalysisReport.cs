@@ -85,7 +85,9 @@ namespace Veldazo.Report
 			string order = this.ReportOrder == enumReportOrder.AccountCode ? "A.Code" : this.ReportOrder == enumReportOrder.StockCode ? "S.Code"
 				: this.ReportOrder == enumReportOrder.InvoiceDate ? "RI.InvoiceDate" : "E.Description";
 			string order2 = this.ReportOrder2 == enumReportOrder2.StockCode ? ", S.Code" : this.ReportOrder2 == enumReportOrder2.InvoiceDate ? ", RI.InvoiceDate" : "";
-			DataTable detail = query.Run(ReceivableReportQuery.InvoiceLineSelect, "ORDER BY " + order + order2 + ", RI.Oid");
+			string select = !this.UseCurrentStockDescription ? ReceivableReportQuery.InvoiceLineSelect
+				: ReceivableReportQuery.InvoiceLineSelect.Replace("RIL.Description", "ISNULL(S.FullDescription, RIL.Description) AS Description");
+			DataTable detail = query.Run(select, "ORDER BY " + order + order2 + ", RI.Oid");
 			this.DataSource = !this.SummaryOnly ? detail : ReceivableReportQuery.Summarise(detail,
 				new string[] { this.ReportOrder == enumReportOrder.AccountCode ? "AccountCode" : this.ReportOrder == enumReportOrder.StockCode ? "StockCode"
 					: this.ReportOrder == enumReportOrder.InvoiceDate ? "InvoiceDate" : "EntityName" },

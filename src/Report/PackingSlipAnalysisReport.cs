@@ -5,7 +5,8 @@ namespace Veldazo.Report
 {
 	/// <summary>
 	/// Packing slip lines dispatched between two dates, priced from their sales order lines, with
-	/// the margin; filtered by branch, customer, stock, staff and invoice state.
+	/// the margin; filtered by branch, customer, stock, staff, invoice state, delivery in, freight
+	/// and the price's variance from the reference price.
 	/// </summary>
 	public class PackingSlipAnalysisReport : DevExpress.XtraReports.UI.XtraReport
 	{
@@ -40,6 +41,11 @@ namespace Veldazo.Report
 		public bool StockControlled { get; set; }
 		public int StockListOid { get; set; }
 
+		/// <summary>
+		/// The line's sales order line was supplied by goods received in on a purchase order.
+		/// </summary>
+		private const string DeliveredInLine = "SELECT 1 FROM PurchaseOrderLineAllocation POLA WHERE POLA.SalesOrderLine = PSL.SalesOrderLine AND POLA.SalesOrderLineQuantitySupplied > 0";
+
 		public void Init()
 		{
 			ReceivableReportQuery query = new ReceivableReportQuery();
@@ -61,7 +67,11 @@ namespace Veldazo.Report
 				.AndIf(this.Returns, "PSL.Quantity < 0")
 				.AndIf(this.IsMiscStock, "S.IsMiscStock = 1")
 				.AndIf(this.StockControlled, "S.StockControl = 0")
-				.AndIf(this.NotStockControlled || this.NotNormallyStocked, "S.StockControl = 1");
+				.AndIf(this.NotStockControlled || this.NotNormallyStocked, "S.StockControl = 1")
+				.AndIf(this.DeliveredIn, "EXISTS (" + DeliveredInLine + ")")
+				.AndIf(this.NotDeliveredIn, "NOT EXISTS (" + DeliveredInLine + ")")
+				.AndIf(this.IgnoreFreight, "NOT EXISTS (SELECT 1 FROM StockManager SM WHERE PSL.Stock IN (SM.FreightRecoveredStock, SM.FreightInwardsChargeStock))")
+				.And("ABS(SOL.Price - SOL.ReferencePrice) * 100 / NULLIF(SOL.ReferencePrice, 0) > {0}", this.ReferencePriceVariancePercent);
 			DataTable detail = query.Run(
 				"SELECT PS.DispatchedDateTime, SO.Code + '-' + CAST(PS.PackingSlipNo AS varchar(10)) AS PackingSlipNo, RI.InvoiceDate, " +
 				"A.Code AS AccountCode, E.Description AS EntityName, S.Code AS StockCode, S.FullDescription, PSL.Quantity, SOL.Price, SOL.DiscountPercent, " +

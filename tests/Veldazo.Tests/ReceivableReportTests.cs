@@ -154,6 +154,11 @@ namespace Veldazo.Tests
 			DataRow row = Run(screen).Rows.Cast<DataRow>().Single();
 			Assert.Equal(5m, Convert.ToDecimal(row["Quantity"]));
 			Assert.Equal(40m, Convert.ToDecimal(row["ExcludingTaxAmount"]));
+
+			screen = Show(new InvoiceAnalysisReportEdit());
+			Set(screen, "lkupStock", stock);
+			Check(screen, "switchEdit_UseCurrentStockDescription");
+			Assert.All(Run(screen).Rows.Cast<DataRow>(), r => Assert.StartsWith("Item ST", Convert.ToString(r["Description"])));
 		}
 
 		[Fact]
@@ -285,6 +290,46 @@ namespace Veldazo.Tests
 			DataRow row = Run(screen).Rows.Cast<DataRow>().Single();
 			Assert.Equal(new DateTime(2025, 6, 12), Convert.ToDateTime(row["DispatchedDateTime"]));
 			Assert.Equal(32.4m, Convert.ToDecimal(row["ExcludingTaxAmount"]));
+		}
+
+		[Fact]
+		public void PackingSlipAnalysisLeavesOutFreightAndPicksDeliveriesInAndPriceVariances()
+		{
+			int account = ReceivableTests.NewAccount(0m);
+			int goods = ReceivableTests.NewStock(12m, 5m);
+			int freight = ReceivableTests.NewStock(12m, 5m);
+			PackedOrder(account, goods, new DateTime(2025, 6, 20), false);
+			PackedOrder(account, freight, new DateTime(2025, 6, 20), false);
+			int delivered = PackedOrder(account, goods, new DateTime(2025, 6, 20), false);
+			Sql("INSERT INTO PurchaseOrderLineAllocation (SalesOrderLine, SalesOrderLineQuantitySupplied) SELECT SalesOrderLine, 3 FROM PackingSlipLine WHERE PackingSlip = @p0", delivered);
+			Sql("UPDATE SalesOrderLine SET ReferencePrice = 10 WHERE Oid = (SELECT SalesOrderLine FROM PackingSlipLine WHERE PackingSlip = @p0)", delivered);
+			Func<string, int> slips = delegate(string choice)
+			{
+				PackingSlipAnalysisReportEdit screen = Show(new PackingSlipAnalysisReportEdit());
+				Set(screen, "lkupReceivableAccount", account);
+				if (choice.StartsWith("switchEdit"))
+				{
+					Check(screen, choice);
+				}
+				else
+				{
+					ScreenDriver.Enter(screen, choice, "15");
+				}
+				return Run(screen).Rows.Count;
+			};
+			string freightBefore = AdminTests.Scalar("SELECT ISNULL(FreightRecoveredStock, 0) FROM StockManager");
+			Sql("UPDATE StockManager SET FreightRecoveredStock = @p0", freight);
+			try
+			{
+				Assert.Equal(2, slips("switchEdit_IgnoreFreight"));
+			}
+			finally
+			{
+				Sql("UPDATE StockManager SET FreightRecoveredStock = NULLIF(@p0, 0)", Convert.ToInt32(freightBefore));
+			}
+			Assert.Equal(1, slips("switchEdit_DeliveredIn"));
+			Assert.Equal(2, slips("switchEdit_NotDeliveredIn"));
+			Assert.Equal(1, slips("rateEdit_ReferencePriceVariance"));
 		}
 
 		#endregion

@@ -1551,8 +1551,9 @@ namespace Veldazo
 		/// <summary>
 		/// Makes a letter (a communication of the letter master's type) to each receivable account
 		/// that earned points in the month that ends on the date, for one account, one account type
-		/// or all: the points earned and the balance. mustPrint keeps them to print; otherwise they
-		/// are marked to go by e-mail.
+		/// or all: the letter master's document with [[Month]], [[Points]] (earned) and [[PointBalance]]
+		/// filled in. mustPrint keeps them to print; otherwise they are marked to go by e-mail to the
+		/// entity's e-mail contact point.
 		/// </summary>
 		public int CreatePointLetters(DateTime monthEndDate, int letterMasterOid, int accountTypeOid, int receivableAccountOid, bool mustPrint, ProgressDelegate progress)
 		{
@@ -1561,7 +1562,6 @@ namespace Veldazo
 			{
 				throw new Exception("Letter not entered");
 			}
-			string letter = this.GetStringFromSql("SELECT Description FROM LetterMaster WHERE Oid = @p0", letterMasterOid);
 			DateTime monthStart = new DateTime(monthEndDate.Year, monthEndDate.Month, 1);
 			DataTable accounts = this.GetDataTableFromSql("SELECT A.Oid, A.Code, A.MainEntity, A.PointBalance, SUM(T.Amount) AS Earned FROM ReceivableAccount RA " +
 				"INNER JOIN Account A ON A.Oid = RA.Oid INNER JOIN AccountTransaction T ON T.Account = A.Oid AND T.Ledger = @p0 AND T.TransactionDate >= @p1 AND T.TransactionDate <= @p2 " +
@@ -1574,9 +1574,13 @@ namespace Veldazo
 				{
 					progress("Letter for " + row["Code"]);
 				}
-				commonService.MakeCommunicationWithAttachments(ClientApplicationManager.Instance.StaffOid, letter + " " + monthEndDate.ToString("MMM yyyy"),
-					"Points earned in " + monthEndDate.ToString("MMMM yyyy") + ": " + Dec(row["Earned"]).ToString("N0") + "\r\nPoints balance: " + Dec(row["PointBalance"]).ToString("N0"),
-					null, Int(row["MainEntity"]), Int(row["Oid"]), 0, false);
+				Dictionary<string, string> points = new Dictionary<string, string>();
+				points["Month"] = monthEndDate.ToString("MMMM yyyy");
+				points["Points"] = Dec(row["Earned"]).ToString("N0");
+				points["PointBalance"] = Dec(row["PointBalance"]).ToString("N0");
+				string email = this.GetStringFromSql("SELECT ContactPoint.DeliveryAddress FROM Entity INNER JOIN ContactPoint ON ContactPoint.Oid = Entity.EmailContactPoint WHERE Entity.Oid = @p0", Int(row["MainEntity"]));
+				commonService.CreateCommunicationFromLetterMaster(letterMasterOid, points, Int(row["Oid"]), Int(row["MainEntity"]), 0, 0, 0,
+					mustPrint ? null : email, mustPrint ? enumCommunicationTransportMethod.Printed : enumCommunicationTransportMethod.Email);
 			}
 			if (progress != null)
 			{

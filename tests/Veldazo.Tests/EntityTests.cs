@@ -118,15 +118,24 @@ namespace Veldazo.Tests
 			return folder;
 		}
 
+		/// <summary>
+		/// A letter master of the LETTER type whose document (in the document folder) holds the text.
+		/// </summary>
+		private static int NewLetterMaster(string code, string text)
+		{
+			System.IO.File.WriteAllText(System.IO.Path.Combine(Folder("DocumentFolder"), code + ".txt"), text);
+			int letterMaster = Insert("LetterMaster", "Code, Description, Active, CommunicationType", code, code + " letter", true,
+				Convert.ToInt32(Common.GetStringFromSql("SELECT Oid FROM CommunicationType WHERE Code = 'LETTER'")));
+			Insert("LetterMasterDoc", "LetterMaster, Company, PathAndFilename", letterMaster, 1, code + ".txt");
+			return letterMaster;
+		}
+
 		[Fact]
 		public void LetterMasterMakesALetterCommunicationThatIsEmailedWithTheLetter()
 		{
 			int entity = NewEntity("LETTER1", "accounts@letter1.example");
-			string template = System.IO.Path.Combine(Folder("DocumentFolder"), "points-letter.txt");
-			System.IO.File.WriteAllText(template, "Dear [[Description]], you have [[Points]] points. [[Date]]");
+			int letterMaster = NewLetterMaster("POINTS", "Dear [[Description]], you have [[Points]] points. [[Date]]");
 			int letterType = Convert.ToInt32(Common.GetStringFromSql("SELECT Oid FROM CommunicationType WHERE Code = 'LETTER'"));
-			int letterMaster = Insert("LetterMaster", "Code, Description, Active, CommunicationType", "POINTS", "Points letter", true, letterType);
-			Insert("LetterMasterDoc", "LetterMaster, Company, PathAndFilename", letterMaster, 1, "points-letter.txt");
 
 			int oid = Common.CreateCommunicationFromLetterMaster(letterMaster, new System.Collections.Generic.Dictionary<string, string> { { "Points", "120" } },
 				0, entity, 0, 0, 0, "accounts@letter1.example", enumCommunicationTransportMethod.Email);
@@ -457,21 +466,6 @@ namespace Veldazo.Tests
 		}
 
 
-		[Theory]
-		[InlineData("Collateral")]
-		[InlineData("LoanApplication")]
-		public void LookUpWithoutABrowsePicksTheRecordOfTheCodeTyped(string table)
-		{
-			int oid = Insert(table, "Code, Description, Active", "PICK" + table.Length, "Pick me", true);
-			Form host = new Form();
-			LookUp lookUp = (LookUp)Activator.CreateInstance(typeof(CommonService).Assembly.GetType("Veldazo." + table + "Lookup"));
-			host.Controls.Add(lookUp);
-			host.Show();
-			Type(lookUp, "textEditCode", "PICK" + table.Length);
-			lookUp.HandleLeaveWhenTextChanged();
-			Assert.Equal(oid, lookUp.IntValue);
-		}
-
 		[Fact]
 		public void MatrixEditAddsLinesThatAreSavedWithTheMatrix()
 		{
@@ -550,60 +544,167 @@ namespace Veldazo.Tests
 			Assert.Equal(personDR.Oid, lookUp.IntValue);
 		}
 
-		[Theory]
-		[InlineData("Channel")]
-		[InlineData("CommunicationType")]
-		[InlineData("Currency")]
-		[InlineData("EntityGroup")]
-		[InlineData("Industry")]
-		[InlineData("Matrix")]
-		[InlineData("Occupation")]
-		[InlineData("Organisation")]
-		[InlineData("RelationType")]
-		[InlineData("SourceA")]
-		[InlineData("SourceB")]
-		[InlineData("TradingChain")]
-		public void CodeTableBrowseAddsFindsEditsAndItsLookUpPicks(string table)
+		/// <summary>
+		/// Adds a record through the browse and its edit window (refused without a description),
+		/// finds it by its code, changes it through the edit window again; returns its Oid.
+		/// </summary>
+		private static int BrowseAddsFindsAndEdits<TEdit>(BaseBrowseForm browse, string code) where TEdit : BaseForm
 		{
-			Assembly program = typeof(CommonService).Assembly;
-			BaseBrowseForm browse = (BaseBrowseForm)Activator.CreateInstance(program.GetType("Veldazo." + table + "Browse"));
 			browse.Show();
 			browse.HandleAdd();
-			BaseForm edit = OpenForm(table + "Edit");
-			string code = ("T" + table).ToUpperInvariant();
-			code = code.Substring(0, Math.Min(10, code.Length));
+			TEdit edit = AdminTests.Opened<TEdit>();
 			Enter(edit, "Code", code);
 			Enter(edit, "Description", "");
 			Assert.False(Accept(edit));
 			Assert.Contains("Description must be entered", edit.StatusStripText);
-			Enter(edit, "Description", "Test " + table);
+			Enter(edit, "Description", "New " + code);
 			Assert.True(Accept(edit));
-
 			((TextBox)Field(browse, "upperCaseEdit_Code")).Text = code;
 			browse.HandleSearch();
-			DataRow found = Rows(browse).Rows.Cast<DataRow>().Single();
-			Assert.Equal("Test " + table, found["Description"]);
-
+			Assert.Equal("New " + code, Rows(browse).Rows.Cast<DataRow>().Single()["Description"]);
 			browse.HandleEdit();
-			edit = OpenForm(table + "Edit");
-			Enter(edit, "Description", "Changed " + table);
+			edit = AdminTests.Opened<TEdit>();
+			Enter(edit, "Description", "Changed " + code);
 			Assert.True(Accept(edit));
-			Assert.Equal("Changed " + table, Rows(browse).Rows[0]["Description"]);
-			Assert.Equal("Changed " + table, Common.GetStringFromSql("SELECT Description FROM [" + table + "] WHERE Code = @p0", code));
-			browse.Close();
+			Assert.Equal("Changed " + code, Rows(browse).Rows[0]["Description"]);
+			string table = typeof(TEdit).Name.Replace("Edit", "");
+			Assert.Equal("Changed " + code, AdminTests.Scalar("SELECT Description FROM [" + table + "] WHERE Code = @p0", code));
+			return Convert.ToInt32(AdminTests.Scalar("SELECT Oid FROM [" + table + "] WHERE Code = @p0", code));
+		}
 
-			Type lookUpType = program.GetType("Veldazo." + table + "LookUp") ?? program.GetType("Veldazo." + table + "Lookup");
-			if (lookUpType != null)
-			{
-				Form host = new Form();
-				LookUp lookUp = (LookUp)Activator.CreateInstance(lookUpType);
-				host.Controls.Add(lookUp);
-				host.Show();
-				((TextBox)Field(lookUp, "textEditCode")).Text = code;
-				lookUp.HandleLeaveWhenTextChanged();
-				Assert.Equal(Convert.ToInt32(found["Oid"]), lookUp.IntValue);
-				host.Close();
-			}
+		[Fact]
+		public void ChannelBrowseAddsFindsEditsInChannelEditAndChannelLookupPicks()
+		{
+			Assert.Equal(BrowseAddsFindsAndEdits<ChannelEdit>(new ChannelBrowse(), "WEB"), AdminTests.Pick(new ChannelLookup(), "WEB"));
+		}
+
+		[Fact]
+		public void CommunicationTypeBrowseAddsFindsEditsAndCommunicationTypeLookupPicks()
+		{
+			Assert.Equal(BrowseAddsFindsAndEdits<CommunicationTypeEdit>(new CommunicationTypeBrowse(), "FAXIN"), AdminTests.Pick(new CommunicationTypeLookup(), "FAXIN"));
+		}
+
+		[Fact]
+		public void CurrencyBrowseAddsFindsEditsAndCurrencyLookUpPicks()
+		{
+			Assert.Equal(BrowseAddsFindsAndEdits<CurrencyEdit>(new CurrencyBrowse(), "GBP"), AdminTests.Pick(new CurrencyLookUp(), "GBP"));
+		}
+
+		[Fact]
+		public void EntityGroupBrowseAddsFindsEditsAndEntityGroupLookupPicks()
+		{
+			Assert.Equal(BrowseAddsFindsAndEdits<EntityGroupEdit>(new EntityGroupBrowse(), "BUILDERS"), AdminTests.Pick(new EntityGroupLookup(), "BUILDERS"));
+		}
+
+		[Fact]
+		public void IndustryBrowseAddsFindsEditsInIndustryEditAndIndustryLookUpPicks()
+		{
+			Assert.Equal(BrowseAddsFindsAndEdits<IndustryEdit>(new IndustryBrowse(), "FARMING"), AdminTests.Pick(new IndustryLookUp(), "FARMING"));
+		}
+
+		[Fact]
+		public void MatrixBrowseAddsFindsEditsAndMatrixLookUpPicks()
+		{
+			Assert.Equal(BrowseAddsFindsAndEdits<MatrixEdit>(new MatrixBrowse(), "COMMISSION"), AdminTests.Pick(new MatrixLookUp(), "COMMISSION"));
+		}
+
+		[Fact]
+		public void OccupationBrowseAddsFindsEditsInOccupationEditAndOccupationLookupPicks()
+		{
+			Assert.Equal(BrowseAddsFindsAndEdits<OccupationEdit>(new OccupationBrowse(), "BUILDER"), AdminTests.Pick(new OccupationLookup(), "BUILDER"));
+		}
+
+		[Fact]
+		public void OrganisationBrowseAddsFindsEditsAndOrganisationLookupPicks()
+		{
+			Assert.Equal(BrowseAddsFindsAndEdits<OrganisationEdit>(new OrganisationBrowse(), "MASTERS"), AdminTests.Pick(new OrganisationLookup(), "MASTERS"));
+		}
+
+		[Fact]
+		public void RelationTypeBrowseAddsFindsEditsInRelationTypeEditAndRelationTypeLookUpPicks()
+		{
+			Assert.Equal(BrowseAddsFindsAndEdits<RelationTypeEdit>(new RelationTypeBrowse(), "PARENT"), AdminTests.Pick(new RelationTypeLookup(), "PARENT"));
+		}
+
+		[Fact]
+		public void SourceABrowseAddsFindsAndEditsInSourceAEdit()
+		{
+			BrowseAddsFindsAndEdits<SourceAEdit>(new SourceABrowse(), "RADIO");
+		}
+
+		[Fact]
+		public void SourceBBrowseAddsFindsEditsAndSourceBLookUpPicks()
+		{
+			Assert.Equal(BrowseAddsFindsAndEdits<SourceBEdit>(new SourceBBrowse(), "FLYER"), AdminTests.Pick(new SourceBLookUp(), "FLYER"));
+		}
+
+		[Fact]
+		public void TradingChainBrowseAddsFindsEditsInTradingChainEditAndTradingChainLookUpPicks()
+		{
+			Assert.Equal(BrowseAddsFindsAndEdits<TradingChainEdit>(new TradingChainBrowse(), "ITM"), AdminTests.Pick(new TradingChainLookUp(), "ITM"));
+		}
+
+		[Fact]
+		public void CollateralLookupAndLoanApplicationLookupPickTheRecordOfTheCodeTyped()
+		{
+			int collateral = Insert("Collateral", "Code, Description, Active", "TRUCK1", "Truck", true);
+			int loan = Insert("LoanApplication", "Code, Description, Active", "LOAN1", "Truck loan", true);
+			Assert.Equal(collateral, AdminTests.Pick(new CollateralLookup(), "TRUCK1"));
+			Assert.Equal(loan, AdminTests.Pick(new LoanApplicationLookup(), "LOAN1"));
+		}
+
+		[Fact]
+		public void CommunicationTransportAssociationUserControlPicksAnAddressAndCommunicationAttachmentEditAddsAFile()
+		{
+			int entity = NewEntity("ASSOC1", "info@assoc1.example");
+			int oid = Common.MakeCommunicationWithAttachments(ClientApplicationManager.Instance.StaffOid, "Statement", "", new System.Collections.Generic.List<string>(), entity, 0, 0, false);
+			CommunicationBrowse.CallEditBasedOnDataSet(Common.GetCommunicationDataSet(false, oid), null);
+			CommunicationEdit edit = AdminTests.Opened<CommunicationEdit>();
+			CommunicationTransportAssociationUserControl association = (CommunicationTransportAssociationUserControl)Field(edit, "communicationAssociationUserControl1");
+			((TabControl)Field(edit, "tabControl1")).SelectedTab = (TabPage)association.Parent;
+			DataGridView grid = (DataGridView)Field(association, "dataGridViewBase1");
+			Assert.Equal(2, grid.Rows.Count);
+			grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => (string)((DataRowView)r.DataBoundItem)["DeliveryAddress"] == "info@assoc1.example").Cells[0];
+			Invoke(association, "dataGridViewBase1_DoubleClick", grid, EventArgs.Empty);
+
+			string file = System.IO.Path.Combine(Folder("DocumentFolder"), "assoc1-statement.txt");
+			System.IO.File.WriteAllText(file, "Statement");
+			Invoke(edit, "HandleAddCommunicationAttachment");
+			CommunicationAttachmentEdit attachment = AdminTests.Opened<CommunicationAttachmentEdit>();
+			Enter(attachment, "PathAndFilename", file);
+			Assert.True(Accept(attachment));
+			Assert.True(Accept(edit));
+			Assert.Equal(file, AdminTests.Scalar("SELECT PathAndFilename FROM CommunicationAttachment WHERE Communication = @p0", oid));
+			CommunicationDR saved = new CommunicationDR(Common.GetCommunicationDataSet(false, oid));
+			Assert.Equal(enumCommunicationTransportMethod.Email, saved.TransportMethod);
+			Assert.Equal("info@assoc1.example", saved.TransportAddress);
+		}
+
+		[Fact]
+		public void CreateMonthlyPointLettersFormMakesTheLetterOfEachAccountThatEarnedPoints()
+		{
+			int entity = NewEntity("POINTS1", "points@points1.example");
+			int letterMaster = NewLetterMaster("MONTHPTS", "[[Description]]: [[Points]] points earned in [[Month]], [[PointBalance]] in all.");
+			int account = Insert("Account", "Code, Description, Active, AccountType, Branch, Company, MainEntity, PointBalance", "POINTS1", "Points customer", true, 1001, 1, 1, entity, 1350m);
+			Common.GetDataTableFromSql("INSERT INTO ReceivableAccount (Oid) VALUES (@p0); SELECT 1", account);
+			DateTime monthEnd = ClientApplicationManager.Instance.Factory.GetReceivableService().GetReceivableManagerDR().MonthEndingDate;
+			monthEnd = new DateTime(monthEnd.Year, monthEnd.Month, 1).AddDays(-1);
+			Insert("AccountTransaction", "Account, Ledger, TransactionDate, Amount", account, (int)enumAccountTransactionLedger.Points, monthEnd.AddDays(-3), 120m);
+
+			CreateMonthlyPointLettersForm form = new CreateMonthlyPointLettersForm();
+			form.Show();
+			((LookUp)Field(form, "letterMasterLookup1")).IntValue = letterMaster;
+			((DateEdit)Field(form, "dateMonthEndEdit1")).DateTimeValue = monthEnd;
+			form.HandleAccept();
+			Assert.Equal("An account type or an account must be entered", form.StatusStripText);
+			((LookUp)Field(form, "receivableAccountLookUp1")).IntValue = account;
+			form.HandleAccept();
+			DataSet letter = Common.GetCommunicationDataSet(false, Convert.ToInt32(AdminTests.Scalar("SELECT Oid FROM Communication WHERE Account = @p0", account)));
+			Assert.Equal("points@points1.example", new CommunicationDR(letter).TransportAddress);
+			Assert.Equal("Entity POINTS1: 120 points earned in " + monthEnd.ToString("MMMM yyyy") + ", 1,350 in all.",
+				System.IO.File.ReadAllText(new CommunicationAttachmentDR(letter.Tables["CommunicationAttachment"]).PathAndFilename));
+			form.HandleAccept();
+			Assert.Equal("Points Letter creation already in progress or completed", form.StatusStripText);
 		}
 	}
 }

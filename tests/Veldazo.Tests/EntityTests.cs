@@ -27,27 +27,9 @@ namespace Veldazo.Tests
 
 		private static CommonService Common { get { return ClientApplicationManager.Instance.Factory.GetCommonService(); } }
 
-		private static object Field(object owner, string name)
-		{
-			for (Type type = owner.GetType(); type != null; type = type.BaseType)
-			{
-				FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-				if (field != null)
-				{
-					return field.GetValue(owner);
-				}
-			}
-			throw new Exception(owner.GetType().Name + " has no field " + name);
-		}
-
 		private static T FirstField<T>(object owner)
 		{
 			return (T)owner.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).First(f => typeof(T).IsAssignableFrom(f.FieldType)).GetValue(owner);
-		}
-
-		private static Control[] AllControls(Control parent)
-		{
-			return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(AllControls(c))).ToArray();
 		}
 
 		/// <summary>
@@ -55,7 +37,7 @@ namespace Veldazo.Tests
 		/// </summary>
 		private static void Enter(Control form, string column, object value)
 		{
-			Binding binding = AllControls(form).SelectMany(c => c.DataBindings.Cast<Binding>()).First(b => b.BindingMemberInfo.BindingField == column);
+			Binding binding = AdminTests.AllControls(form).SelectMany(c => c.DataBindings.Cast<Binding>()).First(b => b.BindingMemberInfo.BindingField == column);
 			for (Control parent = binding.Control.Parent; parent != null; parent = parent.Parent)
 			{
 				if (parent is TabPage)
@@ -65,21 +47,6 @@ namespace Veldazo.Tests
 			}
 			binding.Control.GetType().GetProperty(binding.PropertyName).SetValue(binding.Control, value);
 			binding.WriteValue();
-		}
-
-		/// <summary>
-		/// Presses the window's Accept: true when it saved and closed.
-		/// </summary>
-		private static bool Accept(BaseForm form)
-		{
-			form.FormCloseRequestBy = BaseForm.enumFormCloseRequestedBy.Accept;
-			form.Close();
-			return form.IsDisposed;
-		}
-
-		private static BaseForm OpenForm(string typeName)
-		{
-			return (BaseForm)Application.OpenForms.Cast<Form>().Last(f => f.GetType().Name == typeName);
 		}
 
 		private static DataTable Rows(Control owner)
@@ -234,9 +201,9 @@ namespace Veldazo.Tests
 			edit.Show();
 			Enter(edit, "Code", "CAR");
 			Enter(edit, "Register", enumCollateralRegister.LAND_TRANSPORT);
-			Assert.False(Accept(edit));
+			Assert.False(AdminTests.Accept(edit));
 			Enter(edit, "Description", "Motor car");
-			Assert.True(Accept(edit));
+			Assert.True(AdminTests.Accept(edit));
 			CollateralTypeDR saved = new CollateralTypeDR(Common.GetDataTableFromSql("SELECT * FROM CollateralType WHERE Code = 'CAR'").Rows[0]);
 			Assert.Equal(enumCollateralRegister.LAND_TRANSPORT, saved.Register);
 
@@ -247,14 +214,14 @@ namespace Veldazo.Tests
 			object handedBack = null;
 			searchEdit.AcceptHandler = delegate (object result) { handedBack = result; };
 			searchEdit.Show();
-			Assert.True(Accept(searchEdit));
+			Assert.True(AdminTests.Accept(searchEdit));
 			Assert.Same(search, handedBack);
 		}
 
 
 		private static void Type(object owner, string field, string text)
 		{
-			((Control)Field(owner, field)).Text = text;
+			AdminTests.Field<Control>(owner, field).Text = text;
 		}
 
 		private static void Click(object owner, string handler)
@@ -268,30 +235,24 @@ namespace Veldazo.Tests
 			LetterMasterBrowse browse = new LetterMasterBrowse();
 			browse.Show();
 			browse.HandleAdd();
-			LetterMasterEdit edit = (LetterMasterEdit)OpenForm("LetterMasterEdit");
+			LetterMasterEdit edit = AdminTests.Opened<LetterMasterEdit>();
 			Enter(edit, "Code", "THANKS");
 			Enter(edit, "Description", "Thank you letter");
 			Invoke(edit, "HandleAddLetterMasterDoc");
-			BaseForm doc = OpenForm("LetterMasterDocEdit");
-			Assert.False(Accept(doc));
+			BaseForm doc = AdminTests.Opened<LetterMasterDocEdit>();
+			Assert.False(AdminTests.Accept(doc));
 			Assert.Contains("Company must be entered", doc.StatusStripText);
 			Enter(doc, "Company", 1);
 			Enter(doc, "PathAndFilename", "thanks.txt");
-			Assert.True(Accept(doc));
+			Assert.True(AdminTests.Accept(doc));
 			Assert.Equal("MAIN", edit.DataSet.Tables["LetterMasterDoc"].Rows[0]["CompanyCode"]);
-			Assert.True(Accept(edit));
+			Assert.True(AdminTests.Accept(edit));
 			browse.upperCaseEdit_Code.Text = "THANKS";
 			browse.HandleSearch();
 			int oid = Convert.ToInt32(Rows(browse).Rows.Cast<DataRow>().Single()["Oid"]);
 			Assert.Equal("thanks.txt", Common.GetStringFromSql("SELECT PathAndFilename FROM LetterMasterDoc WHERE LetterMaster = @p0", oid));
 
-			Form host = new Form();
-			LetterMasterLookup lookUp = new LetterMasterLookup();
-			host.Controls.Add(lookUp);
-			host.Show();
-			Type(lookUp, "textEditCode", "THANKS");
-			lookUp.HandleLeaveWhenTextChanged();
-			Assert.Equal(oid, lookUp.IntValue);
+			Assert.Equal(oid, AdminTests.Pick(new LetterMasterLookup(), "THANKS"));
 		}
 
 
@@ -308,7 +269,7 @@ namespace Veldazo.Tests
 			Type(form, "nameEdit_ActualAddressCity", "Whangarei");
 			Type(form, "nameEdit_GivenName", "Hemi");
 			Type(form, "nameEdit_FamilyName", "Kauri");
-			Assert.True(Accept(form));
+			Assert.True(AdminTests.Accept(form));
 
 			EntityBrowse browse = new EntityBrowse();
 			browse.Show();
@@ -321,25 +282,19 @@ namespace Veldazo.Tests
 			Assert.Contains("sales@kauri.example", (string)row["Email"]);
 
 			browse.HandleEdit();
-			BaseForm edit = OpenForm("EntityEdit");
+			BaseForm edit = AdminTests.Opened<EntityEdit>();
 			DataSet dataSet = ((EntityEdit)edit).DataSet;
 			Assert.Equal(3, dataSet.Tables["ContactPoint"].Rows.Count);
 			Assert.Equal("Hemi  Kauri", dataSet.Tables["EntityXPerson"].Rows[0]["Name"]);
 			Enter(edit, "Code", "");
-			Assert.False(Accept(edit));
+			Assert.False(AdminTests.Accept(edit));
 			Assert.Contains("Code must be entered", edit.StatusStripText);
 			Enter(edit, "Code", "KAURI");
 			Enter(edit, "CompanyOrganisationName", "Kauri Timber");
-			Assert.True(Accept(edit));
+			Assert.True(AdminTests.Accept(edit));
 			Assert.Equal("Kauri Timber", Rows(browse).Rows[0]["Description"]);
 
-			Form host = new Form();
-			EntityLookup lookUp = new EntityLookup();
-			host.Controls.Add(lookUp);
-			host.Show();
-			Type(lookUp, "textEditCode", "KAURI");
-			lookUp.HandleLeaveWhenTextChanged();
-			Assert.Equal(Convert.ToInt32(row["Oid"]), lookUp.IntValue);
+			Assert.Equal(Convert.ToInt32(row["Oid"]), AdminTests.Pick(new EntityLookup(), "KAURI"));
 		}
 
 		[Fact]
@@ -349,10 +304,10 @@ namespace Veldazo.Tests
 			form.Show();
 			Type(form, "upperCaseEdit_Code", "RATA");
 			Type(form, "nameEdit_GivenName", "Mere");
-			Assert.False(Accept(form));
+			Assert.False(AdminTests.Accept(form));
 			Type(form, "nameEdit_FamilyName", "Rata");
 			Type(form, "nameEdit_MobilePhone", "021 333 444");
-			Assert.True(Accept(form));
+			Assert.True(AdminTests.Accept(form));
 			DataTable entity = Common.GetDataTableFromSql("SELECT E.*, P.GivenName FROM Entity E JOIN Person P ON P.Oid = E.PrimaryContact WHERE E.Code = 'RATA'");
 			EntityDR entityDR = new EntityDR(entity.Rows[0]);
 			Assert.Equal("Rata, Mere", entityDR.Description);
@@ -375,10 +330,10 @@ namespace Veldazo.Tests
 			Click(edit, "button_AddDirector_Click");
 			DataRow director = edit.DataSet.Tables["EntityXPerson"].Rows[0];
 			Assert.Equal(enumPersonType.DIRECTOR, new EntityXPersonDR(director).Type);
-			((LookUp)Field(edit, "entityGroupLookup_EntityGroup")).IntValue = group;
+			AdminTests.Field<LookUp>(edit, "entityGroupLookup_EntityGroup").IntValue = group;
 			Click(edit, "button_AddEntityGroupToEntity_Click");
 			Assert.Equal("EDITGRP", edit.DataSet.Tables["EntityGroupEntityGroups_EntityEntities"].Rows[0]["EntityGroupCode"]);
-			Assert.True(Accept(edit));
+			Assert.True(AdminTests.Accept(edit));
 			DataSet saved = Common.GetEntityDataSet(false, entity, false, true, false, true, false, false, false, false);
 			Assert.Equal("Tane  Mahuta", saved.Tables["EntityXPerson"].Rows[0]["Name"]);
 			Assert.Single(saved.Tables["EntityGroupEntityGroups_EntityEntities"].Rows);
@@ -387,7 +342,7 @@ namespace Veldazo.Tests
 			edit.DataSet = Common.GetEntityDataSet(true, entity, true, true, true, true, true, true, true, true);
 			edit.Show();
 			Click(edit, "button_CreateFinanceStatement_Click");
-			((DataGridView)Field(edit, "dataGridViewBase_PPSRDebtor")).CurrentCell = ((DataGridView)Field(edit, "dataGridViewBase_PPSRDebtor")).Rows[0].Cells[0];
+			AdminTests.Field<DataGridView>(edit, "dataGridViewBase_PPSRDebtor").CurrentCell = AdminTests.Field<DataGridView>(edit, "dataGridViewBase_PPSRDebtor").Rows[0].Cells[0];
 			Click(edit, "button_RegisterFinanceStatmenet_Click");
 			Assert.StartsWith("FS", (string)edit.DataSet.Tables["PPSRDebtor"].Rows[0]["FinanceStatementId"]);
 		}
@@ -401,8 +356,8 @@ namespace Veldazo.Tests
 			Insert("EntityGroupEntityGroups_EntityEntities", "EntityGroups, Entities", group, gone);
 			EntityConsolidateForm form = new EntityConsolidateForm();
 			form.Show();
-			((LookUp)Field(form, "entityLookup_Delete")).IntValue = gone;
-			((LookUp)Field(form, "entityLookup_Consolidate")).IntValue = kept;
+			AdminTests.Field<LookUp>(form, "entityLookup_Delete").IntValue = gone;
+			AdminTests.Field<LookUp>(form, "entityLookup_Consolidate").IntValue = kept;
 			form.HandleAccept();
 			Assert.Equal("0", Common.GetStringFromSql("SELECT COUNT(*) FROM Entity WHERE Oid = @p0", gone));
 			Assert.Equal("4", Common.GetStringFromSql("SELECT COUNT(*) FROM ContactPoint WHERE Entity = @p0", kept));
@@ -415,7 +370,7 @@ namespace Veldazo.Tests
 			int entity = NewEntity("COMM1", "info@comm1.example");
 			int oid = Common.MakeCommunicationWithAttachments(ClientApplicationManager.Instance.StaffOid, "Price list", "Attached", new System.Collections.Generic.List<string>(), entity, 0, 0, false);
 			CommunicationBrowse.CallEditBasedOnDataSet(Common.GetCommunicationDataSet(false, oid), null);
-			BaseForm edit = OpenForm("CommunicationEdit");
+			BaseForm edit = AdminTests.Opened<CommunicationEdit>();
 			Enter(edit, "TransportMethod", enumCommunicationTransportMethod.Email);
 			Enter(edit, "TransportAddress", "info@comm1.example");
 			int mails = System.IO.Directory.GetFiles(Folder("EmailPickupFolder")).Length;
@@ -429,7 +384,7 @@ namespace Veldazo.Tests
 			host.Controls.Add(lookUp);
 			host.Show();
 			lookUp.HandleBrowse();
-			ContactPointBrowse browse = (ContactPointBrowse)OpenForm("ContactPointBrowse");
+			ContactPointBrowse browse = AdminTests.Opened<ContactPointBrowse>();
 			browse.upperCaseEdit_Keywords.Text = "COMM1.EXAMPLE";
 			browse.HandleSearch();
 			DataRow row = Rows(browse).Rows.Cast<DataRow>().Single();
@@ -474,12 +429,12 @@ namespace Veldazo.Tests
 			edit.DataSet = Common.GetMatrixDataSet(true, matrix);
 			edit.Show();
 			Invoke(edit, "HandleAddMatrixLine");
-			BaseForm line = OpenForm("MatrixLineEdit");
+			BaseForm line = AdminTests.Opened<MatrixLineEdit>();
 			Enter(line, "BandMinimumAmount", 0m);
 			Enter(line, "BandMaximumAmount", 1000m);
 			Enter(line, "Rate", 2.5m);
-			Assert.True(Accept(line));
-			Assert.True(Accept(edit));
+			Assert.True(AdminTests.Accept(line));
+			Assert.True(AdminTests.Accept(edit));
 			DataTable lines = Common.GetMatrixDataSet(false, matrix).Tables["MatrixLine"];
 			Assert.Equal(2.5m, new MatrixLineDR(lines.Rows.Cast<DataRow>().Single()).Rate);
 			Common.DeleteMatrix(matrix);
@@ -496,7 +451,7 @@ namespace Veldazo.Tests
 			DataTable rates = edit.DataSet.Tables["CurrencyExchangeRate"];
 			rates.Rows.Add(rates.NewRow());
 			new CurrencyExchangeRateDR(rates.Rows[0]) { Date = DateTime.Today.AddDays(-1), Rate = 0.8m };
-			Assert.True(Accept(edit));
+			Assert.True(AdminTests.Accept(edit));
 			Assert.Equal(0.8m, Common.GetCurrencyExchangeRate(currency, DateTime.Today));
 			Assert.Equal(125m, Common.GetLocalCurrencyAmount(currency, 100m));
 			Assert.Null(Common.GetLocalCurrencyAmount(currency + 1000, 100m));
@@ -521,12 +476,12 @@ namespace Veldazo.Tests
 			Enter(edit, "FamilyName", "Kowhai");
 			Enter(edit, "Gender", enumGender.Female);
 			Invoke(edit, "HandleAddEventContactPoint", null, null);
-			BaseForm point = OpenForm("ContactPointEdit");
+			BaseForm point = AdminTests.Opened<ContactPointEdit>();
 			Enter(point, "Type", enumContactPointType.Email);
 			Enter(point, "Description", "Home email");
 			Enter(point, "DeliveryAddress", "ana@kowhai.example");
-			Assert.True(Accept(point));
-			Assert.True(Accept(edit));
+			Assert.True(AdminTests.Accept(point));
+			Assert.True(AdminTests.Accept(edit));
 
 			DataTable person = Common.GetDataTableFromSql("SELECT * FROM Person WHERE FamilyName = 'Kowhai'");
 			PersonDR personDR = new PersonDR(person.Rows[0]);
@@ -535,13 +490,7 @@ namespace Veldazo.Tests
 			Assert.Equal("ana@kowhai.example", new ContactPointDR(saved.Tables["ContactPoint"].Rows[0]).DeliveryAddress);
 			Assert.Equal("Email", saved.Tables["ContactPoint"].Rows[0]["TypeDescription"]);
 
-			PersonLookup lookUp = new PersonLookup();
-			Form host = new Form();
-			host.Controls.Add(lookUp);
-			host.Show();
-			((TextBox)Field(lookUp, "textEditCode")).Text = "ana kowh";
-			lookUp.HandleLeaveWhenTextChanged();
-			Assert.Equal(personDR.Oid, lookUp.IntValue);
+			Assert.Equal(personDR.Oid, AdminTests.Pick(new PersonLookup(), "ana kowh"));
 		}
 
 		/// <summary>
@@ -555,17 +504,17 @@ namespace Veldazo.Tests
 			TEdit edit = AdminTests.Opened<TEdit>();
 			Enter(edit, "Code", code);
 			Enter(edit, "Description", "");
-			Assert.False(Accept(edit));
+			Assert.False(AdminTests.Accept(edit));
 			Assert.Contains("Description must be entered", edit.StatusStripText);
 			Enter(edit, "Description", "New " + code);
-			Assert.True(Accept(edit));
-			((TextBox)Field(browse, "upperCaseEdit_Code")).Text = code;
+			Assert.True(AdminTests.Accept(edit));
+			AdminTests.Field<TextBox>(browse, "upperCaseEdit_Code").Text = code;
 			browse.HandleSearch();
 			Assert.Equal("New " + code, Rows(browse).Rows.Cast<DataRow>().Single()["Description"]);
 			browse.HandleEdit();
 			edit = AdminTests.Opened<TEdit>();
 			Enter(edit, "Description", "Changed " + code);
-			Assert.True(Accept(edit));
+			Assert.True(AdminTests.Accept(edit));
 			Assert.Equal("Changed " + code, Rows(browse).Rows[0]["Description"]);
 			string table = typeof(TEdit).Name.Replace("Edit", "");
 			Assert.Equal("Changed " + code, AdminTests.Scalar("SELECT Description FROM [" + table + "] WHERE Code = @p0", code));
@@ -660,9 +609,9 @@ namespace Veldazo.Tests
 			int oid = Common.MakeCommunicationWithAttachments(ClientApplicationManager.Instance.StaffOid, "Statement", "", new System.Collections.Generic.List<string>(), entity, 0, 0, false);
 			CommunicationBrowse.CallEditBasedOnDataSet(Common.GetCommunicationDataSet(false, oid), null);
 			CommunicationEdit edit = AdminTests.Opened<CommunicationEdit>();
-			CommunicationTransportAssociationUserControl association = (CommunicationTransportAssociationUserControl)Field(edit, "communicationAssociationUserControl1");
-			((TabControl)Field(edit, "tabControl1")).SelectedTab = (TabPage)association.Parent;
-			DataGridView grid = (DataGridView)Field(association, "dataGridViewBase1");
+			CommunicationTransportAssociationUserControl association = AdminTests.Field<CommunicationTransportAssociationUserControl>(edit, "communicationAssociationUserControl1");
+			AdminTests.Field<TabControl>(edit, "tabControl1").SelectedTab = (TabPage)association.Parent;
+			DataGridView grid = AdminTests.Field<DataGridView>(association, "dataGridViewBase1");
 			Assert.Equal(2, grid.Rows.Count);
 			grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => (string)((DataRowView)r.DataBoundItem)["DeliveryAddress"] == "info@assoc1.example").Cells[0];
 			Invoke(association, "dataGridViewBase1_DoubleClick", grid, EventArgs.Empty);
@@ -672,8 +621,8 @@ namespace Veldazo.Tests
 			Invoke(edit, "HandleAddCommunicationAttachment");
 			CommunicationAttachmentEdit attachment = AdminTests.Opened<CommunicationAttachmentEdit>();
 			Enter(attachment, "PathAndFilename", file);
-			Assert.True(Accept(attachment));
-			Assert.True(Accept(edit));
+			Assert.True(AdminTests.Accept(attachment));
+			Assert.True(AdminTests.Accept(edit));
 			Assert.Equal(file, AdminTests.Scalar("SELECT PathAndFilename FROM CommunicationAttachment WHERE Communication = @p0", oid));
 			CommunicationDR saved = new CommunicationDR(Common.GetCommunicationDataSet(false, oid));
 			Assert.Equal(enumCommunicationTransportMethod.Email, saved.TransportMethod);
@@ -693,11 +642,16 @@ namespace Veldazo.Tests
 
 			CreateMonthlyPointLettersForm form = new CreateMonthlyPointLettersForm();
 			form.Show();
-			((LookUp)Field(form, "letterMasterLookup1")).IntValue = letterMaster;
-			((DateEdit)Field(form, "dateMonthEndEdit1")).DateTimeValue = monthEnd;
+			form.HandleAccept();
+			Assert.Equal("A letter master must be entered", form.StatusStripText);
+			AdminTests.Field<LookUp>(form, "letterMasterLookup1").IntValue = letterMaster;
 			form.HandleAccept();
 			Assert.Equal("An account type or an account must be entered", form.StatusStripText);
-			((LookUp)Field(form, "receivableAccountLookUp1")).IntValue = account;
+			AdminTests.Field<LookUp>(form, "receivableAccountLookUp1").IntValue = account;
+			AdminTests.Field<DateEdit>(form, "dateMonthEndEdit1").DateTimeValue = monthEnd.AddDays(1).AddMonths(1).AddDays(-1);
+			form.HandleAccept();
+			Assert.Equal("The month end must be prior to the current month end date.", form.StatusStripText);
+			AdminTests.Field<DateEdit>(form, "dateMonthEndEdit1").DateTimeValue = monthEnd;
 			form.HandleAccept();
 			DataSet letter = Common.GetCommunicationDataSet(false, Convert.ToInt32(AdminTests.Scalar("SELECT Oid FROM Communication WHERE Account = @p0", account)));
 			Assert.Equal("points@points1.example", new CommunicationDR(letter).TransportAddress);

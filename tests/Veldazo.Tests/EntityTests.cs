@@ -27,27 +27,9 @@ namespace Veldazo.Tests
 
 		private static CommonService Common { get { return ClientApplicationManager.Instance.Factory.GetCommonService(); } }
 
-		private static object Field(object owner, string name)
-		{
-			for (Type type = owner.GetType(); type != null; type = type.BaseType)
-			{
-				FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-				if (field != null)
-				{
-					return field.GetValue(owner);
-				}
-			}
-			throw new Exception(owner.GetType().Name + " has no field " + name);
-		}
-
 		private static T FirstField<T>(object owner)
 		{
 			return (T)owner.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).First(f => typeof(T).IsAssignableFrom(f.FieldType)).GetValue(owner);
-		}
-
-		private static Control[] AllControls(Control parent)
-		{
-			return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(AllControls(c))).ToArray();
 		}
 
 		/// <summary>
@@ -55,7 +37,7 @@ namespace Veldazo.Tests
 		/// </summary>
 		private static void Enter(Control form, string column, object value)
 		{
-			Binding binding = AllControls(form).SelectMany(c => c.DataBindings.Cast<Binding>()).First(b => b.BindingMemberInfo.BindingField == column);
+			Binding binding = AdminTests.AllControls(form).SelectMany(c => c.DataBindings.Cast<Binding>()).First(b => b.BindingMemberInfo.BindingField == column);
 			for (Control parent = binding.Control.Parent; parent != null; parent = parent.Parent)
 			{
 				if (parent is TabPage)
@@ -65,21 +47,6 @@ namespace Veldazo.Tests
 			}
 			binding.Control.GetType().GetProperty(binding.PropertyName).SetValue(binding.Control, value);
 			binding.WriteValue();
-		}
-
-		/// <summary>
-		/// Presses the window's Accept: true when it saved and closed.
-		/// </summary>
-		private static bool Accept(BaseForm form)
-		{
-			form.FormCloseRequestBy = BaseForm.enumFormCloseRequestedBy.Accept;
-			form.Close();
-			return form.IsDisposed;
-		}
-
-		private static BaseForm OpenForm(string typeName)
-		{
-			return (BaseForm)Application.OpenForms.Cast<Form>().Last(f => f.GetType().Name == typeName);
 		}
 
 		private static DataTable Rows(Control owner)
@@ -118,15 +85,24 @@ namespace Veldazo.Tests
 			return folder;
 		}
 
+		/// <summary>
+		/// A letter master of the LETTER type whose document (in the document folder) holds the text.
+		/// </summary>
+		private static int NewLetterMaster(string code, string text)
+		{
+			System.IO.File.WriteAllText(System.IO.Path.Combine(Folder("DocumentFolder"), code + ".txt"), text);
+			int letterMaster = Insert("LetterMaster", "Code, Description, Active, CommunicationType", code, code + " letter", true,
+				Convert.ToInt32(Common.GetStringFromSql("SELECT Oid FROM CommunicationType WHERE Code = 'LETTER'")));
+			Insert("LetterMasterDoc", "LetterMaster, Company, PathAndFilename", letterMaster, 1, code + ".txt");
+			return letterMaster;
+		}
+
 		[Fact]
 		public void LetterMasterMakesALetterCommunicationThatIsEmailedWithTheLetter()
 		{
 			int entity = NewEntity("LETTER1", "accounts@letter1.example");
-			string template = System.IO.Path.Combine(Folder("DocumentFolder"), "points-letter.txt");
-			System.IO.File.WriteAllText(template, "Dear [[Description]], you have [[Points]] points. [[Date]]");
+			int letterMaster = NewLetterMaster("POINTS", "Dear [[Description]], you have [[Points]] points. [[Date]]");
 			int letterType = Convert.ToInt32(Common.GetStringFromSql("SELECT Oid FROM CommunicationType WHERE Code = 'LETTER'"));
-			int letterMaster = Insert("LetterMaster", "Code, Description, Active, CommunicationType", "POINTS", "Points letter", true, letterType);
-			Insert("LetterMasterDoc", "LetterMaster, Company, PathAndFilename", letterMaster, 1, "points-letter.txt");
 
 			int oid = Common.CreateCommunicationFromLetterMaster(letterMaster, new System.Collections.Generic.Dictionary<string, string> { { "Points", "120" } },
 				0, entity, 0, 0, 0, "accounts@letter1.example", enumCommunicationTransportMethod.Email);
@@ -225,9 +201,9 @@ namespace Veldazo.Tests
 			edit.Show();
 			Enter(edit, "Code", "CAR");
 			Enter(edit, "Register", enumCollateralRegister.LAND_TRANSPORT);
-			Assert.False(Accept(edit));
+			Assert.False(AdminTests.Accept(edit));
 			Enter(edit, "Description", "Motor car");
-			Assert.True(Accept(edit));
+			Assert.True(AdminTests.Accept(edit));
 			CollateralTypeDR saved = new CollateralTypeDR(Common.GetDataTableFromSql("SELECT * FROM CollateralType WHERE Code = 'CAR'").Rows[0]);
 			Assert.Equal(enumCollateralRegister.LAND_TRANSPORT, saved.Register);
 
@@ -238,14 +214,14 @@ namespace Veldazo.Tests
 			object handedBack = null;
 			searchEdit.AcceptHandler = delegate (object result) { handedBack = result; };
 			searchEdit.Show();
-			Assert.True(Accept(searchEdit));
+			Assert.True(AdminTests.Accept(searchEdit));
 			Assert.Same(search, handedBack);
 		}
 
 
 		private static void Type(object owner, string field, string text)
 		{
-			((Control)Field(owner, field)).Text = text;
+			AdminTests.Field<Control>(owner, field).Text = text;
 		}
 
 		private static void Click(object owner, string handler)
@@ -259,30 +235,24 @@ namespace Veldazo.Tests
 			LetterMasterBrowse browse = new LetterMasterBrowse();
 			browse.Show();
 			browse.HandleAdd();
-			LetterMasterEdit edit = (LetterMasterEdit)OpenForm("LetterMasterEdit");
+			LetterMasterEdit edit = AdminTests.Opened<LetterMasterEdit>();
 			Enter(edit, "Code", "THANKS");
 			Enter(edit, "Description", "Thank you letter");
 			Invoke(edit, "HandleAddLetterMasterDoc");
-			BaseForm doc = OpenForm("LetterMasterDocEdit");
-			Assert.False(Accept(doc));
+			BaseForm doc = AdminTests.Opened<LetterMasterDocEdit>();
+			Assert.False(AdminTests.Accept(doc));
 			Assert.Contains("Company must be entered", doc.StatusStripText);
 			Enter(doc, "Company", 1);
 			Enter(doc, "PathAndFilename", "thanks.txt");
-			Assert.True(Accept(doc));
+			Assert.True(AdminTests.Accept(doc));
 			Assert.Equal("MAIN", edit.DataSet.Tables["LetterMasterDoc"].Rows[0]["CompanyCode"]);
-			Assert.True(Accept(edit));
+			Assert.True(AdminTests.Accept(edit));
 			browse.upperCaseEdit_Code.Text = "THANKS";
 			browse.HandleSearch();
 			int oid = Convert.ToInt32(Rows(browse).Rows.Cast<DataRow>().Single()["Oid"]);
 			Assert.Equal("thanks.txt", Common.GetStringFromSql("SELECT PathAndFilename FROM LetterMasterDoc WHERE LetterMaster = @p0", oid));
 
-			Form host = new Form();
-			LetterMasterLookup lookUp = new LetterMasterLookup();
-			host.Controls.Add(lookUp);
-			host.Show();
-			Type(lookUp, "textEditCode", "THANKS");
-			lookUp.HandleLeaveWhenTextChanged();
-			Assert.Equal(oid, lookUp.IntValue);
+			Assert.Equal(oid, AdminTests.Pick(new LetterMasterLookup(), "THANKS"));
 		}
 
 
@@ -299,7 +269,7 @@ namespace Veldazo.Tests
 			Type(form, "nameEdit_ActualAddressCity", "Whangarei");
 			Type(form, "nameEdit_GivenName", "Hemi");
 			Type(form, "nameEdit_FamilyName", "Kauri");
-			Assert.True(Accept(form));
+			Assert.True(AdminTests.Accept(form));
 
 			EntityBrowse browse = new EntityBrowse();
 			browse.Show();
@@ -312,25 +282,19 @@ namespace Veldazo.Tests
 			Assert.Contains("sales@kauri.example", (string)row["Email"]);
 
 			browse.HandleEdit();
-			BaseForm edit = OpenForm("EntityEdit");
+			BaseForm edit = AdminTests.Opened<EntityEdit>();
 			DataSet dataSet = ((EntityEdit)edit).DataSet;
 			Assert.Equal(3, dataSet.Tables["ContactPoint"].Rows.Count);
 			Assert.Equal("Hemi  Kauri", dataSet.Tables["EntityXPerson"].Rows[0]["Name"]);
 			Enter(edit, "Code", "");
-			Assert.False(Accept(edit));
+			Assert.False(AdminTests.Accept(edit));
 			Assert.Contains("Code must be entered", edit.StatusStripText);
 			Enter(edit, "Code", "KAURI");
 			Enter(edit, "CompanyOrganisationName", "Kauri Timber");
-			Assert.True(Accept(edit));
+			Assert.True(AdminTests.Accept(edit));
 			Assert.Equal("Kauri Timber", Rows(browse).Rows[0]["Description"]);
 
-			Form host = new Form();
-			EntityLookup lookUp = new EntityLookup();
-			host.Controls.Add(lookUp);
-			host.Show();
-			Type(lookUp, "textEditCode", "KAURI");
-			lookUp.HandleLeaveWhenTextChanged();
-			Assert.Equal(Convert.ToInt32(row["Oid"]), lookUp.IntValue);
+			Assert.Equal(Convert.ToInt32(row["Oid"]), AdminTests.Pick(new EntityLookup(), "KAURI"));
 		}
 
 		[Fact]
@@ -340,10 +304,10 @@ namespace Veldazo.Tests
 			form.Show();
 			Type(form, "upperCaseEdit_Code", "RATA");
 			Type(form, "nameEdit_GivenName", "Mere");
-			Assert.False(Accept(form));
+			Assert.False(AdminTests.Accept(form));
 			Type(form, "nameEdit_FamilyName", "Rata");
 			Type(form, "nameEdit_MobilePhone", "021 333 444");
-			Assert.True(Accept(form));
+			Assert.True(AdminTests.Accept(form));
 			DataTable entity = Common.GetDataTableFromSql("SELECT E.*, P.GivenName FROM Entity E JOIN Person P ON P.Oid = E.PrimaryContact WHERE E.Code = 'RATA'");
 			EntityDR entityDR = new EntityDR(entity.Rows[0]);
 			Assert.Equal("Rata, Mere", entityDR.Description);
@@ -366,10 +330,10 @@ namespace Veldazo.Tests
 			Click(edit, "button_AddDirector_Click");
 			DataRow director = edit.DataSet.Tables["EntityXPerson"].Rows[0];
 			Assert.Equal(enumPersonType.DIRECTOR, new EntityXPersonDR(director).Type);
-			((LookUp)Field(edit, "entityGroupLookup_EntityGroup")).IntValue = group;
+			AdminTests.Field<LookUp>(edit, "entityGroupLookup_EntityGroup").IntValue = group;
 			Click(edit, "button_AddEntityGroupToEntity_Click");
 			Assert.Equal("EDITGRP", edit.DataSet.Tables["EntityGroupEntityGroups_EntityEntities"].Rows[0]["EntityGroupCode"]);
-			Assert.True(Accept(edit));
+			Assert.True(AdminTests.Accept(edit));
 			DataSet saved = Common.GetEntityDataSet(false, entity, false, true, false, true, false, false, false, false);
 			Assert.Equal("Tane  Mahuta", saved.Tables["EntityXPerson"].Rows[0]["Name"]);
 			Assert.Single(saved.Tables["EntityGroupEntityGroups_EntityEntities"].Rows);
@@ -378,7 +342,7 @@ namespace Veldazo.Tests
 			edit.DataSet = Common.GetEntityDataSet(true, entity, true, true, true, true, true, true, true, true);
 			edit.Show();
 			Click(edit, "button_CreateFinanceStatement_Click");
-			((DataGridView)Field(edit, "dataGridViewBase_PPSRDebtor")).CurrentCell = ((DataGridView)Field(edit, "dataGridViewBase_PPSRDebtor")).Rows[0].Cells[0];
+			AdminTests.Field<DataGridView>(edit, "dataGridViewBase_PPSRDebtor").CurrentCell = AdminTests.Field<DataGridView>(edit, "dataGridViewBase_PPSRDebtor").Rows[0].Cells[0];
 			Click(edit, "button_RegisterFinanceStatmenet_Click");
 			Assert.StartsWith("FS", (string)edit.DataSet.Tables["PPSRDebtor"].Rows[0]["FinanceStatementId"]);
 		}
@@ -392,8 +356,8 @@ namespace Veldazo.Tests
 			Insert("EntityGroupEntityGroups_EntityEntities", "EntityGroups, Entities", group, gone);
 			EntityConsolidateForm form = new EntityConsolidateForm();
 			form.Show();
-			((LookUp)Field(form, "entityLookup_Delete")).IntValue = gone;
-			((LookUp)Field(form, "entityLookup_Consolidate")).IntValue = kept;
+			AdminTests.Field<LookUp>(form, "entityLookup_Delete").IntValue = gone;
+			AdminTests.Field<LookUp>(form, "entityLookup_Consolidate").IntValue = kept;
 			form.HandleAccept();
 			Assert.Equal("0", Common.GetStringFromSql("SELECT COUNT(*) FROM Entity WHERE Oid = @p0", gone));
 			Assert.Equal("4", Common.GetStringFromSql("SELECT COUNT(*) FROM ContactPoint WHERE Entity = @p0", kept));
@@ -406,7 +370,7 @@ namespace Veldazo.Tests
 			int entity = NewEntity("COMM1", "info@comm1.example");
 			int oid = Common.MakeCommunicationWithAttachments(ClientApplicationManager.Instance.StaffOid, "Price list", "Attached", new System.Collections.Generic.List<string>(), entity, 0, 0, false);
 			CommunicationBrowse.CallEditBasedOnDataSet(Common.GetCommunicationDataSet(false, oid), null);
-			BaseForm edit = OpenForm("CommunicationEdit");
+			BaseForm edit = AdminTests.Opened<CommunicationEdit>();
 			Enter(edit, "TransportMethod", enumCommunicationTransportMethod.Email);
 			Enter(edit, "TransportAddress", "info@comm1.example");
 			int mails = System.IO.Directory.GetFiles(Folder("EmailPickupFolder")).Length;
@@ -420,7 +384,7 @@ namespace Veldazo.Tests
 			host.Controls.Add(lookUp);
 			host.Show();
 			lookUp.HandleBrowse();
-			ContactPointBrowse browse = (ContactPointBrowse)OpenForm("ContactPointBrowse");
+			ContactPointBrowse browse = AdminTests.Opened<ContactPointBrowse>();
 			browse.upperCaseEdit_Keywords.Text = "COMM1.EXAMPLE";
 			browse.HandleSearch();
 			DataRow row = Rows(browse).Rows.Cast<DataRow>().Single();
@@ -457,21 +421,6 @@ namespace Veldazo.Tests
 		}
 
 
-		[Theory]
-		[InlineData("Collateral")]
-		[InlineData("LoanApplication")]
-		public void LookUpWithoutABrowsePicksTheRecordOfTheCodeTyped(string table)
-		{
-			int oid = Insert(table, "Code, Description, Active", "PICK" + table.Length, "Pick me", true);
-			Form host = new Form();
-			LookUp lookUp = (LookUp)Activator.CreateInstance(typeof(CommonService).Assembly.GetType("Veldazo." + table + "Lookup"));
-			host.Controls.Add(lookUp);
-			host.Show();
-			Type(lookUp, "textEditCode", "PICK" + table.Length);
-			lookUp.HandleLeaveWhenTextChanged();
-			Assert.Equal(oid, lookUp.IntValue);
-		}
-
 		[Fact]
 		public void MatrixEditAddsLinesThatAreSavedWithTheMatrix()
 		{
@@ -480,12 +429,12 @@ namespace Veldazo.Tests
 			edit.DataSet = Common.GetMatrixDataSet(true, matrix);
 			edit.Show();
 			Invoke(edit, "HandleAddMatrixLine");
-			BaseForm line = OpenForm("MatrixLineEdit");
+			BaseForm line = AdminTests.Opened<MatrixLineEdit>();
 			Enter(line, "BandMinimumAmount", 0m);
 			Enter(line, "BandMaximumAmount", 1000m);
 			Enter(line, "Rate", 2.5m);
-			Assert.True(Accept(line));
-			Assert.True(Accept(edit));
+			Assert.True(AdminTests.Accept(line));
+			Assert.True(AdminTests.Accept(edit));
 			DataTable lines = Common.GetMatrixDataSet(false, matrix).Tables["MatrixLine"];
 			Assert.Equal(2.5m, new MatrixLineDR(lines.Rows.Cast<DataRow>().Single()).Rate);
 			Common.DeleteMatrix(matrix);
@@ -502,7 +451,7 @@ namespace Veldazo.Tests
 			DataTable rates = edit.DataSet.Tables["CurrencyExchangeRate"];
 			rates.Rows.Add(rates.NewRow());
 			new CurrencyExchangeRateDR(rates.Rows[0]) { Date = DateTime.Today.AddDays(-1), Rate = 0.8m };
-			Assert.True(Accept(edit));
+			Assert.True(AdminTests.Accept(edit));
 			Assert.Equal(0.8m, Common.GetCurrencyExchangeRate(currency, DateTime.Today));
 			Assert.Equal(125m, Common.GetLocalCurrencyAmount(currency, 100m));
 			Assert.Null(Common.GetLocalCurrencyAmount(currency + 1000, 100m));
@@ -527,12 +476,12 @@ namespace Veldazo.Tests
 			Enter(edit, "FamilyName", "Kowhai");
 			Enter(edit, "Gender", enumGender.Female);
 			Invoke(edit, "HandleAddEventContactPoint", null, null);
-			BaseForm point = OpenForm("ContactPointEdit");
+			BaseForm point = AdminTests.Opened<ContactPointEdit>();
 			Enter(point, "Type", enumContactPointType.Email);
 			Enter(point, "Description", "Home email");
 			Enter(point, "DeliveryAddress", "ana@kowhai.example");
-			Assert.True(Accept(point));
-			Assert.True(Accept(edit));
+			Assert.True(AdminTests.Accept(point));
+			Assert.True(AdminTests.Accept(edit));
 
 			DataTable person = Common.GetDataTableFromSql("SELECT * FROM Person WHERE FamilyName = 'Kowhai'");
 			PersonDR personDR = new PersonDR(person.Rows[0]);
@@ -541,69 +490,175 @@ namespace Veldazo.Tests
 			Assert.Equal("ana@kowhai.example", new ContactPointDR(saved.Tables["ContactPoint"].Rows[0]).DeliveryAddress);
 			Assert.Equal("Email", saved.Tables["ContactPoint"].Rows[0]["TypeDescription"]);
 
-			PersonLookup lookUp = new PersonLookup();
-			Form host = new Form();
-			host.Controls.Add(lookUp);
-			host.Show();
-			((TextBox)Field(lookUp, "textEditCode")).Text = "ana kowh";
-			lookUp.HandleLeaveWhenTextChanged();
-			Assert.Equal(personDR.Oid, lookUp.IntValue);
+			Assert.Equal(personDR.Oid, AdminTests.Pick(new PersonLookup(), "ana kowh"));
 		}
 
-		[Theory]
-		[InlineData("Channel")]
-		[InlineData("CommunicationType")]
-		[InlineData("Currency")]
-		[InlineData("EntityGroup")]
-		[InlineData("Industry")]
-		[InlineData("Matrix")]
-		[InlineData("Occupation")]
-		[InlineData("Organisation")]
-		[InlineData("RelationType")]
-		[InlineData("SourceA")]
-		[InlineData("SourceB")]
-		[InlineData("TradingChain")]
-		public void CodeTableBrowseAddsFindsEditsAndItsLookUpPicks(string table)
+		/// <summary>
+		/// Adds a record through the browse and its edit window (refused without a description),
+		/// finds it by its code, changes it through the edit window again; returns its Oid.
+		/// </summary>
+		private static int BrowseAddsFindsAndEdits<TEdit>(BaseBrowseForm browse, string code) where TEdit : BaseForm
 		{
-			Assembly program = typeof(CommonService).Assembly;
-			BaseBrowseForm browse = (BaseBrowseForm)Activator.CreateInstance(program.GetType("Veldazo." + table + "Browse"));
 			browse.Show();
 			browse.HandleAdd();
-			BaseForm edit = OpenForm(table + "Edit");
-			string code = ("T" + table).ToUpperInvariant();
-			code = code.Substring(0, Math.Min(10, code.Length));
+			TEdit edit = AdminTests.Opened<TEdit>();
 			Enter(edit, "Code", code);
 			Enter(edit, "Description", "");
-			Assert.False(Accept(edit));
+			Assert.False(AdminTests.Accept(edit));
 			Assert.Contains("Description must be entered", edit.StatusStripText);
-			Enter(edit, "Description", "Test " + table);
-			Assert.True(Accept(edit));
-
-			((TextBox)Field(browse, "upperCaseEdit_Code")).Text = code;
+			Enter(edit, "Description", "New " + code);
+			Assert.True(AdminTests.Accept(edit));
+			AdminTests.Field<TextBox>(browse, "upperCaseEdit_Code").Text = code;
 			browse.HandleSearch();
-			DataRow found = Rows(browse).Rows.Cast<DataRow>().Single();
-			Assert.Equal("Test " + table, found["Description"]);
-
+			Assert.Equal("New " + code, Rows(browse).Rows.Cast<DataRow>().Single()["Description"]);
 			browse.HandleEdit();
-			edit = OpenForm(table + "Edit");
-			Enter(edit, "Description", "Changed " + table);
-			Assert.True(Accept(edit));
-			Assert.Equal("Changed " + table, Rows(browse).Rows[0]["Description"]);
-			Assert.Equal("Changed " + table, Common.GetStringFromSql("SELECT Description FROM [" + table + "] WHERE Code = @p0", code));
-			browse.Close();
+			edit = AdminTests.Opened<TEdit>();
+			Enter(edit, "Description", "Changed " + code);
+			Assert.True(AdminTests.Accept(edit));
+			Assert.Equal("Changed " + code, Rows(browse).Rows[0]["Description"]);
+			string table = typeof(TEdit).Name.Replace("Edit", "");
+			Assert.Equal("Changed " + code, AdminTests.Scalar("SELECT Description FROM [" + table + "] WHERE Code = @p0", code));
+			return Convert.ToInt32(AdminTests.Scalar("SELECT Oid FROM [" + table + "] WHERE Code = @p0", code));
+		}
 
-			Type lookUpType = program.GetType("Veldazo." + table + "LookUp") ?? program.GetType("Veldazo." + table + "Lookup");
-			if (lookUpType != null)
-			{
-				Form host = new Form();
-				LookUp lookUp = (LookUp)Activator.CreateInstance(lookUpType);
-				host.Controls.Add(lookUp);
-				host.Show();
-				((TextBox)Field(lookUp, "textEditCode")).Text = code;
-				lookUp.HandleLeaveWhenTextChanged();
-				Assert.Equal(Convert.ToInt32(found["Oid"]), lookUp.IntValue);
-				host.Close();
-			}
+		[Fact]
+		public void ChannelBrowseAddsFindsEditsInChannelEditAndChannelLookupPicks()
+		{
+			Assert.Equal(BrowseAddsFindsAndEdits<ChannelEdit>(new ChannelBrowse(), "WEB"), AdminTests.Pick(new ChannelLookup(), "WEB"));
+		}
+
+		[Fact]
+		public void CommunicationTypeBrowseAddsFindsEditsAndCommunicationTypeLookupPicks()
+		{
+			Assert.Equal(BrowseAddsFindsAndEdits<CommunicationTypeEdit>(new CommunicationTypeBrowse(), "FAXIN"), AdminTests.Pick(new CommunicationTypeLookup(), "FAXIN"));
+		}
+
+		[Fact]
+		public void CurrencyBrowseAddsFindsEditsAndCurrencyLookUpPicks()
+		{
+			Assert.Equal(BrowseAddsFindsAndEdits<CurrencyEdit>(new CurrencyBrowse(), "GBP"), AdminTests.Pick(new CurrencyLookUp(), "GBP"));
+		}
+
+		[Fact]
+		public void EntityGroupBrowseAddsFindsEditsAndEntityGroupLookupPicks()
+		{
+			Assert.Equal(BrowseAddsFindsAndEdits<EntityGroupEdit>(new EntityGroupBrowse(), "BUILDERS"), AdminTests.Pick(new EntityGroupLookup(), "BUILDERS"));
+		}
+
+		[Fact]
+		public void IndustryBrowseAddsFindsEditsInIndustryEditAndIndustryLookUpPicks()
+		{
+			Assert.Equal(BrowseAddsFindsAndEdits<IndustryEdit>(new IndustryBrowse(), "FARMING"), AdminTests.Pick(new IndustryLookUp(), "FARMING"));
+		}
+
+		[Fact]
+		public void MatrixBrowseAddsFindsEditsAndMatrixLookUpPicks()
+		{
+			Assert.Equal(BrowseAddsFindsAndEdits<MatrixEdit>(new MatrixBrowse(), "COMMISSION"), AdminTests.Pick(new MatrixLookUp(), "COMMISSION"));
+		}
+
+		[Fact]
+		public void OccupationBrowseAddsFindsEditsInOccupationEditAndOccupationLookupPicks()
+		{
+			Assert.Equal(BrowseAddsFindsAndEdits<OccupationEdit>(new OccupationBrowse(), "BUILDER"), AdminTests.Pick(new OccupationLookup(), "BUILDER"));
+		}
+
+		[Fact]
+		public void OrganisationBrowseAddsFindsEditsAndOrganisationLookupPicks()
+		{
+			Assert.Equal(BrowseAddsFindsAndEdits<OrganisationEdit>(new OrganisationBrowse(), "MASTERS"), AdminTests.Pick(new OrganisationLookup(), "MASTERS"));
+		}
+
+		[Fact]
+		public void RelationTypeBrowseAddsFindsEditsInRelationTypeEditAndRelationTypeLookUpPicks()
+		{
+			Assert.Equal(BrowseAddsFindsAndEdits<RelationTypeEdit>(new RelationTypeBrowse(), "PARENT"), AdminTests.Pick(new RelationTypeLookup(), "PARENT"));
+		}
+
+		[Fact]
+		public void SourceABrowseAddsFindsAndEditsInSourceAEdit()
+		{
+			BrowseAddsFindsAndEdits<SourceAEdit>(new SourceABrowse(), "RADIO");
+		}
+
+		[Fact]
+		public void SourceBBrowseAddsFindsEditsAndSourceBLookUpPicks()
+		{
+			Assert.Equal(BrowseAddsFindsAndEdits<SourceBEdit>(new SourceBBrowse(), "FLYER"), AdminTests.Pick(new SourceBLookUp(), "FLYER"));
+		}
+
+		[Fact]
+		public void TradingChainBrowseAddsFindsEditsInTradingChainEditAndTradingChainLookUpPicks()
+		{
+			Assert.Equal(BrowseAddsFindsAndEdits<TradingChainEdit>(new TradingChainBrowse(), "ITM"), AdminTests.Pick(new TradingChainLookUp(), "ITM"));
+		}
+
+		[Fact]
+		public void CollateralLookupAndLoanApplicationLookupPickTheRecordOfTheCodeTyped()
+		{
+			int collateral = Insert("Collateral", "Code, Description, Active", "TRUCK1", "Truck", true);
+			int loan = Insert("LoanApplication", "Code, Description, Active", "LOAN1", "Truck loan", true);
+			Assert.Equal(collateral, AdminTests.Pick(new CollateralLookup(), "TRUCK1"));
+			Assert.Equal(loan, AdminTests.Pick(new LoanApplicationLookup(), "LOAN1"));
+		}
+
+		[Fact]
+		public void CommunicationTransportAssociationUserControlPicksAnAddressAndCommunicationAttachmentEditAddsAFile()
+		{
+			int entity = NewEntity("ASSOC1", "info@assoc1.example");
+			int oid = Common.MakeCommunicationWithAttachments(ClientApplicationManager.Instance.StaffOid, "Statement", "", new System.Collections.Generic.List<string>(), entity, 0, 0, false);
+			CommunicationBrowse.CallEditBasedOnDataSet(Common.GetCommunicationDataSet(false, oid), null);
+			CommunicationEdit edit = AdminTests.Opened<CommunicationEdit>();
+			CommunicationTransportAssociationUserControl association = AdminTests.Field<CommunicationTransportAssociationUserControl>(edit, "communicationAssociationUserControl1");
+			AdminTests.Field<TabControl>(edit, "tabControl1").SelectedTab = (TabPage)association.Parent;
+			DataGridView grid = AdminTests.Field<DataGridView>(association, "dataGridViewBase1");
+			Assert.Equal(2, grid.Rows.Count);
+			grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => (string)((DataRowView)r.DataBoundItem)["DeliveryAddress"] == "info@assoc1.example").Cells[0];
+			Invoke(association, "dataGridViewBase1_DoubleClick", grid, EventArgs.Empty);
+
+			string file = System.IO.Path.Combine(Folder("DocumentFolder"), "assoc1-statement.txt");
+			System.IO.File.WriteAllText(file, "Statement");
+			Invoke(edit, "HandleAddCommunicationAttachment");
+			CommunicationAttachmentEdit attachment = AdminTests.Opened<CommunicationAttachmentEdit>();
+			Enter(attachment, "PathAndFilename", file);
+			Assert.True(AdminTests.Accept(attachment));
+			Assert.True(AdminTests.Accept(edit));
+			Assert.Equal(file, AdminTests.Scalar("SELECT PathAndFilename FROM CommunicationAttachment WHERE Communication = @p0", oid));
+			CommunicationDR saved = new CommunicationDR(Common.GetCommunicationDataSet(false, oid));
+			Assert.Equal(enumCommunicationTransportMethod.Email, saved.TransportMethod);
+			Assert.Equal("info@assoc1.example", saved.TransportAddress);
+		}
+
+		[Fact]
+		public void CreateMonthlyPointLettersFormMakesTheLetterOfEachAccountThatEarnedPoints()
+		{
+			int entity = NewEntity("POINTS1", "points@points1.example");
+			int letterMaster = NewLetterMaster("MONTHPTS", "[[Description]]: [[Points]] points earned in [[Month]], [[PointBalance]] in all.");
+			int account = Insert("Account", "Code, Description, Active, AccountType, Branch, Company, MainEntity, PointBalance", "POINTS1", "Points customer", true, 1001, 1, 1, entity, 1350m);
+			Common.GetDataTableFromSql("INSERT INTO ReceivableAccount (Oid) VALUES (@p0); SELECT 1", account);
+			DateTime monthEnd = ClientApplicationManager.Instance.Factory.GetReceivableService().GetReceivableManagerDR().MonthEndingDate;
+			monthEnd = new DateTime(monthEnd.Year, monthEnd.Month, 1).AddDays(-1);
+			Insert("AccountTransaction", "Account, Ledger, TransactionDate, Amount", account, (int)enumAccountTransactionLedger.Points, monthEnd.AddDays(-3), 120m);
+
+			CreateMonthlyPointLettersForm form = new CreateMonthlyPointLettersForm();
+			form.Show();
+			form.HandleAccept();
+			Assert.Equal("A letter master must be entered", form.StatusStripText);
+			AdminTests.Field<LookUp>(form, "letterMasterLookup1").IntValue = letterMaster;
+			form.HandleAccept();
+			Assert.Equal("An account type or an account must be entered", form.StatusStripText);
+			AdminTests.Field<LookUp>(form, "receivableAccountLookUp1").IntValue = account;
+			AdminTests.Field<DateEdit>(form, "dateMonthEndEdit1").DateTimeValue = monthEnd.AddDays(1).AddMonths(1).AddDays(-1);
+			form.HandleAccept();
+			Assert.Equal("The month end must be prior to the current month end date.", form.StatusStripText);
+			AdminTests.Field<DateEdit>(form, "dateMonthEndEdit1").DateTimeValue = monthEnd;
+			form.HandleAccept();
+			DataSet letter = Common.GetCommunicationDataSet(false, Convert.ToInt32(AdminTests.Scalar("SELECT Oid FROM Communication WHERE Account = @p0", account)));
+			Assert.Equal("points@points1.example", new CommunicationDR(letter).TransportAddress);
+			Assert.Equal("Entity POINTS1: 120 points earned in " + monthEnd.ToString("MMMM yyyy") + ", 1,350 in all.",
+				System.IO.File.ReadAllText(new CommunicationAttachmentDR(letter.Tables["CommunicationAttachment"]).PathAndFilename));
+			form.HandleAccept();
+			Assert.Equal("Points Letter creation already in progress or completed", form.StatusStripText);
 		}
 	}
 }

@@ -25,14 +25,16 @@ namespace Veldazo
 		public bool Active { get { return this.GetBool("Active"); } set { this.SetValue("Active", value); } }
 
 		/// <summary>
-		/// A set holding one new StaffTeam row, for an edit window to add.
+		/// A set holding one new, active StaffTeam row, for an edit window to add.
 		/// </summary>
 		public static DataSet ConstructDataSet()
 		{
 			DataSet dataSet = new DataSet();
 			DataTable table = new DataTable("StaffTeam");
 			AddColumnsToTable(table, DBColumnDefinitions);
-			table.Rows.Add(table.NewRow());
+			StaffTeamDR dr = new StaffTeamDR(table.NewRow());
+			dr.Active = true;
+			table.Rows.Add(dr.Row);
 			dataSet.Tables.Add(table);
 			return dataSet;
 		}

@@ -363,5 +363,110 @@ namespace Veldazo.Tests
 				+ " " + Scalar("SELECT V7Tax.TaxRate1 FROM GeneralLedgerAccount JOIN V7Tax ON V7Tax.Oid = GeneralLedgerAccount.Tax WHERE GeneralLedgerAccount.Code = '4000'"));
 			Assert.Equal("GSTPUR", Scalar("SELECT V7Tax.Code FROM GeneralLedgerAccount JOIN V7Tax ON V7Tax.Oid = GeneralLedgerAccount.Tax WHERE GeneralLedgerAccount.Code = '6000'"));
 		}
+
+		[Fact]
+		public void BranchBrowseAddsFindsEditsAndItsLookUpPicks()
+		{
+			BranchBrowse browse = new BranchBrowse();
+			browse.Show();
+			browse.HandleAdd();
+			BranchEdit edit = Opened<BranchEdit>();
+			Enter(edit, "Code", "NTH");
+			Enter(edit, "Description", "North branch");
+			Enter(edit, "Company", 1);
+			Assert.True(Accept(edit));
+			browse.upperCaseEdit_Keywords.Text = "NORTH";
+			browse.HandleSearch();
+			Assert.Equal("NTH", Rows(browse, "dataGridView1").Rows.Cast<DataRow>().Single()["Code"]);
+			Highlight(browse, "Code", "NTH", "dataGridView1");
+			browse.HandleEdit();
+			edit = Opened<BranchEdit>();
+			Enter(edit, "Description", "North city branch");
+			Assert.True(Accept(edit));
+			Assert.Equal("North city branch", Rows(browse, "dataGridView1").Rows[0]["Description"]);
+			browse.Close();
+			Assert.Equal(Scalar("SELECT Oid FROM Branch WHERE Code = 'NTH'"), Pick(new BranchLookUp(), "NTH").ToString());
+		}
+
+		[Fact]
+		public void StaffBrowseAddsFindsEditsAndItsLookUpPicks()
+		{
+			StaffBrowse browse = new StaffBrowse();
+			browse.Show();
+			browse.HandleAdd();
+			StaffEdit edit = Opened<StaffEdit>();
+			Enter(edit, "Code", "JSMITH");
+			Enter(edit, "Description", "Jane Smith");
+			Enter(edit, "Branch", 1);
+			Assert.True(Accept(edit));
+			browse.upperCaseEdit_Code.Text = "JSM";
+			browse.HandleSearch();
+			Assert.Equal("Jane Smith", Rows(browse).Rows.Cast<DataRow>().Single()["Description"]);
+			Highlight(browse, "Code", "JSMITH");
+			browse.HandleEdit();
+			edit = Opened<StaffEdit>();
+			Enter(edit, "Description", "Jane Smith-Jones");
+			Assert.True(Accept(edit));
+			Assert.Equal("Jane Smith-Jones", Rows(browse).Rows[0]["Description"]);
+			browse.Close();
+			Assert.Equal(Scalar("SELECT Oid FROM Staff WHERE Code = 'JSMITH'"), Pick(new StaffLookup(), "JSMITH").ToString());
+		}
+
+		[Fact]
+		public void StaffTeamBrowseAddsFindsEditsAndItsLookUpPicks()
+		{
+			StaffTeamBrowse browse = new StaffTeamBrowse();
+			browse.Show();
+			browse.HandleAdd();
+			StaffTeamEdit edit = Opened<StaffTeamEdit>();
+			Enter(edit, "Code", "SALES");
+			Enter(edit, "Description", "Sales team");
+			Enter(edit, "TeamManager", 1);
+			Assert.True(Accept(edit));
+			browse.upperCaseEdit_Code.Text = "SAL";
+			browse.HandleSearch();
+			Assert.Equal("Sales team", Rows(browse).Rows.Cast<DataRow>().Single()["Description"]);
+			Highlight(browse, "Code", "SALES");
+			browse.HandleEdit();
+			edit = Opened<StaffTeamEdit>();
+			Enter(edit, "Description", "Counter sales team");
+			Assert.True(Accept(edit));
+			Assert.Equal("Counter sales team", Rows(browse).Rows[0]["Description"]);
+			Assert.Equal("1", Scalar("SELECT TeamManager FROM StaffTeam WHERE Code = 'SALES'"));
+			browse.Close();
+			Assert.Equal(Scalar("SELECT Oid FROM StaffTeam WHERE Code = 'SALES'"), Pick(new StaffTeamLookup(), "SALES").ToString());
+		}
+
+		[Fact]
+		public void ReportListBrowseAddsWithARecipientFindsByStaffAndEdits()
+		{
+			int email = Convert.ToInt32(Scalar("INSERT INTO ContactPoint (Type, Description, DeliveryAddress, Active) VALUES (@p0, 'Accounts', 'accounts@veldazo.example', 1); SELECT CAST(SCOPE_IDENTITY() AS int)", (int)enumContactPointType.Email));
+			ReportListBrowse browse = new ReportListBrowse();
+			browse.Show();
+			browse.HandleAdd();
+			ReportListEdit edit = Opened<ReportListEdit>();
+			Enter(edit, "Description", "Weekly staff list");
+			Enter(edit, "ReportName", enumReportName.StaffReport);
+			Enter(edit, "Frequency", enumFrequency.Weekly);
+			typeof(ReportListEdit).GetMethod("HandleAddEvent", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(edit, new object[] { null, EventArgs.Empty });
+			ReportListRecipientEdit recipient = Opened<ReportListRecipientEdit>();
+			Enter(recipient, "Staff", 1);
+			Enter(recipient, "ContactPoint", email);
+			Assert.True(Accept(recipient));
+			Assert.True(Accept(edit));
+			Assert.Equal("accounts@veldazo.example", Scalar("SELECT ContactPoint.DeliveryAddress FROM ReportListRecipient JOIN ReportList ON ReportList.Oid = ReportListRecipient.ReportList"
+				+ " JOIN ContactPoint ON ContactPoint.Oid = ReportListRecipient.ContactPoint WHERE ReportList.Description = 'Weekly staff list' AND ReportListRecipient.Staff = 1"));
+			Field<LookUp>(browse, "staffLookup1").IntValue = 1;
+			Field<ComboBox>(browse, "baseCombo1").SelectedValue = enumReportNameSelection.StaffReport;
+			browse.HandleSearch();
+			Assert.Equal("Weekly", Rows(browse).Rows.Cast<DataRow>().Single()["FrequencyString"]);
+			Highlight(browse, "Description", "Weekly staff list");
+			browse.HandleEdit();
+			edit = Opened<ReportListEdit>();
+			Enter(edit, "Description", "Weekly staff list (all branches)");
+			Assert.True(Accept(edit));
+			Assert.Equal("Weekly staff list (all branches)", Rows(browse).Rows[0]["Description"]);
+			browse.Close();
+		}
 	}
 }

@@ -468,5 +468,41 @@ namespace Veldazo.Tests
 			Assert.Equal("Weekly staff list (all branches)", Rows(browse).Rows[0]["Description"]);
 			browse.Close();
 		}
+
+		[Fact]
+		public void UserBrowseAddsWithAColourAndARolePickedThroughItsLookUpFindsAndEdits()
+		{
+			int role = Convert.ToInt32(Scalar("INSERT INTO SecurityRole (Code, Description, IsStandardSecurityRole, Active) VALUES ('PAYCLERK', 'Pay clerk', 1, 1); SELECT CAST(SCOPE_IDENTITY() AS int)"));
+			UserBrowse browse = new UserBrowse();
+			browse.Show();
+			browse.HandleAdd();
+			UserEdit edit = Opened<UserEdit>();
+			Enter(edit, "Code", "CLERK1");
+			Enter(edit, "Description", "Counter clerk");
+			Enter(edit, "Staff", 1);
+			Enter(edit, "StyleBackColour", System.Drawing.Color.LightYellow.ToArgb());
+			Assert.Equal("ARGB(255,255,255,224)", Field<ColourEdit>(edit, "colorEdit2").Text);
+			LookUp roleLookUp = Field<LookUp>(edit, "securityRoleLookup1");
+			Field<TextBox>(roleLookUp, "textEditCode").Text = "PAY";
+			roleLookUp.HandleLeaveWhenTextChanged();
+			SecurityRoleBrowse roles = Opened<SecurityRoleBrowse>();
+			Highlight(roles, "Code", "PAYCLERK");
+			Assert.True(Accept(roles));
+			Assert.Equal(role, roleLookUp.IntValue);
+			typeof(UserEdit).GetMethod("button_AddSecurityRole_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(edit, new object[] { null, EventArgs.Empty });
+			Assert.True(Accept(edit));
+			Assert.Equal("PAYCLERK " + System.Drawing.Color.LightYellow.ToArgb(), Scalar("SELECT SecurityRole.Code FROM UserXSecurityRole JOIN SecurityRole ON SecurityRole.Oid = UserXSecurityRole.SecurityRole"
+				+ " JOIN [User] ON [User].Oid = UserXSecurityRole.[User] WHERE [User].Code = 'CLERK1'") + " " + Scalar("SELECT StyleBackColour FROM [User] WHERE Code = 'CLERK1'"));
+			browse.upperCaseEdit_Code.Text = "CLERK";
+			browse.HandleSearch();
+			Assert.Equal("Counter clerk", Rows(browse).Rows.Cast<DataRow>().Single()["Description"]);
+			Highlight(browse, "Code", "CLERK1");
+			browse.HandleEdit();
+			edit = Opened<UserEdit>();
+			Enter(edit, "Description", "Senior counter clerk");
+			Assert.True(Accept(edit));
+			Assert.Equal("Senior counter clerk", Rows(browse).Rows[0]["Description"]);
+			browse.Close();
+		}
 	}
 }

@@ -7,8 +7,8 @@ namespace Veldazo.Report
 {
 	/// <summary>
 	/// The staff list: each staff member with branch, commencement date and birthday, chosen by
-	/// branch, commencement date range, birthday range (any year's birthday falling in it) and
-	/// whether only active staff are listed.
+	/// branch, commencement anniversary range and birthday range (any year's return of the date
+	/// falling in it) and whether only active staff are listed.
 	/// </summary>
 	public class StaffReport : DevExpress.XtraReports.UI.XtraReport
 	{
@@ -32,34 +32,34 @@ namespace Veldazo.Report
 			{
 				sql += " AND Staff.Active = 1";
 			}
-			if (IsSet(commencementBeginDate))
-			{
-				sql += " AND Staff.CommencementDate >= @p" + values.Count;
-				values.Add(commencementBeginDate.Date);
-			}
-			if (IsSet(commencementEndDate))
-			{
-				sql += " AND Staff.CommencementDate < @p" + values.Count;
-				values.Add(commencementEndDate.Date.AddDays(1));
-			}
 			sql += " ORDER BY Staff.Code";
 			CommonService commonService = ClientApplicationManager.Instance.Factory.GetCommonService();
 			DataTable table = commonService.GetDataTableFromSql(sql, values.ToArray());
-			if (IsSet(birthdayBeginDate) || IsSet(birthdayEndDate))
+			RemoveRowsWithoutAnniversaryBetween(table, "CommencementDate", commencementBeginDate, commencementEndDate);
+			RemoveRowsWithoutAnniversaryBetween(table, "BirthDate", birthdayBeginDate, birthdayEndDate);
+			table.TableName = "Staff";
+			this.DataSource = table;
+			this.DisplayName = "Staff Report";
+		}
+
+		/// <summary>
+		/// Keeps only the rows whose date column has a yearly return in the range; a range with
+		/// both ends open keeps every row.
+		/// </summary>
+		private static void RemoveRowsWithoutAnniversaryBetween(DataTable table, string column, DateTime beginDate, DateTime endDate)
+		{
+			if (IsSet(beginDate) || IsSet(endDate))
 			{
-				DateTime begin = IsSet(birthdayBeginDate) ? birthdayBeginDate.Date : DateTime.MinValue;
-				DateTime end = IsSet(birthdayEndDate) ? birthdayEndDate.Date : DateTime.MaxValue.Date;
+				DateTime begin = IsSet(beginDate) ? beginDate.Date : DateTime.MinValue;
+				DateTime end = IsSet(endDate) ? endDate.Date : DateTime.MaxValue.Date;
 				for (int i = table.Rows.Count - 1; i >= 0; i--)
 				{
-					if (table.Rows[i]["BirthDate"] == DBNull.Value || !HasAnniversaryBetween(Convert.ToDateTime(table.Rows[i]["BirthDate"]), begin, end))
+					if (table.Rows[i][column] == DBNull.Value || !HasAnniversaryBetween(Convert.ToDateTime(table.Rows[i][column]), begin, end))
 					{
 						table.Rows.RemoveAt(i);
 					}
 				}
 			}
-			table.TableName = "Staff";
-			this.DataSource = table;
-			this.DisplayName = "Staff Report";
 		}
 
 		private static bool IsSet(DateTime date)

@@ -504,5 +504,58 @@ namespace Veldazo.Tests
 			Assert.Equal("Senior counter clerk", Rows(browse).Rows[0]["Description"]);
 			browse.Close();
 		}
+
+		/// <summary>
+		/// The rows of the report preview that opened last; closes it.
+		/// </summary>
+		internal static DataTable PreviewRows()
+		{
+			Form preview = Application.OpenForms.Cast<Form>().Last(f => f.Name == "XtraReportPreview");
+			DataTable rows = (DataTable)((DataGridView)preview.Controls["dataGridViewReport"]).DataSource;
+			preview.Close();
+			return rows;
+		}
+
+		[Fact]
+		public void StaffReportListsTheBranchsActiveStaffWithTheirAnniversariesInTheRange()
+		{
+			int branch = Convert.ToInt32(Scalar("INSERT INTO Branch (Code, Description, Company, Active) VALUES ('STH', 'South', 1, 1); SELECT CAST(SCOPE_IDENTITY() AS int)"));
+			Scalar("INSERT INTO Staff (Code, Description, Branch, BirthDate, CommencementDate, Active) VALUES ('AMARCH', 'Ann March', @p0, '1990-03-14', '2015-06-01', 1),"
+				+ " ('BJULY', 'Bob July', @p0, '1985-07-02', '2019-03-20', 1), ('CGONE', 'Cy Gone', @p0, '1980-03-05', '2010-03-01', 0); SELECT 1", branch);
+			StaffReportEdit form = new StaffReportEdit();
+			form.Show();
+			Field<LookUp>(form, "branchLookUp1").IntValue = branch;
+			Field<DateRangeEdit>(form, "dateRangeEdit_BdayAnniiversay").XMLValue = "2027-03-01\t2027-03-31\tUseBeginEndDates";
+			Assert.False(Accept(form));
+			Assert.Equal("AMARCH", PreviewRows().Rows.Cast<DataRow>().Single()["Code"]);
+			Field<DateRangeEdit>(form, "dateRangeEdit_BdayAnniiversay").XMLValue = "";
+			Field<DateRangeEdit>(form, "dateRangeEdit_Commencement").XMLValue = "2027-03-01\t2027-03-31\tUseBeginEndDates";
+			Field<CheckBox>(form, "switchEdit_Active").Checked = false;
+			Assert.False(Accept(form));
+			Assert.Equal("BJULY CGONE", string.Join(" ", PreviewRows().Rows.Cast<DataRow>().Select(r => r["Code"])));
+			form.Close();
+		}
+
+		[Fact]
+		public void AuditReportListsTheChangesToOneTableByAUserHoldingTheWords()
+		{
+			DataSet dataSet = Common.GetBranchDataSet(true, 1);
+			new BranchDR(dataSet).BranchName = "Head Office Wellington";
+			Common.SetBranchDataSet(dataSet);
+			dataSet = Common.GetCompanyDataSet(true, 1);
+			new CompanyDR(dataSet).Description = "Main Company Wellington";
+			Common.SetCompanyDataSet(dataSet);
+			AuditReportEdit form = new AuditReportEdit();
+			form.Show();
+			Field<ComboBox>(form, "baseCombo_TableName").SelectedValue = "Branch";
+			Field<DateEdit>(form, "dateEdit_StartDate").DateTimeValue = DateTime.Today;
+			Field<LookUp>(form, "staffLookup1").IntValue = 1;
+			Field<TextBox>(form, "upperCaseEdit1").Text = "WELLINGTON";
+			Assert.False(Accept(form));
+			DataRow log = PreviewRows().Rows.Cast<DataRow>().Single();
+			Assert.Equal("ADMIN", log["UserCode"]);
+			Assert.Contains("Head Office Wellington", (string)log["Description"]);
+			form.Close();
+		}
 	}
 }

@@ -35,7 +35,9 @@ namespace Veldazo
 		private void QuickAddBarcodeForm_Load(object sender, System.EventArgs e)
 		{
 			MoveCancelAndAcceptButton();
-			stockLookUp_Stock.IntValue  = stockDR.Oid;
+			// Opened from the menu with no stock item given, the item is picked on the form.
+			stockLookUp_Stock.IntValue  = stockDR == null ? 0 : stockDR.Oid;
+			stockLookUp_Stock.ReadOnly  = stockDR != null;
             quantityEdit1.DecimalValue  = 1.0M;
 
             
@@ -50,7 +52,7 @@ namespace Veldazo
                 decimal quantity    = quantityEdit1.DecimalValue;
 
                 StockService stockService = ClientApplicationManager.Instance.Factory.GetStockService();
-                stockService.SetBarcodeDetails(stockDR.Oid,barcode,quantity);
+                stockService.SetBarcodeDetails(stockLookUp_Stock.IntValue,barcode,quantity);
 				
 				return true;
 			}

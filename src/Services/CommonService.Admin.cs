@@ -955,6 +955,9 @@ namespace Veldazo
 				progress("Receivable accounts: " + Run(connection, transaction, true, "UPDATE ReceivableAccount SET TradeTax = @p0 WHERE TradeTax = @p1", newSalesTax, currentSalesTax));
 				progress("General ledger accounts (sales): " + Run(connection, transaction, true, "UPDATE GeneralLedgerAccount SET Tax = @p0 WHERE Tax = @p1", newSalesTax, currentSalesTax));
 				progress("General ledger accounts (purchases): " + Run(connection, transaction, true, "UPDATE GeneralLedgerAccount SET Tax = @p0 WHERE Tax = @p1", newPurchasesTax, currentPurchasesTax));
+				progress("Cash book cross references: " + Run(connection, transaction, true,
+					"UPDATE CashBookCrossReferenceTransactionAnalysis SET Tax = CASE WHEN Tax = @p0 THEN @p1 ELSE @p2 END WHERE Tax IN (@p0, @p3)",
+					currentSalesTax, newSalesTax, newPurchasesTax, currentPurchasesTax));
 				progress("Sales orders locked: " + Run(connection, transaction, true,
 					"UPDATE SalesOrder SET LockedByStaff = @p0, LockedDateTime = @p1 WHERE LastInvoicedDate <= @p2 AND LockedByStaff IS NULL",
 					staff, DateTime.Now, DateTime.Today.AddMonths(-3)));

@@ -352,16 +352,30 @@ namespace Veldazo.Tests
 		}
 
 		[Fact]
-		public void GstChangeRenamesTheOldRatesAndMovesTheAccountsToTheNewOnes()
+		public void GstChangeRenamesTheOldRatesAndMovesTheAccountsAndCrossReferencesToTheNewOnes()
 		{
 			int sales = Convert.ToInt32(Scalar("INSERT INTO V7Tax (Code, Description, TaxRate1, TaxDecimalPlace1, Active) VALUES ('GSTSAL', 'GST on sales', 12.5, 2, 1); SELECT CAST(SCOPE_IDENTITY() AS int)"));
 			int purchases = Convert.ToInt32(Scalar("INSERT INTO V7Tax (Code, Description, TaxRate1, TaxDecimalPlace1, Active) VALUES ('GSTPUR', 'GST on purchases', 12.5, 2, 1); SELECT CAST(SCOPE_IDENTITY() AS int)"));
-			Scalar("UPDATE GeneralLedgerAccount SET Tax = @p0 WHERE Code = '4000'; UPDATE GeneralLedgerAccount SET Tax = @p1 WHERE Code = '6000'; SELECT 1", sales, purchases);
-			Common.ProcessGSTChange(sales, purchases, 15m, ClientApplicationManager.Instance.StaffOid, delegate { });
+			Scalar("UPDATE GeneralLedgerAccount SET Tax = @p0 WHERE Code = '4000'; UPDATE GeneralLedgerAccount SET Tax = @p1 WHERE Code = '6000';"
+				+ " INSERT INTO CashBookCrossReferenceTransactionAnalysis (OverrideDescription, Tax) VALUES ('Bank fees', @p1); SELECT 1", sales, purchases);
+			ProcessGSTChangeForm form = new ProcessGSTChangeForm();
+			form.Show();
+			Field<LookUp>(form, "taxLookUpCurrentSales").IntValue = sales;
+			Assert.False(Accept(form));
+			Assert.Equal("You must select the current GST on Purchases tax rate.", form.StatusStripText);
+			Field<LookUp>(form, "taxLookUpCurrentPurchases").IntValue = purchases;
+			Field<DecimalEdit>(form, "percentEditNewRate").DecimalValue = 15m;
+			Assert.False(Accept(form));
+			Assert.Contains(Field<ListBox>(form, "baseListBox1").Items.Cast<object>(), i => i.ToString().EndsWith("GST change completed"));
 			Assert.Equal("GSTSAL12.5 False", Scalar("SELECT Code FROM V7Tax WHERE Oid = @p0", sales) + " " + Scalar("SELECT Active FROM V7Tax WHERE Oid = @p0", sales));
 			Assert.Equal("GSTSAL 15.0000", Scalar("SELECT V7Tax.Code FROM GeneralLedgerAccount JOIN V7Tax ON V7Tax.Oid = GeneralLedgerAccount.Tax WHERE GeneralLedgerAccount.Code = '4000'")
 				+ " " + Scalar("SELECT V7Tax.TaxRate1 FROM GeneralLedgerAccount JOIN V7Tax ON V7Tax.Oid = GeneralLedgerAccount.Tax WHERE GeneralLedgerAccount.Code = '4000'"));
 			Assert.Equal("GSTPUR", Scalar("SELECT V7Tax.Code FROM GeneralLedgerAccount JOIN V7Tax ON V7Tax.Oid = GeneralLedgerAccount.Tax WHERE GeneralLedgerAccount.Code = '6000'"));
+			Assert.Equal("GSTPUR True", Scalar("SELECT V7Tax.Code FROM CashBookCrossReferenceTransactionAnalysis JOIN V7Tax ON V7Tax.Oid = CashBookCrossReferenceTransactionAnalysis.Tax WHERE OverrideDescription = 'Bank fees'")
+				+ " " + Scalar("SELECT V7Tax.Active FROM CashBookCrossReferenceTransactionAnalysis JOIN V7Tax ON V7Tax.Oid = CashBookCrossReferenceTransactionAnalysis.Tax WHERE OverrideDescription = 'Bank fees'"));
+			Assert.False(Accept(form));
+			Assert.Equal("GST change already run.", form.StatusStripText);
+			form.Close();
 		}
 
 		[Fact]
@@ -556,6 +570,89 @@ namespace Veldazo.Tests
 			Assert.Equal("ADMIN", log["UserCode"]);
 			Assert.Contains("Head Office Wellington", (string)log["Description"]);
 			form.Close();
+		}
+
+		[Fact]
+		public void QuickAddBarcodeGivesThePickedStockItemItsBarcode()
+		{
+			int stock = Convert.ToInt32(Scalar("INSERT INTO Stock (Code, DescriptionLineOne) VALUES ('BOLT10', 'Bolt 10mm'); SELECT CAST(SCOPE_IDENTITY() AS int)"));
+			QuickAddBarcodeForm form = new QuickAddBarcodeForm();
+			form.Show();
+			Field<LookUp>(form, "stockLookUp_Stock").IntValue = stock;
+			Field<TextBox>(form, "upperCaseEdit1").Text = "9400001000106";
+			Field<DecimalEdit>(form, "quantityEdit1").DecimalValue = 10m;
+			Assert.True(Accept(form));
+			Assert.Equal("10.0000", Scalar("SELECT Quantity FROM StockBarcode WHERE Stock = @p0 AND Code = '9400001000106'", stock));
+		}
+
+		[Fact]
+		public void StaffConsolidateMovesTheTeamsBranchesAndRecordsAndDeletesTheStaff()
+		{
+			int gone = Convert.ToInt32(Scalar("INSERT INTO Staff (Code, Description, Branch, Active) VALUES ('DUPADMIN', 'Administrator again', 1, 1); SELECT CAST(SCOPE_IDENTITY() AS int)"));
+			Scalar("INSERT INTO StaffInputBranch (Staff, Branch) VALUES (@p0, 1); INSERT INTO StaffTeam (Code, Description, TeamManager, Active) VALUES ('DUPTEAM', 'Team of the duplicate', @p0, 1);"
+				+ " INSERT INTO ReportListRecipient (Staff) VALUES (@p0); SELECT 1", gone);
+			StaffConsolidateForm form = new StaffConsolidateForm();
+			form.Show();
+			Field<LookUp>(form, "staffLookUp_delete").IntValue = gone;
+			Field<LookUp>(form, "staffLookUp_consolidate").IntValue = 1;
+			Assert.False(Accept(form));
+			Assert.Equal("", Scalar("SELECT Code FROM Staff WHERE Oid = @p0", gone));
+			Assert.Equal("1 1 1", Scalar("SELECT COUNT(*) FROM StaffInputBranch WHERE Staff = 1") + " " + Scalar("SELECT TeamManager FROM StaffTeam WHERE Code = 'DUPTEAM'")
+				+ " " + Scalar("SELECT COUNT(*) FROM ReportListRecipient WHERE Staff = 1"));
+			form.Close();
+		}
+
+		[Fact]
+		public void StaffTeamConsolidateMovesTheStaffAndDeletesTheTeam()
+		{
+			int keep = Convert.ToInt32(Scalar("INSERT INTO StaffTeam (Code, Description, Active) VALUES ('KEEPTEAM', 'Kept team', 1); SELECT CAST(SCOPE_IDENTITY() AS int)"));
+			int gone = Convert.ToInt32(Scalar("INSERT INTO StaffTeam (Code, Description, Active) VALUES ('GONETEAM', 'Gone team', 1); SELECT CAST(SCOPE_IDENTITY() AS int)"));
+			Scalar("INSERT INTO Staff (Code, Description, StaffTeam, Active) VALUES ('TEAMMATE', 'Team mate', @p0, 1); SELECT 1", gone);
+			StaffTeamConsolidateForm form = new StaffTeamConsolidateForm();
+			form.Show();
+			Field<LookUp>(form, "staffTeamLookUp_delete").IntValue = gone;
+			Field<LookUp>(form, "staffTeamLookUp_consolidate").IntValue = keep;
+			Assert.False(Accept(form));
+			Assert.Equal("", Scalar("SELECT Code FROM StaffTeam WHERE Oid = @p0", gone));
+			Assert.Equal(keep.ToString(), Scalar("SELECT StaffTeam FROM Staff WHERE Code = 'TEAMMATE'"));
+			form.Close();
+		}
+
+		[Fact]
+		public void BranchReportListAndRecipientEditsRefuseWhatTheyLack()
+		{
+			BranchBrowse branches = new BranchBrowse();
+			branches.Show();
+			branches.HandleAdd();
+			BranchEdit branchEdit = Opened<BranchEdit>();
+			Enter(branchEdit, "Code", "NOCO");
+			Assert.False(Accept(branchEdit));
+			Assert.Equal("A Company must be entered for the branch", branchEdit.StatusStripText);
+			branchEdit.FormCloseRequestBy = BaseForm.enumFormCloseRequestedBy.ProgramMustClose;
+			branchEdit.Close();
+			branches.Close();
+
+			int phone = Convert.ToInt32(Scalar("INSERT INTO ContactPoint (Type, Description, DeliveryAddress, Active) VALUES (@p0, 'Desk', '04 555 0101', 1); SELECT CAST(SCOPE_IDENTITY() AS int)", (int)enumContactPointType.General));
+			ReportListBrowse browse = new ReportListBrowse();
+			browse.Show();
+			browse.HandleAdd();
+			ReportListEdit edit = Opened<ReportListEdit>();
+			Enter(edit, "Description", "Monthly audit");
+			Assert.False(Accept(edit));
+			Assert.Equal("A Report must be chosen", edit.StatusStripText);
+			typeof(ReportListEdit).GetMethod("HandleAddEvent", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(edit, new object[] { null, EventArgs.Empty });
+			ReportListRecipientEdit recipient = Opened<ReportListRecipientEdit>();
+			Assert.False(Accept(recipient));
+			Assert.StartsWith("Please fill in at least one of Staff, ContactPoint", recipient.StatusStripText);
+			Enter(recipient, "Staff", 1);
+			Assert.False(Accept(recipient));
+			Assert.Equal("Staff Administrator Must have an Email Contact Point", recipient.StatusStripText);
+			Enter(recipient, "ContactPoint", phone);
+			Assert.False(Accept(recipient));
+			Assert.Equal("Desk [04 555 0101] must be a valid Email Contact Point", recipient.StatusStripText);
+			recipient.Close();
+			edit.Close();
+			browse.Close();
 		}
 	}
 }

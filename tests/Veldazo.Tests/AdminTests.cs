@@ -589,8 +589,8 @@ namespace Veldazo.Tests
 		public void StaffConsolidateMovesTheTeamsBranchesAndRecordsAndDeletesTheStaff()
 		{
 			int gone = Convert.ToInt32(Scalar("INSERT INTO Staff (Code, Description, Branch, Active) VALUES ('DUPADMIN', 'Administrator again', 1, 1); SELECT CAST(SCOPE_IDENTITY() AS int)"));
-			Scalar("INSERT INTO StaffInputBranch (Staff, Branch) VALUES (@p0, 1); INSERT INTO StaffTeam (Code, Description, TeamManager, Active) VALUES ('DUPTEAM', 'Team of the duplicate', @p0, 1);"
-				+ " INSERT INTO ReportListRecipient (Staff) VALUES (@p0); SELECT 1", gone);
+			int recipient = Convert.ToInt32(Scalar("INSERT INTO StaffInputBranch (Staff, Branch) VALUES (@p0, 1); INSERT INTO StaffTeam (Code, Description, TeamManager, Active) VALUES ('DUPTEAM', 'Team of the duplicate', @p0, 1);"
+				+ " INSERT INTO ReportListRecipient (Staff) VALUES (@p0); SELECT CAST(SCOPE_IDENTITY() AS int)", gone));
 			StaffConsolidateForm form = new StaffConsolidateForm();
 			form.Show();
 			Field<LookUp>(form, "staffLookUp_delete").IntValue = gone;
@@ -598,7 +598,7 @@ namespace Veldazo.Tests
 			Assert.False(Accept(form));
 			Assert.Equal("", Scalar("SELECT Code FROM Staff WHERE Oid = @p0", gone));
 			Assert.Equal("1 1 1", Scalar("SELECT COUNT(*) FROM StaffInputBranch WHERE Staff = 1") + " " + Scalar("SELECT TeamManager FROM StaffTeam WHERE Code = 'DUPTEAM'")
-				+ " " + Scalar("SELECT COUNT(*) FROM ReportListRecipient WHERE Staff = 1"));
+				+ " " + Scalar("SELECT Staff FROM ReportListRecipient WHERE Oid = @p0", recipient));
 			form.Close();
 		}
 

@@ -307,6 +307,10 @@ GO
 UPDATE [ReceivableManager] SET [SalesOrderPriceAndDiscountSecurityRole] = 1002, [SalesOrderCostPriceSecurityRole] = 1007
 GO
 
+-- The security roles above come with the program: standard roles, which the role look-up's browse lists
+UPDATE [SecurityRole] SET [IsStandardSecurityRole] = 1
+GO
+
 -- == Last: the start user holds every security role above ==
 
 INSERT INTO [UserXSecurityRole] ([User], [SecurityRole]) SELECT 1, Oid FROM [SecurityRole]

@@ -486,7 +486,6 @@ namespace Veldazo.Tests
 		[Fact]
 		public void UserBrowseAddsWithAColourAndARolePickedThroughItsLookUpFindsAndEdits()
 		{
-			int role = Convert.ToInt32(Scalar("INSERT INTO SecurityRole (Code, Description, IsStandardSecurityRole, Active) VALUES ('PAYCLERK', 'Pay clerk', 1, 1); SELECT CAST(SCOPE_IDENTITY() AS int)"));
 			UserBrowse browse = new UserBrowse();
 			browse.Show();
 			browse.HandleAdd();
@@ -497,15 +496,15 @@ namespace Veldazo.Tests
 			Enter(edit, "StyleBackColour", System.Drawing.Color.LightYellow.ToArgb());
 			Assert.Equal("ARGB(255,255,255,224)", Field<ColourEdit>(edit, "colorEdit2").Text);
 			LookUp roleLookUp = Field<LookUp>(edit, "securityRoleLookup1");
-			Field<TextBox>(roleLookUp, "textEditCode").Text = "PAY";
+			Field<TextBox>(roleLookUp, "textEditCode").Text = "REP";
 			roleLookUp.HandleLeaveWhenTextChanged();
 			SecurityRoleBrowse roles = Opened<SecurityRoleBrowse>();
-			Highlight(roles, "Code", "PAYCLERK");
+			Highlight(roles, "Code", "REPORT");
 			Assert.True(Accept(roles));
-			Assert.Equal(role, roleLookUp.IntValue);
+			Assert.Equal(6, roleLookUp.IntValue);
 			typeof(UserEdit).GetMethod("button_AddSecurityRole_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(edit, new object[] { null, EventArgs.Empty });
 			Assert.True(Accept(edit));
-			Assert.Equal("PAYCLERK " + System.Drawing.Color.LightYellow.ToArgb(), Scalar("SELECT SecurityRole.Code FROM UserXSecurityRole JOIN SecurityRole ON SecurityRole.Oid = UserXSecurityRole.SecurityRole"
+			Assert.Equal("REPORT " + System.Drawing.Color.LightYellow.ToArgb(), Scalar("SELECT SecurityRole.Code FROM UserXSecurityRole JOIN SecurityRole ON SecurityRole.Oid = UserXSecurityRole.SecurityRole"
 				+ " JOIN [User] ON [User].Oid = UserXSecurityRole.[User] WHERE [User].Code = 'CLERK1'") + " " + Scalar("SELECT StyleBackColour FROM [User] WHERE Code = 'CLERK1'"));
 			browse.upperCaseEdit_Code.Text = "CLERK";
 			browse.HandleSearch();

@@ -352,16 +352,306 @@ namespace Veldazo.Tests
 		}
 
 		[Fact]
-		public void GstChangeRenamesTheOldRatesAndMovesTheAccountsToTheNewOnes()
+		public void GstChangeRenamesTheOldRatesAndMovesTheAccountsAndCrossReferencesToTheNewOnes()
 		{
 			int sales = Convert.ToInt32(Scalar("INSERT INTO V7Tax (Code, Description, TaxRate1, TaxDecimalPlace1, Active) VALUES ('GSTSAL', 'GST on sales', 12.5, 2, 1); SELECT CAST(SCOPE_IDENTITY() AS int)"));
 			int purchases = Convert.ToInt32(Scalar("INSERT INTO V7Tax (Code, Description, TaxRate1, TaxDecimalPlace1, Active) VALUES ('GSTPUR', 'GST on purchases', 12.5, 2, 1); SELECT CAST(SCOPE_IDENTITY() AS int)"));
-			Scalar("UPDATE GeneralLedgerAccount SET Tax = @p0 WHERE Code = '4000'; UPDATE GeneralLedgerAccount SET Tax = @p1 WHERE Code = '6000'; SELECT 1", sales, purchases);
-			Common.ProcessGSTChange(sales, purchases, 15m, ClientApplicationManager.Instance.StaffOid, delegate { });
+			Scalar("UPDATE GeneralLedgerAccount SET Tax = @p0 WHERE Code = '4000'; UPDATE GeneralLedgerAccount SET Tax = @p1 WHERE Code = '6000';"
+				+ " INSERT INTO CashBookCrossReferenceTransactionAnalysis (OverrideDescription, Tax) VALUES ('Bank fees', @p1); SELECT 1", sales, purchases);
+			ProcessGSTChangeForm form = new ProcessGSTChangeForm();
+			form.Show();
+			Field<LookUp>(form, "taxLookUpCurrentSales").IntValue = sales;
+			Assert.False(Accept(form));
+			Assert.Equal("You must select the current GST on Purchases tax rate.", form.StatusStripText);
+			Field<LookUp>(form, "taxLookUpCurrentPurchases").IntValue = purchases;
+			Field<DecimalEdit>(form, "percentEditNewRate").DecimalValue = 15m;
+			Assert.False(Accept(form));
+			Assert.Contains(Field<ListBox>(form, "baseListBox1").Items.Cast<object>(), i => i.ToString().EndsWith("GST change completed"));
 			Assert.Equal("GSTSAL12.5 False", Scalar("SELECT Code FROM V7Tax WHERE Oid = @p0", sales) + " " + Scalar("SELECT Active FROM V7Tax WHERE Oid = @p0", sales));
 			Assert.Equal("GSTSAL 15.0000", Scalar("SELECT V7Tax.Code FROM GeneralLedgerAccount JOIN V7Tax ON V7Tax.Oid = GeneralLedgerAccount.Tax WHERE GeneralLedgerAccount.Code = '4000'")
 				+ " " + Scalar("SELECT V7Tax.TaxRate1 FROM GeneralLedgerAccount JOIN V7Tax ON V7Tax.Oid = GeneralLedgerAccount.Tax WHERE GeneralLedgerAccount.Code = '4000'"));
 			Assert.Equal("GSTPUR", Scalar("SELECT V7Tax.Code FROM GeneralLedgerAccount JOIN V7Tax ON V7Tax.Oid = GeneralLedgerAccount.Tax WHERE GeneralLedgerAccount.Code = '6000'"));
+			Assert.Equal("GSTPUR True", Scalar("SELECT V7Tax.Code FROM CashBookCrossReferenceTransactionAnalysis JOIN V7Tax ON V7Tax.Oid = CashBookCrossReferenceTransactionAnalysis.Tax WHERE OverrideDescription = 'Bank fees'")
+				+ " " + Scalar("SELECT V7Tax.Active FROM CashBookCrossReferenceTransactionAnalysis JOIN V7Tax ON V7Tax.Oid = CashBookCrossReferenceTransactionAnalysis.Tax WHERE OverrideDescription = 'Bank fees'"));
+			Assert.False(Accept(form));
+			Assert.Equal("GST change already run.", form.StatusStripText);
+			form.Close();
+		}
+
+		[Fact]
+		public void BranchBrowseAddsFindsEditsAndItsLookUpPicks()
+		{
+			BranchBrowse browse = new BranchBrowse();
+			browse.Show();
+			browse.HandleAdd();
+			BranchEdit edit = Opened<BranchEdit>();
+			Enter(edit, "Code", "NTH");
+			Enter(edit, "Description", "North branch");
+			Enter(edit, "Company", 1);
+			Assert.True(Accept(edit));
+			browse.upperCaseEdit_Keywords.Text = "NORTH";
+			browse.HandleSearch();
+			Assert.Equal("NTH", Rows(browse, "dataGridView1").Rows.Cast<DataRow>().Single()["Code"]);
+			Highlight(browse, "Code", "NTH", "dataGridView1");
+			browse.HandleEdit();
+			edit = Opened<BranchEdit>();
+			Enter(edit, "Description", "North city branch");
+			Assert.True(Accept(edit));
+			Assert.Equal("North city branch", Rows(browse, "dataGridView1").Rows[0]["Description"]);
+			browse.Close();
+			Assert.Equal(Scalar("SELECT Oid FROM Branch WHERE Code = 'NTH'"), Pick(new BranchLookUp(), "NTH").ToString());
+		}
+
+		[Fact]
+		public void StaffBrowseAddsFindsEditsAndItsLookUpPicks()
+		{
+			StaffBrowse browse = new StaffBrowse();
+			browse.Show();
+			browse.HandleAdd();
+			StaffEdit edit = Opened<StaffEdit>();
+			Enter(edit, "Code", "JSMITH");
+			Enter(edit, "Description", "Jane Smith");
+			Enter(edit, "Branch", 1);
+			Assert.True(Accept(edit));
+			browse.upperCaseEdit_Code.Text = "JSM";
+			browse.HandleSearch();
+			Assert.Equal("Jane Smith", Rows(browse).Rows.Cast<DataRow>().Single()["Description"]);
+			Highlight(browse, "Code", "JSMITH");
+			browse.HandleEdit();
+			edit = Opened<StaffEdit>();
+			Enter(edit, "Description", "Jane Smith-Jones");
+			Assert.True(Accept(edit));
+			Assert.Equal("Jane Smith-Jones", Rows(browse).Rows[0]["Description"]);
+			browse.Close();
+			Assert.Equal(Scalar("SELECT Oid FROM Staff WHERE Code = 'JSMITH'"), Pick(new StaffLookup(), "JSMITH").ToString());
+		}
+
+		[Fact]
+		public void StaffTeamBrowseAddsFindsEditsAndItsLookUpPicks()
+		{
+			StaffTeamBrowse browse = new StaffTeamBrowse();
+			browse.Show();
+			browse.HandleAdd();
+			StaffTeamEdit edit = Opened<StaffTeamEdit>();
+			Enter(edit, "Code", "SALES");
+			Enter(edit, "Description", "Sales team");
+			Enter(edit, "TeamManager", 1);
+			Assert.True(Accept(edit));
+			browse.upperCaseEdit_Code.Text = "SAL";
+			browse.HandleSearch();
+			Assert.Equal("Sales team", Rows(browse).Rows.Cast<DataRow>().Single()["Description"]);
+			Highlight(browse, "Code", "SALES");
+			browse.HandleEdit();
+			edit = Opened<StaffTeamEdit>();
+			Enter(edit, "Description", "Counter sales team");
+			Assert.True(Accept(edit));
+			Assert.Equal("Counter sales team", Rows(browse).Rows[0]["Description"]);
+			Assert.Equal("1", Scalar("SELECT TeamManager FROM StaffTeam WHERE Code = 'SALES'"));
+			browse.Close();
+			Assert.Equal(Scalar("SELECT Oid FROM StaffTeam WHERE Code = 'SALES'"), Pick(new StaffTeamLookup(), "SALES").ToString());
+		}
+
+		[Fact]
+		public void ReportListBrowseAddsWithARecipientFindsByStaffAndEdits()
+		{
+			int email = Convert.ToInt32(Scalar("INSERT INTO ContactPoint (Type, Description, DeliveryAddress, Active) VALUES (@p0, 'Accounts', 'accounts@veldazo.example', 1); SELECT CAST(SCOPE_IDENTITY() AS int)", (int)enumContactPointType.Email));
+			ReportListBrowse browse = new ReportListBrowse();
+			browse.Show();
+			browse.HandleAdd();
+			ReportListEdit edit = Opened<ReportListEdit>();
+			Enter(edit, "Description", "Weekly staff list");
+			Enter(edit, "ReportName", enumReportName.StaffReport);
+			Enter(edit, "Frequency", enumFrequency.Weekly);
+			typeof(ReportListEdit).GetMethod("HandleAddEvent", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(edit, new object[] { null, EventArgs.Empty });
+			ReportListRecipientEdit recipient = Opened<ReportListRecipientEdit>();
+			Enter(recipient, "Staff", 1);
+			Enter(recipient, "ContactPoint", email);
+			Assert.True(Accept(recipient));
+			Assert.True(Accept(edit));
+			Assert.Equal("accounts@veldazo.example", Scalar("SELECT ContactPoint.DeliveryAddress FROM ReportListRecipient JOIN ReportList ON ReportList.Oid = ReportListRecipient.ReportList"
+				+ " JOIN ContactPoint ON ContactPoint.Oid = ReportListRecipient.ContactPoint WHERE ReportList.Description = 'Weekly staff list' AND ReportListRecipient.Staff = 1"));
+			Field<LookUp>(browse, "staffLookup1").IntValue = 1;
+			Field<ComboBox>(browse, "baseCombo1").SelectedValue = enumReportNameSelection.StaffReport;
+			browse.HandleSearch();
+			Assert.Equal("Weekly", Rows(browse).Rows.Cast<DataRow>().Single()["FrequencyString"]);
+			Highlight(browse, "Description", "Weekly staff list");
+			browse.HandleEdit();
+			edit = Opened<ReportListEdit>();
+			Enter(edit, "Description", "Weekly staff list (all branches)");
+			Assert.True(Accept(edit));
+			Assert.Equal("Weekly staff list (all branches)", Rows(browse).Rows[0]["Description"]);
+			browse.Close();
+		}
+
+		[Fact]
+		public void UserBrowseAddsWithAColourAndARolePickedThroughItsLookUpFindsAndEdits()
+		{
+			UserBrowse browse = new UserBrowse();
+			browse.Show();
+			browse.HandleAdd();
+			UserEdit edit = Opened<UserEdit>();
+			Enter(edit, "Code", "CLERK1");
+			Enter(edit, "Description", "Counter clerk");
+			Enter(edit, "Staff", 1);
+			Enter(edit, "StyleBackColour", System.Drawing.Color.LightYellow.ToArgb());
+			Assert.Equal("ARGB(255,255,255,224)", Field<ColourEdit>(edit, "colorEdit2").Text);
+			LookUp roleLookUp = Field<LookUp>(edit, "securityRoleLookup1");
+			Field<TextBox>(roleLookUp, "textEditCode").Text = "REP";
+			roleLookUp.HandleLeaveWhenTextChanged();
+			SecurityRoleBrowse roles = Opened<SecurityRoleBrowse>();
+			Highlight(roles, "Code", "REPORT");
+			Assert.True(Accept(roles));
+			Assert.Equal(6, roleLookUp.IntValue);
+			typeof(UserEdit).GetMethod("button_AddSecurityRole_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(edit, new object[] { null, EventArgs.Empty });
+			Assert.True(Accept(edit));
+			Assert.Equal("REPORT " + System.Drawing.Color.LightYellow.ToArgb(), Scalar("SELECT SecurityRole.Code FROM UserXSecurityRole JOIN SecurityRole ON SecurityRole.Oid = UserXSecurityRole.SecurityRole"
+				+ " JOIN [User] ON [User].Oid = UserXSecurityRole.[User] WHERE [User].Code = 'CLERK1'") + " " + Scalar("SELECT StyleBackColour FROM [User] WHERE Code = 'CLERK1'"));
+			browse.upperCaseEdit_Code.Text = "CLERK";
+			browse.HandleSearch();
+			Assert.Equal("Counter clerk", Rows(browse).Rows.Cast<DataRow>().Single()["Description"]);
+			Highlight(browse, "Code", "CLERK1");
+			browse.HandleEdit();
+			edit = Opened<UserEdit>();
+			Enter(edit, "Description", "Senior counter clerk");
+			Assert.True(Accept(edit));
+			Assert.Equal("Senior counter clerk", Rows(browse).Rows[0]["Description"]);
+			browse.Close();
+		}
+
+		/// <summary>
+		/// The rows of the report preview that opened last; closes it.
+		/// </summary>
+		internal static DataTable PreviewRows()
+		{
+			Form preview = Application.OpenForms.Cast<Form>().Last(f => f.Name == "XtraReportPreview");
+			DataTable rows = (DataTable)((DataGridView)preview.Controls["dataGridViewReport"]).DataSource;
+			preview.Close();
+			return rows;
+		}
+
+		[Fact]
+		public void StaffReportListsTheBranchsActiveStaffWithTheirAnniversariesInTheRange()
+		{
+			int branch = Convert.ToInt32(Scalar("INSERT INTO Branch (Code, Description, Company, Active) VALUES ('STH', 'South', 1, 1); SELECT CAST(SCOPE_IDENTITY() AS int)"));
+			Scalar("INSERT INTO Staff (Code, Description, Branch, BirthDate, CommencementDate, Active) VALUES ('AMARCH', 'Ann March', @p0, '1990-03-14', '2015-06-01', 1),"
+				+ " ('BJULY', 'Bob July', @p0, '1985-07-02', '2019-03-20', 1), ('CGONE', 'Cy Gone', @p0, '1980-03-05', '2010-03-01', 0); SELECT 1", branch);
+			StaffReportEdit form = new StaffReportEdit();
+			form.Show();
+			Field<LookUp>(form, "branchLookUp1").IntValue = branch;
+			Field<DateRangeEdit>(form, "dateRangeEdit_BdayAnniiversay").XMLValue = "2027-03-01\t2027-03-31\tUseBeginEndDates";
+			Assert.False(Accept(form));
+			Assert.Equal("AMARCH", PreviewRows().Rows.Cast<DataRow>().Single()["Code"]);
+			Field<DateRangeEdit>(form, "dateRangeEdit_BdayAnniiversay").XMLValue = "";
+			Field<DateRangeEdit>(form, "dateRangeEdit_Commencement").XMLValue = "2027-03-01\t2027-03-31\tUseBeginEndDates";
+			Field<CheckBox>(form, "switchEdit_Active").Checked = false;
+			Assert.False(Accept(form));
+			Assert.Equal("BJULY CGONE", string.Join(" ", PreviewRows().Rows.Cast<DataRow>().Select(r => r["Code"])));
+			form.Close();
+		}
+
+		[Fact]
+		public void AuditReportListsTheChangesToOneTableByAUserHoldingTheWords()
+		{
+			DataSet dataSet = Common.GetBranchDataSet(true, 1);
+			new BranchDR(dataSet).BranchName = "Head Office Wellington";
+			Common.SetBranchDataSet(dataSet);
+			dataSet = Common.GetCompanyDataSet(true, 1);
+			new CompanyDR(dataSet).Description = "Main Company Wellington";
+			Common.SetCompanyDataSet(dataSet);
+			AuditReportEdit form = new AuditReportEdit();
+			form.Show();
+			Field<ComboBox>(form, "baseCombo_TableName").SelectedValue = "Branch";
+			Field<DateEdit>(form, "dateEdit_StartDate").DateTimeValue = DateTime.Today;
+			Field<LookUp>(form, "staffLookup1").IntValue = 1;
+			Field<TextBox>(form, "upperCaseEdit1").Text = "WELLINGTON";
+			Assert.False(Accept(form));
+			DataRow log = PreviewRows().Rows.Cast<DataRow>().Single();
+			Assert.Equal("ADMIN", log["UserCode"]);
+			Assert.Contains("Head Office Wellington", (string)log["Description"]);
+			form.Close();
+		}
+
+		[Fact]
+		public void QuickAddBarcodeGivesThePickedStockItemItsBarcode()
+		{
+			int stock = Convert.ToInt32(Scalar("INSERT INTO Stock (Code, DescriptionLineOne) VALUES ('BOLT10', 'Bolt 10mm'); SELECT CAST(SCOPE_IDENTITY() AS int)"));
+			QuickAddBarcodeForm form = new QuickAddBarcodeForm();
+			form.Show();
+			Field<LookUp>(form, "stockLookUp_Stock").IntValue = stock;
+			Field<TextBox>(form, "upperCaseEdit1").Text = "9400001000106";
+			Field<DecimalEdit>(form, "quantityEdit1").DecimalValue = 10m;
+			Assert.True(Accept(form));
+			Assert.Equal("10.0000", Scalar("SELECT Quantity FROM StockBarcode WHERE Stock = @p0 AND Code = '9400001000106'", stock));
+		}
+
+		[Fact]
+		public void StaffConsolidateMovesTheTeamsBranchesAndRecordsAndDeletesTheStaff()
+		{
+			int gone = Convert.ToInt32(Scalar("INSERT INTO Staff (Code, Description, Branch, Active) VALUES ('DUPADMIN', 'Administrator again', 1, 1); SELECT CAST(SCOPE_IDENTITY() AS int)"));
+			int recipient = Convert.ToInt32(Scalar("INSERT INTO StaffInputBranch (Staff, Branch) VALUES (@p0, 1); INSERT INTO StaffTeam (Code, Description, TeamManager, Active) VALUES ('DUPTEAM', 'Team of the duplicate', @p0, 1);"
+				+ " INSERT INTO ReportListRecipient (Staff) VALUES (@p0); SELECT CAST(SCOPE_IDENTITY() AS int)", gone));
+			StaffConsolidateForm form = new StaffConsolidateForm();
+			form.Show();
+			Field<LookUp>(form, "staffLookUp_delete").IntValue = gone;
+			Field<LookUp>(form, "staffLookUp_consolidate").IntValue = 1;
+			Assert.False(Accept(form));
+			Assert.Equal("", Scalar("SELECT Code FROM Staff WHERE Oid = @p0", gone));
+			Assert.Equal("1 1 1", Scalar("SELECT COUNT(*) FROM StaffInputBranch WHERE Staff = 1") + " " + Scalar("SELECT TeamManager FROM StaffTeam WHERE Code = 'DUPTEAM'")
+				+ " " + Scalar("SELECT Staff FROM ReportListRecipient WHERE Oid = @p0", recipient));
+			form.Close();
+		}
+
+		[Fact]
+		public void StaffTeamConsolidateMovesTheStaffAndDeletesTheTeam()
+		{
+			int keep = Convert.ToInt32(Scalar("INSERT INTO StaffTeam (Code, Description, Active) VALUES ('KEEPTEAM', 'Kept team', 1); SELECT CAST(SCOPE_IDENTITY() AS int)"));
+			int gone = Convert.ToInt32(Scalar("INSERT INTO StaffTeam (Code, Description, Active) VALUES ('GONETEAM', 'Gone team', 1); SELECT CAST(SCOPE_IDENTITY() AS int)"));
+			Scalar("INSERT INTO Staff (Code, Description, StaffTeam, Active) VALUES ('TEAMMATE', 'Team mate', @p0, 1); SELECT 1", gone);
+			StaffTeamConsolidateForm form = new StaffTeamConsolidateForm();
+			form.Show();
+			Field<LookUp>(form, "staffTeamLookUp_delete").IntValue = gone;
+			Field<LookUp>(form, "staffTeamLookUp_consolidate").IntValue = keep;
+			Assert.False(Accept(form));
+			Assert.Equal("", Scalar("SELECT Code FROM StaffTeam WHERE Oid = @p0", gone));
+			Assert.Equal(keep.ToString(), Scalar("SELECT StaffTeam FROM Staff WHERE Code = 'TEAMMATE'"));
+			form.Close();
+		}
+
+		[Fact]
+		public void BranchReportListAndRecipientEditsRefuseWhatTheyLack()
+		{
+			BranchBrowse branches = new BranchBrowse();
+			branches.Show();
+			branches.HandleAdd();
+			BranchEdit branchEdit = Opened<BranchEdit>();
+			Enter(branchEdit, "Code", "NOCO");
+			Assert.False(Accept(branchEdit));
+			Assert.Equal("A Company must be entered for the branch", branchEdit.StatusStripText);
+			branchEdit.FormCloseRequestBy = BaseForm.enumFormCloseRequestedBy.ProgramMustClose;
+			branchEdit.Close();
+			branches.Close();
+
+			int phone = Convert.ToInt32(Scalar("INSERT INTO ContactPoint (Type, Description, DeliveryAddress, Active) VALUES (@p0, 'Desk', '04 555 0101', 1); SELECT CAST(SCOPE_IDENTITY() AS int)", (int)enumContactPointType.General));
+			ReportListBrowse browse = new ReportListBrowse();
+			browse.Show();
+			browse.HandleAdd();
+			ReportListEdit edit = Opened<ReportListEdit>();
+			Enter(edit, "Description", "Monthly audit");
+			Assert.False(Accept(edit));
+			Assert.Equal("A Report must be chosen", edit.StatusStripText);
+			typeof(ReportListEdit).GetMethod("HandleAddEvent", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(edit, new object[] { null, EventArgs.Empty });
+			ReportListRecipientEdit recipient = Opened<ReportListRecipientEdit>();
+			Assert.False(Accept(recipient));
+			Assert.StartsWith("Please fill in at least one of Staff, ContactPoint", recipient.StatusStripText);
+			Enter(recipient, "Staff", 1);
+			Assert.False(Accept(recipient));
+			Assert.Equal("Staff Administrator Must have an Email Contact Point", recipient.StatusStripText);
+			Enter(recipient, "ContactPoint", phone);
+			Assert.False(Accept(recipient));
+			Assert.Equal("Desk [04 555 0101] must be a valid Email Contact Point", recipient.StatusStripText);
+			recipient.Close();
+			edit.Close();
+			browse.Close();
 		}
 	}
 }

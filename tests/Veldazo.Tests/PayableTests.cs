@@ -3,6 +3,7 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using Veldazo.Report;
 using Xunit;
 
 namespace Veldazo.Tests
@@ -51,8 +52,10 @@ namespace Veldazo.Tests
 		/// </summary>
 		private static DataTable Preview(BaseForm report)
 		{
+			report.StatusStripText = "";
 			report.HandleAccept();
-			Form preview = Application.OpenForms.Cast<Form>().Last(form => form.Name == "XtraReportPreview");
+			Form preview = Application.OpenForms.Cast<Form>().LastOrDefault(form => form.Name == "XtraReportPreview");
+			Assert.True(preview != null, report.StatusStripText);
 			DataTable rows = (DataTable)Find<DataGridView>(preview, "dataGridViewReport").DataSource;
 			preview.Close();
 			return rows;
@@ -117,7 +120,7 @@ namespace Veldazo.Tests
 		/// <summary>
 		/// Posts a supplier invoice of one line through the service's invoice posting.
 		/// </summary>
-		private static int PostInvoice(int supplier, string invoiceNo, DateTime date, decimal quantity, decimal price, int purchaseOrderLine = 0)
+		private static int PostInvoice(int supplier, string invoiceNo, DateTime date, decimal quantity, decimal price, int purchaseOrderLine = 0, int stock = 0)
 		{
 			TransactionType(enumAccountTransactionAnalysis.Credit);
 			TransactionType(enumAccountTransactionAnalysis.Debit);
@@ -137,6 +140,7 @@ namespace Veldazo.Tests
 			lines.Rows.Add(lineDR.Row);
 			lineDR.Description = "Goods";
 			lineDR.PurchaseOrderLine = purchaseOrderLine;
+			lineDR.Stock = stock;
 			lineDR.GeneralLedgerAccount = 1;
 			lineDR.Price = price;
 			lineDR.Quantity = quantity;
@@ -478,6 +482,175 @@ namespace Veldazo.Tests
 			Accept(noteEdit);
 			Payables.SetPurchaseOrderDataSet(order);
 			Assert.Equal("Left at the door", Common.GetStringFromSql("SELECT InternalNotes FROM DeliveryNote WHERE PurchaseOrder = @p0", orderOid));
+		}
+
+		/// <summary>
+		/// A date range control set to the first to the last day, as a user enters both dates.
+		/// </summary>
+		private static void EnterRange(Control form, string name, DateTime start, DateTime end)
+		{
+			Find<DateRangeEdit>(form, name).XMLValue = start.ToString("s") + "\t" + end.ToString("s") + "\t" + DateRange.enumRange.UseBeginEndDates;
+		}
+
+		[Fact]
+		public void ContractReportShowsTheSuppliersContractsInTheEffectiveRangeOrSummarised()
+		{
+			int supplier = NewSupplier("CRPSUP");
+			Common.GetDataTableFromSql("INSERT INTO PayableContract (PayableAccount, PayableContractType, SupplierContractRef, Price, DiscountPercent, MinimumOrderQuantity, EffectiveDate)"
+				+ " VALUES (@p0, 100, 'CR-NEW', 9, 0, 0, @p1), (@p0, 0, 'CR-OLD', 8, 0, 0, @p2)", supplier, new DateTime(2026, 3, 1), new DateTime(2020, 3, 1));
+			PayableContractReportEdit form = Show(new PayableContractReportEdit());
+			Find<PayableAccountLookUp>(form, "lkupSupplier").IntValue = supplier;
+			EnterRange(form, "dateRangeEdit_EffectiveDate", new DateTime(2026, 1, 1), new DateTime(2026, 12, 31));
+			DataRow row = Preview(form).Rows.Cast<DataRow>().Single();
+			Assert.Equal("CR-NEW", row["SupplierContractRef"]);
+			Assert.Equal("Standard Buy", row["ContractType"]);
+			EnterRange(form, "dateRangeEdit_EffectiveDate", DateTime.MinValue, DateTime.MinValue);
+			Enter(form, "swedtSummaryOnly", true);
+			Assert.Equal(2, Convert.ToInt32(Preview(form).Rows.Cast<DataRow>().Single()["Contracts"]));
+			form.Close();
+		}
+
+		[Fact]
+		public void DetailedPaymentsDueShowsWhatIsDueByTheDateAndRefusesAMissingDate()
+		{
+			int supplier = NewSupplier("DPDSUP");
+			PostInvoice(supplier, "DPD1", new DateTime(2026, 5, 10), 1, 40m);
+			PayableDetailedPaymentsDueReportEdit form = Show(new PayableDetailedPaymentsDueReportEdit());
+			form.HandleAccept();
+			Assert.Equal("Due date must be entered", form.StatusStripText);
+			Enter(form, "dateEdit1", new DateTime(2026, 6, 20));
+			Enter(form, "upperCaseEdit1", "PI-DPD");
+			DataRow row = Preview(form).Rows.Cast<DataRow>().Single();
+			Assert.Equal("DPDSUP", row["AccountCode"]);
+			Assert.Equal(-40m, Convert.ToDecimal(row["AmountDue"]));
+			Enter(form, "dateEdit1", new DateTime(2026, 6, 19));
+			Assert.Empty(Preview(form).Rows);
+			form.Close();
+		}
+
+		[Fact]
+		public void InvoiceAnalysisShowsTheSuppliersInvoiceLinesInTheRangeOrTotalled()
+		{
+			int supplier = NewSupplier("IANSUP");
+			PostInvoice(supplier, "IAN1", new DateTime(2026, 4, 2), 3, 5m);
+			PostInvoice(supplier, "IAN2", new DateTime(2026, 2, 2), 1, 7m);
+			PayableInvoiceAnalysisReportEdit form = Show(new PayableInvoiceAnalysisReportEdit());
+			Find<PayableAccountLookUp>(form, "lkupPayableAccount").IntValue = supplier;
+			EnterRange(form, "edtInvoiceDateRange", new DateTime(2026, 4, 1), new DateTime(2026, 4, 30));
+			DataRow row = Preview(form).Rows.Cast<DataRow>().Single();
+			Assert.Equal("IAN1", row["SupplierInvoiceNo"]);
+			Assert.Equal(15m, Convert.ToDecimal(row["ExcludingTaxAmount"]));
+			EnterRange(form, "edtInvoiceDateRange", new DateTime(2026, 1, 1), new DateTime(2026, 4, 30));
+			Find<BaseCombo>(form, "cmbReportOrder").SelectedValue = PayableInvoiceAnalysisReport.enumReportOrder.SupplierCode;
+			Enter(form, "swedtSummaryOnly", true);
+			row = Preview(form).Rows.Cast<DataRow>().Single();
+			Assert.Equal("IANSUP", row["GroupedBy"]);
+			Assert.Equal(22m, Convert.ToDecimal(row["ExcludingTaxAmount"]));
+			form.Close();
+		}
+
+		[Fact]
+		public void ContractVarianceShowsInvoiceLinesCostingMoreThanTheContract()
+		{
+			int supplier = NewSupplier("VARSUP");
+			int stock = NewStock("VARSTK", 10m);
+			Common.GetDataTableFromSql("INSERT INTO PayableContract (PayableAccount, PayableContractType, Stock, SupplierContractRef, Price, DiscountPercent, MinimumOrderQuantity)"
+				+ " VALUES (@p0, 100, @p1, 'VAR', 10, 0, 0)", supplier, stock);
+			PostInvoice(supplier, "VAR1", new DateTime(2026, 4, 2), 2, 12m, 0, stock);
+			PostInvoice(supplier, "VAR2", new DateTime(2026, 4, 3), 1, 9m, 0, stock);
+			PayableInvoiceContractVarianceReportEdit form = Show(new PayableInvoiceContractVarianceReportEdit());
+			Find<PayableAccountLookUp>(form, "lkupPayableAccount").IntValue = supplier;
+			DataRow row = Preview(form).Rows.Cast<DataRow>().Single();
+			Assert.Equal("VAR1", row["SupplierInvoiceNo"]);
+			Assert.Equal(4m, Convert.ToDecimal(row["VarianceAmount"]));
+			Assert.Equal("N", row["Qualifies"]);
+			Enter(form, "switchEdit_Qualifies", true);
+			Assert.Equal("VAR2", Preview(form).Rows.Cast<DataRow>().Single()["SupplierInvoiceNo"]);
+			form.Close();
+		}
+
+		[Fact]
+		public void RebateValidationShowsTheRebateOnTheSuppliersInvoiceLines()
+		{
+			int supplier = NewSupplier("RBVSUP");
+			Common.GetDataTableFromSql("INSERT INTO Rebate (Code, Description, Active, PublicBrowseAndLookup, RebatePercent) VALUES ('RBV', 'Rebate', 1, 1, 10)");
+			int invoice = PostInvoice(supplier, "RBV1", new DateTime(2026, 4, 2), 4, 25m);
+			PostInvoice(supplier, "RBV2", new DateTime(2026, 4, 2), 1, 25m);
+			Common.GetDataTableFromSql("UPDATE PayableInvoiceLine SET Rebate = (SELECT Oid FROM Rebate WHERE Code = 'RBV') WHERE PayableInvoice = @p0", invoice);
+			PayableRebateValidationReportEdit form = Show(new PayableRebateValidationReportEdit());
+			Find<PayableAccountLookUp>(form, "payableAccountLookUp1").IntValue = supplier;
+			DataRow row = Preview(form).Rows.Cast<DataRow>().Single();
+			Assert.Equal("RBV1", row["SupplierInvoiceNo"]);
+			Assert.Equal(10m, Convert.ToDecimal(row["RebateAmount"]));
+			EnterRange(form, "DateRangeEdit", new DateTime(2026, 5, 1), new DateTime(2026, 5, 31));
+			Assert.Empty(Preview(form).Rows);
+			form.Close();
+		}
+
+		[Fact]
+		public void OutstandingOrderReportsShowTheSuppliersLinesStillToCome()
+		{
+			int supplier = NewSupplier("OUTSUP");
+			int stock = NewStock("OUTSTK", 2m);
+			DataSet order = NewPurchaseOrder(supplier, stock, 5, 2m);
+			string code = new PurchaseOrderDR(order).Code;
+			PurchaseOrderLinesOutstandingReportEdit lines = Show(new PurchaseOrderLinesOutstandingReportEdit());
+			Find<PayableAccountLookUp>(lines, "payableAccountLookUp_Supplier").IntValue = supplier;
+			EnterRange(lines, "edtDateRange", DateTime.Today, DateTime.Today);
+			DataRow row = Preview(lines).Rows.Cast<DataRow>().Single();
+			Assert.Equal(code, row["PurchaseOrderCode"]);
+			Assert.Equal(10m, Convert.ToDecimal(row["OutstandingAmount"]));
+			Enter(lines, "switchEdit_IgnorePending", true);
+			Assert.Empty(Preview(lines).Rows);
+			lines.Close();
+
+			PurchaseOrderETAReportEdit eta = Show(new PurchaseOrderETAReportEdit());
+			Find<PayableAccountLookUp>(eta, "payableAccountLookUp_Supplier").IntValue = supplier;
+			Enter(eta, "switchEdit_HasNoExpectedDeliveryDate", true);
+			Assert.Equal("OUTSTK", Preview(eta).Rows.Cast<DataRow>().Single()["StockCode"]);
+			EnterRange(eta, "dateRangeEdit_OrderDate", DateTime.Today.AddDays(1), DateTime.Today.AddDays(2));
+			Assert.Empty(Preview(eta).Rows);
+			eta.Close();
+		}
+
+		[Fact]
+		public void PurchaseOrderReportShowsTheSuppliersOrdersOrTotalsByStatus()
+		{
+			int supplier = NewSupplier("PORSUP");
+			int stock = NewStock("PORSTK", 3m);
+			NewPurchaseOrder(supplier, stock, 2, 3m);
+			NewPurchaseOrder(supplier, stock, 1, 3m);
+			PurchaseOrderReportEdit form = Show(new PurchaseOrderReportEdit());
+			Find<PayableAccountLookUp>(form, "lkupPayableAccount").IntValue = supplier;
+			DataTable rows = Preview(form);
+			Assert.Equal(new[] { 6m, 3m }, rows.Rows.Cast<DataRow>().Select(row => Convert.ToDecimal(row["OrderValue"])).ToArray());
+			Assert.Equal("Open", rows.Rows[0]["Status"]);
+			Enter(form, "swedtSummaryOnly", true);
+			DataRow summary = Preview(form).Rows.Cast<DataRow>().Single();
+			Assert.Equal(2, Convert.ToInt32(summary["Orders"]));
+			Assert.Equal(9m, Convert.ToDecimal(summary["OrderValue"]));
+			form.Close();
+		}
+
+		[Fact]
+		public void PendingCreditShowsGoodsReturnedThatNoCreditHasMatched()
+		{
+			int supplier = NewSupplier("PCRSUP");
+			DataSet order = NewPurchaseOrder(supplier, NewStock("PCRSTK", 4m), 3, 4m);
+			PurchaseOrderLineDR lineDR = new PurchaseOrderLineDR(order.Tables["PurchaseOrderLine"].Rows[0]);
+			lineDR.ReceivedToday = 3;
+			Payables.CheckAndCreateDeliveryNoteAndOrGoodsReturnNote(order, ClientApplicationManager.Instance.StaffOid, "DN-PCR", "", "", "", "", enumPurchaseOrderReturnsType.Initial, 0, 1m);
+			order = Payables.GetPurchaseOrderDataSet(new PurchaseOrderDR(order).Oid);
+			new PurchaseOrderLineDR(order.Tables["PurchaseOrderLine"].Rows[0]).ReturnedToday = 2;
+			Payables.CheckAndCreateDeliveryNoteAndOrGoodsReturnNote(order, ClientApplicationManager.Instance.StaffOid, "", "", "GRA-PCR", "Broken", "Courier", enumPurchaseOrderReturnsType.Initial, 0, 1m);
+			PurchaseOrderPendingCreditReportEdit form = Show(new PurchaseOrderPendingCreditReportEdit());
+			Find<PayableAccountLookUp>(form, "payableAccountLookUp1").IntValue = supplier;
+			DataRow row = Preview(form).Rows.Cast<DataRow>().Single();
+			Assert.Equal("GRA-PCR", row["SupplierGoodsReturnAuthority"]);
+			Assert.Equal(8m, Convert.ToDecimal(row["CreditDue"]));
+			EnterRange(form, "edtDateRange", DateTime.Today.AddDays(-9), DateTime.Today.AddDays(-1));
+			Assert.Empty(Preview(form).Rows);
+			form.Close();
 		}
 	}
 }

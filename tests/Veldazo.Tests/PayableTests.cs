@@ -90,6 +90,34 @@ namespace Veldazo.Tests
 			return count;
 		}
 
+		/// <summary>
+		/// Runs the action that opens a modal window of type T, doing to the window what the user
+		/// does once it shows.
+		/// </summary>
+		private static void WhileOpen<T>(Action open, Action<T> user) where T : Form
+		{
+			Timer timer = new Timer();
+			timer.Interval = 100;
+			timer.Tick += delegate
+			{
+				T form = Application.OpenForms.OfType<T>().LastOrDefault();
+				if (form != null && form.Visible)
+				{
+					timer.Stop();
+					user(form);
+				}
+			};
+			timer.Start();
+			try
+			{
+				open();
+			}
+			finally
+			{
+				timer.Stop();
+			}
+		}
+
 		private static int NewSupplier(string code)
 		{
 			DataSet dataSet = Payables.GetNewPayableAccountDataSet();
@@ -280,6 +308,7 @@ namespace Veldazo.Tests
 			browse.HandleSearch();
 			Assert.Empty(((DataTable)Find<DataGridView>(browse, "dataGridViewBase1").DataSource).Rows);
 			browse.Close();
+			Assert.Equal(Common.GetStringFromSql("SELECT Oid FROM Rebate WHERE Code = 'RBBROWSE'"), AdminTests.Pick(new PayableRebateLookup(), "RBBRO").ToString());
 		}
 
 		private static DataSet NewPurchaseOrder(int supplier, int stock, decimal quantity, decimal price)
@@ -651,6 +680,33 @@ namespace Veldazo.Tests
 			EnterRange(form, "edtDateRange", DateTime.Today.AddDays(-9), DateTime.Today.AddDays(-1));
 			Assert.Empty(Preview(form).Rows);
 			form.Close();
+		}
+
+		[Fact]
+		public void SupplierStockEditChangesTheSuppliersCodeForAStockItemAndRefusesOneUnitWithoutTheOther()
+		{
+			int supplier = NewSupplier("PSTSUP");
+			int stock = NewStock("PSTSTK", 1m);
+			Common.GetDataTableFromSql("INSERT INTO PayableStock (PayableAccount, Stock, SupplierStockCode) VALUES (@p0, @p1, 'OLD-CODE')", supplier, stock);
+			PayableAccountEdit edit = new PayableAccountEdit();
+			edit.DataSet = Payables.GetPayableAccountDataSet(true, supplier);
+			Show(edit);
+			Find<DataGridView>(edit, "dataGridViewBase_PayableStock").CurrentCell = Find<DataGridView>(edit, "dataGridViewBase_PayableStock").Rows[0].Cells[0];
+			string refused = null;
+			WhileOpen<PayableStockEdit>(Find<System.Windows.Forms.Button>(edit, "button_EditStock").PerformClick, stockEdit =>
+			{
+				Enter(stockEdit, "upperCaseEdit1", "NEW-CODE");
+				Enter(stockEdit, "integerEdit_BuyingUnit", "12");
+				Assert.False(stockEdit.HandleAccept());
+				refused = stockEdit.StatusStripText;
+				Enter(stockEdit, "integerEdit_SellingUnit", "1");
+				Accept(stockEdit);
+			});
+			Assert.Equal("Selling and Buying Unit must both be entered if either is entered", refused);
+			Accept(edit);
+			DataRow saved = Common.GetDataTableFromSql("SELECT SupplierStockCode, BuyingUnit, SellingUnit FROM PayableStock WHERE PayableAccount = @p0", supplier).Rows.Cast<DataRow>().Single();
+			Assert.Equal("NEW-CODE", saved["SupplierStockCode"]);
+			Assert.Equal(12m, Convert.ToDecimal(saved["BuyingUnit"]));
 		}
 	}
 }

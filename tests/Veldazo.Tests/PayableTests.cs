@@ -708,5 +708,72 @@ namespace Veldazo.Tests
 			Assert.Equal("NEW-CODE", saved["SupplierStockCode"]);
 			Assert.Equal(12m, Convert.ToDecimal(saved["BuyingUnit"]));
 		}
+
+		/// <summary>
+		/// Picks the record in the named look-up and writes it to the bound row.
+		/// </summary>
+		private static void EnterLookUp(Control parent, string name, int oid)
+		{
+			LookUp lookUp = Find<LookUp>(parent, name);
+			lookUp.IntValue = oid;
+			foreach (Binding binding in lookUp.DataBindings)
+			{
+				binding.WriteValue();
+			}
+		}
+
+		[Fact]
+		public void AllocationEditAllocatesAnOrderLineToACustomerAndRefusesBothAnAccountAndASalesOrder()
+		{
+			DataSet order = NewPurchaseOrder(NewSupplier("ALLSUP"), NewStock("ALLSTK", 5m), 4, 5m);
+			Common.GetDataTableFromSql("INSERT INTO Entity (Code, Description, Active) VALUES ('ALLENT', 'Allocated Customer', 1)");
+			Common.GetDataTableFromSql("INSERT INTO Account (Code, Description, Active, MainEntity) SELECT 'ALLCUS', 'Customer', 1, Oid FROM Entity WHERE Code = 'ALLENT'");
+			Common.GetDataTableFromSql("INSERT INTO SalesOrder (Code) VALUES ('SO-ALLOC')");
+			int customer = Convert.ToInt32(Common.GetStringFromSql("SELECT Oid FROM Account WHERE Code = 'ALLCUS'"));
+			PurchaseOrderEdit edit = new PurchaseOrderEdit();
+			edit.DataSet = Payables.GetPurchaseOrderDataSet(new PurchaseOrderDR(order).Oid);
+			Show(edit);
+			DataGridView lines = Find<DataGridView>(edit, "dataGridViewBase_Lines");
+			lines.CurrentCell = lines.Rows[0].Cells.Cast<DataGridViewCell>().First(cell => cell.Visible);
+			string refused = null;
+			WhileOpen<PurchaseOrderLineAllocationEdit>(Find<System.Windows.Forms.Button>(edit, "button_AddAllocation").PerformClick, allocation =>
+			{
+				EnterLookUp(allocation, "receivableAccountLookUp1", customer);
+				EnterLookUp(allocation, "salesOrderLookUp_recievablesalesorder", Convert.ToInt32(Common.GetStringFromSql("SELECT Oid FROM SalesOrder WHERE Code = 'SO-ALLOC'")));
+				Assert.False(allocation.HandleAccept());
+				refused = allocation.StatusStripText;
+				EnterLookUp(allocation, "salesOrderLookUp_recievablesalesorder", 0);
+				Enter(allocation, "upperCaseEdit1", "CUST-PO");
+				Enter(allocation, "quantityEdit1", "3");
+				Accept(allocation);
+			});
+			Assert.Equal("Either enter the Receivable Account to create a new sales order or enter the Sales Order to add to but not both", refused);
+			Assert.Equal("Allocated Customer Customer", edit.DataSet.Tables["PurchaseOrderLineAllocation"].Select("ReceivableClientOrderNo = 'CUST-PO'").Single()["ReceivableAccountDescription"]);
+			Accept(edit);
+			DataRow saved = Common.GetDataTableFromSql("SELECT ReceivableAccount, ReceivableQuantityRequired FROM PurchaseOrderLineAllocation WHERE ReceivableClientOrderNo = 'CUST-PO'").Rows.Cast<DataRow>().Single();
+			Assert.Equal(customer, Convert.ToInt32(saved["ReceivableAccount"]));
+			Assert.Equal(3m, Convert.ToDecimal(saved["ReceivableQuantityRequired"]));
+		}
+
+		[Fact]
+		public void DeliveryNoteAnalysisShowsTheGoodsReceivedInAndReturnedAsChosen()
+		{
+			int supplier = NewSupplier("DNASUP");
+			DataSet order = NewPurchaseOrder(supplier, NewStock("DNASTK", 6m), 4, 6m);
+			new PurchaseOrderLineDR(order.Tables["PurchaseOrderLine"].Rows[0]).ReceivedToday = 4;
+			Payables.CheckAndCreateDeliveryNoteAndOrGoodsReturnNote(order, ClientApplicationManager.Instance.StaffOid, "DN-DNA", "", "", "", "", enumPurchaseOrderReturnsType.Initial, 0, 1m);
+			order = Payables.GetPurchaseOrderDataSet(new PurchaseOrderDR(order).Oid);
+			new PurchaseOrderLineDR(order.Tables["PurchaseOrderLine"].Rows[0]).ReturnedToday = 1;
+			Payables.CheckAndCreateDeliveryNoteAndOrGoodsReturnNote(order, ClientApplicationManager.Instance.StaffOid, "", "", "GRA-DNA", "Wrong", "Courier", enumPurchaseOrderReturnsType.Initial, 0, 1m);
+			PayableDeliveryNoteAnalysisEdit form = Show(new PayableDeliveryNoteAnalysisEdit());
+			Find<PayableAccountLookUp>(form, "lkupPayableAccount").IntValue = supplier;
+			EnterRange(form, "edtDateRange", DateTime.Today, DateTime.Today);
+			Assert.Equal(new[] { 24m, -6m }, Preview(form).Rows.Cast<DataRow>().Select(row => Convert.ToDecimal(row["ExcludingTaxAmount"])).OrderByDescending(amount => amount).ToArray());
+			Enter(form, "switchEdit_Returns", true);
+			DataRow returned = Preview(form).Rows.Cast<DataRow>().Single();
+			Assert.Equal(-1m, Convert.ToDecimal(returned["Quantity"]));
+			Assert.Equal("N", returned["Invoiced"]);
+			form.Close();
+		}
 	}
 }

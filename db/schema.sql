@@ -1488,7 +1488,11 @@ CREATE TABLE [GarleRixDiscountGroup] (
 	[HighDiscountPercent] decimal(18,4) NULL,
 	[MeanDiscountPercent] decimal(18,4) NULL,
 	[ModeDiscountPercent] decimal(18,4) NULL,
-	[AddedDate] datetime NULL
+	[AddedDate] datetime NULL,
+	[Items] int NULL,
+	[EnteredDateTime] datetime NULL,
+	[HighModeDiscountPercent] decimal(18,4) NULL,
+	[DistributionOfDiscountPercent] varchar(100) NULL
 )
 GO
 

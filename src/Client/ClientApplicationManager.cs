@@ -106,6 +106,7 @@ namespace Veldazo
 
 			this.StaffReportingBranchDT = commonService.GetDataTableFromSql("SELECT * FROM StaffReportingBranch WHERE Staff = @p0", this.StaffOid);
 			this.StaffInputBranchDT = commonService.GetDataTableFromSql("SELECT * FROM StaffInputBranch WHERE Staff = @p0", this.StaffOid);
+			this.LoginGarleRix();
 		}
 
 		/// <summary>

@@ -14,7 +14,7 @@ namespace Veldazo
 		{
 		}
 
-		public PayableInvoiceDR(DataSet dataSet) : base(dataSet, "PayableInvoice")
+		public PayableInvoiceDR(DataSet dataSet) : base((dataSet.Tables.Contains("PayableInvoice") ? dataSet.Tables["PayableInvoice"] : dataSet.Tables[0]).Rows[0])
 		{
 		}
 

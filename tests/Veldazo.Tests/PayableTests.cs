@@ -169,6 +169,7 @@ namespace Veldazo.Tests
 			lineDR.Description = "Goods";
 			lineDR.PurchaseOrderLine = purchaseOrderLine;
 			lineDR.Stock = stock;
+			lineDR.SetTax(new TaxDR(Common.GetTaxDataSet(false, Convert.ToInt32(Common.GetStringFromSql("SELECT Oid FROM V7Tax WHERE Code = 'EX'")))));
 			lineDR.GeneralLedgerAccount = 1;
 			lineDR.Price = price;
 			lineDR.Quantity = quantity;
@@ -774,6 +775,77 @@ namespace Veldazo.Tests
 			Assert.Equal(-1m, Convert.ToDecimal(returned["Quantity"]));
 			Assert.Equal("N", returned["Invoiced"]);
 			form.Close();
+		}
+
+		[Fact]
+		public void ConsolidateMovesTheSuppliersTransactionsOntoAnotherAndRefusesTheSameSupplierTwice()
+		{
+			int gone = NewSupplier("CONSOLD");
+			int kept = NewSupplier("CONKEEP");
+			PostInvoice(gone, "CON1", DateTime.Today, 1, 30m);
+			PayableAccountConsolidateForm form = Show(new PayableAccountConsolidateForm());
+			Find<PayableAccountLookUp>(form, "payableAccountLookUp_Delete").IntValue = kept;
+			Find<PayableAccountLookUp>(form, "payableAccountLookUp_Consolidate").IntValue = kept;
+			Assert.Equal(1, DismissingMessageBoxes(() => form.HandleAccept()));
+			Find<PayableAccountLookUp>(form, "payableAccountLookUp_Delete").IntValue = gone;
+			Assert.Equal(0, DismissingMessageBoxes(() => form.HandleAccept()));
+			form.Close();
+			Assert.Equal("0", Common.GetStringFromSql("SELECT COUNT(*) FROM Account WHERE Oid = @p0", gone));
+			Assert.Equal("CON1", Common.GetStringFromSql("SELECT SupplierInvoiceNo FROM PayableInvoice WHERE PayableAccount = @p0", kept));
+			Assert.Equal(-30m, Convert.ToDecimal(Common.GetStringFromSql("SELECT SUM(Amount) FROM AccountTransaction WHERE Account = @p0", kept)));
+		}
+
+		[Fact]
+		public void ContractExportWritesTheSuppliersContractsOrTheNationalDiscountGroupsAndRefusesAnotherExtension()
+		{
+			int supplier = NewSupplier("EXPSUP");
+			Common.GetDataTableFromSql("INSERT INTO PayableContract (PayableAccount, PayableContractType, SupplierContractRef, Price, DiscountPercent, MinimumOrderQuantity, EffectiveDate)"
+				+ " VALUES (@p0, 100, 'EXP-REF', 4.5, 0, 0, @p1)", supplier, new DateTime(2026, 2, 1));
+			string file = Path.Combine(Path.GetTempPath(), "payable-export-" + Guid.NewGuid().ToString("N") + ".csv");
+			PayableContractExportForm form = Show(new PayableContractExportForm());
+			Enter(form, "pathFilenameEdit_ExportCsv", Path.ChangeExtension(file, ".txt"));
+			form.HandleAccept();
+			Assert.Equal("Only CSV file extensions are supported.", form.StatusStripText);
+			Find<PayableAccountLookUp>(form, "payableAccountLookUp1").IntValue = supplier;
+			Enter(form, "pathFilenameEdit_ExportCsv", file);
+			form.HandleAccept();
+			string[] lines = File.ReadAllLines(file);
+			Assert.Equal(2, lines.Length);
+			Assert.StartsWith("EXPSUP,StandardBuy,EXP-REF,", lines[1]);
+			Assert.Contains("01/02/2026", lines[1]);
+
+			CommonService national = ClientApplicationManager.Instance.GarleRixFactory.GetCommonService();
+			national.GetDataTableFromSql("INSERT INTO NationalSupplier (Code, Name, StockCodeSuffix, TopIndicator, Active) VALUES ('EXPNAT', 'Export national', 'ZQX', 0, 1)");
+			national.GetDataTableFromSql("INSERT INTO GarleRixDiscountGroup (Code, Description, Items, EnteredDateTime) VALUES ('ZQX-1', 'National group', 7, @p0)", new DateTime(2026, 3, 4));
+			Common.GetDataTableFromSql("UPDATE PayableAccount SET NationalSupplier = @p0 WHERE Oid = @p1", Convert.ToInt32(national.GetStringFromSql("SELECT Oid FROM NationalSupplier WHERE Code = 'EXPNAT'")), supplier);
+			Find<TabControl>(form, "tabControl1").SelectedTab = Find<TabPage>(form, "tabPage_TALDAZA");
+			Find<Control>(form, "upperCaseEdit_DiscountGroupStartsWith").Focus();
+			Enter(form, "upperCaseEdit_DiscountGroupStartsWith", "ZQX");
+			form.HandleAccept();
+			Assert.Equal("Saved contract details to [" + file + "]", form.StatusStripText);
+			lines = File.ReadAllLines(file);
+			Assert.Equal(2, lines.Length);
+			Assert.StartsWith("EXPNAT,ZQX,Top,EXPSUP,Standard,TALDAZA,,0,7,", lines[1]);
+			form.Close();
+			File.Delete(file);
+		}
+
+		[Fact]
+		public void InvoiceViewShowsThePostedInvoiceItsLinesAndAnalysisAndRefusesAJournalNotPosted()
+		{
+			int supplier = NewSupplier("VIEWSUP");
+			int invoice = PostInvoice(supplier, "VIEW1", new DateTime(2026, 4, 8), 3, 10m);
+			PayableInvoiceView view = new PayableInvoiceView();
+			view.PayableInvoiceOid = invoice;
+			Show(view);
+			Assert.Equal(supplier, Find<PayableAccountLookUp>(view, "payableAccountLookUp1").IntValue);
+			Assert.Equal("VIEW1", Find<Control>(view, "upperCaseEdit_SupplierInvoiceNo").Text);
+			Assert.Equal(-30m, Find<MoneyEdit>(view, "moneyEdit1").DecimalValue);
+			Assert.Equal(30m, Convert.ToDecimal(((DataTable)Find<DataGridView>(view, "dataGridViewBase_Lines").DataSource).Rows.Cast<DataRow>().Single()["ExcludingTaxAmount"]));
+			Assert.Single(((DataTable)Find<DataGridView>(view, "dataGridViewBase_Analysis").DataSource).Rows);
+			Find<System.Windows.Forms.Button>(view, "button_ViewJournal").PerformClick();
+			Assert.Equal("Payable invoice has not been posted to the GL", view.StatusStripText);
+			view.Close();
 		}
 	}
 }

@@ -847,5 +847,120 @@ namespace Veldazo.Tests
 			Assert.Equal("Payable invoice has not been posted to the GL", view.StatusStripText);
 			view.Close();
 		}
+
+		/// <summary>
+		/// Runs the action, answering each message box it opens with the button given.
+		/// </summary>
+		private static void Answering(string answer, Action action)
+		{
+			Timer timer = new Timer();
+			timer.Interval = 100;
+			timer.Tick += delegate
+			{
+				foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList())
+				{
+					AdminTests.AllControls(box).OfType<System.Windows.Forms.Button>().First(b => b.Text.Replace("&", "") == answer).PerformClick();
+				}
+			};
+			timer.Start();
+			try
+			{
+				action();
+			}
+			finally
+			{
+				timer.Stop();
+			}
+		}
+
+		/// <summary>
+		/// A supplier set up to be paid by direct credit (its entity, bank account and an account type
+		/// with a cash payment type), owed 120 on an invoice of the payables month; gives the
+		/// manage payments window searched for it by the invoice's due date.
+		/// </summary>
+		private static PayableManagePaymentsForm SupplierToPay(string code, out int supplier)
+		{
+			supplier = NewSupplier(code);
+			int exempt = Convert.ToInt32(Common.GetStringFromSql("SELECT Oid FROM V7Tax WHERE Code = 'EX'"));
+			Common.GetDataTableFromSql("INSERT INTO AccountTransactionType (Code, Description, Active, Ledger, Analysis, AllocationType, Tax) VALUES (@p0, 'Payment', 1, 0, 400, 0, @p1)", code, exempt);
+			Common.GetDataTableFromSql("INSERT INTO AccountType (Code, Description, Active, DefaultCashPaymentAccountTransactionType) SELECT @p0, 'Paid suppliers', 1, Oid FROM AccountTransactionType WHERE Code = @p0", code);
+			int accountType = Convert.ToInt32(Common.GetStringFromSql("SELECT Oid FROM AccountType WHERE Code = @p0", code));
+			Common.GetDataTableFromSql("INSERT INTO PayableAccountType (Oid) VALUES (@p0)", accountType);
+			Common.GetDataTableFromSql("INSERT INTO Entity (Code, Description, Active) VALUES (@p0, 'Paid Supplier', 1)", code);
+			int entity = Convert.ToInt32(Common.GetStringFromSql("SELECT Oid FROM Entity WHERE Code = @p0", code));
+			Common.GetDataTableFromSql("INSERT INTO BankAccount (Entity, AccountName, AccountNo) VALUES (@p0, 'Paid Supplier', '12-3456-7890123-00')", entity);
+			Common.GetDataTableFromSql("UPDATE Account SET AccountType = @p0, MainEntity = @p1, DirectCreditBankReference = 'OUR ACCT', DirectCreditBankAccount = (SELECT MAX(Oid) FROM BankAccount) WHERE Oid = @p2",
+				accountType, entity, supplier);
+			DateTime invoiceDate = Payables.GetPayableManagerDR().MonthEndingDate.AddDays(-5);
+			PostInvoice(supplier, code + "-1", invoiceDate, 2, 60m);
+			PayableManagePaymentsForm form = Show(new PayableManagePaymentsForm());
+			Enter(form, "dateEdit_Due", new DateTime(invoiceDate.Year, invoiceDate.Month, 20).AddMonths(1));
+			Find<PayableAccountTypeLookUp>(form, "payableAccountTypeLookUp1").IntValue = accountType;
+			Find<PayableAccountLookUp>(form, "payableAccountLookUp1").IntValue = supplier;
+			Find<System.Windows.Forms.Button>(form, "button_SearchAccounts").PerformClick();
+			return form;
+		}
+
+		[Fact]
+		public void ManagePaymentsFindsWhatIsDueAndPaysTheApprovedSupplierByDirectCredit()
+		{
+			int supplier;
+			PayableManagePaymentsForm form = SupplierToPay("MPYSUP", out supplier);
+			Assert.Equal("Found 1 accounts to pay", form.StatusStripText);
+			Assert.Equal(-120m, Find<MoneyEdit>(form, "moneyEdit_Total").DecimalValue);
+			Find<System.Windows.Forms.Button>(form, "button_PayListedAccounts").PerformClick();
+			Assert.Equal("You must tick the Approved button to choose the Approved for Payment accounts", form.StatusStripText);
+
+			Find<System.Windows.Forms.Button>(form, "button_ManageAccount").PerformClick();
+			PayableManagePaymentsViewTransactionsForm view = AdminTests.Opened<PayableManagePaymentsViewTransactionsForm>();
+			Find<System.Windows.Forms.Button>(view, "button_Approve").PerformClick();
+			Accept(view);
+			Assert.Equal(-120m, Convert.ToDecimal(Common.GetStringFromSql("SELECT ApprovedPaymentAmount FROM Account WHERE Oid = @p0", supplier)));
+			Enter(form, "switchEdit_Approved", true);
+			Find<System.Windows.Forms.Button>(form, "button_SearchAccounts").PerformClick();
+			Assert.Equal(-120m, Find<MoneyEdit>(form, "moneyEdit_Approved").DecimalValue);
+
+			string bank = Common.GetStringFromSql("SELECT CashBookBankAccount FROM PayableManager");
+			try
+			{
+				Common.GetDataTableFromSql("UPDATE PayableManager SET CashBookBankAccount = (SELECT Oid FROM CashBookBankAccount WHERE Code = 'MAIN')");
+				Answering("Yes", Find<System.Windows.Forms.Button>(form, "button_PayListedAccounts").PerformClick);
+			}
+			finally
+			{
+				Common.GetDataTableFromSql("UPDATE PayableManager SET CashBookBankAccount = @p0", bank.Length == 0 ? (object)null : Convert.ToInt32(bank));
+			}
+			Assert.True(form.IsDisposed, form.IsDisposed ? "" : form.StatusStripText);
+			Assert.Equal("0", Convert.ToDecimal(Common.GetStringFromSql("SELECT SUM(UnallocatedAmount) FROM AccountTransaction WHERE Account = @p0", supplier)).ToString("0"));
+			Assert.Equal(0m, Convert.ToDecimal(Common.GetStringFromSql("SELECT ApprovedPaymentAmount FROM Account WHERE Oid = @p0", supplier)));
+			Assert.Contains("MPYSUP-1", Common.GetStringFromSql("SELECT BodyNotes FROM Communication WHERE Account = @p0", supplier));
+		}
+
+		[Fact]
+		public void PromptPaymentDiscountCreditsTheSupplierTheDiscountOnTheMonthsInvoicesOnce()
+		{
+			int supplier;
+			PayableManagePaymentsForm payments = SupplierToPay("PPDSUP", out supplier);
+			Find<System.Windows.Forms.Button>(payments, "button_ManageAccount").PerformClick();
+			PayableManagePaymentsViewTransactionsForm view = AdminTests.Opened<PayableManagePaymentsViewTransactionsForm>();
+			Find<System.Windows.Forms.Button>(view, "button_PromptPaymentDiscount").PerformClick();
+			Assert.Equal("Enter the prompt payment discount percent", view.StatusStripText);
+			Find<PercentEdit>(view, "percentEdit_PromptPaymentDiscount").DecimalValue = 2.5m;
+			Find<System.Windows.Forms.Button>(view, "button_PromptPaymentDiscount").PerformClick();
+			PayablePromptPaymentDiscountForm form = AdminTests.Opened<PayablePromptPaymentDiscountForm>();
+			Assert.Equal(3m, Find<MoneyEdit>(form, "moneyEdit_PromptPaymentAmount").DecimalValue);
+			Find<GeneralLedgerAccountLookUp>(form, "generalLedgerAccountLookUp1").IntValue = Convert.ToInt32(Common.GetStringFromSql("SELECT Oid FROM GeneralLedgerAccount WHERE Code = '1000'"));
+			Accept(form);
+			Assert.StartsWith("Prompt payment discount of 3.00 created", view.StatusStripText);
+			Assert.Equal(3m, Convert.ToDecimal(Common.GetStringFromSql("SELECT Amount FROM AccountTransaction WHERE Account = @p0 AND Analysis = 200", supplier)));
+
+			Find<System.Windows.Forms.Button>(view, "button_PromptPaymentDiscount").PerformClick();
+			form = AdminTests.Opened<PayablePromptPaymentDiscountForm>();
+			Assert.Equal("There is already a Prompt Payment transaction for 3.00 in this date range", form.StatusStripText);
+			Assert.False(form.button_Accept.Enabled);
+			form.Dispose();
+			view.Dispose();
+			payments.Close();
+		}
 	}
 }

@@ -161,6 +161,7 @@ namespace Veldazo.Tests
 			invoiceDR.PayableAccount = supplier;
 			invoiceDR.InvoiceDate = date;
 			invoiceDR.SupplierInvoiceNo = invoiceNo;
+			invoiceDR.Branch = ClientApplicationManager.Instance.StaffBranchOid;
 			DataTable lines = new DataTable("PayableInvoiceLine");
 			PayableInvoiceLineDR.AddNonDBColumnsToTable(lines);
 			dataSet.Tables.Add(lines);
@@ -172,6 +173,7 @@ namespace Veldazo.Tests
 			lineDR.SetTax(new TaxDR(Common.GetTaxDataSet(false, Convert.ToInt32(Common.GetStringFromSql("SELECT Oid FROM V7Tax WHERE Code = 'EX'")))));
 			lineDR.GeneralLedgerAccount = 1;
 			lineDR.Price = price;
+			lineDR.DiscountPercent = 0;
 			lineDR.Quantity = quantity;
 			dataSet = Payables.SetPayableInvoiceDataSet(ClientApplicationManager.Instance.StaffOid, dataSet, null, 1m, false, invoiceNo, "PI-" + invoiceNo, "", DateTime.MinValue, 0m, "");
 			return new PayableInvoiceDR(dataSet.Tables["PayableInvoice"].Rows[0]).Oid;

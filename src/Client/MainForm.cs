@@ -111,7 +111,7 @@ namespace Veldazo
 			{ "Payables", new string[] {
 				"PayableAccountBrowse", "PayableAccountConsolidateForm", "PayableAccountTrialBalanceReportEdit",
 				"PayableAccountTypeBrowse", "PayableCloseMonthForm", "PayableContractExportForm",
-				"PayableContractLoadFileForm", "PayableContractReportEdit", "PayableContractSelectionForm",
+				"PayableContractLoadFileForm", "PayableContractReportEdit", "PayableContractSelectionForm", "PayableDeliveryNoteAnalysisEdit",
 				"PayableDetailedPaymentsDueReportEdit", "PayableInvoiceAnalysisReportEdit",
 				"PayableInvoiceContractVarianceReportEdit", "PayableManagePaymentsForm",
 				"PayablePromptPaymentDiscountForm", "PayableRebateBrowse", "PayableRebateValidationReportEdit",

@@ -2392,7 +2392,7 @@ GO
 CREATE TABLE [CashBookCrossReference] (
 	[Oid] int IDENTITY(1,1) PRIMARY KEY,
 	[CashBookBankAccount] int NULL,
-	[BankTransactionType] int NULL,
+	[BankTransactionType] int NULL DEFAULT 0,
 	[Particulars] varchar(70) NULL,
 	[Code] varchar(70) NULL,
 	[Reference] varchar(70) NULL,

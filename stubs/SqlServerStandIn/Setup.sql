@@ -91,6 +91,11 @@ CREATE FUNCTION tsql_datestyle(timestamp, integer) RETURNS text LANGUAGE sql IMM
 		WHEN 111 THEN 'YYYY/MM/DD' WHEN 112 THEN 'YYYYMMDD' WHEN 23 THEN 'YYYY-MM-DD' WHEN 120 THEN 'YYYY-MM-DD HH24:MI:SS'
 		WHEN 121 THEN 'YYYY-MM-DD HH24:MI:SS.MS' WHEN 126 THEN 'YYYY-MM-DD"T"HH24:MI:SS.MS' ELSE 'Mon DD YYYY HH12:MIAM' END) $$;
 
+-- CONVERT(varchar, money, style): the number passes tsql_datetime unchanged; style 1 puts commas in
+CREATE FUNCTION tsql_datetime(numeric) RETURNS numeric LANGUAGE sql IMMUTABLE AS 'SELECT $1';
+CREATE FUNCTION tsql_datestyle(numeric, integer) RETURNS text LANGUAGE sql IMMUTABLE AS $$
+	SELECT trim(to_char($1, CASE $2 WHEN 1 THEN '999,999,999,999,990.00' WHEN 2 THEN '9999999999999990.0000' ELSE '9999999999999990.00' END)) $$;
+
 -- SET IDENTITY_INSERT t ON/OFF: explicit keys are always allowed; this moves the sequence past them
 CREATE FUNCTION tsql_identity_sync(tbl text) RETURNS void LANGUAGE plpgsql AS $$
 DECLARE col text; m bigint;

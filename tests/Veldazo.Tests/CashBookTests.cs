@@ -68,6 +68,64 @@ namespace Veldazo.Tests
 			return Convert.ToDecimal(Common.GetStringFromSql("SELECT COALESCE(SUM(Amount), 0) FROM GeneralLedgerJournalLine WHERE GeneralLedgerJournal = @p0 AND GeneralLedgerAccount = @p1", journal, account));
 		}
 
+		/// <summary>
+		/// Runs what opens a modal window and, while it shows, does to it what the user does.
+		/// </summary>
+		private static void InDialog<T>(Action open, Action<T> use) where T : Form
+		{
+			Exception failed = null;
+			Timer timer = new Timer();
+			timer.Interval = 100;
+			timer.Tick += delegate
+			{
+				T dialog = Application.OpenForms.OfType<T>().LastOrDefault();
+				if (dialog != null && dialog.Visible)
+				{
+					timer.Stop();
+					try
+					{
+						use(dialog);
+					}
+					catch (Exception exception)
+					{
+						failed = exception;
+						dialog.Hide();
+					}
+				}
+			};
+			timer.Start();
+			open();
+			timer.Stop();
+			if (failed != null)
+			{
+				throw failed;
+			}
+		}
+
+		/// <summary>
+		/// Presses Accept; true when the window closed (a dialog hides, a window is disposed).
+		/// </summary>
+		private static bool Press(BaseForm form)
+		{
+			form.button_Accept.PerformClick();
+			Application.DoEvents();
+			return form.IsDisposed || !form.Visible;
+		}
+
+		private static void Click(Control form, string button)
+		{
+			Find<System.Windows.Forms.Button>(form, button).PerformClick();
+			Application.DoEvents();
+		}
+
+		/// <summary>
+		/// Picks the item of the grid's right-click menu.
+		/// </summary>
+		private static void Menu(Control form, string grid, string item)
+		{
+			Find<DataGridView>(form, grid).ContextMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == item).PerformClick();
+		}
+
 		[Fact]
 		public void PostingWritesTheLedgerForBothKindsOfAnalysis()
 		{
@@ -190,6 +248,161 @@ namespace Veldazo.Tests
 			DataTable rows = LastPreview();
 			report.Close();
 			Assert.Contains(rows.Rows.Cast<DataRow>(), row => Convert.ToDecimal(row["Amount"]) == -77.70m);
+		}
+			[Fact]
+		public void CrossReferencesAreAddedFoundEditedAndLookedUp()
+		{
+			CashBookCrossReferenceBrowse browse = Open<CashBookCrossReferenceBrowse>();
+			browse.HandleAdd();
+			Assert.True(string.IsNullOrEmpty(browse.StatusStripText), browse.StatusStripText);
+			CashBookCrossReferenceEdit edit = AdminTests.Opened<CashBookCrossReferenceEdit>();
+			AdminTests.Enter(edit, "CashBookBankAccount", 1);
+			AdminTests.Enter(edit, "Particulars", "POWER CO");
+			AdminTests.Enter(edit, "Code", "XPOWER");
+			Assert.False(Press(edit));
+			Assert.Equal("Must enter at least one analysis line", edit.StatusStripText);
+			InDialog<CashBookCrossReferenceTransactionAnalysisEdit>(() => Menu(edit, "grdCrossReferenceAnalysis", "Add Cross Reference Analysis"), dialog =>
+			{
+				AdminTests.Enter(dialog, "GeneralLedgerAccount", AccountOid("6000"));
+				Assert.False(Press(dialog));
+				Assert.Contains("Tax must be entered", dialog.StatusStripText);
+				Assert.Contains("A Company must be entered", dialog.StatusStripText);
+				AdminTests.Enter(dialog, "Tax", Tax("GST"));
+				AdminTests.Enter(dialog, "Company", 1);
+				AdminTests.Enter(dialog, "Branch", 1);
+				AdminTests.Enter(dialog, "Department", 1);
+				Assert.True(Press(dialog), dialog.StatusStripText);
+			});
+			Assert.True(Press(edit), edit.StatusStripText);
+			int oid = Convert.ToInt32(AdminTests.Scalar("SELECT Oid FROM CashBookCrossReference WHERE Code = 'XPOWER'"));
+			Assert.Equal(AccountOid("6000").ToString(), AdminTests.Scalar("SELECT GeneralLedgerAccount FROM CashBookCrossReferenceTransactionAnalysis WHERE CashBookCrossReference = @p0", oid));
+
+			Find<UpperCaseEdit>(browse, "edtParticulars").Text = "POWER";
+			browse.HandleSearch();
+			Assert.True(string.IsNullOrEmpty(browse.StatusStripText), browse.StatusStripText);
+			Assert.Equal("XPOWER", AdminTests.Rows(browse, "grdCashBookCrossReference").Rows.Cast<DataRow>().Single()["Code"]);
+			AdminTests.Highlight(browse, "Code", "XPOWER", "grdCashBookCrossReference");
+			browse.HandleEdit();
+			edit = AdminTests.Opened<CashBookCrossReferenceEdit>();
+			AdminTests.Enter(edit, "Reference", "ACCT 9");
+			Assert.True(Press(edit), edit.StatusStripText);
+			Assert.Equal("ACCT 9", AdminTests.Scalar("SELECT Reference FROM CashBookCrossReference WHERE Oid = @p0", oid));
+			Assert.Equal("ACCT 9", AdminTests.Rows(browse, "grdCashBookCrossReference").Rows[0]["Reference"]);
+			browse.Close();
+			Assert.Equal(oid, AdminTests.Pick(new CashBookCrossReferenceLookup(), "XPOWER"));
+		}
+
+		[Fact]
+		public void StatementTransactionsAreFoundAndEdited()
+		{
+			int oid = NewTransaction(-45.60m, 0, AccountOid("6000"), "EX", DateTime.MinValue, "ELECTRIC");
+			CashBookStatementTransactionBrowse browse = Open<CashBookStatementTransactionBrowse>();
+			Find<NameEdit>(browse, "edtKeywords").Text = "ELECTRIC";
+			browse.HandleSearch();
+			Assert.Equal(oid, AdminTests.Rows(browse, "grdStatementTransactions").Rows.Cast<DataRow>().Single()["Oid"]);
+			Find<NameEdit>(browse, "edtKeywords").Text = "";
+			Find<MoneyEdit>(browse, "edtAmount").Value = 45.60m;
+			browse.HandleSearch();
+			Assert.Equal(oid, AdminTests.Rows(browse, "grdStatementTransactions").Rows.Cast<DataRow>().Single()["Oid"]);
+			AdminTests.Highlight(browse, "Oid", oid, "grdStatementTransactions");
+			browse.HandleEdit();
+			CashBookStatementTransactionEdit edit = AdminTests.Opened<CashBookStatementTransactionEdit>();
+			AdminTests.Enter(edit, "Particulars", "POWER BILL");
+			Assert.True(Press(edit), edit.StatusStripText);
+			Assert.Equal("POWER BILL", AdminTests.Rows(browse, "grdStatementTransactions").Rows[0]["Particulars"]);
+			browse.Close();
+		}
+
+		[Fact]
+		public void ATillReceiptIsEnteredFoundAndPrinted()
+		{
+			int customer = NewCustomer("TR2");
+			int branch = Insert("Branch", "Code, Description, Company, Active", "TR2", "Receipt branch", 1, true);
+			CashBookNewTillReceiptEdit edit = Open<CashBookNewTillReceiptEdit>();
+			AdminTests.Enter(edit, "Branch", branch);
+			AdminTests.Enter(edit, "Account", customer);
+			Assert.False(Press(edit));
+			Assert.Equal("Staff must be entered for a till receipt", edit.StatusStripText);
+			AdminTests.Field<StaffLookup>(edit, "lkupStaff").IntValue = ClientApplicationManager.Instance.StaffOid;
+			Assert.False(Press(edit));
+			Assert.Equal("Amount must be entered for a till receipt", edit.StatusStripText);
+			AdminTests.Enter(edit, "Amount", 25m);
+			Assert.True(Press(edit), edit.StatusStripText);
+			Assert.Equal("-25.0000", AdminTests.Scalar("SELECT T.Amount FROM CashBookTillReceipt R INNER JOIN AccountTransaction T ON T.Oid = R.AccountTransaction WHERE R.Branch = @p0", branch));
+
+			CashBookTillReceiptBrowse browse = Open<CashBookTillReceiptBrowse>();
+			AdminTests.Field<BranchLookUp>(browse, "lkupBranch").IntValue = branch;
+			browse.HandleSearch();
+			DataRow row = AdminTests.Rows(browse, "grdTillReceipts").Rows.Cast<DataRow>().Single();
+			Assert.Equal(customer, row["Account"]);
+			Assert.Equal("Cash", row["PaymentMethodDescription"]);
+			AdminTests.Highlight(browse, "Account", customer, "grdTillReceipts");
+			Assert.True(browse.HandleAccept());
+			Assert.NotEmpty(LastPreview().Rows);
+			browse.Close();
+		}
+
+		[Fact]
+		public void TheTillIsLoadedAndClosedFromItsWindow()
+		{
+			int customer = NewCustomer("TC3");
+			int branch = Insert("Branch", "Code, Description, Company, Active", "TC3", "Till branch", 1, true);
+			DataSet dataSet = CashBookTillReceiptDR.ConstructDataSet();
+			CashBookTillReceiptDR receipt = new CashBookTillReceiptDR(dataSet);
+			receipt.Account = customer;
+			receipt.Branch = branch;
+			receipt.Amount = 80m;
+			receipt.PaymentMethod = enumPaymentMethod.Cash;
+			receipt.ReceiptDate = DateTime.Today;
+			receipt = new CashBookTillReceiptDR(CashBook.SetCashBookTillReceiptDataSet(dataSet));
+
+			CashBookCloseTillForm form = Open<CashBookCloseTillForm>();
+			Find<BranchLookUp>(form, "lkupBranch").IntValue = branch;
+			Find<DateAndTimeEdit>(form, "edtCloseDateTime").Value = DateTime.Now.AddMinutes(1);
+			Click(form, "btnLoadTillReceipts");
+			Assert.Equal(receipt.Oid, Grid(form, "grdTillReceipts").Rows.Cast<DataRow>().Single()["Oid"]);
+			Click(form, "btnClosePrintCash");
+			Assert.True(string.IsNullOrEmpty(form.StatusStripText), form.StatusStripText);
+			Assert.NotEmpty(LastPreview().Rows);
+			Assert.Empty(Grid(form, "grdTillReceipts").Rows);
+			Assert.Equal("80.0000", AdminTests.Scalar("SELECT C.Amount FROM CashBookTillReceipt R INNER JOIN CashBookTillClose C ON C.Oid = R.CashBookTillClose WHERE R.Oid = @p0", receipt.Oid));
+			form.Close();
+		}
+
+		[Fact]
+		public void AChequeIsWrittenWithQuickAndFullAnalysis()
+		{
+			CashBookNewCheque cheque = Open<CashBookNewCheque>();
+			AdminTests.Enter(cheque, "CashBookBankAccount", 1);
+			AdminTests.Enter(cheque, "Reference", "CHQ 501");
+			Assert.False(Press(cheque));
+			Assert.Equal("No lines entered for this cheque", cheque.StatusStripText);
+			CashBookQuickTransactionAnalysis quick = Find<CashBookQuickTransactionAnalysis>(cheque, "cashBookQuickTransactionAnalysis1");
+			quick.GeneralLedgerAccount = AccountOid("6000");
+			quick.Company = 1;
+			quick.Branch = 1;
+			quick.Department = 1;
+			quick.Tax = Tax("GST");
+			quick.Amount = 115m;
+			quick.button_Add.PerformClick();
+			InDialog<CashBookStatementTransactionAnalysisEdit>(() => cheque.HandleAdd(), dialog =>
+			{
+				Assert.False(Press(dialog));
+				AdminTests.Enter(dialog, "GeneralLedgerAccount", AccountOid("6000"));
+				AdminTests.Enter(dialog, "Company", 1);
+				AdminTests.Enter(dialog, "Branch", 1);
+				AdminTests.Enter(dialog, "Department", 1);
+				AdminTests.Enter(dialog, "Tax", Tax("EX"));
+				AdminTests.Enter(dialog, "Amount", 20m);
+				AdminTests.Enter(dialog, "Description", "Stamps");
+				Assert.True(Press(dialog), dialog.StatusStripText);
+			});
+			Assert.Equal(135m, Find<MoneyEdit>(cheque, "moneyEdit_Total").DecimalValue);
+			Assert.True(Press(cheque), cheque.StatusStripText);
+			int oid = Convert.ToInt32(AdminTests.Scalar("SELECT Oid FROM CashBookStatementTransaction WHERE Reference = 'CHQ 501'"));
+			DataSet saved = CashBook.GetCashBookStatementTransactionDataSet(oid);
+			Assert.Equal(-135m, new CashBookStatementTransactionDR(saved).Amount);
+			Assert.Equal(new[] { -115m, -20m }, saved.Tables["CashBookStatementTransactionAnalysis"].Rows.Cast<DataRow>().Select(r => new CashBookStatementTransactionAnalysisDR(r).Amount).OrderBy(a => a));
 		}
 	}
 }

@@ -7,7 +7,8 @@ namespace Veldazo
 	/// <summary>
 	/// Edits a bank statement transaction (Init: its Oid, 0 for a new one): the bank account, dates,
 	/// type, the bank's particulars, code and reference, the amount (money in positive) and its
-	/// analysis lines (F8 add, F12 edit, Shift+F9 delete); posted lines cannot change.
+	/// analysis lines (F8 add, F12 edit, Shift+F9 delete, Import reads them from a file of the amount
+	/// still to analyse); posted lines cannot change.
 	/// </summary>
 	public class CashBookStatementTransactionEdit : BaseEditForm
 	{
@@ -43,6 +44,11 @@ namespace Veldazo
 			this.grdAnalysis.DoubleClick += delegate { this.HandleEdit(); };
 			this.moneyEdit_StillToAnalyse = ScreenLayout.Field(this, new MoneyEdit(), "moneyEdit_StillToAnalyse", "Still to analyse", 12, 322, 150, 10);
 			this.moneyEdit_StillToAnalyse.ReadOnly = true;
+			Button importButton = ScreenLayout.Place(this, new Button(), "button_ImportAnalysis", 170, 340, 100, 11);
+			importButton.Text = "Import";
+			importButton.Height = 23;
+			importButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
+			importButton.Click += delegate { this.HandleImport(); };
 			this.moneyEdit_StillToAnalyse.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
 			this.Controls["label_moneyEdit_StillToAnalyse"].Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
 			this.ClientSize = new System.Drawing.Size(495, 410);
@@ -143,6 +149,30 @@ namespace Veldazo
 				edit.CancelHandler = delegate { table.Rows.Remove(row); this.UpdateStillToAnalyse(); };
 				edit.StartPosition = FormStartPosition.CenterScreen;
 				edit.ShowDialog();
+			}
+			catch (Exception ex)
+			{
+				this.StatusStripText = ex.Message;
+			}
+		}
+
+		/// <summary>
+		/// Adds the analysis lines of a file that accounts for the amount still to analyse.
+		/// </summary>
+		private void HandleImport()
+		{
+			try
+			{
+				CashBookStatementTransactionAnalysisImportForm import = new CashBookStatementTransactionAnalysisImportForm();
+				import.decimalEdit1.DecimalValue = this.moneyEdit_StillToAnalyse.DecimalValue;
+				import.dateEditReadOnly1.DateTimeValue = new CashBookStatementTransactionDR(this.DataSet).TransactionDate;
+				import.StartPosition = FormStartPosition.CenterScreen;
+				import.ShowDialog();
+				if (import.FormCloseRequestBy == enumFormCloseRequestedBy.Accept)
+				{
+					this.DataSet.Tables["CashBookStatementTransactionAnalysis"].Merge(import.CashBookStatementTransactionAnalysisDT);
+					this.UpdateStillToAnalyse();
+				}
 			}
 			catch (Exception ex)
 			{

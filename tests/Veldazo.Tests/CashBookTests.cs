@@ -89,7 +89,12 @@ namespace Veldazo.Tests
 					catch (Exception exception)
 					{
 						failed = exception;
-						dialog.Hide();
+						BaseForm form = dialog as BaseForm;
+						if (form != null)
+						{
+							form.FormCloseRequestBy = BaseForm.enumFormCloseRequestedBy.ProgramMustClose;
+						}
+						dialog.Close();
 					}
 				}
 			};
@@ -403,6 +408,121 @@ namespace Veldazo.Tests
 			DataSet saved = CashBook.GetCashBookStatementTransactionDataSet(oid);
 			Assert.Equal(-135m, new CashBookStatementTransactionDR(saved).Amount);
 			Assert.Equal(new[] { -115m, -20m }, saved.Tables["CashBookStatementTransactionAnalysis"].Rows.Cast<DataRow>().Select(r => new CashBookStatementTransactionAnalysisDR(r).Amount).OrderBy(a => a));
+		}
+			private static int ReceiptType(int account)
+		{
+			return Convert.ToInt32(AdminTests.Scalar("SELECT AT.DefaultCashReceiptAccountTransactionType FROM Account A INNER JOIN AccountType AT ON AT.Oid = A.AccountType WHERE A.Oid = @p0", account));
+		}
+
+		[Fact]
+		public void DailyBankingPostsTheReceiptAndAllocatesItToThePickedInvoice()
+		{
+			int customer = NewCustomer("DB4");
+			int invoice = Insert("AccountTransaction", "Account, TransactionDate, DueDate, OurReference, Description, Amount, AllocatedAmount, UnallocatedAmount",
+				customer, DateTime.Today, DateTime.Today, "INV44", "Invoice", 60m, 0m, 60m);
+			CashBookDailyBankingEdit banking = Open<CashBookDailyBankingEdit>();
+			Assert.False(Press(banking));
+			Assert.Equal("A Cash Book Bank Account must be entered", banking.StatusStripText);
+			AdminTests.Enter(banking, "CashBookBankAccount", 1);
+			Assert.False(Press(banking));
+			Assert.Equal("No lines entered for this daily banking", banking.StatusStripText);
+			CashBookQuickTransactionAnalysis quick = Find<CashBookQuickTransactionAnalysis>(banking, "cashBookQuickTransactionAnalysis1");
+			quick.Account = customer;
+			quick.AccountTransactionType = ReceiptType(customer);
+			quick.Tax = Tax("EX");
+			quick.Amount = 60m;
+			InDialog<CashBookDailyBankingAllocateEdit>(() => quick.button_Allocate.PerformClick(), allocate =>
+			{
+				DataGridView grid = Find<DataGridView>(allocate, "grdAccountTransaction");
+				Assert.Equal(invoice, ((DataRowView)grid.Rows[0].DataBoundItem).Row["Oid"]);
+				grid.Rows[0].Selected = true;
+				Assert.Equal(60m, Find<DecimalEdit>(allocate, "edtAllocatedAmount").DecimalValue);
+				Assert.True(Press(allocate), allocate.StatusStripText);
+			});
+			quick.button_Add.PerformClick();
+			Assert.Equal(60m, Find<MoneyEdit>(banking, "moneyEdit_Total").DecimalValue);
+			Assert.True(Press(banking), banking.StatusStripText);
+			Assert.NotEmpty(LastPreview().Rows);
+			Assert.Equal("60.0000", AdminTests.Scalar("SELECT Amount FROM CashBookStatementTransaction WHERE Oid = (SELECT MAX(Oid) FROM CashBookStatementTransaction WHERE Reference = 'BANKING')"));
+			Assert.Equal("0.0000", AdminTests.Scalar("SELECT UnallocatedAmount FROM AccountTransaction WHERE Oid = @p0", invoice));
+		}
+
+		[Fact]
+		public void UnanalysedTransactionsAreLoadedAndAnalysedOneByOne()
+		{
+			int oid = Insert("CashBookStatementTransaction", "CashBookBankAccount, TransactionDate, PresentedDate, Particulars, Reference, Amount, BankTransactionType, FullyAnalysed",
+				1, DateTime.Today, DateTime.Today, "RATES", "IA5", -230m, 1, false);
+			CashBookImportAndAnalyseEdit form = Open<CashBookImportAndAnalyseEdit>();
+			Assert.Equal("Cash Book Bank Account MUST be entered", form.StatusStripText);
+			Find<CashBookBankAccountLookUp>(form, "lkupCashBookBankAccount").IntValue = 1;
+			Click(form, "btnLoadUnanalysed");
+			AdminTests.Highlight(form, "Oid", oid, "grdCashBookStatementTransaction");
+			CashBookQuickTransactionAnalysis quick = Find<CashBookQuickTransactionAnalysis>(form, "cashBookQuickTransactionAnalysis1");
+			quick.GeneralLedgerAccount = AccountOid("6000");
+			quick.Company = 1;
+			quick.Branch = 1;
+			quick.Department = 1;
+			quick.Tax = Tax("GST");
+			quick.Description = "Council rates";
+			quick.button_Add.PerformClick();
+			DataSet saved = CashBook.GetCashBookStatementTransactionDataSet(oid);
+			Assert.True(new CashBookStatementTransactionDR(saved).FullyAnalysed, form.StatusStripText);
+			Assert.Equal(-230m, new CashBookStatementTransactionAnalysisDR(saved.Tables["CashBookStatementTransactionAnalysis"].Rows.Cast<DataRow>().Single()).Amount);
+			form.FormCloseRequestBy = BaseForm.enumFormCloseRequestedBy.ProgramMustClose;
+			form.Close();
+		}
+
+		[Fact]
+		public void ForeignBankAccountsAreRevaluedAtTheMonthEnd()
+		{
+			int usd = Insert("Currency", "Code, Description, Active", "USD", "US dollar", true);
+			int ledger = NewAccount("1010", "CA");
+			Insert("CashBookBankAccount", "Code, Description, GeneralLedgerAccount, Currency, Active", "USBANK", "US dollar account", ledger, usd, true);
+			DateTime monthEnd = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1).AddDays(-1);
+			Journal(monthEnd.AddDays(-3), false, ledger, 150m, AccountOid("3000"), -150m);
+			Common.GetDataTableFromSql("UPDATE GeneralLedgerJournalLine SET Currency = @p0, Amount = 100 WHERE GeneralLedgerAccount = @p1; SELECT 1", usd, ledger);
+			Insert("CurrencyExchangeRate", "Currency, Date, Rate", usd, monthEnd.AddDays(-1), 0.5m);
+
+			CashBookPostExchangeRateVariationForm form = Open<CashBookPostExchangeRateVariationForm>();
+			Find<GeneralLedgerAccountLookUp>(form, "generalLedgerAccountLookUp1").IntValue = AccountOid("6000");
+			Assert.False(Press(form));
+			Assert.Equal("A month end date must be entered", form.StatusStripText);
+			Find<DateMonthEndEdit>(form, "dateMonthEndEdit1").DateTimeValue = monthEnd;
+			form.StatusStripText = "";
+			Assert.False(Press(form));
+			Assert.Equal("", form.StatusStripText);
+			int journal = Convert.ToInt32(AdminTests.Scalar("SELECT MAX(GeneralLedgerJournal) FROM GeneralLedgerJournalLine WHERE GeneralLedgerAccount = @p0", AccountOid("6000")));
+			Assert.Equal(-50m, JournalLine(journal, AccountOid("6000")));
+			Assert.Equal("50.0000", AdminTests.Scalar("SELECT CurrencyAmount FROM GeneralLedgerJournalLine WHERE GeneralLedgerJournal = @p0 AND GeneralLedgerAccount = @p1", journal, ledger));
+			form.FormCloseRequestBy = BaseForm.enumFormCloseRequestedBy.ProgramMustClose;
+			form.Close();
+		}
+
+		[Fact]
+		public void AStatementTransactionsAnalysisIsImportedFromAFile()
+		{
+			int oid = Insert("CashBookStatementTransaction", "CashBookBankAccount, TransactionDate, Particulars, Reference, Amount, BankTransactionType, FullyAnalysed",
+				1, DateTime.Today, "CARD", "VISA 7", -50m, 1, false);
+			int stationery = NewAccount("6100", "EXP");
+			Common.GetDataTableFromSql("UPDATE GeneralLedgerAccount SET Tax = @p0 WHERE Oid = @p1; SELECT 1", Tax("GST"), stationery);
+			string file = Path.Combine(Path.GetTempPath(), "veldazo-analysis-" + Guid.NewGuid().ToString("N") + ".csv");
+			File.WriteAllText(file, "Description,GL Code,Branch,Amount\nPaper,6100,HO,-30\nInk,6100,HO,-15\n");
+			CashBookStatementTransactionEdit edit = new CashBookStatementTransactionEdit();
+			edit.Init(oid);
+			edit.Show();
+			InDialog<CashBookStatementTransactionAnalysisImportForm>(() => Click(edit, "button_ImportAnalysis"), import =>
+			{
+				Assert.Equal(-50m, import.decimalEdit1.DecimalValue);
+				Find<PathFilenameEdit>(import, "pathFilenameEdit1").Text = file;
+				Assert.False(Press(import));
+				Assert.Contains("not equal to transaction amount", Find<BaseListBox>(import, "baseListBox1").Items.Cast<object>().Last().ToString());
+				File.WriteAllText(file, "Description,GL Code,Branch,Amount\nPaper,6100,HO,-30\nInk,6100,HO,-20\n");
+				Assert.True(Press(import), string.Join("|", Find<BaseListBox>(import, "baseListBox1").Items.Cast<object>()));
+			});
+			Assert.True(Press(edit), edit.StatusStripText);
+			DataSet saved = CashBook.GetCashBookStatementTransactionDataSet(oid);
+			Assert.True(new CashBookStatementTransactionDR(saved).FullyAnalysed);
+			Assert.Equal(new[] { "Ink", "Paper" }, saved.Tables["CashBookStatementTransactionAnalysis"].Rows.Cast<DataRow>().Select(r => new CashBookStatementTransactionAnalysisDR(r).Description).OrderBy(d => d));
 		}
 	}
 }

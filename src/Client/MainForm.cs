@@ -192,7 +192,10 @@ namespace Veldazo
 				{
 					throw new Exception("There is no screen " + name);
 				}
-				Form form = (Form)Activator.CreateInstance(type);
+				// A screen made with the program's settings (its constructor takes them) gets App.config's.
+				Form form = type.GetConstructor(new Type[] { typeof(System.Collections.Specialized.NameValueCollection) }) != null
+					? (Form)Activator.CreateInstance(type, System.Configuration.ConfigurationManager.AppSettings)
+					: (Form)Activator.CreateInstance(type);
 				foreach (string field in name.Split(' ').Skip(1))
 				{
 					type.GetField(field).SetValue(form, true);

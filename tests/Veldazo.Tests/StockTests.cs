@@ -1021,5 +1021,116 @@ namespace Veldazo.Tests
 				Common.GetDataTableFromSql("UPDATE Staff SET EmailContactPoint = NULLIF(@p0, 0) WHERE Oid = @p1; SELECT 1", oldPoint, ClientApplicationManager.Instance.StaffOid);
 			}
 		}
+			[Fact]
+		public void CategoryListAndPriceFileCategoryLookUpsPick()
+		{
+			int category = Insert("StockCategory", "Code, Description, Active", "PAINTS", "Paints", true);
+			Assert.Equal(category, AdminTests.Pick(new StockCategoryLookUp(), "PAINT"));
+			int list = Insert("StockList", "Code, Description, Active", "ROOFKIT", "Roofing kit", true);
+			Assert.Equal(list, AdminTests.Pick(new StockListLookup(), "ROOFKIT"));
+
+			ClientApplicationManager.Instance.LoginGarleRix();
+			GarleRixCategoryLookUp lookUp = new GarleRixCategoryLookUp();
+			Form host = new Form();
+			host.Controls.Add(lookUp);
+			host.Show();
+			Type(lookUp, "textEditCode", "TOOL");
+			lookUp.HandleLeaveWhenTextChanged();
+			GarleRixCategoryBrowse browse = Open<GarleRixCategoryBrowse>();
+			AdminTests.Highlight(browse, "Code", "TOOL", "dataGridView1");
+			Assert.True(Accept(browse));
+			Assert.Equal(ClientApplicationManager.Instance.GarleRixFactory.GetCommonService().GetStringFromSql("SELECT Oid FROM GarleRixCategory WHERE Code = 'TOOL'"), lookUp.IntValue.ToString());
+			host.Close();
+		}
+
+		[Fact]
+		public void NonStockReturnsAndAverageCostExceptionsAreReported()
+		{
+			int branch = NewBranch("RTN");
+			int item = NewStock("SPECIAL1");
+			Common.GetDataTableFromSql("UPDATE Stock SET StockControl = @p0 WHERE Oid = @p1; SELECT 1", (int)enumStockControl.NoStockControl, item);
+			int slip = Insert("PackingSlip", "PackingSlipNo, Branch, Staff, DispatchedDateTime", 9901, branch, ClientApplicationManager.Instance.StaffOid, DateTime.Now);
+			Insert("PackingSlipLine", "PackingSlip, Stock, Quantity", slip, item, -2m);
+			NonStockReturnsReportEdit returns = new NonStockReturnsReportEdit();
+			returns.Show();
+			Field<BranchLookUp>(returns, "lkupBranch").IntValue = branch;
+			returns.HandleAccept();
+			DataRow row = PreviewRows().Rows.Cast<DataRow>().Single();
+			Assert.Equal("SPECIAL1", row["StockCode"]);
+			Assert.Equal(-2m, Convert.ToDecimal(row["Quantity"]));
+			returns.Close();
+
+			int stock = NewStock("AVGDROP");
+			Stock.RecordManualAdjustment("Counted", stock, branch, DateTime.Today, 6m, 10m, true, true);
+			StockAverageCostExceptionReportEdit costs = new StockAverageCostExceptionReportEdit();
+			costs.Show();
+			Field<BranchLookUp>(costs, "lkupBranch").IntValue = branch;
+			Field<BaseCombo>(costs, "cmbCompareAgainst").SelectedValue = Veldazo.Report.StockAverageCostExceptionReport.enumCompareAgainst.StandardCost;
+			costs.HandleAccept();
+			Assert.Equal("Must enter either/both a % Drop or Increase", costs.StatusStripText);
+			Field<PercentEdit>(costs, "edtDrop").DecimalValue = 30m;
+			costs.HandleAccept();
+			row = PreviewRows().Rows.Cast<DataRow>().Single();
+			Assert.Equal("AVGDROP", row["StockCode"]);
+			Assert.Equal(-40m, Convert.ToDecimal(row["PercentChange"]));
+			costs.Close();
+		}
+
+		[Fact]
+		public void TheOtherDatabaseReportOpensFromTheMenuAndListsTheOtherDatabase()
+		{
+			MainForm main = new MainForm();
+			main.Show();
+			Form form = main.OpenScreen("StockInconsistenciesInOtherDatabaseReportEdit");
+			Assert.IsType<StockInconsistenciesInOtherDatabaseReportEdit>(form);
+			main.Close();
+			System.Collections.Specialized.NameValueCollection settings = new System.Collections.Specialized.NameValueCollection();
+			settings["SlaveDatabaseConnectionString1"] = "Data Source=branch2;Initial Catalog=veldazo_branch2;";
+			StockInconsistenciesInOtherDatabaseReportEdit edit = new StockInconsistenciesInOtherDatabaseReportEdit(settings);
+			Assert.Equal("veldazo_branch2", Field<BaseCombo>(edit, "baseCombo1").Items.Cast<object>().Single());
+			edit.Dispose();
+		}
+
+		[Fact]
+		public void StockCloseMonthStampsOnlyTheClosedMonthsAverageCost()
+		{
+			int branch = NewBranch("CLM");
+			int stock = NewStock("CLOSE2");
+			Stock.RecordManualAdjustment("Counted", stock, branch, DateTime.Today, 7m, 3m, true, true);
+			DateTime monthEnd = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1).AddMonths(1).AddDays(-1);
+			int stockBranch = (int)Scalar("SELECT Oid FROM StockBranch WHERE Stock = @p0 AND Branch = @p1", stock, branch);
+			int nextMonth = Insert("StockBranchMonth", "StockBranch, GLMonthEndDate", stockBranch, monthEnd.AddDays(1).AddMonths(1).AddDays(-1));
+			Common.GetDataTableFromSql("UPDATE StockManager SET MonthEndingDate = @p0; SELECT 1", monthEnd);
+			MainForm main = new MainForm();
+			main.Show();
+			StockCloseMonthForm close = (StockCloseMonthForm)main.OpenScreen("StockCloseMonthForm");
+			close.HandleAccept();
+			main.Close();
+			Assert.Equal(7m, Scalar("SELECT MonthEndAverageCost FROM StockBranchMonth WHERE StockBranch = @p0 AND GLMonthEndDate = @p1", stockBranch, monthEnd));
+			Assert.Equal(0m, Scalar("SELECT COALESCE(MonthEndAverageCost, 0) FROM StockBranchMonth WHERE Oid = @p0", nextMonth));
+			Assert.Equal(monthEnd.AddDays(1).AddMonths(1).AddDays(-1), Stock.GetStockManagerDR().MonthEndingDate);
+		}
+
+		[Fact]
+		public void TheLineHelperPricesAnItemForAClientWithItsDiscount()
+		{
+			int stock = NewStock("HELPER1");
+			int account = ReceivableTests.NewAccount(10m);
+			int gst = (int)Scalar("SELECT Oid FROM V7Tax WHERE Code = 'GST'");
+			Common.GetDataTableFromSql("UPDATE Account SET AccountType = @p0 WHERE Oid = @p1; SELECT 1", Insert("AccountType", "Code, Description, DefaultTax, Active", "THLP", "Trade", gst, true), account);
+			StockAndGarleRixLineHelper helper = new StockAndGarleRixLineHelper();
+			helper.SetBranch(0);
+			helper.SetStock(Stock.GetStockDataSet(false, stock, true, true, false, false, false, false, false, false), 0);
+			helper.SetReceivableAccount(account);
+			helper.SetQuantity(3m);
+			helper.SetReceivablePriceDetails();
+			Assert.Equal(20m, helper.ReceivableAccountPrice);
+			Assert.Equal(10m, helper.ReceivableAccountDiscountPercent);
+			Assert.Equal(18m, helper.ReceivableAccountDiscountedPrice);
+			Assert.Equal(54m, helper.ReceivableAccountExcludingTaxAmount);
+			Assert.Equal(8.10m, helper.ReceivableAccountTotalTaxAmount);
+			Assert.Equal(62.10m, helper.ReceivableAccountIncludingTaxAmount);
+			Assert.Equal(stock, helper.StockOid);
+		}
 	}
 }

@@ -524,5 +524,54 @@ namespace Veldazo.Tests
 			Assert.True(new CashBookStatementTransactionDR(saved).FullyAnalysed);
 			Assert.Equal(new[] { "Ink", "Paper" }, saved.Tables["CashBookStatementTransactionAnalysis"].Rows.Cast<DataRow>().Select(r => new CashBookStatementTransactionAnalysisDR(r).Description).OrderBy(d => d));
 		}
+			[Fact]
+		public void CashBookScreensRefuseWhatTheirRulesForbid()
+		{
+			int customer = NewCustomer("RUL");
+			CashBookCrossReferenceEdit crossReference = new CashBookCrossReferenceEdit();
+			crossReference.Init(0);
+			crossReference.Show();
+			InDialog<CashBookCrossReferenceTransactionAnalysisEdit>(() => Menu(crossReference, "grdCrossReferenceAnalysis", "Add Cross Reference Analysis"), dialog =>
+			{
+				AdminTests.Enter(dialog, "Account", customer);
+				AdminTests.Enter(dialog, "GeneralLedgerAccount", AccountOid("6000"));
+				AdminTests.Enter(dialog, "Tax", Tax("EX"));
+				Assert.False(Press(dialog));
+				Assert.Contains("Must have an account transaction type for this posting", dialog.StatusStripText);
+				Assert.Contains("Cannot enter both an Account and General Ledger Account", dialog.StatusStripText);
+				dialog.button_Cancel.PerformClick();
+			});
+			Assert.Equal(0, AdminTests.Field<DataSet>(crossReference, "DataSet").Tables["CashBookCrossReferenceTransactionAnalysis"].Rows.Count);
+			crossReference.FormCloseRequestBy = BaseForm.enumFormCloseRequestedBy.ProgramMustClose;
+			crossReference.Close();
+
+			CashBookNewTillReceiptEdit receipt = Open<CashBookNewTillReceiptEdit>();
+			AdminTests.Field<StaffLookup>(receipt, "lkupStaff").IntValue = ClientApplicationManager.Instance.StaffOid;
+			AdminTests.Enter(receipt, "Branch", 0);
+			Assert.False(Press(receipt));
+			Assert.Equal("Branch must be entered for a till receipt", receipt.StatusStripText);
+			AdminTests.Enter(receipt, "Branch", 1);
+			Assert.False(Press(receipt));
+			Assert.Equal("Account must be entered for a till receipt", receipt.StatusStripText);
+			receipt.Close();
+
+			CashBookCloseTillForm till = Open<CashBookCloseTillForm>();
+			Click(till, "btnLoadTillReceipts");
+			Assert.Equal("A valid branch must be entered", till.StatusStripText);
+			till.Close();
+
+			CashBookStatementTransactionBrowse browse = Open<CashBookStatementTransactionBrowse>();
+			browse.HandleSearch();
+			Assert.Null(Find<DataGridView>(browse, "grdStatementTransactions").DataSource);
+			browse.Close();
+
+			string file = Path.Combine(Path.GetTempPath(), "veldazo-analysis-" + Guid.NewGuid().ToString("N") + ".csv");
+			File.WriteAllText(file, "Description,Branch,Amount\nPaper,HO,-30\n");
+			CashBookStatementTransactionAnalysisImportForm import = Open<CashBookStatementTransactionAnalysisImportForm>();
+			Find<PathFilenameEdit>(import, "pathFilenameEdit1").Text = file;
+			Assert.False(Press(import));
+			Assert.Contains("GL/Code column not found", Find<BaseListBox>(import, "baseListBox1").Items.Cast<object>().Last().ToString());
+			import.Close();
+		}
 	}
 }

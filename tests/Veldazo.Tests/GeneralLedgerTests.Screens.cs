@@ -185,5 +185,216 @@ namespace Veldazo.Tests
 			actual.Close();
 			Assert.Equal(300m, rows.Rows.Cast<DataRow>().Single(row => Convert.ToString(row["Account"]) == "1040")["YearToDateActual"]);
 		}
+
+		/// <summary>
+		/// Runs a method of the screen that only its menus or events reach (a context menu item,
+		/// an event handler).
+		/// </summary>
+		internal static object Call(object screen, string method, params object[] arguments)
+		{
+			return screen.GetType().GetMethod(method, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).Invoke(screen, arguments);
+		}
+
+		/// <summary>
+		/// Leaves the control as a user tabbing out of it does.
+		/// </summary>
+		internal static void Leave(Control control)
+		{
+			typeof(Control).GetMethod("OnLeave", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(control, new object[] { EventArgs.Empty });
+		}
+
+		private static void DateRange(Control form, string name, DateTime begin, DateTime end)
+		{
+			DateRangeEdit range = Find<DateRangeEdit>(form, name);
+			Find<DateEdit>(range, "dateEdit_BeginDate").Value = begin;
+			Find<DateEdit>(range, "dateEdit_EndDate").Value = end;
+		}
+
+		private static int NewCompany(string code)
+		{
+			return Convert.ToInt32(Common.GetStringFromSql("INSERT INTO Company (Code, Description, Active) VALUES (@p0, @p0, 1); SELECT CAST(SCOPE_IDENTITY() AS int)", code));
+		}
+
+		[Fact]
+		public void GeneralLedgerReportIsDefinedPreviewedFoundAndEdited()
+		{
+			int bank = NewAccount("1050", "CA");
+			Journal(DateTime.Today, false, bank, 80m, AccountOid("4000"), -80m);
+			GeneralLedgerReportBrowse browse = Open<GeneralLedgerReportBrowse>();
+			browse.HandleAdd();
+			GeneralLedgerReportEdit add = Opened<GeneralLedgerReportEdit>();
+			AdminTests.Enter(add, "Code", "CASH");
+			AdminTests.Enter(add, "Description", "Cash position");
+			Call(add, "HandleAdd");
+			GeneralLedgerReportLineEdit line = Opened<GeneralLedgerReportLineEdit>();
+			AdminTests.Enter(line, "Description", "Bank 1050");
+			AdminTests.Enter(line, "StartGeneralLedgerAccountCode", "1050");
+			AdminTests.Enter(line, "EndGeneralLedgerAccountCode", "1050");
+			Assert.True(AdminTests.Accept(line), line.StatusStripText);
+			Find<DateMonthEndEdit>(add, "dateMonthEndEdit_PreviewDate").Value = DateTime.Today;
+			Click(add, "button_PreviewReport");
+			DataTable rows = LastPreview();
+			Assert.Equal(80m, ReportRow(rows, "Bank 1050")["Month"]);
+			Assert.True(AdminTests.Accept(add), add.StatusStripText);
+
+			browse.upperCaseEdit_Code.Text = "CASH";
+			browse.HandleSearch();
+			Assert.Equal("Cash position", Grid(browse, "dataGridView1").Rows[0]["Description"]);
+			browse.HandleEdit();
+			GeneralLedgerReportEdit edit = Opened<GeneralLedgerReportEdit>();
+			AdminTests.Enter(edit, "Description", "Cash at bank");
+			Assert.True(AdminTests.Accept(edit), edit.StatusStripText);
+			Assert.Equal("Cash at bank", Grid(browse, "dataGridView1").Rows[0]["Description"]);
+			Assert.Equal("1", Common.GetStringFromSql("SELECT COUNT(*) FROM GeneralLedgerReportLine L INNER JOIN GeneralLedgerReport R ON R.Oid = L.GeneralLedgerReport WHERE R.Code = 'CASH'"));
+			browse.Close();
+		}
+
+		[Fact]
+		public void BudgetIsKeyedForABranchAndShownInTheAnnualBudget()
+		{
+			DateTime yearEnd = new DateTime(2028, 3, 31);
+			GeneralLedgerBudgetEdit edit = Open<GeneralLedgerBudgetEdit>();
+			Find<DateMonthEndEdit>(edit, "edtYearEnd").Value = yearEnd;
+			Find<BranchLookUp>(edit, "lkupBranch").IntValue = 1;
+			Assert.Equal(1, DismissingMessageBoxes(() => Click(edit, "btnLoadBudget")));
+			Assert.Null(Find<DataGridView>(edit, "grdBudgetLines").DataSource);
+			Find<DepartmentLookUp>(edit, "departmentLookUp1").IntValue = 1;
+			Click(edit, "btnLoadBudget");
+			DataTable lines = Grid(edit, "grdBudgetLines");
+			lines.Select("GeneralLedgerAccountCode = '4000'")[0]["Month13Amount"] = 1000m;
+			lines.Select("GeneralLedgerAccountCode = '4000'")[0]["Month24Amount"] = 250m;
+			Click(edit, "btnSaveBudget");
+			Assert.Equal("Budget saved", edit.StatusStripText);
+			edit.Close();
+
+			GeneralLedgerAnnualBudgetReportEdit report = Open<GeneralLedgerAnnualBudgetReportEdit>();
+			Find<DateEdit>(report, "edtYearEndDate").Value = yearEnd;
+			Find<BranchLookUp>(report, "branchLookUp1").IntValue = 1;
+			report.HandleAccept();
+			DataRow sales = LastPreview().Rows.Cast<DataRow>().Single(row => Convert.ToString(row["Account"]) == "4000");
+			report.Close();
+			Assert.Equal(1000m, sales["Apr 2027"]);
+			Assert.Equal(250m, sales["Mar 2028"]);
+			Assert.Equal(1250m, sales["Total"]);
+		}
+
+		[Fact]
+		public void BranchStatementsComeOutOfTheBranchJournals()
+		{
+			int company = NewCompany("BRST");
+			int bank = NewAccount("1060", "CA");
+			CompanyJournal(company, DateTime.Today, false, bank, 700m, AccountOid("4000"), -700m);
+			CompanyJournal(company, DateTime.Today, false, AccountOid("6000"), 200m, bank, -200m);
+
+			BranchProfitAndLossReportEdit profit = Open<BranchProfitAndLossReportEdit>();
+			Find<CompanyLookUp>(profit, "companyLookUp1").IntValue = company;
+			Find<BranchLookUp>(profit, "lkupBranch").IntValue = 1;
+			Find<DateMonthEndEdit>(profit, "edtMonthEnd").Value = DateTime.Today;
+			profit.HandleAccept();
+			DataTable rows = LastPreview();
+			profit.Close();
+			Assert.Equal(700m, ReportRow(rows, "Total Income")["Month"]);
+			Assert.Equal(500m, ReportRow(rows, "Net profit")["YearToDate"]);
+
+			BranchStatementOfFinancialPerformanceReportEdit performance = Open<BranchStatementOfFinancialPerformanceReportEdit>();
+			Find<CompanyLookUp>(performance, "companyLookUp1").IntValue = company;
+			Find<BranchLookUp>(performance, "lkupBranch").IntValue = 1;
+			Find<DateMonthEndEdit>(performance, "edtMonthEnd").Value = DateTime.Today;
+			performance.HandleAccept();
+			rows = LastPreview();
+			performance.Close();
+			Assert.Equal(-200m, ReportRow(rows, "Total Expense")["Month"]);
+			Assert.Equal(500m, ReportRow(rows, "Net surplus")["YearToDate"]);
+			Assert.Equal(0m, ReportRow(rows, "Net surplus")["LastYearToDate"]);
+		}
+
+		[Fact]
+		public void TaxVarianceShowsTheTaxRecordedAgainstTheRate()
+		{
+			int gst = Pick<TaxLookUp>("GST").IntValue;
+			int expense = NewAccount("6200", "EXP");
+			int journal = new GeneralLedgerJournalDR(Journal(DateTime.Today, false, expense, 100m, AccountOid("1000"), -100m)).Oid;
+			Common.GetDataTableFromSql("UPDATE GeneralLedgerJournalLine SET Tax = @p0, TaxAmount = 14 WHERE GeneralLedgerJournal = @p1 AND GeneralLedgerAccount = @p2; SELECT 1", gst, journal, expense);
+
+			GeneralLedgerJournalTaxVarianceReportEdit report = Open<GeneralLedgerJournalTaxVarianceReportEdit>();
+			report.HandleAccept();
+			Assert.Equal("Tax Code must be entered", report.StatusStripText);
+			Find<TaxLookUp>(report, "taxLookUp1").IntValue = gst;
+			DateRange(report, "dateRangeEdit1", DateTime.Today, DateTime.Today);
+			report.HandleAccept();
+			DataTable rows = LastPreview();
+			report.Close();
+			DataRow row = rows.Rows.Cast<DataRow>().Single(r => Convert.ToString(r["Account"]) == "6200");
+			Assert.Equal(15m, row["TaxWorkedOut"]);
+			Assert.Equal(-1m, row["Variance"]);
+		}
+
+		[Fact]
+		public void TransactionReportShowsTheAccountsLinesWithItsOpeningBalance()
+		{
+			int bank = NewAccount("1070", "CA");
+			DateTime monthBegin = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);
+			Journal(monthBegin.AddDays(-1), false, bank, 40m, AccountOid("4000"), -40m);
+			Journal(monthBegin, false, bank, 60m, AccountOid("4000"), -60m);
+			Journal(monthBegin, false, AccountOid("6000"), 15m, bank, -15m);
+
+			GeneralLedgerTransactionReportEdit report = Open<GeneralLedgerTransactionReportEdit>();
+			Find<GeneralLedgerAccountLookUp>(report, "generalLedgerAccountLookUp1").IntValue = bank;
+			DateRange(report, "dateRangeEdit1", monthBegin, monthBegin.AddMonths(1).AddDays(-1));
+			report.HandleAccept();
+			DataTable rows = LastPreview();
+			report.Close();
+			Assert.Equal(4, rows.Rows.Count);
+			Assert.Equal(40m, rows.Rows[0]["Balance"]);
+			Assert.Equal(60m, rows.Rows[1]["Debit"]);
+			Assert.Equal(15m, rows.Rows[2]["Credit"]);
+			Assert.Equal(85m, rows.Rows[3]["Balance"]);
+		}
+
+		[Fact]
+		public void CardFeesAreReallocatedByAJournalOfTheBranchesShares()
+		{
+			int fees = NewAccount("6300", "EXP");
+			int journal = new GeneralLedgerJournalDR(Journal(DateTime.Today, false, fees, 30m, AccountOid("1000"), -30m)).Oid;
+			Common.GetDataTableFromSql("UPDATE GeneralLedgerJournalLine SET Currency = (SELECT DefaultCurrency FROM DatabaseManager) WHERE GeneralLedgerJournal = @p0; SELECT 1", journal);
+
+			GeneralLedgerReAllocateCardFeesForm form = Open<GeneralLedgerReAllocateCardFeesForm>();
+			form.HandleAccept();
+			Assert.Equal("Card Fee General Ledger Account must be given", form.StatusStripText);
+			GeneralLedgerAccountLookUp account = Find<GeneralLedgerAccountLookUp>(form, "generalLedgerAccountLookUp1");
+			account.IntValue = fees;
+			Leave(account);
+			DataRow branch = Grid(form, "dataGridViewBase1").Rows.Cast<DataRow>().Single();
+			Assert.Equal(30m, Convert.ToDecimal(branch["Fees"]));
+			Assert.Equal(-30m, Convert.ToDecimal(branch["Adjustment"]));
+			Assert.True(AdminTests.Accept(form), form.StatusStripText);
+			GeneralLedgerJournalEdit edit = Opened<GeneralLedgerJournalEdit>();
+			DataRow line = Grid(edit, "grdJournalLines").Rows.Cast<DataRow>().Single();
+			Assert.Equal(fees, new GeneralLedgerJournalLineDR(line).GeneralLedgerAccount);
+			Assert.Equal(-30m, new GeneralLedgerJournalLineDR(line).Amount);
+			edit.FormCloseRequestBy = BaseForm.enumFormCloseRequestedBy.ProgramMustClose;
+			edit.Close();
+		}
+
+		[Fact]
+		public void WithholdingTaxIsConsolidatedIntoAnother()
+		{
+			foreach (string code in new[] { "WHTOLD", "WHTNEW" })
+			{
+				Common.GetDataTableFromSql("INSERT INTO WithholdingTax (Code, Description, Active, Rate, Type) VALUES (@p0, @p0, 1, 10, 0); SELECT 1", code);
+			}
+			int old = Pick<WithholdingTaxLookup>("WHTOLD").IntValue;
+			int kept = Pick<WithholdingTaxLookup>("WHTNEW").IntValue;
+			Common.GetDataTableFromSql("INSERT INTO Entity (Code, Description, Active, WithholdingTax) VALUES ('WHTENT', 'Contractor', 1, @p0); SELECT 1", old);
+
+			WithholdingTaxConsolidateForm form = Open<WithholdingTaxConsolidateForm>();
+			Find<WithholdingTaxLookup>(form, "withholdingTaxLookup_Delete").IntValue = old;
+			Find<WithholdingTaxLookup>(form, "withholdingTaxLookup_Consolidate").IntValue = kept;
+			form.HandleAccept();
+			Assert.Equal(0, Find<WithholdingTaxLookup>(form, "withholdingTaxLookup_Delete").IntValue);
+			form.Close();
+			Assert.Equal(kept.ToString(), Common.GetStringFromSql("SELECT WithholdingTax FROM Entity WHERE Code = 'WHTENT'"));
+			Assert.Equal("0", Common.GetStringFromSql("SELECT COUNT(*) FROM WithholdingTax WHERE Code = 'WHTOLD'"));
+		}
 	}
 }

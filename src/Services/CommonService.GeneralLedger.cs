@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
+using System.Text.RegularExpressions;
 
 namespace Veldazo
 {
@@ -339,7 +340,8 @@ AND COALESCE(Staff, 0) = @p2 AND COALESCE(Department, 0) = @p3 AND MonthEndDate 
 
 		/// <summary>
 		/// Runs a query on another database of the same server (an inter-company database named in
-		/// the settings' OtherDatabaseNames).
+		/// the settings' OtherDatabaseNames), the table named after the first table the query reads
+		/// from, as the DR classes find it.
 		/// </summary>
 		public DataTable GetDataTableFromSqlInOtherDatabase(string sql, string databaseName)
 		{
@@ -358,7 +360,8 @@ AND COALESCE(Staff, 0) = @p2 AND COALESCE(Department, 0) = @p3 AND MonthEndDate 
 				command.CommandText = sql;
 				DbDataAdapter adapter = this.Factory.ProviderFactory.CreateDataAdapter();
 				adapter.SelectCommand = command;
-				DataTable table = new DataTable();
+				Match from = Regex.Match(sql, @"\bFROM\s+\[?(\w+)", RegexOptions.IgnoreCase);
+				DataTable table = new DataTable(from.Success ? from.Groups[1].Value : "Table");
 				adapter.Fill(table);
 				return table;
 			}

@@ -831,7 +831,7 @@ namespace Veldazo.Tests
 			int category = Insert("StockCategory", "Code, Description, Active", "EXPCAT", "Export category", true);
 			int group = Insert("StockGroup", "Code, Description, Active, StockCategory", "EXPGRP", "Export group", true, category);
 			int discount = Insert("DiscountGroup", "Code, Description, Active", "EXPDG", "Export discounts", true);
-			Common.GetDataTableFromSql("UPDATE Stock SET StockGroup = @p0, OverrideDiscountGroup = @p1, IsLinkedToGarleRixFile = 1, PreferredPayableAccount = @p3 WHERE Oid = @p2", group, discount, stock, NewSupplier("EXPSUP"));
+			Common.GetDataTableFromSql("UPDATE Stock SET StockGroup = @p0, OverrideDiscountGroup = @p1, IsLinkedToGarleRixFile = 1, PreferredPayableAccount = @p3 WHERE Oid = @p2", group, discount, stock, NewSupplier("GRXSUP"));
 			string file = Csv("x");
 			StockExportForGarleRixFileForm export = new StockExportForGarleRixFileForm();
 			export.Show();

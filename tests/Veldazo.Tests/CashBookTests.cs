@@ -476,7 +476,7 @@ namespace Veldazo.Tests
 		public void ForeignBankAccountsAreRevaluedAtTheMonthEnd()
 		{
 			int usd = Insert("Currency", "Code, Description, Active", "USD", "US dollar", true);
-			int ledger = NewAccount("1010", "CA");
+			int ledger = NewAccount("1110", "CA");
 			Insert("CashBookBankAccount", "Code, Description, GeneralLedgerAccount, Currency, Active", "USBANK", "US dollar account", ledger, usd, true);
 			DateTime monthEnd = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1).AddDays(-1);
 			Journal(monthEnd.AddDays(-3), false, ledger, 150m, AccountOid("3000"), -150m);
@@ -503,10 +503,10 @@ namespace Veldazo.Tests
 		{
 			int oid = Insert("CashBookStatementTransaction", "CashBookBankAccount, TransactionDate, Particulars, Reference, Amount, BankTransactionType, FullyAnalysed",
 				1, DateTime.Today, "CARD", "VISA 7", -50m, 1, false);
-			int stationery = NewAccount("6100", "EXP");
+			int stationery = NewAccount("6150", "EXP");
 			Common.GetDataTableFromSql("UPDATE GeneralLedgerAccount SET Tax = @p0 WHERE Oid = @p1; SELECT 1", Tax("GST"), stationery);
 			string file = Path.Combine(Path.GetTempPath(), "veldazo-analysis-" + Guid.NewGuid().ToString("N") + ".csv");
-			File.WriteAllText(file, "Description,GL Code,Branch,Amount\nPaper,6100,HO,-30\nInk,6100,HO,-15\n");
+			File.WriteAllText(file, "Description,GL Code,Branch,Amount\nPaper,6150,HO,-30\nInk,6150,HO,-15\n");
 			CashBookStatementTransactionEdit edit = new CashBookStatementTransactionEdit();
 			edit.Init(oid);
 			edit.Show();
@@ -516,7 +516,7 @@ namespace Veldazo.Tests
 				Find<PathFilenameEdit>(import, "pathFilenameEdit1").Text = file;
 				Assert.False(Press(import));
 				Assert.Contains("not equal to transaction amount", Find<BaseListBox>(import, "baseListBox1").Items.Cast<object>().Last().ToString());
-				File.WriteAllText(file, "Description,GL Code,Branch,Amount\nPaper,6100,HO,-30\nInk,6100,HO,-20\n");
+				File.WriteAllText(file, "Description,GL Code,Branch,Amount\nPaper,6150,HO,-30\nInk,6150,HO,-20\n");
 				Assert.True(Press(import), string.Join("|", Find<BaseListBox>(import, "baseListBox1").Items.Cast<object>()));
 			});
 			Assert.True(Press(edit), edit.StatusStripText);

@@ -30,6 +30,11 @@ namespace Veldazo.SqlServerStandIn
 		internal readonly NpgsqlConnection Inner = new NpgsqlConnection();
 		string connectionString = "", npgsqlConnectionString = "";
 
+		static SqlServerStandInConnection()
+		{
+			RoundingNumericHandler.Register();
+		}
+
 		public SqlServerStandInConnection() { }
 
 		public SqlServerStandInConnection(string connectionString)
@@ -403,17 +408,8 @@ namespace Veldazo.SqlServerStandIn
 
 		public override object GetValue(int ordinal)
 		{
-			object value;
-			try
-			{
-				value = this.current.GetValue(ordinal);
-			}
-			catch (OverflowException)
-			{
-				// PostgreSQL keeps every digit of a numeric product or quotient (scale 28 and more)
-				// where SQL Server caps the scale; such a value is read as the decimal it rounds to.
-				value = Math.Round((decimal)this.current.GetDouble(ordinal), 10);
-			}
+			// A numeric of a scale beyond a decimal's is read rounded (RoundingNumericHandler).
+			object value = this.current.GetValue(ordinal);
 			return value is long ? (object)checked((int)(long)value) : value;
 		}
 

@@ -87,6 +87,18 @@ namespace Veldazo.Tests
 			browse.Close();
 		}
 
+		/// <summary>
+		/// Accepts a report screen and reads the rows of the preview it opened.
+		/// </summary>
+		private static DataTable PreviewRows(BaseForm report)
+		{
+			Accept(report);
+			Form preview = Application.OpenForms.Cast<Form>().Last(form => form.Name == "XtraReportPreview");
+			DataTable rows = (DataTable)((DataGridView)preview.Controls["dataGridViewReport"]).DataSource;
+			preview.Close();
+			return rows;
+		}
+
 		[Fact]
 		public void ReportsListTheDeductionsContributionsAndEarningsOfTheProcessedPays()
 		{
@@ -97,11 +109,14 @@ namespace Veldazo.Tests
 			Payroll.ProcessPayDetail(payOid, null);
 			PayDetailDR pay = new PayDetailDR(Payroll.GetPayDetailDataSet(payOid));
 
-			Veldazo.Report.PayDeductionScheduleReport deductions = new Veldazo.Report.PayDeductionScheduleReport();
-			deductions.PeriodEndDate = periodEnd;
-			deductions.Init();
-			DataRow[] rows = ((DataTable)deductions.DataSource).Select("StaffCode = 'WKREP'");
+			PayDeductionScheduleReportEdit deductions = new PayDeductionScheduleReportEdit();
+			deductions.Show();
+			Find<DateEdit>(deductions, "dateEdit_PeriodEnd").DateTimeValue = periodEnd;
+			DataRow[] rows = PreviewRows(deductions).Select("StaffCode = 'WKREP'");
 			Assert.Equal(new[] { "PAYE", "KS" }, rows.Select(row => Convert.ToString(row["PayItemCode"])).ToArray());
+			Find<PayItemLookUp>(deductions, "payItemLookUp1").IntValue = Oid("SELECT Oid FROM PayItem WHERE Code = 'KS'");
+			Assert.Equal(new[] { "KS" }, PreviewRows(deductions).Select("StaffCode = 'WKREP'").Select(row => Convert.ToString(row["PayItemCode"])).ToArray());
+			deductions.Close();
 
 			PaySuperScheduleReportEdit superEdit = new PaySuperScheduleReportEdit();
 			superEdit.Show();
@@ -117,12 +132,13 @@ namespace Veldazo.Tests
 			preview.Close();
 			superEdit.Close();
 
-			Veldazo.Report.CertificateOfEarningsReport certificate = new Veldazo.Report.CertificateOfEarningsReport();
-			certificate.StaffOid = pay.Staff;
-			certificate.StartDate = periodEnd;
-			certificate.EndDate = periodEnd.AddDays(7);
-			certificate.Init();
-			DataRow earnings = ((DataTable)certificate.DataSource).Rows[0];
+			CertificateOfEarningsReportEdit certificate = new CertificateOfEarningsReportEdit();
+			certificate.Show();
+			Find<StaffLookup>(certificate, "staffLookup1").IntValue = pay.Staff;
+			Find<DateEdit>(certificate, "dateEdit_BeginDate").Value = periodEnd;
+			Find<DateEdit>(certificate, "dateEdit_EndDate").Value = periodEnd.AddDays(7);
+			DataRow earnings = PreviewRows(certificate).Rows[0];
+			certificate.Close();
 			Assert.Equal(1000m, Convert.ToDecimal(earnings["GrossTaxable"]));
 			Assert.Equal(pay.Paye, Convert.ToDecimal(earnings["Paye"]));
 			Assert.Equal(pay.NetPay, Convert.ToDecimal(earnings["NetPay"]));

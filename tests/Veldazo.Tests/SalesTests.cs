@@ -32,6 +32,11 @@ namespace Veldazo.Tests
 			}
 		}
 
+		private static DataTable Rows(Form browse)
+		{
+			return (DataTable)Find<DataGridViewBase>(browse, "dataGridViewBase1").DataSource;
+		}
+
 		private static void Leave(Control control)
 		{
 			typeof(Control).GetMethod("OnLeave", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { EventArgs.Empty });
@@ -52,6 +57,18 @@ namespace Veldazo.Tests
 			Common.GetDataTableFromSql("INSERT INTO StockBranch (Stock, Branch, OnHand) VALUES (@p0, 1, 100)", stock);
 			Common.GetDataTableFromSql("UPDATE StockManager SET SalesGeneralLedgerAccount = (SELECT Oid FROM GeneralLedgerAccount WHERE Code = '4000')");
 			return new[] { account, stock };
+		}
+
+		/// <summary>
+		/// Accepts a report screen and reads the rows of the preview it opened.
+		/// </summary>
+		private static DataTable PreviewRows(BaseForm report)
+		{
+			Accept(report);
+			Form preview = Application.OpenForms.Cast<Form>().Last(form => form.Name == "XtraReportPreview");
+			DataTable rows = (DataTable)((DataGridView)preview.Controls["dataGridViewReport"]).DataSource;
+			preview.Close();
+			return rows;
 		}
 
 		private static SalesOrderEdit NewOrderWithLine(int account, int stock, decimal quantity, string button)
@@ -123,12 +140,42 @@ namespace Veldazo.Tests
 			SalesOrderEdit edit = NewOrderWithLine(ids[0], ids[1], 5, "button_AddToFollow");
 			Accept(edit);
 			Assert.True(edit.IsDisposed, edit.StatusStripText);
-			Veldazo.Report.SalesOrderBackOrderReport report = new Veldazo.Report.SalesOrderBackOrderReport();
-			report.ReceivableAccount = ids[0];
-			report.Init();
-			DataRow backOrder = ((DataTable)report.DataSource).Rows.Cast<DataRow>().Single();
+			SalesOrderBackOrderReportEdit report = new SalesOrderBackOrderReportEdit();
+			report.Show();
+			Pick(report, "lkupReceivableAccount", ids[0]);
+			DataRow backOrder = PreviewRows(report).Rows.Cast<DataRow>().Single();
+			report.Close();
 			Assert.Equal(5m, Convert.ToDecimal(backOrder["BackOrder"]));
 			Assert.Equal(50m, Convert.ToDecimal(backOrder["BackOrderValue"]));
+		}
+
+		[Fact]
+		public void RunningBrowseListsTheAccountsOrdersHeldWithAPackingSlipAndOpensThem()
+		{
+			int[] ids = CustomerAndStock();
+			SalesOrderEdit edit = NewOrderWithLine(ids[0], ids[1], 3, "button_AddToFollow");
+			Accept(edit);
+			Assert.True(edit.IsDisposed, edit.StatusStripText);
+			int order = Oid("SELECT MAX(Oid) FROM SalesOrder WHERE ReceivableAccount = @p0", ids[0]);
+			SalesOrderRunningBrowse browse = new SalesOrderRunningBrowse();
+			browse.Show();
+			Pick(browse, "receivableAccountLookUp1", ids[0]);
+			browse.HandleSearch();
+			Assert.Empty(Rows(browse).Rows);
+			Common.GetDataTableFromSql("UPDATE SalesOrder SET InvoiceCreateTime = @p0 WHERE Oid = @p1", (int)enumReceivableAccountInvoiceCreateTime.OnHoldWithPackingSlipNumber, order);
+			browse.HandleSearch();
+			DataRow row = Rows(browse).Rows.Cast<DataRow>().Single();
+			Assert.Equal(order, Convert.ToInt32(row["Oid"]));
+			Assert.Equal(30m, Convert.ToDecimal(row["Total"]));
+			Assert.Equal("OnHoldWithPackingSlipNumber", row["InvoiceCreateTimeString"]);
+			browse.HandleEdit();
+			edit = Opened<SalesOrderEdit>();
+			Assert.Equal(order, new SalesOrderDR(edit.DataSet.Tables["SalesOrder"].Rows[0]).Oid);
+			Enter(edit, "upperCaseEdit_ClientOrderNo", "PO-RUN");
+			Accept(edit);
+			Assert.True(edit.IsDisposed, edit.StatusStripText);
+			Assert.Equal("PO-RUN", row["ClientOrderNo"]);
+			browse.Close();
 		}
 
 		[Fact]
@@ -145,17 +192,27 @@ namespace Veldazo.Tests
 			Find<QuantityEdit>(edit, "quantityEdit_Quantity").DecimalValue = 4;
 			Find<Veldazo.Button>(edit, "button_AddLine").PerformClick();
 			Assert.Equal(40m, Find<MoneyEdit>(edit, "moneyEdit_QuoteValue").DecimalValue);
+			string file = System.IO.Path.GetTempFileName();
+			Find<DataGridViewBase>(edit, "dataGridViewBase_Attachments").ContextMenuStrip.Items.Cast<ToolStripItem>().Single(item => item.Text == "Add File").PerformClick();
+			SalesQuoteFileAttachmentEdit attachment = Opened<SalesQuoteFileAttachmentEdit>();
+			Enter(attachment, "pathFilenameEdit1", file);
+			Accept(attachment);
+			Assert.True(attachment.IsDisposed, attachment.StatusStripText);
 			Accept(edit);
 			Assert.True(edit.IsDisposed, edit.StatusStripText);
+			Assert.Equal(file, Common.GetStringFromSql("SELECT PathAndFilename FROM SalesQuoteFileAttachment INNER JOIN SalesQuote ON SalesQuote.Oid = SalesQuoteFileAttachment.SalesQuote WHERE SalesQuote.ReceivableAccount = @p0", ids[0]));
 
 			browse.Close();
 
-			Veldazo.Report.SalesQuoteWonLostPendingReport report = new Veldazo.Report.SalesQuoteWonLostPendingReport();
-			report.ReceivableAccountOid = ids[0];
-			report.Init();
-			DataRow quote = ((DataTable)report.DataSource).Rows.Cast<DataRow>().Single();
+			SalesQuoteWonLostPendingReportEdit report = new SalesQuoteWonLostPendingReportEdit();
+			report.Show();
+			Pick(report, "receivableAccountLookUp1", ids[0]);
+			DataRow quote = PreviewRows(report).Rows.Cast<DataRow>().Single();
 			Assert.Equal("Pending", quote["Outcome"]);
 			Assert.Equal(40m, Convert.ToDecimal(quote["QuoteValue"]));
+			Find<BaseCombo>(report, "cmbStatus").SelectedValue = enumSalesQuoteStatusSelection.Won;
+			Assert.Empty(PreviewRows(report).Rows);
+			report.Close();
 		}
 
 		[Fact]

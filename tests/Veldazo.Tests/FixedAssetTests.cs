@@ -156,6 +156,49 @@ namespace Veldazo.Tests
 		}
 
 		[Fact]
+		public void AssetBrowseAddsFindsAndEditsAnAssetAndTheEditRefusesOneWithoutAType()
+		{
+			int type = AddType("OFFICE", enumDepreciationMethod.StraightLine, 10m);
+			int last = new FixedAssetManagerDR(Service.GetFixedAssetManagerDataSet()).LastAssetNumber;
+			FixedAssetBrowse browse = new FixedAssetBrowse();
+			browse.Show();
+			browse.HandleAdd();
+			FixedAssetEdit edit = Opened<FixedAssetEdit>();
+			Assert.Equal("A" + (last + 1), Field<Control>(edit, "upperCaseEdit_Code").Text);
+			Enter(edit, "Description", "Office desk");
+			Enter(edit, "Branch", 1);
+			Enter(edit, "PurchasePrice", 800m);
+			Assert.False(Accept(edit));
+			Assert.Equal("A Fixed Asset Type must be entered", edit.StatusStripText);
+			Enter(edit, "FixedAssetType", type);
+			Assert.True(Accept(edit), edit.StatusStripText);
+			Assert.Equal("Office desk", Rows(browse).Rows.Cast<DataRow>().Single(r => Equals(r["Code"], "A" + (last + 1)))["Description"]);
+
+			browse.upperCaseEdit_Keywords.Text = "DESK";
+			browse.HandleSearch();
+			Assert.Equal("OFFICE", Rows(browse).Rows.Cast<DataRow>().Single()["FixedAssetTypeCode"]);
+			browse.HandleEdit();
+			edit = Opened<FixedAssetEdit>();
+			Enter(edit, "Description", "Office desk (oak)");
+			Assert.True(Accept(edit), edit.StatusStripText);
+			Assert.Equal("Office desk (oak)", Rows(browse).Rows[0]["Description"]);
+			browse.Close();
+		}
+
+		[Fact]
+		public void ManagerEditSavesTheLastAssetNumberAndLedgerAccounts()
+		{
+			FixedAssetManagerEdit edit = new FixedAssetManagerEdit();
+			edit.Show();
+			Enter(edit, "LastAssetNumber", 500);
+			Enter(edit, "DepreciationExpenseGeneralLedgerAccount", Convert.ToInt32(Scalar("SELECT Oid FROM GeneralLedgerAccount WHERE Code = '6000'")));
+			Assert.True(Accept(edit), edit.StatusStripText);
+			FixedAssetManagerDR manager = Service.GetFixedAssetManagerDR();
+			Assert.Equal(500, manager.LastAssetNumber);
+			Assert.Equal("6000", Scalar("SELECT Code FROM GeneralLedgerAccount WHERE Oid = @p0", manager.DepreciationExpenseGeneralLedgerAccount));
+		}
+
+		[Fact]
 		public void PostingPutsEachTransactionInTheLedgerOnce()
 		{
 			SetLedgerAccounts();

@@ -51,7 +51,7 @@ namespace Veldazo
             this.dateEdit_LastStatement.DataBindings.Add(new Binding("Value", bindingSource, "StatementLastDate", true));
             this.dateEdit_NextStatement.DataBindings.Add(new Binding("Value", bindingSource, "StatementNextDate", true));
 
-            this.integerEdit_LastStatement.DataBindings.Add(new Binding("IntValue", bindingSource, "StatementLastNo", true));
+            this.integerEdit_LastStatement.DataBindings.Add(new Binding("Value", bindingSource, "StatementLastNo", true));
             this.integerEdit_Pending.DataBindings.Add(new Binding("Value", bindingSource, "StatementTransactionCountSinceLastStatement", true));
             
             // The control and property names are spelled differently; binding goes by the property

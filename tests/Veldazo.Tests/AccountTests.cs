@@ -99,6 +99,31 @@ namespace Veldazo.Tests
 		}
 
 		[Fact]
+		public void AccountBrowseFindsAnAccountAndOpensItsEditAndTheLookUpPicksIt()
+		{
+			int account = ReceivableTests.NewAccount(0);
+			string code = new AccountDR(Accounts.GetAccountDataSet(account)).Code;
+			Common.GetDataTableFromSql("UPDATE Account SET AccountType = @p0 WHERE Oid = @p1; SELECT 1", Insert("AccountType", "Code, Description, Active", "TBRW", "Browse", true), account);
+			AccountBrowse browse = Open<AccountBrowse>();
+			browse.upperCaseEdit_Keywords.Text = "CUSTOMER " + code;
+			browse.HandleSearch();
+			DataTable grid = Grid(browse, "dataGridViewBase1");
+			Assert.Equal("Customer " + code + " Trade", grid.Rows.Cast<DataRow>().Single()["AccountDescription"]);
+			browse.HandleEdit();
+			Assert.Equal("", browse.StatusStripText);
+			ReceivableAccountEdit edit = Opened<ReceivableAccountEdit>();
+			Find<TabControl>(edit, "tabControl1").SelectedTab = Find<TabPage>(edit, "tabPage_General");
+			Enter(edit, "nameEdit1", "Trade (retail)");
+			Accept(edit);
+			Assert.True(edit.IsDisposed, edit.StatusStripText);
+			Assert.Equal("Trade (retail)", new AccountDR(Accounts.GetAccountDataSet(account)).Description);
+			Assert.Equal("", browse.StatusStripText);
+			Assert.Equal("Customer " + code + " Trade (retail)", grid.Rows[0]["AccountDescription"]);
+			browse.Close();
+			Assert.Equal(account, AdminTests.Pick(new AccountLookup(), code));
+		}
+
+		[Fact]
 		public void AllocatingAReceiptSettlesInvoicesOldestFirstAndUnallocatingRestoresThem()
 		{
 			int invoiceType, receiptType;

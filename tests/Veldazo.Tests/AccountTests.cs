@@ -93,6 +93,39 @@ namespace Veldazo.Tests
 			return Insert("Account", "Code, Description, Active, AccountType, Branch, Company", code, "Account " + code, true, type, 1, 1);
 		}
 
+		/// <summary>
+		/// A customer (a receivable account of an account type, with its entity) and an invoice and a
+		/// receipt transaction type.
+		/// </summary>
+		private static int NewCustomer(out int invoiceType, out int receiptType)
+		{
+			int account = ReceivableTests.NewAccount(0);
+			invoiceType = Insert("AccountTransactionType", "Code, Description, Active, Ledger, Analysis, AllocationType", "I" + account, "Invoice", true, 0, (int)enumAccountTransactionAnalysis.Debit, 0);
+			receiptType = Insert("AccountTransactionType", "Code, Description, Active, Ledger, Analysis, AllocationType", "R" + account, "Receipt", true, 0, (int)enumAccountTransactionAnalysis.Cash, 0);
+			Common.GetDataTableFromSql("UPDATE Account SET AccountType = @p0 WHERE Oid = @p1; SELECT 1", Insert("AccountType", "Code, Description, Active", "T" + account, "Customers", true), account);
+			return account;
+		}
+
+		/// <summary>
+		/// The customer's edit window, on the tab a user clicks.
+		/// </summary>
+		private static ReceivableAccountEdit OpenCustomer(int account, string tab)
+		{
+			ReceivableAccountEdit edit = new ReceivableAccountEdit();
+			edit.DataSet = ClientApplicationManager.Instance.Factory.GetReceivableService().GetReceivableAccountDataSet(true, account, true, true);
+			edit.Show();
+			Find<TabControl>(edit, "tabControl1").SelectedTab = Find<TabPage>(edit, tab);
+			return edit;
+		}
+
+		/// <summary>
+		/// Makes the grid's row with that column value the one highlighted, as a click on it does.
+		/// </summary>
+		private static void Highlight(DataGridView grid, string column, object value)
+		{
+			grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().First(row => Equals(((DataRowView)row.DataBoundItem).Row[column], value)).Cells.Cast<DataGridViewCell>().First(cell => cell.Visible);
+		}
+
 		private static AccountTransactionDR Transaction(int oid)
 		{
 			return new AccountTransactionDR(Accounts.GetAccountTransactionDataSet(oid));
@@ -121,6 +154,47 @@ namespace Veldazo.Tests
 			Assert.Equal("Customer " + code + " Trade (retail)", grid.Rows[0]["AccountDescription"]);
 			browse.Close();
 			Assert.Equal(account, AdminTests.Pick(new AccountLookup(), code));
+		}
+
+		[Fact]
+		public void TransactionsTabAllocatesShowsAndAdjustsTheAccountsTransactions()
+		{
+			int invoiceType, receiptType;
+			int account = NewCustomer(out invoiceType, out receiptType);
+			int invoice = Accounts.CreateSimpleAccountTransaction(account, invoiceType, "INV1", "", "Goods", DateTime.Today.AddDays(-1), DateTime.MinValue, 0, 0, 0, 100m, 0, 0, 0, 0);
+			Accounts.CreateSimpleAccountTransaction(account, receiptType, "REC1", "", "Cash", DateTime.Today, DateTime.MinValue, 0, 0, 0, -40m, 0, 0, 0, 0);
+			ReceivableAccountEdit edit = OpenCustomer(account, "tabPage_Transacitons");
+			AccountTransactionUserControl transactions = Find<AccountTransactionUserControl>(edit, "accountTransactionUserControl1");
+			DataGridViewBase grid = Find<DataGridViewBase>(transactions, "dataGridViewBase1");
+			Assert.Equal(2, ((DataTable)grid.DataSource).Rows.Count);
+			Find<System.Windows.Forms.Button>(transactions, "button_AutoAllocateAll").PerformClick();
+			DataRow unallocated = ((DataTable)grid.DataSource).Rows.Cast<DataRow>().Single();
+			Assert.Equal(60m, Convert.ToDecimal(unallocated["UnallocatedAmount"]));
+
+			Highlight(grid, "OurReference", "INV1");
+			Find<System.Windows.Forms.Button>(transactions, "button_ViewAnalysis").PerformClick();
+			AccountTransactionView view = Opened<AccountTransactionView>();
+			DataRow spread = Grid(view, "dataGridViewBase_AssociatedTransactions").Rows.Cast<DataRow>().Single();
+			Assert.Equal("REC1", spread["OurReference"]);
+			Assert.Equal(40m, Math.Abs(Convert.ToDecimal(spread["SpreadAmount"])));
+			Find<System.Windows.Forms.Button>(view, "button_PrintTransactions").PerformClick();
+			Form preview = Application.OpenForms.Cast<Form>().Last(form => form.Name == "XtraReportPreview");
+			Assert.Contains(Grid(preview, "dataGridViewReport").Rows.Cast<DataRow>(), row => Equals(row["OurReference"], "REC1"));
+			preview.Close();
+			view.Close();
+
+			Find<System.Windows.Forms.Button>(transactions, "button_ManagerTransaction").PerformClick();
+			ManageAccountTransactionForm manage = Opened<ManageAccountTransactionForm>();
+			Find<MoneyEdit>(manage, "moneyEdit_Add").Value = -15m;
+			Find<LookUp>(manage, "generalLedgerAccountLookUp_Add").IntValue = Convert.ToInt32(Common.GetStringFromSql("SELECT Oid FROM GeneralLedgerAccount WHERE Code = '4000'"));
+			Find<System.Windows.Forms.Button>(manage, "button_AddAdjustment").PerformClick();
+			Assert.Equal("", manage.StatusStripText);
+			Accept(manage);
+			Assert.True(manage.IsDisposed, manage.StatusStripText);
+			Assert.Equal(45m, Transaction(invoice).UnallocatedAmount);
+			Assert.Equal(45m, Convert.ToDecimal(((DataTable)grid.DataSource).Rows.Cast<DataRow>().Single()["UnallocatedAmount"]));
+			edit.FormCloseRequestBy = BaseForm.enumFormCloseRequestedBy.ProgramMustClose;
+			edit.Close();
 		}
 
 		[Fact]

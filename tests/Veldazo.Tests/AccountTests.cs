@@ -197,6 +197,53 @@ namespace Veldazo.Tests
 			edit.Close();
 		}
 
+		/// <summary>
+		/// Presses the button of the control and reads the rows of the preview it opened.
+		/// </summary>
+		private static DataTable PressForPreview(Control control, string button)
+		{
+			Find<System.Windows.Forms.Button>(control, button).PerformClick();
+			Form preview = Application.OpenForms.Cast<Form>().Last(form => form.Name == "XtraReportPreview");
+			DataTable rows = Grid(preview, "dataGridViewReport");
+			preview.Close();
+			return rows;
+		}
+
+		[Fact]
+		public void StatementMonthAndCommunicationTabsMakeAStatementListTheMonthsAndKeepMemos()
+		{
+			int invoiceType, receiptType;
+			int account = NewCustomer(out invoiceType, out receiptType);
+			Accounts.CreateSimpleAccountTransaction(account, invoiceType, "INV7", "", "Goods", DateTime.Today, DateTime.MinValue, 0, 0, 0, 70m, 0, 0, 0, 0);
+			Accounts.CalculateAndSaveAccountMonthTotals(account);
+
+			ReceivableAccountEdit edit = OpenCustomer(account, "tabPage_AccountStatement");
+			AccountStatementUserControl statements = Find<AccountStatementUserControl>(edit, "accountStatementUserControl1");
+			Find<System.Windows.Forms.Button>(statements, "button_CreateStatement").PerformClick();
+			Assert.Equal("The One Off Date must be entered", edit.StatusStripText);
+			Find<DateEdit>(statements, "dateEdit_OneOffStatement").DateTimeValue = DateTime.Today;
+			Assert.Contains(PressForPreview(statements, "button_CreateStatement").Rows.Cast<DataRow>(), row => Equals(row["OurReference"], "INV7"));
+			Assert.Equal("70.0000", Common.GetStringFromSql("SELECT ClosingBalance FROM AccountStatement WHERE Account = @p0", account));
+
+			Find<TabControl>(edit, "tabControl1").SelectedTab = Find<TabPage>(edit, "tabPage_AccountMonth");
+			AccountMonthUserControl months = Find<AccountMonthUserControl>(edit, "accountMonthUserControl1");
+			Assert.Equal(1, Find<IntegerEdit>(months, "integerEdit_Months").IntValue);
+			Assert.Equal(70m, Find<MoneyEdit>(months, "moneyEdit_Total").DecimalValue);
+			Assert.NotEmpty(PressForPreview(months, "button_ViewReport").Rows);
+
+			Find<TabControl>(edit, "tabControl1").SelectedTab = Find<TabPage>(edit, "tabPage_Communication");
+			AccountCommunicationUserControl communications = Find<AccountCommunicationUserControl>(edit, "accountCommunicationUserControl1");
+			Find<System.Windows.Forms.Button>(communications, "button_CreateMemo").PerformClick();
+			Assert.Equal("Some details must be entered for the memo", edit.StatusStripText);
+			Find<Control>(communications, "generalTextEdit_MemoDetails").Text = "Promised to pay Friday";
+			Find<System.Windows.Forms.Button>(communications, "button_CreateMemo").PerformClick();
+			Assert.Equal("Promised to pay Friday", Grid(communications, "dataGridViewBase_Communications").Rows.Cast<DataRow>().Single()["Description"]);
+			Assert.Equal("Promised to pay Friday", Common.GetStringFromSql("SELECT Description FROM Communication WHERE Account = @p0", account));
+			Assert.Contains(PressForPreview(communications, "button_PrintSummary").Rows.Cast<DataRow>(), row => Equals(row["OurReference"], "INV7"));
+			edit.FormCloseRequestBy = BaseForm.enumFormCloseRequestedBy.ProgramMustClose;
+			edit.Close();
+		}
+
 		[Fact]
 		public void AllocatingAReceiptSettlesInvoicesOldestFirstAndUnallocatingRestoresThem()
 		{

@@ -245,6 +245,34 @@ namespace Veldazo.Tests
 		}
 
 		[Fact]
+		public void TransactionImportPostsTheFilesAmountsToTheAccountsOnce()
+		{
+			int invoiceType, receiptType;
+			int account = NewCustomer(out invoiceType, out receiptType);
+			Common.GetDataTableFromSql("UPDATE AccountTransactionType SET Tax = (SELECT Oid FROM V7Tax WHERE Code = 'GST') WHERE Oid = @p0; SELECT 1", invoiceType);
+			string file = System.IO.Path.GetTempFileName() + ".csv";
+			System.IO.File.WriteAllText(file, "Code,Amount\r\n" + new AccountDR(Accounts.GetAccountDataSet(account)).Code + ",115.00\r\n");
+
+			AccountTransactionImportForm form = Open<AccountTransactionImportForm>(" IsReceivableAccount");
+			form.HandleAccept();
+			Assert.Equal("A valid Date must be entered", form.StatusStripText);
+			Find<DateEdit>(form, "dateEdit1").DateTimeValue = ClientApplicationManager.Instance.Factory.GetReceivableService().GetReceivableManagerDR().MonthEndingDate;
+			Find<LookUp>(form, "accountTransactionTypeLookup1").IntValue = invoiceType;
+			form.HandleAccept();
+			Assert.Equal("A General Ledger Account must be entered", form.StatusStripText);
+			Find<LookUp>(form, "generalLedgerAccountLookUp1").IntValue = Convert.ToInt32(Common.GetStringFromSql("SELECT Oid FROM GeneralLedgerAccount WHERE Code = '4000'"));
+			Enter(form, "pathFilenameEdit1", file);
+			form.HandleAccept();
+			DataRow posted = Common.GetDataTableFromSql("SELECT AccountTransaction.Amount, AccountTransactionAnalysis.TaxAmount1 FROM AccountTransaction INNER JOIN AccountTransactionAnalysis"
+				+ " ON AccountTransactionAnalysis.AccountTransaction = AccountTransaction.Oid WHERE AccountTransaction.Account = @p0", account).Rows.Cast<DataRow>().Single();
+			Assert.Equal(115m, Convert.ToDecimal(posted["Amount"]));
+			Assert.Equal(15m, Convert.ToDecimal(posted["TaxAmount1"]));
+			form.HandleAccept();
+			Assert.Equal("Already posted.  You must exit before posting a second batch of transactions", form.StatusStripText);
+			form.Close();
+		}
+
+		[Fact]
 		public void AllocatingAReceiptSettlesInvoicesOldestFirstAndUnallocatingRestoresThem()
 		{
 			int invoiceType, receiptType;

@@ -273,6 +273,42 @@ namespace Veldazo.Tests
 		}
 
 		[Fact]
+		public void MonthTrendSummaryListsTheGroupsAccountsInvoicedAtLeastTheMinimum()
+		{
+			int invoiceType, receiptType;
+			int account = NewAccount("TREND1", out invoiceType, out receiptType);
+			Accounts.CreateSimpleAccountTransaction(account, invoiceType, "INV1", "", "", DateTime.Today, DateTime.MinValue, 0, 0, 0, 600m, 0, 0, 0, 0);
+			Accounts.CalculateAndSaveAccountMonthTotals(account);
+			AccountMonthTrendSummaryReportEdit report = Open<AccountMonthTrendSummaryReportEdit>();
+			Find<LookUp>(report, "lkupAccountTypeGroup").IntValue = Convert.ToInt32(Common.GetStringFromSql("SELECT Oid FROM AccountTypeGroup WHERE Code = 'GTREND1'"));
+			Find<DateEdit>(report, "edtMonthEnd").DateTimeValue = DateTime.Today;
+			DataRow row = Preview(report).Rows.Cast<DataRow>().Single();
+			Assert.Equal("TREND1", row["AccountCode"]);
+			Assert.Equal(600m, Convert.ToDecimal(row["Total"]));
+			Assert.Equal(600m, Convert.ToDecimal(row[DateTime.Today.ToString("MMM yy")]));
+			Find<DecimalEdit>(report, "edtMinimumAmount").DecimalValue = 101m;
+			Assert.Empty(Preview(report).Rows);
+			report.Close();
+		}
+
+		[Fact]
+		public void TransactionReportListsTheAccountsTransactionsAndTheUnallocatedOnesWhenAsked()
+		{
+			int invoiceType, receiptType;
+			int account = NewAccount("TRREP1", out invoiceType, out receiptType);
+			Accounts.CreateSimpleAccountTransaction(account, invoiceType, "INV1", "", "", DateTime.Today, DateTime.MinValue, 0, 0, 0, 50m, 0, 0, 0, 0);
+			Accounts.CreateSimpleAccountTransaction(account, receiptType, "REC1", "", "", DateTime.Today, DateTime.MinValue, 0, 0, 0, -50m, 0, 0, 0, 0);
+			Accounts.CreateSimpleAccountTransaction(account, invoiceType, "INV2", "", "", DateTime.Today, DateTime.MinValue, 0, 0, 0, 20m, 0, 0, 0, 0);
+			Accounts.AutoAllocateTransactionsForAccount(account, true, false);
+			AccountTransactionReportEdit report = Open<AccountTransactionReportEdit>();
+			Find<LookUp>(report, "accountLookup1").IntValue = account;
+			Assert.Equal(new[] { "INV1", "INV2", "REC1" }, Preview(report).Rows.Cast<DataRow>().Select(row => (string)row["OurReference"]).OrderBy(r => r));
+			Find<SwitchEdit>(report, "switchEdit_Unallocated").Checked = true;
+			Assert.Equal("INV2", Preview(report).Rows.Cast<DataRow>().Single()["OurReference"]);
+			report.Close();
+		}
+
+		[Fact]
 		public void AllocatingAReceiptSettlesInvoicesOldestFirstAndUnallocatingRestoresThem()
 		{
 			int invoiceType, receiptType;

@@ -308,6 +308,79 @@ namespace Veldazo.Tests
 			report.Close();
 		}
 
+		/// <summary>
+		/// What a report screen's Accept prints: the texts written to the print folder.
+		/// </summary>
+		private static string[] Printed(BaseForm report)
+		{
+			string folder = System.Configuration.ConfigurationManager.AppSettings["PrintFolder"];
+			System.IO.Directory.CreateDirectory(folder);
+			string[] before = System.IO.Directory.GetFiles(folder);
+			report.HandleAccept();
+			return System.IO.Directory.GetFiles(folder).Except(before).Select(System.IO.File.ReadAllText).ToArray();
+		}
+
+		[Fact]
+		public void PointStatementsArePrintedForTheAccountsWithPoints()
+		{
+			int invoiceType, receiptType;
+			int account = NewAccount("PTST1", out invoiceType, out receiptType);
+			int points = Insert("AccountTransactionType", "Code, Description, Active, Ledger, Analysis, AllocationType", "PPTST1", "Points earned", true, (int)enumAccountTransactionLedger.Points, (int)enumAccountTransactionAnalysis.Debit, 0);
+			int secondary = Insert("AccountTransactionType", "Code, Description, Active, Ledger, Analysis, AllocationType", "SPTST1", "Bonus points", true, (int)enumAccountTransactionLedger.PointsSecondary, (int)enumAccountTransactionAnalysis.Debit, 0);
+			Accounts.CreateSimpleAccountTransaction(account, points, "PTS1", "", "July purchases", DateTime.Today, DateTime.MinValue, 0, 0, 0, 250m, 0, 0, 0, 0);
+			Accounts.CreateSimpleAccountTransaction(account, secondary, "BON1", "", "Bonus", DateTime.Today, DateTime.MinValue, 0, 0, 0, 40m, 0, 0, 0, 0);
+			Common.GetDataTableFromSql("UPDATE Account SET PointBalance = 250, PointSecondaryBalance = 40, PointsType = 0 WHERE Oid = @p0; SELECT 1", account);
+			int group = Convert.ToInt32(Common.GetStringFromSql("SELECT Oid FROM AccountTypeGroup WHERE Code = 'GPTST1'"));
+
+			AccountPointRewardSummaryStatementReportEdit reward = Open<AccountPointRewardSummaryStatementReportEdit>();
+			Assert.Empty(Printed(reward));
+			Assert.Equal("Month End date must be entered", reward.StatusStripText);
+			Find<DateEdit>(reward, "DateMonthEndEdit1").DateTimeValue = DateTime.Today;
+			Find<LookUp>(reward, "AccountTypeGroupLookUp1").IntValue = group;
+			Find<Control>(reward, "memoEdit_LeftSide").Text = "Thank you for shopping";
+			string statement = Printed(reward).Single();
+			Assert.StartsWith("Point Statement PTST1", statement);
+			Assert.Contains("July purchases", statement);
+			Assert.Contains("Thank you for shopping", statement);
+			Assert.DoesNotContain("Bonus", statement);
+			reward.Close();
+
+			AccountPointSecondaryStatementReportEdit bonus = Open<AccountPointSecondaryStatementReportEdit>();
+			Find<DateEdit>(bonus, "DateMonthEndEdit1").DateTimeValue = DateTime.Today;
+			Find<LookUp>(bonus, "AccountTypeGroupLookUp1").IntValue = group;
+			statement = Printed(bonus).Single();
+			Assert.StartsWith("Point Secondary Statement PTST1", statement);
+			Assert.Contains("Bonus", statement);
+			bonus.Close();
+		}
+
+		[Fact]
+		public void AnalysisAndUnallocatedSettlorReportsListTheGroupsTransactions()
+		{
+			int invoiceType, receiptType;
+			int account = NewAccount("ANAL1", out invoiceType, out receiptType);
+			int sales = Convert.ToInt32(Common.GetStringFromSql("SELECT Oid FROM GeneralLedgerAccount WHERE Code = '4000'"));
+			Accounts.CreateSimpleAccountTransaction(account, invoiceType, "INV1", "", "", DateTime.Today, DateTime.MinValue, sales, 0, 0, 115m, 0, 15m, 0, 0);
+			Accounts.CreateSimpleAccountTransaction(account, receiptType, "REC1", "", "", DateTime.Today, DateTime.MinValue, 0, 0, 0, -200m, 0, 0, 0, 0);
+			Accounts.AutoAllocateTransactionsForAccount(account, true, false);
+			int group = Convert.ToInt32(Common.GetStringFromSql("SELECT Oid FROM AccountTypeGroup WHERE Code = 'GANAL1'"));
+
+			AccountTransactionAnalysisReportEdit analysis = Open<AccountTransactionAnalysisReportEdit>();
+			analysis.Init(group);
+			Find<LookUp>(analysis, "lkupGeneralLedgerAccount").IntValue = sales;
+			DataRow line = Preview(analysis).Rows.Cast<DataRow>().Single();
+			Assert.Equal("INV1", line["OurReference"]);
+			Assert.Equal(100m, Convert.ToDecimal(line["ExcludingTaxAmount"]));
+			analysis.Close();
+
+			UnallocatedSettlorAccountReportEdit settlors = Open<UnallocatedSettlorAccountReportEdit>();
+			settlors.Init(group);
+			DataRow settlor = Preview(settlors).Rows.Cast<DataRow>().Single();
+			Assert.Equal("ANAL1", settlor["AccountCode"]);
+			Assert.Equal(-85m, Convert.ToDecimal(settlor["UnallocatedAmount"]));
+			settlors.Close();
+		}
+
 		[Fact]
 		public void AllocatingAReceiptSettlesInvoicesOldestFirstAndUnallocatingRestoresThem()
 		{

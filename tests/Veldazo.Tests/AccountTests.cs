@@ -32,6 +32,20 @@ namespace Veldazo.Tests
 		}
 
 		/// <summary>
+		/// Opens a screen by clicking its item in the main window's menu.
+		/// </summary>
+		private static T Click<T>(string item) where T : Form
+		{
+			if (main == null)
+			{
+				main = new MainForm();
+				main.Show();
+			}
+			main.MainMenuStrip.Items.Cast<ToolStripMenuItem>().SelectMany(menu => menu.DropDownItems.Cast<ToolStripItem>()).Single(menuItem => menuItem.Name == item).PerformClick();
+			return Opened<T>();
+		}
+
+		/// <summary>
 		/// Hands what a control holds to what it is bound to, as leaving the control does.
 		/// </summary>
 		private static void Leave(Control control)
@@ -253,7 +267,7 @@ namespace Veldazo.Tests
 			string file = System.IO.Path.GetTempFileName() + ".csv";
 			System.IO.File.WriteAllText(file, "Code,Amount\r\n" + new AccountDR(Accounts.GetAccountDataSet(account)).Code + ",115.00\r\n");
 
-			AccountTransactionImportForm form = Open<AccountTransactionImportForm>(" IsReceivableAccount");
+			AccountTransactionImportForm form = Click<AccountTransactionImportForm>("AccountTransactionImportForm IsReceivableAccount");
 			form.HandleAccept();
 			Assert.Equal("A valid Date must be entered", form.StatusStripText);
 			Find<DateEdit>(form, "dateEdit1").DateTimeValue = ClientApplicationManager.Instance.Factory.GetReceivableService().GetReceivableManagerDR().MonthEndingDate;

@@ -32,6 +32,20 @@ namespace Veldazo.Tests
 		}
 
 		/// <summary>
+		/// Opens a screen by clicking its item in the main window's menu.
+		/// </summary>
+		private static T Click<T>(string item) where T : Form
+		{
+			if (main == null)
+			{
+				main = new MainForm();
+				main.Show();
+			}
+			main.MainMenuStrip.Items.Cast<ToolStripMenuItem>().SelectMany(menu => menu.DropDownItems.Cast<ToolStripItem>()).Single(menuItem => menuItem.Name == item).PerformClick();
+			return Opened<T>();
+		}
+
+		/// <summary>
 		/// Hands what a control holds to what it is bound to, as leaving the control does.
 		/// </summary>
 		private static void Leave(Control control)
@@ -93,9 +107,292 @@ namespace Veldazo.Tests
 			return Insert("Account", "Code, Description, Active, AccountType, Branch, Company", code, "Account " + code, true, type, 1, 1);
 		}
 
+		/// <summary>
+		/// A customer (a receivable account of an account type, with its entity) and an invoice and a
+		/// receipt transaction type.
+		/// </summary>
+		private static int NewCustomer(out int invoiceType, out int receiptType)
+		{
+			int account = ReceivableTests.NewAccount(0);
+			invoiceType = Insert("AccountTransactionType", "Code, Description, Active, Ledger, Analysis, AllocationType", "I" + account, "Invoice", true, 0, (int)enumAccountTransactionAnalysis.Debit, 0);
+			receiptType = Insert("AccountTransactionType", "Code, Description, Active, Ledger, Analysis, AllocationType", "R" + account, "Receipt", true, 0, (int)enumAccountTransactionAnalysis.Cash, 0);
+			Common.GetDataTableFromSql("UPDATE Account SET AccountType = @p0 WHERE Oid = @p1; SELECT 1", Insert("AccountType", "Code, Description, Active", "T" + account, "Customers", true), account);
+			return account;
+		}
+
+		/// <summary>
+		/// The customer's edit window, on the tab a user clicks.
+		/// </summary>
+		private static ReceivableAccountEdit OpenCustomer(int account, string tab)
+		{
+			ReceivableAccountEdit edit = new ReceivableAccountEdit();
+			edit.DataSet = ClientApplicationManager.Instance.Factory.GetReceivableService().GetReceivableAccountDataSet(true, account, true, true);
+			edit.Show();
+			Find<TabControl>(edit, "tabControl1").SelectedTab = Find<TabPage>(edit, tab);
+			return edit;
+		}
+
+		/// <summary>
+		/// Makes the grid's row with that column value the one highlighted, as a click on it does.
+		/// </summary>
+		private static void Highlight(DataGridView grid, string column, object value)
+		{
+			grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().First(row => Equals(((DataRowView)row.DataBoundItem).Row[column], value)).Cells.Cast<DataGridViewCell>().First(cell => cell.Visible);
+		}
+
 		private static AccountTransactionDR Transaction(int oid)
 		{
 			return new AccountTransactionDR(Accounts.GetAccountTransactionDataSet(oid));
+		}
+
+		[Fact]
+		public void AccountBrowseFindsAnAccountAndOpensItsEditAndTheLookUpPicksIt()
+		{
+			int account = ReceivableTests.NewAccount(0);
+			string code = new AccountDR(Accounts.GetAccountDataSet(account)).Code;
+			Common.GetDataTableFromSql("UPDATE Account SET AccountType = @p0 WHERE Oid = @p1; SELECT 1", Insert("AccountType", "Code, Description, Active", "TBRW", "Browse", true), account);
+			AccountBrowse browse = Open<AccountBrowse>();
+			browse.upperCaseEdit_Keywords.Text = "CUSTOMER " + code;
+			browse.HandleSearch();
+			DataTable grid = Grid(browse, "dataGridViewBase1");
+			Assert.Equal("Customer " + code + " Trade", grid.Rows.Cast<DataRow>().Single()["AccountDescription"]);
+			browse.HandleEdit();
+			Assert.Equal("", browse.StatusStripText);
+			ReceivableAccountEdit edit = Opened<ReceivableAccountEdit>();
+			Find<TabControl>(edit, "tabControl1").SelectedTab = Find<TabPage>(edit, "tabPage_General");
+			Enter(edit, "nameEdit1", "Trade (retail)");
+			Accept(edit);
+			Assert.True(edit.IsDisposed, edit.StatusStripText);
+			Assert.Equal("Trade (retail)", new AccountDR(Accounts.GetAccountDataSet(account)).Description);
+			Assert.Equal("", browse.StatusStripText);
+			Assert.Equal("Customer " + code + " Trade (retail)", grid.Rows[0]["AccountDescription"]);
+			browse.Close();
+			Assert.Equal(account, AdminTests.Pick(new AccountLookup(), code));
+		}
+
+		[Fact]
+		public void TransactionsTabAllocatesShowsAndAdjustsTheAccountsTransactions()
+		{
+			int invoiceType, receiptType;
+			int account = NewCustomer(out invoiceType, out receiptType);
+			int invoice = Accounts.CreateSimpleAccountTransaction(account, invoiceType, "INV1", "", "Goods", DateTime.Today.AddDays(-1), DateTime.MinValue, 0, 0, 0, 100m, 0, 0, 0, 0);
+			Accounts.CreateSimpleAccountTransaction(account, receiptType, "REC1", "", "Cash", DateTime.Today, DateTime.MinValue, 0, 0, 0, -40m, 0, 0, 0, 0);
+			ReceivableAccountEdit edit = OpenCustomer(account, "tabPage_Transacitons");
+			AccountTransactionUserControl transactions = Find<AccountTransactionUserControl>(edit, "accountTransactionUserControl1");
+			DataGridViewBase grid = Find<DataGridViewBase>(transactions, "dataGridViewBase1");
+			Assert.Equal(2, ((DataTable)grid.DataSource).Rows.Count);
+			Find<System.Windows.Forms.Button>(transactions, "button_AutoAllocateAll").PerformClick();
+			DataRow unallocated = ((DataTable)grid.DataSource).Rows.Cast<DataRow>().Single();
+			Assert.Equal(60m, Convert.ToDecimal(unallocated["UnallocatedAmount"]));
+
+			Highlight(grid, "OurReference", "INV1");
+			Find<System.Windows.Forms.Button>(transactions, "button_ViewAnalysis").PerformClick();
+			AccountTransactionView view = Opened<AccountTransactionView>();
+			DataRow spread = Grid(view, "dataGridViewBase_AssociatedTransactions").Rows.Cast<DataRow>().Single();
+			Assert.Equal("REC1", spread["OurReference"]);
+			Assert.Equal(40m, Math.Abs(Convert.ToDecimal(spread["SpreadAmount"])));
+			Find<System.Windows.Forms.Button>(view, "button_PrintTransactions").PerformClick();
+			Form preview = Application.OpenForms.Cast<Form>().Last(form => form.Name == "XtraReportPreview");
+			Assert.Contains(Grid(preview, "dataGridViewReport").Rows.Cast<DataRow>(), row => Equals(row["OurReference"], "REC1"));
+			preview.Close();
+			view.Close();
+
+			Find<System.Windows.Forms.Button>(transactions, "button_ManagerTransaction").PerformClick();
+			ManageAccountTransactionForm manage = Opened<ManageAccountTransactionForm>();
+			Find<MoneyEdit>(manage, "moneyEdit_Add").Value = -15m;
+			Find<LookUp>(manage, "generalLedgerAccountLookUp_Add").IntValue = Convert.ToInt32(Common.GetStringFromSql("SELECT Oid FROM GeneralLedgerAccount WHERE Code = '4000'"));
+			Find<System.Windows.Forms.Button>(manage, "button_AddAdjustment").PerformClick();
+			Assert.Equal("", manage.StatusStripText);
+			Accept(manage);
+			Assert.True(manage.IsDisposed, manage.StatusStripText);
+			Assert.Equal(45m, Transaction(invoice).UnallocatedAmount);
+			Assert.Equal(45m, Convert.ToDecimal(((DataTable)grid.DataSource).Rows.Cast<DataRow>().Single()["UnallocatedAmount"]));
+			edit.FormCloseRequestBy = BaseForm.enumFormCloseRequestedBy.ProgramMustClose;
+			edit.Close();
+		}
+
+		/// <summary>
+		/// Presses the button of the control and reads the rows of the preview it opened.
+		/// </summary>
+		private static DataTable PressForPreview(Control control, string button)
+		{
+			Find<System.Windows.Forms.Button>(control, button).PerformClick();
+			Form preview = Application.OpenForms.Cast<Form>().Last(form => form.Name == "XtraReportPreview");
+			DataTable rows = Grid(preview, "dataGridViewReport");
+			preview.Close();
+			return rows;
+		}
+
+		[Fact]
+		public void StatementMonthAndCommunicationTabsMakeAStatementListTheMonthsAndKeepMemos()
+		{
+			int invoiceType, receiptType;
+			int account = NewCustomer(out invoiceType, out receiptType);
+			Accounts.CreateSimpleAccountTransaction(account, invoiceType, "INV7", "", "Goods", DateTime.Today, DateTime.MinValue, 0, 0, 0, 70m, 0, 0, 0, 0);
+			Accounts.CalculateAndSaveAccountMonthTotals(account);
+
+			ReceivableAccountEdit edit = OpenCustomer(account, "tabPage_AccountStatement");
+			AccountStatementUserControl statements = Find<AccountStatementUserControl>(edit, "accountStatementUserControl1");
+			Find<System.Windows.Forms.Button>(statements, "button_CreateStatement").PerformClick();
+			Assert.Equal("The One Off Date must be entered", edit.StatusStripText);
+			Find<DateEdit>(statements, "dateEdit_OneOffStatement").DateTimeValue = DateTime.Today;
+			Assert.Contains(PressForPreview(statements, "button_CreateStatement").Rows.Cast<DataRow>(), row => Equals(row["OurReference"], "INV7"));
+			Assert.Equal("70.0000", Common.GetStringFromSql("SELECT ClosingBalance FROM AccountStatement WHERE Account = @p0", account));
+
+			Find<TabControl>(edit, "tabControl1").SelectedTab = Find<TabPage>(edit, "tabPage_AccountMonth");
+			AccountMonthUserControl months = Find<AccountMonthUserControl>(edit, "accountMonthUserControl1");
+			Assert.Equal(1, Find<IntegerEdit>(months, "integerEdit_Months").IntValue);
+			Assert.Equal(70m, Find<MoneyEdit>(months, "moneyEdit_Total").DecimalValue);
+			Assert.NotEmpty(PressForPreview(months, "button_ViewReport").Rows);
+
+			Find<TabControl>(edit, "tabControl1").SelectedTab = Find<TabPage>(edit, "tabPage_Communication");
+			AccountCommunicationUserControl communications = Find<AccountCommunicationUserControl>(edit, "accountCommunicationUserControl1");
+			Find<System.Windows.Forms.Button>(communications, "button_CreateMemo").PerformClick();
+			Assert.Equal("Some details must be entered for the memo", edit.StatusStripText);
+			Find<Control>(communications, "generalTextEdit_MemoDetails").Text = "Promised to pay Friday";
+			Find<System.Windows.Forms.Button>(communications, "button_CreateMemo").PerformClick();
+			Assert.Equal("Promised to pay Friday", Grid(communications, "dataGridViewBase_Communications").Rows.Cast<DataRow>().Single()["Description"]);
+			Assert.Equal("Promised to pay Friday", Common.GetStringFromSql("SELECT Description FROM Communication WHERE Account = @p0", account));
+			Assert.Contains(PressForPreview(communications, "button_PrintSummary").Rows.Cast<DataRow>(), row => Equals(row["OurReference"], "INV7"));
+			edit.FormCloseRequestBy = BaseForm.enumFormCloseRequestedBy.ProgramMustClose;
+			edit.Close();
+		}
+
+		[Fact]
+		public void TransactionImportPostsTheFilesAmountsToTheAccountsOnce()
+		{
+			int invoiceType, receiptType;
+			int account = NewCustomer(out invoiceType, out receiptType);
+			Common.GetDataTableFromSql("UPDATE AccountTransactionType SET Tax = (SELECT Oid FROM V7Tax WHERE Code = 'GST') WHERE Oid = @p0; SELECT 1", invoiceType);
+			string file = System.IO.Path.GetTempFileName() + ".csv";
+			System.IO.File.WriteAllText(file, "Code,Amount\r\n" + new AccountDR(Accounts.GetAccountDataSet(account)).Code + ",115.00\r\n");
+
+			AccountTransactionImportForm form = Click<AccountTransactionImportForm>("AccountTransactionImportForm IsReceivableAccount");
+			form.HandleAccept();
+			Assert.Equal("A valid Date must be entered", form.StatusStripText);
+			Find<DateEdit>(form, "dateEdit1").DateTimeValue = ClientApplicationManager.Instance.Factory.GetReceivableService().GetReceivableManagerDR().MonthEndingDate;
+			Find<LookUp>(form, "accountTransactionTypeLookup1").IntValue = invoiceType;
+			form.HandleAccept();
+			Assert.Equal("A General Ledger Account must be entered", form.StatusStripText);
+			Find<LookUp>(form, "generalLedgerAccountLookUp1").IntValue = Convert.ToInt32(Common.GetStringFromSql("SELECT Oid FROM GeneralLedgerAccount WHERE Code = '4000'"));
+			Enter(form, "pathFilenameEdit1", file);
+			form.HandleAccept();
+			DataRow posted = Common.GetDataTableFromSql("SELECT AccountTransaction.Amount, AccountTransactionAnalysis.TaxAmount1 FROM AccountTransaction INNER JOIN AccountTransactionAnalysis"
+				+ " ON AccountTransactionAnalysis.AccountTransaction = AccountTransaction.Oid WHERE AccountTransaction.Account = @p0", account).Rows.Cast<DataRow>().Single();
+			Assert.Equal(115m, Convert.ToDecimal(posted["Amount"]));
+			Assert.Equal(15m, Convert.ToDecimal(posted["TaxAmount1"]));
+			form.HandleAccept();
+			Assert.Equal("Already posted.  You must exit before posting a second batch of transactions", form.StatusStripText);
+			form.Close();
+		}
+
+		[Fact]
+		public void MonthTrendSummaryListsTheGroupsAccountsInvoicedAtLeastTheMinimum()
+		{
+			int invoiceType, receiptType;
+			int account = NewAccount("TREND1", out invoiceType, out receiptType);
+			Accounts.CreateSimpleAccountTransaction(account, invoiceType, "INV1", "", "", DateTime.Today, DateTime.MinValue, 0, 0, 0, 600m, 0, 0, 0, 0);
+			Accounts.CalculateAndSaveAccountMonthTotals(account);
+			AccountMonthTrendSummaryReportEdit report = Open<AccountMonthTrendSummaryReportEdit>();
+			Find<LookUp>(report, "lkupAccountTypeGroup").IntValue = Convert.ToInt32(Common.GetStringFromSql("SELECT Oid FROM AccountTypeGroup WHERE Code = 'GTREND1'"));
+			Find<DateEdit>(report, "edtMonthEnd").DateTimeValue = DateTime.Today;
+			DataRow row = Preview(report).Rows.Cast<DataRow>().Single();
+			Assert.Equal("TREND1", row["AccountCode"]);
+			Assert.Equal(600m, Convert.ToDecimal(row["Total"]));
+			Assert.Equal(600m, Convert.ToDecimal(row[DateTime.Today.ToString("MMM yy")]));
+			Find<DecimalEdit>(report, "edtMinimumAmount").DecimalValue = 101m;
+			Assert.Empty(Preview(report).Rows);
+			report.Close();
+		}
+
+		[Fact]
+		public void TransactionReportListsTheAccountsTransactionsAndTheUnallocatedOnesWhenAsked()
+		{
+			int invoiceType, receiptType;
+			int account = NewAccount("TRREP1", out invoiceType, out receiptType);
+			Accounts.CreateSimpleAccountTransaction(account, invoiceType, "INV1", "", "", DateTime.Today, DateTime.MinValue, 0, 0, 0, 50m, 0, 0, 0, 0);
+			Accounts.CreateSimpleAccountTransaction(account, receiptType, "REC1", "", "", DateTime.Today, DateTime.MinValue, 0, 0, 0, -50m, 0, 0, 0, 0);
+			Accounts.CreateSimpleAccountTransaction(account, invoiceType, "INV2", "", "", DateTime.Today, DateTime.MinValue, 0, 0, 0, 20m, 0, 0, 0, 0);
+			Accounts.AutoAllocateTransactionsForAccount(account, true, false);
+			AccountTransactionReportEdit report = Open<AccountTransactionReportEdit>();
+			Find<LookUp>(report, "accountLookup1").IntValue = account;
+			Assert.Equal(new[] { "INV1", "INV2", "REC1" }, Preview(report).Rows.Cast<DataRow>().Select(row => (string)row["OurReference"]).OrderBy(r => r));
+			Find<SwitchEdit>(report, "switchEdit_Unallocated").Checked = true;
+			Assert.Equal("INV2", Preview(report).Rows.Cast<DataRow>().Single()["OurReference"]);
+			report.Close();
+		}
+
+		/// <summary>
+		/// What a report screen's Accept prints: the texts written to the print folder.
+		/// </summary>
+		private static string[] Printed(BaseForm report)
+		{
+			string folder = System.Configuration.ConfigurationManager.AppSettings["PrintFolder"];
+			System.IO.Directory.CreateDirectory(folder);
+			string[] before = System.IO.Directory.GetFiles(folder);
+			report.HandleAccept();
+			return System.IO.Directory.GetFiles(folder).Except(before).Select(System.IO.File.ReadAllText).ToArray();
+		}
+
+		[Fact]
+		public void PointStatementsArePrintedForTheAccountsWithPoints()
+		{
+			int invoiceType, receiptType;
+			int account = NewAccount("PTST1", out invoiceType, out receiptType);
+			int points = Insert("AccountTransactionType", "Code, Description, Active, Ledger, Analysis, AllocationType", "PPTST1", "Points earned", true, (int)enumAccountTransactionLedger.Points, (int)enumAccountTransactionAnalysis.Debit, 0);
+			int secondary = Insert("AccountTransactionType", "Code, Description, Active, Ledger, Analysis, AllocationType", "SPTST1", "Bonus points", true, (int)enumAccountTransactionLedger.PointsSecondary, (int)enumAccountTransactionAnalysis.Debit, 0);
+			Accounts.CreateSimpleAccountTransaction(account, points, "PTS1", "", "July purchases", DateTime.Today, DateTime.MinValue, 0, 0, 0, 250m, 0, 0, 0, 0);
+			Accounts.CreateSimpleAccountTransaction(account, secondary, "BON1", "", "Bonus", DateTime.Today, DateTime.MinValue, 0, 0, 0, 40m, 0, 0, 0, 0);
+			Common.GetDataTableFromSql("UPDATE Account SET PointBalance = 250, PointSecondaryBalance = 40, PointsType = 0 WHERE Oid = @p0; SELECT 1", account);
+			int group = Convert.ToInt32(Common.GetStringFromSql("SELECT Oid FROM AccountTypeGroup WHERE Code = 'GPTST1'"));
+
+			AccountPointRewardSummaryStatementReportEdit reward = Open<AccountPointRewardSummaryStatementReportEdit>();
+			Assert.Empty(Printed(reward));
+			Assert.Equal("Month End date must be entered", reward.StatusStripText);
+			Find<DateEdit>(reward, "DateMonthEndEdit1").DateTimeValue = DateTime.Today;
+			Find<LookUp>(reward, "AccountTypeGroupLookUp1").IntValue = group;
+			Find<Control>(reward, "memoEdit_LeftSide").Text = "Thank you for shopping";
+			string statement = Printed(reward).Single();
+			Assert.StartsWith("Point Statement PTST1", statement);
+			Assert.Contains("July purchases", statement);
+			Assert.Contains("Thank you for shopping", statement);
+			Assert.DoesNotContain("Bonus", statement);
+			reward.Close();
+
+			AccountPointSecondaryStatementReportEdit bonus = Open<AccountPointSecondaryStatementReportEdit>();
+			Find<DateEdit>(bonus, "DateMonthEndEdit1").DateTimeValue = DateTime.Today;
+			Find<LookUp>(bonus, "AccountTypeGroupLookUp1").IntValue = group;
+			statement = Printed(bonus).Single();
+			Assert.StartsWith("Point Secondary Statement PTST1", statement);
+			Assert.Contains("Bonus", statement);
+			bonus.Close();
+		}
+
+		[Fact]
+		public void AnalysisAndUnallocatedSettlorReportsListTheGroupsTransactions()
+		{
+			int invoiceType, receiptType;
+			int account = NewAccount("ANAL1", out invoiceType, out receiptType);
+			int sales = Convert.ToInt32(Common.GetStringFromSql("SELECT Oid FROM GeneralLedgerAccount WHERE Code = '4000'"));
+			Accounts.CreateSimpleAccountTransaction(account, invoiceType, "INV1", "", "", DateTime.Today, DateTime.MinValue, sales, 0, 0, 115m, 0, 15m, 0, 0);
+			Accounts.CreateSimpleAccountTransaction(account, receiptType, "REC1", "", "", DateTime.Today, DateTime.MinValue, 0, 0, 0, -200m, 0, 0, 0, 0);
+			Accounts.AutoAllocateTransactionsForAccount(account, true, false);
+			int group = Convert.ToInt32(Common.GetStringFromSql("SELECT Oid FROM AccountTypeGroup WHERE Code = 'GANAL1'"));
+
+			AccountTransactionAnalysisReportEdit analysis = Open<AccountTransactionAnalysisReportEdit>();
+			analysis.Init(group);
+			Find<LookUp>(analysis, "lkupGeneralLedgerAccount").IntValue = sales;
+			DataRow line = Preview(analysis).Rows.Cast<DataRow>().Single();
+			Assert.Equal("INV1", line["OurReference"]);
+			Assert.Equal(100m, Convert.ToDecimal(line["ExcludingTaxAmount"]));
+			analysis.Close();
+
+			UnallocatedSettlorAccountReportEdit settlors = Open<UnallocatedSettlorAccountReportEdit>();
+			settlors.Init(group);
+			DataRow settlor = Preview(settlors).Rows.Cast<DataRow>().Single();
+			Assert.Equal("ANAL1", settlor["AccountCode"]);
+			Assert.Equal(-85m, Convert.ToDecimal(settlor["UnallocatedAmount"]));
+			settlors.Close();
 		}
 
 		[Fact]

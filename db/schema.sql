@@ -296,7 +296,7 @@ CREATE TABLE [Account] (
 	[StatementFrequency] int NULL,
 	[StatementLastDate] datetime NULL,
 	[StatementNextDate] datetime NULL,
-	[StatementLastNo] int NULL,
+	[StatementLastNo] int NULL DEFAULT 0,
 	[StatementTransactionCountSinceLastStatement] int NULL,
 	[StatementSubstituteOutstanding] bit NOT NULL DEFAULT 0,
 	[PointsType] int NULL,

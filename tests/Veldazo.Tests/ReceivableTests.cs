@@ -131,6 +131,96 @@ namespace Veldazo.Tests
 
 		#endregion
 
+		/// <summary>
+		/// Types the code into the look-up on a window of its own and leaves it, as a user does.
+		/// </summary>
+		private static T Hosted<T>(T control) where T : Control
+		{
+			Form host = new Form();
+			host.Controls.Add(control);
+			host.Show();
+			return control;
+		}
+
+		private static string AccountCode(int account)
+		{
+			return Cs.GetStringFromSql("SELECT Code FROM Account WHERE Oid = @p0", account);
+		}
+
+		[Fact]
+		public void DeliveryAddressBrowseAddsFindsEditsAndItsLookUpPicks()
+		{
+			int account = NewAccount(0m);
+			ReceivableAccountDeliveryAddressBrowse browse = new ReceivableAccountDeliveryAddressBrowse();
+			browse.Show();
+			browse.HandleAdd();
+			Assert.Contains("Receivable Account not entered", browse.StatusStripText);
+			browse.receivableAccountLookUp1.IntValue = account;
+			browse.HandleAdd();
+			ReceivableAccountDeliveryAddressEdit edit = ScreenDriver.Opened<ReceivableAccountDeliveryAddressEdit>();
+			AdminTests.Enter(edit, "Code", "YARD");
+			AdminTests.Enter(edit, "Address", "9 Quay Street");
+			Assert.True(AdminTests.Accept(edit));
+			Assert.Equal("9 Quay Street", AdminTests.Rows(browse).Rows.Cast<DataRow>().Single()["Address"]);
+			browse.upperCaseEdit_Keywords.Text = "QUAY 9";
+			browse.HandleSearch();
+			AdminTests.Highlight(browse, "Code", "YARD");
+			browse.HandleEdit();
+			edit = ScreenDriver.Opened<ReceivableAccountDeliveryAddressEdit>();
+			AdminTests.Enter(edit, "Address", "11 Quay Street");
+			Assert.True(AdminTests.Accept(edit));
+			Assert.Equal("11 Quay Street", AdminTests.Rows(browse).Rows[0]["Address"]);
+			browse.Close();
+
+			ReceivableAccountDeliveryAddressLookUp lookUp = new ReceivableAccountDeliveryAddressLookUp();
+			lookUp.ReceivableAccountLookUp = new ReceivableAccountLookUp();
+			lookUp.ReceivableAccountLookUp.IntValue = account;
+			Assert.Equal(Scalar("SELECT Oid FROM ReceivableAccountDeliveryAddress WHERE ReceivableAccount = @p0", account), AdminTests.Pick(lookUp, "YARD"));
+		}
+
+		[Fact]
+		public void AnAccountIsPickedByItsLookUpAndChangedInItsEditScreen()
+		{
+			int account = NewAccount(0m);
+			ReceivableAccountLookUp lookUp = Hosted(new ReceivableAccountLookUp());
+			AdminTests.Field<TextBox>(lookUp, "textEditCode").Text = AccountCode(account);
+			lookUp.HandleLeaveWhenTextChanged();
+			Assert.Equal(account, lookUp.IntValue);
+			lookUp.HandleEdit();
+			ReceivableAccountEdit edit = ScreenDriver.Opened<ReceivableAccountEdit>();
+			edit.tabControl1.SelectedTab = AdminTests.Field<TabPage>(edit, "tabPage_General");
+			AdminTests.Enter(edit, "Description", "Retail");
+			AdminTests.Enter(edit, "DefaultDiscountPercent", 7.5m);
+			Assert.True(AdminTests.Accept(edit));
+			Assert.Equal("Retail", Cs.GetStringFromSql("SELECT Description FROM Account WHERE Oid = @p0", account));
+			Assert.Equal(7.5m, Convert.ToDecimal(Cs.GetStringFromSql("SELECT DefaultDiscountPercent FROM ReceivableAccount WHERE Oid = @p0", account)));
+			lookUp.FindForm().Close();
+		}
+
+		[Fact]
+		public void AccountTypeBrowseAddsFindsEditsAndItsLookUpPicks()
+		{
+			string code = Code("AT");
+			ReceivableAccountTypeBrowse browse = new ReceivableAccountTypeBrowse();
+			browse.Show();
+			browse.HandleAdd();
+			ReceivableAccountTypeEdit edit = ScreenDriver.Opened<ReceivableAccountTypeEdit>();
+			AdminTests.Enter(edit, "Code", code);
+			AdminTests.Enter(edit, "Description", "Wholesale");
+			Assert.True(AdminTests.Accept(edit));
+			browse.upperCaseEdit_Code.Text = code;
+			browse.HandleSearch();
+			Assert.Equal("Wholesale", AdminTests.Rows(browse).Rows.Cast<DataRow>().Single()["Description"]);
+			AdminTests.Highlight(browse, "Code", code);
+			browse.HandleEdit();
+			edit = ScreenDriver.Opened<ReceivableAccountTypeEdit>();
+			AdminTests.Enter(edit, "Description", "Wholesale trade");
+			Assert.True(AdminTests.Accept(edit));
+			Assert.Equal("Wholesale trade", AdminTests.Rows(browse).Rows[0]["Description"]);
+			browse.Close();
+			Assert.Equal(Scalar("SELECT Oid FROM AccountType WHERE Code = @p0", code), AdminTests.Pick(new ReceivableAccountTypeLookUp(), code));
+		}
+
 		[Fact]
 		public void PricingTakesTheAccountsContractBeforeItsGroupsAndTheDefaultDiscountLast()
 		{

@@ -222,6 +222,104 @@ namespace Veldazo.Tests
 		}
 
 		[Fact]
+		public void ContractBrowseAddsAContractAndFindsItByReferenceAndAccount()
+		{
+			int account = NewAccount(0m);
+			int stock = NewStock(9m, 4m);
+			string reference = Code("CREF");
+			ReceivableContractBrowse browse = new ReceivableContractBrowse();
+			browse.Show();
+			browse.HandleAdd();
+			ReceivableContractEdit edit = ScreenDriver.Opened<ReceivableContractEdit>();
+			AdminTests.Enter(edit, "ReceivableAccount", account);
+			AdminTests.Enter(edit, "Stock", stock);
+			AdminTests.Enter(edit, "ContractRef", reference);
+			AdminTests.Enter(edit, "Price", 8.25m);
+			Assert.True(AdminTests.Accept(edit));
+			Assert.Equal(reference, AdminTests.Rows(browse).Rows.Cast<DataRow>().Single()["ContractRef"]);
+			browse.HandleClear();
+			AdminTests.Field<UpperCaseEdit>(browse, "upperCaseEdit1").Text = reference.Substring(2);
+			AdminTests.Field<ReceivableAccountLookUp>(browse, "receivableAccountLookUp1").IntValue = account;
+			browse.HandleSearch();
+			DataRow row = AdminTests.Rows(browse).Rows.Cast<DataRow>().Single();
+			Assert.Equal(AccountCode(account), row["AccountCode"]);
+			Assert.Equal(8.25m, Convert.ToDecimal(row["Price"]));
+			AdminTests.Field<ReceivableAccountLookUp>(browse, "receivableAccountLookUp1").IntValue = NewAccount(0m);
+			browse.HandleSearch();
+			Assert.Empty(AdminTests.Rows(browse).Rows);
+			browse.Close();
+		}
+
+		[Fact]
+		public void OverdueManagementListsAccountsOverdueAndOpensTheirCommunications()
+		{
+			int overdue = NewAccount(0m);
+			int current = NewAccount(0m);
+			string buckets = "UPDATE Account SET Balance = @p0, MonthThis = @p1, Month1 = 0, Month2 = 0, Month3 = @p2, Month4 = 0, Month5 = 0, Month6 = 0, Unallocated = 0, CreditLimit = 0 WHERE Oid = @p3";
+			Cs.GetDataTableFromSql(buckets, 50m, 0m, 50m, overdue);
+			Cs.GetDataTableFromSql(buckets, 40m, 40m, 0m, current);
+			ReceivableOverdueManagementBrowse browse = new ReceivableOverdueManagementBrowse();
+			browse.Show();
+			browse.HandleSearch();
+			Assert.Null(AdminTests.Rows(browse));
+			AdminTests.Field<BaseCombo>(browse, "baseCombo_OverdueSelection").SelectedValue = enumAccountOverdueSelection.Over1Overdue;
+			browse.HandleSearch();
+			DataRow[] rows = AdminTests.Rows(browse).Rows.Cast<DataRow>().ToArray();
+			Assert.Contains(rows, r => (int)r["Oid"] == overdue);
+			Assert.DoesNotContain(rows, r => (int)r["Oid"] == current);
+			AdminTests.Highlight(browse, "Oid", overdue);
+			browse.HandleEdit();
+			ReceivableAccountEdit edit = ScreenDriver.Opened<ReceivableAccountEdit>();
+			Assert.Same(edit.tabPage_Communication, edit.tabControl1.SelectedTab);
+			Assert.True(AdminTests.Accept(edit));
+			browse.Close();
+		}
+
+		[Fact]
+		public void SalesPromotionLookUpOpensItsBrowseWhenTheCodeIsNotUniqueAndPicksFromIt()
+		{
+			string code = Code("PRM");
+			foreach (string suffix in new[] { "A", "B" })
+			{
+				Cs.GetDataTableFromSql("INSERT INTO SalesPromotion (Code, Description, Active) VALUES (@p0, @p1, 1)", code + suffix, "Promotion " + suffix);
+			}
+			SalesPromotionLookUp lookUp = Hosted(new SalesPromotionLookUp());
+			AdminTests.Field<TextBox>(lookUp, "textEditCode").Text = code;
+			lookUp.HandleLeaveWhenTextChanged();
+			SalesPromotionBrowse browse = ScreenDriver.Opened<SalesPromotionBrowse>();
+			Assert.Equal(2, AdminTests.Rows(browse).Rows.Count);
+			AdminTests.Highlight(browse, "Code", code + "B");
+			Assert.True(AdminTests.Accept(browse));
+			Assert.Equal(Scalar("SELECT Oid FROM SalesPromotion WHERE Code = @p0", code + "B"), lookUp.IntValue);
+			lookUp.FindForm().Close();
+		}
+
+		[Fact]
+		public void ARecurringInvoiceIsEnteredInItsEditScreenAndNeedsAnAccount()
+		{
+			DataRow row;
+			DataSet ds = NewRecord("ReceivableRecurringInvoice", ReceivableRecurringInvoiceDR.DBColumnDefinitions, out row);
+			ReceivableRecurringInvoiceEdit edit = new ReceivableRecurringInvoiceEdit();
+			edit.DataSet = ds;
+			edit.Show();
+			string reference = Code("SUB");
+			AdminTests.Enter(edit, "Reference", reference);
+			AdminTests.Enter(edit, "Description", "Subscription");
+			AdminTests.Enter(edit, "Quantity", 1m);
+			AdminTests.Enter(edit, "Price", 12m);
+			AdminTests.Enter(edit, "NextDate", new DateTime(2027, 1, 31));
+			AdminTests.Enter(edit, "RemainingPayments", 6);
+			AdminTests.Enter(edit, "Frequency", enumFrequency.Monthly);
+			Assert.False(AdminTests.Accept(edit));
+			Assert.Contains("Receivable Account not entered", edit.StatusStripText);
+			AdminTests.Enter(edit, "ReceivableAccount", NewAccount(0m));
+			Assert.True(AdminTests.Accept(edit));
+			DataRow saved = Cs.GetDataTableFromSql("SELECT * FROM ReceivableRecurringInvoice WHERE Reference = @p0", reference).Rows[0];
+			Assert.Equal(6, Convert.ToInt32(saved["RemainingPayments"]));
+			Assert.Equal((int)enumFrequency.Monthly, Convert.ToInt32(saved["Frequency"]));
+		}
+
+		[Fact]
 		public void PricingTakesTheAccountsContractBeforeItsGroupsAndTheDefaultDiscountLast()
 		{
 			int account = NewAccount(5m);

@@ -99,7 +99,7 @@ namespace Veldazo
 				"ReceivableInvoiceCreateForm", "ReceivableInvoicePromotionReportEdit",
 				"ReceivableOverdueAccountReportEdit", "ReceivableOverdueManagementBrowse",
 				"ReceivableRecurringInvoiceCreateForm", "ReceivableStatementCreateForm",
-				"ReceivableStatementInvoiceDeliveryManagementForm", "ReceivableStockConfidentialReportEdit",
+				"ReceivableStatementInvoiceDeliveryManagementForm", "ReceivableStockCodeQuickEdit", "ReceivableStockConfidentialReportEdit",
 				"ReceivableStockReportEdit", "ReceivableUnallocatedInvoiceReportEdit",
 				"ReceivableWriteOffSmallBalancesForm", "SalesPromotionBrowse" } },
 

@@ -221,7 +221,7 @@ namespace Veldazo
 		#region ReceivableAccount
 
 		/// <summary>
-		/// The account: its ReceivableAccount and Account rows, with the SecurityCrud table when
+		/// The account: its ReceivableAccount and Account rows, its tax (V7Tax), the SecurityCrud table when
 		/// withSecurity and its delivery addresses when withChildren (withDetails asks for nothing more).
 		/// </summary>
 		public DataSet GetReceivableAccountDataSet(bool withSecurity, int oid, bool withDetails, bool withChildren)
@@ -232,6 +232,8 @@ namespace Veldazo
 				throw new Exception("Receivable account " + oid + " not found");
 			}
 			this.AddRecordTable(dataSet, "Account", "Oid", oid);
+			// the tax its lines carry: the account's trade tax, else its account type's
+			this.AddRecordTable(dataSet, "V7Tax", "Oid", this.GetAccountTax(oid));
 			if (withChildren)
 			{
 				DataTable addresses = this.AddRecordTable(dataSet, "ReceivableAccountDeliveryAddress", "ReceivableAccount", oid);

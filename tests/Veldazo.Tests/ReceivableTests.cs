@@ -320,6 +320,199 @@ namespace Veldazo.Tests
 		}
 
 		[Fact]
+		public void StatementDeliveryManagementListsAccountsStatedAndItsEditSetsTheirEmails()
+		{
+			int account = NewAccount(0m);
+			Cs.GetDataTableFromSql("INSERT INTO AccountStatement (Account, StatementNo, ClosingDate) VALUES (@p0, 1, @p1)", account, Rs.GetReceivableManagerDR().MonthEndingDate);
+			ReceivableStatementInvoiceDeliveryManagementForm form = new ReceivableStatementInvoiceDeliveryManagementForm();
+			form.Show();
+			form.HandleSearch();
+			AdminTests.Highlight(form, "Code", AccountCode(account));
+			form.HandleEdit();
+			ReceivableStatementInvoiceDeliveryEdit edit = ScreenDriver.Opened<ReceivableStatementInvoiceDeliveryEdit>();
+			AdminTests.Field<Button>(edit, "button_CreateStatement").PerformClick();
+			Assert.Contains("Email address not entered", edit.StatusStripText);
+			AdminTests.Field<GeneralTextEdit>(edit, "generalTextEdit_Statement").Text = "accounts@example.com";
+			AdminTests.Field<Button>(edit, "button_CreateStatement").PerformClick();
+			int email = Scalar("SELECT StatementContactPoint FROM Account WHERE Oid = @p0", account);
+			Assert.Equal("accounts@example.com", Cs.GetStringFromSql("SELECT DeliveryAddress FROM ContactPoint WHERE Oid = @p0", email));
+			AdminTests.Highlight(edit, "OID", email, "dataGridViewBase_ContactPoints");
+			AdminTests.Field<Button>(edit, "button_SetInvoice").PerformClick();
+			Assert.Equal(email, Scalar("SELECT InvoiceContactPoint FROM ReceivableAccount WHERE Oid = @p0", account));
+			edit.Close();
+			form.Close();
+		}
+
+		[Fact]
+		public void StockCodeQuickEditSavesTheClientCodeAndContractPriceAndNeedsEachValue()
+		{
+			int account = NewAccount(0m);
+			int stock = NewStock(10m, 5m);
+			ReceivableStockCodeQuickEdit edit = new ReceivableStockCodeQuickEdit();
+			edit.Show();
+			AdminTests.Field<ReceivableAccountLookUp>(edit, "receivableAccountLookUp1").IntValue = account;
+			AdminTests.Field<StockLookUp>(edit, "stockLookUp1").IntValue = stock;
+			Assert.False(AdminTests.Accept(edit));
+			Assert.Contains("Receivable Supplier Code must be entered", edit.StatusStripText);
+			AdminTests.Field<UpperCaseEdit>(edit, "upperCaseEdit1").Text = "THEIR-42";
+			AdminTests.Field<PriceEdit>(edit, "priceEdit1").DecimalValue = 9.5m;
+			Assert.False(AdminTests.Accept(edit));
+			Assert.Equal(0, AdminTests.Field<StockLookUp>(edit, "stockLookUp1").IntValue);
+			Assert.Equal(account, AdminTests.Field<ReceivableAccountLookUp>(edit, "receivableAccountLookUp1").IntValue);
+			Assert.Equal("THEIR-42", Cs.GetStringFromSql("SELECT ClientCode FROM ReceivableStock WHERE ReceivableAccount = @p0 AND Stock = @p1", account, stock));
+			Assert.Equal(9.5m, Convert.ToDecimal(Cs.GetStringFromSql("SELECT Price FROM ReceivableContract WHERE ReceivableAccount = @p0 AND Stock = @p1", account, stock)));
+			edit.Close();
+		}
+
+		[Fact]
+		public void ReceivableStockEditChangesTheRowItIsGivenAndNamesItsAccount()
+		{
+			int account = NewAccount(0m);
+			DataRow row;
+			DataSet ds = NewRecord("ReceivableStock", ReceivableStockDR.DBColumnDefinitions, out row);
+			ds.Tables[0].Columns.Add("ReceivableAccountString", typeof(string));
+			new ReceivableStockDR(row).Stock = NewStock(3m, 1m);
+			ReceivableStockEdit edit = new ReceivableStockEdit();
+			edit.DataRowPassed = row;
+			DataRow accepted = null;
+			edit.AcceptHandler = delegate (object o) { accepted = (DataRow)o; };
+			edit.Show();
+			AdminTests.Enter(edit, "ReceivableAccount", account);
+			AdminTests.Enter(edit, "ClientCode", "C-77");
+			Assert.True(AdminTests.Accept(edit));
+			Assert.Same(row, accepted);
+			Assert.Equal("C-77", row["ClientCode"]);
+			Assert.Equal("Customer " + AccountCode(account) + " Trade", row["ReceivableAccountString"]);
+			Rs.SetReceivableStockDataSet(ds);
+			Assert.Equal("C-77", Cs.GetStringFromSql("SELECT ClientCode FROM ReceivableStock WHERE ReceivableAccount = @p0", account));
+		}
+
+		[Fact]
+		public void ComparePricingPricesOneAccountsPurchasesAtAnotherAccountsPrices()
+		{
+			int buyer = NewAccount(0m);
+			int other = NewAccount(0m);
+			int stock = NewStock(20m, 10m);
+			SaveContract(other, 0, stock, 16m, 0m, DateTime.MinValue);
+			Cs.GetDataTableFromSql("INSERT INTO AccountTransaction (Account, TransactionDate, OurReference) VALUES (@p0, @p1, @p2)", buyer, DateTime.Today.AddDays(-10), Code("CMP"));
+			int transaction = Scalar("SELECT MAX(Oid) FROM AccountTransaction WHERE Account = @p0", buyer);
+			Cs.GetDataTableFromSql("INSERT INTO ReceivableInvoice (AccountTransaction, ReceivableAccount, ExcludingTaxAmount) VALUES (@p0, @p1, 60)", transaction, buyer);
+			Cs.GetDataTableFromSql("INSERT INTO ReceivableInvoiceLine (ReceivableInvoice, Stock, Quantity, ExcludingTaxAmount) SELECT Oid, @p1, 3, 60 FROM ReceivableInvoice WHERE AccountTransaction = @p0", transaction, stock);
+			CompareReceivableAccountPricingForm form = new CompareReceivableAccountPricingForm();
+			form.Show();
+			AdminTests.Field<ReceivableAccountLookUp>(form, "receivableAccountLookUp1").IntValue = buyer;
+			Assert.False(AdminTests.Accept(form));
+			Assert.Contains("Receivable Account not entered", form.StatusStripText);
+			AdminTests.Field<ReceivableAccountLookUp>(form, "receivableAccountLookUp2").IntValue = other;
+			Assert.False(AdminTests.Accept(form));
+			for (int wait = 0; wait < 100 && !AdminTests.Field<bool>(form, "loadCcompleted"); wait++)
+			{
+				System.Threading.Thread.Sleep(100);
+				Application.DoEvents();
+			}
+			DataRow line = AdminTests.Rows(form).Rows.Cast<DataRow>().Single();
+			Assert.Equal(60m, Convert.ToDecimal(line["Amount"]));
+			Assert.Equal(48m, Convert.ToDecimal(line["OtherAccountAmount"]));
+			Assert.Equal(-20m, Convert.ToDecimal(line["PercentChange"]));
+			string file = System.IO.Path.GetTempFileName();
+			AdminTests.Field<PathFilenameEdit>(form, "pathFilenameEdit_ExportPathAndFileName").Text = file;
+			AdminTests.Field<System.Windows.Forms.Button>(form, "button1").PerformClick();
+			Assert.Contains(Cs.GetStringFromSql("SELECT Code FROM Stock WHERE Oid = @p0", stock), System.IO.File.ReadAllText(file));
+			form.Close();
+		}
+
+		[Fact]
+		public void AWebUserIsGivenAccessToAnAccountAndShownWhenTheAccountIsChosenAgain()
+		{
+			int account = NewAccount(0m);
+			string user = Code("WU");
+			ReceivableAccountResetWebUserAccessForm form = new ReceivableAccountResetWebUserAccessForm();
+			form.Show();
+			ReceivableAccountLookUp lookUp = AdminTests.Field<ReceivableAccountLookUp>(form, "receivableAccountLookUp1");
+			lookUp.IntValue = account;
+			AdminTests.Field<UpperCaseEdit>(form, "upperCaseEdit_WebUserCode").Text = user;
+			AdminTests.Field<PasswordEdit>(form, "passwordEdit_WebUserPassword").Text = "s3cret";
+			AdminTests.Field<SwitchEdit>(form, "switchEdit_AllowAccountAccess").Checked = true;
+			AdminTests.Field<SwitchEdit>(form, "switchEdit_Active").Checked = true;
+			Assert.True(AdminTests.Accept(form));
+			int userOid = Scalar("SELECT Oid FROM [User] WHERE Code = @p0", user);
+			Assert.Equal(account, Scalar("SELECT Account FROM UserXAccount WHERE [User] = @p0", userOid));
+			Assert.Equal(1, Scalar("SELECT COUNT(*) FROM UserXSecurityRole WHERE [User] = @p0 AND SecurityRole = 1008", userOid));
+
+			form = new ReceivableAccountResetWebUserAccessForm();
+			form.Show();
+			lookUp = AdminTests.Field<ReceivableAccountLookUp>(form, "receivableAccountLookUp1");
+			lookUp.IntValue = account;
+			typeof(ReceivableAccountResetWebUserAccessForm).GetMethod("receivableAccountLookUp1_Leave", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(form, new object[] { lookUp, EventArgs.Empty });
+			DataRow shown = AdminTests.Rows(form).Rows.Cast<DataRow>().Single();
+			Assert.Equal("s3cret", shown["Password"]);
+			Assert.Equal("TDACCTS", shown["SecurityRole"]);
+			Assert.Equal(user, AdminTests.Field<UpperCaseEdit>(form, "upperCaseEdit_WebUserCode").Text);
+			form.Close();
+		}
+
+		[Fact]
+		public void SmallBalancesAreWrittenOffToTheLedgerAccountChosen()
+		{
+			int small = NewAccount(0m);
+			int large = NewAccount(0m);
+			foreach (int account in new[] { small, large })
+			{
+				Cs.GetDataTableFromSql("UPDATE Account SET AccountType = 1001 WHERE Oid = @p0", account);
+				ClientApplicationManager.Instance.Factory.GetAccountService().CreateSimpleAccountTransaction(account, 1001, "INV" + account, "", "Goods",
+					DateTime.Today, DateTime.MinValue, 0, 1, 0, account == small ? 1.5m : 3m, 0, 0, 0, 0);
+			}
+			ReceivableWriteOffSmallBalancesForm form = new ReceivableWriteOffSmallBalancesForm();
+			form.Show();
+			AdminTests.Field<MoneyEdit>(form, "moneyEdit1").DecimalValue = 20m;
+			Assert.False(AdminTests.Accept(form));
+			Assert.Contains("Amount must be greater than -10", form.StatusStripText);
+			AdminTests.Field<MoneyEdit>(form, "moneyEdit1").DecimalValue = 2m;
+			Assert.False(AdminTests.Accept(form));
+			Assert.Contains("General ledger account must be entered", form.StatusStripText);
+			AdminTests.Field<GeneralLedgerAccountLookUp>(form, "generalLedgerAccountLookUp1").IntValue = Scalar("SELECT Oid FROM GeneralLedgerAccount WHERE Code = '6000'");
+			Assert.False(AdminTests.Accept(form));
+			Assert.Contains("Receivable Account Write Off Complete", AdminTests.Field<BaseListBox>(form, "baseListBox1").GetContents());
+			Assert.Equal(0, Scalar("SELECT Balance FROM Account WHERE Oid = @p0", small));
+			Assert.Equal(3, Scalar("SELECT Balance FROM Account WHERE Oid = @p0", large));
+			form.Close();
+		}
+
+		[Fact]
+		public void ASalesQuoteOfAnotherDatabaseIsImportedForAnAccount()
+		{
+			System.Data.Common.DbConnectionStringBuilder connection = new System.Data.Common.DbConnectionStringBuilder();
+			connection.ConnectionString = ClientApplicationManager.Instance.Factory.ConnectionString;
+			Cs.GetDataTableFromSql("UPDATE DatabaseManager SET OtherDatabaseNames = @p0", connection["Database"]);
+			int account = NewAccount(0m);
+			int tax = Scalar("SELECT MIN(Oid) FROM V7Tax");
+			Cs.GetDataTableFromSql("UPDATE ReceivableAccount SET TradeTax = @p0 WHERE Oid = @p1", tax, account);
+			int stock = NewStock(30m, 12m);
+			string code = Code("OQ");
+			Cs.GetDataTableFromSql("INSERT INTO SalesQuote (Code, ClientNotes) VALUES (@p0, 'Deck job')", code);
+			Cs.GetDataTableFromSql("INSERT INTO SalesQuoteLine (SalesQuote, SortOrder, LineType, Stock, Quantity, Price) SELECT Oid, 1, 0, @p1, 4, 30 FROM SalesQuote WHERE Code = @p0", code, stock);
+
+			ReceivableImportOtherDatabaseSalesQuoteForm form = new ReceivableImportOtherDatabaseSalesQuoteForm();
+			form.Show();
+			BaseCombo databases = AdminTests.Field<BaseCombo>(form, "baseCombo1");
+			databases.SelectedIndex = 0;
+			AdminTests.Field<UpperCaseEdit>(form, "upperCaseEdit1").Text = code;
+			Assert.Equal(1, DismissingMessageBoxes(() => AdminTests.Accept(form)));
+			AdminTests.Field<ReceivableAccountLookUp>(form, "receivableAccountLookUp1").IntValue = account;
+			Assert.Equal(0, DismissingMessageBoxes(() => AdminTests.Accept(form)));
+			SalesQuoteEdit quote = ScreenDriver.Opened<SalesQuoteEdit>();
+			Assert.Equal(account, new SalesQuoteDR(quote.DataSet).ReceivableAccount);
+			Assert.Equal("Deck job", new SalesQuoteDR(quote.DataSet).ClientNotes);
+			DataRow line = quote.DataSet.Tables["SalesQuoteLine"].Rows.Cast<DataRow>().Single();
+			Assert.Equal(stock, new SalesQuoteLineDR(line).Stock);
+			Assert.Equal(4m, new SalesQuoteLineDR(line).Quantity);
+			Assert.Equal(tax, new SalesQuoteLineDR(line).Tax);
+			Assert.True(AdminTests.Accept(quote));
+			Assert.Equal(2, Scalar("SELECT COUNT(*) FROM SalesQuote WHERE ReceivableAccount = @p0 OR Code = @p1", account, code));
+			form.Close();
+		}
+
+		[Fact]
 		public void PricingTakesTheAccountsContractBeforeItsGroupsAndTheDefaultDiscountLast()
 		{
 			int account = NewAccount(5m);

@@ -437,8 +437,8 @@ namespace Veldazo
 		}
 
 		/// <summary>
-		/// Saves contracts; each must belong to an account or a contract group and name what it
-		/// prices (a stock item, stock group, discount group or stock category).
+		/// Saves contracts (an account's, a contract group's, or with neither a stock special price);
+		/// each must name what it prices (a stock item, stock group, discount group or stock category).
 		/// </summary>
 		public DataSet SetReceivableContractDataSet(DataSet dataSet)
 		{
@@ -450,10 +450,6 @@ namespace Veldazo
 					continue;
 				}
 				ReceivableContractDR contract = new ReceivableContractDR(row);
-				if (contract.ReceivableAccount == 0 && contract.ReceivableContractGroup == 0)
-				{
-					throw new Exception("A contract needs a receivable account or a contract group");
-				}
 				if (contract.Stock == 0 && contract.StockGroup == 0 && contract.DiscountGroup == 0 && contract.StockCategory == 0)
 				{
 					throw new Exception("A contract needs a stock item, stock group, discount group or stock category");

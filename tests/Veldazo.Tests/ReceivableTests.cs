@@ -513,6 +513,61 @@ namespace Veldazo.Tests
 		}
 
 		[Fact]
+		public void BrowseFiltersNarrowToSpecialPricesAndPaymentTerms()
+		{
+			int stock = NewStock(5m, 2m);
+			SaveContract(NewAccount(0m), 0, stock, 4m, 0m, DateTime.MinValue);
+			int special = SaveContract(0, 0, stock, 4.5m, 0m, DateTime.MinValue);
+			ReceivableContractBrowse contracts = new ReceivableContractBrowse();
+			contracts.Show();
+			AdminTests.Field<StockLookUp>(contracts, "stockLookUp1").IntValue = stock;
+			contracts.HandleSearch();
+			Assert.Equal(2, AdminTests.Rows(contracts).Rows.Count);
+			AdminTests.Field<SwitchEdit>(contracts, "switchEdit_StockSpecialPrice").Checked = true;
+			contracts.HandleSearch();
+			Assert.Equal(special, (int)AdminTests.Rows(contracts).Rows.Cast<DataRow>().Single()["Oid"]);
+			contracts.Close();
+
+			int onInvoice = NewAccount(0m);
+			int sevenDays = NewAccount(0m);
+			Cs.GetDataTableFromSql("UPDATE Account SET Balance = 10, Month2 = 0, Month3 = 0, Month4 = 0, Month5 = 0, Month6 = 0, Unallocated = 0 WHERE Oid IN (@p0, @p1)", onInvoice, sevenDays);
+			Cs.GetDataTableFromSql("UPDATE ReceivableAccount SET PaymentTerms = CASE WHEN Oid = @p0 THEN 4 ELSE 0 END WHERE Oid IN (@p0, @p1)", onInvoice, sevenDays);
+			ReceivableOverdueManagementBrowse overdue = new ReceivableOverdueManagementBrowse();
+			overdue.Show();
+			AdminTests.Field<BaseCombo>(overdue, "baseCombo_PaymentTermsSelection").SelectedValue = enumReceivableAccountPaymentTermsSelection.OnInvoice;
+			overdue.HandleSearch();
+			DataRow[] rows = AdminTests.Rows(overdue).Rows.Cast<DataRow>().ToArray();
+			Assert.Contains(rows, r => (int)r["Oid"] == onInvoice && (string)r["PaymentTermsString"] == "OnInvoice");
+			Assert.DoesNotContain(rows, r => (int)r["Oid"] == sevenDays);
+			overdue.Close();
+		}
+
+		[Fact]
+		public void AWebUserOfAnotherAccountAndANonEmailContactPointAreRefused()
+		{
+			int first = NewAccount(0m);
+			string user = Code("WU");
+			Rs.ReceivableAccountResetWebUserAccess(first, user, HelperSecurity.Encrypt("x"), false, true, "", 0, 0, "");
+			ReceivableAccountResetWebUserAccessForm form = new ReceivableAccountResetWebUserAccessForm();
+			form.Show();
+			AdminTests.Field<ReceivableAccountLookUp>(form, "receivableAccountLookUp1").IntValue = NewAccount(0m);
+			AdminTests.Field<UpperCaseEdit>(form, "upperCaseEdit_WebUserCode").Text = user;
+			Assert.False(AdminTests.Accept(form));
+			Assert.Contains("belongs to another account", form.StatusStripText);
+			form.Close();
+
+			int account = NewAccount(0m);
+			Cs.GetDataTableFromSql("INSERT INTO ContactPoint (Type, Description, DeliveryAddress, Entity, Active) SELECT 2, 'Office', '555 0100', MainEntity, 1 FROM Account WHERE Oid = @p0", account);
+			ReceivableStatementInvoiceDeliveryEdit edit = new ReceivableStatementInvoiceDeliveryEdit();
+			edit.Show();
+			edit.LoadDetails(account);
+			AdminTests.Field<Button>(edit, "button_SetStatement").PerformClick();
+			Assert.Contains("Check the highlighted contact point is an email", edit.StatusStripText);
+			Assert.Equal(0, Scalar("SELECT COALESCE(StatementContactPoint, 0) FROM Account WHERE Oid = @p0", account));
+			edit.Close();
+		}
+
+		[Fact]
 		public void PricingTakesTheAccountsContractBeforeItsGroupsAndTheDefaultDiscountLast()
 		{
 			int account = NewAccount(5m);

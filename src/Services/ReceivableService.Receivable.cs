@@ -221,7 +221,7 @@ namespace Veldazo
 		#region ReceivableAccount
 
 		/// <summary>
-		/// The account: its ReceivableAccount and Account rows, with the SecurityCrud table when
+		/// The account: its ReceivableAccount and Account rows, its tax (V7Tax), the SecurityCrud table when
 		/// withSecurity and its delivery addresses when withChildren (withDetails asks for nothing more).
 		/// </summary>
 		public DataSet GetReceivableAccountDataSet(bool withSecurity, int oid, bool withDetails, bool withChildren)
@@ -232,6 +232,8 @@ namespace Veldazo
 				throw new Exception("Receivable account " + oid + " not found");
 			}
 			this.AddRecordTable(dataSet, "Account", "Oid", oid);
+			// the tax its lines carry: the account's trade tax, else its account type's
+			this.AddRecordTable(dataSet, "V7Tax", "Oid", this.GetAccountTax(oid));
 			if (withChildren)
 			{
 				DataTable addresses = this.AddRecordTable(dataSet, "ReceivableAccountDeliveryAddress", "ReceivableAccount", oid);
@@ -435,8 +437,8 @@ namespace Veldazo
 		}
 
 		/// <summary>
-		/// Saves contracts; each must belong to an account or a contract group and name what it
-		/// prices (a stock item, stock group, discount group or stock category).
+		/// Saves contracts (an account's, a contract group's, or with neither a stock special price);
+		/// each must name what it prices (a stock item, stock group, discount group or stock category).
 		/// </summary>
 		public DataSet SetReceivableContractDataSet(DataSet dataSet)
 		{
@@ -448,10 +450,6 @@ namespace Veldazo
 					continue;
 				}
 				ReceivableContractDR contract = new ReceivableContractDR(row);
-				if (contract.ReceivableAccount == 0 && contract.ReceivableContractGroup == 0)
-				{
-					throw new Exception("A contract needs a receivable account or a contract group");
-				}
 				if (contract.Stock == 0 && contract.StockGroup == 0 && contract.DiscountGroup == 0 && contract.StockCategory == 0)
 				{
 					throw new Exception("A contract needs a stock item, stock group, discount group or stock category");

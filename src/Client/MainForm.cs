@@ -112,10 +112,10 @@ namespace Veldazo
 			{ "Payables", new string[] {
 				"PayableAccountBrowse", "PayableAccountConsolidateForm", "PayableAccountTrialBalanceReportEdit",
 				"PayableAccountTypeBrowse", "PayableCloseMonthForm", "PayableContractExportForm",
-				"PayableContractLoadFileForm", "PayableContractReportEdit", "PayableContractSelectionForm", "PayableDeliveryNoteAnalysisEdit",
+				"PayableContractLoadFileForm", "PayableContractReportEdit", "PayableDeliveryNoteAnalysisEdit",
 				"PayableDetailedPaymentsDueReportEdit", "PayableInvoiceAnalysisReportEdit",
 				"PayableInvoiceContractVarianceReportEdit", "PayableManagePaymentsForm",
-				"PayablePromptPaymentDiscountForm", "PayableRebateBrowse", "PayableRebateValidationReportEdit",
+				"PayableRebateBrowse", "PayableRebateValidationReportEdit",
 				"PayableUnallocatedInvoiceReportEdit", "PurchaseOrderBrowse", "PurchaseOrderETAReportEdit",
 				"PurchaseOrderLinesOutstandingReportEdit", "PurchaseOrderPendingCreditReportEdit",
 				"PurchaseOrderReportEdit" } },

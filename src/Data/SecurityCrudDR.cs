@@ -47,6 +47,8 @@ namespace Veldazo
 			dr.UpdateErrorText = permitted ? "" : refused;
 			dr.DeleteErrorText = permitted ? "" : refused;
 			table.Rows.Add(dr.Row);
+			// The user's rights come with the record: no change for an edit window to save.
+			table.AcceptChanges();
 			return table;
 		}
 

@@ -32,7 +32,8 @@ namespace Veldazo
 		/// <summary>
 		/// What has changed in the table since it was loaded or last saved, a line each: a new or
 		/// deleted record, and a changed record, with each field whose value differs from the
-		/// loaded one when listFields is set. Empty when nothing has changed.
+		/// loaded one when listFields is set (a null read back by a control as its type's empty value,
+		/// a look-up's 0 say, is no change). Empty when nothing has changed.
 		/// </summary>
 		public static string GetMemberChangedDetails(DataTable table, bool listFields)
 		{
@@ -58,7 +59,7 @@ namespace Veldazo
 					{
 						object original = row[column, DataRowVersion.Original];
 						object current = row[column, DataRowVersion.Current];
-						if (!original.Equals(current))
+						if (!original.Equals(current) && !(IsEmpty(original) && IsEmpty(current)))
 						{
 							fields = HelperString.AddLine(fields, table.TableName + "." + column.ColumnName + ": [" + HelperObject.ObjectToString(original) + "] changed to [" + HelperObject.ObjectToString(current) + "]");
 						}
@@ -70,6 +71,11 @@ namespace Veldazo
 				}
 			}
 			return details;
+		}
+
+		private static bool IsEmpty(object value)
+		{
+			return value == System.DBNull.Value || value.Equals(value.GetType().IsValueType ? System.Activator.CreateInstance(value.GetType()) : "");
 		}
 	}
 }

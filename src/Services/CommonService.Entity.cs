@@ -36,6 +36,7 @@ namespace Veldazo
 			table.Columns.Add("Delete", typeof(bool));
 			table.Columns.Add("DeleteErrorText", typeof(string));
 			table.Rows.Add(maintain, refused, true, "", maintain, refused, maintain, refused);
+			table.AcceptChanges();
 			dataSet.Tables.Add(table);
 		}
 

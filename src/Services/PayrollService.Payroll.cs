@@ -163,6 +163,7 @@ namespace Veldazo
 			dr.UpdateErrorText = maintain ? "" : "You may not change " + what;
 			dr.DeleteErrorText = maintain ? "" : "You may not delete " + what;
 			table.Rows.Add(dr.Row);
+			table.AcceptChanges();
 			return table;
 		}
 

@@ -180,6 +180,7 @@ namespace Veldazo
 			table.Columns.Add("DeleteErrorText", typeof(string));
 			table.Rows.Add(maintain, read, maintain, maintain,
 				"You may not add " + what, "You may not view " + what, "You may not change " + what, "You may not delete " + what);
+			table.AcceptChanges();
 			return table;
 		}
 

@@ -1,8 +1,27 @@
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
+using Xunit.Sdk;
+
+[assembly: Veldazo.Tests.DisposeOpenForms]
 
 namespace Veldazo.Tests
 {
+	/// <summary>
+	/// Disposes the windows a test leaves open (a main window apart), so that later tests don't keep
+	/// painting them.
+	/// </summary>
+	public class DisposeOpenFormsAttribute : BeforeAfterTestAttribute
+	{
+		public override void After(MethodInfo methodUnderTest)
+		{
+			foreach (Form form in Application.OpenForms.Cast<Form>().Where(form => !(form is MainForm)).ToArray())
+			{
+				form.Dispose();
+			}
+		}
+	}
+
 	/// <summary>
 	/// Does to a window what a user does: types into a control and leaves it, presses a button, finds
 	/// the window a screen opened.

@@ -615,14 +615,7 @@ namespace Veldazo.Tests
 			Assert.Equal("Trade debtors (NZ)", grid.Rows[0]["Description"]);
 			browse.Close();
 
-			Form host = new Form();
-			AccountTypeGroupLookUp lookup = new AccountTypeGroupLookUp();
-			host.Controls.Add(lookup);
-			host.Show();
-			Enter(lookup, "textEditCode", "TGDEBT");
-			lookup.HandleLeaveWhenTextChanged();
-			Assert.Equal(oid, lookup.IntValue);
-			host.Close();
+			Assert.Equal(oid, AdminTests.Pick(new AccountTypeGroupLookUp(), "TGDEBT"));
 		}
 
 		[Fact]
@@ -668,14 +661,7 @@ namespace Veldazo.Tests
 			Assert.Equal("Overdue interest 2%", grid.Rows[0]["Description"]);
 			browse.Close();
 
-			Form host = new Form();
-			AccountInterestProfileLookUp lookup = new AccountInterestProfileLookUp();
-			host.Controls.Add(lookup);
-			host.Show();
-			Enter(lookup, "textEditCode", "IPOVER");
-			lookup.HandleLeaveWhenTextChanged();
-			Assert.Equal(oid, lookup.IntValue);
-			host.Close();
+			Assert.Equal(oid, AdminTests.Pick(new AccountInterestProfileLookUp(), "IPOVER"));
 		}
 
 		[Fact]
@@ -715,14 +701,7 @@ namespace Veldazo.Tests
 			add.Dispose();
 			browse.Close();
 
-			Form host = new Form();
-			AccountTransactionTypeLookup lookup = new AccountTransactionTypeLookup();
-			host.Controls.Add(lookup);
-			host.Show();
-			Enter(lookup, "textEditCode", "TTCHQ");
-			lookup.HandleLeaveWhenTextChanged();
-			Assert.Equal(oid, lookup.IntValue);
-			host.Close();
+			Assert.Equal(oid, AdminTests.Pick(new AccountTransactionTypeLookup(), "TTCHQ"));
 		}
 
 		[Fact]

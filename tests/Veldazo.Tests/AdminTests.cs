@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using static Veldazo.Tests.ScreenDriver;
 
 namespace Veldazo.Tests
 {
@@ -44,11 +45,6 @@ namespace Veldazo.Tests
 			Binding binding = AllControls(form).SelectMany(c => c.DataBindings.Cast<Binding>()).First(b => b.BindingMemberInfo.BindingField == column);
 			binding.Control.GetType().GetProperty(binding.PropertyName).SetValue(binding.Control, value);
 			binding.WriteValue();
-		}
-
-		internal static T Opened<T>() where T : Form
-		{
-			return Application.OpenForms.OfType<T>().Last();
 		}
 
 		internal static DataTable Rows(Form form, string grid = "dataGridViewBase1")

@@ -260,7 +260,7 @@ namespace Veldazo.Tests
 			CashBookCrossReferenceBrowse browse = Open<CashBookCrossReferenceBrowse>();
 			browse.HandleAdd();
 			Assert.True(string.IsNullOrEmpty(browse.StatusStripText), browse.StatusStripText);
-			CashBookCrossReferenceEdit edit = AdminTests.Opened<CashBookCrossReferenceEdit>();
+			CashBookCrossReferenceEdit edit = ScreenDriver.Opened<CashBookCrossReferenceEdit>();
 			AdminTests.Enter(edit, "CashBookBankAccount", 1);
 			AdminTests.Enter(edit, "Particulars", "POWER CO");
 			AdminTests.Enter(edit, "Code", "XPOWER");
@@ -288,7 +288,7 @@ namespace Veldazo.Tests
 			Assert.Equal("XPOWER", AdminTests.Rows(browse, "grdCashBookCrossReference").Rows.Cast<DataRow>().Single()["Code"]);
 			AdminTests.Highlight(browse, "Code", "XPOWER", "grdCashBookCrossReference");
 			browse.HandleEdit();
-			edit = AdminTests.Opened<CashBookCrossReferenceEdit>();
+			edit = ScreenDriver.Opened<CashBookCrossReferenceEdit>();
 			AdminTests.Enter(edit, "Reference", "ACCT 9");
 			Assert.True(Press(edit), edit.StatusStripText);
 			Assert.Equal("ACCT 9", AdminTests.Scalar("SELECT Reference FROM CashBookCrossReference WHERE Oid = @p0", oid));
@@ -311,7 +311,7 @@ namespace Veldazo.Tests
 			Assert.Equal(oid, AdminTests.Rows(browse, "grdStatementTransactions").Rows.Cast<DataRow>().Single()["Oid"]);
 			AdminTests.Highlight(browse, "Oid", oid, "grdStatementTransactions");
 			browse.HandleEdit();
-			CashBookStatementTransactionEdit edit = AdminTests.Opened<CashBookStatementTransactionEdit>();
+			CashBookStatementTransactionEdit edit = ScreenDriver.Opened<CashBookStatementTransactionEdit>();
 			AdminTests.Enter(edit, "Particulars", "POWER BILL");
 			Assert.True(Press(edit), edit.StatusStripText);
 			Assert.Equal("POWER BILL", AdminTests.Rows(browse, "grdStatementTransactions").Rows[0]["Particulars"]);

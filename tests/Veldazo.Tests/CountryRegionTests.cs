@@ -83,14 +83,7 @@ namespace Veldazo.Tests
 			browse.Close();
 
 			// The look-up takes a code that starts only one region's code.
-			Form host = new Form();
-			RegionLookup lookup = new RegionLookup();
-			host.Controls.Add(lookup);
-			host.Show();
-			Enter(lookup, "textEditCode", "NO");
-			lookup.HandleLeaveWhenTextChanged();
-			Assert.Equal(oid, lookup.IntValue);
-			host.Close();
+			Assert.Equal(oid, AdminTests.Pick(new RegionLookup(), "NO"));
 		}
 	}
 }

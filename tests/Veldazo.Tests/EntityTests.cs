@@ -235,11 +235,11 @@ namespace Veldazo.Tests
 			LetterMasterBrowse browse = new LetterMasterBrowse();
 			browse.Show();
 			browse.HandleAdd();
-			LetterMasterEdit edit = AdminTests.Opened<LetterMasterEdit>();
+			LetterMasterEdit edit = ScreenDriver.Opened<LetterMasterEdit>();
 			Enter(edit, "Code", "THANKS");
 			Enter(edit, "Description", "Thank you letter");
 			Invoke(edit, "HandleAddLetterMasterDoc");
-			BaseForm doc = AdminTests.Opened<LetterMasterDocEdit>();
+			BaseForm doc = ScreenDriver.Opened<LetterMasterDocEdit>();
 			Assert.False(AdminTests.Accept(doc));
 			Assert.Contains("Company must be entered", doc.StatusStripText);
 			Enter(doc, "Company", 1);
@@ -282,7 +282,7 @@ namespace Veldazo.Tests
 			Assert.Contains("sales@kauri.example", (string)row["Email"]);
 
 			browse.HandleEdit();
-			BaseForm edit = AdminTests.Opened<EntityEdit>();
+			BaseForm edit = ScreenDriver.Opened<EntityEdit>();
 			DataSet dataSet = ((EntityEdit)edit).DataSet;
 			Assert.Equal(3, dataSet.Tables["ContactPoint"].Rows.Count);
 			Assert.Equal("Hemi  Kauri", dataSet.Tables["EntityXPerson"].Rows[0]["Name"]);
@@ -370,7 +370,7 @@ namespace Veldazo.Tests
 			int entity = NewEntity("COMM1", "info@comm1.example");
 			int oid = Common.MakeCommunicationWithAttachments(ClientApplicationManager.Instance.StaffOid, "Price list", "Attached", new System.Collections.Generic.List<string>(), entity, 0, 0, false);
 			CommunicationBrowse.CallEditBasedOnDataSet(Common.GetCommunicationDataSet(false, oid), null);
-			BaseForm edit = AdminTests.Opened<CommunicationEdit>();
+			BaseForm edit = ScreenDriver.Opened<CommunicationEdit>();
 			Enter(edit, "TransportMethod", enumCommunicationTransportMethod.Email);
 			Enter(edit, "TransportAddress", "info@comm1.example");
 			int mails = System.IO.Directory.GetFiles(Folder("EmailPickupFolder")).Length;
@@ -384,7 +384,7 @@ namespace Veldazo.Tests
 			host.Controls.Add(lookUp);
 			host.Show();
 			lookUp.HandleBrowse();
-			ContactPointBrowse browse = AdminTests.Opened<ContactPointBrowse>();
+			ContactPointBrowse browse = ScreenDriver.Opened<ContactPointBrowse>();
 			browse.upperCaseEdit_Keywords.Text = "COMM1.EXAMPLE";
 			browse.HandleSearch();
 			DataRow row = Rows(browse).Rows.Cast<DataRow>().Single();
@@ -429,7 +429,7 @@ namespace Veldazo.Tests
 			edit.DataSet = Common.GetMatrixDataSet(true, matrix);
 			edit.Show();
 			Invoke(edit, "HandleAddMatrixLine");
-			BaseForm line = AdminTests.Opened<MatrixLineEdit>();
+			BaseForm line = ScreenDriver.Opened<MatrixLineEdit>();
 			Enter(line, "BandMinimumAmount", 0m);
 			Enter(line, "BandMaximumAmount", 1000m);
 			Enter(line, "Rate", 2.5m);
@@ -476,7 +476,7 @@ namespace Veldazo.Tests
 			Enter(edit, "FamilyName", "Kowhai");
 			Enter(edit, "Gender", enumGender.Female);
 			Invoke(edit, "HandleAddEventContactPoint", null, null);
-			BaseForm point = AdminTests.Opened<ContactPointEdit>();
+			BaseForm point = ScreenDriver.Opened<ContactPointEdit>();
 			Enter(point, "Type", enumContactPointType.Email);
 			Enter(point, "Description", "Home email");
 			Enter(point, "DeliveryAddress", "ana@kowhai.example");
@@ -501,7 +501,7 @@ namespace Veldazo.Tests
 		{
 			browse.Show();
 			browse.HandleAdd();
-			TEdit edit = AdminTests.Opened<TEdit>();
+			TEdit edit = ScreenDriver.Opened<TEdit>();
 			Enter(edit, "Code", code);
 			Enter(edit, "Description", "");
 			Assert.False(AdminTests.Accept(edit));
@@ -512,7 +512,7 @@ namespace Veldazo.Tests
 			browse.HandleSearch();
 			Assert.Equal("New " + code, Rows(browse).Rows.Cast<DataRow>().Single()["Description"]);
 			browse.HandleEdit();
-			edit = AdminTests.Opened<TEdit>();
+			edit = ScreenDriver.Opened<TEdit>();
 			Enter(edit, "Description", "Changed " + code);
 			Assert.True(AdminTests.Accept(edit));
 			Assert.Equal("Changed " + code, Rows(browse).Rows[0]["Description"]);
@@ -608,7 +608,7 @@ namespace Veldazo.Tests
 			int entity = NewEntity("ASSOC1", "info@assoc1.example");
 			int oid = Common.MakeCommunicationWithAttachments(ClientApplicationManager.Instance.StaffOid, "Statement", "", new System.Collections.Generic.List<string>(), entity, 0, 0, false);
 			CommunicationBrowse.CallEditBasedOnDataSet(Common.GetCommunicationDataSet(false, oid), null);
-			CommunicationEdit edit = AdminTests.Opened<CommunicationEdit>();
+			CommunicationEdit edit = ScreenDriver.Opened<CommunicationEdit>();
 			CommunicationTransportAssociationUserControl association = AdminTests.Field<CommunicationTransportAssociationUserControl>(edit, "communicationAssociationUserControl1");
 			AdminTests.Field<TabControl>(edit, "tabControl1").SelectedTab = (TabPage)association.Parent;
 			DataGridView grid = AdminTests.Field<DataGridView>(association, "dataGridViewBase1");
@@ -619,7 +619,7 @@ namespace Veldazo.Tests
 			string file = System.IO.Path.Combine(Folder("DocumentFolder"), "assoc1-statement.txt");
 			System.IO.File.WriteAllText(file, "Statement");
 			Invoke(edit, "HandleAddCommunicationAttachment");
-			CommunicationAttachmentEdit attachment = AdminTests.Opened<CommunicationAttachmentEdit>();
+			CommunicationAttachmentEdit attachment = ScreenDriver.Opened<CommunicationAttachmentEdit>();
 			Enter(attachment, "PathAndFilename", file);
 			Assert.True(AdminTests.Accept(attachment));
 			Assert.True(AdminTests.Accept(edit));

@@ -25,7 +25,7 @@ namespace Veldazo.Tests
 			FixedAssetTypeBrowse browse = new FixedAssetTypeBrowse();
 			browse.Show();
 			browse.HandleAdd();
-			FixedAssetTypeEdit edit = Opened<FixedAssetTypeEdit>();
+			FixedAssetTypeEdit edit = ScreenDriver.Opened<FixedAssetTypeEdit>();
 			Enter(edit, "Code", code);
 			Enter(edit, "Description", code + " assets");
 			Enter(edit, "DepreciationMethod", method);
@@ -47,7 +47,7 @@ namespace Veldazo.Tests
 			FixedAssetTypeBrowse browse = new FixedAssetTypeBrowse();
 			browse.Show();
 			browse.HandleAdd();
-			FixedAssetTypeEdit edit = Opened<FixedAssetTypeEdit>();
+			FixedAssetTypeEdit edit = ScreenDriver.Opened<FixedAssetTypeEdit>();
 			Enter(edit, "Code", "");
 			Assert.False(Accept(edit));
 			Assert.Equal("A Code must be entered", edit.StatusStripText);
@@ -163,7 +163,7 @@ namespace Veldazo.Tests
 			FixedAssetBrowse browse = new FixedAssetBrowse();
 			browse.Show();
 			browse.HandleAdd();
-			FixedAssetEdit edit = Opened<FixedAssetEdit>();
+			FixedAssetEdit edit = ScreenDriver.Opened<FixedAssetEdit>();
 			Assert.Equal("A" + (last + 1), Field<Control>(edit, "upperCaseEdit_Code").Text);
 			Enter(edit, "Description", "Office desk");
 			Enter(edit, "Branch", 1);
@@ -178,7 +178,7 @@ namespace Veldazo.Tests
 			browse.HandleSearch();
 			Assert.Equal("OFFICE", Rows(browse).Rows.Cast<DataRow>().Single()["FixedAssetTypeCode"]);
 			browse.HandleEdit();
-			edit = Opened<FixedAssetEdit>();
+			edit = ScreenDriver.Opened<FixedAssetEdit>();
 			Enter(edit, "Description", "Office desk (oak)");
 			Assert.True(Accept(edit), edit.StatusStripText);
 			Assert.Equal("Office desk (oak)", Rows(browse).Rows[0]["Description"]);

@@ -19,18 +19,6 @@ namespace Veldazo.Tests
 			Find<System.Windows.Forms.Button>(form, button).PerformClick();
 		}
 
-		private static T Pick<T>(string text) where T : LookUp, new()
-		{
-			Form host = new Form();
-			T lookup = new T();
-			host.Controls.Add(lookup);
-			host.Show();
-			Enter(lookup, "textEditCode", text);
-			lookup.HandleLeaveWhenTextChanged();
-			host.Close();
-			return lookup;
-		}
-
 		[Fact]
 		public void GeneralLedgerAccountIsAddedFoundEditedAndPicked()
 		{
@@ -54,7 +42,7 @@ namespace Veldazo.Tests
 			Accept(edit);
 			Assert.Equal("Rent and rates", Grid(browse, "dataGridView1").Rows[0]["Description"]);
 			browse.Close();
-			Assert.Equal(AccountOid("7100"), Pick<GeneralLedgerAccountLookUp>("7100").IntValue);
+			Assert.Equal(AccountOid("7100"), AdminTests.Pick(new GeneralLedgerAccountLookUp(), "7100"));
 
 			// An account with postings stays.
 			Journal(DateTime.Today, false, AccountOid("7100"), 10m, AccountOid("1000"), -10m);
@@ -80,7 +68,7 @@ namespace Veldazo.Tests
 			browse.HandleSearch();
 			Assert.Equal("Asset", Grid(browse, "dataGridViewBase1").Rows[0]["GeneralLedgerAccountGroupString"]);
 			browse.Close();
-			Assert.Equal(TypeOid("FA"), Pick<GeneralLedgerAccountTypeLookUp>("FA").IntValue);
+			Assert.Equal(TypeOid("FA"), AdminTests.Pick(new GeneralLedgerAccountTypeLookUp(), "FA"));
 		}
 
 		[Fact]
@@ -98,13 +86,13 @@ namespace Veldazo.Tests
 			browse.HandleSearch();
 			Assert.Equal("Zero rated", Grid(browse, "dataGridViewBase1").Rows[0]["Description"]);
 			browse.Close();
-			int zeroRated = Pick<TaxLookUp>("ZR").IntValue;
+			int zeroRated = AdminTests.Pick(new TaxLookUp(), "ZR");
 			int account = NewAccount("7200", "EXP");
 			Common.GetDataTableFromSql("UPDATE GeneralLedgerAccount SET Tax = @p0 WHERE Oid = @p1; SELECT 1", zeroRated, account);
 
 			TaxConsolidateForm consolidate = Open<TaxConsolidateForm>();
 			Find<TaxLookUp>(consolidate, "taxLookUp_delete").IntValue = zeroRated;
-			Find<TaxLookUp>(consolidate, "taxLookUp_Consolidate").IntValue = Pick<TaxLookUp>("EX").IntValue;
+			Find<TaxLookUp>(consolidate, "taxLookUp_Consolidate").IntValue = AdminTests.Pick(new TaxLookUp(), "EX");
 			consolidate.HandleAccept();
 			consolidate.Close();
 			Assert.Equal("EX", Common.GetStringFromSql("SELECT X.Code FROM GeneralLedgerAccount A INNER JOIN V7Tax X ON X.Oid = A.Tax WHERE A.Oid = @p0", account));
@@ -133,7 +121,7 @@ namespace Veldazo.Tests
 			Assert.Equal(75.5m, Balance(bank, DateTime.Today));
 
 			int journal = Convert.ToInt32(Common.GetStringFromSql("SELECT MAX(Oid) FROM GeneralLedgerJournal WHERE Code = 'ACCRUAL'"));
-			Assert.Equal(journal, Pick<GeneralLedgerJournalLookUp>("ACCRUAL").IntValue);
+			Assert.Equal(journal, AdminTests.Pick(new GeneralLedgerJournalLookUp(), "ACCRUAL"));
 			GeneralLedgerJournalBrowse browse = new GeneralLedgerJournalBrowse();
 			browse.upperCaseEdit_Code.Text = "ACCR";
 			browse.Show();
@@ -311,7 +299,7 @@ namespace Veldazo.Tests
 		[Fact]
 		public void TaxVarianceShowsTheTaxRecordedAgainstTheRate()
 		{
-			int gst = Pick<TaxLookUp>("GST").IntValue;
+			int gst = AdminTests.Pick(new TaxLookUp(), "GST");
 			int expense = NewAccount("6200", "EXP");
 			int journal = new GeneralLedgerJournalDR(Journal(DateTime.Today, false, expense, 100m, AccountOid("1000"), -100m)).Oid;
 			Common.GetDataTableFromSql("UPDATE GeneralLedgerJournalLine SET Tax = @p0, TaxAmount = 14 WHERE GeneralLedgerJournal = @p1 AND GeneralLedgerAccount = @p2; SELECT 1", gst, journal, expense);
@@ -383,8 +371,8 @@ namespace Veldazo.Tests
 			{
 				Common.GetDataTableFromSql("INSERT INTO WithholdingTax (Code, Description, Active, Rate, Type) VALUES (@p0, @p0, 1, 10, 0); SELECT 1", code);
 			}
-			int old = Pick<WithholdingTaxLookup>("WHTOLD").IntValue;
-			int kept = Pick<WithholdingTaxLookup>("WHTNEW").IntValue;
+			int old = AdminTests.Pick(new WithholdingTaxLookup(), "WHTOLD");
+			int kept = AdminTests.Pick(new WithholdingTaxLookup(), "WHTNEW");
 			Common.GetDataTableFromSql("INSERT INTO Entity (Code, Description, Active, WithholdingTax) VALUES ('WHTENT', 'Contractor', 1, @p0); SELECT 1", old);
 
 			WithholdingTaxConsolidateForm form = Open<WithholdingTaxConsolidateForm>();

@@ -186,14 +186,7 @@ WHERE L.GeneralLedgerAccount = @p0 AND J.JournalDate <= @p1", accountOid, date);
 			Assert.Equal("Withholding 20", Common.GetStringFromSql("SELECT Description FROM WithholdingTax WHERE Oid = @p0", oid));
 			browse.Close();
 
-			Form host = new Form();
-			WithholdingTaxLookup lookup = new WithholdingTaxLookup();
-			host.Controls.Add(lookup);
-			host.Show();
-			Enter(lookup, "textEditCode", "WHT20");
-			lookup.HandleLeaveWhenTextChanged();
-			Assert.Equal(oid, lookup.IntValue);
-			host.Close();
+			Assert.Equal(oid, AdminTests.Pick(new WithholdingTaxLookup(), "WHT20"));
 		}
 
 		[Fact]

@@ -914,7 +914,7 @@ namespace Veldazo.Tests
 			Assert.Equal("You must tick the Approved button to choose the Approved for Payment accounts", form.StatusStripText);
 
 			Find<System.Windows.Forms.Button>(form, "button_ManageAccount").PerformClick();
-			PayableManagePaymentsViewTransactionsForm view = AdminTests.Opened<PayableManagePaymentsViewTransactionsForm>();
+			PayableManagePaymentsViewTransactionsForm view = ScreenDriver.Opened<PayableManagePaymentsViewTransactionsForm>();
 			Find<System.Windows.Forms.Button>(view, "button_Approve").PerformClick();
 			Accept(view);
 			Assert.Equal(-120m, Convert.ToDecimal(Common.GetStringFromSql("SELECT ApprovedPaymentAmount FROM Account WHERE Oid = @p0", supplier)));
@@ -944,12 +944,12 @@ namespace Veldazo.Tests
 			int supplier;
 			PayableManagePaymentsForm payments = SupplierToPay("PPDSUP", out supplier);
 			Find<System.Windows.Forms.Button>(payments, "button_ManageAccount").PerformClick();
-			PayableManagePaymentsViewTransactionsForm view = AdminTests.Opened<PayableManagePaymentsViewTransactionsForm>();
+			PayableManagePaymentsViewTransactionsForm view = ScreenDriver.Opened<PayableManagePaymentsViewTransactionsForm>();
 			Find<System.Windows.Forms.Button>(view, "button_PromptPaymentDiscount").PerformClick();
 			Assert.Equal("Enter the prompt payment discount percent", view.StatusStripText);
 			Find<PercentEdit>(view, "percentEdit_PromptPaymentDiscount").DecimalValue = 2.5m;
 			Find<System.Windows.Forms.Button>(view, "button_PromptPaymentDiscount").PerformClick();
-			PayablePromptPaymentDiscountForm form = AdminTests.Opened<PayablePromptPaymentDiscountForm>();
+			PayablePromptPaymentDiscountForm form = ScreenDriver.Opened<PayablePromptPaymentDiscountForm>();
 			Assert.Equal(3m, Find<MoneyEdit>(form, "moneyEdit_PromptPaymentAmount").DecimalValue);
 			Find<GeneralLedgerAccountLookUp>(form, "generalLedgerAccountLookUp1").IntValue = Convert.ToInt32(Common.GetStringFromSql("SELECT Oid FROM GeneralLedgerAccount WHERE Code = '1000'"));
 			Accept(form);
@@ -957,7 +957,7 @@ namespace Veldazo.Tests
 			Assert.Equal(3m, Convert.ToDecimal(Common.GetStringFromSql("SELECT Amount FROM AccountTransaction WHERE Account = @p0 AND Analysis = 200", supplier)));
 
 			Find<System.Windows.Forms.Button>(view, "button_PromptPaymentDiscount").PerformClick();
-			form = AdminTests.Opened<PayablePromptPaymentDiscountForm>();
+			form = ScreenDriver.Opened<PayablePromptPaymentDiscountForm>();
 			Assert.Equal("There is already a Prompt Payment transaction for 3.00 in this date range", form.StatusStripText);
 			Assert.False(form.button_Accept.Enabled);
 			form.Dispose();

@@ -36,14 +36,7 @@ namespace Veldazo.Tests
 			Assert.Equal("Christmas bonus", new PayItemDR(Rows(browse).Rows[0]).Description);
 			browse.Close();
 
-			Form host = new Form();
-			PayItemLookUp lookup = new PayItemLookUp();
-			host.Controls.Add(lookup);
-			host.Show();
-			Enter(lookup, "textEditCode", "BONU");
-			lookup.HandleLeaveWhenTextChanged();
-			Assert.Equal(found.Oid, lookup.IntValue);
-			host.Close();
+			Assert.Equal(found.Oid, AdminTests.Pick(new PayItemLookUp(), "BONU"));
 		}
 
 		[Fact]

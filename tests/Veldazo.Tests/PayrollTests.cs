@@ -119,14 +119,7 @@ namespace Veldazo.Tests
 			Close(edit);
 			browse.Close();
 
-			Form host = new Form();
-			PayGroupLookUp lookup = new PayGroupLookUp();
-			host.Controls.Add(lookup);
-			host.Show();
-			Enter(lookup, "textEditCode", "FORT");
-			lookup.HandleLeaveWhenTextChanged();
-			Assert.Equal(found.Oid, lookup.IntValue);
-			host.Close();
+			Assert.Equal(found.Oid, AdminTests.Pick(new PayGroupLookUp(), "FORT"));
 		}
 
 		[Fact]

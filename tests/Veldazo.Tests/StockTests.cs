@@ -33,25 +33,12 @@ namespace Veldazo.Tests
 			return Application.OpenForms.OfType<T>().Last();
 		}
 
-		private static T Field<T>(object owner, string name)
-		{
-			for (System.Type type = owner.GetType(); type != null; type = type.BaseType)
-			{
-				FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-				if (field != null)
-				{
-					return (T)field.GetValue(owner);
-				}
-			}
-			throw new Exception(owner.GetType().Name + " has no field " + name);
-		}
-
 		/// <summary>
 		/// Sets a control's text as a user typing it would, through to its binding.
 		/// </summary>
 		private static void Type(object form, string control, string text)
 		{
-			Control edit = Field<Control>(form, control);
+			Control edit = AdminTests.Field<Control>(form, control);
 			edit.Text = text;
 			foreach (Binding binding in edit.DataBindings)
 			{
@@ -122,7 +109,7 @@ namespace Veldazo.Tests
 		/// </summary>
 		private static void Pick(object form, string lookUp, int oid)
 		{
-			LookUp control = Field<LookUp>(form, lookUp);
+			LookUp control = AdminTests.Field<LookUp>(form, lookUp);
 			control.IntValue = oid;
 			foreach (Binding binding in control.DataBindings)
 			{
@@ -132,7 +119,7 @@ namespace Veldazo.Tests
 
 		private static DataTable Grid(object form, string grid)
 		{
-			object source = Field<DataGridView>(form, grid).DataSource;
+			object source = AdminTests.Field<DataGridView>(form, grid).DataSource;
 			return source is DataView ? ((DataView)source).ToTable() : (DataTable)source;
 		}
 
@@ -220,8 +207,8 @@ namespace Veldazo.Tests
 
 			BinLocationReportEdit report = new BinLocationReportEdit();
 			report.Show();
-			Field<BinLocationLookUp>(report, "lkupStartBinLocation").IntValue = lookUp.IntValue;
-			Field<BinLocationLookUp>(report, "lkupEndBinLocation").IntValue = lookUp.IntValue;
+			AdminTests.Field<BinLocationLookUp>(report, "lkupStartBinLocation").IntValue = lookUp.IntValue;
+			AdminTests.Field<BinLocationLookUp>(report, "lkupEndBinLocation").IntValue = lookUp.IntValue;
 			report.HandleAccept();
 			Assert.Equal("BINA9", PreviewRows().Rows.Cast<DataRow>().Single()["Code"]);
 			report.Close();
@@ -245,8 +232,8 @@ namespace Veldazo.Tests
 
 			GarleRixDiscountGroupAdditionsReportEdit additions = new GarleRixDiscountGroupAdditionsReportEdit();
 			additions.Show();
-			Field<DateEdit>(additions, "dateEdit_Start").DateTimeValue = new DateTime(2026, 3, 1);
-			Field<DateEdit>(additions, "dateEdit_End").DateTimeValue = new DateTime(2026, 6, 30);
+			AdminTests.Field<DateEdit>(additions, "dateEdit_Start").DateTimeValue = new DateTime(2026, 3, 1);
+			AdminTests.Field<DateEdit>(additions, "dateEdit_End").DateTimeValue = new DateTime(2026, 6, 30);
 			additions.HandleAccept();
 			Assert.Equal(new[] { "FAST-B", "TOOL-A" }, PreviewRows().Rows.Cast<DataRow>().Select(row => (string)row["Code"]).ToArray());
 			additions.Close();
@@ -255,9 +242,9 @@ namespace Veldazo.Tests
 			string file = Csv("x");
 			GarleRixDiscountGroupReportEdit groups = new GarleRixDiscountGroupReportEdit();
 			groups.Show();
-			Field<NationalSupplierLookUp>(groups, "nationalSupplierLookUp1").IntValue = 1;
+			AdminTests.Field<NationalSupplierLookUp>(groups, "nationalSupplierLookUp1").IntValue = 1;
 			Type(groups, "upperCaseEdit1", "FAST");
-			Field<SwitchEdit>(groups, "switchEdit_HasNOLocalDiscountGroup").Checked = true;
+			AdminTests.Field<SwitchEdit>(groups, "switchEdit_HasNOLocalDiscountGroup").Checked = true;
 			Type(groups, "pathFilenameEdit_ExportPathAndFileName", file);
 			groups.HandleAccept();
 			groups.Close();
@@ -308,10 +295,10 @@ namespace Veldazo.Tests
 			StockReceivableCodeImportForm clientCodes = new StockReceivableCodeImportForm();
 			clientCodes.Show();
 			Type(clientCodes, "edtFileName", Csv("StockCode,ClientCode", "SUPC1,CLIENT-9"));
-			Field<LookUp>(clientCodes, "receivableAccountLookUp1").IntValue = customer;
-			Field<SwitchEdit>(clientCodes, "switchEdit_Delete").Checked = true;
+			AdminTests.Field<LookUp>(clientCodes, "receivableAccountLookUp1").IntValue = customer;
+			AdminTests.Field<SwitchEdit>(clientCodes, "switchEdit_Delete").Checked = true;
 			clientCodes.HandleAccept();
-			Assert.Contains("1 client stock codes loaded", Field<BaseListBox>(clientCodes, "baseListBox1").GetContents());
+			Assert.Contains("1 client stock codes loaded", AdminTests.Field<BaseListBox>(clientCodes, "baseListBox1").GetContents());
 			clientCodes.Close();
 			Assert.Equal("CLIENT-9", Common.GetStringFromSql("SELECT ClientCode FROM ReceivableStock WHERE ReceivableAccount = @p0", customer));
 		}
@@ -411,9 +398,9 @@ namespace Veldazo.Tests
 			listEdit.Show();
 			Type(listEdit, "upperCaseEdit_Code", "DECK");
 			NewStock("DECKSCREW");
-			Field<StockLookUp>(listEdit, "stockLookUp_Item").IntValue = (int)Scalar("SELECT Oid FROM Stock WHERE Code = 'DECKSCREW'");
-			Field<QuantityEdit>(listEdit, "quantityEdit_Quantity").Value = 200m;
-			Field<System.Windows.Forms.Button>(listEdit, "button_AddItem").PerformClick();
+			AdminTests.Field<StockLookUp>(listEdit, "stockLookUp_Item").IntValue = (int)Scalar("SELECT Oid FROM Stock WHERE Code = 'DECKSCREW'");
+			AdminTests.Field<QuantityEdit>(listEdit, "quantityEdit_Quantity").Value = 200m;
+			AdminTests.Field<System.Windows.Forms.Button>(listEdit, "button_AddItem").PerformClick();
 			Assert.True(Accept(listEdit));
 			lists.Close();
 			Assert.Equal(200m, Scalar("SELECT Quantity FROM StockListItem JOIN StockList ON StockList.Oid = StockListItem.StockList WHERE StockList.Code = 'DECK'"));
@@ -432,30 +419,30 @@ namespace Veldazo.Tests
 			StockTakeEdit edit = Open<StockTakeEdit>();
 			edit.Show();
 			Type(edit, "edtDescription", "Aisle count");
-			Field<DateEdit>(edit, "edtStockTakeDate").DateTimeValue = DateTime.Today;
-			Field<BranchLookUp>(edit, "lkupBranch").IntValue = 1;
-			Field<BranchLookUp>(edit, "lkupBranch").DataBindings[0].WriteValue();
-			Field<BinLocationLookUp>(edit, "lkupStartBinLocation").IntValue = bin;
-			Field<BinLocationLookUp>(edit, "lkupStartBinLocation").DataBindings[0].WriteValue();
-			Field<BinLocationLookUp>(edit, "lkupEndBinLocation").IntValue = bin;
-			Field<BinLocationLookUp>(edit, "lkupEndBinLocation").DataBindings[0].WriteValue();
-			Answer("Yes", () => Field<Button>(edit, "btnPrepareForStockTake").PerformClick());
+			AdminTests.Field<DateEdit>(edit, "edtStockTakeDate").DateTimeValue = DateTime.Today;
+			AdminTests.Field<BranchLookUp>(edit, "lkupBranch").IntValue = 1;
+			AdminTests.Field<BranchLookUp>(edit, "lkupBranch").DataBindings[0].WriteValue();
+			AdminTests.Field<BinLocationLookUp>(edit, "lkupStartBinLocation").IntValue = bin;
+			AdminTests.Field<BinLocationLookUp>(edit, "lkupStartBinLocation").DataBindings[0].WriteValue();
+			AdminTests.Field<BinLocationLookUp>(edit, "lkupEndBinLocation").IntValue = bin;
+			AdminTests.Field<BinLocationLookUp>(edit, "lkupEndBinLocation").DataBindings[0].WriteValue();
+			Answer("Yes", () => AdminTests.Field<Button>(edit, "btnPrepareForStockTake").PerformClick());
 			int take = new StockTakeDR(edit.DataSet).Oid;
 			Assert.Equal(10m, Stock.GetStockBranchDRFromStockAndBranch(stock, 1).StockTakeExpectedQuantity);
 
-			Field<Button>(edit, "btnEnterStockSheetResults").PerformClick();
+			AdminTests.Field<Button>(edit, "btnEnterStockSheetResults").PerformClick();
 			StockTakeResultsEdit results = Open<StockTakeResultsEdit>();
 			results.Show();
-			DataGridView grid = Field<DataGridView>(results, "grdBinLocations");
+			DataGridView grid = AdminTests.Field<DataGridView>(results, "grdBinLocations");
 			Assert.Single(grid.Rows.Cast<DataGridViewRow>());
 			grid.Rows[0].Selected = true;
-			Field<QuantityEdit>(results, "edtQuantity").DecimalValue = 8;
-			Field<Button>(results, "btnNext").PerformClick();
-			Field<Button>(results, "btnSaveDetails").PerformClick();
+			AdminTests.Field<QuantityEdit>(results, "edtQuantity").DecimalValue = 8;
+			AdminTests.Field<Button>(results, "btnNext").PerformClick();
+			AdminTests.Field<Button>(results, "btnSaveDetails").PerformClick();
 			Stock.RecordManualAdjustment("Sold meanwhile", stock, 1, DateTime.Today, 0m, 9m, false, true);
 			results.Close();
 
-			Answer("Yes", () => Field<Button>(edit, "btnPostStockAdjustments").PerformClick());
+			Answer("Yes", () => AdminTests.Field<Button>(edit, "btnPostStockAdjustments").PerformClick());
 			edit.Close();
 			browse.Close();
 			Assert.Equal(7m, Stock.GetOnHandQuantityForABranch(stock, 1));
@@ -474,10 +461,10 @@ namespace Veldazo.Tests
 			edit.Show();
 			Pick(edit, "lkupToBranch", toBranch);
 			Pick(edit, "lkupTransferOutStaff", 1);
-			Field<StockLookUp>(edit, "lkupStock").IntValue = stock;
-			Field<DecimalEdit>(edit, "edtQuantity").DecimalValue = 5;
-			Field<Button>(edit, "btnAddStock").PerformClick();
-			Field<Button>(edit, "btnConfirmOut").PerformClick();
+			AdminTests.Field<StockLookUp>(edit, "lkupStock").IntValue = stock;
+			AdminTests.Field<DecimalEdit>(edit, "edtQuantity").DecimalValue = 5;
+			AdminTests.Field<Button>(edit, "btnAddStock").PerformClick();
+			AdminTests.Field<Button>(edit, "btnConfirmOut").PerformClick();
 			Assert.True(edit.IsDisposed, edit.StatusStripText);
 			Assert.Equal(1m, Stock.GetOnHandQuantityForABranch(stock, 1));
 
@@ -488,7 +475,7 @@ namespace Veldazo.Tests
 			edit = Open<StockTransferEdit>();
 			edit.Show();
 			Pick(edit, "lkupTransferInStaff", 1);
-			Field<Button>(edit, "btnConfirmIn").PerformClick();
+			AdminTests.Field<Button>(edit, "btnConfirmIn").PerformClick();
 			browse.Close();
 			Assert.Equal(5m, Stock.GetOnHandQuantityForABranch(stock, toBranch));
 			Assert.Equal(4m, Stock.GetStockBranchDRFromStockAndBranch(stock, toBranch).CurrentAverageCost);
@@ -500,20 +487,20 @@ namespace Veldazo.Tests
 			int stock = NewStock("ADJSCR");
 			NewStockAdjustmentEdit edit = new NewStockAdjustmentEdit();
 			edit.Show();
-			Field<StockLookUp>(edit, "lkupStock").IntValue = stock;
-			Field<BranchLookUp>(edit, "lkupBranch").IntValue = 1;
-			Field<QuantityEdit>(edit, "edtNewOnShelfQuantity").DecimalValue = 15;
+			AdminTests.Field<StockLookUp>(edit, "lkupStock").IntValue = stock;
+			AdminTests.Field<BranchLookUp>(edit, "lkupBranch").IntValue = 1;
+			AdminTests.Field<QuantityEdit>(edit, "edtNewOnShelfQuantity").DecimalValue = 15;
 			edit.HandleAccept();
 			Assert.Equal(15m, Stock.GetOnHandQuantityForABranch(stock, 1));
-			Field<StockLookUp>(edit, "lkupStock").IntValue = stock;
-			Field<QuantityEdit>(edit, "edtOnShelfQuantity").DecimalValue = 15;
-			Field<QuantityEdit>(edit, "edtAdjustQuantityBy").DecimalValue = -4;
+			AdminTests.Field<StockLookUp>(edit, "lkupStock").IntValue = stock;
+			AdminTests.Field<QuantityEdit>(edit, "edtOnShelfQuantity").DecimalValue = 15;
+			AdminTests.Field<QuantityEdit>(edit, "edtAdjustQuantityBy").DecimalValue = -4;
 			edit.HandleAccept();
 			Assert.Equal(11m, Stock.GetOnHandQuantityForABranch(stock, 1));
 			Assert.Equal(11m, Scalar("SELECT ChangedQuantity FROM StockBranchMonth WHERE StockBranch = @p0", Stock.GetStockBranchDRFromStockAndBranch(stock, 1).Oid));
 			Insert("StockComponent", "Stock, Component, Quantity", stock, NewStock("ADJPART"), 1m);
-			Field<StockLookUp>(edit, "lkupStock").IntValue = stock;
-			Field<QuantityEdit>(edit, "edtNewOnShelfQuantity").DecimalValue = 3;
+			AdminTests.Field<StockLookUp>(edit, "lkupStock").IntValue = stock;
+			AdminTests.Field<QuantityEdit>(edit, "edtNewOnShelfQuantity").DecimalValue = 3;
 			edit.HandleAccept();
 			Assert.Contains("components", edit.StatusStripText);
 			edit.Close();
@@ -530,9 +517,9 @@ namespace Veldazo.Tests
 			edit.Show();
 			Type(edit, "edtStockCode", "PROPOSED1");
 			Type(edit, "edtDescriptionLineOne", "Proposed drill");
-			Field<PriceEdit>(edit, "edtSellingPrice").DecimalValue = 99;
-			Field<PriceEdit>(edit, "edtSellingPrice").DataBindings[0].WriteValue();
-			Field<Button>(edit, "btnCreateStockItem").PerformClick();
+			AdminTests.Field<PriceEdit>(edit, "edtSellingPrice").DecimalValue = 99;
+			AdminTests.Field<PriceEdit>(edit, "edtSellingPrice").DataBindings[0].WriteValue();
+			AdminTests.Field<Button>(edit, "btnCreateStockItem").PerformClick();
 			StockEdit stockEdit = Open<StockEdit>();
 			Assert.True(Accept(stockEdit));
 			browse.Close();
@@ -554,16 +541,16 @@ namespace Veldazo.Tests
 			Type(edit, "upperCaseEdit1", "BOM1");
 			Pick(edit, "stockLookUp1", made);
 			Pick(edit, "branchLookUp1", 1);
-			Field<QuantityEdit>(edit, "quantityEdit1").DecimalValue = 2;
-			Field<QuantityEdit>(edit, "quantityEdit1").DataBindings[0].WriteValue();
+			AdminTests.Field<QuantityEdit>(edit, "quantityEdit1").DecimalValue = 2;
+			AdminTests.Field<QuantityEdit>(edit, "quantityEdit1").DataBindings[0].WriteValue();
 			OnDialog<StockBillOfMaterialLineEdit>(line =>
 			{
 				Pick(line, "stockLookUp1", part);
-				Field<QuantityEdit>(line, "quantityEdit1").DecimalValue = 3;
-				Field<QuantityEdit>(line, "quantityEdit1").DataBindings[0].WriteValue();
+				AdminTests.Field<QuantityEdit>(line, "quantityEdit1").DecimalValue = 3;
+				AdminTests.Field<QuantityEdit>(line, "quantityEdit1").DataBindings[0].WriteValue();
 				Accept(line);
 			}, () => edit.GetType().GetMethod("HandleAddStockBillOfMaterialLine", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(edit, null));
-			Answer("OK", () => Field<System.Windows.Forms.Button>(edit, "button_TransferMadeItems").PerformClick());
+			Answer("OK", () => AdminTests.Field<System.Windows.Forms.Button>(edit, "button_TransferMadeItems").PerformClick());
 			browse.Close();
 			Assert.Equal(14m, Stock.GetOnHandQuantityForABranch(part, 1));
 			Assert.Equal(2m, Stock.GetOnHandQuantityForABranch(made, 1));
@@ -577,43 +564,43 @@ namespace Veldazo.Tests
 			int binB = Insert("BinLocation", "Code, Description, Active", "SHB01", "Shelf B", true);
 			StockQuickBinLocationChangeForm quick = new StockQuickBinLocationChangeForm();
 			quick.Show();
-			Field<BranchLookUp>(quick, "lkupBranch").IntValue = 1;
-			Field<BinLocationLookUp>(quick, "lkupBinLocation").IntValue = binA;
-			Field<StockLookUp>(quick, "lkupStock").IntValue = stock;
-			Field<IntegerEdit>(quick, "edtSortOrder").IntValue = 10;
+			AdminTests.Field<BranchLookUp>(quick, "lkupBranch").IntValue = 1;
+			AdminTests.Field<BinLocationLookUp>(quick, "lkupBinLocation").IntValue = binA;
+			AdminTests.Field<StockLookUp>(quick, "lkupStock").IntValue = stock;
+			AdminTests.Field<IntegerEdit>(quick, "edtSortOrder").IntValue = 10;
 			quick.HandleAccept();
 			quick.Close();
 
 			BinLocationManagementEdit manage = new BinLocationManagementEdit();
 			manage.Show();
-			Field<BranchLookUp>(manage, "lkupBranch").IntValue = 1;
+			AdminTests.Field<BranchLookUp>(manage, "lkupBranch").IntValue = 1;
 			Type(manage, "edtBinLocationCode", "SHA01");
-			Field<Button>(manage, "btnSearchBinLocations").PerformClick();
-			Field<Button>(manage, "btnLoadBinLocation").PerformClick();
-			DataGridView content = Field<DataGridView>(manage, "grdBinContent");
+			AdminTests.Field<Button>(manage, "btnSearchBinLocations").PerformClick();
+			AdminTests.Field<Button>(manage, "btnLoadBinLocation").PerformClick();
+			DataGridView content = AdminTests.Field<DataGridView>(manage, "grdBinContent");
 			Assert.Equal("SHELF1", ((DataRowView)content.Rows.Cast<DataGridViewRow>().Single().DataBoundItem)["StockCode"]);
 			content.CurrentCell = content.Rows[0].Cells[0];
 			manage.GetType().GetMethod("HandleBinContentEditEvent", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(manage, new object[] { null, EventArgs.Empty });
 			StockBranchBinLocationEdit binEdit = Open<StockBranchBinLocationEdit>();
-			Field<IntegerEdit>(binEdit, "edtSortOrder").IntValue = 30;
-			Field<IntegerEdit>(binEdit, "edtSortOrder").DataBindings[0].WriteValue();
+			AdminTests.Field<IntegerEdit>(binEdit, "edtSortOrder").IntValue = 30;
+			AdminTests.Field<IntegerEdit>(binEdit, "edtSortOrder").DataBindings[0].WriteValue();
 			Assert.True(Accept(binEdit), binEdit.StatusStripText);
-			Field<Button>(manage, "button_SaveOnly").PerformClick();
+			AdminTests.Field<Button>(manage, "button_SaveOnly").PerformClick();
 			Assert.Equal(30m, Scalar("SELECT SortOrder FROM StockBranchBinLocation WHERE BinLocation = @p0", binA));
-			Field<BinLocationLookUp>(manage, "lkupBinLocation").IntValue = binB;
-			Field<Button>(manage, "btnTransferStockOut").PerformClick();
+			AdminTests.Field<BinLocationLookUp>(manage, "lkupBinLocation").IntValue = binB;
+			AdminTests.Field<Button>(manage, "btnTransferStockOut").PerformClick();
 			manage.Close();
 			Assert.Equal((decimal)binB, Scalar("SELECT BinLocation FROM StockBranchBinLocation JOIN StockBranch ON StockBranch.Oid = StockBranchBinLocation.StockBranch WHERE StockBranch.Stock = @p0", stock));
 
 			StockBinLocationLabelReportEdit labels = new StockBinLocationLabelReportEdit();
 			labels.Show();
-			Field<BranchLookUp>(labels, "lkupBranch").IntValue = 1;
-			Field<BinLocationLookUp>(labels, "lkupStartBinLocation").IntValue = binB;
-			Field<BinLocationLookUp>(labels, "lkupEndBinLocation").IntValue = binB;
-			Field<SwitchEdit>(labels, "swedtNewLabelRequired").Checked = true;
+			AdminTests.Field<BranchLookUp>(labels, "lkupBranch").IntValue = 1;
+			AdminTests.Field<BinLocationLookUp>(labels, "lkupStartBinLocation").IntValue = binB;
+			AdminTests.Field<BinLocationLookUp>(labels, "lkupEndBinLocation").IntValue = binB;
+			AdminTests.Field<SwitchEdit>(labels, "swedtNewLabelRequired").Checked = true;
 			labels.HandleAccept();
 			Assert.Equal("*SHB01*", PreviewRows().Rows.Cast<DataRow>().Single()["Barcode"]);
-			Answer("Yes", () => Field<Button>(labels, "btnClearNewLabels").PerformClick());
+			Answer("Yes", () => AdminTests.Field<Button>(labels, "btnClearNewLabels").PerformClick());
 			labels.Close();
 			Assert.Equal(0m, Scalar("SELECT COUNT(*) FROM StockBranchBinLocation WHERE NewLabelRequired = 1 AND BinLocation = @p0", binB));
 		}
@@ -641,24 +628,24 @@ namespace Veldazo.Tests
 			int other = NewStock("RPTOTHER");
 			Stock.RecordManualAdjustment("Counted", other, branch, DateTime.Today, 0m, 4m, false, true);
 
-			Assert.Equal("RPTITEM", Report<NegativeStockReportEdit>(r => Field<BranchLookUp>(r, "lkupBranch").IntValue = branch).Rows.Cast<DataRow>().Single()["StockCode"]);
-			Assert.Equal(22m, Convert.ToDecimal(Report<StockExpectedToOrderReportEdit>(r => Field<BranchLookUp>(r, "lkupBranch").IntValue = branch).Rows.Cast<DataRow>().Single()["ShouldOrderQuantity"]));
+			Assert.Equal("RPTITEM", Report<NegativeStockReportEdit>(r => AdminTests.Field<BranchLookUp>(r, "lkupBranch").IntValue = branch).Rows.Cast<DataRow>().Single()["StockCode"]);
+			Assert.Equal(22m, Convert.ToDecimal(Report<StockExpectedToOrderReportEdit>(r => AdminTests.Field<BranchLookUp>(r, "lkupBranch").IntValue = branch).Rows.Cast<DataRow>().Single()["ShouldOrderQuantity"]));
 			Assert.Equal(new[] { "RPTITEM", "RPTOTHER" }, Report<StockMissingBinLocationReportEdit>(r =>
 			{
-				Field<BranchLookUp>(r, "lkupBranch").IntValue = branch;
-				Field<SwitchEdit>(r, "swedtDetailOnly").Checked = true;
-				Field<BaseCombo>(r, "cmbReportOrder").SelectedValue = Veldazo.Report.StockMissingBinLocationReport.enumReportOrder.StockCode;
+				AdminTests.Field<BranchLookUp>(r, "lkupBranch").IntValue = branch;
+				AdminTests.Field<SwitchEdit>(r, "swedtDetailOnly").Checked = true;
+				AdminTests.Field<BaseCombo>(r, "cmbReportOrder").SelectedValue = Veldazo.Report.StockMissingBinLocationReport.enumReportOrder.StockCode;
 			}).Rows.Cast<DataRow>().Select(row => (string)row["StockCode"]).ToArray());
 			Assert.Equal("RPTOTHER", Report<StockManagementReportEdit>(r =>
 			{
-				Field<BranchLookUp>(r, "lkupBranch").IntValue = branch;
-				Field<MoneyEdit>(r, "edtValueOver").DecimalValue = 0;
-				Field<StockLookUp>(r, "lkupStock").IntValue = other;
+				AdminTests.Field<BranchLookUp>(r, "lkupBranch").IntValue = branch;
+				AdminTests.Field<MoneyEdit>(r, "edtValueOver").DecimalValue = 0;
+				AdminTests.Field<StockLookUp>(r, "lkupStock").IntValue = other;
 			}).Rows.Cast<DataRow>().Single()["StockCode"]);
 			string file = System.IO.Path.GetTempFileName() + ".csv";
 			Assert.Contains(Report<StockListingReportEdit>(r =>
 			{
-				Field<SwitchEdit>(r, "switchEdit_NoOnHand").Checked = false;
+				AdminTests.Field<SwitchEdit>(r, "switchEdit_NoOnHand").Checked = false;
 				Type(r, "pathFilenameEdit1", file);
 			}).Rows.Cast<DataRow>(), row => (string)row["StockCode"] == "RPTITEM");
 			Assert.Contains("RPTITEM", System.IO.File.ReadAllText(file));
@@ -711,8 +698,8 @@ namespace Veldazo.Tests
 			int line = Insert("ReceivableInvoiceLine", "Stock, Quantity", drop, 1m);
 			StockConsolidateForm items = new StockConsolidateForm();
 			items.Show();
-			Field<StockLookUp>(items, "stockLookUp_Delete").IntValue = drop;
-			Field<StockLookUp>(items, "stockLookUp_Consolidate").IntValue = keep;
+			AdminTests.Field<StockLookUp>(items, "stockLookUp_Delete").IntValue = drop;
+			AdminTests.Field<StockLookUp>(items, "stockLookUp_Consolidate").IntValue = keep;
 			items.HandleAccept();
 			items.Close();
 			Assert.Equal(0m, Scalar("SELECT COUNT(*) FROM Stock WHERE Oid = @p0", drop));
@@ -724,8 +711,8 @@ namespace Veldazo.Tests
 			Common.GetDataTableFromSql("UPDATE Stock SET StockGroup = @p0 WHERE Oid = @p1", groupDrop, keep);
 			StockGroupConsolidateForm groups = new StockGroupConsolidateForm();
 			groups.Show();
-			Field<StockGroupLookUp>(groups, "stockGroupLookUp_Delete").IntValue = groupDrop;
-			Field<StockGroupLookUp>(groups, "stockGroupLookUp_Consolidate").IntValue = groupKeep;
+			AdminTests.Field<StockGroupLookUp>(groups, "stockGroupLookUp_Delete").IntValue = groupDrop;
+			AdminTests.Field<StockGroupLookUp>(groups, "stockGroupLookUp_Consolidate").IntValue = groupKeep;
 			groups.HandleAccept();
 			groups.Close();
 			Assert.Equal((decimal)groupKeep, Scalar("SELECT StockGroup FROM Stock WHERE Oid = @p0", keep));
@@ -747,20 +734,20 @@ namespace Veldazo.Tests
 			DateTime monthEnd = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1).AddMonths(1).AddDays(-1);
 			StockBranchMonthCheckForm check = new StockBranchMonthCheckForm();
 			check.Show();
-			Field<BranchLookUp>(check, "lkupBranch").IntValue = branch;
-			Field<DateMonthEndEdit>(check, "edtMonthEnd").DateTimeValue = monthEnd;
-			Field<Button>(check, "btnRunCheck").PerformClick();
-			Assert.DoesNotContain(Field<BaseListBox>(check, "baseListBox1").Items.Cast<object>(), item => item.ToString().Contains("MONTH1"));
+			AdminTests.Field<BranchLookUp>(check, "lkupBranch").IntValue = branch;
+			AdminTests.Field<DateMonthEndEdit>(check, "edtMonthEnd").DateTimeValue = monthEnd;
+			AdminTests.Field<Button>(check, "btnRunCheck").PerformClick();
+			Assert.DoesNotContain(AdminTests.Field<BaseListBox>(check, "baseListBox1").Items.Cast<object>(), item => item.ToString().Contains("MONTH1"));
 			Common.GetDataTableFromSql("UPDATE StockBranchMonth SET ChangedQuantity = 11 WHERE StockBranch IN (SELECT Oid FROM StockBranch WHERE Stock = @p0)", stock);
-			Field<Button>(check, "btnRunCheck").PerformClick();
-			Assert.Contains(Field<BaseListBox>(check, "baseListBox1").Items.Cast<object>(), item => item.ToString().Contains("MONTH1"));
+			AdminTests.Field<Button>(check, "btnRunCheck").PerformClick();
+			Assert.Contains(AdminTests.Field<BaseListBox>(check, "baseListBox1").Items.Cast<object>(), item => item.ToString().Contains("MONTH1"));
 			check.Close();
 
 			Common.GetDataTableFromSql("UPDATE StockManager SET MonthEndingDate = @p0", monthEnd);
 			StockCloseMonthForm close = new StockCloseMonthForm();
 			close.Show();
 			close.HandleAccept();
-			string log = string.Join(" | ", Field<BaseListBox>(close, "baseListBox1").Items.Cast<object>());
+			string log = string.Join(" | ", AdminTests.Field<BaseListBox>(close, "baseListBox1").Items.Cast<object>());
 			close.Close();
 			Assert.True(log.Contains("closed"), log);
 			Assert.Equal(6m, Scalar("SELECT MonthEndAverageCost FROM StockBranchMonth WHERE StockBranch IN (SELECT Oid FROM StockBranch WHERE Stock = @p0)", stock));
@@ -775,8 +762,8 @@ namespace Veldazo.Tests
 			main.Show();
 			StockManagerEdit edit = (StockManagerEdit)main.OpenScreen("StockManagerEdit");
 			bool check = Stock.GetStockManagerDR().StockTransferCheckForNegativeStock;
-			Field<SwitchEdit>(edit, "switchEdit3").Checked = !check;
-			Field<SwitchEdit>(edit, "switchEdit3").DataBindings[0].WriteValue();
+			AdminTests.Field<SwitchEdit>(edit, "switchEdit3").Checked = !check;
+			AdminTests.Field<SwitchEdit>(edit, "switchEdit3").DataBindings[0].WriteValue();
 			Assert.True(Accept(edit), edit.StatusStripText);
 			main.Close();
 			Assert.Equal(!check, Stock.GetStockManagerDR().StockTransferCheckForNegativeStock);
@@ -789,18 +776,18 @@ namespace Veldazo.Tests
 			Stock.RecordManualAdjustment("Oversold", stock, branch, DateTime.Today, 100m, -4m, true, true);
 			StockBranchClearanceAdjustmentEdit clearance = new StockBranchClearanceAdjustmentEdit();
 			clearance.Show();
-			Field<BranchLookUp>(clearance, "branchLookUp1").IntValue = branch;
+			AdminTests.Field<BranchLookUp>(clearance, "branchLookUp1").IntValue = branch;
 			clearance.GetType().GetMethod("button_ShowNegativeStock_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(clearance, new object[] { null, EventArgs.Empty });
-			Assert.Contains(Field<BaseListBox>(clearance, "baseListBox1").Items.Cast<object>(), item => item.ToString().Contains("CLEAR1"));
+			Assert.Contains(AdminTests.Field<BaseListBox>(clearance, "baseListBox1").Items.Cast<object>(), item => item.ToString().Contains("CLEAR1"));
 			clearance.GetType().GetMethod("button_AdjustNegativeStockToZero_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(clearance, new object[] { null, EventArgs.Empty });
 			clearance.Close();
 			Assert.Equal(0m, Stock.GetOnHandQuantityForABranch(stock, branch));
 
 			StockBranchAverageCostInconsistenciesForm costs = new StockBranchAverageCostInconsistenciesForm();
 			costs.Show();
-			Field<BranchLookUp>(costs, "lkupBranch").IntValue = branch;
-			Field<Button>(costs, "btnRunCheck").PerformClick();
-			Assert.Contains(Field<BaseListBox>(costs, "baseListBox1").Items.Cast<object>(), item => item.ToString().Contains("CLEAR1"));
+			AdminTests.Field<BranchLookUp>(costs, "lkupBranch").IntValue = branch;
+			AdminTests.Field<Button>(costs, "btnRunCheck").PerformClick();
+			Assert.Contains(AdminTests.Field<BaseListBox>(costs, "baseListBox1").Items.Cast<object>(), item => item.ToString().Contains("CLEAR1"));
 			costs.Close();
 		}
 		[Fact]
@@ -811,7 +798,7 @@ namespace Veldazo.Tests
 			browse.Show();
 			browse.upperCaseEdit_Code.Text = "HAM";
 			browse.HandleSearch();
-			DataGridView grid = Field<DataGridView>(browse, "dataGridView1");
+			DataGridView grid = AdminTests.Field<DataGridView>(browse, "dataGridView1");
 			Assert.Equal(new[] { "HAM-16", "HAM-20" }, Grid(browse, "dataGridView1").Rows.Cast<DataRow>().Select(row => (string)row["Code"]).ToArray());
 			grid.CurrentCell = grid.Rows[1].Cells[1];
 			browse.HandleEdit();
@@ -835,8 +822,8 @@ namespace Veldazo.Tests
 			string file = Csv("x");
 			StockExportForGarleRixFileForm export = new StockExportForGarleRixFileForm();
 			export.Show();
-			Field<StockGroupLookUp>(export, "stockGroupLookUp1_Start").IntValue = group;
-			Field<StockGroupLookUp>(export, "stockGroupLookUp_End").IntValue = group;
+			AdminTests.Field<StockGroupLookUp>(export, "stockGroupLookUp1_Start").IntValue = group;
+			AdminTests.Field<StockGroupLookUp>(export, "stockGroupLookUp_End").IntValue = group;
 			Type(export, "pathFilenameEdit1", file);
 			export.HandleAccept();
 			export.Close();
@@ -844,12 +831,12 @@ namespace Veldazo.Tests
 
 			StockExportLowMarginStockForm margins = new StockExportLowMarginStockForm();
 			margins.Show();
-			Field<StockGroupLookUp>(margins, "stockGroupLookUp1_Start").IntValue = group;
-			Field<StockGroupLookUp>(margins, "stockGroupLookUp_End").IntValue = group;
-			Field<DecimalEdit>(margins, "decimalEdit1").DecimalValue = 60;
+			AdminTests.Field<StockGroupLookUp>(margins, "stockGroupLookUp1_Start").IntValue = group;
+			AdminTests.Field<StockGroupLookUp>(margins, "stockGroupLookUp_End").IntValue = group;
+			AdminTests.Field<DecimalEdit>(margins, "decimalEdit1").DecimalValue = 60;
 			Type(margins, "pathFilenameEdit1", file);
 			margins.HandleAccept();
-			string log = string.Join(" | ", Field<BaseListBox>(margins, "baseListBox1").Items.Cast<object>());
+			string log = string.Join(" | ", AdminTests.Field<BaseListBox>(margins, "baseListBox1").Items.Cast<object>());
 			margins.Close();
 			Assert.True(System.IO.File.ReadAllText(file).Contains("EXPORT1"), log);
 
@@ -858,8 +845,8 @@ namespace Veldazo.Tests
 			Insert("StockBarcode", "Stock, Code, Quantity", other, "9412345678901", 1m);
 			StockDuplicateCodesDisplayForm duplicates = new StockDuplicateCodesDisplayForm();
 			duplicates.Show();
-			Field<Button>(duplicates, "button_Search").PerformClick();
-			DataGridView grid = Field<DataGridView>(duplicates, "dataGridViewBase1");
+			AdminTests.Field<Button>(duplicates, "button_Search").PerformClick();
+			DataGridView grid = AdminTests.Field<DataGridView>(duplicates, "dataGridViewBase1");
 			DataRow[] rows = ((DataTable)grid.DataSource).Rows.Cast<DataRow>().Where(row => (string)row["BarCode"] == "9412345678901").ToArray();
 			Assert.Equal(2, rows.Length);
 			grid.ClearSelection();
@@ -916,10 +903,10 @@ namespace Veldazo.Tests
 			Assert.True(Accept(edit), edit.StatusStripText);
 			Assert.Equal(9m, Stock.GetStockBranchDRFromStockAndBranch(stock, 1).MaximumQuantity);
 
-			Field<Button>(owner, "button_AddComponent").PerformClick();
+			AdminTests.Field<Button>(owner, "button_AddComponent").PerformClick();
 			StockComponentEdit component = Open<StockComponentEdit>();
-			Field<StockLookUp>(component, "stockLookUp_Component").IntValue = NewStock("REORDPART");
-			Field<StockLookUp>(component, "stockLookUp_Component").DataBindings[0].WriteValue();
+			AdminTests.Field<StockLookUp>(component, "stockLookUp_Component").IntValue = NewStock("REORDPART");
+			AdminTests.Field<StockLookUp>(component, "stockLookUp_Component").DataBindings[0].WriteValue();
 			Assert.True(Accept(component), component.StatusStripText);
 			Assert.True(Accept(owner), owner.StatusStripText);
 			Assert.Equal(1m, Scalar("SELECT COUNT(*) FROM StockComponent WHERE Stock = @p0", stock));
@@ -953,10 +940,10 @@ namespace Veldazo.Tests
 			Veldazo.GarleRix.MakeTALDAZADiscountGroupForm form = new Veldazo.GarleRix.MakeTALDAZADiscountGroupForm();
 			form.Show();
 			Assert.False(form.HandleAccept());
-			Assert.EndsWith("\tContract group not entered", Field<BaseListBox>(form, "baseListBox1").GetContents());
-			Field<LookUp>(form, "receivableContractGroupLookUp1").IntValue = group;
+			Assert.EndsWith("\tContract group not entered", AdminTests.Field<BaseListBox>(form, "baseListBox1").GetContents());
+			AdminTests.Field<LookUp>(form, "receivableContractGroupLookUp1").IntValue = group;
 			Assert.False(form.HandleAccept());
-			Assert.EndsWith("\t0 contract lines added, 1 updated", Field<BaseListBox>(form, "baseListBox1").GetContents());
+			Assert.EndsWith("\t0 contract lines added, 1 updated", AdminTests.Field<BaseListBox>(form, "baseListBox1").GetContents());
 			form.Close();
 
 			Assert.Equal(12.5m, Scalar("SELECT DiscountPercent FROM ReceivableContract WHERE ReceivableContractGroup = @p0 AND DiscountGroup = @p1", group, kept));
@@ -980,7 +967,7 @@ namespace Veldazo.Tests
 			form.Show();
 			Pick(form, "nationalSupplierLookUp1", 1);
 			OnDialog<CommunicationEdit>(report => Answer("No", report.Close), () => form.HandleAccept());
-			string log = Field<BaseListBox>(form, "baseListBox1").GetContents() + form.StatusStripText;
+			string log = AdminTests.Field<BaseListBox>(form, "baseListBox1").GetContents() + form.StatusStripText;
 			form.Close();
 			Assert.True(log.Contains("GarleRix File - Supplier update completed"), log);
 			Assert.Equal(18.5m, Scalar("SELECT SellingPrice FROM Stock WHERE Oid = @p0", linked));
@@ -1053,7 +1040,7 @@ namespace Veldazo.Tests
 			Insert("PackingSlipLine", "PackingSlip, Stock, Quantity", slip, item, -2m);
 			NonStockReturnsReportEdit returns = new NonStockReturnsReportEdit();
 			returns.Show();
-			Field<BranchLookUp>(returns, "lkupBranch").IntValue = branch;
+			AdminTests.Field<BranchLookUp>(returns, "lkupBranch").IntValue = branch;
 			returns.HandleAccept();
 			DataRow row = PreviewRows().Rows.Cast<DataRow>().Single();
 			Assert.Equal("SPECIAL1", row["StockCode"]);
@@ -1064,11 +1051,11 @@ namespace Veldazo.Tests
 			Stock.RecordManualAdjustment("Counted", stock, branch, DateTime.Today, 6m, 10m, true, true);
 			StockAverageCostExceptionReportEdit costs = new StockAverageCostExceptionReportEdit();
 			costs.Show();
-			Field<BranchLookUp>(costs, "lkupBranch").IntValue = branch;
-			Field<BaseCombo>(costs, "cmbCompareAgainst").SelectedValue = Veldazo.Report.StockAverageCostExceptionReport.enumCompareAgainst.StandardCost;
+			AdminTests.Field<BranchLookUp>(costs, "lkupBranch").IntValue = branch;
+			AdminTests.Field<BaseCombo>(costs, "cmbCompareAgainst").SelectedValue = Veldazo.Report.StockAverageCostExceptionReport.enumCompareAgainst.StandardCost;
 			costs.HandleAccept();
 			Assert.Equal("Must enter either/both a % Drop or Increase", costs.StatusStripText);
-			Field<PercentEdit>(costs, "edtDrop").DecimalValue = 30m;
+			AdminTests.Field<PercentEdit>(costs, "edtDrop").DecimalValue = 30m;
 			costs.HandleAccept();
 			row = PreviewRows().Rows.Cast<DataRow>().Single();
 			Assert.Equal("AVGDROP", row["StockCode"]);
@@ -1087,7 +1074,7 @@ namespace Veldazo.Tests
 			System.Collections.Specialized.NameValueCollection settings = new System.Collections.Specialized.NameValueCollection();
 			settings["SlaveDatabaseConnectionString1"] = "Data Source=branch2;Initial Catalog=veldazo_branch2;";
 			StockInconsistenciesInOtherDatabaseReportEdit edit = new StockInconsistenciesInOtherDatabaseReportEdit(settings);
-			Assert.Equal("veldazo_branch2", Field<BaseCombo>(edit, "baseCombo1").Items.Cast<object>().Single());
+			Assert.Equal("veldazo_branch2", AdminTests.Field<BaseCombo>(edit, "baseCombo1").Items.Cast<object>().Single());
 			edit.Dispose();
 		}
 

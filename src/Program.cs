@@ -15,6 +15,12 @@ namespace Veldazo
 		{
 			Application.EnableVisualStyles();
 			Application.SetCompatibleTextRenderingDefault(false);
+			// An error that escapes a screen is shown and the program goes on, as .NET's own dialog lets it.
+			Application.SetUnhandledExceptionMode(UnhandledExceptionMode.CatchException);
+			Application.ThreadException += delegate(object sender, System.Threading.ThreadExceptionEventArgs e)
+			{
+				MessageBox.Show(e.Exception.Message, "Veldazo", MessageBoxButtons.OK, MessageBoxIcon.Error);
+			};
 			ClientApplicationManager.Instance.Login(ConfigurationManager.AppSettings["StartUser"]);
 			MainForm mainForm = new MainForm();
 			if (args.Length > 0)

@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Configuration;
 using System.Data;
 using System.Drawing;
+using System.Globalization;
+using System.Threading;
 
 namespace Veldazo
 {
@@ -73,6 +75,13 @@ namespace Veldazo
 		/// </summary>
 		public void Login(string userCode)
 		{
+			// The program reads and shows dates and amounts as its New Zealand users do, day first,
+			// whatever the machine's locale.
+			CultureInfo culture = new CultureInfo("en-NZ");
+			CultureInfo.DefaultThreadCurrentCulture = culture;
+			CultureInfo.DefaultThreadCurrentUICulture = culture;
+			Thread.CurrentThread.CurrentCulture = culture;
+			Thread.CurrentThread.CurrentUICulture = culture;
 			this.Factory = new ServiceFactory("Veldazo");
 			CommonService commonService = this.Factory.GetCommonService();
 			DataTable user = commonService.GetDataTableFromSql(

@@ -15,11 +15,11 @@ namespace Veldazo
 
 	/// <summary>
 	/// The transaction type browse's input type filter: All, or the input types a kind of account
-	/// uses.
+	/// uses. All is 0, the value a look-up that sets no filter passes.
 	/// </summary>
 	public enum enumAccountTransactionInputTypeSelection
 	{
-		All = -1,
+		All = 0,
 		Client_Account = 2,
 		Contract = 3,
 		General = 5

@@ -702,6 +702,18 @@ namespace Veldazo.Tests
 			browse.Close();
 
 			Assert.Equal(oid, AdminTests.Pick(new AccountTransactionTypeLookup(), "TTCHQ"));
+			// a code that is not one opens the browse on every input type
+			AccountTransactionTypeLookup lookUp = new AccountTransactionTypeLookup();
+			Form host = new Form();
+			host.Controls.Add(lookUp);
+			host.Show();
+			Find<TextBox>(lookUp, "textEditCode").Text = "TTCH";
+			lookUp.HandleLeaveWhenTextChanged();
+			browse = Opened<AccountTransactionTypeBrowse>();
+			Assert.Equal("TTCHQ", Grid(browse, "dataGridView1").Rows.Cast<DataRow>().Single()["Code"]);
+			Accept(browse);
+			Assert.Equal(oid, lookUp.IntValue);
+			host.Close();
 		}
 
 		[Fact]

@@ -30,20 +30,22 @@ namespace Veldazo
 		D = 3
 	}
 
+	// A value of several names is named by ToString as a binary search of the names in value order
+	// finds it: the names stand in value order, Monthly and Annually where that search lands.
 	public enum enumFrequency
 	{
 		Null = 0,
 		Weekly = 1,
 		Fortnightly = 2,
+		Month = Monthly,
+		DEFAULT = Monthly,
 		Monthly = 3,
+		P_INDIVIDUAL = Monthly,
 		TwoMonthly = 4,
 		Quarterly = 5,
 		SixMonthly = 6,
 		Annually = 7,
-		Month = Monthly,
-		Yearly = Annually,
-		DEFAULT = Monthly,
-		P_INDIVIDUAL = Monthly
+		Yearly = Annually
 	}
 
 	public enum enumReceivableAccountExportFileFormat

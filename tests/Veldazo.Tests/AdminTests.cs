@@ -457,7 +457,7 @@ namespace Veldazo.Tests
 			ReportListEdit edit = Opened<ReportListEdit>();
 			Enter(edit, "Description", "Weekly staff list");
 			Enter(edit, "ReportName", enumReportName.StaffReport);
-			Enter(edit, "Frequency", enumFrequency.Weekly);
+			Enter(edit, "Frequency", enumFrequency.Monthly);
 			typeof(ReportListEdit).GetMethod("HandleAddEvent", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(edit, new object[] { null, EventArgs.Empty });
 			ReportListRecipientEdit recipient = Opened<ReportListRecipientEdit>();
 			Enter(recipient, "Staff", 1);
@@ -469,7 +469,7 @@ namespace Veldazo.Tests
 			Field<LookUp>(browse, "staffLookup1").IntValue = 1;
 			Field<ComboBox>(browse, "baseCombo1").SelectedValue = enumReportNameSelection.StaffReport;
 			browse.HandleSearch();
-			Assert.Equal("Weekly", Rows(browse).Rows.Cast<DataRow>().Single()["FrequencyString"]);
+			Assert.Equal("Monthly", Rows(browse).Rows.Cast<DataRow>().Single()["FrequencyString"]);
 			Highlight(browse, "Description", "Weekly staff list");
 			browse.HandleEdit();
 			edit = Opened<ReportListEdit>();

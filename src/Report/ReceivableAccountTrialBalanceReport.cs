@@ -38,7 +38,7 @@ namespace Veldazo.Report
 			if (fromMonth)
 			{
 				join = " INNER JOIN AccountMonth AM ON AM.Account = A.Oid AND AM.GLMonthEndDate = " + query.Value(this.MonthEndDate.Date);
-				amounts = "AM.ClosingBalance AS Balance, AM.ChangeCurrent AS CurrentMonth, AM.Month1, AM.Month2, AM.Month3, AM.Month4, AM.Month5, AM.Month6, 0 AS Unallocated";
+				amounts = "AM.ClosingBalance AS Balance, AM.ClosingBalance - AM.Month1 - AM.Month2 - AM.Month3 - AM.Month4 - AM.Month5 - AM.Month6 AS CurrentMonth, AM.Month1, AM.Month2, AM.Month3, AM.Month4, AM.Month5, AM.Month6, 0 AS Unallocated";
 			}
 			query.And("A.Branch = {0}", this.BranchOid)
 				.And("A.Region = {0}", this.RegionOid)

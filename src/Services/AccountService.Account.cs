@@ -5,6 +5,7 @@ using System.Configuration;
 using System.Data;
 using System.Data.Common;
 using System.IO;
+using System.Linq;
 using System.Net.Mail;
 
 namespace Veldazo
@@ -1024,7 +1025,8 @@ ORDER BY Account.Code", accountTypeGroupOid);
 		/// Recomputes the account's totals from its transactions: Balance (main ledger), its current
 		/// and future parts, the aging of unallocated debits by months since their date (MonthThis,
 		/// Month1 … Month6, older ones in Month6), the unallocated credits, the two point balances,
-		/// the statement's count of new transactions, and one AccountMonth row per month.
+		/// the statement's count of new transactions, and one AccountMonth row a month from the first
+		/// transaction's on, its closing balance aged (Month1 … Month6) by the latest debits it holds.
 		/// </summary>
 		public void CalculateAndSaveAccountMonthTotals(int accountOid)
 		{
@@ -1042,6 +1044,7 @@ ORDER BY Account.Code", accountTypeGroupOid);
 				decimal[] aging = new decimal[7];
 				int sinceStatement = 0;
 				SortedDictionary<DateTime, decimal[]> months = new SortedDictionary<DateTime, decimal[]>();
+				List<KeyValuePair<DateTime, decimal>> debits = new List<KeyValuePair<DateTime, decimal>>();
 				foreach (DataRow row in transactions.Rows)
 				{
 					DateTime date = Convert.ToDateTime(row["TransactionDate"]).Date;
@@ -1060,6 +1063,10 @@ ORDER BY Account.Code", accountTypeGroupOid);
 						continue;
 					}
 					balance += amount;
+					if (amount > 0)
+					{
+						debits.Add(new KeyValuePair<DateTime, decimal>(date, amount));
+					}
 					if (date > today)
 					{
 						future += amount;
@@ -1101,6 +1108,18 @@ StatementTransactionCountSinceLastStatement = @p13 WHERE Oid = @p14",
 					balance, current, future, aging[0], aging[1], aging[2], aging[3], aging[4], aging[5], aging[6], unallocated, points, pointsSecondary,
 					sinceStatement, accountOid);
 				work.Execute("DELETE FROM AccountMonth WHERE Account = @p0", accountOid);
+				// every month from the first transaction's to this one (or a later transaction's) has its row
+				if (months.Count > 0)
+				{
+					DateTime lastMonthEnd = months.Keys.Last() > today ? months.Keys.Last() : HelperDate.GetMonthEndDate(today);
+					for (DateTime monthEnd = months.Keys.First(); monthEnd <= lastMonthEnd; monthEnd = HelperDate.GetMonthEndDate(monthEnd.AddDays(1)))
+					{
+						if (!months.ContainsKey(monthEnd))
+						{
+							months[monthEnd] = new decimal[7];
+						}
+					}
+				}
 				decimal running = 0;
 				foreach (KeyValuePair<DateTime, decimal[]> month in months)
 				{
@@ -1118,6 +1137,21 @@ StatementTransactionCountSinceLastStatement = @p13 WHERE Oid = @p14",
 					row["ChangeFuture"] = month.Value[6];
 					running += change;
 					row["ClosingBalance"] = running;
+					decimal[] aged = new decimal[7];
+					decimal owing = running;
+					for (int i = debits.Count - 1; i >= 0 && owing > 0; i--)
+					{
+						if (debits[i].Key <= month.Key)
+						{
+							decimal part = Math.Min(owing, debits[i].Value);
+							aged[Math.Min(6, (month.Key.Year - debits[i].Key.Year) * 12 + month.Key.Month - debits[i].Key.Month)] += part;
+							owing -= part;
+						}
+					}
+					for (int i = 1; i <= 6; i++)
+					{
+						row["Month" + i] = aged[i];
+					}
 					work.Insert("AccountMonth", row);
 				}
 				work.Commit();

@@ -574,16 +574,18 @@ namespace Veldazo.Tests
 			string industry;
 			int industryOid = NewCode("Industry", out industry);
 			int account = ReceivableTests.NewAccount(0m);
-			Sql("UPDATE Account SET Region = @p0, Industry = @p1, Balance = 999 WHERE Oid = @p2", regionOid, industryOid, account);
-			Sql("INSERT INTO AccountMonth (Account, GLMonthEndDate, ClosingBalance, ChangeCurrent, Month1) VALUES (@p0, @p1, 75, 45, 30)", account, new DateTime(2025, 8, 31));
+			Sql("UPDATE Account SET Region = @p0, Industry = @p1 WHERE Oid = @p2", regionOid, industryOid, account);
+			int stock = ReceivableTests.NewStock(10m, 6m);
+			Invoice(account, new DateTime(2025, 7, 20), stock, 1, 75, 6);
+			// the month end's step for each account: July's invoice is still owed at the end of August
+			ClientApplicationManager.Instance.Factory.GetReceivableService().ReceivableAccountSetAccountMonthEOMDetails(account, new DateTime(2025, 9, 30));
 			ReceivableAccountTrialBalanceReportEdit trialBalance = Show(new ReceivableAccountTrialBalanceReportEdit());
 			Set(trialBalance, "regionLookup1", regionOid);
 			Date(trialBalance, "edtMonthEnd", new DateTime(2025, 8, 31));
 			DataRow row = Run(trialBalance).Rows.Cast<DataRow>().Single();
-			Assert.Equal(75m, Convert.ToDecimal(row["Balance"]));
-			Assert.Equal(30m, Convert.ToDecimal(row["Month1"]));
+			Assert.Equal("75 0 75", Convert.ToDecimal(row["Balance"]).ToString("0") + " " + Convert.ToDecimal(row["CurrentMonth"]).ToString("0") + " " + Convert.ToDecimal(row["Month1"]).ToString("0"));
 
-			Invoice(account, DateTime.Today, ReceivableTests.NewStock(10m, 6m), 2, 10, 6);
+			Invoice(account, DateTime.Today, stock, 2, 10, 6);
 			ReceivableActivityReportEdit activity = Show(new ReceivableActivityReportEdit());
 			Set(activity, "lkupIndustry", industryOid);
 			Check(activity, "switchEdit_Display4Month");

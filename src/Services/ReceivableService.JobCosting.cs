@@ -147,6 +147,7 @@ namespace Veldazo
 			int transactionOid = this.Factory.GetAccountService().CreateSimpleAccountTransaction(jobCostingDR.ReceivableAccount, Convert.ToInt32(type),
 				jobCostingDR.Code, jobCostingDR.Code, "Job " + jobCostingDR.Code, DateTime.Today, DateTime.Today, generalLedgerAccount,
 				jobCostingDR.Branch, 0, excluding + tax, taxOid, tax, 0, 0);
+			this.SetLastSale(jobCostingDR.ReceivableAccount, DateTime.Today, excluding + tax);
 			this.Factory.GetPayableService().CreateJobCostingInvoice(dataSet, transactionOid, excluding, tax);
 			return this.GetJobCostingDataSet(oid);
 		}

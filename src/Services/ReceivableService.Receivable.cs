@@ -913,7 +913,20 @@ namespace Veldazo
 					HelperDate.GetNextDate(invoiceDate, recurring.Frequency), recurring.RemainingPayments - 1, recurring.Oid);
 				work.Commit();
 			}
+			this.SetLastSale(recurring.ReceivableAccount, invoiceDate, excluding + tax);
 			return invoiceOid;
+		}
+
+		/// <summary>
+		/// Records an invoice (not a credit) as the account's last sale, unless a later one is.
+		/// </summary>
+		private void SetLastSale(int receivableAccountOid, DateTime invoiceDate, decimal amount)
+		{
+			if (amount > 0)
+			{
+				this.ExecuteSql("UPDATE Account SET LastPrimaryInitiatorTransactionDate = @p0, LastPrimaryInitiatorTransactionAmount = @p1 WHERE Oid = @p2"
+					+ " AND (LastPrimaryInitiatorTransactionDate IS NULL OR LastPrimaryInitiatorTransactionDate <= @p0)", invoiceDate.Date, amount, receivableAccountOid);
+			}
 		}
 
 		/// <summary>
@@ -1684,6 +1697,7 @@ namespace Veldazo
 			int transactionOid = this.Factory.ForDatabase(otherDatabaseName).GetAccountService().CreateSimpleAccountTransaction(account,
 				other.GetAccountTransactionType(excluding + taxTotal >= 0 ? enumAccountTransactionAnalysis.Debit : enumAccountTransactionAnalysis.Credit),
 				yourReference, yourReference, description, date, DueDate(date, accountDR.PaymentTerms), 0, 0, 0, excluding + taxTotal, tax, taxTotal, 0, 0);
+			other.SetLastSale(account, date, excluding + taxTotal);
 			using (ReceivableWork work = other.BeginWork())
 			{
 				Dictionary<string, object> invoice = new Dictionary<string, object>();

@@ -262,6 +262,7 @@ namespace Veldazo
 			int transactionOid = ClientApplicationManager.Instance.Factory.GetAccountService().CreateSimpleAccountTransaction(billTo,
 				this.GetAccountTransactionType(enumAccountTransactionAnalysis.Debit), order.Code, order.ClientOrderNo, "Sales order " + order.Code,
 				invoiceDate, DueDate(invoiceDate, account.PaymentTerms), salesAccount, order.Branch, 0, excluding + tax + roundingAmount, taxOid, tax, 0, 0);
+			this.SetLastSale(billTo, invoiceDate, excluding + tax + roundingAmount);
 			using (ReceivableWork work = this.BeginWork())
 			{
 				Dictionary<string, object> invoice = new Dictionary<string, object>();

@@ -620,6 +620,8 @@ namespace Veldazo.Tests
 			Rs.RunEndOfDayReceivable(null);
 			Assert.Equal(2, Scalar("SELECT COUNT(*) FROM ReceivableInvoice WHERE ReceivableRecurringInvoice = @p0", recurring.Oid));
 			Assert.Equal(200, Scalar("SELECT Balance FROM Account WHERE Oid = @p0", account));
+			DataRow lastSale = Cs.GetDataTableFromSql("SELECT LastPrimaryInitiatorTransactionDate, LastPrimaryInitiatorTransactionAmount FROM Account WHERE Oid = @p0", account).Rows[0];
+			Assert.Equal(new DateTime(2026, 11, 30) + " 100", Convert.ToDateTime(lastSale[0]) + " " + Convert.ToDecimal(lastSale[1]).ToString("0"));
 			DataRow after = Cs.GetDataTableFromSql("SELECT * FROM ReceivableRecurringInvoice WHERE Oid = @p0", recurring.Oid).Rows[0];
 			Assert.Equal(0, Convert.ToInt32(after["RemainingPayments"]));
 			Assert.Equal(new DateTime(2026, 12, 31), Convert.ToDateTime(after["NextDate"]));

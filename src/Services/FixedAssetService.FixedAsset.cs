@@ -473,8 +473,8 @@ namespace Veldazo
 		#region Posting to the general ledger
 
 		/// <summary>
-		/// Posts every fixed asset transaction not yet posted as one general ledger journal dated at
-		/// the latest transaction: a purchase debits the asset account and credits the contra account;
+		/// Posts every fixed asset transaction not yet posted as one fixed asset general ledger journal
+		/// dated at the open month end: a purchase debits the asset account and credits the contra account;
 		/// a month's depreciation debits the expense and credits the provision; a sale or write off
 		/// takes the cost out of the asset account and the depreciation out of the provision, puts the
 		/// proceeds in the contra account, a loss or gain up to the cost in the loss or gain on sale
@@ -502,7 +502,7 @@ namespace Veldazo
 			DataSet journal = GeneralLedgerJournalDR.ConstructDataSet();
 			GeneralLedgerJournalDR journalDR = new GeneralLedgerJournalDR(journal);
 			DataTable lines = journal.Tables["GeneralLedgerJournalLine"];
-			DateTime journalDate = DateTime.MinValue;
+			DateTime journalDate = manager.MonthEndDate;
 			List<int> posted = new List<int>();
 			foreach (DataRow row in transactions.Rows)
 			{
@@ -537,10 +537,6 @@ namespace Veldazo
 						}
 						break;
 				}
-				if (transaction.TransactionDate > journalDate)
-				{
-					journalDate = transaction.TransactionDate;
-				}
 				posted.Add(transaction.Oid);
 				if (progress != null)
 				{
@@ -550,6 +546,7 @@ namespace Veldazo
 			journalDR.Code = "FIXEDASSET";
 			journalDR.Description = "Fixed asset transactions to " + journalDate.ToShortDateString();
 			journalDR.JournalDate = journalDate;
+			journalDR.Instigator = enumGeneralLedgerJournalInstigatorSelector.FixedAsset;
 			journalDR.EnterByStaff = ClientApplicationManager.Instance.StaffOid;
 			journalDR.EnteredDateTime = DateTime.Now;
 			ClientApplicationManager.Instance.Factory.GetGeneralLedgerService().SaveGeneralLedgerJournal(journal, false);

@@ -222,11 +222,15 @@ namespace Veldazo.Tests
 			DateTime monthEnd = Service.GetFixedAssetManagerDR().MonthEndDate;
 			int type = AddType("FURN", enumDepreciationMethod.StraightLine, 12m);
 			int asset = AddAsset("F1", type, 1200m, monthEnd.AddDays(-5));
+			AddAsset("F2", type, 600m, DateTime.MinValue);
 			FixedAssetCloseMonthForm form = new FixedAssetCloseMonthForm();
 			form.Show();
 			Assert.False(Accept(form));
 			Assert.Equal("12.0000", Scalar("SELECT DepreciationProvision FROM FixedAsset WHERE Oid = @p0", asset));
 			Assert.Equal("12.0000", Scalar("SELECT SUM(L.Amount) FROM GeneralLedgerJournalLine L JOIN GeneralLedgerAccount A ON A.Oid = L.GeneralLedgerAccount WHERE A.Code = '6000' AND L.Reference = 'F1'"));
+			// one fixed asset journal of the month closed, though F2's purchase (no date given) is dated today
+			DataRow journal = Common.GetDataTableFromSql("SELECT J.JournalDate, J.Instigator FROM GeneralLedgerJournal J JOIN GeneralLedgerJournalLine L ON L.GeneralLedgerJournal = J.Oid WHERE L.Reference = 'F1' AND L.Amount = 12").Rows[0];
+			Assert.Equal(monthEnd + " FixedAsset", Convert.ToDateTime(journal[0]) + " " + (enumGeneralLedgerJournalInstigatorSelector)Convert.ToInt32(journal[1]));
 			Assert.Equal(new DateTime(monthEnd.Year, monthEnd.Month, 1).AddMonths(2).AddDays(-1), Service.GetFixedAssetManagerDR().MonthEndDate);
 			Assert.False(Accept(form));
 			Assert.Equal("12.0000", Scalar("SELECT DepreciationProvision FROM FixedAsset WHERE Oid = @p0", asset));

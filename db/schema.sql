@@ -299,7 +299,7 @@ CREATE TABLE [Account] (
 	[StatementLastNo] int NULL DEFAULT 0,
 	[StatementTransactionCountSinceLastStatement] int NULL,
 	[StatementSubstituteOutstanding] bit NOT NULL DEFAULT 0,
-	[PointsType] int NULL,
+	[PointsType] int NULL DEFAULT 0,
 	[PointBalance] decimal(18,4) NULL,
 	[PointSecondaryBalance] decimal(18,4) NULL,
 	[PointsStatementContactPoint] int NULL,

@@ -261,6 +261,7 @@ namespace Veldazo
 			dataSet.Tables.Add(account);
 			dataSet.Tables.Add(receivableAccount);
 			account.Rows.Add(account.NewRow());
+			account.Rows[0]["PointsType"] = 0;
 			receivableAccount.Rows.Add(receivableAccount.NewRow());
 			FillEmptyBools(dataSet);
 			return dataSet;
@@ -784,12 +785,13 @@ namespace Veldazo
 
 		/// <summary>
 		/// Posts the account's reward points for the month: one point a whole dollar of the month's
-		/// invoices less credits, to the points ledger, once a month, for accounts that earn points.
+		/// invoices less credits, to the points ledger, once a month, for accounts that earn points
+		/// (PointsType 0, as the point statements take it).
 		/// </summary>
 		public void ReceivableAccountCalculatePointsAndPost(int receivableAccountOid, DateTime monthEndDate)
 		{
 			DataTable account = this.GetDataTableFromSql("SELECT PointsType FROM Account WHERE Oid = @p0", receivableAccountOid);
-			if (account.Rows.Count == 0 || Int(account.Rows[0]["PointsType"]) == 0)
+			if (account.Rows.Count == 0 || Int(account.Rows[0]["PointsType"]) != 0)
 			{
 				return;
 			}

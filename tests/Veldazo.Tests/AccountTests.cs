@@ -339,28 +339,29 @@ namespace Veldazo.Tests
 		{
 			int invoiceType, receiptType;
 			int account = NewAccount("PTST1", out invoiceType, out receiptType);
-			int points = Insert("AccountTransactionType", "Code, Description, Active, Ledger, Analysis, AllocationType", "PPTST1", "Points earned", true, (int)enumAccountTransactionLedger.Points, (int)enumAccountTransactionAnalysis.Debit, 0);
 			int secondary = Insert("AccountTransactionType", "Code, Description, Active, Ledger, Analysis, AllocationType", "SPTST1", "Bonus points", true, (int)enumAccountTransactionLedger.PointsSecondary, (int)enumAccountTransactionAnalysis.Debit, 0);
-			Accounts.CreateSimpleAccountTransaction(account, points, "PTS1", "", "July purchases", DateTime.Today, DateTime.MinValue, 0, 0, 0, 250m, 0, 0, 0, 0);
+			// a new account earns points: the month end posts the points of its invoices
+			DateTime monthEnd = HelperDate.GetMonthEndDate(DateTime.Today);
+			Accounts.CreateSimpleAccountTransaction(account, invoiceType, "INV1", "", "Purchases", DateTime.Today, DateTime.MinValue, 0, 0, 0, 250m, 0, 0, 0, 0);
+			ClientApplicationManager.Instance.Factory.GetReceivableService().ReceivableAccountCalculatePointsAndPost(account, monthEnd);
 			Accounts.CreateSimpleAccountTransaction(account, secondary, "BON1", "", "Bonus", DateTime.Today, DateTime.MinValue, 0, 0, 0, 40m, 0, 0, 0, 0);
-			Common.GetDataTableFromSql("UPDATE Account SET PointBalance = 250, PointSecondaryBalance = 40, PointsType = 0 WHERE Oid = @p0; SELECT 1", account);
 			int group = Convert.ToInt32(Common.GetStringFromSql("SELECT Oid FROM AccountTypeGroup WHERE Code = 'GPTST1'"));
 
 			AccountPointRewardSummaryStatementReportEdit reward = Open<AccountPointRewardSummaryStatementReportEdit>();
 			Assert.Empty(Printed(reward));
 			Assert.Equal("Month End date must be entered", reward.StatusStripText);
-			Find<DateEdit>(reward, "DateMonthEndEdit1").DateTimeValue = DateTime.Today;
+			Find<DateEdit>(reward, "DateMonthEndEdit1").DateTimeValue = monthEnd;
 			Find<LookUp>(reward, "AccountTypeGroupLookUp1").IntValue = group;
 			Find<Control>(reward, "memoEdit_LeftSide").Text = "Thank you for shopping";
 			string statement = Printed(reward).Single();
 			Assert.StartsWith("Point Statement PTST1", statement);
-			Assert.Contains("July purchases", statement);
+			Assert.Contains("Points for " + monthEnd.ToString("MMM yyyy"), statement);
 			Assert.Contains("Thank you for shopping", statement);
 			Assert.DoesNotContain("Bonus", statement);
 			reward.Close();
 
 			AccountPointSecondaryStatementReportEdit bonus = Open<AccountPointSecondaryStatementReportEdit>();
-			Find<DateEdit>(bonus, "DateMonthEndEdit1").DateTimeValue = DateTime.Today;
+			Find<DateEdit>(bonus, "DateMonthEndEdit1").DateTimeValue = monthEnd;
 			Find<LookUp>(bonus, "AccountTypeGroupLookUp1").IntValue = group;
 			statement = Printed(bonus).Single();
 			Assert.StartsWith("Point Secondary Statement PTST1", statement);

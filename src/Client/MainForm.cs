@@ -99,7 +99,7 @@ namespace Veldazo
 				"ReceivableImportOtherDatabaseSalesQuoteForm", "ReceivableInvoiceAnalysisAcrossMonthReportEdit",
 				"ReceivableInvoiceCreateForm", "ReceivableInvoicePromotionReportEdit",
 				"ReceivableOverdueAccountReportEdit", "ReceivableOverdueManagementBrowse",
-				"ReceivableRecurringInvoiceCreateForm", "ReceivableStatementCreateForm",
+				"ReceivableRecurringInvoiceBrowse", "ReceivableRecurringInvoiceCreateForm", "ReceivableStatementCreateForm",
 				"ReceivableStatementInvoiceDeliveryManagementForm", "ReceivableStockCodeQuickEdit", "ReceivableStockConfidentialReportEdit",
 				"ReceivableStockReportEdit", "ReceivableUnallocatedInvoiceReportEdit",
 				"ReceivableWriteOffSmallBalancesForm", "SalesPromotionBrowse" } },

@@ -295,28 +295,34 @@ namespace Veldazo.Tests
 		}
 
 		[Fact]
-		public void ARecurringInvoiceIsEnteredInItsEditScreenAndNeedsAnAccount()
+		public void ARecurringInvoiceAddedFromItsBrowseNeedsAnAccountAndIsInvoiced()
 		{
-			DataRow row;
-			DataSet ds = NewRecord("ReceivableRecurringInvoice", ReceivableRecurringInvoiceDR.DBColumnDefinitions, out row);
-			ReceivableRecurringInvoiceEdit edit = new ReceivableRecurringInvoiceEdit();
-			edit.DataSet = ds;
-			edit.Show();
+			MainForm main = new MainForm();
+			main.Show();
+			ReceivableRecurringInvoiceBrowse browse = (ReceivableRecurringInvoiceBrowse)main.OpenScreen("ReceivableRecurringInvoiceBrowse");
+			browse.HandleAdd();
+			ReceivableRecurringInvoiceEdit edit = ScreenDriver.Opened<ReceivableRecurringInvoiceEdit>();
 			string reference = Code("SUB");
+			DateTime monthEnd = Rs.GetReceivableManagerDR().MonthEndingDate;
 			AdminTests.Enter(edit, "Reference", reference);
 			AdminTests.Enter(edit, "Description", "Subscription");
 			AdminTests.Enter(edit, "Quantity", 1m);
 			AdminTests.Enter(edit, "Price", 12m);
-			AdminTests.Enter(edit, "NextDate", new DateTime(2027, 1, 31));
+			AdminTests.Enter(edit, "NextDate", DateTime.Today < monthEnd ? DateTime.Today : monthEnd);
 			AdminTests.Enter(edit, "RemainingPayments", 6);
-			AdminTests.Enter(edit, "Frequency", enumFrequency.Monthly);
 			Assert.False(AdminTests.Accept(edit));
 			Assert.Contains("Receivable Account not entered", edit.StatusStripText);
 			AdminTests.Enter(edit, "ReceivableAccount", NewAccount(0m));
 			Assert.True(AdminTests.Accept(edit));
-			DataRow saved = Cs.GetDataTableFromSql("SELECT * FROM ReceivableRecurringInvoice WHERE Reference = @p0", reference).Rows[0];
-			Assert.Equal(6, Convert.ToInt32(saved["RemainingPayments"]));
-			Assert.Equal((int)enumFrequency.Monthly, Convert.ToInt32(saved["Frequency"]));
+			AdminTests.Highlight(browse, "Reference", reference);
+			browse.HandleEdit();
+			Assert.Equal(6, new ReceivableRecurringInvoiceDR(ScreenDriver.Opened<ReceivableRecurringInvoiceEdit>().DataSet.Tables[0].Rows[0]).RemainingPayments);
+
+			ReceivableRecurringInvoiceCreateForm form = (ReceivableRecurringInvoiceCreateForm)main.OpenScreen("ReceivableRecurringInvoiceCreateForm");
+			form.HandleAccept();
+			main.Close();
+			Assert.Equal(5, Scalar("SELECT RemainingPayments FROM ReceivableRecurringInvoice WHERE Reference = @p0", reference));
+			Assert.Equal(1, Scalar("SELECT COUNT(*) FROM ReceivableInvoice I JOIN ReceivableRecurringInvoice R ON R.Oid = I.ReceivableRecurringInvoice WHERE R.Reference = @p0", reference));
 		}
 
 		[Fact]

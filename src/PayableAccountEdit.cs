@@ -38,7 +38,6 @@ namespace Veldazo
 		private DataGridViewTextBoxColumn StockCode;
 		private DataGridViewTextBoxColumn StockFullDescription;
 		private DataGridViewTextBoxColumn SupplierStockCode;
-		private System.Windows.Forms.Button button_AddStock;
 		private System.Windows.Forms.Button button_EditStock;
 		private System.Windows.Forms.Button button_DeleteStock;
 		private System.Windows.Forms.BindingSource bindingSource_Account;
@@ -132,27 +131,6 @@ namespace Veldazo
 			return true;
 		}
 
-		private void button_AddStock_Click(object sender, EventArgs e)
-		{
-			try
-			{
-				DataTable table = this.DataSet.Tables["PayableStock"];
-				DataRow row = table.NewRow();
-				table.Rows.Add(row);
-				PayableStockDR payableStockDR = new PayableStockDR(row);
-				payableStockDR.PayableAccount = new AccountDR(this.DataSet.Tables["Account"].Rows[0]).Oid;
-				PayableStockEdit payableStockEdit = new PayableStockEdit();
-				payableStockEdit.DataRowPassed = row;
-				payableStockEdit.AcceptHandler = new Callback(this.PayableStockAcceptCallback);
-				payableStockEdit.CancelHandler = new Callback(this.PayableStockAddCancelCallback);
-				payableStockEdit.ShowDialog();
-			}
-			catch (Exception ex)
-			{
-				this.StatusStripText = ex.Message;
-			}
-		}
-
 		private void button_EditStock_Click(object sender, EventArgs e)
 		{
 			try
@@ -207,19 +185,6 @@ namespace Veldazo
 					row["StockFullDescription"] = stock.Rows[0]["FullDescription"];
 				}
 				this.dataGridViewBase_PayableStock.SetRowVisibleInDataGridView(row);
-			}
-		}
-
-		private void PayableStockAddCancelCallback(object callbackObject)
-		{
-			if (this.IsDisposed)
-			{
-				return;
-			}
-			DataRow row = callbackObject as DataRow;
-			if (row != null)
-			{
-				this.DataSet.Tables["PayableStock"].Rows.Remove(row);
 			}
 		}
 
@@ -284,7 +249,6 @@ namespace Veldazo
 			this.StockCode = new System.Windows.Forms.DataGridViewTextBoxColumn();
 			this.StockFullDescription = new System.Windows.Forms.DataGridViewTextBoxColumn();
 			this.SupplierStockCode = new System.Windows.Forms.DataGridViewTextBoxColumn();
-			this.button_AddStock = new System.Windows.Forms.Button();
 			this.button_EditStock = new System.Windows.Forms.Button();
 			this.button_DeleteStock = new System.Windows.Forms.Button();
 			this.bindingSource_Account = new System.Windows.Forms.BindingSource(this.components);
@@ -379,19 +343,14 @@ namespace Veldazo
 			this.SupplierStockCode.DataPropertyName = "SupplierStockCode";
 			this.SupplierStockCode.HeaderText = "Supplier Stock Code";
 			this.SupplierStockCode.Name = "SupplierStockCode";
-			this.button_AddStock.Name = "button_AddStock";
-			this.button_AddStock.Text = "Add Stock Code";
-			this.button_AddStock.Location = new System.Drawing.Point(677, 410);
-			this.button_AddStock.Size = new System.Drawing.Size(100, 23);
-			this.button_AddStock.Click += new System.EventHandler(this.button_AddStock_Click);
 			this.button_EditStock.Name = "button_EditStock";
 			this.button_EditStock.Text = "Edit Stock Code";
-			this.button_EditStock.Location = new System.Drawing.Point(677, 439);
+			this.button_EditStock.Location = new System.Drawing.Point(677, 410);
 			this.button_EditStock.Size = new System.Drawing.Size(100, 23);
 			this.button_EditStock.Click += new System.EventHandler(this.button_EditStock_Click);
 			this.button_DeleteStock.Name = "button_DeleteStock";
 			this.button_DeleteStock.Text = "Delete Stock Code";
-			this.button_DeleteStock.Location = new System.Drawing.Point(677, 468);
+			this.button_DeleteStock.Location = new System.Drawing.Point(677, 439);
 			this.button_DeleteStock.Size = new System.Drawing.Size(100, 23);
 			this.button_DeleteStock.Click += new System.EventHandler(this.button_DeleteStock_Click);
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
@@ -418,7 +377,6 @@ namespace Veldazo
 			this.Controls.Add(this.switchEdit_Active);
 			this.Controls.Add(this.groupBox_GarleRix);
 			this.Controls.Add(this.dataGridViewBase_PayableStock);
-			this.Controls.Add(this.button_AddStock);
 			this.Controls.Add(this.button_EditStock);
 			this.Controls.Add(this.button_DeleteStock);
 			this.Name = "PayableAccountEdit";

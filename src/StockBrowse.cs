@@ -197,7 +197,7 @@ namespace Veldazo
 				StockService service = ClientApplicationManager.Instance.Factory.GetStockService();
 				StockEdit form = new StockEdit();
 				form.MdiParent = this.MdiParent;
-				form.DataSet = service.GetStockDataSet(true, oid, false, true, true, true, false, false, false, false);
+				form.DataSet = service.GetStockDataSet(true, oid, false, true, true, true, false, true, true, false);
 				form.AcceptHandler = this.EditCompleteCallback;
 				form.Show();
 			}

@@ -9,8 +9,9 @@ namespace Veldazo
 	/// Edits a stock item (a StockService.GetStockDataSet set, or a new Stock row): its codes,
 	/// descriptions, group, discount group, preferred supplier, prices, stock control, policy and
 	/// purchase control, with its on hand and (when the set holds them) its branches' on hand
-	/// and reorder levels to read, and a kit's components (added and changed in StockComponentEdit).
-	/// Accept saves it and its components through StockService.SetStockDataSet, which makes the
+	/// and reorder levels to read, a kit's components (added and changed in StockComponentEdit),
+	/// and its supplier and customer codes (PayableStockEdit, ReceivableStockEdit).
+	/// Accept saves it with its components and codes through StockService.SetStockDataSet, which makes the
 	/// full description; saving needs the stock maintenance role (a new item, the create item role).
 	/// </summary>
 	public class StockEdit : BaseEditForm
@@ -40,6 +41,8 @@ namespace Veldazo
 		private DataGridViewBase dataGridView_Components;
 		private Button button_AddComponent;
 		private Button button_EditComponent;
+		private DataGridViewBase dataGridView_PayableStock;
+		private DataGridViewBase dataGridView_ReceivableStock;
 		private System.Windows.Forms.BindingSource bindingSource_Stock;
 
 		public DataSet DataSet;
@@ -90,6 +93,8 @@ namespace Veldazo
 			}
 			VeldazoDR.AddColumnToTable(this.DataSet.Tables["StockComponent"], "StockString", typeof(string));
 			this.dataGridView_Components.DataSource = this.DataSet.Tables["StockComponent"];
+			this.dataGridView_PayableStock.DataSource = this.CodeTable("PayableStock", PayableStockDR.DBColumnDefinitions, "PayableAccount");
+			this.dataGridView_ReceivableStock.DataSource = this.CodeTable("ReceivableStock", ReceivableStockDR.DBColumnDefinitions, "ReceivableAccount");
 			StockDR stockDR = new StockDR(this.DataSet.Tables["Stock"].Rows[0]);
 			if (stockDR.Oid <= 0)
 			{
@@ -132,6 +137,89 @@ namespace Veldazo
 			StockComponentEdit form = new StockComponentEdit();
 			form.MdiParent = this.MdiParent;
 			form.DataRowPassed = row;
+			if (isNew)
+			{
+				form.CancelHandler = callbackObject => row.Delete();
+			}
+			form.Show();
+		}
+
+		/// <summary>
+		/// The set's table of supplier or customer codes (an empty one for a new item), each row
+		/// naming its account as the code's edit window does.
+		/// </summary>
+		private DataTable CodeTable(string tableName, DBColumnDefinition[] definitions, string accountColumn)
+		{
+			if (!this.DataSet.Tables.Contains(tableName))
+			{
+				DataTable table = new DataTable(tableName);
+				VeldazoDR.AddColumnsToTable(table, definitions);
+				this.DataSet.Tables.Add(table);
+			}
+			DataTable codes = this.DataSet.Tables[tableName];
+			VeldazoDR.AddColumnToTable(codes, accountColumn + "String", typeof(string));
+			CommonService service = ClientApplicationManager.Instance.Factory.GetCommonService();
+			foreach (DataRow row in codes.Rows)
+			{
+				bool unchanged = row.RowState == DataRowState.Unchanged;
+				row[accountColumn + "String"] = service.GetStringFromSql("SELECT COALESCE(Entity.Description + ' ', '') + Account.Description FROM Account"
+					+ " LEFT JOIN Entity ON Entity.Oid = Account.MainEntity WHERE Account.Oid = @p0", row[accountColumn]);
+				if (unchanged)
+				{
+					row.AcceptChanges();
+				}
+			}
+			return codes;
+		}
+
+		/// <summary>
+		/// A supplier or customer code is added, changed (in its edit window) and deleted here,
+		/// and saved with the item.
+		/// </summary>
+		private void AddCode(string tableName)
+		{
+			DataTable table = this.DataSet.Tables[tableName];
+			DataRow row = table.NewRow();
+			row["Stock"] = new StockDR(this.DataSet.Tables["Stock"].Rows[0]).Oid;
+			table.Rows.Add(row);
+			this.ShowCode(tableName, row, true);
+		}
+
+		private void EditCode(string tableName)
+		{
+			DataRow row = (tableName == "PayableStock" ? this.dataGridView_PayableStock : this.dataGridView_ReceivableStock).GetHighlightedDataRowFromDataGridView();
+			if (row != null)
+			{
+				this.ShowCode(tableName, row, false);
+			}
+		}
+
+		private void DeleteCode(string tableName)
+		{
+			DataRow row = (tableName == "PayableStock" ? this.dataGridView_PayableStock : this.dataGridView_ReceivableStock).GetHighlightedDataRowFromDataGridView();
+			if (row != null)
+			{
+				row.Delete();
+			}
+		}
+
+		private void ShowCode(string tableName, DataRow row, bool isNew)
+		{
+			BaseEditForm form;
+			if (tableName == "PayableStock")
+			{
+				PayableStockEdit payableStockEdit = new PayableStockEdit();
+				payableStockEdit.DataRowPassed = row;
+				payableStockEdit.StockDRPassed = new StockDR(this.DataSet.Tables["Stock"].Rows[0]);
+				form = payableStockEdit;
+			}
+			else
+			{
+				ReceivableStockEdit receivableStockEdit = new ReceivableStockEdit();
+				receivableStockEdit.DataRowPassed = row;
+				form = receivableStockEdit;
+			}
+			form.MdiParent = this.MdiParent;
 			if (isNew)
 			{
 				form.CancelHandler = callbackObject => row.Delete();
@@ -217,6 +305,28 @@ namespace Veldazo
 			grid.Columns.Add(column);
 		}
 
+		/// <summary>
+		/// The grid of the item's supplier or customer codes, with its add, edit and delete buttons
+		/// under it.
+		/// </summary>
+		private DataGridViewBase CodeGrid(string tableName, string accountHeader, string codeColumn, string codeHeader, int y, ref int tab)
+		{
+			DataGridViewBase grid = ScreenLayout.Grid(this, "dataGridView_" + tableName, 842, y, 330, 180, ++tab);
+			grid.AutoGenerateColumns = false;
+			this.AddColumn(grid, tableName == "PayableStock" ? "PayableAccountString" : "ReceivableAccountString", accountHeader, 200);
+			this.AddColumn(grid, codeColumn, codeHeader, 110);
+			string[] actions = { "Add", "Edit", "Delete" };
+			EventHandler[] handlers = { delegate { this.AddCode(tableName); }, delegate { this.EditCode(tableName); }, delegate { this.DeleteCode(tableName); } };
+			for (int i = 0; i < actions.Length; i++)
+			{
+				Button button = ScreenLayout.Place(this, new Button(), "button_" + actions[i] + tableName, 842 + i * 112, y + 186, 106, ++tab);
+				button.Text = actions[i] + " " + accountHeader;
+				button.Click += handlers[i];
+			}
+			grid.DoubleClick += handlers[1];
+			return grid;
+		}
+
 		private void InitializeComponent()
 		{
 			this.components = new System.ComponentModel.Container();
@@ -270,11 +380,13 @@ namespace Veldazo
 			this.button_EditComponent = ScreenLayout.Place(this, new Button(), "button_EditComponent", 670, 474, 160, ++tab);
 			this.button_EditComponent.Text = "Edit Component";
 			this.button_EditComponent.Click += new System.EventHandler(this.button_EditComponent_Click);
-			this.button_Cancel.Location = new System.Drawing.Point(730, 514);
-			this.button_Accept.Location = new System.Drawing.Point(614, 514);
+			this.dataGridView_PayableStock = this.CodeGrid("PayableStock", "Supplier", "SupplierStockCode", "Supplier Code", 26, ref tab);
+			this.dataGridView_ReceivableStock = this.CodeGrid("ReceivableStock", "Customer", "ClientCode", "Customer Code", 270, ref tab);
+			this.button_Cancel.Location = new System.Drawing.Point(1072, 514);
+			this.button_Accept.Location = new System.Drawing.Point(956, 514);
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-			this.ClientSize = new System.Drawing.Size(842, 566);
+			this.ClientSize = new System.Drawing.Size(1184, 566);
 			this.Name = "StockEdit";
 			this.Text = "Stock";
 			this.Load += new System.EventHandler(this.StockEdit_Load);

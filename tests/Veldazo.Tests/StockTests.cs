@@ -912,6 +912,45 @@ namespace Veldazo.Tests
 			Assert.Equal(1m, Scalar("SELECT COUNT(*) FROM StockComponent WHERE Stock = @p0", stock));
 		}
 		[Fact]
+		public void SupplierAndCustomerCodesAddedInStockEditAreSavedWithTheItemAndShownAgain()
+		{
+			int stock = NewStock("CODES1");
+			int supplier = NewSupplier("CODSUP");
+			int customer = ReceivableTests.NewAccount(0m);
+			StockBrowse browse = new StockBrowse();
+			browse.Show();
+			browse.upperCaseEdit_Code.Text = "CODES1";
+			browse.HandleSearch();
+			browse.HandleEdit();
+			StockEdit edit = Open<StockEdit>();
+			edit.Show();
+			ScreenDriver.Find<Button>(edit, "button_AddPayableStock").PerformClick();
+			PayableStockEdit supplierCode = Open<PayableStockEdit>();
+			Pick(supplierCode, "payableAccountLookUp1", supplier);
+			Type(supplierCode, "upperCaseEdit1", "SUP-9");
+			Assert.True(Accept(supplierCode), supplierCode.StatusStripText);
+			ScreenDriver.Find<Button>(edit, "button_AddReceivableStock").PerformClick();
+			ReceivableStockEdit customerCode = Open<ReceivableStockEdit>();
+			Pick(customerCode, "receivableAccountLookUp1", customer);
+			Type(customerCode, "upperCaseEdit1", "CUST-9");
+			Assert.True(Accept(customerCode), customerCode.StatusStripText);
+			Assert.True(Accept(edit), edit.StatusStripText);
+
+			browse.HandleEdit();
+			edit = Open<StockEdit>();
+			edit.Show();
+			DataRow supplierRow = Grid(edit, "dataGridView_PayableStock").Rows.Cast<DataRow>().Single();
+			Assert.Equal("SUP-9", supplierRow["SupplierStockCode"]);
+			Assert.Equal("Supplier CODSUP Supplier", supplierRow["PayableAccountString"]);
+			Assert.Equal("CUST-9", Grid(edit, "dataGridView_ReceivableStock").Rows.Cast<DataRow>().Single()["ClientCode"]);
+			ScreenDriver.Find<Button>(edit, "button_DeleteReceivableStock").PerformClick();
+			Assert.True(Accept(edit), edit.StatusStripText);
+			browse.Close();
+			Assert.Equal(0m, Scalar("SELECT COUNT(*) FROM ReceivableStock WHERE Stock = @p0", stock));
+			Assert.Equal(supplier, (int)Scalar("SELECT PayableAccount FROM PayableStock WHERE Stock = @p0", stock));
+		}
+
+		[Fact]
 		public void TheEndOfDayRebuildsInvoicedQuantitiesAndOnHandFromTheDocuments()
 		{
 			int branch = NewBranch("EOD");

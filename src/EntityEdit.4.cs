@@ -65,6 +65,7 @@ namespace Veldazo
 			menu.Items.Add(new ToolStripMenuItem("Delete Person", Image.Clear, this.HandleDeleteEventEntityXPerson, Keys.F9 | Keys.Shift));
 			menu = DataGridViewBase.GetContextMenuStripForADataGridView(this.dataGridViewBase_Communication);
 			menu.Items.Add(new ToolStripMenuItem("Add Memo", Image.Add, this.HandleAddEventMemoCommunication, Keys.F8));
+			menu.Items.Add(new ToolStripMenuItem("Add Vehicle Search", Image.Add, this.HandleAddEventVehicleSearch));
 			menu.Items.Add(new ToolStripMenuItem("Edit Communication", Image.Edit, this.HandleEditEventCommunication, Keys.F12));
 			menu.Items.Add(new ToolStripMenuItem("Delete Communication", Image.Clear, this.HandleDeleteEventCommunication, Keys.F9 | Keys.Shift));
 			menu = DataGridViewBase.GetContextMenuStripForADataGridView(this.dataGridViewBase_BankAccount);
@@ -108,6 +109,32 @@ namespace Veldazo
 			this.dataGridViewBase_BankAccount.DataSource = this.DataSet.Tables["BankAccount"];
 			this.dataGridViewBase_EntityAccount.DataSource = this.DataSet.Tables["AccountXEntity"];
 			this.dataGridViewBase_PPSRDebtor.DataSource = this.DataSet.Tables["PPSRDebtor"];
+		}
+
+		/// <summary>
+		/// A PPSR vehicle search, kept as a communication of the (saved) entity, entered in
+		/// PPSRVehicleSearchEdit and listed here once saved.
+		/// </summary>
+		private void HandleAddEventVehicleSearch(object sender, EventArgs e)
+		{
+			try
+			{
+				if (new EntityDR(this.DataSet).Oid < 1)
+				{
+					throw new Exception("Entity must be saved first before adding a vehicle search");
+				}
+				DataSet dataSet = CommunicationDR.ConstructDataSet(this.cService.GetCommunicationManagerDR(), this.DataSet, null, null);
+				new CommunicationDR(dataSet).Description = "PPSR vehicle search";
+				DataTable search = dataSet.Tables.Add("PPSRVehicleSearch");
+				VeldazoDR.AddColumnsToTable(search, PPSRVehicleSearchDR.DBColumnDefinitions);
+				search.Rows.Add(search.NewRow());
+				new PPSRVehicleSearchDR(search.Rows[0]).SearchDateTime = DateTime.Now;
+				CommunicationBrowse.CallEditBasedOnDataSet(dataSet, this.MdiParent, saved => this.AcceptCallbackCommunication(((DataSet)saved).Tables["Communication"].Rows[0]));
+			}
+			catch (Exception ex)
+			{
+				this.StatusStripText = ex.Message;
+			}
 		}
 
 		private void HandleEditEventContactPoints(object sender, EventArgs e)

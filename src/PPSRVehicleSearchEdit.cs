@@ -105,6 +105,9 @@ namespace Veldazo
             // pPSRVehicleSearchBindingSource
             // 
             this.pPSRVehicleSearchBindingSource.DataSource = typeof(PPSRVehicleSearchDR);
+            ScreenLayout.Field(this, new NameEdit(), "nameEdit_Description", "Description", 12, 12, 476, 1).DataBindings.Add(new Binding("Text", this.communicationBindingSource, "Description", true));
+            ScreenLayout.Field(this, new UpperCaseEdit(), "upperCaseEdit_RegistrationPlate", "Registration Plate", 12, 52, 150, 2).DataBindings.Add(new Binding("Text", this.pPSRVehicleSearchBindingSource, "RegistrationPlate", true));
+            ScreenLayout.Field(this, new UpperCaseEdit(), "upperCaseEdit_VIN", "VIN", 170, 52, 318, 3).DataBindings.Add(new Binding("Text", this.pPSRVehicleSearchBindingSource, "VIN", true));
             // 
             // PPSRVehicleSearchEdit
             // 

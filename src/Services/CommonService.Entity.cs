@@ -426,7 +426,7 @@ namespace Veldazo
 		}
 
 		/// <summary>
-		/// The communication with its attachments, its incoming e-mail where it was one, the names
+		/// The communication with its attachments, its incoming e-mail or PPSR vehicle search where it was one, the names
 		/// of its type and staff, and its SecurityCrud table when asked for.
 		/// </summary>
 		public DataSet GetCommunicationDataSet(bool securityCrud, int oid)
@@ -446,6 +446,10 @@ namespace Veldazo
 			{
 				this.AddRecordTable(dataSet, "IncomingEmail", "Communication", oid);
 			}
+			if (Convert.ToInt32(this.GetScalar("SELECT COUNT(*) FROM PPSRVehicleSearch WHERE Communication = @p0", oid)) > 0)
+			{
+				this.AddRecordTable(dataSet, "PPSRVehicleSearch", "Communication", oid);
+			}
 			if (securityCrud)
 			{
 				this.AddEntitySecurityCrudTable(dataSet);
@@ -455,7 +459,7 @@ namespace Veldazo
 
 		/// <summary>
 		/// Saves the communication, then its attachments (their files copied into the document
-		/// folder) and its incoming e-mail, and lists it with its entity. Refuses a communication
+		/// folder), its incoming e-mail and its PPSR vehicle search, and lists it with its entity. Refuses a communication
 		/// without a description or type.
 		/// </summary>
 		public DataSet SetCommunicationDataSet(DataSet dataSet)
@@ -476,6 +480,7 @@ namespace Veldazo
 			int oid = communicationDR.Oid;
 			SetParentOid(dataSet, "CommunicationAttachment", "Communication", oid);
 			SetParentOid(dataSet, "IncomingEmail", "Communication", oid);
+			SetParentOid(dataSet, "PPSRVehicleSearch", "Communication", oid);
 			DataTable attachments = dataSet.Tables["CommunicationAttachment"];
 			if (attachments != null)
 			{
@@ -488,7 +493,7 @@ namespace Veldazo
 					}
 				}
 			}
-			this.SaveEntityTables(dataSet, "CommunicationAttachment", "IncomingEmail");
+			this.SaveEntityTables(dataSet, "CommunicationAttachment", "IncomingEmail", "PPSRVehicleSearch");
 			if (communicationDR.Entity > 0)
 			{
 				this.ExecuteSql("INSERT INTO CommunicationEntityTransport (Communication, Entity) SELECT @p0, @p1"

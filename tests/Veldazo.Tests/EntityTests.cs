@@ -348,6 +348,26 @@ namespace Veldazo.Tests
 		}
 
 		[Fact]
+		public void AVehicleSearchAddedToAnEntitysCommunicationsIsSavedAndReopensInItsEdit()
+		{
+			int entity = NewEntity("VEHSRCH", "veh@search.example");
+			EntityEdit edit = new EntityEdit();
+			edit.DataSet = Common.GetEntityDataSet(true, entity, true, true, true, true, true, true, true, true);
+			edit.Show();
+			DataGridView communications = AdminTests.Field<DataGridView>(edit, "dataGridViewBase_Communication");
+			communications.ContextMenuStrip.Items.Cast<ToolStripItem>().Single(item => item.Text == "Add Vehicle Search").PerformClick();
+			PPSRVehicleSearchEdit search = ScreenDriver.Opened<PPSRVehicleSearchEdit>();
+			ScreenDriver.Enter(search, "upperCaseEdit_RegistrationPlate", "ABC123");
+			Assert.True(AdminTests.Accept(search), search.StatusStripText);
+
+			AdminTests.Highlight(edit, "Description", "PPSR vehicle search", "dataGridViewBase_Communication");
+			communications.ContextMenuStrip.Items.Cast<ToolStripItem>().Single(item => item.Text == "Edit Communication").PerformClick();
+			search = ScreenDriver.Opened<PPSRVehicleSearchEdit>();
+			Assert.Equal("ABC123", ScreenDriver.Find<Control>(search, "upperCaseEdit_RegistrationPlate").Text);
+			Assert.Equal(entity, Convert.ToInt32(Common.GetStringFromSql("SELECT C.Entity FROM Communication C JOIN PPSRVehicleSearch V ON V.Communication = C.Oid WHERE V.RegistrationPlate = 'ABC123'")));
+		}
+
+		[Fact]
 		public void EntityConsolidateMovesTheDeletedEntitysRecordsAndGroupsToTheOneKept()
 		{
 			int kept = NewEntity("KEEP1", "keep@merge.example");

@@ -311,7 +311,7 @@ namespace Veldazo
 		/// </summary>
 		private DataGridViewBase CodeGrid(string tableName, string accountHeader, string codeColumn, string codeHeader, int y, ref int tab)
 		{
-			DataGridViewBase grid = ScreenLayout.Grid(this, "dataGridView_" + tableName, 842, y, 330, 180, ++tab);
+			DataGridViewBase grid = ScreenLayout.Grid(this, "dataGridView_" + tableName, 500, y, 330, 100, ++tab);
 			grid.AutoGenerateColumns = false;
 			this.AddColumn(grid, tableName == "PayableStock" ? "PayableAccountString" : "ReceivableAccountString", accountHeader, 200);
 			this.AddColumn(grid, codeColumn, codeHeader, 110);
@@ -319,7 +319,7 @@ namespace Veldazo
 			EventHandler[] handlers = { delegate { this.AddCode(tableName); }, delegate { this.EditCode(tableName); }, delegate { this.DeleteCode(tableName); } };
 			for (int i = 0; i < actions.Length; i++)
 			{
-				Button button = ScreenLayout.Place(this, new Button(), "button_" + actions[i] + tableName, 842 + i * 112, y + 186, 106, ++tab);
+				Button button = ScreenLayout.Place(this, new Button(), "button_" + actions[i] + tableName, 500 + i * 112, y + 106, 106, ++tab);
 				button.Text = actions[i] + " " + accountHeader;
 				button.Click += handlers[i];
 			}
@@ -370,23 +370,23 @@ namespace Veldazo
 			this.AddColumn(this.dataGridView_StockBranch, "ReorderLevel", "Reorder Level", 90);
 			this.AddColumn(this.dataGridView_StockBranch, "ReorderQuantity", "Reorder Qty", 90);
 			this.AddColumn(this.dataGridView_StockBranch, "CurrentAverageCost", "Average Cost", 90);
-			this.dataGridView_Components = ScreenLayout.Grid(this, "dataGridView_Components", 500, 26, 330, 440, ++tab);
+			this.dataGridView_Components = ScreenLayout.Grid(this, "dataGridView_Components", 500, 26, 330, 140, ++tab);
 			this.dataGridView_Components.AutoGenerateColumns = false;
 			this.AddColumn(this.dataGridView_Components, "StockString", "Kit Component", 250);
 			this.AddColumn(this.dataGridView_Components, "Quantity", "Quantity", 70);
-			this.button_AddComponent = ScreenLayout.Place(this, new Button(), "button_AddComponent", 500, 474, 160, ++tab);
+			this.button_AddComponent = ScreenLayout.Place(this, new Button(), "button_AddComponent", 500, 172, 160, ++tab);
 			this.button_AddComponent.Text = "Add Component";
 			this.button_AddComponent.Click += new System.EventHandler(this.button_AddComponent_Click);
-			this.button_EditComponent = ScreenLayout.Place(this, new Button(), "button_EditComponent", 670, 474, 160, ++tab);
+			this.button_EditComponent = ScreenLayout.Place(this, new Button(), "button_EditComponent", 670, 172, 160, ++tab);
 			this.button_EditComponent.Text = "Edit Component";
 			this.button_EditComponent.Click += new System.EventHandler(this.button_EditComponent_Click);
-			this.dataGridView_PayableStock = this.CodeGrid("PayableStock", "Supplier", "SupplierStockCode", "Supplier Code", 26, ref tab);
-			this.dataGridView_ReceivableStock = this.CodeGrid("ReceivableStock", "Customer", "ClientCode", "Customer Code", 270, ref tab);
-			this.button_Cancel.Location = new System.Drawing.Point(1072, 514);
-			this.button_Accept.Location = new System.Drawing.Point(956, 514);
+			this.dataGridView_PayableStock = this.CodeGrid("PayableStock", "Supplier", "SupplierStockCode", "Supplier Code", 206, ref tab);
+			this.dataGridView_ReceivableStock = this.CodeGrid("ReceivableStock", "Customer", "ClientCode", "Customer Code", 346, ref tab);
+			this.button_Cancel.Location = new System.Drawing.Point(730, 514);
+			this.button_Accept.Location = new System.Drawing.Point(614, 514);
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-			this.ClientSize = new System.Drawing.Size(1184, 566);
+			this.ClientSize = new System.Drawing.Size(842, 566);
 			this.Name = "StockEdit";
 			this.Text = "Stock";
 			this.Load += new System.EventHandler(this.StockEdit_Load);

@@ -373,7 +373,7 @@ namespace Veldazo
 		/// <summary>
 		/// Books a bill of material made at its branch: each line's item goes out by the line's
 		/// quantity for each item made, and the items made come in at the cost of what went into
-		/// them.
+		/// them; each movement is a stock adjustment.
 		/// </summary>
 		public void PostBillOfMaterialMade(int stockBillOfMaterialOid)
 		{
@@ -405,12 +405,26 @@ namespace Veldazo
 					int stockBranchOid = this.GetOrMakeStockBranchOid(connection, transaction, lineDR.Stock, billDR.Branch);
 					decimal used = lineDR.Quantity * billDR.Quantity;
 					cost += used * Dec(Scalar(connection, transaction, "SELECT CurrentAverageCost FROM StockBranch WHERE Oid = @p0", stockBranchOid));
-					this.MoveStock(connection, transaction, stockBranchOid, DateTime.Today, "AdjustedQuantity", -used, null);
+					this.MoveAdjusted(connection, transaction, stockBranchOid, "Bill of material " + billDR.Code, -used, null);
 				}
 				int madeOid = this.GetOrMakeStockBranchOid(connection, transaction, billDR.Stock, billDR.Branch);
-				this.MoveStock(connection, transaction, madeOid, DateTime.Today, "AdjustedQuantity", billDR.Quantity, Math.Round(cost / billDR.Quantity, 4));
+				this.MoveAdjusted(connection, transaction, madeOid, "Bill of material " + billDR.Code, billDR.Quantity, Math.Round(cost / billDR.Quantity, 4));
 				transaction.Commit();
 			}
+		}
+
+		/// <summary>
+		/// Moves a quantity in or out of a branch today as an adjustment, recorded in a StockAdjustment row.
+		/// </summary>
+		private void MoveAdjusted(DbConnection connection, DbTransaction transaction, int stockBranchOid, string description, decimal quantity, decimal? unitCost)
+		{
+			decimal costBefore = Dec(Scalar(connection, transaction, "SELECT CurrentAverageCost FROM StockBranch WHERE Oid = @p0", stockBranchOid));
+			this.MoveStock(connection, transaction, stockBranchOid, DateTime.Today, "AdjustedQuantity", quantity, unitCost);
+			Run(connection, transaction,
+				"INSERT INTO StockAdjustment (Stock, Branch, StockBranch, TransactionDate, Description, QuantityBefore, Quantity, QuantityAfter,"
+				+ " AverageCostBefore, AverageCostAfter, StockTake, EnteredByStaff, EnteredDateTime, PostedToGeneralLedger)"
+				+ " SELECT Stock, Branch, Oid, @p1, @p2, OnHand - @p3, @p3, OnHand, @p4, CurrentAverageCost, 0, @p5, @p6, 0 FROM StockBranch WHERE Oid = @p0",
+				stockBranchOid, DateTime.Today, description, quantity, costBefore, ClientApplicationManager.Instance.StaffOid, DateTime.Now);
 		}
 
 		/// <summary>

@@ -555,6 +555,11 @@ namespace Veldazo.Tests
 			Assert.Equal(14m, Stock.GetOnHandQuantityForABranch(part, 1));
 			Assert.Equal(2m, Stock.GetOnHandQuantityForABranch(made, 1));
 			Assert.Equal(6m, Stock.GetStockBranchDRFromStockAndBranch(made, 1).CurrentAverageCost);
+			foreach (int item in new[] { part, made })
+			{
+				int month = (int)Scalar("SELECT Oid FROM StockBranchMonth WHERE StockBranch = @p0", Stock.GetStockBranchDRFromStockAndBranch(item, 1).Oid);
+				Assert.Empty(Stock.CheckStockBranchMonthProofArrayIsValid(month, Stock.GetStockBranchMonthProofTable(month)));
+			}
 		}
 		[Fact]
 		public void StockIsPutInBinsMovedAndLabelled()

@@ -54,7 +54,7 @@ namespace Veldazo.Tests
 				+ "(SELECT Oid FROM GeneralLedgerAccount WHERE Code = '1100'), 1", account);
 			Common.GetDataTableFromSql("UPDATE Account SET AccountType = (SELECT MAX(Oid) FROM AccountType), Department = (SELECT MIN(Oid) FROM Department) WHERE Oid = @p0", account);
 			Common.GetDataTableFromSql("UPDATE ReceivableAccount SET TradeTax = (SELECT Oid FROM V7Tax WHERE Code = 'GST') WHERE Oid = @p0", account);
-			Common.GetDataTableFromSql("INSERT INTO StockBranch (Stock, Branch, OnHand) VALUES (@p0, 1, 100)", stock);
+			ClientApplicationManager.Instance.Factory.GetStockService().RecordManualAdjustment("Opening", stock, 1, DateTime.Today, 0m, 100m, false, true);
 			Common.GetDataTableFromSql("UPDATE StockManager SET SalesGeneralLedgerAccount = (SELECT Oid FROM GeneralLedgerAccount WHERE Code = '4000')");
 			return new[] { account, stock };
 		}
@@ -103,6 +103,7 @@ namespace Veldazo.Tests
 			Assert.Equal(0m, saved.DeliveredToday);
 			Assert.Equal(1, Oid("SELECT COUNT(*) FROM PackingSlip WHERE SalesOrder = @p0", order));
 			Assert.Equal(97m, Convert.ToDecimal(Common.GetStringFromSql("SELECT OnHand FROM StockBranch WHERE Stock = @p0 AND Branch = 1", ids[1])));
+			Assert.Equal(97m, Convert.ToDecimal(Common.GetStringFromSql("SELECT OnHand FROM Stock WHERE Oid = @p0", ids[1])));
 
 			SalesOrderBrowse browse = new SalesOrderBrowse();
 			browse.Show();

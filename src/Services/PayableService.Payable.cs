@@ -112,8 +112,8 @@ namespace Veldazo
 
 		/// <summary>
 		/// Saves a supplier in one transaction: its Account row (a new one gets its Oid), the
-		/// PayableAccount row under the same Oid and its PayableStock rows. The account's code must be
-		/// given and not be another account's.
+		/// PayableAccount row under the same Oid and its PayableStock rows, noting when its direct credit
+		/// bank account was set or changed. The account's code must be given and not be another account's.
 		/// </summary>
 		public DataSet SetPayableAccountDataSet(DataSet dataSet)
 		{
@@ -127,6 +127,11 @@ namespace Veldazo
 			if (Convert.ToInt32(this.GetScalar("SELECT COUNT(*) FROM Account WHERE Code = @p0 AND Oid <> @p1", code, oid)) > 0)
 			{
 				throw new Exception("Another account has the code " + code);
+			}
+			if (accountRow.RowState == DataRowState.Added ? new AccountDR(accountRow).DirectCreditBankAccount != 0
+				: accountRow.RowState == DataRowState.Modified && !object.Equals(accountRow["DirectCreditBankAccount", DataRowVersion.Original], accountRow["DirectCreditBankAccount"]))
+			{
+				new AccountDR(accountRow).DirectCreditBankAccountChangedDateTime = DateTime.Now;
 			}
 			using (Work work = new Work(this))
 			{

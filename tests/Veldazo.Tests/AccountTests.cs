@@ -572,11 +572,12 @@ namespace Veldazo.Tests
 			Enter(form, "pathFilenameEdit1", file);
 			form.HandleAccept();
 			Assert.Equal("", form.StatusStripText);
-			DataRow account = Common.GetDataTableFromSql("SELECT Account.MainEntity, Account.AccountType, BankAccount.AccountNo FROM Account INNER JOIN PayableAccount ON PayableAccount.Oid = Account.Oid"
+			DataRow account = Common.GetDataTableFromSql("SELECT Account.MainEntity, Account.AccountType, Account.DirectCreditBankAccountChangedDateTime, BankAccount.AccountNo FROM Account INNER JOIN PayableAccount ON PayableAccount.Oid = Account.Oid"
 				+ " INNER JOIN BankAccount ON BankAccount.Oid = Account.DirectCreditBankAccount WHERE Account.Code = 'IMP1'").Rows[0];
 			Assert.Equal(entity, Convert.ToInt32(account["MainEntity"]));
 			Assert.Equal(type, Convert.ToInt32(account["AccountType"]));
 			Assert.Equal("7890126", account["AccountNo"]);
+			Assert.NotEqual(DBNull.Value, account["DirectCreditBankAccountChangedDateTime"]);
 			form.HandleAccept();
 			Assert.Equal("Already posted.  You must exit before posting a second batch of transactions", form.StatusStripText);
 			form.Close();

@@ -100,7 +100,8 @@ namespace Veldazo
 		StaffStandardRate = 3,
 		StaffStandardDayRate = 4,
 		GrossTaxable = 5,
-		Net = 6
+		Net = 6,
+		StaffTimeAndAHalfRate = 7
 	}
 
 	/// <summary>

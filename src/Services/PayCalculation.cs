@@ -86,6 +86,8 @@ namespace Veldazo
 					return this.unitsCounted ? this.Total(enumPayItemAdd.StandardUnitsInPay) : this.detail.StandardUnitsInPay;
 				case enumPayItemGet.StaffStandardRate:
 					return this.staff.PayStandardRate;
+				case enumPayItemGet.StaffTimeAndAHalfRate:
+					return this.staff.PayStandardRate * 1.5m;
 				case enumPayItemGet.StaffStandardDayRate:
 					return Round(this.staff.PayStandardRate * this.staff.PayStandardUnitsPerDay);
 				case enumPayItemGet.GrossTaxable:

@@ -99,7 +99,7 @@ namespace Veldazo
 			table.TableName = "PayItem";
 			AddStandardItem(table, 10, "ORD", "Ordinary time", enumPayItemCalcMethod.CashTaxEarnExactRate, enumPayUnit.Hours, enumPayItemGet.StaffStandardRate,
 				enumPayItemAdd.StandardUnitsInPay, enumPayItemAdd.GrossTaxable, enumPayItemAdd.Net, enumPayItemAdd.HolidayGross);
-			AddStandardItem(table, 20, "OVT", "Overtime at time and a half", enumPayItemCalcMethod.CashTaxEarnExactRate, enumPayUnit.Hours, enumPayItemGet.StaffStandardRate,
+			AddStandardItem(table, 20, "OVT", "Overtime at time and a half", enumPayItemCalcMethod.CashTaxEarnExactRate, enumPayUnit.Hours, enumPayItemGet.StaffTimeAndAHalfRate,
 				enumPayItemAdd.None, enumPayItemAdd.GrossTaxable, enumPayItemAdd.Net, enumPayItemAdd.HolidayGross);
 			AddStandardItem(table, 30, "ORDX", "Extra ordinary time", enumPayItemCalcMethod.CashTaxEarnExactRate, enumPayUnit.Hours, enumPayItemGet.StaffStandardRate,
 				enumPayItemAdd.StandardUnitsInPay, enumPayItemAdd.GrossTaxable, enumPayItemAdd.Net, enumPayItemAdd.HolidayGross);

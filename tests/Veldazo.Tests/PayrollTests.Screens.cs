@@ -58,7 +58,7 @@ namespace Veldazo.Tests
 			Find<PayItemLookUp>(edit, "payItemLookUp1").IntValue = Oid("SELECT Oid FROM PayItem WHERE Code = 'OVT'");
 			Find<DecimalEdit>(edit, "decimalEdit1").DecimalValue = 2;
 			Find<Veldazo.Button>(edit, "button_AddPayItem").PerformClick();
-			// the overtime line's rate: 37.50 entered in its line window
+			// the overtime line's hours: 3 entered in its line window, at time and a half of 25.00
 			DataGridViewBase lines = Find<DataGridViewBase>(edit, "dataGridViewBase1");
 			DataTable lineTable = (DataTable)lines.DataSource;
 			DataRow overtime = lineTable.Rows.Cast<DataRow>().Single(row => Convert.ToString(row["PayItemCode"]) == "OVT");
@@ -66,17 +66,17 @@ namespace Veldazo.Tests
 			lineEdit.PayDetailDS = edit.DataSet;
 			lineEdit.DataRowPassed = overtime;
 			lineEdit.Show();
-			Find<DecimalEdit>(lineEdit, "decimalEdit_Rate").DecimalValue = 37.5m;
+			Find<DecimalEdit>(lineEdit, "decimalEdit_Quantity").DecimalValue = 3;
 			Accept(lineEdit);
 			Assert.True(lineEdit.IsDisposed, lineEdit.StatusStripText);
 			Find<Veldazo.Button>(edit, "button_SaveAndRecalculate").PerformClick();
-			Assert.Equal(1075m, new PayDetailDR(edit.DataSet).GrossTaxable);
+			Assert.Equal(1112.5m, new PayDetailDR(edit.DataSet).GrossTaxable);
 
 			Find<Veldazo.Button>(edit, "button_ApprovePayAndSave").PerformClick();
 			Assert.True(edit.IsDisposed, edit.StatusStripText);
 			PayDetailDR approved = new PayDetailDR(Payroll.GetPayDetailDataSet(payOid));
 			Assert.Equal(1, approved.ApprovedByStaff);
-			Assert.Equal(1075m, approved.GrossTaxable);
+			Assert.Equal(1112.5m, approved.GrossTaxable);
 			browse.Close();
 		}
 

@@ -1008,7 +1008,7 @@ namespace Veldazo
 					"SELECT C.Oid AS Oid, CT.Description AS TypeDescription, C.Description, S.Description AS StaffDescription,"
 					+ " C.EnteredDateTime, C.DeleteDate, C.Active, C.CommunicationType AS CommunicationType"
 					+ " FROM Communication C INNER JOIN CommunicationEntityTransport CET ON C.Oid = CET.Communication"
-					+ " LEFT JOIN CommunicationType CT ON C.CommunicationType = CT.Oid LEFT JOIN Staff S ON C.Staff = S.Oid"
+					+ " LEFT JOIN CommunicationType CT ON C.CommunicationType = CT.Oid LEFT JOIN Staff S ON C.EnteredByStaff = S.Oid"
 					+ " WHERE CET.Entity = @p0 ORDER BY C.EnteredDateTime DESC, C.Oid DESC", oid);
 			}
 			if (entityGroups)

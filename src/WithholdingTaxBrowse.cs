@@ -480,6 +480,7 @@ namespace Veldazo
         withholdingTaxDR.Active = true;
         withholdingTaxDR.Code = "NEW";
         withholdingTaxDR.Description = "New";
+        withholdingTaxDR.Type = enumWithholdingTaxType.Net;
         dt.Rows.Add(dr);
  
         WithholdingTaxEdit newWithholdingTaxEditForm = new WithholdingTaxEdit();

@@ -199,8 +199,9 @@ WHERE L.CashBookCrossReference = @p0 ORDER BY L.Oid", cashBookCrossReferenceOid)
 
 		/// <summary>
 		/// Analyses a transaction that no analysis covers yet by the first cross reference that
-		/// matches it: same bank account, its type or Any, particulars, code and reference equal
-		/// where the cross reference gives them, its amount where it gives one. Lines with an amount
+		/// matches it: same bank account, its type or Any, particulars, code, reference and other
+		/// party equal where the cross reference gives them other than 'ANYTHING', its amount (either
+		/// sign) where it gives one. Lines with an amount
 		/// take that amount (the transaction's sign), a line of nil the rest. Returns whether one matched.
 		/// </summary>
 		public bool AddAnalysisDetailsUsingCrossReference(int cashBookStatementTransactionOid)
@@ -213,10 +214,11 @@ WHERE L.CashBookCrossReference = @p0 ORDER BY L.Oid", cashBookCrossReferenceOid)
 			}
 			DataTable matches = this.GetDataTableFromSql(@"SELECT Oid FROM CashBookCrossReference
 WHERE CashBookBankAccount = @p0 AND (COALESCE(BankTransactionType, 0) = 0 OR BankTransactionType = @p1)
-AND (COALESCE(Particulars, '') = '' OR Particulars = @p2) AND (COALESCE(Code, '') = '' OR Code = @p3)
-AND (COALESCE(Reference, '') = '' OR Reference = @p4) AND (COALESCE(Amount, 0) = 0 OR Amount = @p5)
+AND (COALESCE(Particulars, '') IN ('', 'ANYTHING') OR Particulars = @p2) AND (COALESCE(Code, '') IN ('', 'ANYTHING') OR Code = @p3)
+AND (COALESCE(Reference, '') IN ('', 'ANYTHING') OR Reference = @p4) AND (COALESCE(OtherPartyDescription, '') IN ('', 'ANYTHING') OR OtherPartyDescription = @p6)
+AND (COALESCE(Amount, 0) = 0 OR ABS(Amount) = @p5)
 ORDER BY Oid", transactionDR.CashBookBankAccount, (int)transactionDR.BankTransactionType, transactionDR.Particulars, transactionDR.Code,
-				transactionDR.Reference, transactionDR.Amount);
+				transactionDR.Reference, Math.Abs(transactionDR.Amount), transactionDR.OtherPartyDescription);
 			if (matches.Rows.Count == 0)
 			{
 				return false;

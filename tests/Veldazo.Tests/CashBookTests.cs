@@ -194,6 +194,9 @@ namespace Veldazo.Tests
 			CashBookCrossReferenceDR crossReference = new CashBookCrossReferenceDR(header.NewRow());
 			crossReference.CashBookBankAccount = 1;
 			crossReference.Particulars = "BANK FEE";
+			crossReference.Code = "ANYTHING";
+			crossReference.OtherPartyDescription = "WESTPAC";
+			crossReference.Amount = 12.5m;
 			header.Rows.Add(crossReference.Row);
 			DataTable lines = reference.Tables.Add("CashBookCrossReferenceTransactionAnalysis");
 			VeldazoDR.AddColumnsToTable(lines, CashBookCrossReferenceTransactionAnalysisDR.DBColumnDefinitions);
@@ -210,12 +213,14 @@ namespace Veldazo.Tests
 			Directory.CreateDirectory(folder);
 			Common.GetDataTableFromSql("UPDATE CashBookBankAccount SET StatementImportPath = @p0 WHERE Oid = 1; SELECT 1", folder);
 			File.WriteAllText(Path.Combine(folder, "statement-" + DateTime.Today.ToString("yyyyMMdd") + ".csv"),
-				"Date,Amount,Particulars,Code,Reference\n" + DateTime.Today.ToString("yyyy-MM-dd") + ",-12.50,BANK FEE,,\n"
-				+ DateTime.Today.ToString("yyyy-MM-dd") + ",300,DEPOSIT,,\n");
-			Assert.Equal(2, CashBook.ImportAndProcessTransactions(1, DateTime.Today));
+				"Date,Amount,Particulars,Code,Reference,OtherParty\n" + DateTime.Today.ToString("yyyy-MM-dd") + ",-12.50,BANK FEE,MONTHLY,,WESTPAC\n"
+				+ DateTime.Today.ToString("yyyy-MM-dd") + ",300,DEPOSIT,,,\n" + DateTime.Today.ToString("yyyy-MM-dd") + ",-12.50,BANK FEE,ANNUAL,,ANZ\n");
+			Assert.Equal(3, CashBook.ImportAndProcessTransactions(1, DateTime.Today));
 			Assert.Throws<Exception>(() => CashBook.ImportAndProcessTransactions(1, DateTime.Today));
-			int fee = Convert.ToInt32(Common.GetStringFromSql("SELECT Oid FROM CashBookStatementTransaction WHERE Particulars = 'BANK FEE'"));
+			int fee = Convert.ToInt32(Common.GetStringFromSql("SELECT Oid FROM CashBookStatementTransaction WHERE Particulars = 'BANK FEE' AND OtherPartyDescription = 'WESTPAC'"));
 			Assert.True(new CashBookStatementTransactionDR(CashBook.GetCashBookStatementTransactionDataSet(fee)).FullyAnalysed);
+			fee = Convert.ToInt32(Common.GetStringFromSql("SELECT Oid FROM CashBookStatementTransaction WHERE Particulars = 'BANK FEE' AND OtherPartyDescription = 'ANZ'"));
+			Assert.False(new CashBookStatementTransactionDR(CashBook.GetCashBookStatementTransactionDataSet(fee)).FullyAnalysed);
 			Assert.False(File.Exists(Path.Combine(folder, "statement-" + DateTime.Today.ToString("yyyyMMdd") + ".csv")));
 
 			decimal presented = Convert.ToDecimal(Common.GetStringFromSql("SELECT SUM(Amount) FROM CashBookStatementTransaction WHERE CashBookBankAccount = 1 AND PresentedDate IS NOT NULL"));

@@ -601,6 +601,7 @@ namespace Veldazo
 			this.dataGridViewBase_Allocations.Name = "dataGridViewBase_Allocations";
 			this.dataGridViewBase_Allocations.AutoGenerateColumns = false;
 			this.dataGridViewBase_Allocations.ReadOnly = true;
+			this.dataGridViewBase_Allocations.AllowUserToAddRows = false;
 			this.dataGridViewBase_Allocations.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
 			Column("SalesOrderCode", "Sales Order", 80, null, true),
 			Column("SalesOrderLineQuantityRequired", "Required", 60, "N2", true),
@@ -616,6 +617,7 @@ namespace Veldazo
 			this.dataGridViewBase_DeliveryNotes.Name = "dataGridViewBase_DeliveryNotes";
 			this.dataGridViewBase_DeliveryNotes.AutoGenerateColumns = false;
 			this.dataGridViewBase_DeliveryNotes.ReadOnly = true;
+			this.dataGridViewBase_DeliveryNotes.AllowUserToAddRows = false;
 			this.dataGridViewBase_DeliveryNotes.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
 			Column("ReceivedDateTime", "Received", 110, "dd-MMM-yy HH:mm", true),
 			Column("SupplierDeliveryNote", "Delivery Note", 90, null, true),

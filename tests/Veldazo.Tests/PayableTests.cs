@@ -471,7 +471,17 @@ namespace Veldazo.Tests
 			Find<QuantityEdit>(edit, "quantityEdit_Add").DecimalValue = 1;
 			Find<System.Windows.Forms.Button>(edit, "button_AddLine").PerformClick();
 			Assert.Equal(7m, Find<MoneyEdit>(edit, "moneyEdit_Total").DecimalValue);
+			// the new line allocated to a customer: saving moves the allocation out of the grid's filter
+			int customer = ReceivableTests.NewAccount(0);
+			WhileOpen<PurchaseOrderLineAllocationEdit>(Find<System.Windows.Forms.Button>(edit, "button_AddAllocation").PerformClick, allocation =>
+			{
+				EnterLookUp(allocation, "receivableAccountLookUp1", customer);
+				Enter(allocation, "upperCaseEdit1", "POB-ALLOC");
+				Accept(allocation);
+			});
 			Accept(edit);
+			Assert.Equal(stock.ToString(), Common.GetStringFromSql("SELECT PurchaseOrderLine.Stock FROM PurchaseOrderLineAllocation INNER JOIN PurchaseOrderLine ON PurchaseOrderLine.Oid = PurchaseOrderLineAllocation.PurchaseOrderLine"
+				+ " WHERE PurchaseOrderLineAllocation.ReceivableClientOrderNo = 'POB-ALLOC'"));
 			Find<PayableAccountLookUp>(browse, "payableAccountLookUp1").IntValue = supplier;
 			browse.HandleSearch();
 			DataRow row = ((DataTable)Find<DataGridView>(browse, "dataGridViewBase1").DataSource).Rows.Cast<DataRow>().Single();

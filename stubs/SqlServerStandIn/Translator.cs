@@ -396,6 +396,11 @@ namespace Veldazo.SqlServerStandIn
 				st.Sql = Render(CreateIndex(s));
 				st.Ddl = true;
 			}
+			else if (first.Is("ALTER") && s.Count > 4 && s[1].Is("INDEX") && s[3].Is("ON") && (s[s.Count - 1].Is("REBUILD") || s[s.Count - 1].Is("REORGANIZE")))
+			{
+				// ALTER INDEX ALL ON t REBUILD: PostgreSQL's REINDEX rebuilds the table's indexes (or the one named)
+				st.Sql = s[2].Is("ALL") ? "REINDEX TABLE " + Render(s.GetRange(4, s.Count - 5)) : "REINDEX INDEX " + Render(s.GetRange(2, 1));
+			}
 			else
 			{
 				s = this.Expr(Top(s));

@@ -348,6 +348,14 @@ namespace Veldazo.Tests
 		}
 
 		[Fact]
+		public void EndOfDaysMondayIndexRebuildRebuildsEachTablesIndexes()
+		{
+			System.Collections.Generic.List<string> progress = new System.Collections.Generic.List<string>();
+			Common.DeFragmentIndexes(progress.Add);
+			Assert.Contains("Rebuilding the indexes of Account", progress);
+		}
+
+		[Fact]
 		public void GstChangeRenamesTheOldRatesAndMovesTheAccountsAndCrossReferencesToTheNewOnes()
 		{
 			int sales = Convert.ToInt32(Scalar("INSERT INTO V7Tax (Code, Description, TaxRate1, TaxDecimalPlace1, Active) VALUES ('GSTSAL', 'GST on sales', 12.5, 2, 1); SELECT CAST(SCOPE_IDENTITY() AS int)"));

@@ -31,7 +31,8 @@ CREATE TABLE [DatabaseManager] (
 	[BackUpPathAndFilename] varchar(255) NULL,
 	[LastBackupDatetime] datetime NULL,
 	[EndOfDayStartDateTime] datetime NULL,
-	[EndOfDayStopDateTime] datetime NULL
+	[EndOfDayStopDateTime] datetime NULL,
+	[AddressLabelPrinter] int NULL
 )
 GO
 

@@ -38,6 +38,10 @@ INSERT INTO [Department] ([Code], [Description], [Active]) VALUES ('GEN', 'Gener
 INSERT INTO [EmailManager] ([DefaultEmailAddress], [DefaultEmailSenderName]) VALUES ('accounts@veldazo.example', 'Veldazo Accounts')
 UPDATE [DatabaseManager] SET [DefaultDepartment] = 1, [BackUpPathAndFilename] = 'var/backup/veldazo-backup.xml',
 	[ErrorLogPathAndFilename] = 'var/log/veldazo-errors.log', [ConfigurationIssueEmailAddress] = 'support@veldazo.example'
+INSERT INTO [ContactPoint] ([Type], [Description], [DeliveryAddress], [Active], [Staff]) VALUES (4, 'E-mail', 'admin@veldazo.example', 1, 1)
+UPDATE [Staff] SET [EmailContactPoint] = (SELECT Oid FROM [ContactPoint] WHERE [Staff] = 1 AND [Type] = 4) WHERE Oid = 1
+INSERT INTO [LLPrinter] ([PrinterName]) VALUES ('Address labels')
+UPDATE [DatabaseManager] SET [AddressLabelPrinter] = (SELECT Oid FROM [LLPrinter] WHERE PrinterName = 'Address labels')
 GO
 
 -- == FixedAsset ==
@@ -137,7 +141,8 @@ SET IDENTITY_INSERT [AccountTransactionType] ON
 INSERT INTO [AccountTransactionType] ([Oid], [Code], [Description], [Active], [InputType], [Ledger], [Analysis], [AllocationType]) VALUES
 	(1001, 'RINV', 'Receivable invoice', 1, 2, 0, 100, 1),
 	(1002, 'RCRN', 'Receivable credit', 1, 2, 0, 300, 2),
-	(1003, 'RJNL', 'Receivable journal', 1, 2, 0, 200, 0)
+	(1003, 'RJNL', 'Receivable journal', 1, 2, 0, 200, 0),
+	(1004, 'RREC', 'Receivable cash receipt', 1, 2, 0, 400, 2)
 SET IDENTITY_INSERT [AccountTransactionType] OFF
 GO
 
@@ -145,7 +150,7 @@ SET IDENTITY_INSERT [AccountTypeGroup] ON
 INSERT INTO [AccountTypeGroup] ([Oid], [Code], [Description], [Active], [DefaultAccountType]) VALUES (1001, 'RECEIVABLE', 'Receivable accounts', 1, 1001)
 SET IDENTITY_INSERT [AccountTypeGroup] OFF
 SET IDENTITY_INSERT [AccountType] ON
-INSERT INTO [AccountType] ([Oid], [Code], [Description], [Active], [AccountTypeGroup]) VALUES (1001, 'TRADE', 'Trade customers', 1, 1001)
+INSERT INTO [AccountType] ([Oid], [Code], [Description], [Active], [AccountTypeGroup], [DefaultCashReceiptAccountTransactionType]) VALUES (1001, 'TRADE', 'Trade customers', 1, 1001, 1004)
 SET IDENTITY_INSERT [AccountType] OFF
 INSERT INTO [ReceivableAccountType] ([Oid]) VALUES (1001)
 GO
@@ -185,11 +190,20 @@ INSERT INTO [SecurityRole] ([Oid], [Code], [Description], [Active]) VALUES
 SET IDENTITY_INSERT [SecurityRole] OFF
 GO
 
-INSERT INTO [PayableManager] ([MonthEndingDate], [PayableInvoiceCostAdjustmentMethod],
+SET IDENTITY_INSERT [AccountTypeGroup] ON
+INSERT INTO [AccountTypeGroup] ([Oid], [Code], [Description], [Active], [DefaultAccountType]) VALUES (1201, 'PAYABLE', 'Payable accounts', 1, 1201)
+SET IDENTITY_INSERT [AccountTypeGroup] OFF
+SET IDENTITY_INSERT [AccountType] ON
+INSERT INTO [AccountType] ([Oid], [Code], [Description], [Active], [AccountTypeGroup]) VALUES (1201, 'SUPPLIER', 'Trade suppliers', 1, 1201)
+SET IDENTITY_INSERT [AccountType] OFF
+INSERT INTO [PayableAccountType] ([Oid]) VALUES (1201)
+GO
+
+INSERT INTO [PayableManager] ([AccountTypeGroup], [MonthEndingDate], [PayableInvoiceCostAdjustmentMethod],
 	[ViewSecurityRole], [MaintenanceSecurityRole], [ReportSecurityRole], [ManagePaymentSecurityRole],
 	[ManagePurchaseOrderSecurityRole], [ContractViewSecurityRole], [ContractMaintenanceSecurityRole],
 	[RebateViewSecurityRole], [RebateMaintenanceSecurityRole])
-VALUES (DATEADD(day, -1, DATEADD(month, DATEDIFF(month, 0, GETDATE()) - 1, 0)), 0, 120, 121, 122, 123, 124, 125, 126, 127, 128)
+VALUES (1201, DATEADD(day, -1, DATEADD(month, DATEDIFF(month, 0, GETDATE()) - 1, 0)), 0, 120, 121, 122, 123, 124, 125, 126, 127, 128)
 GO
 
 -- == GeneralLedger ==
@@ -234,6 +248,8 @@ INSERT INTO [V7Tax] ([Code], [Description], [TaxRate1], [TaxDecimalPlace1], [Tax
 SELECT 'GST', 'Goods and services tax 15%', 15, 2, 0, 2, 0, 2, Oid, 1 FROM [GeneralLedgerAccount] WHERE Code = '2100'
 INSERT INTO [V7Tax] ([Code], [Description], [TaxRate1], [TaxDecimalPlace1], [TaxRate2], [TaxDecimalPlace2], [TaxRate3], [TaxDecimalPlace3], [GeneralLedgerAccount], [Active])
 SELECT 'EX', 'Exempt', 0, 2, 0, 2, 0, 2, Oid, 1 FROM [GeneralLedgerAccount] WHERE Code = '2100'
+UPDATE [AccountType] SET [DefaultTax] = (SELECT Oid FROM [V7Tax] WHERE Code = 'GST'), [ControlGeneralLedgerAccount] = (SELECT Oid FROM [GeneralLedgerAccount] WHERE Code = '1100') WHERE Code = 'TRADE'
+UPDATE [AccountType] SET [DefaultTax] = (SELECT Oid FROM [V7Tax] WHERE Code = 'GST'), [ControlGeneralLedgerAccount] = (SELECT Oid FROM [GeneralLedgerAccount] WHERE Code = '2000') WHERE Code = 'SUPPLIER'
 GO
 
 -- Stock's ledger accounts: the stock on hand (balance sheet, where transfers between branches go
@@ -250,6 +266,7 @@ UPDATE [StockManager] SET
 	[TransferOutGeneralLedgerAccount] = (SELECT Oid FROM [GeneralLedgerAccount] WHERE Code = '1200'),
 	[BalanceSheetClosingGeneralLedgerAccount] = (SELECT Oid FROM [GeneralLedgerAccount] WHERE Code = '1200'),
 	[TradingAccountClosingBalanceGeneralLedgerAccount] = (SELECT Oid FROM [GeneralLedgerAccount] WHERE Code = '5000')
+UPDATE [PayableAccountType] SET [PurchasesGeneralLedgerAccount] = (SELECT Oid FROM [GeneralLedgerAccount] WHERE Code = '5000')
 GO
 
 -- == CashBook ==
@@ -274,6 +291,7 @@ VALUES (7101, 7102, 7103, 7104, 7105, 7106, 7107, 7108, 60, 30, 0)
 INSERT INTO [CashBookBankAccount] ([Code], [Description], [GeneralLedgerAccount], [Company], [Branch], [Department], [Currency],
 	[LastStatementNo], [StatementImportPath], [PaymentFileExportPath], [Active])
 SELECT 'MAIN', 'Main bank account', Oid, 1, 1, 1, (SELECT DefaultCurrency FROM [DatabaseManager]), 0, 'var/bank/import/', 'var/bank/export/', 1 FROM [GeneralLedgerAccount] WHERE Code = '1000'
+UPDATE [AccountTypeGroup] SET [DefaultCashBookBankAccount] = (SELECT Oid FROM [CashBookBankAccount] WHERE Code = 'MAIN')
 GO
 
 -- == Payroll ==

@@ -7,8 +7,8 @@ namespace Veldazo
 {
 	/// <summary>
 	/// Edits a supplier account type: the account type (code, description, group, default tax,
-	/// cash payment transaction type and control account) and the purchases account of its
-	/// payable side.
+	/// cash payment and receipt transaction types and control account) and the purchases account of
+	/// its payable side.
 	/// </summary>
 	public class PayableAccountTypeEdit : BaseEditForm
 	{
@@ -19,6 +19,7 @@ namespace Veldazo
 		private AccountTypeGroupLookUp accountTypeGroupLookUp1;
 		private TaxLookUp taxLookUp_DefaultTax;
 		private AccountTransactionTypeLookup accountTransactionTypeLookup_CashPayment;
+		private AccountTransactionTypeLookup accountTransactionTypeLookup_CashReceipt;
 		private GeneralLedgerAccountLookUp generalLedgerAccountLookUp_Control;
 		private GeneralLedgerAccountLookUp generalLedgerAccountLookUp_Purchases;
 		private System.Windows.Forms.BindingSource bindingSource_AccountType;
@@ -128,6 +129,7 @@ namespace Veldazo
 			this.accountTypeGroupLookUp1 = new Veldazo.AccountTypeGroupLookUp();
 			this.taxLookUp_DefaultTax = new Veldazo.TaxLookUp();
 			this.accountTransactionTypeLookup_CashPayment = new Veldazo.AccountTransactionTypeLookup();
+			this.accountTransactionTypeLookup_CashReceipt = new Veldazo.AccountTransactionTypeLookup();
 			this.generalLedgerAccountLookUp_Control = new Veldazo.GeneralLedgerAccountLookUp();
 			this.generalLedgerAccountLookUp_Purchases = new Veldazo.GeneralLedgerAccountLookUp();
 			this.bindingSource_AccountType = new System.Windows.Forms.BindingSource(this.components);
@@ -135,8 +137,8 @@ namespace Veldazo
 			((System.ComponentModel.ISupportInitialize)(this.bindingSource_AccountType)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.bindingSource_PayableAccountType)).BeginInit();
 			this.SuspendLayout();
-			this.button_Cancel.Location = new System.Drawing.Point(357, 333);
-			this.button_Accept.Location = new System.Drawing.Point(241, 333);
+			this.button_Cancel.Location = new System.Drawing.Point(357, 373);
+			this.button_Accept.Location = new System.Drawing.Point(241, 373);
 			this.upperCaseEdit_Code.CharacterCasing = System.Windows.Forms.CharacterCasing.Upper;
 			this.upperCaseEdit_Code.Name = "upperCaseEdit_Code";
 			this.upperCaseEdit_Code.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bindingSource_AccountType, "Code", true));
@@ -151,6 +153,8 @@ namespace Veldazo
 			this.taxLookUp_DefaultTax.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.bindingSource_AccountType, "DefaultTax", true));
 			this.accountTransactionTypeLookup_CashPayment.Name = "accountTransactionTypeLookup_CashPayment";
 			this.accountTransactionTypeLookup_CashPayment.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.bindingSource_AccountType, "DefaultCashPaymentAccountTransactionType", true));
+			this.accountTransactionTypeLookup_CashReceipt.Name = "accountTransactionTypeLookup_CashReceipt";
+			this.accountTransactionTypeLookup_CashReceipt.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.bindingSource_AccountType, "DefaultCashReceiptAccountTransactionType", true));
 			this.generalLedgerAccountLookUp_Control.Name = "generalLedgerAccountLookUp_Control";
 			this.generalLedgerAccountLookUp_Control.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.bindingSource_AccountType, "ControlGeneralLedgerAccount", true));
 			this.generalLedgerAccountLookUp_Purchases.Name = "generalLedgerAccountLookUp_Purchases";
@@ -159,14 +163,15 @@ namespace Veldazo
 			this.bindingSource_PayableAccountType.DataSource = typeof(Veldazo.PayableAccountTypeDR);
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-			this.ClientSize = new System.Drawing.Size(492, 383);
+			this.ClientSize = new System.Drawing.Size(492, 423);
 			this.Place("Code", this.upperCaseEdit_Code, 21, 12, 120);
 			this.Place("Description", this.nameEdit_Description, 21, 52, 436);
 			this.Place("Account Type Group", this.accountTypeGroupLookUp1, 21, 92, 436);
 			this.Place("Default Tax", this.taxLookUp_DefaultTax, 21, 132, 436);
 			this.Place("Cash Payment Transaction Type", this.accountTransactionTypeLookup_CashPayment, 21, 172, 436);
-			this.Place("Control General Ledger Account", this.generalLedgerAccountLookUp_Control, 21, 212, 436);
-			this.Place("Purchases General Ledger Account", this.generalLedgerAccountLookUp_Purchases, 21, 252, 436);
+			this.Place("Cash Receipt Transaction Type", this.accountTransactionTypeLookup_CashReceipt, 21, 212, 436);
+			this.Place("Control General Ledger Account", this.generalLedgerAccountLookUp_Control, 21, 252, 436);
+			this.Place("Purchases General Ledger Account", this.generalLedgerAccountLookUp_Purchases, 21, 292, 436);
 			this.switchEdit_Active.Location = new System.Drawing.Point(353, 30);
 			this.switchEdit_Active.Size = new System.Drawing.Size(104, 20);
 			this.Controls.Add(this.switchEdit_Active);

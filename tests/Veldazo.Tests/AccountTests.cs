@@ -561,9 +561,6 @@ namespace Veldazo.Tests
 		[Fact]
 		public void AccountImportCreatesTheSuppliersOfTheFileWithTheirBankAccounts()
 		{
-			int group = Insert("AccountTypeGroup", "Code, Description, Active", "GIMP", "Imported suppliers", true);
-			int type = Insert("AccountType", "Code, Description, Active, AccountTypeGroup", "TIMP", "Imported", true, group);
-			Common.GetDataTableFromSql("UPDATE AccountTypeGroup SET DefaultAccountType = @p0 WHERE Oid = @p1; UPDATE PayableManager SET AccountTypeGroup = @p1; UPDATE ReceivableManager SET AccountTypeGroup = @p1; SELECT 1", type, group);
 			int entity = Insert("Entity", "Code, Description, Active", "IMPENT", "Import Supplies Ltd", true);
 			string file = System.IO.Path.GetTempFileName() + ".csv";
 			System.IO.File.WriteAllText(file, "AccountCode,EntityCode,Active,ContractGroupCode,BankAccount\r\nIMP1,IMPENT,1,,12-3456-7890126-00\r\n");
@@ -575,12 +572,11 @@ namespace Veldazo.Tests
 			DataRow account = Common.GetDataTableFromSql("SELECT Account.MainEntity, Account.AccountType, BankAccount.AccountNo FROM Account INNER JOIN PayableAccount ON PayableAccount.Oid = Account.Oid"
 				+ " INNER JOIN BankAccount ON BankAccount.Oid = Account.DirectCreditBankAccount WHERE Account.Code = 'IMP1'").Rows[0];
 			Assert.Equal(entity, Convert.ToInt32(account["MainEntity"]));
-			Assert.Equal(type, Convert.ToInt32(account["AccountType"]));
+			Assert.Equal(Common.GetStringFromSql("SELECT Oid FROM AccountType WHERE Code = 'SUPPLIER'"), Convert.ToString(account["AccountType"]));
 			Assert.Equal("7890126", account["AccountNo"]);
 			form.HandleAccept();
 			Assert.Equal("Already posted.  You must exit before posting a second batch of transactions", form.StatusStripText);
 			form.Close();
-			Common.GetDataTableFromSql("UPDATE PayableManager SET AccountTypeGroup = NULL; UPDATE ReceivableManager SET AccountTypeGroup = NULL; SELECT 1");
 		}
 
 		[Fact]

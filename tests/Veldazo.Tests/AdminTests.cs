@@ -647,9 +647,9 @@ namespace Veldazo.Tests
 			ReportListRecipientEdit recipient = Opened<ReportListRecipientEdit>();
 			Assert.False(Accept(recipient));
 			Assert.StartsWith("Please fill in at least one of Staff, ContactPoint", recipient.StatusStripText);
-			Enter(recipient, "Staff", 1);
+			Enter(recipient, "Staff", Convert.ToInt32(Scalar("INSERT INTO Staff (Code, Description, Branch, Active) VALUES ('NOMAIL', 'No e-mail', 1, 1); SELECT CAST(SCOPE_IDENTITY() AS int)")));
 			Assert.False(Accept(recipient));
-			Assert.Equal("Staff Administrator Must have an Email Contact Point", recipient.StatusStripText);
+			Assert.Equal("Staff No e-mail Must have an Email Contact Point", recipient.StatusStripText);
 			Enter(recipient, "ContactPoint", phone);
 			Assert.False(Accept(recipient));
 			Assert.Equal("Desk [04 555 0101] must be a valid Email Contact Point", recipient.StatusStripText);

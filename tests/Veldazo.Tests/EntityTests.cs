@@ -257,6 +257,31 @@ namespace Veldazo.Tests
 
 
 		[Fact]
+		public void EntityBrowsePrintsTheActualAndPostalAddressLabelsOnTheDatabasesLabelPrinter()
+		{
+			int entity = NewEntity("LABEL1", "a@label1.example");
+			int actual = Insert("ContactPoint", "Type, Description, Street, City, Active, Entity", (int)enumContactPointType.Address, "Office", "5 Label Lane", "Napier", true, entity);
+			int postal = Insert("ContactPoint", "Type, Description, Street, City, Active, Entity", (int)enumContactPointType.Address, "Postal", "PO Box 55", "Napier", true, entity);
+			Common.GetDataTableFromSql("UPDATE Entity SET ActualAddressContactPoint = @p0, PostalAddressContactPoint = @p1 WHERE Oid = @p2; SELECT 1", actual, postal, entity);
+			EntityBrowse browse = new EntityBrowse();
+			browse.Show();
+			browse.upperCaseEdit_Code.Text = "LABEL1";
+			browse.HandleSearch();
+			string folder = Folder("PrintFolder");
+			foreach (string[] button in new[] { new[] { "button_PrintActualAddressLabel", "5 Label Lane" }, new[] { "button_PrintPostalAddressLabel", "PO Box 55" } })
+			{
+				int before = System.IO.Directory.GetFiles(folder, "Label Address labels *").Length;
+				Assert.Equal(0, GeneralLedgerTests.DismissingMessageBoxes(() => AdminTests.Field<Button>(browse, button[0]).PerformClick()));
+				string[] labels = System.IO.Directory.GetFiles(folder, "Label Address labels *");
+				Assert.Equal(before + 1, labels.Length);
+				string label = System.IO.File.ReadAllText(labels.OrderBy(System.IO.File.GetLastWriteTime).Last());
+				Assert.StartsWith("Entity LABEL1", label);
+				Assert.Contains(button[1], label);
+			}
+			browse.Close();
+		}
+
+		[Fact]
 		public void NewOrganisationIsFoundInTheEntityBrowseEditedAndPickedByItsLookUp()
 		{
 			EntityNewOrganisationForm form = new EntityNewOrganisationForm();
@@ -612,7 +637,7 @@ namespace Veldazo.Tests
 			CommunicationTransportAssociationUserControl association = AdminTests.Field<CommunicationTransportAssociationUserControl>(edit, "communicationAssociationUserControl1");
 			AdminTests.Field<TabControl>(edit, "tabControl1").SelectedTab = (TabPage)association.Parent;
 			DataGridView grid = AdminTests.Field<DataGridView>(association, "dataGridViewBase1");
-			Assert.Equal(2, grid.Rows.Count);
+			Assert.Equal(3, grid.Rows.Count);
 			grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => (string)((DataRowView)r.DataBoundItem)["DeliveryAddress"] == "info@assoc1.example").Cells[0];
 			Invoke(association, "dataGridViewBase1_DoubleClick", grid, EventArgs.Empty);
 

@@ -853,7 +853,6 @@ namespace Veldazo.Tests
 			int account = NewAccount(0m);
 			string code = Cs.GetStringFromSql("SELECT Code FROM Account WHERE Oid = @p0", account);
 			Cs.GetDataTableFromSql("UPDATE Account SET AccountType = 1001, StatementNextDate = @p0 WHERE Oid = @p1", manager.MonthEndingDate, account);
-			Cs.GetDataTableFromSql("UPDATE AccountType SET ControlGeneralLedgerAccount = (SELECT Oid FROM GeneralLedgerAccount WHERE Code = '1100') WHERE Oid = 1001");
 			Rs.ReceivableAccountResetWebUserAccess(account, Code("WEB"), "x", false, true, "", 0, 0, "");
 			ClientApplicationManager.Instance.Factory.GetAccountService().CreateSimpleAccountTransaction(account, 1001, "INV1", "", "Goods",
 				manager.MonthEndingDate.AddDays(-3), DateTime.MinValue, 0, 1, 0, 45m, 0, 0, 0, 0);

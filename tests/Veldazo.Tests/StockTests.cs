@@ -982,31 +982,21 @@ namespace Veldazo.Tests
 			string mail = System.IO.Path.GetFullPath(System.Configuration.ConfigurationManager.AppSettings["EmailPickupFolder"]);
 			System.IO.Directory.CreateDirectory(mail);
 			int before = System.IO.Directory.GetFiles(mail).Length;
-			int oldPoint = (int)Scalar("SELECT COALESCE(EmailContactPoint, 0) FROM Staff WHERE Oid = @p0", ClientApplicationManager.Instance.StaffOid);
-			int point = Insert("ContactPoint", "Type, Description, DeliveryAddress, Active", (int)enumContactPointType.Email, "E-mail", "buyer@veldazo.example", true);
-			Common.GetDataTableFromSql("UPDATE Staff SET EmailContactPoint = @p0 WHERE Oid = @p1; SELECT 1", point, ClientApplicationManager.Instance.StaffOid);
-			try
-			{
-				GarleRixRegistrationForm form = new GarleRixRegistrationForm();
-				form.Show();
-				Assert.False(form.HandleAccept());
-				Assert.Equal("Supplier Name Must be entered", form.StatusStripText);
-				Type(form, "nameEdit_SupplierName", "Acme Fasteners");
-				Type(form, "memoEdit_SupplierPostalAddress", "PO Box 1");
-				Type(form, "memoEdit_SupplierActualAddress", "1 Main Street");
-				Type(form, "nameEdit_SupplierContactPerson", "Ann Acme");
-				Type(form, "generalTextEdit_SupplierContactEmailAddress", "ann@acme.example");
-				Type(form, "upperCaseEdit_SupplierPhone", "555 0101");
-				Answer("OK", () => form.HandleAccept());
-				form.Close();
-				string[] sent = System.IO.Directory.GetFiles(mail).OrderBy(System.IO.File.GetLastWriteTime).Skip(before).ToArray();
-				Assert.Equal(3, sent.Length);
-				Assert.Contains(sent, file => System.IO.File.ReadAllText(file).Contains("ann@acme.example") && System.IO.File.ReadAllText(file).Contains("National Price File - Data Request"));
-			}
-			finally
-			{
-				Common.GetDataTableFromSql("UPDATE Staff SET EmailContactPoint = NULLIF(@p0, 0) WHERE Oid = @p1; SELECT 1", oldPoint, ClientApplicationManager.Instance.StaffOid);
-			}
+			GarleRixRegistrationForm form = new GarleRixRegistrationForm();
+			form.Show();
+			Assert.False(form.HandleAccept());
+			Assert.Equal("Supplier Name Must be entered", form.StatusStripText);
+			Type(form, "nameEdit_SupplierName", "Acme Fasteners");
+			Type(form, "memoEdit_SupplierPostalAddress", "PO Box 1");
+			Type(form, "memoEdit_SupplierActualAddress", "1 Main Street");
+			Type(form, "nameEdit_SupplierContactPerson", "Ann Acme");
+			Type(form, "generalTextEdit_SupplierContactEmailAddress", "ann@acme.example");
+			Type(form, "upperCaseEdit_SupplierPhone", "555 0101");
+			Answer("OK", () => form.HandleAccept());
+			form.Close();
+			string[] sent = System.IO.Directory.GetFiles(mail).OrderBy(System.IO.File.GetLastWriteTime).Skip(before).ToArray();
+			Assert.Equal(3, sent.Length);
+			Assert.Contains(sent, file => System.IO.File.ReadAllText(file).Contains("ann@acme.example") && System.IO.File.ReadAllText(file).Contains("National Price File - Data Request"));
 		}
 			[Fact]
 		public void CategoryListAndPriceFileCategoryLookUpsPick()
@@ -1103,8 +1093,7 @@ namespace Veldazo.Tests
 		{
 			int stock = NewStock("HELPER1");
 			int account = ReceivableTests.NewAccount(10m);
-			int gst = (int)Scalar("SELECT Oid FROM V7Tax WHERE Code = 'GST'");
-			Common.GetDataTableFromSql("UPDATE Account SET AccountType = @p0 WHERE Oid = @p1; SELECT 1", Insert("AccountType", "Code, Description, DefaultTax, Active", "THLP", "Trade", gst, true), account);
+			Common.GetDataTableFromSql("UPDATE Account SET AccountType = (SELECT Oid FROM AccountType WHERE Code = 'TRADE') WHERE Oid = @p0; SELECT 1", account);
 			StockAndGarleRixLineHelper helper = new StockAndGarleRixLineHelper();
 			helper.SetBranch(0);
 			helper.SetStock(Stock.GetStockDataSet(false, stock, true, true, false, false, false, false, false, false), 0);

@@ -325,6 +325,23 @@ GO
 UPDATE [ReceivableManager] SET [SalesOrderPriceAndDiscountSecurityRole] = 1002, [SalesOrderCostPriceSecurityRole] = 1007
 GO
 
+-- == InterCompany ==
+
+-- The group's other company keeps its books in a second database of this program, named as this one
+-- with _other (db/create-databases loads it with db/other-company-seed.sql after this file). Each
+-- company is the other's customer (account coded with the other's transfer prefix) and supplier
+-- (prefix-S); charges on from the other's invoices go through a stock item without stock control.
+INSERT INTO [Stock] ([Code], [FullDescription], [StockControl]) VALUES ('INTERCO', 'Inter company charge', 1)
+UPDATE [ReceivableManager] SET [InterCompanyNonStockItem] = (SELECT Oid FROM [Stock] WHERE Code = 'INTERCO')
+UPDATE [DatabaseManager] SET [OtherDatabaseNames] = DB_NAME() + '_other', [ThisDatabaseAccountPrefixForTransfers] = 'MAIN'
+INSERT INTO [Entity] ([Code], [Description], [Type], [Active], [Branch]) VALUES ('OTHER', 'Other Company', 1, 1, 1)
+INSERT INTO [Account] ([Code], [Description], [AccountType], [Active], [MainEntity], [Company], [Branch], [Department], [Currency])
+SELECT A.Code, 'Other Company', A.AccountType, 1, E.Oid, 1, 1, 1, (SELECT DefaultCurrency FROM [DatabaseManager])
+FROM (SELECT 'OTHER' AS Code, 1001 AS AccountType UNION ALL SELECT 'OTHER-S', 1201) A CROSS JOIN [Entity] E WHERE E.Code = 'OTHER'
+INSERT INTO [ReceivableAccount] ([Oid], [PaymentTerms], [InvoiceCreateTime]) SELECT Oid, 2, 1 FROM [Account] WHERE Code = 'OTHER'
+INSERT INTO [PayableAccount] ([Oid], [PayablePaymentTerms]) SELECT Oid, 0 FROM [Account] WHERE Code = 'OTHER-S'
+GO
+
 -- The security roles above come with the program: standard roles, which the role look-up's browse lists
 UPDATE [SecurityRole] SET [IsStandardSecurityRole] = 1
 GO

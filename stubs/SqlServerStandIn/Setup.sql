@@ -49,6 +49,7 @@ CREATE FUNCTION isnumeric(text) RETURNS integer LANGUAGE sql IMMUTABLE AS $$
 CREATE FUNCTION round(double precision, integer) RETURNS double precision LANGUAGE sql IMMUTABLE AS 'SELECT round($1::numeric, $2)::float8';
 CREATE FUNCTION scope_identity() RETURNS integer LANGUAGE plpgsql VOLATILE AS $$
 BEGIN RETURN lastval(); EXCEPTION WHEN object_not_in_prerequisite_state THEN RETURN NULL; END $$;
+CREATE FUNCTION db_name() RETURNS citext LANGUAGE sql STABLE AS 'SELECT current_database()::citext';
 
 -- dates: the translator passes every date argument through tsql_datetime and the part as a string
 CREATE FUNCTION getdate() RETURNS timestamp LANGUAGE sql STABLE AS 'SELECT statement_timestamp()::timestamp(3)';

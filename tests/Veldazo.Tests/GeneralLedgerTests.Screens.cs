@@ -386,62 +386,61 @@ namespace Veldazo.Tests
 		}
 
 		/// <summary>
-		/// Names this very database as the group's other database (prefix IC on both sides, so our
-		/// receivable account there is IC and its payable account for us IC-S) and gives an account
-		/// type charged GST.
+		/// The other company's database that the seed names (the fixture loads it as
+		/// db/create-databases does), and its common service.
 		/// </summary>
-		private static string InterCompany(out int taxedType)
+		private static CommonService OtherCompany(out string other)
 		{
-			System.Data.Common.DbConnectionStringBuilder builder = new System.Data.Common.DbConnectionStringBuilder();
-			builder.ConnectionString = ClientApplicationManager.Instance.Factory.ConnectionString;
-			string self = Convert.ToString(builder["Database"]);
-			Common.GetDataTableFromSql("UPDATE DatabaseManager SET OtherDatabaseNames = @p0, ThisDatabaseAccountPrefixForTransfers = 'IC'; SELECT 1", self);
-			taxedType = Convert.ToInt32(Common.GetStringFromSql("SELECT COALESCE(MAX(Oid), 0) FROM AccountType WHERE Code = 'ICGST'"));
-			if (taxedType == 0)
-			{
-				taxedType = Convert.ToInt32(Common.GetStringFromSql("INSERT INTO AccountType (Code, Description, Active, AccountTypeGroup, DefaultTax) "
-					+ "VALUES ('ICGST', 'Inter company', 1, 1001, (SELECT Oid FROM V7Tax WHERE Code = 'GST')); SELECT CAST(SCOPE_IDENTITY() AS int)"));
-				PayableService payables = ClientApplicationManager.Instance.Factory.GetPayableService();
-				DataSet supplier = payables.GetNewPayableAccountDataSet();
-				supplier.Tables["Account"].Rows[0]["Code"] = "IC-S";
-				supplier.Tables["Account"].Rows[0]["Description"] = "Inter company supplier";
-				supplier.Tables["Account"].Rows[0]["AccountType"] = taxedType;
-				payables.SetPayableAccountDataSet(supplier);
-			}
-			return self;
+			other = Common.GetDatabaseManagerDR().OtherDatabaseNames;
+			return ClientApplicationManager.Instance.Factory.ForDatabase(other).GetCommonService();
 		}
 
 		/// <summary>
-		/// A receivable invoice of today on the account: 2 of the stock item at 10.00 plus GST.
+		/// A receivable invoice of today on the account of the database: 2 of the stock item at 10.00 plus GST.
 		/// </summary>
-		private static int InvoiceOn(int account, int stock, string reference)
+		private static int InvoiceOn(CommonService database, int account, int stock, string reference)
 		{
-			int transaction = Convert.ToInt32(Common.GetStringFromSql("INSERT INTO AccountTransaction (Account, AccountTransactionType, TransactionDate, OurReference, YourReference, Description, Amount, TaxAmount, Branch) "
+			int transaction = Convert.ToInt32(database.GetStringFromSql("INSERT INTO AccountTransaction (Account, AccountTransactionType, TransactionDate, OurReference, YourReference, Description, Amount, TaxAmount, Branch) "
 				+ "VALUES (@p0, 1001, @p1, @p2, 'PO77/JOB5', 'Parts', 23, 3, 1); SELECT CAST(SCOPE_IDENTITY() AS int)", account, DateTime.Today, reference));
-			int invoice = Convert.ToInt32(Common.GetStringFromSql("INSERT INTO ReceivableInvoice (AccountTransaction, ReceivableAccount, Branch, InvoiceDate, ExcludingTaxAmount, TaxAmount, IncludingTaxAmount) "
+			int invoice = Convert.ToInt32(database.GetStringFromSql("INSERT INTO ReceivableInvoice (AccountTransaction, ReceivableAccount, Branch, InvoiceDate, ExcludingTaxAmount, TaxAmount, IncludingTaxAmount) "
 				+ "VALUES (@p0, @p1, 1, @p2, 20, 3, 23); SELECT CAST(SCOPE_IDENTITY() AS int)", transaction, account, DateTime.Today));
-			Common.GetDataTableFromSql("INSERT INTO ReceivableInvoiceLine (ReceivableInvoice, Stock, Description, Quantity, Price, DiscountPercent, DiscountedPrice, ExcludingTaxAmount, TaxAmount) "
+			database.GetDataTableFromSql("INSERT INTO ReceivableInvoiceLine (ReceivableInvoice, Stock, Description, Quantity, Price, DiscountPercent, DiscountedPrice, ExcludingTaxAmount, TaxAmount) "
 				+ "VALUES (@p0, @p1, 'Parts', 2, 10, 0, 10, 20, 3); SELECT 1", invoice, stock);
 			return transaction;
+		}
+
+		/// <summary>
+		/// A stock item of the code in the database, its Oid.
+		/// </summary>
+		private static int NewStock(CommonService database, string code)
+		{
+			return Convert.ToInt32(database.GetStringFromSql("INSERT INTO Stock (Code, FullDescription, SellingPrice, StandardCostPrice) VALUES (@p0, 'Parts', 10, 6); SELECT CAST(SCOPE_IDENTITY() AS int)", code));
+		}
+
+		private static int AccountOid(CommonService database, string code)
+		{
+			return Convert.ToInt32(database.GetStringFromSql("SELECT Oid FROM Account WHERE Code = @p0", code));
 		}
 
 		[Fact]
 		public void OurInvoiceIsChargedToACustomerOfTheOtherDatabase()
 		{
-			int taxedType;
-			string other = InterCompany(out taxedType);
-			int branchAccount = ReceivableTests.NewAccount(0m);
-			int client = ReceivableTests.NewAccount(0m);
-			string clientCode = Common.GetStringFromSql("SELECT Code FROM Account WHERE Oid = @p0", client);
-			int transaction = InvoiceOn(branchAccount, ReceivableTests.NewStock(10m, 6m), "INV-O1");
+			string other;
+			CommonService otherCompany = OtherCompany(out other);
+			otherCompany.GetDataTableFromSql("INSERT INTO Entity (Code, Description, Type, Active) VALUES ('ICCLIENT', 'Their client', 1, 1); "
+				+ "INSERT INTO Account (Code, Description, AccountType, Active, MainEntity, Company, Branch) SELECT 'ICCLIENT', 'Their client', 1001, 1, Oid, 1, 1 FROM Entity WHERE Code = 'ICCLIENT'; "
+				+ "INSERT INTO ReceivableAccount (Oid, PaymentTerms) SELECT Oid, 2 FROM Account WHERE Code = 'ICCLIENT'; SELECT 1");
+			int client = AccountOid(otherCompany, "ICCLIENT");
+			NewStock(otherCompany, "ICPART1");
+			int transaction = InvoiceOn(Common, AccountOid(Common, "OTHER"), NewStock(Common, "ICPART1"), "INV-O1");
 
 			ChargeOtherInterCompanyCustomersForm form = Open<ChargeOtherInterCompanyCustomersForm>();
 			Find<BaseCombo>(form, "baseCombo1").SelectedItem = other;
 			ReceivableAccountLookUp lookup = Find<ReceivableAccountLookUp>(form, "receivableAccountLookUp1");
-			lookup.IntValue = branchAccount;
+			lookup.IntValue = AccountOid(Common, "OTHER");
 			Leave(lookup);
-			Find<UpperCaseEdit>(form, "upperCaseEdit_ClientAccount").Text = clientCode;
-			AdminTests.Highlight(form, "Code", clientCode, "dataGridViewBase_ReceivableAccount");
+			Find<UpperCaseEdit>(form, "upperCaseEdit_ClientAccount").Text = "ICCLIENT";
+			AdminTests.Highlight(form, "Code", "ICCLIENT", "dataGridViewBase_ReceivableAccount");
 			AdminTests.Highlight(form, "Oid", transaction, "dataGridViewBase1");
 			Assert.False(AdminTests.Accept(form));
 			Assert.True(string.IsNullOrEmpty(form.StatusStripText), form.StatusStripText);
@@ -449,26 +448,22 @@ namespace Veldazo.Tests
 			form.Close();
 
 			Assert.Equal("True", Common.GetStringFromSql("SELECT OtherSystemAllocated FROM AccountTransaction WHERE Oid = @p0", transaction));
-			Assert.Equal("20.0000", Common.GetStringFromSql("SELECT ExcludingTaxAmount FROM ReceivableInvoice WHERE ReceivableAccount = @p0", client));
-			Assert.Equal("EX-INV-O1", Common.GetStringFromSql("SELECT T.OurReference FROM AccountTransaction T INNER JOIN Account A ON A.Oid = T.Account WHERE A.Code = 'IC-S'"));
+			Assert.Equal("20.0000", otherCompany.GetStringFromSql("SELECT ExcludingTaxAmount FROM ReceivableInvoice WHERE ReceivableAccount = @p0", client));
+			Assert.Equal("EX-INV-O1", otherCompany.GetStringFromSql("SELECT T.OurReference FROM AccountTransaction T INNER JOIN Account A ON A.Oid = T.Account WHERE A.Code = 'MAIN-S'"));
 		}
 
 		[Fact]
 		public void OtherDatabasesInvoiceToUsIsChargedOnToOurCustomer()
 		{
-			int taxedType;
-			InterCompany(out taxedType);
-			int nonStock = ReceivableTests.NewStock(0m, 0m);
-			Common.GetDataTableFromSql("UPDATE Stock SET StockControl = @p0 WHERE Oid = @p1; UPDATE ReceivableManager SET InterCompanyNonStockItem = @p1; SELECT 1",
-				(int)enumStockControl.NoStockControl, nonStock);
-			int us = ReceivableTests.NewAccount(0m);
-			Common.GetDataTableFromSql("UPDATE Account SET Code = 'IC' WHERE Oid = @p0; SELECT 1", us);
-			int transaction = InvoiceOn(us, ReceivableTests.NewStock(10m, 6m), "INV-U1");
+			string other;
+			CommonService otherCompany = OtherCompany(out other);
+			NewStock(Common, "ICPART2");
+			int transaction = InvoiceOn(otherCompany, AccountOid(otherCompany, "MAIN"), NewStock(otherCompany, "ICPART2"), "INV-U1");
 			int customer = ReceivableTests.NewAccount(0m);
-			Common.GetDataTableFromSql("UPDATE Account SET AccountType = @p0 WHERE Oid = @p1; SELECT 1", taxedType, customer);
+			Common.GetDataTableFromSql("UPDATE Account SET AccountType = (SELECT Oid FROM AccountType WHERE Code = 'TRADE') WHERE Oid = @p0; SELECT 1", customer);
 
 			ChargeOurInterCompanyCustomersForm form = Open<ChargeOurInterCompanyCustomersForm>();
-			Assert.Equal("IC-S", Find<UpperCaseEdit>(form, "upperCaseEdit_OtherBranchPayableAccountForUs").Text);
+			Assert.Equal("OTHER-S", Find<UpperCaseEdit>(form, "upperCaseEdit_OtherBranchPayableAccountForUs").Text);
 			AdminTests.Highlight(form, "Oid", transaction, "dataGridViewBase1");
 			Assert.False(AdminTests.Accept(form));
 			Assert.Contains("At least one of Receivable Account or Sales Order must be entered", form.StatusStripText);
@@ -482,10 +477,10 @@ namespace Veldazo.Tests
 			salesOrder.Close();
 			form.Close();
 
-			Assert.Equal("True", Common.GetStringFromSql("SELECT OtherSystemAllocated FROM AccountTransaction WHERE Oid = @p0", transaction));
+			Assert.Equal("True", otherCompany.GetStringFromSql("SELECT OtherSystemAllocated FROM AccountTransaction WHERE Oid = @p0", transaction));
 			DataRow line = Common.GetDataTableFromSql("SELECT * FROM SalesOrderLine L INNER JOIN SalesOrder O ON O.Oid = L.SalesOrder WHERE O.Oid = @p0 AND O.ReceivableAccount = @p1", order, customer).Rows[0];
 			Assert.Equal(2m, Convert.ToDecimal(line["Quantity"]));
-			Assert.Equal("INV-U1", Common.GetStringFromSql("SELECT T.OurReference FROM AccountTransaction T INNER JOIN Account A ON A.Oid = T.Account WHERE A.Code = 'IC-S' AND T.OurReference = 'INV-U1'"));
+			Assert.Equal("INV-U1", Common.GetStringFromSql("SELECT T.OurReference FROM AccountTransaction T INNER JOIN Account A ON A.Oid = T.Account WHERE A.Code = 'OTHER-S' AND T.OurReference = 'INV-U1'"));
 		}
 	}
 }

@@ -483,6 +483,7 @@ namespace Veldazo.Tests
 		{
 			System.Data.Common.DbConnectionStringBuilder connection = new System.Data.Common.DbConnectionStringBuilder();
 			connection.ConnectionString = ClientApplicationManager.Instance.Factory.ConnectionString;
+			string others = Cs.GetStringFromSql("SELECT OtherDatabaseNames FROM DatabaseManager");
 			Cs.GetDataTableFromSql("UPDATE DatabaseManager SET OtherDatabaseNames = @p0", connection["Database"]);
 			int account = NewAccount(0m);
 			int tax = Scalar("SELECT MIN(Oid) FROM V7Tax");
@@ -510,6 +511,7 @@ namespace Veldazo.Tests
 			Assert.True(AdminTests.Accept(quote));
 			Assert.Equal(2, Scalar("SELECT COUNT(*) FROM SalesQuote WHERE ReceivableAccount = @p0 OR Code = @p1", account, code));
 			form.Close();
+			Cs.GetDataTableFromSql("UPDATE DatabaseManager SET OtherDatabaseNames = @p0", others);
 		}
 
 		[Fact]

@@ -30,16 +30,13 @@ namespace Veldazo.Tests
 		}
 
 		/// <summary>
-		/// A customer account whose type banks to the main bank account, receipts by RCPT (no
-		/// tax) and is controlled by the receivables control account.
+		/// A customer account of the seed's TRADE type: it banks to the main bank account, receipts
+		/// by RREC (no tax) and is controlled by the receivables control account.
 		/// </summary>
 		private static int NewCustomer(string code)
 		{
-			int receipt = Insert("AccountTransactionType", "Code, Description, Ledger, Analysis, AllocationType, Tax, Active", "R" + code, "Receipt", 0, 0, 0, Tax("EX"), true);
-			int group = Insert("AccountTypeGroup", "Code, Description, DefaultCashBookBankAccount, Active", "G" + code, "Customers", 1, true);
-			int type = Insert("AccountType", "Code, Description, AccountTypeGroup, DefaultTax, DefaultCashReceiptAccountTransactionType, DefaultCashPaymentAccountTransactionType, ControlGeneralLedgerAccount, Active",
-				"T" + code, "Customers", group, Tax("EX"), receipt, receipt, AccountOid("1100"), true);
-			return Insert("Account", "Code, Description, AccountType, Company, Branch, Department, Currency, Active", code, "Customer " + code, type, 1, 1, 1, 0, true);
+			return Insert("Account", "Code, Description, AccountType, Company, Branch, Department, Currency, Active", code, "Customer " + code,
+				Convert.ToInt32(Common.GetStringFromSql("SELECT Oid FROM AccountType WHERE Code = 'TRADE'")), 1, 1, 1, 0, true);
 		}
 
 		/// <summary>

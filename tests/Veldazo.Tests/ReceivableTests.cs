@@ -798,7 +798,6 @@ namespace Veldazo.Tests
 			Cs.GetDataTableFromSql("INSERT INTO PackingSlip (SalesOrder, PackingSlipNo, Branch) VALUES (@p0, 1, 1)", order);
 			Cs.GetDataTableFromSql("INSERT INTO PackingSlipLine (PackingSlip, SalesOrderLine, Stock, Quantity) SELECT PackingSlip.Oid, SalesOrderLine.Oid, @p1, 3 FROM PackingSlip, SalesOrderLine WHERE PackingSlip.SalesOrder = @p0 AND SalesOrderLine.SalesOrder = @p0", order, stock);
 
-			Cs.GetDataTableFromSql("UPDATE StockManager SET SalesGeneralLedgerAccount = (SELECT Oid FROM GeneralLedgerAccount WHERE Code = '4000')");
 			ReceivableInvoiceCreateForm form = new ReceivableInvoiceCreateForm();
 			form.Show();
 			ScreenDriver.Find<Button>(form, "button1").PerformClick();

@@ -43,19 +43,15 @@ namespace Veldazo.Tests
 		}
 
 		/// <summary>
-		/// A customer charged GST and a stock item at 10.00 (cost 6.00) with 100 on hand at the head
-		/// office; sales post to the seed chart's sales account.
+		/// A customer of the seed's TRADE type (charged GST) and a stock item at 10.00 (cost 6.00) with
+		/// 100 on hand at the head office; sales post to the seed chart's sales account.
 		/// </summary>
 		private static int[] CustomerAndStock()
 		{
 			int account = ReceivableTests.NewAccount(0);
 			int stock = ReceivableTests.NewStock(10m, 6m);
-			Common.GetDataTableFromSql("INSERT INTO AccountType (Code, Description, ControlGeneralLedgerAccount, Active) SELECT 'TRADE' + CAST(@p0 AS varchar(10)), 'Trade', "
-				+ "(SELECT Oid FROM GeneralLedgerAccount WHERE Code = '1100'), 1", account);
-			Common.GetDataTableFromSql("UPDATE Account SET AccountType = (SELECT MAX(Oid) FROM AccountType), Department = (SELECT MIN(Oid) FROM Department) WHERE Oid = @p0", account);
-			Common.GetDataTableFromSql("UPDATE ReceivableAccount SET TradeTax = (SELECT Oid FROM V7Tax WHERE Code = 'GST') WHERE Oid = @p0", account);
+			Common.GetDataTableFromSql("UPDATE Account SET AccountType = (SELECT Oid FROM AccountType WHERE Code = 'TRADE'), Department = (SELECT MIN(Oid) FROM Department) WHERE Oid = @p0", account);
 			Common.GetDataTableFromSql("INSERT INTO StockBranch (Stock, Branch, OnHand) VALUES (@p0, 1, 100)", stock);
-			Common.GetDataTableFromSql("UPDATE StockManager SET SalesGeneralLedgerAccount = (SELECT Oid FROM GeneralLedgerAccount WHERE Code = '4000')");
 			return new[] { account, stock };
 		}
 

@@ -489,6 +489,7 @@ namespace Veldazo.Tests
 		{
 			System.Data.Common.DbConnectionStringBuilder connection = new System.Data.Common.DbConnectionStringBuilder();
 			connection.ConnectionString = ClientApplicationManager.Instance.Factory.ConnectionString;
+			string others = Cs.GetStringFromSql("SELECT OtherDatabaseNames FROM DatabaseManager");
 			Cs.GetDataTableFromSql("UPDATE DatabaseManager SET OtherDatabaseNames = @p0", connection["Database"]);
 			int account = NewAccount(0m);
 			int tax = Scalar("SELECT MIN(Oid) FROM V7Tax");
@@ -516,6 +517,7 @@ namespace Veldazo.Tests
 			Assert.True(AdminTests.Accept(quote));
 			Assert.Equal(2, Scalar("SELECT COUNT(*) FROM SalesQuote WHERE ReceivableAccount = @p0 OR Code = @p1", account, code));
 			form.Close();
+			Cs.GetDataTableFromSql("UPDATE DatabaseManager SET OtherDatabaseNames = @p0", others);
 		}
 
 		[Fact]
@@ -804,7 +806,6 @@ namespace Veldazo.Tests
 			Cs.GetDataTableFromSql("INSERT INTO PackingSlip (SalesOrder, PackingSlipNo, Branch) VALUES (@p0, 1, 1)", order);
 			Cs.GetDataTableFromSql("INSERT INTO PackingSlipLine (PackingSlip, SalesOrderLine, Stock, Quantity) SELECT PackingSlip.Oid, SalesOrderLine.Oid, @p1, 3 FROM PackingSlip, SalesOrderLine WHERE PackingSlip.SalesOrder = @p0 AND SalesOrderLine.SalesOrder = @p0", order, stock);
 
-			Cs.GetDataTableFromSql("UPDATE StockManager SET SalesGeneralLedgerAccount = (SELECT Oid FROM GeneralLedgerAccount WHERE Code = '4000')");
 			ReceivableInvoiceCreateForm form = new ReceivableInvoiceCreateForm();
 			form.Show();
 			ScreenDriver.Find<Button>(form, "button1").PerformClick();
@@ -861,7 +862,6 @@ namespace Veldazo.Tests
 			int account = NewAccount(0m);
 			string code = Cs.GetStringFromSql("SELECT Code FROM Account WHERE Oid = @p0", account);
 			Cs.GetDataTableFromSql("UPDATE Account SET AccountType = 1001, StatementNextDate = @p0 WHERE Oid = @p1", manager.MonthEndingDate, account);
-			Cs.GetDataTableFromSql("UPDATE AccountType SET ControlGeneralLedgerAccount = (SELECT Oid FROM GeneralLedgerAccount WHERE Code = '1100') WHERE Oid = 1001");
 			Rs.ReceivableAccountResetWebUserAccess(account, Code("WEB"), "x", false, true, "", 0, 0, "");
 			ClientApplicationManager.Instance.Factory.GetAccountService().CreateSimpleAccountTransaction(account, 1001, "INV1", "", "Goods",
 				manager.MonthEndingDate.AddDays(-3), DateTime.MinValue, 0, 1, 0, 45m, 0, 0, 0, 0);

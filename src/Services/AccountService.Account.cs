@@ -1484,10 +1484,18 @@ ORDER BY AccountTransaction.Oid", (int)enumAccountTransactionLedger.Main);
 						throw new Exception("The account type of account " + transaction["AccountCode"] + " has no control general ledger account");
 					}
 					this.InsertJournalLine(work, journalOid, transaction, Int(transaction["ControlGeneralLedgerAccount"]), Int(transaction["Branch"]), Dec(transaction["Amount"]));
-					foreach (DataRow line in work.Table("SELECT GeneralLedgerAccount, OverrideBranch, Amount FROM AccountTransactionAnalysis WHERE AccountTransaction = @p0", transactionOid).Rows)
+					foreach (DataRow line in work.Table("SELECT AccountTransactionAnalysis.GeneralLedgerAccount, OverrideBranch, Amount, V7Tax.GeneralLedgerAccount AS TaxGeneralLedgerAccount,"
+						+ " ISNULL(TaxAmount1, 0) + ISNULL(TaxAmount2, 0) + ISNULL(TaxAmount3, 0) AS TaxAmount"
+						+ " FROM AccountTransactionAnalysis LEFT JOIN V7Tax ON V7Tax.Oid = AccountTransactionAnalysis.Tax WHERE AccountTransaction = @p0", transactionOid).Rows)
 					{
 						int branch = Int(line["OverrideBranch"]) != 0 ? Int(line["OverrideBranch"]) : Int(transaction["Branch"]);
-						this.InsertJournalLine(work, journalOid, transaction, Int(line["GeneralLedgerAccount"]), branch, -Dec(line["Amount"]));
+						// The line's amount includes its tax, which goes to the tax's own account where it has one.
+						decimal tax = Int(line["TaxGeneralLedgerAccount"]) != 0 ? Dec(line["TaxAmount"]) : 0m;
+						this.InsertJournalLine(work, journalOid, transaction, Int(line["GeneralLedgerAccount"]), branch, tax - Dec(line["Amount"]));
+						if (tax != 0)
+						{
+							this.InsertJournalLine(work, journalOid, transaction, Int(line["TaxGeneralLedgerAccount"]), branch, -tax);
+						}
 					}
 					work.Execute("UPDATE AccountTransaction SET PostedToGeneralLedger = 1, GeneralLedgerJournal = @p0 WHERE Oid = @p1", journalOid, transactionOid);
 				}

@@ -781,11 +781,20 @@ namespace Veldazo.Tests
 				Assert.Equal(closing, Rs.GetReceivableManagerDR().MonthEndingDate);
 				form.Close();
 
-				Cs.GetDataTableFromSql("INSERT INTO AccountStatement (Account, StatementNo, ClosingDate) VALUES (@p0, 1, @p1)", NewAccount(0m), closing);
+				int account = NewAccount(0m);
+				Cs.GetDataTableFromSql("INSERT INTO AccountStatement (Account, StatementNo, ClosingDate) VALUES (@p0, 1, @p1)", account, closing);
+				Cs.GetDataTableFromSql("UPDATE Account SET AccountType = (SELECT Oid FROM AccountType WHERE Code = 'TRADE') WHERE Oid = @p0", account);
+				string reference = Code("GST");
+				ClientApplicationManager.Instance.Factory.GetAccountService().CreateSimpleAccountTransaction(account, Scalar("SELECT Oid FROM AccountTransactionType WHERE Code = 'RINV'"),
+					reference, "", "Taxed sale", closing, closing, Scalar("SELECT Oid FROM GeneralLedgerAccount WHERE Code = '4000'"), 0, 0, 115m, Scalar("SELECT Oid FROM V7Tax WHERE Code = 'GST'"), 15m, 0m, 0m);
 				form = new ReceivableCloseMonthForm();
 				form.Show();
 				Assert.Equal(0, DismissingMessageBoxes(() => form.HandleAccept()));
 				form.Close();
+				// the sale posts to the ledger without its tax, and the tax to the tax's account
+				string posted = "SELECT SUM(L.Amount) FROM GeneralLedgerJournalLine L JOIN GeneralLedgerAccount A ON A.Oid = L.GeneralLedgerAccount WHERE L.Reference = @p0 AND A.Code = @p1";
+				Assert.Equal(-100m, Convert.ToDecimal(Cs.GetStringFromSql(posted, reference, "4000")));
+				Assert.Equal(-15m, Convert.ToDecimal(Cs.GetStringFromSql(posted, reference, "2100")));
 				Assert.Equal(new DateTime(2020, 2, 29), Rs.GetReceivableManagerDR().MonthEndingDate);
 			}
 			finally

@@ -114,7 +114,7 @@ namespace Veldazo
 				"PayableAccountTypeBrowse", "PayableCloseMonthForm", "PayableContractExportForm",
 				"PayableContractLoadFileForm", "PayableContractReportEdit", "PayableDeliveryNoteAnalysisEdit",
 				"PayableDetailedPaymentsDueReportEdit", "PayableInvoiceAnalysisReportEdit",
-				"PayableInvoiceContractVarianceReportEdit", "PayableManagePaymentsForm",
+				"PayableInvoiceBrowse", "PayableInvoiceContractVarianceReportEdit", "PayableManagePaymentsForm",
 				"PayableRebateBrowse", "PayableRebateValidationReportEdit",
 				"PayableUnallocatedInvoiceReportEdit", "PurchaseOrderBrowse", "PurchaseOrderETAReportEdit",
 				"PurchaseOrderLinesOutstandingReportEdit", "PurchaseOrderPendingCreditReportEdit",

@@ -9,7 +9,7 @@ using Xunit;
 namespace Veldazo.Tests
 {
 	[Collection("Database")]
-	public class PayableTests
+	public partial class PayableTests
 	{
 		private static PayableService Payables { get { return ClientApplicationManager.Instance.Factory.GetPayableService(); } }
 		private static CommonService Common { get { return ClientApplicationManager.Instance.Factory.GetCommonService(); } }

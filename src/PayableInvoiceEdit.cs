@@ -59,6 +59,10 @@ namespace Veldazo
 			{
 				column.Visible = Array.IndexOf(names, column.DataPropertyName) >= 0;
 			}
+			for (int i = 0; i < names.Length; i++)
+			{
+				grid.Columns[names[i]].DisplayIndex = i;
+			}
 		}
 
 		/// <summary>
@@ -332,7 +336,7 @@ namespace Veldazo
 			this.dateEdit_InvoiceDate.DataBindings.Add(new Binding("Value", this.bindingSource1, "InvoiceDate", true));
 			this.upperCaseEdit_SupplierInvoiceNo = ScreenLayout.Field(this, new UpperCaseEdit(), "upperCaseEdit_SupplierInvoiceNo", "Supplier Invoice No", 120, 48, 150, 4);
 			this.upperCaseEdit_SupplierInvoiceNo.DataBindings.Add(new Binding("Text", this.bindingSource1, "SupplierInvoiceNo", true));
-			this.moneyEdit_Total = ScreenLayout.Field(this, new MoneyEdit(), "moneyEdit_Total", "Total Including Tax", 480, 48, 100, 5);
+			this.moneyEdit_Total = ScreenLayout.Field(this, new MoneyEdit(), "moneyEdit_Total", "Total", 480, 48, 100, 5);
 			this.moneyEdit_Total.ReadOnly = true;
 			this.moneyEdit_Total.TabStop = false;
 			this.dataGridViewBase_Lines = ScreenLayout.Grid(this, "dataGridViewBase_Lines", 12, 92, 568, 160, 6);

@@ -1,9 +1,9 @@
 namespace Veldazo
 {
 	/// <summary>
-	/// The program's button. A read-only button can't be pressed, whatever Enabled says;
-	/// BaseForm.SetFormReadOnly makes every button of the window read only apart from its Cancel
-	/// button and NeverReadOnlyButton.
+	/// The program's button. A read-only button can't be pressed until Enabled is set again (a screen
+	/// enables the buttons it keeps after BaseForm.SetFormReadOnly, which makes every button of the
+	/// window read only apart from its Cancel button and NeverReadOnlyButton).
 	/// </summary>
 	public class Button : System.Windows.Forms.Button
 	{
@@ -32,6 +32,7 @@ namespace Veldazo
 			set
 			{
 				this.enabled = value;
+				this.readOnly = this.readOnly && !value;
 				base.Enabled = value && !this.readOnly;
 			}
 		}

@@ -35,21 +35,21 @@ namespace Veldazo.Tests
 			Find<System.Windows.Forms.Button>(line, "button_Sold").PerformClick();
 			Assert.Contains("PIESTK", ScreenDriver.Opened<StockLastSoldForm>().Text);
 			AdminTests.Enter(line, "GeneralLedgerAccount", 1);
-			AdminTests.Enter(line, "Tax", Convert.ToInt32(Common.GetStringFromSql("SELECT Oid FROM V7Tax WHERE Code = 'EX'")));
 			AdminTests.Enter(line, "Quantity", 1m);
 			AdminTests.Enter(line, "Price", 10m);
 			Accept(line);
-			Assert.Equal(30m, Find<MoneyEdit>(edit, "moneyEdit_Total").DecimalValue);
+			Assert.Equal(34.50m, Find<MoneyEdit>(edit, "moneyEdit_Total").DecimalValue);
 			Accept(edit);
 
 			int invoice = Convert.ToInt32(Common.GetStringFromSql("SELECT PayableInvoice FROM DeliveryNote WHERE Oid = @p0", note));
 			Assert.Equal("2", Common.GetStringFromSql("SELECT COUNT(*) FROM PayableInvoiceLine WHERE PayableInvoice = @p0", invoice));
-			Assert.Equal(-30m, Convert.ToDecimal(Common.GetStringFromSql("SELECT Amount FROM AccountTransaction WHERE Account = @p0", supplier)));
+			Assert.Equal(-34.50m, Convert.ToDecimal(Common.GetStringFromSql("SELECT Amount FROM AccountTransaction WHERE Account = @p0", supplier)));
 			Assert.Equal("PIE-1", AdminTests.Rows(browse).Rows[0]["SupplierInvoiceNo"]);
 			PayableDeliveryNoteEdit noteEdit = new PayableDeliveryNoteEdit();
 			noteEdit.DataRowPassed = Payables.GetPurchaseOrderDataSet(new PurchaseOrderDR(order).Oid).Tables["DeliveryNote"].Rows[0];
 			Show(noteEdit);
 			Assert.EndsWith("(" + invoice + ")", noteEdit.StatusStripText);
+			Assert.True(((System.Windows.Forms.Control)AdminTests.Field<Button>(noteEdit, "button_ViewPayableInvoice")).Enabled);
 		}
 	}
 }

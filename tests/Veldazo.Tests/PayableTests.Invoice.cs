@@ -13,6 +13,7 @@ namespace Veldazo.Tests
 		public void InvoiceEntryPostsALineMatchingADeliveryNoteAndALineKeyedInAndTheNoteShowsTheInvoice()
 		{
 			int supplier = NewSupplier("PIESUP");
+			Common.GetDataTableFromSql("UPDATE Account SET AccountType = (SELECT Oid FROM AccountType WHERE Code = 'SUPPLIER') WHERE Oid = @p0", supplier);
 			int stock = NewStock("PIESTK", 5m);
 			DataSet order = NewPurchaseOrder(supplier, stock, 4, 5m);
 			new PurchaseOrderLineDR(order.Tables["PurchaseOrderLine"].Rows[0]).ReceivedToday = 4;

@@ -61,6 +61,7 @@ namespace Veldazo
 		private StatusStrip statusStrip;
 		private ToolStripStatusLabel statusLabel_Text;
 		private ToolStripStatusLabel statusLabel_Oid;
+		private bool buttonsPlacedByDesigner;
 
 		public BaseForm()
 		{
@@ -104,6 +105,11 @@ namespace Veldazo
 			this.Controls.Add(this.button_Cancel);
 			this.Icon = Image.IconVeldazo;
 			this.MoveCancelAndAcceptButton();
+			// A designer that places the buttons does so before it sizes the window.
+			Size constructedClientSize = this.ClientSize;
+			EventHandler placed = delegate { this.buttonsPlacedByDesigner |= this.ClientSize == constructedClientSize; };
+			this.button_Accept.LocationChanged += placed;
+			this.button_Cancel.LocationChanged += placed;
 			this.ResumeLayout(false);
 			this.PerformLayout();
 		}
@@ -342,6 +348,25 @@ namespace Veldazo
 			{
 				this.Left = area.Left;
 				this.Width = area.Width;
+			}
+			// Buttons that no designer placed go to the laid out window's bottom right; where it cuts off the
+			// Cancel button a designer placed, the buttons on its line (a browse's Search and Clear) move in with it.
+			Rectangle client = new Rectangle(0, 0, this.ClientSize.Width - 3, this.ClientSize.Height - this.statusStrip.Height - 3);
+			if (!this.buttonsPlacedByDesigner)
+			{
+				this.MoveCancelAndAcceptButton();
+			}
+			else if (!client.Contains(this.button_Cancel.Bounds))
+			{
+				Size shift = new Size(Math.Min(0, client.Right - this.button_Cancel.Right), Math.Min(0, client.Bottom - this.button_Cancel.Bottom));
+				int top = this.button_Cancel.Top;
+				foreach (Control control in this.Controls)
+				{
+					if (control is ButtonBase && control.Top == top)
+					{
+						control.Location += shift;
+					}
+				}
 			}
 			base.OnLoad(e);
 		}

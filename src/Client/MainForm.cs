@@ -145,6 +145,7 @@ namespace Veldazo
 			this.Icon = Image.IconVeldazo;
 			this.menuStrip = new MenuStrip();
 			this.menuStrip.Name = "menuStrip";
+			this.menuStrip.LayoutStyle = ToolStripLayoutStyle.Flow;
 			foreach (KeyValuePair<string, string[]> module in ModuleScreens)
 			{
 				ToolStripMenuItem moduleMenu = new ToolStripMenuItem(module.Key);
@@ -161,6 +162,19 @@ namespace Veldazo
 				}
 				moduleMenu.Enabled = moduleMenu.DropDownItems.Count > 0;
 				this.menuStrip.Items.Add(moduleMenu);
+				// A menu taller than the screen is split into menus that fit (Stock, Stock 2, …): Mono's drop-down menus don't scroll.
+				ToolStripItem[] items = moduleMenu.DropDownItems.Cast<ToolStripItem>().ToArray();
+				int parts = moduleMenu.DropDown.PreferredSize.Height / (Screen.PrimaryScreen.WorkingArea.Height - 100) + 1;
+				for (int part = 1; part < parts; part++)
+				{
+					ToolStripMenuItem partMenu = new ToolStripMenuItem(module.Key + " " + (part + 1));
+					foreach (ToolStripItem item in items.Skip(part * ((items.Length + parts - 1) / parts)).Take((items.Length + parts - 1) / parts))
+					{
+						moduleMenu.DropDownItems.Remove(item);
+						partMenu.DropDownItems.Add(item);
+					}
+					this.menuStrip.Items.Add(partMenu);
+				}
 			}
 			ToolStripMenuItem windowMenu = new ToolStripMenuItem("Window");
 			this.menuStrip.Items.Add(windowMenu);

@@ -4,6 +4,7 @@ using System.Configuration;
 using System.Data;
 using System.Drawing;
 using System.Globalization;
+using System.IO;
 using System.Threading;
 
 namespace Veldazo
@@ -116,6 +117,43 @@ namespace Veldazo
 			this.StaffReportingBranchDT = commonService.GetDataTableFromSql("SELECT * FROM StaffReportingBranch WHERE Staff = @p0", this.StaffOid);
 			this.StaffInputBranchDT = commonService.GetDataTableFromSql("SELECT * FROM StaffInputBranch WHERE Staff = @p0", this.StaffOid);
 			this.LoginGarleRix();
+			this.MakeFolders(commonService);
+		}
+
+		/// <summary>
+		/// Makes the folders that the settings and the database name, for the jobs that write into them:
+		/// printing, e-mail, documents, exports, the error log and backups, communications, bank files.
+		/// One that can't be made is left to the job that needs it to say so.
+		/// </summary>
+		private void MakeFolders(CommonService commonService)
+		{
+			List<string> folders = new List<string>();
+			foreach (string setting in new string[] { "PrintFolder", "EmailPickupFolder", "DocumentFolder", "ExportFolder" })
+			{
+				folders.Add(ConfigurationManager.AppSettings[setting]);
+			}
+			DataTable paths = commonService.GetDataTableFromSql(
+				"SELECT ErrorLogPathAndFilename AS Path, 1 AS IsFile FROM DatabaseManager UNION ALL SELECT BackUpPathAndFilename, 1 FROM DatabaseManager"
+				+ " UNION ALL SELECT StoragePath, 0 FROM CommunicationType UNION ALL SELECT TempDirectoryPath, 0 FROM CommunicationManager"
+				+ " UNION ALL SELECT StatementImportPath, 0 FROM CashBookBankAccount UNION ALL SELECT PaymentFileExportPath, 0 FROM CashBookBankAccount");
+			foreach (DataRow row in paths.Rows)
+			{
+				string path = Convert.ToString(row["Path"]);
+				folders.Add(path != "" && Convert.ToInt32(row["IsFile"]) == 1 ? Path.GetDirectoryName(path) : path);
+			}
+			foreach (string folder in folders)
+			{
+				try
+				{
+					if (!string.IsNullOrEmpty(folder))
+					{
+						Directory.CreateDirectory(folder);
+					}
+				}
+				catch (Exception)
+				{
+				}
+			}
 		}
 
 		/// <summary>

@@ -1,5 +1,9 @@
+using System;
+using System.Configuration;
 using System.Data;
+using System.Globalization;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -17,6 +21,25 @@ namespace Veldazo.Tests
 			DatabaseManagerDR databaseManagerDR = manager.Factory.GetCommonService().GetDatabaseManagerDR();
 			Assert.True(manager.DoesUserContainSecurityRole(databaseManagerDR.BackOfficeAdministratorSecurityRole));
 			Assert.Throws<System.Exception>(() => manager.CheckUserContainsSecurityRole(-5));
+		}
+
+		/// <summary>
+		/// Signed in on a machine whose locale reads dates month first (Debian's C.UTF-8), a date field
+		/// tabbed through keeps its date, and 31/05/2026 typed into it is 31 May 2026.
+		/// </summary>
+		[Fact]
+		public void ADateFieldTabbedThroughKeepsItsDateAndReadsTheDayFirst()
+		{
+			Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
+			ClientApplicationManager.Instance.Login(ConfigurationManager.AppSettings["StartUser"]);
+			DateEdit date = ScreenDriver.Find<DateEdit>(GeneralLedgerTests.Open<GeneralLedgerTransactionReportEdit>(), "dateEdit_BeginDate");
+			date.Value = new DateTime(2026, 12, 1);
+			typeof(Control).GetMethod("OnEnter", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(date, new object[] { EventArgs.Empty });
+			GeneralLedgerTests.Leave(date);
+			Assert.Equal(new DateTime(2026, 12, 1), date.DateTimeValue);
+			date.Text = "31/05/2026";
+			GeneralLedgerTests.Leave(date);
+			Assert.Equal(new DateTime(2026, 5, 31), date.DateTimeValue);
 		}
 
 		/// <summary>

@@ -349,6 +349,12 @@ namespace Veldazo
 				this.Left = area.Left;
 				this.Width = area.Width;
 			}
+			// Under Mono the status strip has next to no height until it shows a message; it keeps the
+			// height it has with one, so that a message doesn't cover the buttons.
+			string text = this.StatusStripText;
+			this.StatusStripText = "X";
+			this.statusStrip.MinimumSize = new Size(0, this.statusStrip.Height);
+			this.StatusStripText = text;
 			// Buttons that no designer placed go to the laid out window's bottom right; where it cuts off the
 			// Cancel button a designer placed, the buttons on its line (a browse's Search and Clear) move in with it.
 			Rectangle client = new Rectangle(0, 0, this.ClientSize.Width - 3, this.ClientSize.Height - this.statusStrip.Height - 3);

@@ -620,8 +620,8 @@ namespace Veldazo
 		/// </summary>
 		protected class ReceivableWork : IDisposable
 		{
-			private DbConnection connection;
-			private DbTransaction transaction;
+			internal DbConnection connection;
+			internal DbTransaction transaction;
 
 			public ReceivableWork(DbConnection connection)
 			{

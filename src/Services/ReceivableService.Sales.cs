@@ -148,7 +148,7 @@ namespace Veldazo
 		/// <summary>
 		/// Delivers what the saved order's lines deliver today on a new packing slip (numbered on
 		/// from the order's last): the lines' supplied quantities grow by it, the branch's and the
-		/// item's stock on hand fall by it, and the order's delivery dates and statuses follow; in one transaction.
+		/// item's stock on hand fall by it (kept in the branch's month as invoiced), and the order's delivery dates and statuses follow; in one transaction.
 		/// Returns the new packing slips' Oids (none when nothing is delivered today).
 		/// </summary>
 		public ArrayList SalesOrderCreatePackingSlipsIfRequired(int userOid, DataSet dataSet, bool printed)
@@ -198,8 +198,7 @@ namespace Veldazo
 					decimal supplied = line.SuppliedQuantity + line.DeliveredToday;
 					work.Execute("UPDATE SalesOrderLine SET SuppliedQuantity = @p0, DeliveredToday = 0, NotYetSuppliedQuantity = @p1 WHERE Oid = @p2",
 						supplied, line.Quantity - supplied, line.Oid);
-					work.Execute("UPDATE StockBranch SET OnHand = ISNULL(OnHand, 0) - @p0 WHERE Stock = @p1 AND Branch = @p2", line.DeliveredToday, line.Stock, branch);
-					work.Execute("UPDATE Stock SET OnHand = ISNULL(OnHand, 0) - @p0 WHERE Oid = @p1", line.DeliveredToday, line.Stock);
+					ClientApplicationManager.Instance.Factory.GetStockService().MoveSold(work.connection, work.transaction, line.Stock, branch, now, line.DeliveredToday);
 				}
 				work.Execute("UPDATE SalesOrder SET FirstDeliveredDate = ISNULL(FirstDeliveredDate, @p0), LastDeliveredDate = @p0 WHERE Oid = @p1", now, orderOid);
 				work.Commit();

@@ -87,6 +87,15 @@ namespace Veldazo
 		}
 
 		/// <summary>
+		/// Moves a quantity sold out of a branch (the branch row made where missing), kept in its
+		/// month as invoiced, in the caller's transaction.
+		/// </summary>
+		internal void MoveSold(DbConnection connection, DbTransaction transaction, int stockOid, int branchOid, DateTime date, decimal quantity)
+		{
+			this.MoveStock(connection, transaction, this.GetOrMakeStockBranchOid(connection, transaction, stockOid, branchOid), date, "InvoicedQuantity", quantity, null);
+		}
+
+		/// <summary>
 		/// Records an adjustment row and moves the difference.
 		/// </summary>
 		private void Adjust(DbConnection connection, DbTransaction transaction, int stockOid, int branchOid, DateTime date, string description,

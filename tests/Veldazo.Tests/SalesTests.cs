@@ -117,6 +117,16 @@ namespace Veldazo.Tests
 			Assert.Equal(34.5m, Convert.ToDecimal(invoice.Rows[0]["IncludingTaxAmount"]));
 			Assert.Equal(34.5m, Convert.ToDecimal(invoice.Rows[0]["Amount"]));
 			Assert.Equal(enumSalesOrderInvoiceStatus.FullyInvoiced, new SalesOrderDR(Receivable.GetSalesOrderDataSet(false, order)).InvoiceStatus);
+
+			StockBranchMonthCheckForm check = new StockBranchMonthCheckForm();
+			check.Show();
+			Find<BranchLookUp>(check, "lkupBranch").IntValue = 1;
+			Find<DateMonthEndEdit>(check, "edtMonthEnd").DateTimeValue = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1).AddMonths(1).AddDays(-1);
+			Find<Veldazo.Button>(check, "btnRunCheck").PerformClick();
+			string[] checkedLines = Find<BaseListBox>(check, "baseListBox1").Items.Cast<object>().Select(item => item.ToString()).ToArray();
+			check.Close();
+			Assert.Contains("\tChecked details", checkedLines.Last());
+			Assert.DoesNotContain(checkedLines, item => item.Contains("\t" + Common.GetStringFromSql("SELECT Code FROM Stock WHERE Oid = @p0", ids[1]) + "\t"));
 		}
 
 		[Fact]

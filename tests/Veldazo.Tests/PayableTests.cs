@@ -930,6 +930,7 @@ namespace Veldazo.Tests
 			Assert.Equal(-120m, Convert.ToDecimal(Common.GetStringFromSql("SELECT ApprovedPaymentAmount FROM Account WHERE Oid = @p0", supplier)));
 			Enter(form, "switchEdit_Approved", true);
 			Find<System.Windows.Forms.Button>(form, "button_SearchAccounts").PerformClick();
+			Assert.Equal("Found 1 accounts to pay", form.StatusStripText);
 			Assert.Equal(-120m, Find<MoneyEdit>(form, "moneyEdit_Approved").DecimalValue);
 
 			string bank = Common.GetStringFromSql("SELECT CashBookBankAccount FROM PayableManager");

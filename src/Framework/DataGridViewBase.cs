@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Data;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace Veldazo
@@ -17,6 +18,23 @@ namespace Veldazo
 		/// to the next cell; empty leaves Enter to the grid, which moves down a row.
 		/// </summary>
 		public string KeysToSendWhenEnterPressed = "{TAB}";
+
+		private static readonly MethodInfo findDataColumnIndex = typeof(DataGridView).GetMethod("FindDataColumnIndex", BindingFlags.Instance | BindingFlags.NonPublic);
+		private static readonly PropertyInfo dataColumnIndex = typeof(DataGridViewColumn).GetProperty("DataColumnIndex", BindingFlags.Instance | BindingFlags.NonPublic);
+
+		/// <summary>
+		/// Mono maps a column to its field of the data only while it binds; a column named after
+		/// the binding is mapped here and shows (and takes) its field's values, as on .NET.
+		/// </summary>
+		protected override void OnColumnDataPropertyNameChanged(DataGridViewColumnEventArgs e)
+		{
+			if (findDataColumnIndex != null && dataColumnIndex != null)
+			{
+				dataColumnIndex.SetValue(e.Column, findDataColumnIndex.Invoke(this, new object[] { e.Column }), null);
+				this.InvalidateColumn(e.Column.Index);
+			}
+			base.OnColumnDataPropertyNameChanged(e);
+		}
 
 		private static DataRow GetDataRow(DataGridViewRow gridRow)
 		{

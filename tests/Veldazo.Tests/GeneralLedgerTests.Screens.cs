@@ -248,9 +248,9 @@ namespace Veldazo.Tests
 			Assert.Null(Find<DataGridView>(edit, "grdBudgetLines").DataSource);
 			Find<DepartmentLookUp>(edit, "departmentLookUp1").IntValue = 1;
 			Click(edit, "btnLoadBudget");
-			DataTable lines = Grid(edit, "grdBudgetLines");
-			lines.Select("GeneralLedgerAccountCode = '4000'")[0]["Month13Amount"] = 1000m;
-			lines.Select("GeneralLedgerAccountCode = '4000'")[0]["Month24Amount"] = 250m;
+			DataGridViewRow sales4000 = Find<DataGridView>(edit, "grdBudgetLines").Rows.Cast<DataGridViewRow>().Single(row => "4000".Equals(row.Cells["Code"].Value));
+			sales4000.Cells["Month13Amount"].Value = 1000m;
+			sales4000.Cells["Month24Amount"].Value = 250m;
 			Click(edit, "btnSaveBudget");
 			Assert.Equal("Budget saved", edit.StatusStripText);
 			edit.Close();

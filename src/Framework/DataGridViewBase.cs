@@ -175,6 +175,25 @@ namespace Veldazo
 			return GetContextMenuStripForADataGridView(this);
 		}
 
+		/// <summary>
+		/// The double-click is raised once the grid has handled the mouse, so that a handler may
+		/// close the window (a look-up's pick): Mono's grid goes on reading the mouse after the
+		/// event and would touch the disposed grid.
+		/// </summary>
+		protected override void OnDoubleClick(EventArgs e)
+		{
+			this.BeginInvoke(new MethodInvoker(delegate
+			{
+				try
+				{
+					base.OnDoubleClick(e);
+				}
+				catch (ObjectDisposedException) when (this.IsDisposed)
+				{
+				}
+			}));
+		}
+
 		protected override bool ProcessDialogKey(Keys keyData)
 		{
 			if (keyData == Keys.Enter && !string.IsNullOrEmpty(this.KeysToSendWhenEnterPressed))

@@ -399,6 +399,24 @@ namespace Veldazo.Tests
 		}
 
 		[Fact]
+		public void ALookUpsBrowsePicksTheRowDoubleClicked()
+		{
+			Form host = new Form();
+			BranchLookUp lookUp = new BranchLookUp();
+			host.Controls.Add(lookUp);
+			host.Show();
+			lookUp.HandleBrowse();
+			BranchBrowse browse = Opened<BranchBrowse>();
+			Highlight(browse, "Code", "HO", "dataGridView1");
+			DataGridView grid = Field<DataGridView>(browse, "dataGridView1");
+			typeof(Control).GetMethod("OnDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { EventArgs.Empty });
+			Application.DoEvents();
+			Assert.True(browse.IsDisposed);
+			Assert.Equal(1, lookUp.IntValue);
+			host.Close();
+		}
+
+		[Fact]
 		public void StaffBrowseAddsFindsEditsAndItsLookUpPicks()
 		{
 			StaffBrowse browse = new StaffBrowse();

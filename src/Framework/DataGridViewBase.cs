@@ -19,6 +19,50 @@ namespace Veldazo
 		/// </summary>
 		public string KeysToSendWhenEnterPressed = "{TAB}";
 
+		/// <summary>
+		/// Whether the code lets the user add rows; the grid offers its row for a new record only
+		/// while it is not read only, as on .NET (Mono's read-only grid shows it, and the current
+		/// cell moved into it adds a blank record).
+		/// </summary>
+		private bool userMayAddRows = true;
+		private bool offeringNewRow;
+
+		public new bool AllowUserToAddRows
+		{
+			get
+			{
+				return base.AllowUserToAddRows;
+			}
+			set
+			{
+				this.userMayAddRows = value;
+				this.OfferNewRow();
+			}
+		}
+
+		private void OfferNewRow()
+		{
+			this.offeringNewRow = true;
+			base.AllowUserToAddRows = this.userMayAddRows && !this.ReadOnly;
+			this.offeringNewRow = false;
+		}
+
+		protected override void OnAllowUserToAddRowsChanged(EventArgs e)
+		{
+			if (!this.offeringNewRow)
+			{
+				this.userMayAddRows = base.AllowUserToAddRows;
+				this.OfferNewRow();
+			}
+			base.OnAllowUserToAddRowsChanged(e);
+		}
+
+		protected override void OnReadOnlyChanged(EventArgs e)
+		{
+			this.OfferNewRow();
+			base.OnReadOnlyChanged(e);
+		}
+
 		private static readonly MethodInfo findDataColumnIndex = typeof(DataGridView).GetMethod("FindDataColumnIndex", BindingFlags.Instance | BindingFlags.NonPublic);
 		private static readonly PropertyInfo dataColumnIndex = typeof(DataGridViewColumn).GetProperty("DataColumnIndex", BindingFlags.Instance | BindingFlags.NonPublic);
 
@@ -147,8 +191,16 @@ namespace Veldazo
 			{
 				return;
 			}
+			DataGridViewBase grid = dataGridView as DataGridViewBase;
+			if (grid != null)
+			{
+				grid.AllowUserToAddRows = false;
+			}
+			else
+			{
+				dataGridView.AllowUserToAddRows = false;
+			}
 			dataGridView.ReadOnly = true;
-			dataGridView.AllowUserToAddRows = false;
 			dataGridView.MultiSelect = false;
 			dataGridView.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
 		}

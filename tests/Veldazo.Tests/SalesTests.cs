@@ -201,6 +201,7 @@ namespace Veldazo.Tests
 			Accept(edit);
 			Assert.True(edit.IsDisposed, edit.StatusStripText);
 			Assert.Equal(file, Common.GetStringFromSql("SELECT PathAndFilename FROM SalesQuoteFileAttachment INNER JOIN SalesQuote ON SalesQuote.Oid = SalesQuoteFileAttachment.SalesQuote WHERE SalesQuote.ReceivableAccount = @p0", ids[0]));
+			Assert.Equal("1", Common.GetStringFromSql("SELECT COUNT(*) FROM SalesQuoteFileAttachment INNER JOIN SalesQuote ON SalesQuote.Oid = SalesQuoteFileAttachment.SalesQuote WHERE SalesQuote.ReceivableAccount = @p0", ids[0]));
 
 			browse.Close();
 

@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Windows.Forms;
 
 namespace Veldazo
@@ -99,6 +100,32 @@ namespace Veldazo
 			{
 				this.SelectAll();
 				this.firstMouseUpReceived = true;
+			}
+		}
+
+		/// <summary>
+		/// Text set by code (not typed: the box has no focus) is written to the field it is bound
+		/// to, as .NET's ending of the edit pulls it; Mono's binding writes only when the box
+		/// validates. Text the binding itself shows equals its field and is left alone.
+		/// </summary>
+		protected override void OnTextChanged(EventArgs e)
+		{
+			base.OnTextChanged(e);
+			if (this.Focused)
+			{
+				return;
+			}
+			foreach (Binding binding in this.DataBindings)
+			{
+				if (binding.PropertyName == "Text" && binding.IsBinding && binding.BindingManagerBase.Position >= 0)
+				{
+					object current = binding.BindingManagerBase.Current;
+					PropertyDescriptor field = TypeDescriptor.GetProperties(current).Find(binding.BindingMemberInfo.BindingField, true);
+					if (field != null && Convert.ToString(field.GetValue(current)) != this.Text)
+					{
+						binding.WriteValue();
+					}
+				}
 			}
 		}
 

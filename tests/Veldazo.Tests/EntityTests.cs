@@ -630,6 +630,26 @@ namespace Veldazo.Tests
 		}
 
 		[Fact]
+		public void CommunicationEditSavesAndSendsTheAddressPickedFromTheTransportGrid()
+		{
+			int entity = NewEntity("PICK1", "info@pick1.example");
+			int oid = Common.MakeCommunicationWithAttachments(ClientApplicationManager.Instance.StaffOid, "Quote", "Attached", new System.Collections.Generic.List<string>(), entity, 0, 0, false);
+			CommunicationBrowse.CallEditBasedOnDataSet(Common.GetCommunicationDataSet(false, oid), null);
+			CommunicationEdit edit = ScreenDriver.Opened<CommunicationEdit>();
+			CommunicationTransportAssociationUserControl association = AdminTests.Field<CommunicationTransportAssociationUserControl>(edit, "communicationAssociationUserControl1");
+			AdminTests.Field<TabControl>(edit, "tabControl1").SelectedTab = (TabPage)association.Parent;
+			DataGridView grid = AdminTests.Field<DataGridView>(association, "dataGridViewBase1");
+			grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => (string)((DataRowView)r.DataBoundItem)["DeliveryAddress"] == "info@pick1.example").Cells[0];
+			Invoke(association, "dataGridViewBase1_DoubleClick", grid, EventArgs.Empty);
+			Assert.Equal("info@pick1.example", edit.DataSet.Tables["Communication"].Rows[0]["TransportAddress"]);
+			int mails = System.IO.Directory.GetFiles(Folder("EmailPickupFolder")).Length;
+			Click(edit, "button_TransportNow_Click");
+			Assert.True(edit.IsDisposed, edit.StatusStripText);
+			Assert.Equal("info@pick1.example", new CommunicationDR(Common.GetCommunicationDataSet(false, oid)).TransportAddress);
+			Assert.Equal(mails + 1, System.IO.Directory.GetFiles(Folder("EmailPickupFolder")).Length);
+		}
+
+		[Fact]
 		public void CreateMonthlyPointLettersFormMakesTheLetterOfEachAccountThatEarnedPoints()
 		{
 			int entity = NewEntity("POINTS1", "points@points1.example");

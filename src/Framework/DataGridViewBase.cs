@@ -228,6 +228,21 @@ namespace Veldazo
 		}
 
 		/// <summary>
+		/// Ends the edit of the current cell and of its row on the binding, so that what was typed
+		/// reaches the record (.NET ends the row's edit as the grid is left; Mono's grid leaves it
+		/// open, and the record keeps its old values).
+		/// </summary>
+		public new bool EndEdit()
+		{
+			bool ended = base.EndEdit();
+			if (ended && this.DataSource != null && this.BindingContext != null)
+			{
+				this.BindingContext[this.DataSource, this.DataMember].EndCurrentEdit();
+			}
+			return ended;
+		}
+
+		/// <summary>
 		/// The double-click is raised once the grid has handled the mouse, so that a handler may
 		/// close the window (a look-up's pick): Mono's grid goes on reading the mouse after the
 		/// event and would touch the disposed grid.

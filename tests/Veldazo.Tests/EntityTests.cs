@@ -448,9 +448,13 @@ namespace Veldazo.Tests
 			CurrencyEdit edit = new CurrencyEdit();
 			edit.DataSet = Common.GetCurrencyDataSet(currency);
 			edit.Show();
-			DataTable rates = edit.DataSet.Tables["CurrencyExchangeRate"];
-			rates.Rows.Add(rates.NewRow());
-			new CurrencyExchangeRateDR(rates.Rows[0]) { Date = DateTime.Today.AddDays(-1), Rate = 0.8m };
+			DataGridView grid = AdminTests.Field<DataGridView>(edit, "dataGridViewBase_Rate");
+			grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells["colDate"];
+			grid.BeginEdit(true);
+			grid.EditingControl.Text = DateTime.Today.AddDays(-1).ToString("dd/MM/yyyy");
+			grid.CurrentCell = grid.CurrentRow.Cells["colRate"];
+			grid.BeginEdit(true);
+			grid.EditingControl.Text = "0.8";
 			Assert.True(AdminTests.Accept(edit));
 			Assert.Equal(0.8m, Common.GetCurrencyExchangeRate(currency, DateTime.Today));
 			Assert.Equal(125m, Common.GetLocalCurrencyAmount(currency, 100m));

@@ -186,6 +186,25 @@ namespace Veldazo.Tests
 		}
 
 		[Fact]
+		public void APurchaseDateTypedInTheAssetsEditIsSavedAndShownAgain()
+		{
+			int asset = AddAsset("DATE1", AddType("DATES", enumDepreciationMethod.StraightLine, 10m), 500m, DateTime.MinValue);
+			FixedAssetEdit edit = new FixedAssetEdit();
+			edit.DataSet = Service.GetFixedAssetDataSet(asset);
+			edit.Show();
+			DateEdit purchased = Field<DateEdit>(edit, "dateEdit_PurchaseDate");
+			purchased.Focus();
+			purchased.Text = "15/03/2026";
+			Field<Control>(edit, "moneyEdit_PurchasePrice").Focus();
+			Assert.True(Accept(edit), edit.StatusStripText);
+			edit = new FixedAssetEdit();
+			edit.DataSet = Service.GetFixedAssetDataSet(asset);
+			edit.Show();
+			Assert.Equal(new DateTime(2026, 3, 15), Field<DateEdit>(edit, "dateEdit_PurchaseDate").Value);
+			edit.Close();
+		}
+
+		[Fact]
 		public void ManagerEditSavesTheLastAssetNumberAndLedgerAccounts()
 		{
 			FixedAssetManagerEdit edit = new FixedAssetManagerEdit();

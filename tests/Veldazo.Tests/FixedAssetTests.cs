@@ -188,19 +188,21 @@ namespace Veldazo.Tests
 		[Fact]
 		public void APurchaseDateTypedInTheAssetsEditIsSavedAndShownAgain()
 		{
+			DateTime purchase = Service.GetFixedAssetManagerDR().MonthEndDate.AddDays(-3);
 			int asset = AddAsset("DATE1", AddType("DATES", enumDepreciationMethod.StraightLine, 10m), 500m, DateTime.MinValue);
 			FixedAssetEdit edit = new FixedAssetEdit();
 			edit.DataSet = Service.GetFixedAssetDataSet(asset);
 			edit.Show();
+			Enter(edit, "Department", 1);
 			DateEdit purchased = Field<DateEdit>(edit, "dateEdit_PurchaseDate");
 			purchased.Focus();
-			purchased.Text = "15/03/2026";
+			purchased.Text = purchase.ToString("dd/MM/yyyy");
 			Field<Control>(edit, "moneyEdit_PurchasePrice").Focus();
 			Assert.True(Accept(edit), edit.StatusStripText);
 			edit = new FixedAssetEdit();
 			edit.DataSet = Service.GetFixedAssetDataSet(asset);
 			edit.Show();
-			Assert.Equal(new DateTime(2026, 3, 15), Field<DateEdit>(edit, "dateEdit_PurchaseDate").Value);
+			Assert.Equal(purchase.Date, Field<DateEdit>(edit, "dateEdit_PurchaseDate").Value);
 			edit.Close();
 		}
 

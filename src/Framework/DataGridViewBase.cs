@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Data;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace Veldazo
@@ -17,6 +18,67 @@ namespace Veldazo
 		/// to the next cell; empty leaves Enter to the grid, which moves down a row.
 		/// </summary>
 		public string KeysToSendWhenEnterPressed = "{TAB}";
+
+		/// <summary>
+		/// Whether the code lets the user add rows; the grid offers its row for a new record only
+		/// while it is not read only, as on .NET (Mono's read-only grid shows it, and the current
+		/// cell moved into it adds a blank record).
+		/// </summary>
+		private bool userMayAddRows = true;
+		private bool offeringNewRow;
+
+		public new bool AllowUserToAddRows
+		{
+			get
+			{
+				return base.AllowUserToAddRows;
+			}
+			set
+			{
+				this.userMayAddRows = value;
+				this.OfferNewRow();
+			}
+		}
+
+		private void OfferNewRow()
+		{
+			this.offeringNewRow = true;
+			base.AllowUserToAddRows = this.userMayAddRows && !this.ReadOnly;
+			this.offeringNewRow = false;
+		}
+
+		protected override void OnAllowUserToAddRowsChanged(EventArgs e)
+		{
+			if (!this.offeringNewRow)
+			{
+				this.userMayAddRows = base.AllowUserToAddRows;
+				this.OfferNewRow();
+			}
+			base.OnAllowUserToAddRowsChanged(e);
+		}
+
+		protected override void OnReadOnlyChanged(EventArgs e)
+		{
+			this.OfferNewRow();
+			base.OnReadOnlyChanged(e);
+		}
+
+		private static readonly MethodInfo findDataColumnIndex = typeof(DataGridView).GetMethod("FindDataColumnIndex", BindingFlags.Instance | BindingFlags.NonPublic);
+		private static readonly PropertyInfo dataColumnIndex = typeof(DataGridViewColumn).GetProperty("DataColumnIndex", BindingFlags.Instance | BindingFlags.NonPublic);
+
+		/// <summary>
+		/// Mono maps a column to its field of the data only while it binds; a column named after
+		/// the binding is mapped here and shows (and takes) its field's values, as on .NET.
+		/// </summary>
+		protected override void OnColumnDataPropertyNameChanged(DataGridViewColumnEventArgs e)
+		{
+			if (findDataColumnIndex != null && dataColumnIndex != null)
+			{
+				dataColumnIndex.SetValue(e.Column, findDataColumnIndex.Invoke(this, new object[] { e.Column }), null);
+				this.InvalidateColumn(e.Column.Index);
+			}
+			base.OnColumnDataPropertyNameChanged(e);
+		}
 
 		private static DataRow GetDataRow(DataGridViewRow gridRow)
 		{
@@ -129,8 +191,16 @@ namespace Veldazo
 			{
 				return;
 			}
+			DataGridViewBase grid = dataGridView as DataGridViewBase;
+			if (grid != null)
+			{
+				grid.AllowUserToAddRows = false;
+			}
+			else
+			{
+				dataGridView.AllowUserToAddRows = false;
+			}
 			dataGridView.ReadOnly = true;
-			dataGridView.AllowUserToAddRows = false;
 			dataGridView.MultiSelect = false;
 			dataGridView.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
 		}
@@ -155,6 +225,40 @@ namespace Veldazo
 		public ContextMenuStrip GetContextMenuStripForADataGridView()
 		{
 			return GetContextMenuStripForADataGridView(this);
+		}
+
+		/// <summary>
+		/// Ends the edit of the current cell and of its row on the binding, so that what was typed
+		/// reaches the record (.NET ends the row's edit as the grid is left; Mono's grid leaves it
+		/// open, and the record keeps its old values).
+		/// </summary>
+		public new bool EndEdit()
+		{
+			bool ended = base.EndEdit();
+			if (ended && this.DataSource != null && this.BindingContext != null)
+			{
+				this.BindingContext[this.DataSource, this.DataMember].EndCurrentEdit();
+			}
+			return ended;
+		}
+
+		/// <summary>
+		/// The double-click is raised once the grid has handled the mouse, so that a handler may
+		/// close the window (a look-up's pick): Mono's grid goes on reading the mouse after the
+		/// event and would touch the disposed grid.
+		/// </summary>
+		protected override void OnDoubleClick(EventArgs e)
+		{
+			this.BeginInvoke(new MethodInvoker(delegate
+			{
+				try
+				{
+					base.OnDoubleClick(e);
+				}
+				catch (ObjectDisposedException) when (this.IsDisposed)
+				{
+				}
+			}));
 		}
 
 		protected override bool ProcessDialogKey(Keys keyData)

@@ -493,9 +493,13 @@ namespace Veldazo.Tests
 			CurrencyEdit edit = new CurrencyEdit();
 			edit.DataSet = Common.GetCurrencyDataSet(currency);
 			edit.Show();
-			DataTable rates = edit.DataSet.Tables["CurrencyExchangeRate"];
-			rates.Rows.Add(rates.NewRow());
-			new CurrencyExchangeRateDR(rates.Rows[0]) { Date = DateTime.Today.AddDays(-1), Rate = 0.8m };
+			DataGridView grid = AdminTests.Field<DataGridView>(edit, "dataGridViewBase_Rate");
+			grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells["colDate"];
+			grid.BeginEdit(true);
+			grid.EditingControl.Text = DateTime.Today.AddDays(-1).ToString("dd/MM/yyyy");
+			grid.CurrentCell = grid.CurrentRow.Cells["colRate"];
+			grid.BeginEdit(true);
+			grid.EditingControl.Text = "0.8";
 			Assert.True(AdminTests.Accept(edit));
 			Assert.Equal(0.8m, Common.GetCurrencyExchangeRate(currency, DateTime.Today));
 			Assert.Equal(125m, Common.GetLocalCurrencyAmount(currency, 100m));
@@ -672,6 +676,26 @@ namespace Veldazo.Tests
 			CommunicationDR saved = new CommunicationDR(Common.GetCommunicationDataSet(false, oid));
 			Assert.Equal(enumCommunicationTransportMethod.Email, saved.TransportMethod);
 			Assert.Equal("info@assoc1.example", saved.TransportAddress);
+		}
+
+		[Fact]
+		public void CommunicationEditSavesAndSendsTheAddressPickedFromTheTransportGrid()
+		{
+			int entity = NewEntity("PICK1", "info@pick1.example");
+			int oid = Common.MakeCommunicationWithAttachments(ClientApplicationManager.Instance.StaffOid, "Quote", "Attached", new System.Collections.Generic.List<string>(), entity, 0, 0, false);
+			CommunicationBrowse.CallEditBasedOnDataSet(Common.GetCommunicationDataSet(false, oid), null);
+			CommunicationEdit edit = ScreenDriver.Opened<CommunicationEdit>();
+			CommunicationTransportAssociationUserControl association = AdminTests.Field<CommunicationTransportAssociationUserControl>(edit, "communicationAssociationUserControl1");
+			AdminTests.Field<TabControl>(edit, "tabControl1").SelectedTab = (TabPage)association.Parent;
+			DataGridView grid = AdminTests.Field<DataGridView>(association, "dataGridViewBase1");
+			grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => (string)((DataRowView)r.DataBoundItem)["DeliveryAddress"] == "info@pick1.example").Cells[0];
+			Invoke(association, "dataGridViewBase1_DoubleClick", grid, EventArgs.Empty);
+			Assert.Equal("info@pick1.example", edit.DataSet.Tables["Communication"].Rows[0]["TransportAddress"]);
+			int mails = System.IO.Directory.GetFiles(Folder("EmailPickupFolder")).Length;
+			Click(edit, "button_TransportNow_Click");
+			Assert.True(edit.IsDisposed, edit.StatusStripText);
+			Assert.Equal("info@pick1.example", new CommunicationDR(Common.GetCommunicationDataSet(false, oid)).TransportAddress);
+			Assert.Equal(mails + 1, System.IO.Directory.GetFiles(Folder("EmailPickupFolder")).Length);
 		}
 
 		[Fact]

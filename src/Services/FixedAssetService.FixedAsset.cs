@@ -510,7 +510,7 @@ namespace Veldazo
 				string code = Convert.ToString(row["AssetCode"]);
 				int company = row["Company"] == DBNull.Value ? databaseManager.DefaultCompany : Convert.ToInt32(row["Company"]);
 				int branch = row["Branch"] == DBNull.Value ? 0 : Convert.ToInt32(row["Branch"]);
-				int department = row["Department"] == DBNull.Value ? databaseManager.DefaultDepartment : Convert.ToInt32(row["Department"]);
+				int department = row["Department"] == DBNull.Value || Convert.ToInt32(row["Department"]) == 0 ? databaseManager.DefaultDepartment : Convert.ToInt32(row["Department"]);
 				decimal amount = transaction.Amount;
 				switch (transaction.TransactionType)
 				{

@@ -193,7 +193,6 @@ namespace Veldazo.Tests
 			FixedAssetEdit edit = new FixedAssetEdit();
 			edit.DataSet = Service.GetFixedAssetDataSet(asset);
 			edit.Show();
-			Enter(edit, "Department", 1);
 			DateEdit purchased = Field<DateEdit>(edit, "dateEdit_PurchaseDate");
 			purchased.Focus();
 			purchased.Text = purchase.ToString("dd/MM/yyyy");
@@ -243,7 +242,8 @@ namespace Veldazo.Tests
 			DateTime monthEnd = Service.GetFixedAssetManagerDR().MonthEndDate;
 			int type = AddType("FURN", enumDepreciationMethod.StraightLine, 12m);
 			int asset = AddAsset("F1", type, 1200m, monthEnd.AddDays(-5));
-			AddAsset("F2", type, 600m, DateTime.MinValue);
+			// F2 has no department, as the asset's edit saves an empty one (0): it posts to the default department
+			Common.GetDataTableFromSql("UPDATE FixedAsset SET Department = 0 WHERE Oid = @p0", AddAsset("F2", type, 600m, DateTime.MinValue));
 			FixedAssetCloseMonthForm form = new FixedAssetCloseMonthForm();
 			form.Show();
 			Assert.False(Accept(form));

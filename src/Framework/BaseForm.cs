@@ -281,6 +281,8 @@ namespace Veldazo
 			}
 			if (keyData == Keys.F10)
 			{
+				// as a click does, the press leaves the field being typed in, so that it reads its text
+				this.button_Accept.Focus();
 				this.button_Accept.PerformClick();
 				return true;
 			}

@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 using static Veldazo.Tests.AdminTests;
@@ -196,8 +197,10 @@ namespace Veldazo.Tests
 			DateEdit purchased = Field<DateEdit>(edit, "dateEdit_PurchaseDate");
 			purchased.Focus();
 			purchased.Text = purchase.ToString("dd/MM/yyyy");
-			Field<Control>(edit, "moneyEdit_PurchasePrice").Focus();
-			Assert.True(Accept(edit), edit.StatusStripText);
+			// F10 pressed in the date field
+			Message key = new Message();
+			typeof(BaseForm).GetMethod("ProcessCmdKey", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(edit, new object[] { key, Keys.F10 });
+			Assert.True(edit.IsDisposed, edit.StatusStripText);
 			edit = new FixedAssetEdit();
 			edit.DataSet = Service.GetFixedAssetDataSet(asset);
 			edit.Show();

@@ -80,6 +80,22 @@ namespace Veldazo
 			base.OnColumnDataPropertyNameChanged(e);
 		}
 
+		private static readonly PropertyInfo editingRow = typeof(DataGridView).GetProperty("EditingRow", BindingFlags.Instance | BindingFlags.NonPublic);
+
+		/// <summary>
+		/// Mono moves to a record added in code before it adds the record's row, so it lands in the
+		/// row for a new record, starts a blank one there and shows the lines one behind; the grid
+		/// waits for the record's row instead, as on .NET.
+		/// </summary>
+		protected override bool SetCurrentCellAddressCore(int columnIndex, int rowIndex, bool setAnchorCellAddress, bool validateCurrentCell, bool throughMouseClick)
+		{
+			if (editingRow != null && rowIndex >= 0 && this.Rows.SharedRow(rowIndex) == editingRow.GetValue(this, null) && this.DataSource != null && this.BindingContext != null && this.BindingContext[this.DataSource, this.DataMember].Count > rowIndex)
+			{
+				return false;
+			}
+			return base.SetCurrentCellAddressCore(columnIndex, rowIndex, setAnchorCellAddress, validateCurrentCell, throughMouseClick);
+		}
+
 		private static DataRow GetDataRow(DataGridViewRow gridRow)
 		{
 			DataRowView dataRowView = gridRow == null ? null : gridRow.DataBoundItem as DataRowView;

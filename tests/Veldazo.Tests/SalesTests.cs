@@ -224,6 +224,28 @@ namespace Veldazo.Tests
 		}
 
 		[Fact]
+		public void SalesQuoteLinesShowInItsGridAsTheyAreAdded()
+		{
+			int[] ids = CustomerAndStock();
+			SalesQuoteBrowse browse = new SalesQuoteBrowse();
+			browse.Show();
+			browse.HandleAdd();
+			SalesQuoteEdit edit = Opened<SalesQuoteEdit>();
+			Pick(edit, "receivableAccountLookUp_ReceivableAccount", ids[0]);
+			DataGridViewBase grid = Find<DataGridViewBase>(edit, "dataGridViewBase_Lines");
+			foreach (int quantity in new[] { 4, 2 })
+			{
+				Find<LookUp>(edit, "stockLookUp_Stock").IntValue = ids[1];
+				Find<QuantityEdit>(edit, "quantityEdit_Quantity").DecimalValue = quantity;
+				Find<Veldazo.Button>(edit, "button_AddLine").PerformClick();
+			}
+			Assert.Equal(new[] { "4.00", "2.00", "" }, grid.Rows.Cast<DataGridViewRow>().Select(row => Convert.ToString(row.Cells["colQuantity"].FormattedValue)));
+			edit.FormCloseRequestBy = BaseForm.enumFormCloseRequestedBy.ProgramMustClose;
+			edit.Close();
+			browse.Close();
+		}
+
+		[Fact]
 		public void SalesOrderAndQuoteArePickedInTheirLookUpsAndIssuesReported()
 		{
 			int[] ids = CustomerAndStock();

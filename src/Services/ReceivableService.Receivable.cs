@@ -1663,7 +1663,7 @@ namespace Veldazo
 		/// <summary>
 		/// Posts in another database of the group the sundry invoice the set holds (its
 		/// ReceivableInvoice row naming the account there and its ReceivableInvoiceLine rows of
-		/// description, quantity, price and discount), at that account's tax.
+		/// description, quantity, price and discount), at that account's tax and of its transaction's branch.
 		/// </summary>
 		public int ReceivableInvoiceCreateSundryInvoiceInOtherDatabase(DataSet dataSet, string yourReference, string description, DateTime invoiceDate, string otherDatabaseName)
 		{
@@ -1706,6 +1706,7 @@ namespace Veldazo
 				invoice["AccountTransaction"] = transactionOid;
 				invoice["ReceivableAccount"] = account;
 				invoice["BillToReceivableAccount"] = account;
+				invoice["Branch"] = work.Scalar("SELECT Branch FROM AccountTransaction WHERE Oid = @p0", transactionOid);
 				invoice["InvoiceDate"] = date;
 				invoice["YourReference"] = yourReference;
 				invoice["ClientNotes"] = description;

@@ -449,6 +449,7 @@ namespace Veldazo.Tests
 
 			Assert.Equal("True", Common.GetStringFromSql("SELECT OtherSystemAllocated FROM AccountTransaction WHERE Oid = @p0", transaction));
 			Assert.Equal("20.0000", otherCompany.GetStringFromSql("SELECT ExcludingTaxAmount FROM ReceivableInvoice WHERE ReceivableAccount = @p0", client));
+			Assert.Equal("1", otherCompany.GetStringFromSql("SELECT Branch FROM ReceivableInvoice WHERE ReceivableAccount = @p0", client));
 			Assert.Equal("EX-INV-O1", otherCompany.GetStringFromSql("SELECT T.OurReference FROM AccountTransaction T INNER JOIN Account A ON A.Oid = T.Account WHERE A.Code = 'MAIN-S'"));
 		}
 

@@ -46,9 +46,9 @@ namespace Veldazo.Tests
 
 		/// <summary>
 		/// A job for a new customer with one item (2 of a stock item at 10.00) keyed and saved through
-		/// the job screen opened from the browse; gives the job's Oid.
+		/// the job screen opened from the browse (of the branch given, none for 0); gives the job's Oid.
 		/// </summary>
-		private static int NewJob(JobCostingBrowse browse, string description, out int stock)
+		private static int NewJob(JobCostingBrowse browse, string description, out int stock, int branch = 1)
 		{
 			int account = ReceivableTests.NewAccount(0m);
 			stock = ReceivableTests.NewStock(10m, 6m);
@@ -56,7 +56,7 @@ namespace Veldazo.Tests
 			browse.HandleAdd();
 			JobCostingEdit edit = Opened<JobCostingEdit>();
 			AdminTests.Enter(edit, "Description", description);
-			AdminTests.Enter(edit, "Branch", 1);
+			AdminTests.Enter(edit, "Branch", branch);
 			AdminTests.Enter(edit, "ReceivableAccount", account);
 			Find<StockLookUp>(edit, "stockLookUp1").IntValue = stock;
 			Find<QuantityEdit>(edit, "quantityEdit_Add").DecimalValue = 2m;
@@ -128,6 +128,26 @@ namespace Veldazo.Tests
 			Assert.True(AdminTests.Accept(edit), edit.StatusStripText);
 			browse.Close();
 			Assert.Equal(order.ToString(), AdminTests.Scalar("SELECT PurchaseOrder FROM JobCostingPurchaseOrder WHERE JobCosting = @p0", job));
+		}
+
+		[Fact]
+		public void AJobWithNoBranchInvoicedFromItsScreenGivesItsInvoiceTheTransactionsBranch()
+		{
+			JobCostingBrowse browse = GeneralLedgerTests.Open<JobCostingBrowse>();
+			int stock;
+			int job = NewJob(browse, "Gate repair", out stock, 0);
+			AdminTests.Highlight(browse, "Oid", job, "dataGridViewJobCostings");
+			browse.HandleEdit();
+			JobCostingEdit edit = Opened<JobCostingEdit>();
+			Find<System.Windows.Forms.Button>(edit, "buttonInvoice").PerformClick();
+			Assert.Equal("Invoice created.", edit.StatusStripText);
+			edit.Close();
+			browse.Close();
+			// the inter-company forms read an invoice's branch (ChargeOurInterCompanyCustomersForm joins it)
+			DataRow invoice = Common.GetDataTableFromSql("SELECT I.Branch, T.Branch AS TransactionBranch FROM JobCosting J INNER JOIN ReceivableInvoice I ON I.Oid = J.ReceivableInvoice "
+				+ "INNER JOIN AccountTransaction T ON T.Oid = I.AccountTransaction WHERE J.Oid = @p0", job).Rows[0];
+			Assert.NotEqual(DBNull.Value, invoice["Branch"]);
+			Assert.Equal(invoice["TransactionBranch"], invoice["Branch"]);
 		}
 
 		[Fact]

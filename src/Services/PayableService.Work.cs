@@ -306,7 +306,7 @@ namespace Veldazo
 		}
 
 		/// <summary>
-		/// The receivable invoice of an invoiced job (its transaction already posted): the invoice (of the transaction's branch), a
+		/// The receivable invoice of an invoiced job (its transaction already posted): the invoice (of the job's branch, else the transaction's), a
 		/// line an item, and the job closed naming it, in one transaction.
 		/// </summary>
 		internal int CreateJobCostingInvoice(DataSet jobDataSet, int accountTransactionOid, decimal excluding, decimal tax)
@@ -318,7 +318,7 @@ namespace Veldazo
 				invoice["AccountTransaction"] = accountTransactionOid;
 				invoice["ReceivableAccount"] = jobCostingDR.ReceivableAccount;
 				invoice["BillToReceivableAccount"] = jobCostingDR.ReceivableAccount;
-				invoice["Branch"] = work.Scalar("SELECT Branch FROM AccountTransaction WHERE Oid = @p0", accountTransactionOid);
+				invoice["Branch"] = jobCostingDR.Branch != 0 ? jobCostingDR.Branch : work.Scalar("SELECT Branch FROM AccountTransaction WHERE Oid = @p0", accountTransactionOid);
 				invoice["Staff"] = ClientApplicationManager.Instance.StaffOid == 0 ? (object)null : ClientApplicationManager.Instance.StaffOid;
 				invoice["InvoiceDate"] = DateTime.Today;
 				invoice["YourReference"] = jobCostingDR.Code;

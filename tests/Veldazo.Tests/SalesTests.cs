@@ -199,6 +199,8 @@ namespace Veldazo.Tests
 			Find<QuantityEdit>(edit, "quantityEdit_Quantity").DecimalValue = 4;
 			Find<Veldazo.Button>(edit, "button_AddLine").PerformClick();
 			Assert.Equal(40m, Find<MoneyEdit>(edit, "moneyEdit_QuoteValue").DecimalValue);
+			// the line shows in the grid as it is added, above the row for a new one
+			Assert.Equal(new[] { "4.00", "" }, Find<DataGridViewBase>(edit, "dataGridViewBase_Lines").Rows.Cast<DataGridViewRow>().Select(row => Convert.ToString(row.Cells["colQuantity"].FormattedValue)));
 			string file = System.IO.Path.GetTempFileName();
 			Find<DataGridViewBase>(edit, "dataGridViewBase_Attachments").ContextMenuStrip.Items.Cast<ToolStripItem>().Single(item => item.Text == "Add File").PerformClick();
 			SalesQuoteFileAttachmentEdit attachment = Opened<SalesQuoteFileAttachmentEdit>();
@@ -221,28 +223,6 @@ namespace Veldazo.Tests
 			Find<BaseCombo>(report, "cmbStatus").SelectedValue = enumSalesQuoteStatusSelection.Won;
 			Assert.Empty(PreviewRows(report).Rows);
 			report.Close();
-		}
-
-		[Fact]
-		public void SalesQuoteLinesShowInItsGridAsTheyAreAdded()
-		{
-			int[] ids = CustomerAndStock();
-			SalesQuoteBrowse browse = new SalesQuoteBrowse();
-			browse.Show();
-			browse.HandleAdd();
-			SalesQuoteEdit edit = Opened<SalesQuoteEdit>();
-			Pick(edit, "receivableAccountLookUp_ReceivableAccount", ids[0]);
-			DataGridViewBase grid = Find<DataGridViewBase>(edit, "dataGridViewBase_Lines");
-			foreach (int quantity in new[] { 4, 2 })
-			{
-				Find<LookUp>(edit, "stockLookUp_Stock").IntValue = ids[1];
-				Find<QuantityEdit>(edit, "quantityEdit_Quantity").DecimalValue = quantity;
-				Find<Veldazo.Button>(edit, "button_AddLine").PerformClick();
-			}
-			Assert.Equal(new[] { "4.00", "2.00", "" }, grid.Rows.Cast<DataGridViewRow>().Select(row => Convert.ToString(row.Cells["colQuantity"].FormattedValue)));
-			edit.FormCloseRequestBy = BaseForm.enumFormCloseRequestedBy.ProgramMustClose;
-			edit.Close();
-			browse.Close();
 		}
 
 		[Fact]

@@ -220,6 +220,7 @@ namespace Veldazo
             }
             catch (Exception exception)
             {
+                DataSet.Tables.Remove(branchDT);
                 StatusStripText = exception.Message;
             }
             return false;

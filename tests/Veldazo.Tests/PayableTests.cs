@@ -962,6 +962,8 @@ namespace Veldazo.Tests
 			Find<System.Windows.Forms.Button>(view, "button_PromptPaymentDiscount").PerformClick();
 			PayablePromptPaymentDiscountForm form = ScreenDriver.Opened<PayablePromptPaymentDiscountForm>();
 			Assert.Equal(3m, Find<MoneyEdit>(form, "moneyEdit_PromptPaymentAmount").DecimalValue);
+			ScreenDriver.Accept(form);
+			Assert.Equal("The general ledger account for the prompt payment discount must be entered", form.StatusStripText);
 			Find<GeneralLedgerAccountLookUp>(form, "generalLedgerAccountLookUp1").IntValue = Convert.ToInt32(Common.GetStringFromSql("SELECT Oid FROM GeneralLedgerAccount WHERE Code = '1000'"));
 			Accept(form);
 			Assert.StartsWith("Prompt payment discount of 3.00 created", view.StatusStripText);

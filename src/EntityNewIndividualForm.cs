@@ -123,7 +123,7 @@ namespace Veldazo
 					this.nameEdit_PostCode.Text, databaseManagerDR.DefaultCountry);
 
 				// the person is saved first for its Oid; the entity, its contact points and the link
-				// next; a second save points the entity's slots at the contact points
+				// next; a second save points the entity's slots, and the person's address slots, at the contact points
 				personDR = new PersonDR(cs.SetPersonDataSet(personDataSet));
 				EntityXPersonDR entityXPersonDR = new EntityXPersonDR(entityXPersonTable.NewRow());
 				entityXPersonDR.Person = personDR.Oid;
@@ -151,9 +151,13 @@ namespace Veldazo
 					{
 						entityDR.ActualAddressContactPoint = contactPointDR.Oid;
 						entityDR.PostalAddressContactPoint = contactPointDR.Oid;
+						contactPointDR.Person = personDR.Oid;
+						personDR.ActualAddressContactPoint = contactPointDR.Oid;
+						personDR.PostalAddressContactPoint = contactPointDR.Oid;
 					}
 				}
 				dataSet = cs.SetEntityDataSet(dataSet);
+				cs.SetPersonDataSet(personDataSet);
 				if (this.AcceptHandler != null)
 				{
 					this.AcceptHandler(dataSet);

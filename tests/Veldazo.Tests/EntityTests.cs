@@ -332,12 +332,27 @@ namespace Veldazo.Tests
 			Assert.False(AdminTests.Accept(form));
 			Type(form, "nameEdit_FamilyName", "Rata");
 			Type(form, "nameEdit_MobilePhone", "021 333 444");
+			Type(form, "nameEdit_Street", "7 Rata Street");
+			Type(form, "nameEdit_City", "Nelson");
 			Assert.True(AdminTests.Accept(form));
 			DataTable entity = Common.GetDataTableFromSql("SELECT E.*, P.GivenName FROM Entity E JOIN Person P ON P.Oid = E.PrimaryContact WHERE E.Code = 'RATA'");
 			EntityDR entityDR = new EntityDR(entity.Rows[0]);
 			Assert.Equal("Rata, Mere", entityDR.Description);
 			Assert.Equal(enumEntityType.Individual, entityDR.Type);
 			Assert.Equal("021 333 444", Common.GetStringFromSql("SELECT DeliveryAddress FROM ContactPoint WHERE Oid = @p0", entityDR.MobilePhoneContactPoint));
+
+			EntityBrowse browse = new EntityBrowse();
+			browse.Show();
+			browse.upperCaseEdit_Code.Text = "RATA";
+			browse.HandleSearch();
+			string folder = Folder("PrintFolder");
+			foreach (string button in new[] { "button_PrintActualAddressLabel", "button_PrintPostalAddressLabel" })
+			{
+				Assert.Equal(0, GeneralLedgerTests.DismissingMessageBoxes(() => AdminTests.Field<Button>(browse, button).PerformClick()));
+				string label = System.IO.File.ReadAllText(System.IO.Directory.GetFiles(folder, "Label Address labels *").OrderBy(System.IO.File.GetLastWriteTime).Last());
+				Assert.StartsWith("Mere Rata", label);
+				Assert.Contains("7 Rata Street", label);
+			}
 		}
 
 		[Fact]

@@ -199,12 +199,14 @@ namespace Veldazo {
 			}
 		}
 		/// <summary>
-		/// Cancel always closes the form; the delegate, when set, runs first with a null argument.
+		/// Cancel always closes the form; the delegate, when set, runs with a null argument once the
+		/// form has closed (under Mono a look-up that it focuses while the browse still closes gets a
+		/// Leave as the browse goes, and opens its browse again).
 		/// </summary>
 		public override bool HandleCancel() {
 			// Default handling for Browse forms is to call a delegate.
 			if( CancelHandler != null ) {
-				CancelHandler( null );
+				FormClosed += delegate { CancelHandler( null ); };
 			}
 			return true; // Tell form yes, it should close.
 		}

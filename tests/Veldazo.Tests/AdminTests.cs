@@ -425,6 +425,20 @@ namespace Veldazo.Tests
 		}
 
 		[Fact]
+		public void ALookUpsBrowseCancelledStaysClosed()
+		{
+			MainForm main = new MainForm();
+			main.Show();
+			BranchLookUp lookUp = Field<BranchLookUp>(main.OpenScreen("StaffReportEdit"), "branchLookUp1");
+			Field<TextBox>(lookUp, "textEditCode").Text = "ZZZQ";
+			lookUp.HandleLeaveWhenTextChanged();
+			Opened<BranchBrowse>().button_Cancel.PerformClick();
+			Application.DoEvents();
+			Assert.Empty(Application.OpenForms.OfType<BranchBrowse>());
+			main.Close();
+		}
+
+		[Fact]
 		public void StaffBrowseAddsFindsEditsAndItsLookUpPicks()
 		{
 			StaffBrowse browse = new StaffBrowse();

@@ -487,7 +487,27 @@ namespace Veldazo
 
         private void LookUpM2_Leave(object sender, EventArgs e)
         {
+            // Under Mono the main window, as it activates a window (when another closes, say), raises Leave on
+            // the look-up that keeps the focus there. While the windows still have the look-up as their active
+            // control (so they have too as the focus moves into another look-up), a Leave counts once the
+            // focus has gone.
+            Control active = TopLevelControl;
+            while (active is ContainerControl && active != this)
+            {
+                active = ((ContainerControl)active).ActiveControl;
+            }
+            if (active != this)
+            {
+                LeftWithTextChanged();
+            }
+            else
+            {
+                BeginInvoke(new MethodInvoker(delegate { if (!ContainsFocus) LeftWithTextChanged(); }));
+            }
+        }
 
+        private void LeftWithTextChanged()
+        {
             if (GetLastTypedText != "")
             {
                 if (!InHandleBrowse)

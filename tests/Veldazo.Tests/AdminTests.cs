@@ -435,6 +435,9 @@ namespace Veldazo.Tests
 			Opened<BranchBrowse>().button_Cancel.PerformClick();
 			Application.DoEvents();
 			Assert.Empty(Application.OpenForms.OfType<BranchBrowse>());
+			main.OpenScreen("DepartmentBrowse").Close();
+			Application.DoEvents();
+			Assert.Empty(Application.OpenForms.OfType<BranchBrowse>());
 			main.Close();
 		}
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Data;
 using System.Reflection;
 using System.Windows.Forms;
@@ -85,15 +86,106 @@ namespace Veldazo
 		/// <summary>
 		/// Mono moves to a record added in code before it adds the record's row, so it lands in the
 		/// row for a new record, starts a blank one there and shows the lines one behind; the grid
-		/// waits for the record's row instead, as on .NET.
+		/// waits for the record's row instead, as on .NET. A record started in the row for a new
+		/// record with nothing typed into it stands for that row: the grid does not move on below it
+		/// (to start another), and drops it as it moves up, as on .NET (Mono keeps it blank).
 		/// </summary>
 		protected override bool SetCurrentCellAddressCore(int columnIndex, int rowIndex, bool setAnchorCellAddress, bool validateCurrentCell, bool throughMouseClick)
 		{
+			this.LeaveEmptyEdit();
+			if (this.newRecordUntouched && !this.IsCurrentCellInEditMode && rowIndex >= 0 && rowIndex != this.CurrentCellAddress.Y)
+			{
+				if (rowIndex > this.CurrentCellAddress.Y)
+				{
+					return false;
+				}
+				this.newRecordUntouched = false;
+				this.CurrentCell = null;
+				this.BindingContext[this.DataSource, this.DataMember].CancelCurrentEdit();
+			}
 			if (editingRow != null && rowIndex >= 0 && this.Rows.SharedRow(rowIndex) == editingRow.GetValue(this, null) && this.DataSource != null && this.BindingContext != null && this.BindingContext[this.DataSource, this.DataMember].Count > rowIndex)
 			{
 				return false;
 			}
 			return base.SetCurrentCellAddressCore(columnIndex, rowIndex, setAnchorCellAddress, validateCurrentCell, throughMouseClick);
+		}
+
+		/// <summary>
+		/// Mono starts the record for the row for a new record by taking that row away while it is
+		/// current (which cancels the record and starts a second) and then counts the record's row
+		/// as the row for a new record, so that each cell's edit ends the row and starts another
+		/// record; the grid starts the one record with the row for a new record kept below it and
+		/// moves into the record's row, as on .NET. The record counts as untouched until a value is
+		/// typed into it.
+		/// </summary>
+		private bool newRecordUntouched;
+
+		protected override void OnUserAddedRow(DataGridViewRowEventArgs e)
+		{
+			if (this.DataSource == null || this.BindingContext == null)
+			{
+				base.OnUserAddedRow(e);
+				return;
+			}
+			BindingManagerBase binding = this.BindingContext[this.DataSource, this.DataMember];
+			binding.AddNew();
+			this.CurrentCell = this[this.CurrentCellAddress.X, binding.Position];
+			this.newRecordUntouched = true;
+		}
+
+		protected override void OnCellValueChanged(DataGridViewCellEventArgs e)
+		{
+			this.newRecordUntouched = false;
+			base.OnCellValueChanged(e);
+		}
+
+		/// <summary>
+		/// Mono stores an empty cell's edit as the type's empty value (a date of 01-Jan-0001) or
+		/// refuses it (a number) and then keeps the row's record; in the untouched record the edit is
+		/// left instead as the grid moves, is clicked, is left or ends its edit, and nothing is stored,
+		/// as on .NET.
+		/// </summary>
+		private void LeaveEmptyEdit()
+		{
+			if (this.newRecordUntouched && this.IsCurrentCellInEditMode && Convert.ToString(this.CurrentCell.EditedFormattedValue) == string.Empty)
+			{
+				this.CancelEdit();
+			}
+		}
+
+		protected override void OnMouseDown(MouseEventArgs e)
+		{
+			this.LeaveEmptyEdit();
+			base.OnMouseDown(e);
+		}
+
+		protected override void OnLeave(EventArgs e)
+		{
+			this.LeaveEmptyEdit();
+			base.OnLeave(e);
+		}
+
+		/// <summary>
+		/// A record started with AddNew is announced as added when it is started and again when it
+		/// is kept, and Mono's grid adds a row each time; the grid drops the row that the second
+		/// announcement adds, one more than there are records, as on .NET.
+		/// </summary>
+		protected override void OnDataBindingComplete(DataGridViewBindingCompleteEventArgs e)
+		{
+			CurrencyManager binding = (CurrencyManager)this.BindingContext[this.DataSource, this.DataMember];
+			binding.ListChanged -= this.OnBindingListChanged;
+			binding.ListChanged += this.OnBindingListChanged;
+			this.newRecordUntouched = false;
+			base.OnDataBindingComplete(e);
+		}
+
+		private void OnBindingListChanged(object sender, ListChangedEventArgs e)
+		{
+			BindingManagerBase binding = this.DataSource == null || this.BindingContext == null ? null : this.BindingContext[this.DataSource, this.DataMember];
+			if (e.ListChangedType == ListChangedType.ItemAdded && binding == sender && this.Rows.Count - (this.NewRowIndex < 0 ? 0 : 1) > binding.Count)
+			{
+				this.Rows.RemoveAt(binding.Count);
+			}
 		}
 
 		private static DataRow GetDataRow(DataGridViewRow gridRow)
@@ -246,12 +338,14 @@ namespace Veldazo
 		/// <summary>
 		/// Ends the edit of the current cell and of its row on the binding, so that what was typed
 		/// reaches the record (.NET ends the row's edit as the grid is left; Mono's grid leaves it
-		/// open, and the record keeps its old values).
+		/// open, and the record keeps its old values); a record started in the row for a new record
+		/// with nothing typed into it is not kept.
 		/// </summary>
 		public new bool EndEdit()
 		{
+			this.LeaveEmptyEdit();
 			bool ended = base.EndEdit();
-			if (ended && this.DataSource != null && this.BindingContext != null)
+			if (ended && this.DataSource != null && this.BindingContext != null && !this.newRecordUntouched)
 			{
 				this.BindingContext[this.DataSource, this.DataMember].EndCurrentEdit();
 			}

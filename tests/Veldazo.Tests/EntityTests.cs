@@ -513,6 +513,28 @@ namespace Veldazo.Tests
 		}
 
 		[Fact]
+		public void CurrencyRatesTypedOneAfterAnotherIntoTheGridAreSavedWithNoBlankRate()
+		{
+			int currency = Insert("Currency", "Code, Description, Active", "AUDT", "Typed", true);
+			CurrencyEdit edit = new CurrencyEdit();
+			edit.DataSet = Common.GetCurrencyDataSet(currency);
+			edit.Show();
+			DataGridView grid = AdminTests.Field<DataGridView>(edit, "dataGridViewBase_Rate");
+			grid.Focus();
+			grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells["colDate"];
+			foreach (string typed in new[] { "01/12/2026", "0.61", "05/12/2026", "0.62" })
+			{
+				grid.EditingControl.Text = typed;
+				// Tab, as the keyboard sends it to the cell being typed in
+				Message tab = Message.Create(grid.EditingControl.Handle, 0x100, (IntPtr)Keys.Tab, IntPtr.Zero);
+				grid.EditingControl.PreProcessControlMessage(ref tab);
+			}
+			Assert.True(AdminTests.Accept(edit));
+			DataTable rates = Common.GetDataTableFromSql("SELECT [Date], Rate FROM CurrencyExchangeRate WHERE Currency = @p0 ORDER BY Oid", currency);
+			Assert.Equal(new[] { "01/12/2026 0.61", "05/12/2026 0.62" }, rates.Rows.Cast<DataRow>().Select(row => string.Format("{0:dd/MM/yyyy} {1:0.00}", row["Date"], row["Rate"])));
+		}
+
+		[Fact]
 		public void PersonEditSavesThePersonWithAContactPointEnteredInContactPointEdit()
 		{
 			DataSet dataSet = Common.GetPersonDataSet(0, true);

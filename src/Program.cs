@@ -27,7 +27,20 @@ namespace Veldazo
 			{
 				mainForm.Shown += delegate { mainForm.OpenScreen(args[0]); };
 			}
-			Application.Run(mainForm);
+			// Mono's message loop lets an error raised while a key is handled out of the loop, which
+			// ends the program (.NET passes it to ThreadException): it is shown, and the loop goes on.
+			while (true)
+			{
+				try
+				{
+					Application.Run(mainForm);
+					return;
+				}
+				catch (Exception exception) when (!mainForm.IsDisposed)
+				{
+					Application.OnThreadException(exception);
+				}
+			}
 		}
 	}
 }

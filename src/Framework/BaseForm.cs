@@ -341,6 +341,42 @@ namespace Veldazo
 					}
 				}
 			}
+			// Under Mono the status strip has next to no height until it shows a message; it keeps the
+			// height it has with one, so that a message doesn't cover the buttons.
+			string text = this.StatusStripText;
+			this.StatusStripText = "X";
+			this.statusStrip.MinimumSize = new Size(0, this.statusStrip.Height);
+			this.StatusStripText = text;
+			// Buttons that no designer placed go to the window's bottom right. A Cancel line a designer placed goes below
+			// a grid or list that runs into it, and the window grows to hold it above the status strip; where the window
+			// cuts it off at the right, the buttons on its line (a browse's Search and Clear) move in with it.
+			if (!this.buttonsPlacedByDesigner)
+			{
+				this.MoveCancelAndAcceptButton();
+			}
+			else
+			{
+				int top = this.button_Cancel.Top;
+				Size shift = new Size(Math.Min(0, this.ClientSize.Width - 3 - this.button_Cancel.Right), 0);
+				foreach (Control control in this.Controls)
+				{
+					if ((control.Anchor & (AnchorStyles.Top | AnchorStyles.Bottom)) == (AnchorStyles.Top | AnchorStyles.Bottom) && control.Top < top && control.Right > this.button_Accept.Left)
+					{
+						shift.Height = Math.Max(shift.Height, control.Bottom + 3 - top);
+					}
+				}
+				foreach (Control control in this.Controls)
+				{
+					if (control is ButtonBase && control.Top == top)
+					{
+						control.Location += shift;
+					}
+				}
+				// the controls keep their places as the window grows
+				this.SuspendLayout();
+				this.ClientSize = new Size(this.ClientSize.Width, Math.Max(this.ClientSize.Height, this.button_Cancel.Bottom + 3 + this.statusStrip.Height));
+				this.ResumeLayout(false);
+			}
 			if (this.MaximiseHeight)
 			{
 				this.Top = area.Top;
@@ -350,31 +386,6 @@ namespace Veldazo
 			{
 				this.Left = area.Left;
 				this.Width = area.Width;
-			}
-			// Under Mono the status strip has next to no height until it shows a message; it keeps the
-			// height it has with one, so that a message doesn't cover the buttons.
-			string text = this.StatusStripText;
-			this.StatusStripText = "X";
-			this.statusStrip.MinimumSize = new Size(0, this.statusStrip.Height);
-			this.StatusStripText = text;
-			// Buttons that no designer placed go to the laid out window's bottom right; where it cuts off the
-			// Cancel button a designer placed, the buttons on its line (a browse's Search and Clear) move in with it.
-			Rectangle client = new Rectangle(0, 0, this.ClientSize.Width - 3, this.ClientSize.Height - this.statusStrip.Height - 3);
-			if (!this.buttonsPlacedByDesigner)
-			{
-				this.MoveCancelAndAcceptButton();
-			}
-			else if (!client.Contains(this.button_Cancel.Bounds))
-			{
-				Size shift = new Size(Math.Min(0, client.Right - this.button_Cancel.Right), Math.Min(0, client.Bottom - this.button_Cancel.Bottom));
-				int top = this.button_Cancel.Top;
-				foreach (Control control in this.Controls)
-				{
-					if (control is ButtonBase && control.Top == top)
-					{
-						control.Location += shift;
-					}
-				}
 			}
 			base.OnLoad(e);
 		}

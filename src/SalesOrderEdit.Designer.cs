@@ -645,6 +645,11 @@ namespace Veldazo
 			this.tabControl1.TabPages.AddRange(new TabPage[] { this.tabPage_SalesOrder, this.tabPage_CashSalePaymentDetails, this.tabPage_Margin,
 				this.tabPage_PromotionPointPackingSlipsInvoices, this.tabPage_OrderGoods });
 			this.tabControl1.SelectedIndexChanged += new EventHandler(this.baseTabControl1_SelectedIndexChanged_1);
+			// each page takes its size in the tab control before its controls are placed, so that those anchored keep their places
+			foreach (TabPage tabPage in this.tabControl1.TabPages)
+			{
+				tabPage.Size = this.tabControl1.DisplayRectangle.Size;
+			}
 			this.tabPage_SalesOrder.Name = "tabPage_SalesOrder";
 			this.tabPage_CashSalePaymentDetails.Name = "tabPage_CashSalePaymentDetails";
 			this.tabPage_Margin.Name = "tabPage_Margin";
@@ -704,7 +709,7 @@ namespace Veldazo
 			this.colTotal = Column(new DataGridViewTextBoxColumn(), "colTotal", "ExcludingTaxAmount", "Total", 70);
 			this.colTotalInc = Column(new DataGridViewTextBoxColumn(), "colTotalInc", "IncludingTaxAmount", "Total Inc", 70);
 			this.colCostPrice = Column(new DataGridViewTextBoxColumn(), "colCostPrice", "CostPriceMarginReport", "Cost", 70);
-			this.dataGridViewBase_Lines = PlaceGrid(new DataGridViewBase(), "dataGridViewBase_Lines", page, 6, 272, 982, 250, this.colSort, this.ColStockCode, this.colItem,
+			this.dataGridViewBase_Lines = PlaceGrid(new DataGridViewBase(), "dataGridViewBase_Lines", page, 6, 272, 982, 244, this.colSort, this.ColStockCode, this.colItem,
 				this.colWarningMessage, this.colOrdered, this.colDeliveredToday, this.colQuantity, this.colBackOrder, this.colPrice, this.colDiscountPercent, this.colNettPrice,
 				this.colTotal, this.colTotalInc, this.colCostPrice);
 			this.dataGridViewBase_Lines.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;

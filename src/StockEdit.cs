@@ -382,6 +382,9 @@ namespace Veldazo
 			this.button_EditComponent.Click += new System.EventHandler(this.button_EditComponent_Click);
 			this.dataGridView_PayableStock = this.CodeGrid("PayableStock", "Supplier", "SupplierStockCode", "Supplier Code", 206, ref tab);
 			this.dataGridView_ReceivableStock = this.CodeGrid("ReceivableStock", "Customer", "ClientCode", "Customer Code", 346, ref tab);
+			// the grids stacked in the right-hand column widen with the window, and the branch grid beside them grows down
+			this.dataGridView_Components.Anchor = this.dataGridView_PayableStock.Anchor = this.dataGridView_ReceivableStock.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+			this.dataGridView_StockBranch.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left;
 			this.button_Cancel.Location = new System.Drawing.Point(730, 514);
 			this.button_Accept.Location = new System.Drawing.Point(614, 514);
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);

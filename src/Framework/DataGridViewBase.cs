@@ -188,6 +188,21 @@ namespace Veldazo
 			}
 		}
 
+		private static readonly FieldInfo validatingFormattedValue = typeof(DataGridViewCellValidatingEventArgs).GetField("formattedValue", BindingFlags.Instance | BindingFlags.NonPublic);
+
+		/// <summary>
+		/// Mono hands a cell's validating handlers the value parsed from what was typed (a decimal,
+		/// say); the grid hands them what was typed, as on .NET, which is what the screens read.
+		/// </summary>
+		protected override void OnCellValidating(DataGridViewCellValidatingEventArgs e)
+		{
+			if (validatingFormattedValue != null && e.RowIndex >= 0 && e.ColumnIndex >= 0)
+			{
+				validatingFormattedValue.SetValue(e, this[e.ColumnIndex, e.RowIndex].EditedFormattedValue);
+			}
+			base.OnCellValidating(e);
+		}
+
 		private static DataRow GetDataRow(DataGridViewRow gridRow)
 		{
 			DataRowView dataRowView = gridRow == null ? null : gridRow.DataBoundItem as DataRowView;

@@ -90,6 +90,12 @@ namespace Veldazo.Tests
 			SalesOrderEdit edit = NewOrderWithLine(ids[0], ids[1], 3, "button_AddSupplied");
 			DataRow line = edit.DataSet.Tables["SalesOrderLine"].Rows[0];
 			Assert.Equal(3m, new SalesOrderLineDR(line).DeliveredToday);
+			DataGridViewBase grid = Find<DataGridViewBase>(edit, "dataGridViewBase_Lines");
+			grid.CurrentCell = grid.Rows[0].Cells["colPrice"];
+			grid.BeginEdit(true);
+			grid.EditingControl.Text = "12.00";
+			Assert.Equal(0, GeneralLedgerTests.DismissingMessageBoxes(() => grid.EndEdit()));
+			Assert.Equal(12m, new SalesOrderLineDR(line).Price);
 			Accept(edit);
 			Assert.True(edit.IsDisposed, edit.StatusStripText);
 
@@ -114,8 +120,8 @@ namespace Veldazo.Tests
 
 			DataTable invoice = Common.GetDataTableFromSql("SELECT ReceivableInvoice.IncludingTaxAmount, AccountTransaction.Amount FROM ReceivableInvoice "
 				+ "INNER JOIN AccountTransaction ON AccountTransaction.Oid = ReceivableInvoice.AccountTransaction WHERE ReceivableInvoice.SalesOrder = @p0", order);
-			Assert.Equal(34.5m, Convert.ToDecimal(invoice.Rows[0]["IncludingTaxAmount"]));
-			Assert.Equal(34.5m, Convert.ToDecimal(invoice.Rows[0]["Amount"]));
+			Assert.Equal(41.4m, Convert.ToDecimal(invoice.Rows[0]["IncludingTaxAmount"]));
+			Assert.Equal(41.4m, Convert.ToDecimal(invoice.Rows[0]["Amount"]));
 			Assert.Equal(enumSalesOrderInvoiceStatus.FullyInvoiced, new SalesOrderDR(Receivable.GetSalesOrderDataSet(false, order)).InvoiceStatus);
 
 			StockBranchMonthCheckForm check = new StockBranchMonthCheckForm();

@@ -429,12 +429,15 @@ namespace Veldazo.Tests
 		{
 			MainForm main = new MainForm();
 			main.Show();
-			BranchLookUp lookUp = Field<BranchLookUp>(main.OpenScreen("StaffReportEdit"), "branchLookUp1");
+			main.OpenScreen("CountryBrowse").WindowState = FormWindowState.Maximized;
+			Form report = main.OpenScreen("StaffReportEdit");
+			BranchLookUp lookUp = Field<BranchLookUp>(report, "branchLookUp1");
 			Field<TextBox>(lookUp, "textEditCode").Text = "ZZZQ";
 			lookUp.HandleLeaveWhenTextChanged();
 			Opened<BranchBrowse>().button_Cancel.PerformClick();
 			Application.DoEvents();
 			Assert.Empty(Application.OpenForms.OfType<BranchBrowse>());
+			Assert.Same(report, main.ActiveMdiChild);
 			main.OpenScreen("DepartmentBrowse").Close();
 			Application.DoEvents();
 			Assert.Empty(Application.OpenForms.OfType<BranchBrowse>());

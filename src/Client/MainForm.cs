@@ -140,6 +140,10 @@ namespace Veldazo
 		public MainForm()
 		{
 			this.IsMdiContainer = true;
+			// As a window closes the one behind it comes forward, as on .NET: under Mono the main window, losing its
+			// active window, would select the first window in its tab order (the first opened) and bring that forward.
+			MdiClient client = this.Controls.OfType<MdiClient>().Single();
+			client.ControlRemoved += delegate { if (client.Controls.Count > 0) ((Form)client.Controls[0]).Activate(); };
 			this.Text = "Veldazo - " + ClientApplicationManager.Instance.DatabaseName + " - " + ClientApplicationManager.Instance.UserDescription;
 			this.Size = new Size(1200, 800);
 			this.Icon = Image.IconVeldazo;

@@ -326,17 +326,7 @@ namespace Veldazo
 			{
 				this.FormCloseRequestBy = enumFormCloseRequestedBy.None;
 			}
-			else if (this.IsMdiChild && this.Parent.Controls.Count > 1 && this.Parent.Controls[0] == this)
-			{
-				this.windowBehind = (Form)this.Parent.Controls[1];
-			}
 		}
-
-		/// <summary>
-		/// The window behind this one as it closes: as a maximised window closes Mono brings the first
-		/// window opened to the front; the window behind it comes back instead, as on .NET.
-		/// </summary>
-		private Form windowBehind;
 
 		protected override void OnLoad(EventArgs e)
 		{
@@ -415,10 +405,6 @@ namespace Veldazo
 				{
 					DisplayException(exception);
 				}
-			}
-			if (this.windowBehind != null && !this.windowBehind.IsDisposed)
-			{
-				this.windowBehind.Activate();
 			}
 			base.OnFormClosed(e);
 		}

@@ -445,6 +445,27 @@ namespace Veldazo.Tests
 		}
 
 		[Fact]
+		public void EachWindowClosedBringsBackTheWindowBehindIt()
+		{
+			MainForm main = new MainForm();
+			main.Show();
+			Form countries = main.OpenScreen("CountryBrowse");
+			countries.WindowState = FormWindowState.Maximized;
+			BaseForm report = (BaseForm)main.OpenScreen("StaffReportEdit");
+			Form departments = main.OpenScreen("DepartmentBrowse");
+			main.OpenScreen("BranchBrowse").Close();
+			Assert.Same(departments, main.ActiveMdiChild);
+			departments.Close();
+			Assert.Same(report, main.ActiveMdiChild);
+			Accept(report);
+			Application.OpenForms.Cast<Form>().Last(f => f.Name == "XtraReportPreview").Close();
+			Assert.Same(report, main.ActiveMdiChild);
+			report.Close();
+			Assert.Same(countries, main.ActiveMdiChild);
+			main.Close();
+		}
+
+		[Fact]
 		public void StaffBrowseAddsFindsEditsAndItsLookUpPicks()
 		{
 			StaffBrowse browse = new StaffBrowse();

@@ -222,8 +222,9 @@ namespace Veldazo
 		#region ReceivableAccount
 
 		/// <summary>
-		/// The account: its ReceivableAccount and Account rows, its tax (V7Tax), the SecurityCrud table when
-		/// withSecurity and its delivery addresses when withChildren (withDetails asks for nothing more).
+		/// The account: its ReceivableAccount and Account rows, its account type (AccountType and
+		/// ReceivableAccountType), its tax (V7Tax), the SecurityCrud table when withSecurity and its
+		/// delivery addresses when withChildren (withDetails asks for nothing more).
 		/// </summary>
 		public DataSet GetReceivableAccountDataSet(bool withSecurity, int oid, bool withDetails, bool withChildren)
 		{
@@ -232,7 +233,9 @@ namespace Veldazo
 			{
 				throw new Exception("Receivable account " + oid + " not found");
 			}
-			this.AddRecordTable(dataSet, "Account", "Oid", oid);
+			AccountDR account = new AccountDR(this.AddRecordTable(dataSet, "Account", "Oid", oid));
+			this.AddRecordTable(dataSet, "AccountType", "Oid", account.AccountType);
+			this.AddRecordTable(dataSet, "ReceivableAccountType", "Oid", account.AccountType);
 			// the tax its lines carry: the account's trade tax, else its account type's
 			this.AddRecordTable(dataSet, "V7Tax", "Oid", this.GetAccountTax(oid));
 			if (withChildren)

@@ -114,6 +114,12 @@ namespace Veldazo.Tests
 			Assert.Single(((DataTable)Find<DataGridViewBase>(browse, "dataGridViewBase1").DataSource).Rows);
 			browse.HandleEdit();
 			edit = Opened<SalesOrderEdit>();
+			Find<Veldazo.Button>(edit, "button_PreviewSalesOrderInvoice").PerformClick();
+			Form preview = Application.OpenForms.Cast<Form>().LastOrDefault(form => form.Name == "XtraReportPreview");
+			Assert.True(preview != null, edit.StatusStripText);
+			DataTable previewed = (DataTable)((DataGridView)preview.Controls["dataGridViewReport"]).DataSource;
+			preview.Close();
+			Assert.Equal(36m, Convert.ToDecimal(previewed.Rows[0]["ExcludingTaxAmount"]));
 			Find<Veldazo.Button>(edit, "button_InvoiceAndPrint").PerformClick();
 			Assert.True(edit.IsDisposed, edit.StatusStripText);
 			browse.Close();

@@ -301,7 +301,7 @@ namespace Veldazo
 					invoiceLine["DiscountedPrice"] = line.DiscountedPrice;
 					invoiceLine["ExcludingTaxAmount"] = line.ExcludingTaxAmount;
 					invoiceLine["TaxAmount"] = line.TaxAmount;
-					invoiceLine["Cost"] = Math.Round(line.Quantity * line.CostPriceMarginReport, 2);
+					invoiceLine["Cost"] = line.CostPriceMarginReport;
 					work.Insert("ReceivableInvoiceLine", invoiceLine);
 					work.Execute("UPDATE SalesOrderLine SET SomeInvoiced = 1 WHERE Oid = @p0", line.Oid);
 				}

@@ -128,6 +128,7 @@ namespace Veldazo.Tests
 				+ "INNER JOIN AccountTransaction ON AccountTransaction.Oid = ReceivableInvoice.AccountTransaction WHERE ReceivableInvoice.SalesOrder = @p0", order);
 			Assert.Equal(41.4m, Convert.ToDecimal(invoice.Rows[0]["IncludingTaxAmount"]));
 			Assert.Equal(41.4m, Convert.ToDecimal(invoice.Rows[0]["Amount"]));
+			Assert.Equal(6m, Convert.ToDecimal(Common.GetStringFromSql("SELECT Cost FROM ReceivableInvoiceLine WHERE Stock = @p0", ids[1])));
 			Assert.Equal(enumSalesOrderInvoiceStatus.FullyInvoiced, new SalesOrderDR(Receivable.GetSalesOrderDataSet(false, order)).InvoiceStatus);
 
 			StockBranchMonthCheckForm check = new StockBranchMonthCheckForm();

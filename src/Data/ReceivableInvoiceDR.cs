@@ -11,7 +11,7 @@ namespace Veldazo
 		{
 		}
 
-		public ReceivableInvoiceDR(DataSet dataSet) : base(dataSet, "ReceivableInvoice")
+		public ReceivableInvoiceDR(DataSet dataSet) : base((dataSet.Tables.Contains("ReceivableInvoice") ? dataSet.Tables["ReceivableInvoice"] : dataSet.Tables[0]).Rows[0])
 		{
 		}
 

@@ -89,12 +89,18 @@ namespace Veldazo
 			{
 				return;
 			}
+			// Mono's list loses the value chosen when an item leaves it; .NET's keeps it.
+			object selected = this.SelectedValue;
 			for (int i = this.enumItems.Count - 1; i >= 0; i--)
 			{
 				if (Convert.ToInt32(this.enumItems[i].Value) == value)
 				{
 					this.enumItems.RemoveAt(i);
 				}
+			}
+			if (selected != null && Convert.ToInt32(selected) != value)
+			{
+				this.SelectedValue = selected;
 			}
 		}
 

@@ -143,6 +143,23 @@ namespace Veldazo.Tests
 		}
 
 		[Fact]
+		public void CashSaleIsSavedInvoicedAndItsReceiptRecorded()
+		{
+			int[] ids = CustomerAndStock();
+			Common.GetDataTableFromSql("UPDATE ReceivableAccount SET CashSaleAccount = 1 WHERE Oid = @p0", ids[0]);
+			SalesOrderEdit edit = NewOrderWithLine(ids[0], ids[1], 3, "button_AddSupplied");
+			TabControl tabs = Find<TabControl>(edit, "tabControl1");
+			tabs.SelectedTab = Find<TabPage>(edit, "tabPage_CashSalePaymentDetails");
+			Assert.True(tabs.SelectedTab.Name == "tabPage_CashSalePaymentDetails", edit.StatusStripText);
+			Find<BaseCombo>(edit, "baseCombo_CashSalePaymentMethod").SelectedValue = enumPaymentMethod.Cash;
+			Find<Veldazo.Button>(edit, "button_SavePrintInvoiceRecordReceipt").PerformClick();
+			Assert.True(edit.IsDisposed, edit.StatusStripText);
+
+			int invoice = Oid("SELECT AccountTransaction FROM ReceivableInvoice WHERE ReceivableAccount = @p0", ids[0]);
+			Assert.Equal(34.5m, Convert.ToDecimal(Common.GetStringFromSql("SELECT Amount FROM CashBookTillReceipt WHERE Account = @p0 AND AccountTransaction = @p1 AND PaymentMethod = 1", ids[0], invoice)));
+		}
+
+		[Fact]
 		public void SalesOrderWithoutAnAccountIsRefusedAndBackOrdersAreReported()
 		{
 			int[] ids = CustomerAndStock();

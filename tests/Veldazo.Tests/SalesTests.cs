@@ -114,6 +114,12 @@ namespace Veldazo.Tests
 			Assert.Single(((DataTable)Find<DataGridViewBase>(browse, "dataGridViewBase1").DataSource).Rows);
 			browse.HandleEdit();
 			edit = Opened<SalesOrderEdit>();
+			Find<Veldazo.Button>(edit, "button_PreviewSalesOrderInvoice").PerformClick();
+			Form preview = Application.OpenForms.Cast<Form>().LastOrDefault(form => form.Name == "XtraReportPreview");
+			Assert.True(preview != null, edit.StatusStripText);
+			DataTable previewed = (DataTable)((DataGridView)preview.Controls["dataGridViewReport"]).DataSource;
+			preview.Close();
+			Assert.Equal(36m, Convert.ToDecimal(previewed.Rows[0]["ExcludingTaxAmount"]));
 			Find<Veldazo.Button>(edit, "button_InvoiceAndPrint").PerformClick();
 			Assert.True(edit.IsDisposed, edit.StatusStripText);
 			browse.Close();
@@ -122,6 +128,7 @@ namespace Veldazo.Tests
 				+ "INNER JOIN AccountTransaction ON AccountTransaction.Oid = ReceivableInvoice.AccountTransaction WHERE ReceivableInvoice.SalesOrder = @p0", order);
 			Assert.Equal(41.4m, Convert.ToDecimal(invoice.Rows[0]["IncludingTaxAmount"]));
 			Assert.Equal(41.4m, Convert.ToDecimal(invoice.Rows[0]["Amount"]));
+			Assert.Equal(6m, Convert.ToDecimal(Common.GetStringFromSql("SELECT Cost FROM ReceivableInvoiceLine WHERE Stock = @p0", ids[1])));
 			Assert.Equal(enumSalesOrderInvoiceStatus.FullyInvoiced, new SalesOrderDR(Receivable.GetSalesOrderDataSet(false, order)).InvoiceStatus);
 
 			StockBranchMonthCheckForm check = new StockBranchMonthCheckForm();
@@ -133,6 +140,23 @@ namespace Veldazo.Tests
 			check.Close();
 			Assert.Contains("\tChecked details", checkedLines.Last());
 			Assert.DoesNotContain(checkedLines, item => item.Contains("\t" + Common.GetStringFromSql("SELECT Code FROM Stock WHERE Oid = @p0", ids[1]) + "\t"));
+		}
+
+		[Fact]
+		public void CashSaleIsSavedInvoicedAndItsReceiptRecorded()
+		{
+			int[] ids = CustomerAndStock();
+			Common.GetDataTableFromSql("UPDATE ReceivableAccount SET CashSaleAccount = 1 WHERE Oid = @p0", ids[0]);
+			SalesOrderEdit edit = NewOrderWithLine(ids[0], ids[1], 3, "button_AddSupplied");
+			TabControl tabs = Find<TabControl>(edit, "tabControl1");
+			tabs.SelectedTab = Find<TabPage>(edit, "tabPage_CashSalePaymentDetails");
+			Assert.True(tabs.SelectedTab.Name == "tabPage_CashSalePaymentDetails", edit.StatusStripText);
+			Find<BaseCombo>(edit, "baseCombo_CashSalePaymentMethod").SelectedValue = enumPaymentMethod.Cash;
+			Find<Veldazo.Button>(edit, "button_SavePrintInvoiceRecordReceipt").PerformClick();
+			Assert.True(edit.IsDisposed, edit.StatusStripText);
+
+			int invoice = Oid("SELECT AccountTransaction FROM ReceivableInvoice WHERE ReceivableAccount = @p0", ids[0]);
+			Assert.Equal(34.5m, Convert.ToDecimal(Common.GetStringFromSql("SELECT Amount FROM CashBookTillReceipt WHERE Account = @p0 AND AccountTransaction = @p1 AND PaymentMethod = 1", ids[0], invoice)));
 		}
 
 		[Fact]

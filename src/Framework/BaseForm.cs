@@ -357,8 +357,19 @@ namespace Veldazo
 			this.StatusStripText = "X";
 			this.statusStrip.MinimumSize = new Size(0, this.statusStrip.Height);
 			this.StatusStripText = text;
+			// What lies below a grid or list that grows with the window moves down with it, in place of being covered.
+			foreach (Control grid in this.Controls)
+			{
+				foreach (Control control in this.Controls)
+				{
+					if ((grid.Anchor & (AnchorStyles.Top | AnchorStyles.Bottom)) == (AnchorStyles.Top | AnchorStyles.Bottom) && control.Dock == DockStyle.None && control.Top >= grid.Bottom && control.Left < grid.Right && control.Right > grid.Left)
+					{
+						control.Anchor = control.Anchor & ~AnchorStyles.Top | AnchorStyles.Bottom;
+					}
+				}
+			}
 			// Buttons that no designer placed go to the window's bottom right. A Cancel line a designer placed goes below
-			// a grid or list that runs into it, and the window grows to hold it above the status strip; where the window
+			// a grid, list or field that runs into it, and the window grows to hold it above the status strip; where the window
 			// cuts it off at the right, the buttons on its line (a browse's Search and Clear) move in with it.
 			if (!this.buttonsPlacedByDesigner)
 			{
@@ -370,7 +381,7 @@ namespace Veldazo
 				Size shift = new Size(Math.Min(0, this.ClientSize.Width - 3 - this.button_Cancel.Right), 0);
 				foreach (Control control in this.Controls)
 				{
-					if ((control.Anchor & (AnchorStyles.Top | AnchorStyles.Bottom)) == (AnchorStyles.Top | AnchorStyles.Bottom) && control.Top < top && control.Right > this.button_Accept.Left)
+					if ((control.Anchor & AnchorStyles.Bottom) != 0 && !(control is ButtonBase) && control.Top < this.button_Cancel.Bottom && control.Right > this.button_Accept.Left)
 					{
 						shift.Height = Math.Max(shift.Height, control.Bottom + 3 - top);
 					}

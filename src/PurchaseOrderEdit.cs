@@ -626,6 +626,7 @@ namespace Veldazo
 			this.dataGridViewBase_DeliveryNotes.Location = new System.Drawing.Point(457, 478);
 			this.dataGridViewBase_DeliveryNotes.Size = new System.Drawing.Size(320, 140);
 			this.dataGridViewBase_DeliveryNotes.DoubleClick += new System.EventHandler(this.button_EditDeliveryNote_Click);
+			this.dataGridViewBase_Allocations.Anchor = this.dataGridViewBase_DeliveryNotes.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
 			this.button_EditDeliveryNote = NewButton("button_EditDeliveryNote", "Edit Delivery Note", 457, 454, 120, new System.EventHandler(this.button_EditDeliveryNote_Click));
 			this.button_MarkSent = NewButton("button_MarkSent", "Mark Sent", 21, 633, 100, new System.EventHandler(this.button_MarkSent_Click));
 			this.button_ReceiveGoodsIn = NewButton("button_ReceiveGoodsIn", "Receive Goods In", 127, 633, 120, new System.EventHandler(this.button_ReceiveGoodsIn_Click));
@@ -633,6 +634,7 @@ namespace Veldazo
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			this.ClientSize = new System.Drawing.Size(792, 666);
+			this.MaximiseHeight = true;
 			this.Place("Code", this.upperCaseEdit_Code, 21, 12, 90);
 			this.Place("Order No", this.upperCaseEdit_PurchaseOrderNo, 121, 12, 90);
 			this.Place("Supplier", this.payableAccountLookUp1, 221, 12, 360);

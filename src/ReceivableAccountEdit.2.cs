@@ -232,6 +232,8 @@ namespace Veldazo
 				
 				accountCommunicationUserControl1.Initialise(this.bindingSource_Account, 0, false, true, false) ;
 				tabControl1.TabPages.Remove(tabPage_ReceivableContract) ;
+				// General is selected before Summary goes: Mono leaves the page after a removed selected page hidden.
+				tabControl1.SelectedTab = tabPage_General ;
 				tabControl1.TabPages.Remove(tabPage_Summary) ;
 				tabControl1.TabPages.Remove(tabPage_AccountStatement) ;
 				tabControl1.TabPages.Remove(tabPage_Transacitons) ;

@@ -198,6 +198,18 @@ namespace Veldazo.Tests
 		}
 
 		[Fact]
+		public void ANewAccountFromTheBrowseShowsItsGeneralFieldsAtOnce()
+		{
+			ReceivableAccountBrowse browse = new ReceivableAccountBrowse();
+			browse.Show();
+			browse.HandleAdd();
+			ReceivableAccountEdit edit = ScreenDriver.Opened<ReceivableAccountEdit>();
+			Assert.Equal("tabPage_General", edit.tabControl1.SelectedTab.Name);
+			Assert.True(edit.tabControl1.SelectedTab.Visible);
+			browse.Close();
+		}
+
+		[Fact]
 		public void AccountTypeBrowseAddsFindsEditsAndItsLookUpPicks()
 		{
 			string code = Code("AT");

@@ -249,6 +249,13 @@ namespace Veldazo {
 		private void BaseBrowseForm_Load( object sender, EventArgs e ) {
 			button_Clear.Image = Image.Clear;
 			button_Search.Image = Image.Look;
+			// Under Mono a look-up's Leave shows its browse before the Tab or click that raised it focuses its target,
+			// in the window behind; the browse, still in front, takes the focus back once that is done.
+			BeginInvoke( new MethodInvoker( delegate {
+				if( MdiParent != null && MdiParent.ActiveMdiChild == this && !ContainsFocus ) {
+					Focus();
+				}
+			} ) );
 		}
 		#endregion
 		#endregion Code

@@ -432,10 +432,17 @@ namespace Veldazo.Tests
 			main.OpenScreen("CountryBrowse").WindowState = FormWindowState.Maximized;
 			Form report = main.OpenScreen("StaffReportEdit");
 			BranchLookUp lookUp = Field<BranchLookUp>(report, "branchLookUp1");
-			Field<TextBox>(lookUp, "textEditCode").Text = "ZZZQ";
-			lookUp.HandleLeaveWhenTextChanged();
-			Opened<BranchBrowse>().button_Cancel.PerformClick();
-			Application.DoEvents();
+			TextBox code = Field<TextBox>(lookUp, "textEditCode");
+			code.Focus();
+			code.Text = "ZZZQ";
+			// Tab opens the browse and Esc cancels it, as the keyboard sends them to the control that has the focus
+			foreach (Keys key in new[] { Keys.Tab, Keys.Escape })
+			{
+				Control focused = AllControls(main).Single(c => c.Focused);
+				Message press = Message.Create(focused.Handle, 0x100, (IntPtr)key, IntPtr.Zero);
+				focused.PreProcessControlMessage(ref press);
+				Application.DoEvents();
+			}
 			Assert.Empty(Application.OpenForms.OfType<BranchBrowse>());
 			Assert.Same(report, main.ActiveMdiChild);
 			main.OpenScreen("DepartmentBrowse").Close();

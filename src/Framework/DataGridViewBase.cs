@@ -203,6 +203,42 @@ namespace Veldazo
 			base.OnCellValidating(e);
 		}
 
+		private static readonly ConstructorInfo newValidatingArgs = typeof(DataGridViewCellValidatingEventArgs).GetConstructor(BindingFlags.Instance | BindingFlags.NonPublic, null, new Type[] { typeof(int), typeof(int), typeof(object) }, null);
+		private static readonly FieldInfo dataErrorEvent = typeof(DataGridView).GetField("DataErrorEvent", BindingFlags.Static | BindingFlags.NonPublic);
+
+		/// <summary>
+		/// Mono parses what was typed before the cell's validating handlers run and, when it can't,
+		/// raises DataError and says nothing; the grid hands the handlers what was typed first (a
+		/// screen's own check and message) and, where they let it by and no DataError handler
+		/// replaces it, says the value is not valid, as .NET does. The edit stays open either way.
+		/// </summary>
+		protected override void OnDataError(bool displayErrorDialogIfNoHandler, DataGridViewDataErrorEventArgs e)
+		{
+			DataGridViewCell cell = this.CurrentCell;
+			if (e.Context == DataGridViewDataErrorContexts.Commit && cell != null && cell.IsInEditMode && newValidatingArgs != null && dataErrorEvent != null)
+			{
+				try
+				{
+					cell.ParseFormattedValue(cell.EditedFormattedValue, cell.InheritedStyle, null, null);
+				}
+				catch (Exception)
+				{
+					DataGridViewCellValidatingEventArgs validating = (DataGridViewCellValidatingEventArgs)newValidatingArgs.Invoke(new object[] { e.ColumnIndex, e.RowIndex, cell.EditedFormattedValue });
+					this.OnCellValidating(validating);
+					if (validating.Cancel)
+					{
+						return;
+					}
+					if (this.Events[dataErrorEvent.GetValue(null)] == null)
+					{
+						MessageBox.Show(e.Exception.Message, "Invalid Value");
+						return;
+					}
+				}
+			}
+			base.OnDataError(displayErrorDialogIfNoHandler, e);
+		}
+
 		private static DataRow GetDataRow(DataGridViewRow gridRow)
 		{
 			DataRowView dataRowView = gridRow == null ? null : gridRow.DataBoundItem as DataRowView;

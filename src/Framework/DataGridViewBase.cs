@@ -159,6 +159,19 @@ namespace Veldazo
 			base.OnMouseDown(e);
 		}
 
+		/// <summary>
+		/// Mono raises Enter on the grid again as its own editing control takes the focus (an edit
+		/// begins); the grid raises Enter only as the focus comes into it, as .NET does, so that a
+		/// screen's Enter handler does not move the current cell from under the edit.
+		/// </summary>
+		protected override void OnEnter(EventArgs e)
+		{
+			if (!this.ContainsFocus)
+			{
+				base.OnEnter(e);
+			}
+		}
+
 		protected override void OnLeave(EventArgs e)
 		{
 			this.LeaveEmptyEdit();

@@ -501,13 +501,30 @@ namespace Veldazo.Tests
 		[Fact]
 		public void ReceiveGoodsInMakesADeliveryNoteTheDeliveryNoteEditChanges()
 		{
-			DataSet order = NewPurchaseOrder(NewSupplier("RGISUP"), NewStock("RGISTK", 2m), 5, 2m);
+			int stock = NewStock("RGISTK", 2m);
+			DataSet order = NewPurchaseOrder(NewSupplier("RGISUP"), stock, 40, 2m);
+			PurchaseOrderLineDR secondLine = new PurchaseOrderLineDR(order.Tables["PurchaseOrderLine"].NewRow());
+			order.Tables["PurchaseOrderLine"].Rows.Add(secondLine.Row);
+			secondLine.Stock = stock;
+			secondLine.Price = 2m;
+			secondLine.Quantity = 4;
+			order = Payables.SetPurchaseOrderDataSet(order);
 			int orderOid = new PurchaseOrderDR(order).Oid;
 			PayableReceiveGoodsInEdit receive = Show(new PayableReceiveGoodsInEdit());
 			receive.purchaseOrderLookUp1.IntValue = orderOid;
 			typeof(PayableReceiveGoodsInEdit).GetMethod("CheckAndSetUpPurchaseOrderDetails", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(receive, null);
-			DataView notYet = (DataView)Find<DataGridView>(receive, "dataGridViewBase_NotYetReceived").DataSource;
-			new PurchaseOrderLineDR(notYet[0].Row).ReceivedToday = 5;
+			// the second line's quantity typed first: a click brings the focus into the grid on that
+			// line's cell, and the key typed begins the edit there
+			DataGridViewBase notYet = Find<DataGridViewBase>(receive, "dataGridViewBase_NotYetReceived");
+			foreach (int line in new[] { 1, 0 })
+			{
+				notYet.Focus();
+				notYet.CurrentCell = notYet["ReceivedToday", line];
+				notYet.BeginEdit(true);
+				Assert.Equal(line, notYet.CurrentCellAddress.Y);
+				notYet.EditingControl.Text = line == 0 ? "40" : "4";
+			}
+			notYet.EndEdit();
 			Enter(receive, "upperCaseEdit_SupplierDeliveryNoteNo", "DN-RGI");
 			Assert.False(receive.HandleAccept());
 			Assert.Equal(0, DismissingMessageBoxes(receive.Close));
@@ -515,11 +532,13 @@ namespace Veldazo.Tests
 			Assert.Equal(enumPurchaseOrderStatus.Completed, new PurchaseOrderDR(order).PurchaseOrderStatus);
 			DataRow note = order.Tables["DeliveryNote"].Rows.Cast<DataRow>().Single();
 			Assert.Equal("DN-RGI", note["SupplierDeliveryNote"]);
+			Assert.Equal(new[] { 40m, 4m }, Payables.GetDeliveryNoteDataSet(Convert.ToInt32(note["Oid"])).Tables["DeliveryNoteLine"].Rows.Cast<DataRow>().OrderBy(row => row["PurchaseOrderLine"]).Select(row => Convert.ToDecimal(row["Quantity"])));
+			Assert.Equal(44m, Convert.ToDecimal(Common.GetStringFromSql("SELECT OnHand FROM Stock WHERE Oid = @p0", stock)));
 
 			PayableDeliveryNoteEdit noteEdit = new PayableDeliveryNoteEdit();
 			noteEdit.DataRowPassed = note;
 			Show(noteEdit);
-			Assert.Equal(1, ((BindingSource)Find<DataGridView>(noteEdit, "dataGridViewBase_DeliveryNoteLines").DataSource).Count);
+			Assert.Equal(2, ((BindingSource)Find<DataGridView>(noteEdit, "dataGridViewBase_DeliveryNoteLines").DataSource).Count);
 			Enter(noteEdit, "memoEdit_InternalNotes", "Left at the door");
 			Accept(noteEdit);
 			Payables.SetPurchaseOrderDataSet(order);

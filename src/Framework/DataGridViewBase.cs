@@ -89,6 +89,8 @@ namespace Veldazo
 		/// waits for the record's row instead, as on .NET. A record started in the row for a new
 		/// record with nothing typed into it stands for that row: the grid does not move on below it
 		/// (to start another), and drops it as it moves up, as on .NET (Mono keeps it blank).
+		/// As the rows go (the list is reset), Mono keeps a current cell whose edit can't be ended,
+		/// one of the rows removed; the grid gives up that edit and lets the current cell go.
 		/// </summary>
 		protected override bool SetCurrentCellAddressCore(int columnIndex, int rowIndex, bool setAnchorCellAddress, bool validateCurrentCell, bool throughMouseClick)
 		{
@@ -107,6 +109,15 @@ namespace Veldazo
 			{
 				return false;
 			}
+			if (base.SetCurrentCellAddressCore(columnIndex, rowIndex, setAnchorCellAddress, validateCurrentCell, throughMouseClick))
+			{
+				return true;
+			}
+			if (columnIndex != -1 || rowIndex != -1 || !this.IsCurrentCellInEditMode)
+			{
+				return false;
+			}
+			this.CancelEdit();
 			return base.SetCurrentCellAddressCore(columnIndex, rowIndex, setAnchorCellAddress, validateCurrentCell, throughMouseClick);
 		}
 

@@ -144,6 +144,21 @@ namespace Veldazo
 			this.newRecordUntouched = true;
 		}
 
+		/// <summary>
+		/// A grid that edits as a cell is entered: binding, Mono makes a record's cell current before
+		/// it adds the row for a new record, takes the last record's row for that row and begins an
+		/// edit showing nothing, which it stores in the record as it adds the row (a date becomes
+		/// 01-Jan-0001, and is saved empty); the grid does not begin that edit.
+		/// </summary>
+		protected override void OnCellBeginEdit(DataGridViewCellCancelEventArgs e)
+		{
+			if (editingRow != null && e.RowIndex >= 0 && e.RowIndex == this.NewRowIndex && editingRow.GetValue(this, null) == null && this.DataSource != null)
+			{
+				e.Cancel = true;
+			}
+			base.OnCellBeginEdit(e);
+		}
+
 		protected override void OnCellValueChanged(DataGridViewCellEventArgs e)
 		{
 			this.newRecordUntouched = false;

@@ -517,6 +517,16 @@ namespace Veldazo.Tests
 			grid.EditingControl.Text = "0.8";
 			Assert.True(AdminTests.Accept(edit));
 			Assert.Equal(0.8m, Common.GetCurrencyExchangeRate(currency, DateTime.Today));
+			// opened again from the browse in the main window and accepted, the rate keeps its date
+			MainForm main = new MainForm();
+			main.Show();
+			CurrencyBrowse browse = (CurrencyBrowse)main.OpenScreen("CurrencyBrowse");
+			browse.upperCaseEdit_Code.Text = "AUDX";
+			browse.HandleSearch();
+			browse.HandleEdit();
+			Assert.True(AdminTests.Accept(ScreenDriver.Opened<CurrencyEdit>()));
+			main.Dispose();
+			Assert.Equal(DateTime.Today.AddDays(-1), Common.GetDataTableFromSql("SELECT Date FROM CurrencyExchangeRate WHERE Currency = @p0", currency).Rows[0]["Date"]);
 			Assert.Equal(125m, Common.GetLocalCurrencyAmount(currency, 100m));
 			Assert.Null(Common.GetLocalCurrencyAmount(currency + 1000, 100m));
 			Assert.Throws<Exception>(() => Common.GetCurrencyExchangeRate(currency, DateTime.Today.AddDays(-5)));

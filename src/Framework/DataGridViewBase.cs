@@ -89,6 +89,8 @@ namespace Veldazo
 		/// waits for the record's row instead, as on .NET. A record started in the row for a new
 		/// record with nothing typed into it stands for that row: the grid does not move on below it
 		/// (to start another), and drops it as it moves up, as on .NET (Mono keeps it blank).
+		/// As the rows go (the list is reset), Mono keeps a current cell whose edit can't be ended,
+		/// one of the rows removed; the grid gives up that edit and lets the current cell go.
 		/// </summary>
 		protected override bool SetCurrentCellAddressCore(int columnIndex, int rowIndex, bool setAnchorCellAddress, bool validateCurrentCell, bool throughMouseClick)
 		{
@@ -107,6 +109,15 @@ namespace Veldazo
 			{
 				return false;
 			}
+			if (base.SetCurrentCellAddressCore(columnIndex, rowIndex, setAnchorCellAddress, validateCurrentCell, throughMouseClick))
+			{
+				return true;
+			}
+			if (columnIndex != -1 || rowIndex != -1 || !this.IsCurrentCellInEditMode)
+			{
+				return false;
+			}
+			this.CancelEdit();
 			return base.SetCurrentCellAddressCore(columnIndex, rowIndex, setAnchorCellAddress, validateCurrentCell, throughMouseClick);
 		}
 
@@ -133,6 +144,21 @@ namespace Veldazo
 			this.newRecordUntouched = true;
 		}
 
+		/// <summary>
+		/// A grid that edits as a cell is entered: binding, Mono makes a record's cell current before
+		/// it adds the row for a new record, takes the last record's row for that row and begins an
+		/// edit showing nothing, which it stores in the record as it adds the row (a date becomes
+		/// 01-Jan-0001, and is saved empty); the grid does not begin that edit.
+		/// </summary>
+		protected override void OnCellBeginEdit(DataGridViewCellCancelEventArgs e)
+		{
+			if (editingRow != null && e.RowIndex >= 0 && e.RowIndex == this.NewRowIndex && editingRow.GetValue(this, null) == null && this.DataSource != null)
+			{
+				e.Cancel = true;
+			}
+			base.OnCellBeginEdit(e);
+		}
+
 		protected override void OnCellValueChanged(DataGridViewCellEventArgs e)
 		{
 			this.newRecordUntouched = false;
@@ -157,6 +183,19 @@ namespace Veldazo
 		{
 			this.LeaveEmptyEdit();
 			base.OnMouseDown(e);
+		}
+
+		/// <summary>
+		/// Mono raises Enter on the grid again as its own editing control takes the focus (an edit
+		/// begins); the grid raises Enter only as the focus comes into it, as .NET does, so that a
+		/// screen's Enter handler does not move the current cell from under the edit.
+		/// </summary>
+		protected override void OnEnter(EventArgs e)
+		{
+			if (!this.ContainsFocus)
+			{
+				base.OnEnter(e);
+			}
 		}
 
 		protected override void OnLeave(EventArgs e)
@@ -201,6 +240,42 @@ namespace Veldazo
 				validatingFormattedValue.SetValue(e, this[e.ColumnIndex, e.RowIndex].EditedFormattedValue);
 			}
 			base.OnCellValidating(e);
+		}
+
+		private static readonly ConstructorInfo newValidatingArgs = typeof(DataGridViewCellValidatingEventArgs).GetConstructor(BindingFlags.Instance | BindingFlags.NonPublic, null, new Type[] { typeof(int), typeof(int), typeof(object) }, null);
+		private static readonly FieldInfo dataErrorEvent = typeof(DataGridView).GetField("DataErrorEvent", BindingFlags.Static | BindingFlags.NonPublic);
+
+		/// <summary>
+		/// Mono parses what was typed before the cell's validating handlers run and, when it can't,
+		/// raises DataError and says nothing; the grid hands the handlers what was typed first (a
+		/// screen's own check and message) and, where they let it by and no DataError handler
+		/// replaces it, says the value is not valid, as .NET does. The edit stays open either way.
+		/// </summary>
+		protected override void OnDataError(bool displayErrorDialogIfNoHandler, DataGridViewDataErrorEventArgs e)
+		{
+			DataGridViewCell cell = this.CurrentCell;
+			if (e.Context == DataGridViewDataErrorContexts.Commit && cell != null && cell.IsInEditMode && newValidatingArgs != null && dataErrorEvent != null)
+			{
+				try
+				{
+					cell.ParseFormattedValue(cell.EditedFormattedValue, cell.InheritedStyle, null, null);
+				}
+				catch (Exception)
+				{
+					DataGridViewCellValidatingEventArgs validating = (DataGridViewCellValidatingEventArgs)newValidatingArgs.Invoke(new object[] { e.ColumnIndex, e.RowIndex, cell.EditedFormattedValue });
+					this.OnCellValidating(validating);
+					if (validating.Cancel)
+					{
+						return;
+					}
+					if (this.Events[dataErrorEvent.GetValue(null)] == null)
+					{
+						MessageBox.Show(e.Exception.Message, "Invalid Value");
+						return;
+					}
+				}
+			}
+			base.OnDataError(displayErrorDialogIfNoHandler, e);
 		}
 
 		private static DataRow GetDataRow(DataGridViewRow gridRow)

@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 using static Veldazo.Tests.ScreenDriver;
@@ -52,14 +54,23 @@ namespace Veldazo.Tests
 		/// </summary>
 		internal static int DismissingMessageBoxes(Action action)
 		{
-			int count = 0;
+			return MessagesShown(action).Length;
+		}
+
+		/// <summary>
+		/// Runs the action, closing each message box it opens as a user pressing OK would; gives
+		/// their messages.
+		/// </summary>
+		internal static string[] MessagesShown(Action action)
+		{
+			List<string> messages = new List<string>();
 			Timer timer = new Timer();
 			timer.Interval = 100;
 			timer.Tick += delegate
 			{
 				foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList())
 				{
-					count++;
+					messages.Add((string)form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form));
 					form.Close();
 				}
 			};
@@ -72,7 +83,7 @@ namespace Veldazo.Tests
 			{
 				timer.Stop();
 			}
-			return count;
+			return messages.ToArray();
 		}
 
 		internal static int AccountOid(string code)

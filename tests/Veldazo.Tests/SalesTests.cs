@@ -83,35 +83,6 @@ namespace Veldazo.Tests
 			return edit;
 		}
 
-		/// <summary>
-		/// Runs the action, closing each message box it opens as a user pressing OK would; gives
-		/// their messages.
-		/// </summary>
-		private static string[] MessagesShown(Action action)
-		{
-			System.Collections.Generic.List<string> messages = new System.Collections.Generic.List<string>();
-			Timer timer = new Timer();
-			timer.Interval = 100;
-			timer.Tick += delegate
-			{
-				foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList())
-				{
-					messages.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box));
-					box.Close();
-				}
-			};
-			timer.Start();
-			try
-			{
-				action();
-			}
-			finally
-			{
-				timer.Stop();
-			}
-			return messages.ToArray();
-		}
-
 		[Fact]
 		public void SalesOrderIsEnteredDeliveredFoundAndInvoiced()
 		{
@@ -123,7 +94,7 @@ namespace Veldazo.Tests
 			grid.CurrentCell = grid.Rows[0].Cells["colPrice"];
 			grid.BeginEdit(true);
 			grid.EditingControl.Text = "abc";
-			Assert.Equal(new[] { "You have entered an invalid value. Value must be a decimal." }, MessagesShown(() => grid.EndEdit()));
+			Assert.Equal(new[] { "You have entered an invalid value. Value must be a decimal." }, GeneralLedgerTests.MessagesShown(() => grid.EndEdit()));
 			Assert.Equal("abc", grid.EditingControl.Text);
 			grid.EditingControl.Text = "12.00";
 			Assert.Equal(0, GeneralLedgerTests.DismissingMessageBoxes(() => grid.EndEdit()));

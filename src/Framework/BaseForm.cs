@@ -352,7 +352,7 @@ namespace Veldazo
 			{
 				foreach (Control control in this.Controls)
 				{
-					if ((grid.Anchor & (AnchorStyles.Top | AnchorStyles.Bottom)) == (AnchorStyles.Top | AnchorStyles.Bottom) && control.Dock == DockStyle.None && control.Top >= grid.Bottom && control.Left < grid.Right && control.Right > grid.Left)
+					if ((grid.Anchor & (AnchorStyles.Top | AnchorStyles.Bottom)) == (AnchorStyles.Top | AnchorStyles.Bottom) && !(grid is Label) && control.Dock == DockStyle.None && control.Top >= grid.Bottom && control.Left < grid.Right && control.Right > grid.Left)
 					{
 						control.Anchor = control.Anchor & ~AnchorStyles.Top | AnchorStyles.Bottom;
 					}

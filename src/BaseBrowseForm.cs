@@ -160,32 +160,53 @@ namespace Veldazo {
 				myRecordMenu = new ContextMenuStrip();
 				this.ContextMenuStrip = myRecordMenu;
 			}
-			ToolStripMenuItem addMenuItem = new ToolStripMenuItem( "Add New Record", Image.Add, HandleAddEvent, Keys.F8 );
-			addMenuItem.Name = "AddMenu";
-			myRecordMenu.Items.Add( addMenuItem );
-			myRecordMenu.Items.Add( new ToolStripMenuItem( "Edit Record", Image.Edit, HandleEditEvent, Keys.F12 ) );
-			myRecordMenu.Items.Add( new ToolStripMenuItem( "Delete Record", Image.Clear, HandleDeleteEvent, Keys.F9 | Keys.Shift ) );
+			AddMenuItem( myRecordMenu, "Add New Record", Image.Add, HandleAddEvent, Keys.F8 ).Name = "AddMenu";
+			AddMenuItem( myRecordMenu, "Edit Record", Image.Edit, HandleEditEvent, Keys.F12 );
+			AddMenuItem( myRecordMenu, "Delete Record", Image.Clear, HandleDeleteEvent, Keys.F9 | Keys.Shift );
 			if( InLookup ) {
 				//If we are in a lookup (selecting a record), 
 				//then we do not want edit F12 as an option, we 
 				//are not yet in record edit mode.
-				myRecordMenu.Items.Add( new ToolStripMenuItem( "Select", Image.Accept, HandleAcceptEvent, Keys.F10 ) );
+				AddMenuItem( myRecordMenu, "Select", Image.Accept, HandleAcceptEvent, Keys.F10 );
 			} else {
-				myRecordMenu.Items.Add( new ToolStripMenuItem( "Edit Record (alternate shortcut)", Image.Edit, HandleEditEvent, Keys.F10 ) );
+				AddMenuItem( myRecordMenu, "Edit Record (alternate shortcut)", Image.Edit, HandleEditEvent, Keys.F10 );
 			}
 
 			if( this.button_Search.Visible ) {
-				myRecordMenu.Items.Add( new ToolStripMenuItem( "Search", Image.Look, HandleSearchEvent, Keys.F5 ) );
-				myRecordMenu.Items.Add( new ToolStripMenuItem( "Search (alternate shortcut)", Image.Look, HandleSearchEvent, Keys.F2 ) );
+				AddMenuItem( myRecordMenu, "Search", Image.Look, HandleSearchEvent, Keys.F5 );
+				AddMenuItem( myRecordMenu, "Search (alternate shortcut)", Image.Look, HandleSearchEvent, Keys.F2 );
 			}
-			myRecordMenu.Items.Add( new ToolStripMenuItem( "View Summary", Image.Look, HandleViewSummaryEvent, Keys.F3 ) );
+			AddMenuItem( myRecordMenu, "View Summary", Image.Look, HandleViewSummaryEvent, Keys.F3 );
 			if( this.button_Clear.Visible ) {
-				myRecordMenu.Items.Add( new ToolStripMenuItem( "Clear", Image.Clear, HandleClearEvent, Keys.F6 ) );
+				AddMenuItem( myRecordMenu, "Clear", Image.Clear, HandleClearEvent, Keys.F6 );
 			}
 			if( dataGridView != null ) {
 				dataGridView.DoubleClick += new EventHandler( this.grid_DoubleClick );
 			}
 			BaseForm.SetDefaultsForADataGridView( dataGridView );
+		}
+		/// <summary>
+		/// The key is set once the item is in the menu: Mono's constructor that takes a key drops it, and Mono runs
+		/// an item that enters a menu with its key from any window of the main window (F10 in an edit window would
+		/// edit in the browse behind it). ProcessCmdKey runs the items of this window's menu by their keys.
+		/// </summary>
+		private ToolStripMenuItem AddMenuItem( ContextMenuStrip menu, string text, System.Drawing.Image image, EventHandler onClick, Keys keys ) {
+			ToolStripMenuItem item = new ToolStripMenuItem( text, image, onClick );
+			menu.Items.Add( item );
+			item.ShortcutKeys = keys;
+			return item;
+		}
+		protected override bool ProcessCmdKey( ref Message msg, Keys keyData ) {
+			if( ContextMenuStrip != null ) {
+				foreach( ToolStripItem item in ContextMenuStrip.Items ) {
+					ToolStripMenuItem menuItem = item as ToolStripMenuItem;
+					if( menuItem != null && menuItem.Enabled && menuItem.ShortcutKeys == keyData ) {
+						menuItem.PerformClick();
+						return true;
+					}
+				}
+			}
+			return base.ProcessCmdKey( ref msg, keyData );
 		}
 		/// <summary>
 		/// Double-click selects and closes in a lookup, and edits the record otherwise.

@@ -387,7 +387,9 @@ namespace Veldazo.Tests
 		{
 			BranchBrowse browse = new BranchBrowse();
 			browse.Show();
-			browse.HandleAdd();
+			// F8, the menu's key for Add New Record, as the keyboard sends it to the search field
+			Message press = Message.Create(browse.upperCaseEdit_Keywords.Handle, 0x100, (IntPtr)Keys.F8, IntPtr.Zero);
+			browse.upperCaseEdit_Keywords.PreProcessControlMessage(ref press);
 			BranchEdit edit = Opened<BranchEdit>();
 			Enter(edit, "Code", "NTH");
 			Enter(edit, "Description", "North branch");

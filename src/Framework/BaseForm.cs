@@ -281,9 +281,13 @@ namespace Veldazo
 			}
 			if (keyData == Keys.F10)
 			{
-				// as a click does, the press leaves the field being typed in, so that it reads its text
-				this.button_Accept.Focus();
-				this.button_Accept.PerformClick();
+				// as a click does, the press leaves the field being typed in, so that it reads its text,
+				// and presses Accept only once it is left (Mono's PerformClick doesn't check that a field
+				// that refused what was typed kept the focus)
+				if (this.button_Accept.Focus())
+				{
+					this.button_Accept.PerformClick();
+				}
 				return true;
 			}
 			if (keyData == Keys.Escape)

@@ -15,8 +15,10 @@ namespace Veldazo
 	public class DataGridViewBase : DataGridView
 	{
 		/// <summary>
-		/// What Enter sends in the grid (as SendKeys writes keys): Tab by default, so Enter moves on
-		/// to the next cell; empty leaves Enter to the grid, which moves down a row.
+		/// What Enter does in the grid: Tab by default, so Enter ends the edit and moves on to the
+		/// next cell as Tab does (the grid takes it as Tab itself: Mono sends keys from SendKeys to
+		/// the active window's control, not to the cell); empty leaves Enter to the grid, which
+		/// moves down a row.
 		/// </summary>
 		public string KeysToSendWhenEnterPressed = "{TAB}";
 
@@ -465,8 +467,7 @@ namespace Veldazo
 		{
 			if (keyData == Keys.Enter && !string.IsNullOrEmpty(this.KeysToSendWhenEnterPressed))
 			{
-				SendKeys.Send(this.KeysToSendWhenEnterPressed);
-				return true;
+				return this.ProcessDialogKey(Keys.Tab);
 			}
 			return base.ProcessDialogKey(keyData);
 		}
@@ -475,8 +476,7 @@ namespace Veldazo
 		{
 			if (e.KeyData == Keys.Enter && !string.IsNullOrEmpty(this.KeysToSendWhenEnterPressed))
 			{
-				SendKeys.Send(this.KeysToSendWhenEnterPressed);
-				return true;
+				return this.ProcessDataGridViewKey(new KeyEventArgs(Keys.Tab));
 			}
 			return base.ProcessDataGridViewKey(e);
 		}

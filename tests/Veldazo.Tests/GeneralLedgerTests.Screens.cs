@@ -248,9 +248,17 @@ namespace Veldazo.Tests
 			Assert.Null(Find<DataGridView>(edit, "grdBudgetLines").DataSource);
 			Find<DepartmentLookUp>(edit, "departmentLookUp1").IntValue = 1;
 			Click(edit, "btnLoadBudget");
-			DataGridViewRow sales4000 = Find<DataGridView>(edit, "grdBudgetLines").Rows.Cast<DataGridViewRow>().Single(row => "4000".Equals(row.Cells["Code"].Value));
-			sales4000.Cells["Month13Amount"].Value = 1000m;
-			sales4000.Cells["Month24Amount"].Value = 250m;
+			DataGridView grid = Find<DataGridView>(edit, "grdBudgetLines");
+			grid.Focus();
+			grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(row => "4000".Equals(row.Cells["Code"].Value)).Cells["Month13Amount"];
+			foreach (string typed in new[] { "1000", "250" })
+			{
+				grid.BeginEdit(true);
+				grid.EditingControl.Text = typed;
+				// Enter, as the keyboard sends it to the cell being typed in
+				Message enter = Message.Create(grid.EditingControl.Handle, 0x100, (IntPtr)Keys.Enter, IntPtr.Zero);
+				grid.EditingControl.PreProcessControlMessage(ref enter);
+			}
 			Click(edit, "btnSaveBudget");
 			Assert.Equal("Budget saved", edit.StatusStripText);
 			edit.Close();
@@ -262,7 +270,7 @@ namespace Veldazo.Tests
 			DataRow sales = LastPreview().Rows.Cast<DataRow>().Single(row => Convert.ToString(row["Account"]) == "4000");
 			report.Close();
 			Assert.Equal(1000m, sales["Apr 2027"]);
-			Assert.Equal(250m, sales["Mar 2028"]);
+			Assert.Equal(250m, sales["May 2027"]);
 			Assert.Equal(1250m, sales["Total"]);
 		}
 

@@ -94,12 +94,13 @@ namespace Veldazo.Tests
 			grid.CurrentCell = grid.Rows[0].Cells["colPrice"];
 			grid.BeginEdit(true);
 			grid.EditingControl.Text = "abc";
-			Assert.Equal(new[] { "You have entered an invalid value. Value must be a decimal." }, GeneralLedgerTests.MessagesShown(() => grid.EndEdit()));
+			// F10, as the keyboard sends it to the cell being typed in
+			Message f10 = Message.Create(grid.EditingControl.Handle, 0x100, (IntPtr)Keys.F10, IntPtr.Zero);
+			Assert.Equal(new[] { "You have entered an invalid value. Value must be a decimal." }, GeneralLedgerTests.MessagesShown(() => grid.EditingControl.PreProcessControlMessage(ref f10)));
+			Assert.False(edit.IsDisposed);
 			Assert.Equal("abc", grid.EditingControl.Text);
 			grid.EditingControl.Text = "12.00";
-			Assert.Equal(0, GeneralLedgerTests.DismissingMessageBoxes(() => grid.EndEdit()));
-			Assert.Equal(12m, new SalesOrderLineDR(line).Price);
-			Accept(edit);
+			Assert.Equal(0, GeneralLedgerTests.DismissingMessageBoxes(() => grid.EditingControl.PreProcessControlMessage(ref f10)));
 			Assert.True(edit.IsDisposed, edit.StatusStripText);
 
 			int order = Oid("SELECT MAX(Oid) FROM SalesOrder WHERE ReceivableAccount = @p0", ids[0]);

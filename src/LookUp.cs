@@ -498,7 +498,16 @@ namespace Veldazo
             }
             if (active != this)
             {
+                bool typed = GetLastTypedText != "";
                 LeftWithTextChanged();
+                if (typed && InHandleBrowse && active != null)
+                {
+                    // Under Mono a button pressed with the mouse takes the mouse once the browse is open and clicks on its
+                    // release; as on .NET, where the browse taking the focus ends the press, the press lets the mouse go.
+                    MouseEventHandler letGo = delegate { active.Capture = false; };
+                    active.MouseDown += letGo;
+                    BeginInvoke(new MethodInvoker(delegate { active.MouseDown -= letGo; }));
+                }
             }
             else
             {

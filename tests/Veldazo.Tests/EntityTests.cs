@@ -334,7 +334,27 @@ namespace Veldazo.Tests
 			Type(form, "nameEdit_MobilePhone", "021 333 444");
 			Type(form, "nameEdit_Street", "7 Rata Street");
 			Type(form, "nameEdit_City", "Nelson");
-			Assert.True(AdminTests.Accept(form));
+			// a mouse press and release on Accept, as the button takes them, with an unknown branch opens the branch's browse and saves nothing
+			Action click = delegate
+			{
+				foreach (int press in new[] { 0x201, 0x202 })
+				{
+					object[] message = { Message.Create(form.button_Accept.Handle, press, (IntPtr)(0x202 - press), (IntPtr)0x000A000A) };
+					typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form.button_Accept, message);
+					Application.DoEvents();
+				}
+			};
+			TextBox branch = AdminTests.Field<TextBox>(AdminTests.Field<LookUp>(form, "branchLookUp_Branch"), "textEditCode");
+			branch.Focus();
+			branch.Text = "ZZZB";
+			click();
+			Assert.False(form.IsDisposed);
+			Assert.Equal("", Common.GetStringFromSql("SELECT Oid FROM Entity WHERE Code = 'RATA'"));
+			Assert.True(ScreenDriver.Opened<BranchBrowse>().Visible);
+			branch.Focus();
+			branch.Text = "";
+			click();
+			Assert.True(form.IsDisposed);
 			DataTable entity = Common.GetDataTableFromSql("SELECT E.*, P.GivenName FROM Entity E JOIN Person P ON P.Oid = E.PrimaryContact WHERE E.Code = 'RATA'");
 			EntityDR entityDR = new EntityDR(entity.Rows[0]);
 			Assert.Equal("Rata, Mere", entityDR.Description);

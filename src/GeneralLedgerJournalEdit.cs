@@ -936,6 +936,21 @@ namespace Veldazo {
 			moneyEdit_Total.DecimalValue = valueToDisplay;
 		}
 
+		private void defaultLineDetails(GeneralLedgerJournalLineDR journalLineDR) {
+			if (journalLineDR.Company == 0) {
+				journalLineDR.Company = databaseManagerDR.DefaultCompany;
+			}
+			if (journalLineDR.Branch == 0) {
+				journalLineDR.Branch = databaseManagerDR.DefaultBranch;
+			}
+			if (journalLineDR.Department == 0) {
+				journalLineDR.Department = databaseManagerDR.DefaultDepartment;
+			}
+			if (journalLineDR.Currency == 0) {
+				journalLineDR.Currency = databaseManagerDR.DefaultCurrency;
+			}
+		}
+
 		private void btnAddToJournal_Click(object sender, System.EventArgs e) {
 			try {
 				btnAddToJournal.Focus();
@@ -956,18 +971,7 @@ namespace Veldazo {
 					if (generalLedgerAccountOid == 0) {
 						throw new Exception("General Ledger Account must be entered");
 					}
-					if (journalLineDR.Company == 0) {
-						journalLineDR.Company = databaseManagerDR.DefaultCompany;
-					}
-					if (journalLineDR.Branch == 0) {
-						journalLineDR.Branch = databaseManagerDR.DefaultBranch;
-					}
-					if (journalLineDR.Department == 0) {
-						journalLineDR.Department = databaseManagerDR.DefaultDepartment;
-					}
-					if (journalLineDR.Currency == 0) {
-						journalLineDR.Currency = databaseManagerDR.DefaultCurrency;
-					}
+					defaultLineDetails(journalLineDR);
 					#endregion
 
 					#region Set the codes for reference only
@@ -1283,6 +1287,8 @@ namespace Veldazo {
 						journalLineDR = new GeneralLedgerJournalLineDR(journalDS.Tables["GeneralLedgerJournalLine"].NewRow());
 						journalLineDR.Amount = (decimal)(dr["ToPost"]);
 						journalLineDR.Branch = (int)(dr["Oid"]);
+						journalLineDR.Company = new BranchDR(cService.GetBranchDataSet(false, journalLineDR.Branch)).Company;
+						defaultLineDetails(journalLineDR);
 						journalLineDR.Row["BranchCode"] = dr["Code"];
 
 						// If no local amount can be found, the exception stops the remaining
@@ -1307,6 +1313,8 @@ namespace Veldazo {
 				journalLineDR = new GeneralLedgerJournalLineDR(journalDS.Tables["GeneralLedgerJournalLine"].NewRow());
 				journalLineDR.Amount = -totalOfPosted;
 				journalLineDR.Branch = headOfficeBranchOid;
+				journalLineDR.Company = new BranchDR(cService.GetBranchDataSet(false, journalLineDR.Branch)).Company;
+				defaultLineDetails(journalLineDR);
 				journalLineDR.Row["BranchCode"] = lkupHeadOffice.Code;
 				journalLineDR.GeneralLedgerAccount = generalLedgerAccountOid;
 				journalLineDR.Row["GeneralLedgerAccountDescription"] = lkupHeadOffice.Text;

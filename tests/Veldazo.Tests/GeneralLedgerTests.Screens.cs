@@ -130,6 +130,32 @@ namespace Veldazo.Tests
 		}
 
 		[Fact]
+		public void HeadOfficeAllocationPostsEachBranchWithItsCompany()
+		{
+			int company = NewCompany("ALLOC");
+			int branch = Convert.ToInt32(Common.GetStringFromSql("INSERT INTO Branch (Code, Description, Company, Active) VALUES ('ALLOC', 'Allocated', @p0, 1); SELECT CAST(SCOPE_IDENTITY() AS int)", company));
+			GeneralLedgerJournalEdit edit = Open<GeneralLedgerJournalEdit>();
+			Enter(edit, "edtCode", "HOALLOC");
+			Enter(edit, "edtDescription", "Head office allocation");
+			Find<DateEdit>(edit, "dtedtJournalDate").Value = DateTime.Today;
+			Find<TabControl>(edit, "tabControl1").SelectedTab = Find<TabPage>(edit, "tbpgHeadOfficeAlloc");
+			foreach (DataRow row in Grid(edit, "grdBranch").Rows)
+			{
+				row["Allocation"] = (int)row["Oid"] == branch ? 3m : 0m;
+			}
+			Find<MoneyEdit>(edit, "mnedtTotalToPost").DecimalValue = 60m;
+			Click(edit, "btnLoadAndDisplay");
+			Find<GeneralLedgerAccountLookUp>(edit, "lkupAccountToPost").IntValue = AccountOid("6000");
+			Find<BranchLookUp>(edit, "lkupHeadOffice").IntValue = 1;
+			Click(edit, "btnAddLineDetails");
+			Assert.Empty(MessagesShown(() => Accept(edit)));
+			Assert.True(edit.IsDisposed);
+			DataTable lines = Common.GetDataTableFromSql("SELECT L.Branch, L.Company, L.Department, L.Amount FROM GeneralLedgerJournalLine L INNER JOIN GeneralLedgerJournal J ON J.Oid = L.GeneralLedgerJournal WHERE J.Code = 'HOALLOC' ORDER BY L.Amount");
+			Assert.Equal(new[] { "1 1 1 -60", branch + " " + company + " 1 60" },
+				lines.Rows.Cast<DataRow>().Select(row => string.Join(" ", row["Branch"], row["Company"], row["Department"], Convert.ToDecimal(row["Amount"]).ToString("0.##"))));
+		}
+
+		[Fact]
 		public void TrialBalancesAddUpTheJournals()
 		{
 			int company = Convert.ToInt32(Common.GetStringFromSql("INSERT INTO Company (Code, Description, Active) VALUES ('TB', 'Trial balance company', 1); SELECT CAST(SCOPE_IDENTITY() AS int)"));

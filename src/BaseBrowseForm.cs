@@ -190,7 +190,7 @@ namespace Veldazo {
 		/// an item that enters a menu with its key from any window of the main window (F10 in an edit window would
 		/// edit in the browse behind it). ProcessCmdKey runs the items of this window's menu by their keys.
 		/// </summary>
-		private ToolStripMenuItem AddMenuItem( ContextMenuStrip menu, string text, System.Drawing.Image image, EventHandler onClick, Keys keys ) {
+		protected ToolStripMenuItem AddMenuItem( ContextMenuStrip menu, string text, System.Drawing.Image image, EventHandler onClick, Keys keys ) {
 			ToolStripMenuItem item = new ToolStripMenuItem( text, image, onClick );
 			menu.Items.Add( item );
 			item.ShortcutKeys = keys;

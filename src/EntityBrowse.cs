@@ -610,8 +610,8 @@ namespace Veldazo
             this.SetDefaultControlDetails(this.dataGridViewBase1);
             ContextMenuStrip cms = this.ContextMenuStrip;
             cms.Items.Remove(cms.Items["AddMenu"]);
-            cms.Items.Add(new ToolStripMenuItem("Add New Individual", Veldazo.Image.Edit, HandleAddIndividualEvent, Keys.I | Keys.Alt));
-            cms.Items.Add(new ToolStripMenuItem("Add New Organisation", Veldazo.Image.Clear, HandleAddOrganisationEvent, Keys.F8));
+            AddMenuItem(cms, "Add New Individual", Veldazo.Image.Edit, HandleAddIndividualEvent, Keys.I | Keys.Alt);
+            AddMenuItem(cms, "Add New Organisation", Veldazo.Image.Clear, HandleAddOrganisationEvent, Keys.F8);
 		}
 
 		private void HandleAddIndividualEvent(object sender, EventArgs e)

@@ -881,8 +881,9 @@ WHERE R.Oid = @p0", cashBookTillReceiptOid);
 		/// Saves a till receipt: an account, branch, receipt date and amount are needed. A new
 		/// receipt without its account transaction gets one (the account type's cash receipt type,
 		/// its tax worked out, the amount as a credit, the bank account's general ledger account on
-		/// the other side). A banked receipt cannot change, nor can the account or amount once the
-		/// account transaction exists.
+		/// the other side); a new receipt that names a transaction (a cash sale's invoice) gets its
+		/// own in its place, allocated against that one. A banked receipt cannot change, nor can the
+		/// account or amount once the account transaction exists.
 		/// </summary>
 		public DataSet SetCashBookTillReceiptDataSet(DataSet dataSet)
 		{
@@ -929,7 +930,8 @@ WHERE R.Oid = @p0", cashBookTillReceiptOid);
 				}
 			}
 			AccountService accountService = this.Factory.GetAccountService();
-			if (receiptDR.AccountTransaction == 0)
+			int settledOid = row.RowState == DataRowState.Added ? receiptDR.AccountTransaction : 0;
+			if (receiptDR.AccountTransaction == 0 || settledOid != 0)
 			{
 				DataSet accountDataSet = accountService.GetAccountDataSet(receiptDR.Account);
 				AccountTypeDR accountTypeDR = new AccountTypeDR(accountDataSet.Tables["AccountType"].Rows[0]);
@@ -959,6 +961,11 @@ WHERE R.Oid = @p0", cashBookTillReceiptOid);
 				receiptDR.AccountTransaction = accountService.CreateSimpleAccountTransaction(receiptDR.Account, accountTypeDR.DefaultCashReceiptAccountTransactionType,
 					"TILL", receiptDR.ChequeDrawer, "Till receipt " + receiptDR.PaymentMethod, receiptDR.ReceiptDate, receiptDR.ReceiptDate, bankDR.GeneralLedgerAccount,
 					receiptDR.Branch, 0, -receiptDR.Amount, taxOid, -tax1, -tax2, -tax3);
+				if (settledOid != 0)
+				{
+					accountService.AllocateTransactions(receiptDR.AccountTransaction, new System.Collections.ArrayList { settledOid }, true, true, false);
+					accountService.CalculateAndSaveAccountMonthTotals(receiptDR.Account);
+				}
 			}
 			ZeroToNull(row, "CashBookTillClose", "CashBookStatementTransaction");
 			AccountService.SetEmptyFlagsFalse(dataSet);

@@ -159,7 +159,9 @@ namespace Veldazo.Tests
 			Assert.True(edit.IsDisposed, edit.StatusStripText);
 
 			int invoice = Oid("SELECT AccountTransaction FROM ReceivableInvoice WHERE ReceivableAccount = @p0", ids[0]);
-			Assert.Equal(34.5m, Convert.ToDecimal(Common.GetStringFromSql("SELECT Amount FROM CashBookTillReceipt WHERE Account = @p0 AND AccountTransaction = @p1 AND PaymentMethod = 1", ids[0], invoice)));
+			int receipt = Oid("SELECT AccountTransaction FROM CashBookTillReceipt WHERE Account = @p0 AND Amount = @p1 AND PaymentMethod = 1", ids[0], 34.5m);
+			Assert.Equal(0m, Convert.ToDecimal(Common.GetStringFromSql("SELECT Balance FROM Account WHERE Oid = @p0", ids[0])));
+			Assert.Equal(34.5m, Convert.ToDecimal(Common.GetStringFromSql("SELECT Amount FROM AccountTransactionAllocation WHERE FromTransaction = @p0 AND ToTransaction = @p1", receipt, invoice)));
 		}
 
 		[Fact]

@@ -504,6 +504,9 @@ namespace Veldazo
                 this.stockLookUp_Stock.Focus();
                 throw new Exception("Stock Code must be entered");
             }
+            // The line is priced for the customer on the form, entered before or after the stock.
+            stockAndGarleRixLineHelper.SetReceivableAccount(this.receivableAccountLookUp_ReceivableAccount.IntValue);
+            stockAndGarleRixLineHelper.SetQuantity(this.quantityEdit_Quantity.DecimalValue);
             System.Data.DataRow oldSalesLineDataRow = null;
             // A failure to read the highlighted row is ignored. The new line then keeps its
             // default sort order and no client order number is inherited.

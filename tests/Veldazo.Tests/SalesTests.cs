@@ -73,12 +73,12 @@ namespace Veldazo.Tests
 			browse.Show();
 			browse.HandleAdd();
 			SalesOrderEdit edit = Opened<SalesOrderEdit>();
-			Pick(edit, "receivableAccountLookUp_ReceivableAccount", account);
 			Pick(edit, "branchLookUp_Branch", 1);
 			Find<LookUp>(edit, "stockLookUp_Stock").IntValue = stock;
 			Find<QuantityEdit>(edit, "quantityEdit_Quantity").DecimalValue = quantity;
 			Leave(Find<LookUp>(edit, "stockLookUp_Stock"));
-			Find<Veldazo.Button>(edit, button).PerformClick();
+			Pick(edit, "receivableAccountLookUp_ReceivableAccount", account);
+			Assert.Empty(GeneralLedgerTests.MessagesShown(() => Find<Veldazo.Button>(edit, button).PerformClick()));
 			browse.Close();
 			return edit;
 		}

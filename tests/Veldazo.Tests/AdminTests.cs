@@ -388,8 +388,7 @@ namespace Veldazo.Tests
 			BranchBrowse browse = new BranchBrowse();
 			browse.Show();
 			// F8, the menu's key for Add New Record, as the keyboard sends it to the search field
-			Message press = Message.Create(browse.upperCaseEdit_Keywords.Handle, 0x100, (IntPtr)Keys.F8, IntPtr.Zero);
-			browse.upperCaseEdit_Keywords.PreProcessControlMessage(ref press);
+			Press(browse.upperCaseEdit_Keywords, Keys.F8);
 			BranchEdit edit = Opened<BranchEdit>();
 			Enter(edit, "Code", "NTH");
 			Enter(edit, "Description", "North branch");
@@ -440,9 +439,7 @@ namespace Veldazo.Tests
 			// Tab opens the browse and Esc cancels it, as the keyboard sends them to the control that has the focus
 			foreach (Keys key in new[] { Keys.Tab, Keys.Escape })
 			{
-				Control focused = AllControls(main).Single(c => c.Focused);
-				Message press = Message.Create(focused.Handle, 0x100, (IntPtr)key, IntPtr.Zero);
-				focused.PreProcessControlMessage(ref press);
+				Press(AllControls(main).Single(c => c.Focused), key);
 				Application.DoEvents();
 			}
 			Assert.Empty(Application.OpenForms.OfType<BranchBrowse>());

@@ -571,8 +571,7 @@ namespace Veldazo.Tests
 			{
 				grid.EditingControl.Text = typed;
 				// Tab, as the keyboard sends it to the cell being typed in
-				Message tab = Message.Create(grid.EditingControl.Handle, 0x100, (IntPtr)Keys.Tab, IntPtr.Zero);
-				grid.EditingControl.PreProcessControlMessage(ref tab);
+				ScreenDriver.Press(grid.EditingControl, Keys.Tab);
 			}
 			Assert.True(AdminTests.Accept(edit));
 			DataTable rates = Common.GetDataTableFromSql("SELECT [Date], Rate FROM CurrencyExchangeRate WHERE Currency = @p0 ORDER BY Oid", currency);

@@ -282,8 +282,7 @@ namespace Veldazo.Tests
 				grid.BeginEdit(true);
 				grid.EditingControl.Text = typed;
 				// Enter, as the keyboard sends it to the cell being typed in
-				Message enter = Message.Create(grid.EditingControl.Handle, 0x100, (IntPtr)Keys.Enter, IntPtr.Zero);
-				grid.EditingControl.PreProcessControlMessage(ref enter);
+				Press(grid.EditingControl, Keys.Enter);
 			}
 			Click(edit, "btnSaveBudget");
 			Assert.Equal("Budget saved", edit.StatusStripText);

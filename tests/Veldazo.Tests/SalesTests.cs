@@ -95,12 +95,11 @@ namespace Veldazo.Tests
 			grid.BeginEdit(true);
 			grid.EditingControl.Text = "abc";
 			// F10, as the keyboard sends it to the cell being typed in
-			Message f10 = Message.Create(grid.EditingControl.Handle, 0x100, (IntPtr)Keys.F10, IntPtr.Zero);
-			Assert.Equal(new[] { "You have entered an invalid value. Value must be a decimal." }, GeneralLedgerTests.MessagesShown(() => grid.EditingControl.PreProcessControlMessage(ref f10)));
+			Assert.Equal(new[] { "You have entered an invalid value. Value must be a decimal." }, GeneralLedgerTests.MessagesShown(() => Press(grid.EditingControl, Keys.F10)));
 			Assert.False(edit.IsDisposed);
 			Assert.Equal("abc", grid.EditingControl.Text);
 			grid.EditingControl.Text = "12.00";
-			Assert.Equal(0, GeneralLedgerTests.DismissingMessageBoxes(() => grid.EditingControl.PreProcessControlMessage(ref f10)));
+			Assert.Equal(0, GeneralLedgerTests.DismissingMessageBoxes(() => Press(grid.EditingControl, Keys.F10)));
 			Assert.True(edit.IsDisposed, edit.StatusStripText);
 
 			int order = Oid("SELECT MAX(Oid) FROM SalesOrder WHERE ReceivableAccount = @p0", ids[0]);

@@ -48,6 +48,15 @@ namespace Veldazo.Tests
 			return Application.OpenForms.OfType<T>().Last();
 		}
 
+		/// <summary>
+		/// Presses a key as the keyboard sends it to the control that has the focus.
+		/// </summary>
+		public static void Press(Control control, Keys key)
+		{
+			Message press = Message.Create(control.Handle, 0x100, (System.IntPtr)key, System.IntPtr.Zero);
+			control.PreProcessControlMessage(ref press);
+		}
+
 		public static void Accept(BaseForm form)
 		{
 			form.button_Accept.PerformClick();

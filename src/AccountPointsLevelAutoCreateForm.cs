@@ -14,13 +14,12 @@ namespace Veldazo
     public class AccountPointsLevelAutoCreateForm : BaseEditForm
     {
         /// <summary>
-        /// Set when a create starts and cleared only when it fails, so a successful run locks the
-        /// form against a second submission.
+        /// Set when a create starts and cleared when it finishes or fails, so a second Accept during
+        /// the service call is refused.
         /// </summary>
         private bool running;
         /// <summary>
-        /// Checked in HandleAccept, but nothing shown ever sets it, so only running blocks a repeat
-        /// create.
+        /// Set after a successful create and checked in HandleAccept, so a repeat create is refused.
         /// </summary>
         private bool alreadyPosted;
 
@@ -76,6 +75,8 @@ namespace Veldazo
                 running = true;
                 CheckAllValid();
                 CreateLevels();
+                alreadyPosted = true;
+                running = false;
             }
             catch (Exception e)
             {
@@ -113,8 +114,7 @@ namespace Veldazo
         {
             try
             {
-                // Cancel is refused while running, which after a successful create is for the life
-                // of the form.
+                // Cancel is refused while a create is running.
                 if (running)
                 {
                     throw new Exception("Currently posting.  Cancel not permitted");

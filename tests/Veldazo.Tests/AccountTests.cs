@@ -506,6 +506,7 @@ namespace Veldazo.Tests
 			Assert.Equal(1m, Convert.ToDecimal(levels.Rows[0]["Rate"]));
 			Assert.Equal(yearEnd.AddYears(1), Convert.ToDateTime(levels.Rows[0]["YearEndDate"]));
 			form.Close();
+			Assert.True(form.IsDisposed);
 		}
 
 		[Fact]

@@ -361,6 +361,7 @@ namespace Veldazo
                 aset.CreateSimpleAccountTransaction(accountRecordDR.Oid, this.accountTransactionTypeLookup1.IntValue, "", "",
                     "", this.dateEdit1.DateTimeValue, this.dateEdit1.DateTimeValue, this.generalLedgerAccountLookUp1.IntValue,
                     0, 0, amount, taxDR.Oid, desc, discTax, net);
+                this.alreadyPosted = true;
             }
         }
 

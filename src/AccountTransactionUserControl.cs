@@ -580,6 +580,8 @@ WHERE PayableInvoice.AccountTransaction=" + accountTransactionOid;
 				AccountService accountService = ClientApplicationManager.Instance.Factory.GetAccountService();
 				accountService.ReverseAccountTransaction(accountTransactionDR.Oid);
 
+				CalculateAndSaveAccountMonthTotalsRequired = true;
+
 				LoadSearchDetailsAndUpdateTotals();
 			}
 			catch(Exception ex)
@@ -649,6 +651,8 @@ WHERE PayableInvoice.AccountTransaction=" + accountTransactionOid;
 
 				AccountService accountService = ClientApplicationManager.Instance.Factory.GetAccountService();
 				accountService.TransferAccountTransaction(accountTransactionDR.Oid, accountOid);
+
+				CalculateAndSaveAccountMonthTotalsRequired = true;
 
 				LoadSearchDetailsAndUpdateTotals();
 			}

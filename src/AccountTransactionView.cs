@@ -105,7 +105,7 @@ namespace Veldazo
 				INNER JOIN AccountTransactionType on AccountTransactionType.Oid = AccountTransaction.AccountTransactionType
 			WHERE AccountTransactionAllocation.OID is not null and AccountTransactionAllocation.FromTransaction = {0}
 
-			UNION
+			UNION ALL
 
 			SELECT 
 				--AccountTransactionAllocation.*,
@@ -133,7 +133,7 @@ namespace Veldazo
 			// transaction is the source with those where it is the target. On the target side
 			// SpreadAmount is negated, so every row is signed from this transaction's point of
 			// view. For example, an allocation of 100 from another transaction into this one shows
-			// on that transaction's row as -100. UNION also drops rows that come out identical in
+			// on that transaction's row as -100. UNION ALL keeps rows that come out identical in
 			// every column.
 			ds = commonService.GetDataSetFromSql(sql);
 			if (ds == null || ds.Tables.Count != 1)	

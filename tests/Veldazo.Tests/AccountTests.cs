@@ -211,6 +211,26 @@ namespace Veldazo.Tests
 			edit.Close();
 		}
 
+		[Fact]
+		public void TransactionViewShowsEachOfTwoEqualAllocationsOfTheSameReceipt()
+		{
+			int invoiceType, receiptType;
+			int account = NewCustomer(out invoiceType, out receiptType);
+			int invoice = Accounts.CreateSimpleAccountTransaction(account, invoiceType, "INV1", "", "Goods", DateTime.Today.AddDays(-1), DateTime.MinValue, 0, 0, 0, 100m, 0, 0, 0, 0);
+			int receipt = Accounts.CreateSimpleAccountTransaction(account, receiptType, "REC1", "", "Cash", DateTime.Today, DateTime.MinValue, 0, 0, 0, -40m, 0, 0, 0, 0);
+			Accounts.AllocateTransaction(receipt, invoice, true, true, -20m, false, true, false);
+			Accounts.AllocateTransaction(receipt, invoice, true, true, -20m, false, true, false);
+			ReceivableAccountEdit edit = OpenCustomer(account, "tabPage_Transacitons");
+			AccountTransactionUserControl transactions = Find<AccountTransactionUserControl>(edit, "accountTransactionUserControl1");
+			Highlight(Find<DataGridViewBase>(transactions, "dataGridViewBase1"), "OurReference", "INV1");
+			Find<System.Windows.Forms.Button>(transactions, "button_ViewAnalysis").PerformClick();
+			AccountTransactionView view = Opened<AccountTransactionView>();
+			Assert.Equal(40m, Grid(view, "dataGridViewBase_AssociatedTransactions").Rows.Cast<DataRow>().Sum(row => Math.Abs(Convert.ToDecimal(row["SpreadAmount"]))));
+			view.Close();
+			edit.FormCloseRequestBy = BaseForm.enumFormCloseRequestedBy.ProgramMustClose;
+			edit.Close();
+		}
+
 		/// <summary>
 		/// Presses the button of the control and reads the rows of the preview it opened.
 		/// </summary>

@@ -179,10 +179,14 @@ namespace Veldazo
 					this.dataGridViewBase1.DataSource = this.DataTable;
 					this.StatusStripText = "Count:" + this.DataTable.Rows.Count;
 				}
-				// The new row is filled from the database so that computed or defaulted columns
-				// match what a search would show.
-				DataRow browseRow = this.DataTable.NewRow();
-				this.UpdateRowFromSelectQuery(dataRow.Oid, browseRow);
+				else
+				{
+					// The new row is filled from the database so that computed or defaulted columns
+					// match what a search would show.
+					DataRow browseRow = this.DataTable.NewRow();
+					this.DataTable.Rows.Add(browseRow);
+					this.UpdateRowFromSelectQuery(dataRow.Oid, browseRow);
+				}
 			}
 			catch (Exception ex)
 			{

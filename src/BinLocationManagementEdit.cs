@@ -332,9 +332,8 @@ namespace Veldazo
                 if (grdBinContent.CurrentRow.Index < 0)
                     throw new System.Exception("A Bin location must be selected");
 
-                // The stock take flag is read from the highlighted row in the location grid, not
-                // from the content row.
-                DataGridViewRow dgvLocationRow = grdBinLocations.Rows[grdBinLocations.CurrentRow.Index];
+                // The stock take flag is read from the highlighted row in the content grid.
+                DataGridViewRow dgvLocationRow = grdBinContent.Rows[grdBinContent.CurrentRow.Index];
                 DataRow dataLocationRow = ((DataRowView)dgvLocationRow.DataBoundItem).Row;
 
                 DataGridViewRow dgv = grdBinContent.Rows[grdBinContent.CurrentRow.Index];

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using Veldazo;
@@ -306,6 +307,15 @@ namespace Veldazo
                     ContactPointDR drAccept = new ContactPointDR(drContactPoint);
                     string sAddress = drAccept.SingleLineAddress;
 
+                    List<int> listExistingOids = new List<int>();
+                    foreach (DataRow drExisting in drContactPoint.Table.Rows)
+                    {
+                        if (drExisting.RowState != DataRowState.Added && drExisting.RowState != DataRowState.Deleted)
+                        {
+                            listExistingOids.Add((int)(HelperObject.ObjectToInt(drExisting["Oid"])));
+                        }
+                    }
+
                     CommonService commonService = (CommonService)ClientApplicationManager.Instance.Factory.GetCommonService();
 
                     // Pending edits in the bound controls are pushed into the Branch row before
@@ -323,15 +333,21 @@ namespace Veldazo
                     this.dataGridViewBase_ContactPoints.DataSource = this.DataSet.Tables["ContactPoint"];
 
                     DataTable dtContactPoints = DataSet.Tables["ContactPoint"];
+                    DataRow drFound = null;
                     foreach (DataRow drEach in dtContactPoints.Rows)
                     {
                         ContactPointDR edr = new ContactPointDR(drEach);
-                        if (edr.SingleLineAddress == sAddress)
+                        if (edr.SingleLineAddress == sAddress && !listExistingOids.Contains((int)(HelperObject.ObjectToInt(drEach["Oid"]))))
                         {
-                            drContactPoint = drEach;
+                            drFound = drEach;
                             break;
                         }
                     }
+                    if (drFound == null)
+                    {
+                        throw (new Exception("The saved contact point could not be found."));
+                    }
+                    drContactPoint = drFound;
                 }
 
                 BranchDR drBranch = new BranchDR(this.DataSet);
@@ -361,6 +377,15 @@ namespace Veldazo
                     ContactPointDR drAccept = new ContactPointDR(drContactPoint);
                     string sAddress = drAccept.SingleLineAddress;
 
+                    List<int> listExistingOids = new List<int>();
+                    foreach (DataRow drExisting in drContactPoint.Table.Rows)
+                    {
+                        if (drExisting.RowState != DataRowState.Added && drExisting.RowState != DataRowState.Deleted)
+                        {
+                            listExistingOids.Add((int)(HelperObject.ObjectToInt(drExisting["Oid"])));
+                        }
+                    }
+
                     CommonService commonService = (CommonService)ClientApplicationManager.Instance.Factory.GetCommonService();
 
                     this.bindingSource1.EndEdit();
@@ -373,15 +398,21 @@ namespace Veldazo
                     this.dataGridViewBase_ContactPoints.DataSource = this.DataSet.Tables["ContactPoint"];
 
                     DataTable dtContactPoints = DataSet.Tables["ContactPoint"];
+                    DataRow drFound = null;
                     foreach (DataRow drEach in dtContactPoints.Rows)
                     {
                         ContactPointDR edr = new ContactPointDR(drEach);
-                        if (edr.SingleLineAddress == sAddress)
+                        if (edr.SingleLineAddress == sAddress && !listExistingOids.Contains((int)(HelperObject.ObjectToInt(drEach["Oid"]))))
                         {
-                            drContactPoint = drEach;
+                            drFound = drEach;
                             break;
                         }
                     }
+                    if (drFound == null)
+                    {
+                        throw (new Exception("The saved contact point could not be found."));
+                    }
+                    drContactPoint = drFound;
                 }
 
                 BranchDR drBranch = new BranchDR(this.DataSet);

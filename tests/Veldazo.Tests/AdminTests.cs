@@ -383,6 +383,33 @@ namespace Veldazo.Tests
 		}
 
 		[Fact]
+		public void BranchPostalAddressIsTheNewContactPointNotAnOlderOneWithTheSameAddress()
+		{
+			BranchBrowse browse = new BranchBrowse();
+			browse.Show();
+			browse.HandleAdd();
+			BranchEdit edit = Opened<BranchEdit>();
+			Enter(edit, "Code", "EST");
+			Enter(edit, "Description", "East branch");
+			Enter(edit, "Company", 1);
+			foreach (string description in new[] { "Office", "Mail room" })
+			{
+				DataTable contactPoints = Rows(edit, "dataGridViewBase_ContactPoints");
+				ContactPointDR address = new ContactPointDR(contactPoints.NewRow());
+				address.Type = enumContactPointType.Address;
+				address.Description = description;
+				address.Street = "1 Main St";
+				address.Active = true;
+				contactPoints.Rows.Add(address.Row);
+				Highlight(edit, "Description", description, "dataGridViewBase_ContactPoints");
+				Field<Button>(edit, description == "Office" ? "button_SetActual" : "button_SetPostal").PerformClick();
+			}
+			Assert.True(Accept(edit));
+			Assert.Equal("Mail room", Scalar("SELECT ContactPoint.Description FROM Branch JOIN ContactPoint ON ContactPoint.Oid = Branch.PostalAddressContactPoint WHERE Branch.Code = 'EST'"));
+			browse.Close();
+		}
+
+		[Fact]
 		public void BranchBrowseAddsFindsEditsAndItsLookUpPicks()
 		{
 			BranchBrowse browse = new BranchBrowse();

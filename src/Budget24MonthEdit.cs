@@ -542,6 +542,7 @@ namespace Veldazo {
             // first.
             DataRow DataRow = DataTable.Rows[0];
             try {
+                DataRow.EndEdit();
                 CommonService BusinessDomainObject = 
                     ClientApplicationManager.Instance.Factory.GetCommonService();
                 // The whole table is handed to the service, so values typed into the boxes reach

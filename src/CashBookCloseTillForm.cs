@@ -365,8 +365,11 @@ namespace Veldazo
             {
                 StatusStripText = exception.Message;
             }
-            // Totals are recalculated even when adding the row failed.
-            UpdateTotals();
+            // Totals are recalculated even when adding the row failed, once the receipt table is loaded.
+            if (DataSet.Tables.Contains("CashBookTillReceipt"))
+            {
+                UpdateTotals();
+            }
         }
 
         private void HandleAdd()

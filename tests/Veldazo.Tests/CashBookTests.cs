@@ -575,5 +575,20 @@ namespace Veldazo.Tests
 			Assert.Contains("GL/Code column not found", Find<BaseListBox>(import, "baseListBox1").Items.Cast<object>().Last().ToString());
 			import.Close();
 		}
+
+		[Fact]
+		public void ATillReceiptAddedBeforeTheTillIsLoadedSavesOnce()
+		{
+			int customer = NewCustomer("TA6");
+			CashBookCloseTillForm till = Open<CashBookCloseTillForm>();
+			Menu(till, "grdTillReceipts", "Add Till Receipt");
+			CashBookTillReceiptEdit edit = ScreenDriver.Opened<CashBookTillReceiptEdit>();
+			AdminTests.Enter(edit, "Branch", 1);
+			AdminTests.Enter(edit, "Account", customer);
+			AdminTests.Enter(edit, "Amount", 30m);
+			Assert.True(Press(edit), edit.StatusStripText);
+			till.Close();
+		}
+
 	}
 }

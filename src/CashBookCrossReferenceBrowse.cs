@@ -620,7 +620,7 @@ namespace Veldazo
 			// amount is zero.
 			if ((decimal) edtAmount.Value != 0.0m)
 			{
-				sql += "AND CashBookCrossReference.Amount=" + ((decimal) edtAmount.Value) + " ";
+				sql += "AND CashBookCrossReference.Amount=" + ((decimal) edtAmount.Value).ToString(System.Globalization.CultureInfo.InvariantCulture) + " ";
 			}
 
 			// Check for the account

@@ -322,9 +322,9 @@ namespace Veldazo
             bindingSource1.EndEdit();
             try
             {
-                // The count includes rows marked Deleted, so a rule whose only lines were all
-                // deleted still passes this check and goes to the service.
-                if (this.DataSet.Tables["CashBookCrossReferenceTransactionAnalysis"].Rows.Count <= 0)
+                // The count leaves out rows marked Deleted, so a rule whose only lines were all
+                // deleted fails this check and does not go to the service.
+                if (this.DataSet.Tables["CashBookCrossReferenceTransactionAnalysis"].Select("", "", DataViewRowState.CurrentRows).Length <= 0)
                 {
                     throw new Exception("Must enter at least one analysis line");
                 }

@@ -64,17 +64,34 @@ namespace Veldazo
             this.grdAccountTransaction.MultiSelect = true;
             this.grdAccountTransaction.DataBindingComplete += delegate
             {
-                // have to set the selected rows before add the slectionchanged event
-                this.SetSelectedItemsUsingAllocatedTransactions();
-                this.UpdateFormTotals();
-                // The handler is attached only after the first selection is restored, so restoring
-                // from the incoming list does not rebuild that list midway; a second binding pass
-                // would attach another handler.
-                this.grdAccountTransaction.SelectionChanged += delegate
-                {
-                    this.UpdateFormTotals();
-                };
+                this.RestoreSelection();
             };
+            this.Shown += delegate
+            {
+                this.isShown = true;
+                this.RestoreSelection();
+            };
+        }
+
+        private bool isShown;
+
+        private void RestoreSelection()
+        {
+            // have to set the selected rows before add the slectionchanged event
+            this.grdAccountTransaction.SelectionChanged -= this.GrdAccountTransaction_SelectionChanged;
+            this.SetSelectedItemsUsingAllocatedTransactions();
+            this.UpdateFormTotals();
+            // The handler is detached while the selection is restored and attached again after,
+            // so restoring does not rebuild the list midway and only one handler is attached. It is
+            // attached only once the window has shown, as the grid binds again and moves its
+            // current row while its window is made.
+            if (this.isShown)
+                this.grdAccountTransaction.SelectionChanged += this.GrdAccountTransaction_SelectionChanged;
+        }
+
+        private void GrdAccountTransaction_SelectionChanged(object sender, System.EventArgs e)
+        {
+            this.UpdateFormTotals();
         }
 
         private void SetSelectedItemsUsingAllocatedTransactions()

@@ -109,7 +109,13 @@ namespace Veldazo
                     DataRow transactionAnalysisRow = DataSet.Tables["CashBookStatementTransactionAnalysis"].Rows[
                         postingResultSet.Tables["CashBookStatementTransactionAnalysis"].Rows.IndexOf(row)];
 
-                    ArrayList instigators = analysisInstigators[transactionAnalysisRow];
+                    ArrayList instigators;
+                    if (analysisInstigators == null
+                        || !analysisInstigators.TryGetValue(transactionAnalysisRow, out instigators))
+                    {
+                        // no instigators were recorded for this line, nothing to allocate
+                        continue;
+                    }
 
                     CashBookDailyBankingAllocateEdit.AllocateAllAmountsToFirstTransaction(
                         createdAccountTransactionOid, instigators);

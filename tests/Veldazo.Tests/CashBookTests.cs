@@ -590,5 +590,23 @@ namespace Veldazo.Tests
 			till.Close();
 		}
 
+		[Fact]
+		public void DailyBankingWithALineAddedFromTheGridPostsOnce()
+		{
+			CashBookDailyBankingEdit banking = Open<CashBookDailyBankingEdit>();
+			AdminTests.Enter(banking, "CashBookBankAccount", 1);
+			InDialog<CashBookStatementTransactionAnalysisEdit>(() => banking.HandleAdd(), dialog =>
+			{
+				AdminTests.Enter(dialog, "GeneralLedgerAccount", AccountOid("6000"));
+				AdminTests.Enter(dialog, "Company", 1);
+				AdminTests.Enter(dialog, "Branch", 1);
+				AdminTests.Enter(dialog, "Department", 1);
+				AdminTests.Enter(dialog, "Tax", Tax("EX"));
+				AdminTests.Enter(dialog, "Amount", 40m);
+				Assert.True(Press(dialog), dialog.StatusStripText);
+			});
+			Assert.True(Press(banking), banking.StatusStripText);
+			LastPreview();
+		}
 	}
 }

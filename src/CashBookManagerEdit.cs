@@ -182,12 +182,13 @@ namespace Veldazo
             try
             {
                 //Save all the changes
-                HandleAccept();
+                if (!HandleAccept())
+                    return;
 
                 //Rebuild all the security roles and save them - don't really need to - just call the method and let the screen close in accept
                 CashBookService service = ClientApplicationManager.Instance.Factory.GetCashBookService();
-                // Runs even when the HandleAccept call above failed, because its false result is
-                // not checked, so the roles can be rebuilt from the last saved preferences.
+                // Runs only once the HandleAccept call above has succeeded, so the roles are
+                // rebuilt from the saved preferences.
                 service.MakeStandardSecurityRoles();
 
                 // Marks the close as program-driven so the base form does not treat it as a user

@@ -163,6 +163,7 @@ namespace Veldazo
                 // is read from that returned set, so its Oid is the one the saved receipt was
                 // given.
                 this.DataSet = service.SetCashBookTillReceiptDataSet(this.DataSet);
+                this.cashBookTillReceiptDRBindingSource.DataSource = this.DataSet.Tables["CashBookTillReceipt"];
                 CashBookTillReceiptDR receiptDR = new CashBookTillReceiptDR(this.DataSet.Tables["CashBookTillReceipt"].Rows[0]);
                 return receiptDR;
 

@@ -224,8 +224,9 @@ namespace Veldazo
                     if (branchOid != 0 && branchesCompanyOid == 0)
                         this.DisplayLineError(lineCount, "Branch code [" + branchCode + "] invalid as no company is associated with this branch");
 
-                    // The branch's own company replaces the company found from the company code.
-                    companyOid = branchesCompanyOid;
+                    // The branch's own company is used when no company code was supplied.
+                    if (string.IsNullOrEmpty(companyCode))
+                        companyOid = branchesCompanyOid;
                 }
                 else
                 {

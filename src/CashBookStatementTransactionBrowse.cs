@@ -1129,10 +1129,10 @@ namespace Veldazo
                 // find it.
                 if (dt == null)
                 {                    
-                    dt = new DataTable();
+                    dt = new DataTable("CashBookStatementTransaction");
                     VeldazoDR.AddColumnsToTable(dt, CashBookStatementTransactionDR.DBColumnDefinitions);
                     //// There is also the extra DB column
-                    dt.Columns.Add("StillToAnalyse", typeof(decimal));
+                    dt.Columns.Add("StillToAnalyseAmount", typeof(decimal));
 
                     DataSet = new DataSet();
                     DataSet.Tables.Add(dt);

@@ -72,9 +72,9 @@ namespace Veldazo
 
             try
             {
-                // The row is looked up by the grid's current row index in the bound table, so this
-                // depends on the grid not being sorted out of table order.
-                var intOid = (int)((DataTable)grdTillReceipts.DataSource).Rows[grdTillReceipts.CurrentRow.Index]["Oid"];
+                // The row is taken from the grid's current row's bound item, so it matches the
+                // highlighted row whatever order the grid is sorted in.
+                var intOid = (int)((DataRowView)grdTillReceipts.CurrentRow.DataBoundItem)["Oid"];
 
                 if (intOid != 0)
                 {

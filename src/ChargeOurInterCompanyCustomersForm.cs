@@ -150,6 +150,7 @@ namespace Veldazo
                 throw new Exception("This Database Account Prefix for transfers in other databases has not been set up.");
             }
             otherDatabase = baseCombo_OtherCompanyDatabase.SelectedItem as string;
+            dataGridViewBase1.DataSource = null;
             if (string.IsNullOrEmpty(otherDatabase))
             {
                 baseCombo_OtherCompanyDatabase.Focus();

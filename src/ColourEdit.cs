@@ -83,7 +83,7 @@ namespace Veldazo
                 intValue = HelperObject.ObjectToInt(value);
                 Color colour = Color.FromArgb(intValue);
                 Text = "ARGB(" + colour.A + "," + colour.R + "," + colour.G + "," + colour.B + ")";
-                this.BackColor = colour;
+                this.BackColor = Color.FromArgb(255, colour);
                 // The bitwise complement inverts alpha as well, so an opaque colour gives a fully
                 // transparent foreground.
                 this.ForeColor = Color.FromArgb(~intValue);

@@ -1358,9 +1358,11 @@ namespace Veldazo {
         // Add Attachments
         DataTable inactiveAttachmentsTable = DataSet.Tables["CommunicationAttachment"];
         DataTable newAttachmentsTable = newCommunication.Tables["CommunicationAttachment"];
-        // Every row is copied, including rows marked Deleted, whose fields cannot be read
+        // Every row is copied except rows marked Deleted, whose fields cannot be read
         // normally. Only the path and filename are carried across to the new memo.
         foreach (DataRow dataRow in inactiveAttachmentsTable.Rows) {
+          if (dataRow.RowState == DataRowState.Deleted)
+            continue;
           CommunicationAttachmentDR oldAttachmentDR = new CommunicationAttachmentDR(dataRow);
 
           DataRow newRow = newAttachmentsTable.NewRow();

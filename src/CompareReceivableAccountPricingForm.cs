@@ -109,12 +109,12 @@ order by sum(ReceivableInvoiceLine.ExcludingTaxAmount) desc
 
             dataGridViewBase1.DataSource = detailsDT;
 
-            // The worker callback ignores its state argument, so the other account is passed to it
-            // through this field.
+            // The other account is also kept in this field; the worker is given the table and both
+            // accounts through its state argument.
             OtherReceivableAccountOid = otherReceivableAccountOid;
             // The pricing lookups run per row on a thread-pool thread, so this returns as soon as
             // the grid is bound. The price columns fill in as each row is processed.
-            System.Threading.ThreadPool.QueueUserWorkItem(new System.Threading.WaitCallback(updateGridWithOtherDetails));
+            System.Threading.ThreadPool.QueueUserWorkItem(new System.Threading.WaitCallback(updateGridWithOtherDetails), new object[] { detailsDT, receivableAccountOid, otherReceivableAccountOid });
                       
         }
 
@@ -123,17 +123,22 @@ order by sum(ReceivableInvoiceLine.ExcludingTaxAmount) desc
 
         private void updateGridWithOtherDetails( object state)
         {
+            object[] args = (object[])state;
+            DataTable table = (DataTable)args[0];
+            int otherReceivableAccountOid = (int)args[2];
             int count = 0;
-            foreach (DataRow dr in detailsDT.Rows)
+            try
+            {
+            foreach (DataRow dr in table.Rows)
             {
                 count += 1;
 
                 int stock = HelperObject.ObjectToInt( dr["Stock"]);
 
-                decimal quantity = HelperObject.ObjectToInt(dr["Quantity"]);
+                decimal quantity = Convert.ToDecimal(dr["Quantity"]);
                 decimal amount = HelperObject.ObjectToInt(dr["Amount"]);
 
-                int receivableAccount = receivableAccountLookUp1.IntValue ;
+                int receivableAccount = (int)args[1];
 
                 decimal thisPrice =0;
                 decimal thisStockDiscountPercent = 0;
@@ -145,6 +150,8 @@ order by sum(ReceivableInvoiceLine.ExcludingTaxAmount) desc
                 decimal thisDiscountedPrice = HelperMath.GetDiscountedPrice(thisPrice, thisStockDiscountPercent);
 
 
+                this.Invoke((MethodInvoker)delegate
+                {
                 dr["Price"] = thisPrice;
                 dr["DiscountPercent"] = thisStockDiscountPercent;
                 dr["DiscountedPrice"] = thisDiscountedPrice;
@@ -154,6 +161,7 @@ order by sum(ReceivableInvoiceLine.ExcludingTaxAmount) desc
                 // example, price 10.00 with 5% off gives 9.50, and 9.50 × 12 = 114.00.
                 dr["Amount"] = amount = thisDiscountedPrice* quantity;
                 dr["PricingReference"] = thisPricingReference;
+                });
 
                 sService.GetStockDataSet(false, (int) stock, true, true, true, true, false, false, false, false);
 
@@ -162,8 +170,10 @@ order by sum(ReceivableInvoiceLine.ExcludingTaxAmount) desc
                 string otherPricingReference = string.Empty;
                 string otherDiscountTableType = string.Empty;
                 decimal otherExtraDiscountPercent =0;
-                rService.ReceivableAccountFindDiscountRateAndPrice(this.OtherReceivableAccountOid, DateTime.Today, stock, 1, ref otherPrice, ref otherStockDiscountPercent, ref otherPricingReference, ref otherDiscountTableType  ,ref otherExtraDiscountPercent );
+                rService.ReceivableAccountFindDiscountRateAndPrice(otherReceivableAccountOid, DateTime.Today, stock, 1, ref otherPrice, ref otherStockDiscountPercent, ref otherPricingReference, ref otherDiscountTableType  ,ref otherExtraDiscountPercent );
 
+                this.Invoke((MethodInvoker)delegate
+                {
                 dr["OtherAccountPrice"] = otherPrice;
                 dr["OtherAccountDiscount"] = otherStockDiscountPercent;
 
@@ -186,13 +196,28 @@ order by sum(ReceivableInvoiceLine.ExcludingTaxAmount) desc
                     percentChange = (((otherAmount - amount) / amount) * (decimal)100);
                 }
                 dr["PercentChange"] = percentChange;
+                });
 
                 // The export click reads this to report progress while this loop is still running.
                 this.processedRows = count;
             }
-            // This is set only after every row is priced. Export checks it before writing the
-            // file.
-            this.loadCcompleted = true;
+            // This is set only after every row is priced, and only if this table is still the one
+            // shown. Export checks it before writing the file.
+            this.Invoke((MethodInvoker)delegate
+            {
+                if (table == detailsDT)
+                {
+                    this.loadCcompleted = true;
+                }
+            });
+            }
+            catch (Exception ex)
+            {
+                if (!this.IsDisposed && this.IsHandleCreated)
+                {
+                    this.BeginInvoke((MethodInvoker)delegate { this.StatusStripText = ex.Message; });
+                }
+            }
         }
 
 

@@ -436,6 +436,17 @@ namespace Veldazo.Tests
 			AdminTests.Field<PathFilenameEdit>(form, "pathFilenameEdit_ExportPathAndFileName").Text = file;
 			AdminTests.Field<System.Windows.Forms.Button>(form, "button1").PerformClick();
 			Assert.Contains(Cs.GetStringFromSql("SELECT Code FROM Stock WHERE Oid = @p0", stock), System.IO.File.ReadAllText(file));
+			// a part quantity bought is priced as it is, not cut to whole units
+			Cs.GetDataTableFromSql("UPDATE ReceivableInvoiceLine SET Quantity = 2.5 WHERE Stock = @p0", stock);
+			Assert.False(AdminTests.Accept(form));
+			for (int wait = 0; wait < 100 && !AdminTests.Field<bool>(form, "loadCcompleted"); wait++)
+			{
+				System.Threading.Thread.Sleep(100);
+				Application.DoEvents();
+			}
+			line = AdminTests.Rows(form).Rows.Cast<DataRow>().Single();
+			Assert.Equal(50m, Convert.ToDecimal(line["Amount"]));
+			Assert.Equal(40m, Convert.ToDecimal(line["OtherAccountAmount"]));
 			form.Close();
 		}
 

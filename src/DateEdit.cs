@@ -385,9 +385,16 @@ namespace Veldazo
 							}
 							else
 							{
-								// Other text, such as "25/12/24", goes to culture-dependent
-								// DateTime.Parse.
-								returnDate = DateTime.Parse( text);
+								// Other text, such as "25/12/24", is read day first in the edit format;
+								// anything else goes to culture-dependent DateTime.Parse.
+								try
+								{
+									returnDate = DateTime.ParseExact( text, new string[] { formatEditString, "dd/MM/yyyy" }, DateTimeFormatInfo.CurrentInfo, DateTimeStyles.None);
+								}
+								catch ( FormatException)
+								{
+									returnDate = DateTime.Parse( text);
+								}
 							}
 							
 						}

@@ -269,7 +269,7 @@ namespace Veldazo
                 if (this.Range == enumRange.LastWeek)
                 {
                     aDate = DateTime.Today;
-                    aDate = aDate.AddDays(-(int)aDate.DayOfWeek - 6);
+                    aDate = aDate.AddDays(-(((int)aDate.DayOfWeek + 6) % 7) - 7);
                 }
 
                 if (this.Range == enumRange.ThisMonth)
@@ -281,7 +281,7 @@ namespace Veldazo
                 if (this.Range == enumRange.ThisWeek)
                 {
                     aDate = DateTime.Today;
-                    aDate = aDate.AddDays(-(int)aDate.DayOfWeek + 1);
+                    aDate = aDate.AddDays(-(((int)aDate.DayOfWeek + 6) % 7));
                 }
 
                 if (this.Range == enumRange.Today)
@@ -330,7 +330,7 @@ namespace Veldazo
                 if (this.Range == enumRange.LastWeek)
                 {
                     aDate = DateTime.Today;
-                    aDate = aDate.AddDays(-(int)aDate.DayOfWeek);
+                    aDate = aDate.AddDays(-(((int)aDate.DayOfWeek + 6) % 7) - 1);
                 }
 
                 if (this.Range == enumRange.ThisMonth)
@@ -344,7 +344,7 @@ namespace Veldazo
                 if (this.Range == enumRange.ThisWeek)
                 {
                     aDate = DateTime.Today;
-                    aDate = aDate.AddDays(-(int)aDate.DayOfWeek + 7);
+                    aDate = aDate.AddDays(-(((int)aDate.DayOfWeek + 6) % 7) + 6);
                 }
 
                 if (this.Range == enumRange.Today)

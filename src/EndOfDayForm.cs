@@ -111,7 +111,15 @@ namespace Veldazo
                 // run output.
                 baseListBox1.DisplayProgressInListBox("");
                 timer1.Stop();
-                this.ProcessEndOfDay();
+                try
+                {
+                    this.ProcessEndOfDay();
+                }
+                catch (System.Exception caught)
+                {
+                    baseListBox1.DisplayProgressInListBox(caught.Message);
+                    isRunning = false;
+                }
             }
         }
 
@@ -287,6 +295,7 @@ namespace Veldazo
 
             if (string.IsNullOrEmpty(databaseManagerDR.ConfigurationIssueEmailAddress))
             {
+                isRunning = false;
                 throw new System.Exception("Database Manager Configuration Issue Email Address must be entered");
             }
 

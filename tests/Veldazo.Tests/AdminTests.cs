@@ -348,6 +348,19 @@ namespace Veldazo.Tests
 		}
 
 		[Fact]
+		public void EndOfDayWithoutTheIssueEmailAddressSaysSoAndStillCloses()
+		{
+			string address = Scalar("SELECT ConfigurationIssueEmailAddress FROM DatabaseManager");
+			Scalar("UPDATE DatabaseManager SET ConfigurationIssueEmailAddress = NULL; SELECT 1");
+			EndOfDayForm form = new EndOfDayForm();
+			form.Show();
+			Assert.False(Accept(form));
+			Scalar("UPDATE DatabaseManager SET ConfigurationIssueEmailAddress = @p0; SELECT 1", address);
+			form.Close();
+			Assert.True(form.IsDisposed);
+		}
+
+		[Fact]
 		public void EndOfDaysMondayIndexRebuildRebuildsEachTablesIndexes()
 		{
 			System.Collections.Generic.List<string> progress = new System.Collections.Generic.List<string>();

@@ -473,7 +473,9 @@ namespace Veldazo
 					browserDataTable.Columns.Add("BranchCode", typeof(string));
 					browserDataTable.Columns.Add("Phone", typeof(string));
 					browserDataTable.Columns.Add("Address", typeof(string));
+					browserDataTable.Columns.Add("WarningMessage", typeof(string));
 					dataGridViewBase1.DataSource = browserDataTable;
+					DataTable = browserDataTable;
 				}
 
 				DataRow newBrowseRow = browserDataTable.NewRow();

@@ -133,6 +133,7 @@ namespace Veldazo
                     , false, false, false, true, false, false, false, false);
                 DataTable dataTable = dataSet.Tables["EntityGroupEntityGroups_EntityEntities"];
 
+                DataSet originalDataSet = dataSet.Copy();
                 List<int> entityGroups = new List<int>();
                 // Walks backwards because Delete on an added row removes it from the collection,
                 // which would shift the indexes of a forward walk.
@@ -150,8 +151,20 @@ namespace Veldazo
                 commonService.SetEntityDataSet(dataSet);
 
                 // The merge is called only after the old links are gone. If this throws, those
-                // links are already deleted and the surviving entity has not had them added.
-                commonService.ConsolidateDataTableRow("Entity", deletedEntity, consolidatedEntity, new ProgressDelegate(this.DisplayProgress));
+                // links are saved back onto the deleted entity.
+                try
+                {
+                    commonService.ConsolidateDataTableRow("Entity", deletedEntity, consolidatedEntity, new ProgressDelegate(this.DisplayProgress));
+                }
+                catch
+                {
+                    foreach (DataRow originalRow in originalDataSet.Tables["EntityGroupEntityGroups_EntityEntities"].Rows)
+                    {
+                        originalRow.SetAdded();
+                    }
+                    commonService.SetEntityDataSet(originalDataSet);
+                    throw;
+                }
                 
                 dataSet = commonService.GetEntityDataSet(false, consolidatedEntity
                     , false, false, false, true, false, false, false, false);

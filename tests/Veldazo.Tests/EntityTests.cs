@@ -445,6 +445,20 @@ namespace Veldazo.Tests
 		}
 
 		[Fact]
+		public void EntityConsolidateRefusingTheSameEntityTwiceKeepsItsGroups()
+		{
+			int entity = NewEntity("SAME1", "same@merge.example");
+			int group = Insert("EntityGroup", "Code, Description, Active", "SAMEGRP", "Same group", true);
+			Insert("EntityGroupEntityGroups_EntityEntities", "EntityGroups, Entities", group, entity);
+			EntityConsolidateForm form = new EntityConsolidateForm();
+			form.Show();
+			AdminTests.Field<LookUp>(form, "entityLookup_Delete").IntValue = entity;
+			AdminTests.Field<LookUp>(form, "entityLookup_Consolidate").IntValue = entity;
+			Assert.Contains("are the same", GeneralLedgerTests.MessagesShown(() => form.HandleAccept()).Single());
+			Assert.Equal("1", Common.GetStringFromSql("SELECT COUNT(*) FROM EntityGroupEntityGroups_EntityEntities WHERE Entities = @p0 AND EntityGroups = @p1", entity, group));
+		}
+
+		[Fact]
 		public void CommunicationEditSendsItsEmailAndTheContactPointLookUpPicksTheAddress()
 		{
 			int entity = NewEntity("COMM1", "info@comm1.example");

@@ -473,6 +473,7 @@ namespace Veldazo
                 entityDRBindingSource.EndEdit();
                 CommonService cService = ClientApplicationManager.Instance.Factory.GetCommonService();
                 DataSet = cService.SetEntityDataSet(DataSet);
+                SetUpBindingSources();
 
                 EntityDR entityDR = new EntityDR(DataSet);
                 // DateTime.MinValue is how an unset signing date reads here.

@@ -61,6 +61,10 @@ namespace Veldazo
         /// The Oid of the person to link as primary contact; 0 means none.
         /// </summary>
         private int personInt = 0;
+        /// <summary>
+        /// The Oid of the person saved from the typed names on an earlier attempt; 0 means none.
+        /// </summary>
+        private int createdPersonInt = 0;
         private System.ComponentModel.IContainer components;
         private System.Windows.Forms.GroupBox groupBox1;
         private PersonLookup personLookup1;
@@ -163,7 +167,7 @@ namespace Veldazo
                 // its earlier value, 0 on a first attempt, and no contact is linked.
                 if (this.personLookup1.IntValue == 0)
                 {
-                    if (this.nameEdit_GivenName.Text.Length > 0 && this.nameEdit_FamilyName.Text.Length > 0)
+                    if (this.nameEdit_GivenName.Text.Length > 0 && this.nameEdit_FamilyName.Text.Length > 0 && this.createdPersonInt == 0)
                     {
                         // Create the person
                         DataSet PersonDataSet = new DataSet();
@@ -177,11 +181,20 @@ namespace Veldazo
                         this.PersonDR.GivenName = this.nameEdit_GivenName.Text.Trim();
                         this.PersonDR.FamilyName = this.nameEdit_FamilyName.Text.Trim();
                         // The person is saved on its own before the entity. If a later step
-                        // throws, the person stays saved, and accepting again creates another
-                        // person with the same names.
+                        // throws, the person stays saved, and accepting again links that same
+                        // person.
                         DataSet SavedPersonDataSet = CommonService.SetPersonDataSet(PersonDataSet);
                         this.PersonDR = new PersonDR(SavedPersonDataSet);
                         this.personInt = this.PersonDR.Oid;
+                        this.createdPersonInt = this.personInt;
+                    }
+                    else if (this.nameEdit_GivenName.Text.Length > 0 && this.nameEdit_FamilyName.Text.Length > 0)
+                    {
+                        // The person saved on the earlier attempt takes the names typed now.
+                        this.PersonDR.GivenName = this.nameEdit_GivenName.Text.Trim();
+                        this.PersonDR.FamilyName = this.nameEdit_FamilyName.Text.Trim();
+                        CommonService.SetPersonDataSet(this.PersonDR.Row.Table.DataSet);
+                        this.personInt = this.createdPersonInt;
                     }
                 }
                 else // existing person

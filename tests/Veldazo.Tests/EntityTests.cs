@@ -323,6 +323,22 @@ namespace Veldazo.Tests
 		}
 
 		[Fact]
+		public void NewOrganisationAcceptedAgainAfterAMissingCodeSavesOnePersonWithTheNamesTypedLast()
+		{
+			EntityNewOrganisationForm form = new EntityNewOrganisationForm();
+			form.Show();
+			Enter(form, "CompanyOrganisationName", "Totara Joinery Limited");
+			Type(form, "nameEdit_GivenName", "Wiremu");
+			Type(form, "nameEdit_FamilyName", "Totara");
+			Assert.False(AdminTests.Accept(form));
+			Type(form, "nameEdit_FamilyName", "Totaranui");
+			Enter(form, "Code", "TOTARA");
+			Assert.True(AdminTests.Accept(form));
+			Assert.Equal("Totaranui", Common.GetStringFromSql("SELECT FamilyName FROM Person WHERE GivenName = 'Wiremu'"));
+			Assert.Equal("1", Common.GetStringFromSql("SELECT COUNT(*) FROM Person WHERE GivenName = 'Wiremu'"));
+		}
+
+		[Fact]
 		public void NewIndividualIsAnEntityWithThePersonAsItsPrimaryContact()
 		{
 			EntityNewIndividualForm form = new EntityNewIndividualForm();

@@ -204,8 +204,8 @@ namespace Veldazo
             CommonService commonService = ClientApplicationManager.Instance.Factory.GetCommonService();
             try
             {
-                // Runs on a thread-pool thread and writes into the same DataTable the grid is
-                // bound to, so it walks the table loaded by the most recent search. Any exception
+                // Runs on a thread-pool thread and, through the UI thread, writes into the same
+                // DataTable the grid is bound to, so it walks the table loaded by the most recent search. Any exception
                 // stops the loop silently, which leaves the remaining rows with their placeholder
                 // link and contract values.
                 foreach (DataRow naQuoteItemRow in DataTable.Rows)
@@ -215,6 +215,9 @@ namespace Veldazo
                     GarleRixDR garleRixDR = new GarleRixDR(naQuoteItemRow);
 
                     DataTable dt = commonService.GetDataTableFromSql("Select Oid from PayableStock WHERE NationalSupplierOid = " + garleRixDR.NationalSupplier + " AND SupplierStockCode = '" + HelperString.SqlSafe(garleRixDR.Code) + "'");
+                    PayableContractDR payableContractDR = PayableContractDR.GetPayableContractBestStandardForGarleRix(contractsForGarleRixTable, garleRixDR, 0, databaseManagerDR);
+                    this.Invoke((MethodInvoker)delegate
+                    {
                     // The row is marked as linked only when exactly one PayableStock row matches
                     // the supplier and code. No match, or several matches, leave the column blank.
                     if (dt != null && dt.Rows.Count == 1)
@@ -222,7 +225,6 @@ namespace Veldazo
                         naQuoteItemRow["IsLinkedByLocalStock"] = "Y";
                     }
 
-                    PayableContractDR payableContractDR = PayableContractDR.GetPayableContractBestStandardForGarleRix(contractsForGarleRixTable, garleRixDR, 0, databaseManagerDR);
                     if (payableContractDR != null)
                     {
                         naQuoteItemRow["PayableContract"] = payableContractDR.Oid;
@@ -243,6 +245,7 @@ namespace Veldazo
                         }
                         naQuoteItemRow["OurBuyPrice"] = payableContractDR.NettPrice;
                     }
+                    });
                 }
             }
             catch (Exception)

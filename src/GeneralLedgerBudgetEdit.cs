@@ -162,7 +162,7 @@ namespace Veldazo
             Cursor = Cursors.Default;
         }
 
-        private void saveBudget()
+        private bool saveBudget()
         {
             try
             {
@@ -192,19 +192,23 @@ namespace Veldazo
             }
             catch (System.Exception exc)
             {
-                // Save errors only reach the status strip. The click handler then overwrites it
-                // with "Budget saved".
-                StatusStripText = exc.Message;
+                // Save errors are shown to the user, and the grid stays loaded so the edits are kept.
+                DisplayException(exc);
+                Cursor = Cursors.Default;
+                return false;
             }
 
             Cursor = Cursors.Default;
+            return true;
 
         }
 
         private void btnSaveBudget_Click(object sender, EventArgs eventArgs)
         {
-            saveBudget();
-            StatusStripText = "Budget saved";
+            if (saveBudget())
+            {
+                StatusStripText = "Budget saved";
+            }
           
         }
 
@@ -254,8 +258,7 @@ namespace Veldazo
 
                 if (result == DialogResult.Yes)
                 {
-                    saveBudget();
-                    return true;
+                    return saveBudget();
                 }
                 else if (result == DialogResult.Cancel)
                 {

@@ -278,6 +278,8 @@ namespace Veldazo
             {
                 this.checkRequiredFields();
 
+                this.LoadDataSetAndAssignToGrid();
+
                 DatabaseManagerDR databaseManagerDR = this.cService.GetDatabaseManagerDR();
 
                 GeneralLedgerService gService = ClientApplicationManager.Instance.Factory.GetGeneralLedgerService();
@@ -311,9 +313,12 @@ namespace Veldazo
                 foreach (DataRow adjustmentDR in adjustmentDT.Rows)
                 {
 
-                    // Each row overwrites the header date, so the header ends up with the date
-                    // from the last grid row.
-                    journalDR.JournalDate = HelperObject.ObjectToDateTime(adjustmentDR["JournalDate"]);
+                    // Each row that has a date overwrites the header date, so the header ends up
+                    // with the date from the last grid row that has one.
+                    if (adjustmentDR["JournalDate"] != DBNull.Value)
+                    {
+                        journalDR.JournalDate = HelperObject.ObjectToDateTime(adjustmentDR["JournalDate"]);
+                    }
 
                     DataRow journalLineDR = journalLineDT.NewRow();
 
@@ -474,7 +479,7 @@ INNER JOIN CashBookTillClose TC ON TR.CashBookTillClose = TC.Oid
 WHERE 
 --public enum enumPaymentMethod { Unknown=0, Cash=1, Cheque=2, EFTPOS=3, Mastercard=4, Visa=5, Amex=6, Diners=7, DirectCredit=8 }
 TR.PaymentMethod IN (4,5,6,7)
-AND TC.TillCloseDateTime BETWEEN " + HelperDate.FormatSQLDate(PriorMonthBeginDate) + " AND " + HelperDate.FormatSQLDate(PriorMonthEndDate) + @"
+AND TC.TillCloseDateTime >= " + HelperDate.FormatSQLDate(PriorMonthBeginDate) + " AND TC.TillCloseDateTime < " + HelperDate.FormatSQLDate(MonthBeginDate) + @"
 GROUP BY A.Branch
 ) PAYMENTS
 ON PAYMENTS.Branch = FEES.Branch
@@ -492,9 +497,10 @@ ORDER BY B.Code
 
             this.cardAnalysisDT = this.cService.GetDataTableFromSql(sql);
 
-            // An empty result leaves the grid showing whatever it held before.
+            // An empty result clears the grid.
             if ((this.cardAnalysisDT == null) || (this.cardAnalysisDT.Rows.Count == 0))
             {
+                this.dataGridViewBase1.DataSource = null;
                 return;
             }
 

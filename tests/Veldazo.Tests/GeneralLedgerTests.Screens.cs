@@ -398,6 +398,26 @@ namespace Veldazo.Tests
 		}
 
 		[Fact]
+		public void CardFeesAreSharedByTakingsClosedOnTheLastDayOfThePriorMonth()
+		{
+			int fees = NewAccount("6310", "EXP");
+			int journal = new GeneralLedgerJournalDR(Journal(new DateTime(2027, 6, 15), false, fees, 30m, AccountOid("1000"), -30m)).Oid;
+			Common.GetDataTableFromSql("UPDATE GeneralLedgerJournalLine SET Currency = (SELECT DefaultCurrency FROM DatabaseManager) WHERE GeneralLedgerJournal = @p0;"
+				+ " INSERT INTO CashBookTillClose (Branch, TillCloseDateTime) VALUES (1, '2027-05-31T14:00:00');"
+				+ " INSERT INTO CashBookTillReceipt (Branch, Account, PaymentMethod, Amount, CashBookTillClose) SELECT 1, Oid, 5, 1000, CAST(SCOPE_IDENTITY() AS int) FROM Account WHERE Code = 'OTHER'; SELECT 1", journal);
+
+			GeneralLedgerReAllocateCardFeesForm form = Open<GeneralLedgerReAllocateCardFeesForm>();
+			Find<DateMonthEndEdit>(form, "dateMonthEndEdit1").Value = new DateTime(2027, 6, 30);
+			GeneralLedgerAccountLookUp account = Find<GeneralLedgerAccountLookUp>(form, "generalLedgerAccountLookUp1");
+			account.IntValue = fees;
+			Leave(account);
+			DataRow branch = Grid(form, "dataGridViewBase1").Rows.Cast<DataRow>().Single();
+			Assert.Equal(1000m, Convert.ToDecimal(branch["Paid"]));
+			Assert.Equal(0m, Convert.ToDecimal(branch["Adjustment"]));
+			form.Close();
+		}
+
+		[Fact]
 		public void WithholdingTaxIsConsolidatedIntoAnother()
 		{
 			foreach (string code in new[] { "WHTOLD", "WHTNEW" })

@@ -298,7 +298,7 @@ namespace Veldazo
             if (Top == 0) { Top = 1000; }
             string sql = GetBaseSelectSql(Top);
             sql += WhereClause;
-            sql += " ORDER BY JobCosting.EnteredDateTime ";
+            sql += " ORDER BY JobCosting.EnteredDateTime DESC ";
             DataSet ds = cService.GetDataSetFromSql(sql);
             setNonDBFieldsInDataSet(ds);
             DataTable = ds.Tables[0];

@@ -67,7 +67,7 @@ namespace Veldazo
 			jobCostingDRBindingSource.EndEdit();
 			// An empty change description means nothing is unsaved, so the form closes without
 			// asking.
-			var changesMade = HelperDataSet.GetMemberChangedDetails(DataSet);
+			var changesMade = GetUnsavedChanges();
 			if (!String.IsNullOrEmpty(changesMade))
 			{
 				var messageText = changesMade + "\r\n\r\nSave Changes?";
@@ -606,6 +606,8 @@ namespace Veldazo
 							}
 							DataSet = resultsDataSet;
 							DataSet.AcceptChanges();
+							BindDataSet();
+							jcDR = new JobCostingDR(DataSet);
 						}
 						catch (Exception exc)
 						{
@@ -963,7 +965,7 @@ namespace Veldazo
 			try
 			{
 				// Save
-				HandleAccept();
+				if (!HandleAccept()) return;
 
 				JobCostingDR jobCostingDR = new JobCostingDR(DataSet);
 				int jobCostingId = jobCostingDR.Oid;

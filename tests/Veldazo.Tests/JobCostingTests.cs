@@ -45,6 +45,31 @@ namespace Veldazo.Tests
 		}
 
 		/// <summary>
+		/// Runs the action, pressing the button of that text on each message box it shows.
+		/// </summary>
+		private static void Answer(string button, Action action)
+		{
+			Timer timer = new Timer();
+			timer.Interval = 100;
+			timer.Tick += delegate
+			{
+				foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToArray())
+				{
+					box.Controls.OfType<System.Windows.Forms.Button>().First(choice => choice.Text.Replace("&", "") == button).PerformClick();
+				}
+			};
+			timer.Start();
+			try
+			{
+				action();
+			}
+			finally
+			{
+				timer.Stop();
+			}
+		}
+
+		/// <summary>
 		/// A job for a new customer with one item (2 of a stock item at 10.00) keyed and saved through
 		/// the job screen opened from the browse (of the branch given, none for 0); gives the job's Oid.
 		/// </summary>
@@ -148,6 +173,27 @@ namespace Veldazo.Tests
 				+ "INNER JOIN AccountTransaction T ON T.Oid = I.AccountTransaction WHERE J.Oid = @p0", job).Rows[0];
 			Assert.NotEqual(DBNull.Value, invoice["Branch"]);
 			Assert.Equal(invoice["TransactionBranch"], invoice["Branch"]);
+		}
+
+		[Fact]
+		public void EditsAfterAnInvoiceStoppedByAnOpenPurchaseOrderAreSaved()
+		{
+			JobCostingBrowse browse = GeneralLedgerTests.Open<JobCostingBrowse>();
+			int stock;
+			int job = NewJob(browse, "Shed", out stock);
+			AdminTests.Scalar("INSERT INTO PurchaseOrder (Code, PurchaseOrderNo, PurchaseOrderStatus) VALUES ('JCOPEN', 'JCOPEN', 0);"
+				+ " INSERT INTO JobCostingPurchaseOrder (JobCosting, PurchaseOrder) SELECT @p0, CAST(SCOPE_IDENTITY() AS int); SELECT 1", job);
+			AdminTests.Highlight(browse, "Oid", job, "dataGridViewJobCostings");
+			browse.HandleEdit();
+			JobCostingEdit edit = Opened<JobCostingEdit>();
+			Find<StockLookUp>(edit, "stockLookUp1").IntValue = stock;
+			Find<QuantityEdit>(edit, "quantityEdit_Add").DecimalValue = 1m;
+			Find<System.Windows.Forms.Button>(edit, "button_JobCostingLineAdd").PerformClick();
+			Answer("OK", () => Find<System.Windows.Forms.Button>(edit, "buttonInvoice").PerformClick());
+			AdminTests.Enter(edit, "Description", "Shed, path and gate");
+			Assert.True(AdminTests.Accept(edit), edit.StatusStripText);
+			browse.Close();
+			Assert.Equal("Shed, path and gate", AdminTests.Scalar("SELECT Description FROM JobCosting WHERE Oid = @p0", job));
 		}
 
 		[Fact]

@@ -134,6 +134,24 @@ namespace Veldazo.Tests
 		}
 
 		[Fact]
+		public void PaperTypeJustAddedIsTheOneDeleted()
+		{
+			LLPaperTypeBrowse paperTypes = new LLPaperTypeBrowse();
+			paperTypes.Show();
+			foreach (string description in new[] { "A3 plain", "A5 card" })
+			{
+				paperTypes.HandleAdd();
+				LLPaperTypeEdit paperTypeEdit = Opened<LLPaperTypeEdit>();
+				Enter(paperTypeEdit, "Description", description);
+				Assert.True(Accept(paperTypeEdit));
+			}
+			paperTypes.HandleDelete();
+			Assert.Equal("1", Scalar("SELECT COUNT(*) FROM LLPaperType WHERE Description = 'A3 plain'"));
+			Assert.Equal("0", Scalar("SELECT COUNT(*) FROM LLPaperType WHERE Description = 'A5 card'"));
+			paperTypes.Close();
+		}
+
+		[Fact]
 		public void PaperTypeAndPrinterWithItsTraysAreSavedAndPicked()
 		{
 			LLPaperTypeBrowse paperTypes = new LLPaperTypeBrowse();

@@ -254,6 +254,7 @@ namespace Veldazo
 				// The DataSet is replaced with the one the service returns. The adjustments and
 				// AcceptHandler then work from the saved copy, not the edited one.
 				this.DataSet = service.SetAccountTransactionDataSet(this.DataSet);
+				this.bindingSource1.DataSource = this.DataSet.Tables[0];
 				int userOid = ClientApplicationManager.Instance.UserOid;
 				// Adjustment rows are posted only after the header save succeeds. If the header
 				// save throws, nothing in AddTable is posted.

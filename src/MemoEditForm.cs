@@ -897,9 +897,12 @@ namespace Veldazo
             {
                 this.communicationBindingSource.EndEdit();
                 CommonService commonService = ClientApplicationManager.Instance.Factory.GetCommonService();
-                // Print and Preview save first and report from the returned DataSet. The form
-                // keeps its own DataSet, and that copy is not rebound.
-                DataSet dataSet = commonService.SetCommunicationDataSet(this.DataSet);
+                // Print and Preview save first and report from the returned DataSet. That copy
+                // replaces the form's own DataSet and is rebound, with its row states accepted.
+                this.DataSet = commonService.SetCommunicationDataSet(this.DataSet);
+                this.bindSource();
+                this.DataSet.AcceptChanges();
+                DataSet dataSet = this.DataSet;
                 MemoReport memoReport = new MemoReport();
                 memoReport.Initialise(dataSet);
                 memoReport.Print();
@@ -916,7 +919,10 @@ namespace Veldazo
             {
                 this.communicationBindingSource.EndEdit();
                 CommonService commonService = ClientApplicationManager.Instance.Factory.GetCommonService();
-                DataSet dataSet = commonService.SetCommunicationDataSet(this.DataSet);
+                this.DataSet = commonService.SetCommunicationDataSet(this.DataSet);
+                this.bindSource();
+                this.DataSet.AcceptChanges();
+                DataSet dataSet = this.DataSet;
                 MemoReport memoReport = new MemoReport();
                 memoReport.Initialise(dataSet);
                 memoReport.ShowPreview();

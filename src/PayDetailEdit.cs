@@ -325,7 +325,9 @@ namespace Veldazo
                 return;
 
             DataTable dt = DataSet.Tables["PayDetailLine"];
-            dt.Rows.Remove(objRow as DataRow);
+            DataRow row = objRow as DataRow;
+            if (dt.Rows.IndexOf(row) >= 0)
+                dt.Rows.Remove(row);
         }
 
         void HandleAddPayDetailLine()

@@ -305,6 +305,8 @@ namespace Veldazo
 					this.label_Reference.Text = "Reference";
 					this.upperCaseEdit_Reference.Enabled = false;
 					this.branchLookUp1.Enabled = false;
+					this.decimalEdit_Rate.Enabled = true;
+					this.decimalEdit_Quantity.Enabled = true;
 
 
 					if((payItemDR.CalcMethod == enumPayItemCalcMethod.UntaxedEarnAmount)||

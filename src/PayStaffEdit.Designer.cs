@@ -558,7 +558,7 @@ namespace Veldazo
             // 
             // contactPointLookUp_Fax
             // 
-            this.contactPointLookUp_Fax.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.bindingSource_Staff, "HomePhoneContactPoint", true));
+            this.contactPointLookUp_Fax.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.bindingSource_Staff, "FaxContactPoint", true));
             this.contactPointLookUp_Fax.IntValue = 0;
             this.contactPointLookUp_Fax.Location = new System.Drawing.Point(596, 288);
             this.contactPointLookUp_Fax.Name = "contactPointLookUp_Fax";

@@ -167,6 +167,26 @@ namespace Veldazo.Tests
 		}
 
 		[Fact]
+		public void AFaxSetInThePayStaffWindowIsKeptAsTheFaxAndLeavesTheHomePhone()
+		{
+			Common.GetDataTableFromSql("INSERT INTO Staff (Code, Description, Branch, Active) VALUES ('FAXSTAFF', 'Staff FAXSTAFF', 1, 1)");
+			int staff = Oid("SELECT Oid FROM Staff WHERE Code = 'FAXSTAFF'");
+			Common.GetDataTableFromSql("INSERT INTO ContactPoint (Type, Description, DeliveryAddress, Active, Staff) VALUES (@p0, 'Home Phone', '09 111', 1, @p2), (@p1, 'Fax', '09 222', 1, @p2)",
+				(int)enumContactPointType.Phone, (int)enumContactPointType.Fax, staff);
+			int home = Oid("SELECT Oid FROM ContactPoint WHERE Staff = @p0 AND Description = 'Home Phone'", staff);
+			Common.GetDataTableFromSql("UPDATE Staff SET HomePhoneContactPoint = @p0 WHERE Oid = @p1", home, staff);
+			PayStaffEdit edit = new PayStaffEdit();
+			edit.DataSet = Payroll.GetPayStaffDataSet(staff);
+			edit.Show();
+			AdminTests.Highlight(edit, "Description", "Fax");
+			Find<Veldazo.Button>(edit, "button_Fax").PerformClick();
+			Accept(edit);
+			Assert.True(edit.IsDisposed, edit.StatusStripText);
+			Assert.Equal(home, Oid("SELECT HomePhoneContactPoint FROM Staff WHERE Oid = @p0", staff));
+			Assert.Equal(Common.GetStringFromSql("SELECT Oid FROM ContactPoint WHERE Staff = @p0 AND Description = 'Fax'", staff), Common.GetStringFromSql("SELECT FaxContactPoint FROM Staff WHERE Oid = @p0", staff));
+		}
+
+		[Fact]
 		public void PayManagerSettingsAreSavedAndTheStandardItemsMadeOnce()
 		{
 			PayManagerEdit edit = new PayManagerEdit();

@@ -146,6 +146,30 @@ namespace Veldazo
             this.decimalEdit_PayHolidayDaysAvailable.DecimalValue = staffDR.PayHolidayDaysOutstanding
                 + this.decimalEdit_DaysAccruedToToday.DecimalValue - staffDR.PayHolidayDaysTakenInAdvance;
         }
+
+        /// <summary>
+        /// Binds the contact point grid, and the pay grids when they were bound at load, to the
+        /// tables of the current DataSet.
+        /// </summary>
+        private void SetGridsFromDataSet()
+        {
+            dataGridViewBase1.DataSource = DataSet.Tables["ContactPoint"];
+            if (dataGridViewBase_PayStandard.DataSource != null)
+            {
+                DataTable dataTable = DataSet.Tables["PayStandard"];
+                dataTable.AddColumnToTable("PayItemDescription", typeof(System.String));
+                dataTable.AddColumnToTable("PayItemUnitString", typeof(System.String));
+                dataTable.AddColumnToTable("DayOfWeekString", typeof(System.String));
+                dataTable.AddColumnToTable("BranchCode", typeof(System.String));
+                dataTable.AddColumnToTable("GeneralLedgerAccountDescription", typeof(System.String));
+                foreach (DataRow row in dataTable.Rows)
+                {
+                    SetDetailsOnPayStandardRow(row);
+                }
+                dataGridViewBase_PayStandard.DataSource = dataTable;
+                dataGridViewBase_PayDetail.DataSource = DataSet.Tables["PayDetail"];
+            }
+        }
         #region Show
         /// <summary>
         /// Replaces the base Show so the security table is checked first. Without a "SecurityCrud"
@@ -742,6 +766,7 @@ Save Changes?";
                 // Update Screen
                 this.DataSet = updatedDataSet;
                 SetBindingFromDataSet();
+                SetGridsFromDataSet();
 
 
                 DateTime dateTime = dateEdit_OneOffPayPeriodEndDate.DateTimeValue;
@@ -815,6 +840,7 @@ Save Changes?";
                         // Update Screen
                         this.DataSet = updatedDataSet;
                         SetBindingFromDataSet();
+                        SetGridsFromDataSet();
                     }
                     else
                     {

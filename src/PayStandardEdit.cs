@@ -168,8 +168,10 @@ namespace Veldazo
                     // Set defaults
                     label_SecondardRate.Text = "Secondary Rate";
                     // Everything optional is switched off first and each calculation method below
-                    // turns back on what it uses. Quantity and rate are not reset here, so once
-                    // disabled they stay disabled after switching to another pay item.
+                    // turns back on what it uses. Quantity and rate are reset to enabled here, and
+                    // the methods that do not use them switch them off.
+                    decimalEdit_Quantity.Enabled = true;
+                    decimalEdit_Rate.Enabled = true;
                     decimalEdit_SecondaryRate.Enabled = false;
                     bankAccountLookUp1.Enabled = false;
                     label_Reference.Text = "Reference";

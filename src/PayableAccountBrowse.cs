@@ -584,7 +584,7 @@ namespace Veldazo
 				CommonService cs = (CommonService) ClientApplicationManager.Instance.Factory.GetCommonService();
 				System.Data.DataSet ds = cs.GetDataSetFromSql(sqlSelect);
 
-				this.setNonDBFieldsInDataSet(ds);
+				if ( ds != null ) this.setNonDBFieldsInDataSet(ds);
 				
 
 				if ( ds != null )

@@ -1055,6 +1055,7 @@ namespace Veldazo
         {
             try
             {
+                searchIsUpToDate = false;
                 DateTime dueDate = this.dateEdit_Due.DateTimeValue;
 
                 // Due dates more than 10 days ahead ask for confirmation. Answering No resets the
@@ -1123,6 +1124,7 @@ namespace Veldazo
         {
             // The list is not reloaded automatically after an account edit. Staff are told to
             // search again.
+            searchIsUpToDate = false;
             this.button_SearchAccounts.Focus();
             MessageBox.Show(
                 "If you changed any transactions, allocations or disputed amounts you must reload by choosing the search button",
@@ -1245,6 +1247,11 @@ namespace Veldazo
             try
             {
               
+                if (!searchIsUpToDate)
+                {
+                    throw new Exception("You need to choose the Search button to bring the Account to Pay up to date");
+                }
+
                 // take note of the highlighted accounts
                 List<AccountSummaryDR.AccountToPay> accountListToPay = new List<AccountSummaryDR.AccountToPay>();
                 DataGridViewSelectedRowCollection selectedRows = dataGridViewBase1.SelectedRows;

@@ -102,8 +102,8 @@ namespace Veldazo
                 string sql ="\r\nSELECT " +
                 "\r\nB.Code As BranchCode," +
                 "\r\nCOALESCE(L.OverrideBranch, I.Branch) As Branch," +
-                "\r\nROUND(SUM(L.Quantity  *L.Price * (100 - L.DiscountPercent) / 100) * (100 + MAX(T.TaxRate1)) / 100 * " + promptPaymentDiscountPercent / 100 + ", 2) As PromptPaymentAmount," +
-                "\r\nROUND(SUM(L.Quantity  *L.Price * (100 - L.DiscountPercent) / 100) * " + promptPaymentDiscountPercent / 100 + ", 2) As PromptPaymentAmountExcl" +
+                "\r\nROUND(SUM(L.Quantity  *L.Price * (100 - L.DiscountPercent) / 100) * (100 + MAX(T.TaxRate1)) / 100 * " + (promptPaymentDiscountPercent / 100).ToString(System.Globalization.CultureInfo.InvariantCulture) + ", 2) As PromptPaymentAmount," +
+                "\r\nROUND(SUM(L.Quantity  *L.Price * (100 - L.DiscountPercent) / 100) * " + (promptPaymentDiscountPercent / 100).ToString(System.Globalization.CultureInfo.InvariantCulture) + ", 2) As PromptPaymentAmountExcl" +
                 "\r\nFROM PayableInvoice I" +
                 "\r\nINNER JOIN PayableInvoiceLine L On L.PayableInvoice = I.Oid" +
                 "\r\nINNER JOIN AccountTransaction AT On I.AccountTransaction = AT.OID"+
@@ -118,13 +118,14 @@ namespace Veldazo
                 "\r\nCOALESCE(L.OverrideBranch, I.Branch)"+
                 "\r\nORDER BY  1";
                     
-                branchDT = commonService.GetDataTableFromSql(sql);
+                DataTable loadedDT = commonService.GetDataTableFromSql(sql);
                 // A null or empty result stops the reload here. The grid, the totals and the
                 // returned row then keep their values from the last successful load.
-                if (branchDT == null || branchDT.Rows.Count == 0)
+                if (loadedDT == null || loadedDT.Rows.Count == 0)
                 {
                     throw new Exception("No data found for this date range and Supplier");
                 }
+                branchDT = loadedDT;
                 dataGridViewBase1.DataSource = branchDT;
                 // Compute can run here because the check above guarantees at least one row.
                 promptPaymentAmount = (decimal)branchDT.Compute("SUM(PromptPaymentAmount)", "");

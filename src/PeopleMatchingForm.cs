@@ -221,7 +221,7 @@ SELECT
 					SELECT soundex(familyname)+soundex(middlenames)+ soundex(givenname) FROM Person
 					WHERE OID is not null
 				GROUP BY soundex(familyname)+soundex(middlenames)+soundex(givenname)
-				HAVING count(soundex(familyname)+soundex(middlenames)+soundex(givenname)) > 2
+				HAVING count(soundex(familyname)+soundex(middlenames)+soundex(givenname)) > 1
 				) AND p.OID is not null "
                 ;
 

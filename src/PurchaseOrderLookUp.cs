@@ -189,7 +189,9 @@ namespace Veldazo
 			{
 				// refresh the displayed value
 				this.InHandleEdit = false;
-				this.IntValue = IntValue;
+				int oid = IntValue;
+				IntValue = 0; // forces an update in the setter
+				this.IntValue = oid;
 			}
 		}
 		#endregion

@@ -68,9 +68,9 @@ namespace Veldazo
                 CommonService cs = ClientApplicationManager.Instance.Factory.GetCommonService();
                 string sReliefTeacher = "SELECT Oid FROM [ReceivableAccountDeliveryAddress] ";
                 sReliefTeacher += " WHERE OID is not null ";
-                // This dereferences ReceivableAccountLookUp without a null check, so the partner
-                // lookup must be assigned before the user can leave the cell with text typed.
-                if (ReceivableAccountLookUp.IntValue != 0)
+                // The partner lookup is optional; when it is assigned and non-zero it limits the
+                // search to one receivable account.
+                if (ReceivableAccountLookUp != null && ReceivableAccountLookUp.IntValue != 0)
                 {
                     sReliefTeacher += " And ReceivableAccount = " + ReceivableAccountLookUp.IntValue ;
                 }

@@ -384,7 +384,10 @@ namespace Veldazo
 							{
 								this.AcceptHandler(returnDS) ;
 							}
-							return true ;
+							if (string.IsNullOrEmpty(errString))
+							{
+								return true ;
+							}
 						}
 						catch (Exception ex)
 						{

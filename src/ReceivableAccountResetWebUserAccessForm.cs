@@ -437,7 +437,7 @@ ORDER BY U.Active DESC, SR.Code DESC, U.Code";
 
                         DataTable dataTable = commonService.GetDataTableFromSql(sql);
 
-                        // decrypt passwords to show
+                        // decrypt passwords
                         foreach (DataRow dataRow in dataTable.Rows)
                         {
                             string encrypedPassword = HelperObject.ObjectToString(dataRow["EncryptedPassword"]);
@@ -449,6 +449,7 @@ ORDER BY U.Active DESC, SR.Code DESC, U.Code";
                         dataGridViewBase1.SetDefaultsForADataGridView();
                         dataGridViewBase1.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.None;
                         dataGridViewBase1.ReadOnly = true;
+                        dataGridViewBase1.Columns["Password"].Visible = false;
 
                         if (dataTable.Rows.Count > 0)
                         {
@@ -458,7 +459,7 @@ ORDER BY U.Active DESC, SR.Code DESC, U.Code";
                             bool Active = HelperObject.ObjectToBool(dataTable.Rows[0]["Active"]);
 
                             upperCaseEdit_WebUserCode.Text = Code;
-                            passwordEdit_WebUserPassword.Text = EncrypedPassword;
+                            passwordEdit_WebUserPassword.Text = HelperString.Decrypt(EncrypedPassword);
                             switchEdit_Active.Checked = Active;
 
                             if (!string.IsNullOrEmpty(SecurityRole) && SecurityRole == "TDACCTS")
@@ -471,6 +472,13 @@ ORDER BY U.Active DESC, SR.Code DESC, U.Code";
                             }
 
                             switchEdit_Active.Checked = Active;
+                        }
+                        else
+                        {
+                            upperCaseEdit_WebUserCode.Text = string.Empty;
+                            passwordEdit_WebUserPassword.Text = string.Empty;
+                            switchEdit_AllowAccountAccess.Checked = false;
+                            switchEdit_Active.Checked = false;
                         }
 
                         DataSet entityDataSet = commonService.GetEntityDataSet(false, accountDR.MainEntity, true, false, false, false, false, false, false, false);
@@ -549,7 +557,7 @@ ORDER BY U.Active DESC, SR.Code DESC, U.Code";
             bool Active = HelperObject.ObjectToBool(dataGridViewBase1.Rows[e.RowIndex].Cells["Active"].Value);
 
             upperCaseEdit_WebUserCode.Text = Code;
-            passwordEdit_WebUserPassword.Text = EncrypedPassword;
+            passwordEdit_WebUserPassword.Text = HelperString.Decrypt(EncrypedPassword);
 
             if (!string.IsNullOrEmpty(SecurityRole) && SecurityRole == "TDACCTS")
             {

@@ -477,7 +477,9 @@ namespace Veldazo.Tests
 			Assert.Equal("s3cret", shown["Password"]);
 			Assert.Equal("TDACCTS", shown["SecurityRole"]);
 			Assert.Equal(user, AdminTests.Field<UpperCaseEdit>(form, "upperCaseEdit_WebUserCode").Text);
-			form.Close();
+			// accepted again without retyping the password, the user can still log on with it
+			Assert.True(AdminTests.Accept(form));
+			Assert.Equal("s3cret", HelperString.Decrypt(Cs.GetStringFromSql("SELECT [Password] FROM [User] WHERE Oid = @p0", userOid)));
 		}
 
 		[Fact]

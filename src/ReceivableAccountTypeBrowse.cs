@@ -154,6 +154,11 @@ namespace Veldazo
                 browseDR.Active = dR.Active;
                 browseDR.Code = dR.Code;
                 browseDR.Description = dR.Description;
+                foreach (string columnName in new string[] { "DefaultTax", "DefaultTaxCode", "InvoiceWatermarkPathAndFilename" })
+                {
+                    if (browseRow.Table.Columns.Contains(columnName) && Row.Table.Columns.Contains(columnName))
+                        browseRow[columnName] = Row[columnName];
+                }
             }
 
             DataGridViewBase.SetRowVisibleInDataGridView(dataGridViewBase1, browseRow);

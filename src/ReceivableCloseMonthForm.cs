@@ -228,7 +228,7 @@ namespace Veldazo
 
             // Moves the stored month-ending date one period forward and saves it through the same
             // data set that was read.
-            receivableManager.MonthEndingDate = HelperDate.GetNextDate(receivableManager.MonthEndingDate, enumFrequency.P_INDIVIDUAL);
+            receivableManager.MonthEndingDate = HelperDate.GetMonthEndDate(receivableManager.MonthEndingDate.AddDays(1));
 
             receivableService.SetReceivableManagerDataSet(false, dsReceivableManager);
         }

@@ -83,7 +83,6 @@ namespace Veldazo {
                     }
                     if (dayOfWeekToday == DayOfWeek.Wednesday) {
                         sql += "	OR InvoiceCreateTime = " + ((int)InvoiceCreateTimeType.OnceAWeekOnWednesday).ToString();
-                        sql += "	OR InvoiceCreateTime = " + ((int)InvoiceCreateTimeType.TwiceAWeekOnTuesdayAndFriday).ToString();
                     }
                     if (dayOfWeekToday == DayOfWeek.Thursday) {
                         sql += "	OR InvoiceCreateTime = " + ((int)InvoiceCreateTimeType.OnceAWeekOnThursday).ToString();

@@ -50,7 +50,7 @@ namespace Veldazo
 
                 // The run is refused on the month end date itself as well as before it, so
                 // statements are only created once that day has fully started to pass.
-                if (today <= receivableManagerDR.MonthEndingDate)
+                if (today.Date <= receivableManagerDR.MonthEndingDate.Date)
                 {
                     throw new Exception("Cannot create statements before the receivable month end date (" + receivableManagerDR.MonthEndingDate.ToString("dd-MMM-yyy") + ")");
                 }

@@ -177,9 +177,11 @@ namespace Veldazo
 
 		public override bool HandleAccept()
 		{
+			object[] originalValues = null;
 			try
 			{
                 this.bindingSource1.EndEdit();
+                originalValues = this.DataRow.ItemArray;
                 VeldazoDR.CopyFromBindingSourceToRow(this.bindingSource1, this.DataRow);
                 CommonService cService = ClientApplicationManager.Instance.Factory.GetCommonService();
                 ReportListRecipientDR myDR = new ReportListRecipientDR(this.DataRow);
@@ -220,9 +222,18 @@ namespace Veldazo
             }
 			catch(Exception ex)
 			{
+				if (originalValues != null)
+					RestoreRowValues(originalValues);
 				StatusStripText = ex.Message;
 			}
 			return false;
+        }
+
+        private void RestoreRowValues(object[] values)
+        {
+            foreach (DataColumn column in this.DataRow.Table.Columns)
+                if (column.Expression.Length == 0 && !object.Equals(this.DataRow[column], values[column.Ordinal]))
+                    this.DataRow[column] = values[column.Ordinal];
         }
 
    

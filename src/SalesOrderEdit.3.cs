@@ -779,12 +779,11 @@ namespace Veldazo
                                             supplierOid = standardPDR.PayableAccount;
                                             pol.SupplierContractRef = standardPDR.SupplierContractRef;
                                             pol.Price = standardPDR.Price;
-                                            // A contract with a zero price falls back to the stock
-                                            // selling price, so the proposed line is never left
-                                            // unpriced.
+                                            // A contract with a zero price falls back to the
+                                            // expected best buy price excluding contracts.
                                             if (pol.Price == 0.00m)
                                             {
-                                                pol.Price = stockDR.SellingPrice;
+                                                pol.Price = stockDR.GetExpectedBestBuyPriceExcludingContracts();
                                             }
                                             pol.DiscountPercent = standardPDR.DiscountPercent;
                                             row["ProposedMinimumOrderQuantity"] = standardPDR.MinimumOrderQuantity;

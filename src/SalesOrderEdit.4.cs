@@ -109,6 +109,7 @@ namespace Veldazo
 						newLine.DeliveredToday = 0;
 						newLine.SuppliedQuantity = 0;
 						newLine.SomeInvoiced = false;
+						newLine.NotYetSuppliedQuantity = newLine.Quantity - newLine.SuppliedQuantity - newLine.DeliveredToday;
 					}
 				}
 
@@ -674,6 +675,8 @@ namespace Veldazo
 						lineDR.Price = lineDR.Price;
 						this.StatusStripText = "Some Invoiced - Price may not be changed";
 						refreshAndModify = false;
+						e.Cancel = dataGridViewBase_Lines.IsCurrentCellInEditMode;
+						dataGridViewBase_Lines.CancelEdit();
 					}
 					
 					//potential price should not be lower than last cost price
@@ -696,6 +699,8 @@ namespace Veldazo
 							{
 								lineDR.Price = lineDR.Price;
 								refreshAndModify = false;
+								e.Cancel = dataGridViewBase_Lines.IsCurrentCellInEditMode;
+								dataGridViewBase_Lines.CancelEdit();
 							}
 						}
 					}
@@ -718,6 +723,8 @@ namespace Veldazo
 							{
 								lineDR.Price = lineDR.Price;
 								refreshAndModify = false;
+								e.Cancel = dataGridViewBase_Lines.IsCurrentCellInEditMode;
+								dataGridViewBase_Lines.CancelEdit();
 							}
 						}
 					}

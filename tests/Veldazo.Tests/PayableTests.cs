@@ -882,7 +882,7 @@ namespace Veldazo.Tests
 		/// <summary>
 		/// Runs the action, answering each message box it opens with the button given.
 		/// </summary>
-		private static void Answering(string answer, Action action)
+		internal static void Answering(string answer, Action action)
 		{
 			Timer timer = new Timer();
 			timer.Interval = 100;

@@ -146,6 +146,29 @@ namespace Veldazo.Tests
 		}
 
 		[Fact]
+		public void APriceBelowCostCancelledAtItsWarningLeavesTheLineAsItWas()
+		{
+			int[] ids = CustomerAndStock();
+			Common.GetDataTableFromSql("UPDATE ReceivableManager SET CheckForSellingBelowCost = 1");
+			try
+			{
+				SalesOrderEdit edit = NewOrderWithLine(ids[0], ids[1], 3, "button_AddSupplied");
+				DataGridViewBase grid = Find<DataGridViewBase>(edit, "dataGridViewBase_Lines");
+				grid.CurrentCell = grid.Rows[0].Cells["colPrice"];
+				grid.BeginEdit(true);
+				grid.EditingControl.Text = "5.00";
+				PayableTests.Answering("Cancel", () => grid.EndEdit());
+				Assert.Equal(10m, new SalesOrderLineDR(edit.DataSet.Tables["SalesOrderLine"].Rows[0]).Price);
+				edit.FormCloseRequestBy = BaseForm.enumFormCloseRequestedBy.ProgramMustClose;
+				edit.Close();
+			}
+			finally
+			{
+				Common.GetDataTableFromSql("UPDATE ReceivableManager SET CheckForSellingBelowCost = 0");
+			}
+		}
+
+		[Fact]
 		public void CashSaleIsSavedInvoicedAndItsReceiptRecorded()
 		{
 			int[] ids = CustomerAndStock();

@@ -54,7 +54,7 @@ namespace Veldazo
                     invoiceReceivableAccount = this.salesOrderDR.ReceivableAccount;
                 }
 
-                DataSet invoiceReceivableAccountDataSet = rService.GetReceivableAccountDataSet(false, this.salesOrderDR.ReceivableAccount, false, false);
+                DataSet invoiceReceivableAccountDataSet = rService.GetReceivableAccountDataSet(false, invoiceReceivableAccount, false, false);
                 ReceivableAccountDR invoiceReceivableAccountDR = new ReceivableAccountDR(invoiceReceivableAccountDataSet);
 
                 // Unless the manager allows cash sales on other accounts, the account being
@@ -677,6 +677,7 @@ namespace Veldazo
                                             }
                                         }
                                     }
+                                }
 
                                     if (chargePriceNextTime > (decimal)0)
                                     {
@@ -698,7 +699,6 @@ namespace Veldazo
                                     // Only the first non-deleted sales order line with a matching
                                     // Oid is updated.
                                     break;
-                                }
                             }
                         }
                     }

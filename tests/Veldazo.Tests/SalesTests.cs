@@ -188,6 +188,24 @@ namespace Veldazo.Tests
 		}
 
 		[Fact]
+		public void CashSaleOfAnAccountBilledToAnotherIsReceiptedOnTheAccountInvoiced()
+		{
+			int[] ids = CustomerAndStock();
+			int billTo = ReceivableTests.NewAccount(0m);
+			Common.GetDataTableFromSql("UPDATE Account SET AccountType = (SELECT AccountType FROM Account WHERE Oid = @p0) WHERE Oid = @p1", ids[0], billTo);
+			Common.GetDataTableFromSql("UPDATE ReceivableAccount SET CashSaleAccount = 1 WHERE Oid = @p0", billTo);
+			Common.GetDataTableFromSql("UPDATE ReceivableAccount SET BillToReceivableAccount = @p0 WHERE Oid = @p1", billTo, ids[0]);
+			SalesOrderEdit edit = NewOrderWithLine(ids[0], ids[1], 3, "button_AddSupplied");
+			TabControl tabs = Find<TabControl>(edit, "tabControl1");
+			tabs.SelectedTab = Find<TabPage>(edit, "tabPage_CashSalePaymentDetails");
+			Find<BaseCombo>(edit, "baseCombo_CashSalePaymentMethod").SelectedValue = enumPaymentMethod.Cash;
+			Find<Veldazo.Button>(edit, "button_SavePrintInvoiceRecordReceipt").PerformClick();
+			Assert.True(edit.IsDisposed, edit.StatusStripText);
+			Assert.Equal(0m, Convert.ToDecimal(Common.GetStringFromSql("SELECT Balance FROM Account WHERE Oid = @p0", billTo)));
+			Assert.Equal(1, Oid("SELECT COUNT(*) FROM CashBookTillReceipt WHERE Account = @p0", billTo));
+		}
+
+		[Fact]
 		public void SalesOrderWithoutAnAccountIsRefusedAndBackOrdersAreReported()
 		{
 			int[] ids = CustomerAndStock();

@@ -1378,6 +1378,8 @@ namespace Veldazo
 					this.DataSet = dataSet;
 					bindingSource_Staff.DataSource = DataSet.Tables["Staff"];
 					dataGridViewBase1.DataSource = DataSet.Tables["ContactPoint"];
+					dataGridViewBase_StaffInputBranch.DataSource = DataSet.Tables["StaffInputBranch"];
+					dataGridViewBase_StaffReportingBranch.DataSource = DataSet.Tables["StaffReportingBranch"];
 
 					DataTable dataTableContactPoint = DataSet.Tables["ContactPoint"];
 					if (dataTableContactPoint.Columns.Contains("Address") == false)

@@ -144,8 +144,8 @@ namespace Veldazo
             this.unitDescription = this.StockDR.UnitDescription;
             this.sellingNote = this.StockDR.SellingNote;
 
-            // rebatePercent is not reset here, so a stock without a Rebate row keeps the percent
-            // from the previous item.
+            // rebatePercent is reset here, so a stock without a Rebate row reports no rebate.
+            this.rebatePercent = 0;
             if (stockDS.Tables.Contains("Rebate"))
             {
                 DataTable rebateDT = stockDS.Tables["Rebate"];
@@ -215,12 +215,11 @@ namespace Veldazo
                 stockItemAddedToGarleRixOid = stockService.GetOrMakeStockItemFromGarleRixOrZero(garleRixDR, nationalSupplierDR, Veldazo.ClientApplicationManager.Instance.IsDalderoVeldazoClient);
                 if (stockItemAddedToGarleRixOid != 0)
                 {
-                    this.stockDS = stockService.GetStockDataSet(false, stockItemAddedToGarleRixOid, true, false, false, false, false, false, false, true);
-                    // this.stockDS is assigned before SetStock, so SetStock's same-data-set check
-                    // returns at once and the group, threshold, notes and rebate are not reloaded
-                    // for the created item.
-                    this.stockDR = new StockDR(this.stockDS);
-                    this.SetStock(this.stockDS, overrideRebateOid);
+                    DataSet newStockDS = stockService.GetStockDataSet(false, stockItemAddedToGarleRixOid, true, false, false, false, false, false, false, true);
+                    // this.stockDS is left for SetStock to assign, so the group, threshold, notes
+                    // and rebate are loaded for the created item.
+                    this.stockDR = new StockDR(newStockDS);
+                    this.SetStock(newStockDS, overrideRebateOid);
                     return;
                 }
             }
@@ -302,7 +301,7 @@ namespace Veldazo
 
             // StockDR is null here unless a placeholder stock was configured by the stock manager
             // or the supplier.
-            this.buyingInstructions = this.StockDR.BuyingInstructions;
+            this.buyingInstructions = this.StockDR != null ? this.StockDR.BuyingInstructions : "";
 
             if (string.IsNullOrEmpty(this.buyingInstructions))
             {
@@ -311,7 +310,7 @@ namespace Veldazo
                 this.buyingInstructions = "Buy in via GarleRix File";
             }
 
-            this.sellingNote = this.StockDR.SellingNote;
+            this.sellingNote = this.StockDR != null ? this.StockDR.SellingNote : "";
             // The unit comes from the national record even when a placeholder stock was loaded.
             this.unitDescription = this.garleRixDR.UnitDescription;
         }

@@ -276,9 +276,10 @@ namespace Veldazo
         {
             try
             {
-                // Saves first so the report and posting use the stored Oid. HandleAccept's result
-                // is not checked, so a failed save still goes on to the report.
-                HandleAccept();
+                // Saves first so the report and posting use the stored Oid. A failed save stops
+                // here, leaving the form open with the error in the status strip.
+                if (!HandleAccept())
+                    return;
                 Veldazo.Report.StockBillOfMaterialPickListReport rep = new Veldazo.Report.StockBillOfMaterialPickListReport();
                 StockBillOfMaterialDR dr = new StockBillOfMaterialDR(this.DataSet); 
                 rep.Init(dr.Oid);
@@ -298,7 +299,8 @@ namespace Veldazo
         {
             try
             {
-                HandleAccept();
+                if (!HandleAccept())
+                    return;
                 StockBillOfMaterialDR dr = new StockBillOfMaterialDR(this.DataSet); 
                 // Posting books the made items into stock against the saved bill; the form then
                 // closes.

@@ -550,6 +550,10 @@ namespace Veldazo.Tests
 				AdminTests.Field<QuantityEdit>(line, "quantityEdit1").DataBindings[0].WriteValue();
 				Accept(line);
 			}, () => edit.GetType().GetMethod("HandleAddStockBillOfMaterialLine", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(edit, null));
+			Type(edit, "upperCaseEdit1", "");
+			AdminTests.Field<System.Windows.Forms.Button>(edit, "button_PickList").PerformClick();
+			Assert.False(edit.IsDisposed, "a pick list whose save failed closed the bill");
+			Type(edit, "upperCaseEdit1", "BOM1");
 			Answer("OK", () => AdminTests.Field<System.Windows.Forms.Button>(edit, "button_TransferMadeItems").PerformClick());
 			browse.Close();
 			Assert.Equal(14m, Stock.GetOnHandQuantityForABranch(part, 1));

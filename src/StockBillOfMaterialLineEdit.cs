@@ -200,15 +200,16 @@ namespace Veldazo
                 // would still be pending and would not reach DataRowPassed.
                 this.bindingSource1.EndEdit();
 
-                Veldazo.VeldazoDR.CopyFromBindingSourceToRow(bindingSource1, DataRowPassed);
-
-                StockBillOfMaterialLineDR stockBillOfMaterialLineDR = new StockBillOfMaterialLineDR(DataRowPassed);
-
                 Veldazo.StockService stockService = Veldazo.ClientApplicationManager.Instance.Factory.GetStockService();
                 // Reloads the selected component item and attaches it to the line with SetStock.
                 // If the lookup throws, the form stays open and the message is shown in the status
                 // strip.
-                System.Data.DataSet checkTableDataSet = stockService.GetStockDataSet(false, stockBillOfMaterialLineDR.Stock, false, false, false, false, false, false, true, false);
+                System.Data.DataSet checkTableDataSet = stockService.GetStockDataSet(false, this.stockBillOfMaterialLineDR.Stock, false, false, false, false, false, false, true, false);
+                this.stockBillOfMaterialLineDR.SetStock(checkTableDataSet);
+
+                Veldazo.VeldazoDR.CopyFromBindingSourceToRow(bindingSource1, DataRowPassed);
+
+                StockBillOfMaterialLineDR stockBillOfMaterialLineDR = new StockBillOfMaterialLineDR(DataRowPassed);
                 stockBillOfMaterialLineDR.SetStock(checkTableDataSet);
 
                 if (AcceptHandler != null)

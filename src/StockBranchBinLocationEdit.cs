@@ -61,17 +61,16 @@ namespace Veldazo
 				// EndEdit pushes the value of the focused control into the clone before it is
 				// copied.
 				stockBranchBinLocationDRBindingSource.EndEdit();
-				VeldazoDR.CopyFromBindingSourceToRow(stockBranchBinLocationDRBindingSource, DataRowPassed);
-                // Validation reads the row after the copy, so the copy must come first. A
-                // BinLocation of 0 means none was chosen.
-                StockBranchBinLocationDR stockBranchBinLocationDR = new StockBranchBinLocationDR(DataRowPassed);
+                // Validation runs before the copy so the caller's row only receives valid
+                // values. A BinLocation of 0 means none was chosen.
                 //
                 //Validate Edits
                 //
-				if  (stockBranchBinLocationDR.BinLocation == 0)
+				if  (lkupBinLocation.IntValue == 0)
 				{
 					throw new Exception("Bin Location must be entered");
 				}
+				VeldazoDR.CopyFromBindingSourceToRow(stockBranchBinLocationDRBindingSource, DataRowPassed);
 
 				// The handler is optional and receives the same DataRow the caller passed in.
 				if (AcceptHandler != null)

@@ -203,7 +203,7 @@ namespace Veldazo
 				ClientApplicationManager.Instance.CheckUserContainsSecurityRole(m.BinLocationMaintenanceSecurityRole);
                 DisplayProgressInListBox("Adjusting Bin Location Stock to 0");
 				sService.SetStockBranchClearanceAdjustments(branchLookUp1.IntValue,binLocationLookUp1.IntValue,
-					User,"ClearBin",switchEdit_DeleteBinIfUnused.Checked,switchEdit_DeleteBinIfUnused.Checked);
+					User,"ClearBin",switchEdit_RemoveStockFromBin.Checked,switchEdit_DeleteBinIfUnused.Checked);
 			}
 			catch(Exception ex)
 			{
@@ -513,8 +513,8 @@ ORDER BY 1 , 2 , 3 , 4 , 5 ",
 
 		/// <summary>
 		/// Builds the query for old unfinished transfers out of the chosen branch. A missing branch
-		/// or a date that is too recent only moves focus and writes a message; the SQL is still
-		/// built and returned.
+		/// only moves focus and writes a message; the SQL is still built and returned. A date that
+		/// is missing or too recent moves focus and throws, so no SQL is returned.
 		/// </summary>
 		private string makeStockTransferSQL()
 		{
@@ -535,7 +535,7 @@ ORDER BY 1 , 2 , 3 , 4 , 5 ",
 					edtTransferEndDate.DateTimeValue.AddMonths(2) > System.DateTime.Today)
 				{
 					edtTransferEndDate.Focus();
-					DisplayProgressInListBox("The End Transfer Date must be entered and older than two months ago");
+					throw new Exception("The End Transfer Date must be entered and older than two months ago");
 				}
 				strSQL = @"
 SELECT  StockTransfer.*,  

@@ -247,7 +247,7 @@ namespace Veldazo
 		private void stockLookUp_Component_Leave(object sender, System.EventArgs e)
 
 		{
-			if (!stockLookUp_Stock.InHandleBrowse)
+			if (!stockLookUp_Component.InHandleBrowse)
 			{
                 try
                 {

@@ -387,7 +387,7 @@ namespace Veldazo
             // 
             // pathFilenameEdit1
             // 
-            this.pathFilenameEdit1.CheckFileExists = true;
+            this.pathFilenameEdit1.CheckFileExists = false;
             this.pathFilenameEdit1.FileFilter = "";
             this.pathFilenameEdit1.InitialDirectory = "";
             this.pathFilenameEdit1.Location = new System.Drawing.Point(512, 96);

@@ -425,7 +425,7 @@ left join StockGroup SSG On S.SecondaryStockGroup = SSG.Oid
 left join DiscountGroup DG On S.OverrideDiscountGroup = DG.Oid
 left join DiscountGroup SDG On S.SecondaryDiscountGroup = SDG.Oid
 --LEFT JOIN Rebate  R On COALESCE(SDG.Rebate,SSG.Rebate,DG.Rebate,SG.Rebate) = R.Oid   --XYZ 14Jul14 added PC.Rebate, moved join down
-Left Join PayableStock PS On PS.Stock = S.Oid
+Left Join (Select Stock From PayableStock Group By Stock) PS On PS.Stock = S.Oid
 inner join Account A On S.PreferredPayableAccount=A.Oid
 inner join AccountType ATYPE On A.AccountType = ATYPE.Oid
 inner join Currency PCUR On A.Currency = PCUR.Oid
@@ -588,7 +588,7 @@ WHEN S.LastReceivedInCostPrice  > 0 THEN ROUND((S.SellingPrice - S.LastReceivedI
 WHEN S.NegotiatedCostPrice > 0 THEN ROUND((S.SellingPrice - NegotiatedCostPrice)/S.SellingPrice * 100 ,1) 
 WHEN S.StandardCostPrice > 0 THEN ROUND((S.SellingPrice - StandardCostPrice)/S.SellingPrice * 100 ,1) 
 ELSE 0 
-END <= " +decimalEdit1.DecimalValue;
+END <= " +decimalEdit1.DecimalValue.ToString(System.Globalization.CultureInfo.InvariantCulture);
 
                 // Zero means no supplier filter.
                 if (payableAccountLookUp1.IntValue > 0)

@@ -108,11 +108,11 @@ namespace Veldazo
             {
                 return string.Empty;
             }
-            // The pattern takes the text from "Catalog" up to the last semicolon. Replacing "="
+            // The pattern takes the text from "Catalog" up to the next semicolon. Replacing "="
             // with spaces and then splitting makes the name the second part. For example, "Initial
             // Catalog=Branch2;" becomes "Catalog Branch2", and parts[1] is "Branch2". If the name
             // has a space in it, only its first word is kept.
-            string valueWithEquals = Regex.Match(connectionString, "Catalog*=*[\\w\\W]*;", RegexOptions.IgnoreCase).Value;
+            string valueWithEquals = Regex.Match(connectionString, "Catalog*=*[\\w\\W]*?;", RegexOptions.IgnoreCase).Value;
             string valueWithoutEquals = valueWithEquals.Replace("=", " ").Replace(";", "");
             string[] parts = valueWithoutEquals.Split(' ');
             // No Catalog match gives an empty string and one part, so the method returns an empty

@@ -820,7 +820,14 @@ namespace Veldazo
 
         private void btnSaveDetails_Click(object sender, EventArgs e)
         {
-            SaveDetails();
+            try
+            {
+                SaveDetails();
+            }
+            catch (Exception ex)
+            {
+                StatusStripText = ex.Message;
+            }
             refreshQuantity();
         }
 
@@ -986,6 +993,8 @@ namespace Veldazo
                 drTemp["BinLocationFullDescription"] = binLocationDR.Code + " "
                     + binLocationDR.Description;
                 drTemp["StockCode"] = stockDRTemp.Code;
+                drTemp["StockOid"] = stockBranchDR.Stock;
+                drTemp["BinLocationOid"] = binLocationOid;
                 drTemp["StockFullDescription"] = stockDRTemp.Brand + " "
                     + stockDRTemp.DescriptionLineOne;
                 dataSet.Tables["StockBranchBinLocation"].Rows.Add(drTemp);
@@ -1040,6 +1049,7 @@ namespace Veldazo
 			catch (Exception ex)
 			{
 				StatusStripText = ex.Message;
+				throw;
 			}
 
 		}
@@ -1120,9 +1130,9 @@ namespace Veldazo
             // Handle switch
             if (switchEdit_NotEntered.Checked)
             {
-                // The entered flag is a bool column, and comparing it with 0 keeps only rows that
-                // are still false.
-                strFilter = HelperString.AddWithAnd(strFilter, "StockTakeQuantityEntered = 0");
+                // The entered flag is a bool column, and comparing it with false keeps only rows
+                // that are still false.
+                strFilter = HelperString.AddWithAnd(strFilter, "StockTakeQuantityEntered = false");
             }
 
             // Get stock keywords

@@ -412,6 +412,8 @@ namespace Veldazo.Tests
 			int bin = Insert("BinLocation", "Code, Description, Active", "CT01", "Count bin", true);
 			Stock.RecordManualAdjustment("Opening", stock, 1, DateTime.Today, 0m, 10m, false, true);
 			Stock.SetBranchBinLocation(stock, 1, bin, 10);
+			int found = NewStock("COUNT2");
+			Stock.RecordManualAdjustment("Opening", found, 1, DateTime.Today, 0m, 3m, false, true);
 
 			StockTakeBrowse browse = new StockTakeBrowse();
 			browse.Show();
@@ -438,7 +440,15 @@ namespace Veldazo.Tests
 			grid.Rows[0].Selected = true;
 			AdminTests.Field<QuantityEdit>(results, "edtQuantity").DecimalValue = 8;
 			AdminTests.Field<Button>(results, "btnNext").PerformClick();
+			for (int i = 0; i < 2; i++)
+			{
+				AdminTests.Field<StockLookUp>(results, "lkupStock").IntValue = found;
+				AdminTests.Field<BinLocationLookUp>(results, "lkupBinLocation").IntValue = bin;
+				AdminTests.Field<QuantityEdit>(results, "edtQuantityNewStock").DecimalValue = 3;
+				AdminTests.Field<Button>(results, "btnAddStock").PerformClick();
+			}
 			AdminTests.Field<Button>(results, "btnSaveDetails").PerformClick();
+			Assert.Equal(1m, Scalar("SELECT COUNT(*) FROM StockBranchBinLocation WHERE StockBranch = @p0", Stock.GetStockBranchDRFromStockAndBranch(found, 1).Oid));
 			Stock.RecordManualAdjustment("Sold meanwhile", stock, 1, DateTime.Today, 0m, 9m, false, true);
 			results.Close();
 

@@ -122,14 +122,15 @@ namespace Veldazo
 						{
 							ForeColor = theClientApplicationManager.ReadOnlyForeColour;
 							BackColor = theClientApplicationManager.ReadOnlyBackColour;
-							// Read-only removes the switch from the tab order, but clearing
-							// ReadOnly does not put TabStop back.
+							// Read-only removes the switch from the tab order, and clearing
+							// ReadOnly puts TabStop back.
 							TabStop = false;
 						}
 						else
 						{
 							ForeColor = theClientApplicationManager.InputForeColour;
 							BackColor = theClientApplicationManager.InputBackColour;
+							TabStop = true;
 						}
 					}
 				}

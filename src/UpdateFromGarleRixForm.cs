@@ -1088,7 +1088,7 @@ namespace Veldazo
                             {
                                 stockService.SetStockDataSetNoAuditRequired(stockDS);
                             }
-                            else if (switchEdit_UpdateLowerCostPrices.Checked && payableAccountDR.GarleRixUpdateStandardCostPrice && stockOid > 0 && stockDRStandardCostPrice > newCostPrice)
+                            else if (switchEdit_UpdateLowerCostPrices.Checked && ClientApplicationManager.Instance.IsDalderoVeldazoClient && payableAccountDR.GarleRixUpdateStandardCostPrice && stockOid > 0 && stockDRStandardCostPrice > newCostPrice)
                             {
                                 // Update Standard Cost Price only
                                 stockDS = stockService.GetStockDataSet(false, stockOid, false, false, false, false, false, true, false, true);

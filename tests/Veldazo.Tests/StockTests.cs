@@ -1019,11 +1019,15 @@ namespace Veldazo.Tests
 			Insert("PayableStock", "PayableAccount, Stock, SupplierStockCode, NationalSupplierOid", supplier, linked, "SCR-840", 1);
 			int gone = NewStock("GRXGONE");
 			Insert("PayableStock", "PayableAccount, Stock, SupplierStockCode, NationalSupplierOid", supplier, gone, "SCR-999", 1);
+			int high = NewStock("GRX850");
+			Common.GetDataTableFromSql("UPDATE Stock SET SellingPrice = 15, PreferredPayableAccount = @p0 WHERE Oid = @p1; UPDATE PayableAccount SET GarleRixUpdateStandardCostPrice = 1 WHERE Oid = @p0; SELECT 1", supplier, high);
+			Insert("PayableStock", "PayableAccount, Stock, SupplierStockCode, NationalSupplierOid", supplier, high, "SCR-850", 1);
 
 			System.IO.Directory.CreateDirectory("var/documents/outbound");
 			UpdateFromGarleRixForm form = new UpdateFromGarleRixForm();
 			form.Show();
 			Pick(form, "nationalSupplierLookUp1", 1);
+			AdminTests.Field<SwitchEdit>(form, "switchEdit_UpdateLowerCostPrices").Checked = true;
 			OnDialog<CommunicationEdit>(report => Answer("No", report.Close), () => form.HandleAccept());
 			string log = AdminTests.Field<BaseListBox>(form, "baseListBox1").GetContents() + form.StatusStripText;
 			form.Close();
@@ -1031,6 +1035,7 @@ namespace Veldazo.Tests
 			Assert.Equal(18.5m, Scalar("SELECT SellingPrice FROM Stock WHERE Oid = @p0", linked));
 			Assert.Equal("Wood screw 8g x 40mm zinc (box 200)", Common.GetStringFromSql("SELECT DescriptionLineOne FROM Stock WHERE Oid = @p0", linked));
 			Assert.Equal(0m, Scalar("SELECT COUNT(*) FROM PayableStock WHERE Stock = @p0", gone));
+			Assert.Equal(10m, Scalar("SELECT StandardCostPrice FROM Stock WHERE Oid = @p0", high));
 			Assert.Equal(1m, Scalar("SELECT COUNT(*) FROM Communication WHERE Description = 'TALDAZA Price Update'"));
 		}
 	

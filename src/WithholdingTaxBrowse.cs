@@ -401,6 +401,14 @@ namespace Veldazo
           browseDR.Active = newDBDR.Active;
           browseDR.Code = newDBDR.Code;
           browseDR.Description = newDBDR.Description;
+          foreach (DataColumn col in newRow.Table.Columns)
+          {
+            if (browseRow.Table.Columns.Contains(col.ColumnName))
+            {
+              browseRow[col.ColumnName] = newRow[col];
+            }
+          }
+          browseRow["TypeDescription"] = newDBDR.Type.ToString();
         }
       }
 
@@ -446,6 +454,7 @@ namespace Veldazo
         {
           browseTable = new DataTable();
           VeldazoDR.AddColumnsToTable(browseTable, WithholdingTaxDR.DBColumnDefinitions);
+          browseTable.Columns.Add("TypeDescription", typeof(string));
           dataGridView1.DataSource = browseTable;
         }
 

@@ -665,9 +665,9 @@ namespace Veldazo
 				// This matches the transaction amount, or any analysis line of either sign.
 				// Entering 50 finds transactions of 50 and transactions with an analysis line of
 				// 50 or -50.
-				sql += "AND (C.Amount=" + (decimal)edtAmount.Value + " ";
+				sql += "AND (C.Amount=" + ((decimal)edtAmount.Value).ToString(System.Globalization.CultureInfo.InvariantCulture) + " ";
                 sql += "OR Oid IN (SELECT CashBookStatementTransaction FROM CashBookStatementTransactionAnalysis WHERE ";
-                sql += "Amount=" + (decimal)edtAmount.Value + " OR Amount=" + (-(decimal)edtAmount.Value) + ")) ";
+                sql += "Amount=" + ((decimal)edtAmount.Value).ToString(System.Globalization.CultureInfo.InvariantCulture) + " OR Amount=" + (-(decimal)edtAmount.Value).ToString(System.Globalization.CultureInfo.InvariantCulture) + ")) ";
 			}
 			// DateTime.MinValue is the "no date entered" value, so the filter is skipped for it.
 			if (this.edtStartDate.DateTimeValue != DateTime.MinValue)

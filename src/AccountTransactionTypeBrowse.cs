@@ -489,6 +489,7 @@ namespace Veldazo
                     {
                         dataGridView1.FirstDisplayedScrollingRowIndex = dataGridViewRow.Index;
                     }
+                    dataGridView1.CurrentCell = dataGridViewRow.Cells[0];
                     dataGridViewRow.Selected = true;
                     dataGridViewRow.Cells[0].Selected = true;
                     break;

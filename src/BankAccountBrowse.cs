@@ -169,6 +169,7 @@ namespace Veldazo
 				{
 					if (!gridRow.Displayed)
 						dataGridView1.FirstDisplayedScrollingRowIndex = gridRow.Index;
+					dataGridView1.CurrentCell = gridRow.Cells[0];
 					gridRow.Selected = true;
 					gridRow.Cells[0].Selected = true;
 					break;

@@ -390,6 +390,7 @@ namespace Veldazo {
                         dataGridView1.FirstDisplayedScrollingRowIndex =
                             gridViewRow.Index;
                     }
+                    dataGridView1.CurrentCell = gridViewRow.Cells[0];
                     gridViewRow.Selected = true;
                     gridViewRow.Cells[0].Selected = true;
                     break;

@@ -143,6 +143,7 @@ namespace Veldazo
                     {
                         dataGridViewBase_ContactPoints.FirstDisplayedScrollingRowIndex = dataGridViewRow.Index;
                     }
+                    dataGridViewBase_ContactPoints.CurrentCell = dataGridViewRow.Cells[0];
                     dataGridViewRow.Selected = true;
                     dataGridViewRow.Cells[0].Selected = true;
                     break;

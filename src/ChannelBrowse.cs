@@ -148,6 +148,7 @@ namespace Veldazo
                     {
                         this.dataGridViewBase1.FirstDisplayedScrollingRowIndex = row.Index;
                     }
+                    this.dataGridViewBase1.CurrentCell = row.Cells[0];
                     row.Selected = true;
                     row.Cells[0].Selected = true;
                     break;

@@ -1033,6 +1033,7 @@ namespace Veldazo {
             dataGridViewBase_CommunicationAttachment.FirstDisplayedScrollingRowIndex = dataGridViewRow.Index;
           }
           // Select the row
+          dataGridViewBase_CommunicationAttachment.CurrentCell = dataGridViewRow.Cells[0];
           dataGridViewRow.Selected = true;
           dataGridViewRow.Cells[0].Selected = true;
           break;

@@ -182,6 +182,7 @@ namespace Veldazo
                         // row keeps the current scroll position.
                         dataGridView1.FirstDisplayedScrollingRowIndex = dataGridViewRow.Index;
                     }
+                    dataGridView1.CurrentCell = dataGridViewRow.Cells[0];
                     dataGridViewRow.Selected = true;
                     dataGridViewRow.Cells[0].Selected = true;
                     break;

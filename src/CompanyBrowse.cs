@@ -345,6 +345,7 @@ namespace Veldazo
 						// Scroll only when needed, so a visible row does not jump to the top.
 						dataGridViewBase1.FirstDisplayedScrollingRowIndex = row.Index;
 					}
+					dataGridViewBase1.CurrentCell = row.Cells[0];
 					row.Selected = true;
 					row.Cells[0].Selected = true;
 					break;

@@ -170,6 +170,7 @@ namespace Veldazo
                         this.dataGridViewBase1.FirstDisplayedScrollingRowIndex = dgvr.Index;
                     }
 
+                    this.dataGridViewBase1.CurrentCell = dgvr.Cells[0];
                     dgvr.Selected = true;
                     dgvr.Cells[0].Selected = true;
 

@@ -160,6 +160,7 @@ namespace Veldazo
                     {
                         dataGridViewBase1.FirstDisplayedScrollingRowIndex = dgvRow.Index;
                     }
+                    dataGridViewBase1.CurrentCell = dgvRow.Cells[0];
                     dgvRow.Selected = true;
                     dgvRow.Cells[0].Selected = true;
                     break;

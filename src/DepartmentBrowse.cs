@@ -145,6 +145,7 @@ namespace Veldazo
                 if (drv.Row == browseRow)
                 {
                     if (!dataGridViewRow.Displayed) dataGridViewBase1.FirstDisplayedScrollingRowIndex = dataGridViewRow.Index;
+                    dataGridViewBase1.CurrentCell = dataGridViewRow.Cells[0];
                     dataGridViewRow.Selected = true;
                     dataGridViewRow.Cells[0].Selected = true;
                     break;

@@ -445,6 +445,7 @@ namespace Veldazo
 					if (!gridRow.Displayed)
 						dataGridViewBase1.FirstDisplayedScrollingRowIndex = gridRow.Index;
 
+					dataGridViewBase1.CurrentCell = gridRow.Cells[0];
 					gridRow.Selected = true;
 					gridRow.Cells[0].Selected = true;
 					break;

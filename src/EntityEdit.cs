@@ -209,6 +209,7 @@ namespace Veldazo
 					// does not jump.
 					if (gridRow.Displayed == false)
 						dataGridViewBase_EntityXPerson.FirstDisplayedScrollingRowIndex = gridRow.Index;
+					dataGridViewBase_EntityXPerson.CurrentCell = gridRow.Cells[0];
 					gridRow.Selected = true;
 					gridRow.Cells[0].Selected = true;
 					break;
@@ -425,6 +426,7 @@ namespace Veldazo
 						}
 						if (gridRow.Displayed == false)
 							dataGridViewBase_BankAccount.FirstDisplayedScrollingRowIndex = gridRow.Index;
+						dataGridViewBase_BankAccount.CurrentCell = gridRow.Cells[0];
 						gridRow.Selected = true;
 						gridRow.Cells[0].Selected = true;
 						break;
@@ -571,6 +573,7 @@ namespace Veldazo
 						{
 							if (gridRow.Displayed == false)
 								dataGridViewBase_Communication.FirstDisplayedScrollingRowIndex = gridRow.Index;
+							dataGridViewBase_Communication.CurrentCell = gridRow.Cells[0];
 							gridRow.Selected = true;
 							gridRow.Cells[0].Selected = true;
 							break;

@@ -340,6 +340,7 @@ namespace Veldazo
 				if(oDataRowView.Row == browseRow)
 				{
 					if (!row.Displayed) dataGridView1.FirstDisplayedScrollingRowIndex = row.Index;
+					dataGridView1.CurrentCell = row.Cells[0];
 					row.Selected = true;
 					row.Cells[0].Selected = true;
 					break;

@@ -119,6 +119,7 @@ namespace Veldazo
 					if (!dgvr.Displayed)
 						dataGridViewBase1.FirstDisplayedScrollingRowIndex = dgvr.Index;
 
+					dataGridViewBase1.CurrentCell = dgvr.Cells[0];
 					dgvr.Selected = true;
 					dgvr.Cells[0].Selected = true;
 					break;

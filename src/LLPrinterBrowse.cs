@@ -164,6 +164,7 @@ namespace Veldazo
                     {
                         dataGridViewBase1.FirstDisplayedScrollingRowIndex = dataGridViewRow.Index;
                     }
+                    dataGridViewBase1.CurrentCell = dataGridViewRow.Cells[0];
                     dataGridViewRow.Selected = true;
                     dataGridViewRow.Cells[0].Selected = true;
                     break;

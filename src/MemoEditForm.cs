@@ -760,6 +760,7 @@ namespace Veldazo
                     {
                         this.dataGridViewBase_CommunicationAttachment.FirstDisplayedScrollingRowIndex = dataGridViewRow.Index;
                     }
+                    this.dataGridViewBase_CommunicationAttachment.CurrentCell = dataGridViewRow.Cells[0];
                     dataGridViewRow.Selected = true;
                     dataGridViewRow.Cells[0].Selected = true;
                     break;

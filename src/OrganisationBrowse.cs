@@ -281,6 +281,7 @@ namespace Veldazo
                     {
                         dataGridView1.FirstDisplayedScrollingRowIndex = gridRow.Index;
                     }
+                    dataGridView1.CurrentCell = gridRow.Cells[0];
                     gridRow.Selected = true;
                     gridRow.Cells[0].Selected = true;
                     break;

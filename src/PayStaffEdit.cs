@@ -322,6 +322,7 @@ Save Changes?";
                     {
                         dataGridViewBase1.FirstDisplayedScrollingRowIndex = row.Index;
                     }
+                    dataGridViewBase1.CurrentCell = row.Cells[0];
                     row.Selected = true;
                     row.Cells[0].Selected = true;
                     break;

@@ -204,6 +204,7 @@ namespace Veldazo
                     {
                         dataGridView1.FirstDisplayedScrollingRowIndex = r.Index;
                     }
+                    dataGridView1.CurrentCell = r.Cells[0];
                     r.Selected = true;
                     r.Cells[0].Selected = true;
                     break;

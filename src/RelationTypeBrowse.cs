@@ -152,6 +152,7 @@ namespace Veldazo
                     {
                         dataGridView1.FirstDisplayedScrollingRowIndex = row.Index;
                     }
+                    dataGridView1.CurrentCell = row.Cells[0];
                     row.Selected = true;
                     row.Cells[0].Selected = true;
                     break;

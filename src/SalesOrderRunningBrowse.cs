@@ -597,6 +597,7 @@ namespace Veldazo
                     {
                         this.dataGridViewBase1.FirstDisplayedScrollingRowIndex = testRow.Index;
                     }
+                    this.dataGridViewBase1.CurrentCell = testRow.Cells[0];
                     testRow.Selected = true;
                     testRow.Cells[0].Selected = true;
                     break;

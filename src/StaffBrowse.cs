@@ -190,6 +190,7 @@ namespace Veldazo
                     {
                         dataGridViewBase1.FirstDisplayedScrollingRowIndex = r.Index;
                     }
+                    dataGridViewBase1.CurrentCell = r.Cells[0];
                     r.Selected = true;
                     r.Cells[0].Selected = true;
                     break;

@@ -1273,6 +1273,7 @@ namespace Veldazo
 						// Scrolling brings the edited row into view before it is selected.
 						dataGridViewBase1.FirstDisplayedScrollingRowIndex = gridRow.Index;
 					}
+					dataGridViewBase1.CurrentCell = gridRow.Cells[0];
 					gridRow.Selected = true;
 					gridRow.Cells[0].Selected = true;
 					break;

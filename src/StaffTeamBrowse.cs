@@ -391,6 +391,7 @@ namespace Veldazo
 						dataGridViewBase1.FirstDisplayedScrollingRowIndex = row.Index;
 					}
 	
+					dataGridViewBase1.CurrentCell = row.Cells[0];
 					row.Selected = true;
 					row.Cells[0].Selected = true;
 					break;

@@ -232,6 +232,7 @@ namespace Veldazo
 						// jump the view.
 						this.dataGridViewBase1.FirstDisplayedScrollingRowIndex = gridRow.Index;
 					}
+					this.dataGridViewBase1.CurrentCell = gridRow.Cells[0];
 					gridRow.Selected = true;
 					gridRow.Cells[0].Selected = true;
 					break;

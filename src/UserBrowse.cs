@@ -172,6 +172,7 @@ namespace Veldazo
                     {
                         dataGridViewBase1.FirstDisplayedScrollingRowIndex = gridRow.Index;
                     }
+                    dataGridViewBase1.CurrentCell = gridRow.Cells[0];
                     gridRow.Selected = true;
                     gridRow.Cells[0].Selected = true;
                     break;

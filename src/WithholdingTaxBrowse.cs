@@ -424,6 +424,7 @@ namespace Veldazo
             dataGridView1.FirstDisplayedScrollingRowIndex = dgvr.Index;
           }
 
+          dataGridView1.CurrentCell = dgvr.Cells[0];
           dgvr.Selected = true;
           dgvr.Cells[0].Selected = true;
           break;

@@ -1367,6 +1367,10 @@ namespace Veldazo
 				{
 					ContactPointDR cpDR = new ContactPointDR(row);
 					string tempAddress = cpDR.SingleLineAddress;
+					System.Collections.Generic.List<int> storedOids = new System.Collections.Generic.List<int>();
+					foreach (DataRow rowStored in row.Table.Rows)
+						if (rowStored.RowState != DataRowState.Added && rowStored.RowState != DataRowState.Deleted)
+							storedOids.Add(HelperObject.ObjectToInt(rowStored["Oid"]));
 
 					bindingSource_Staff.EndEdit();
 
@@ -1397,18 +1401,21 @@ namespace Veldazo
 					// starts with no pending changes and a later cancel does not report these
 					// calculated values as edits.
 					dataSet.AcceptChanges();
+					row = null;
 					foreach (DataRow rowContactPoint in dataTableContactPoint.Rows)
 					{
 						ContactPointDR cp = new ContactPointDR(rowContactPoint);
-						// After the reload, the row is matched on its single-line address. If two
-						// contact points share that text, the first match wins. If none matches,
-						// the old row from the replaced data set is passed on.
-						if (cp.SingleLineAddress == tempAddress)
+						// After the reload, the row is matched on its single-line address among the
+						// contact points that were not stored before the save. If none matches,
+						// nothing is set.
+						if (cp.SingleLineAddress == tempAddress && !storedOids.Contains(HelperObject.ObjectToInt(rowContactPoint["Oid"])))
 						{
 							row = rowContactPoint;
 							break;
 						}
 					}
+					if (row == null)
+						throw new Exception("The saved contact point could not be found.");
 				}
 				CheckAndSetContactPoint( enumContactPointType, contactPointLookUp, row );
 			}

@@ -254,6 +254,10 @@ namespace Veldazo
                     // Captured before the save because the old row is replaced when the reload
                     // swaps DataSet.
                     String singleLineAddress = addedDR.SingleLineAddress;
+                    System.Collections.Generic.List<int> storedOids = new System.Collections.Generic.List<int>();
+                    foreach (DataRow rowStored in row.Table.Rows)
+                        if (rowStored.RowState != DataRowState.Added && rowStored.RowState != DataRowState.Deleted)
+                            storedOids.Add(HelperObject.ObjectToInt(rowStored["Oid"]));
                     CommonService cService = ClientApplicationManager.Instance.Factory.GetCommonService();
 
                     // save the new info
@@ -266,18 +270,20 @@ namespace Veldazo
                     // DataSet.
                     SetUpBindingSources();
                     DataTable dtContactPoint = DataSet.Tables["ContactPoint"];
+                    row = null;
                     foreach (DataRow r in dtContactPoint.Rows)
                     {
                         ContactPointDR r2 = new ContactPointDR(r);
-                        // The saved row is found by matching its single-line address. The first
-                        // match wins, so two points with the same address text resolve to the
-                        // earlier one.
-                        if (r2.SingleLineAddress == singleLineAddress)
+                        // The saved row is found by matching its single-line address among the
+                        // contact points that were not stored before the save.
+                        if (r2.SingleLineAddress == singleLineAddress && !storedOids.Contains(HelperObject.ObjectToInt(r["Oid"])))
                         {
                             row = r;
                             break;
                         }
                     }
+                    if (row == null)
+                        throw new Exception("The saved contact point could not be found.");
 
                 }
                 CheckAndSetContactPoint(enumContactPointType, contactPointLookUp, row);

@@ -418,10 +418,14 @@ Save Changes?";
                 if (dataRow.RowState == DataRowState.Added)
                 {
                     ContactPointDR contactPointDR = new ContactPointDR(dataRow);
-                    // The single line address is captured before the reload. The reloaded rows are
-                    // new objects, and this text is the only key used to find the same contact
+                    // The single line address and the Oids already stored are captured before the
+                    // reload. The reloaded rows are new objects, and these find the same contact
                     // point again.
                     string singleLineAddress = contactPointDR.SingleLineAddress;
+                    List<int> storedOids = new List<int>();
+                    foreach (DataRow rowStored in dataRow.Table.Rows)
+                        if (rowStored.RowState != DataRowState.Added && rowStored.RowState != DataRowState.Deleted)
+                            storedOids.Add(rowStored["Oid"].ObjectToInt());
                     bindingSource_Staff.EndEdit();
                     CommonService commonService = ClientApplicationManager.Instance.Factory.GetCommonService();
                     DataSet updatedDataSet = commonService.SetStaffDataSet(DataSet);
@@ -444,18 +448,21 @@ Save Changes?";
                     // AcceptChanges marks the reloaded data as unchanged, so the Address fill-in
                     // above does not show up as an unsaved change.
                     updatedDataSet.AcceptChanges();
+                    dataRow = null;
                     foreach (DataRow row in dataTable.Rows)
                     {
                         ContactPointDR rowContactPoint = new ContactPointDR(row);
-                        // The first row with the same single line address wins. If none matches,
-                        // the unsaved row from before the reload is used.
-                        if (rowContactPoint.SingleLineAddress == singleLineAddress)
+                        // The row with the same single line address that was not stored before
+                        // the save is the saved one.
+                        if (rowContactPoint.SingleLineAddress == singleLineAddress && !storedOids.Contains(row["Oid"].ObjectToInt()))
                         {
                             dataRow = row;
                             break;
 
                         }
                     }
+                    if (dataRow == null)
+                        throw new Exception("The saved contact point could not be found.");
 
                 }
                 CheckAndSetContactPoint(enumContactPointType, contactPointLookUp, dataRow);

@@ -608,5 +608,46 @@ namespace Veldazo.Tests
 			Assert.True(Press(banking), banking.StatusStripText);
 			LastPreview();
 		}
+
+		[Fact]
+		public void ReopeningTheAllocationKeepsTheInvoicesPicked()
+		{
+			int customer = NewCustomer("AL7");
+			Insert("AccountTransaction", "Account, TransactionDate, DueDate, OurReference, Description, Amount, AllocatedAmount, UnallocatedAmount",
+				customer, DateTime.Today, DateTime.Today, "INV71", "Invoice", 20m, 0m, 20m);
+			Insert("AccountTransaction", "Account, TransactionDate, DueDate, OurReference, Description, Amount, AllocatedAmount, UnallocatedAmount",
+				customer, DateTime.Today, DateTime.Today.AddDays(1), "INV72", "Invoice", 45m, 0m, 45m);
+			CashBookDailyBankingEdit banking = Open<CashBookDailyBankingEdit>();
+			CashBookQuickTransactionAnalysis quick = Find<CashBookQuickTransactionAnalysis>(banking, "cashBookQuickTransactionAnalysis1");
+			quick.Account = customer;
+			quick.Amount = 65m;
+			InDialog<CashBookDailyBankingAllocateEdit>(() => quick.button_Allocate.PerformClick(), allocate =>
+			{
+				Find<DataGridView>(allocate, "grdAccountTransaction").SelectAll();
+				Assert.True(Press(allocate), allocate.StatusStripText);
+			});
+			InDialog<CashBookDailyBankingAllocateEdit>(() => quick.button_Allocate.PerformClick(), allocate =>
+			{
+				Assert.Equal(65m, Find<DecimalEdit>(allocate, "edtAllocatedAmount").DecimalValue);
+				Assert.True(Press(allocate), allocate.StatusStripText);
+			});
+			banking.FormCloseRequestBy = BaseForm.enumFormCloseRequestedBy.ProgramMustClose;
+			banking.Close();
+		}
+
+		[Fact]
+		public void ATillReceiptCorrectedAfterItsEmailFailedKeepsTheCorrection()
+		{
+			int customer = NewCustomer("TE8");
+			CashBookNewTillReceiptEdit edit = Open<CashBookNewTillReceiptEdit>();
+			AdminTests.Field<StaffLookup>(edit, "lkupStaff").IntValue = ClientApplicationManager.Instance.StaffOid;
+			AdminTests.Enter(edit, "Account", customer);
+			AdminTests.Enter(edit, "Amount", 15m);
+			Click(edit, "button_PrintEmailAndSave");
+			Assert.False(edit.IsDisposed);
+			AdminTests.Enter(edit, "AdditionalNotes", "PAID FOR TE8");
+			Assert.True(Press(edit), edit.StatusStripText);
+			Assert.Equal("PAID FOR TE8", AdminTests.Scalar("SELECT AdditionalNotes FROM CashBookTillReceipt WHERE Account = @p0", customer));
+		}
 	}
 }

@@ -227,14 +227,15 @@ namespace Veldazo
 						{
 							this.ForeColor = theClientApplicationManager.ReadOnlyForeColour;
 							this.BackColor = theClientApplicationManager.ReadOnlyBackColour;
-							// Read-only fields drop out of the tab order, but clearing ReadOnly
-							// does not put TabStop back.
+							// Read-only fields drop out of the tab order, and clearing ReadOnly
+							// puts TabStop back.
 							this.TabStop = false;
 						}
 						else
 						{
 							this.ForeColor = theClientApplicationManager.InputForeColour;
 							this.BackColor = theClientApplicationManager.InputBackColour;
+							this.TabStop = true;
 						}
 					}
 				}

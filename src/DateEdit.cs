@@ -183,6 +183,7 @@ namespace Veldazo
 						{
 							this.ForeColor = theClientApplicationManager.InputForeColour;
 							this.BackColor = theClientApplicationManager.InputBackColour;
+							this.TabStop = true;
 						}
 					}
 				}

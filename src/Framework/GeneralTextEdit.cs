@@ -77,6 +77,7 @@ namespace Veldazo
 					{
 						this.ForeColor = theClientApplicationManager.InputForeColour;
 						this.BackColor = theClientApplicationManager.InputBackColour;
+						this.TabStop = true;
 					}
 				}
 			}

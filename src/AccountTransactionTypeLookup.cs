@@ -147,7 +147,9 @@ FROM AccountTransactionType WHERE oid = {0}";
             if (this.IsDisposed)
                 return;
 
-            this.IntValue = this.IntValue;
+            int oid = IntValue;
+            IntValue = 0; // forces an update in the setter
+            this.IntValue = oid;
 
             this.Focus();      
         }

@@ -96,7 +96,9 @@ namespace Veldazo
 			if (!this.IsDisposed)
 			{
 				// Refreshes the screen in case the description changed
-				this.IntValue = this.IntValue;
+				int oid = IntValue;
+				IntValue = 0; // forces an update in the setter
+				this.IntValue = oid;
 			}
 		}
 		public override void HandleEdit()

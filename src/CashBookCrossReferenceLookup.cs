@@ -119,9 +119,11 @@ namespace Veldazo
 		{
 			if ( !  this.IsDisposed)
 			{
-				// Assigning the value to itself makes the control reload its description after an
+				// Clearing and assigning the value again makes the control reload its description after an
 				// edit.
-				this.IntValue = this.IntValue;
+				int oid = IntValue;
+				IntValue = 0; // forces an update in the setter
+				this.IntValue = oid;
 			}
 		}
 

@@ -675,9 +675,11 @@ namespace Veldazo
 			{
 				return;
 			}
-            // Reassigning the same value makes the control reload its display text after the
-            // account was edited.
-            this.IntValue = this.IntValue;
+            // Clearing and reassigning the value makes the control reload its display text after
+            // the account was edited.
+            int oid = IntValue;
+            IntValue = 0; // forces an update in the setter
+            this.IntValue = oid;
 		}
 
 		public override void HandleEdit()

@@ -60,7 +60,9 @@ namespace Veldazo
 		{
 			if (!this.IsDisposed)
 			{
-				this.IntValue = this.IntValue;
+				int oid = IntValue;
+				IntValue = 0; // forces an update in the setter
+				this.IntValue = oid;
 			}
 		}
 

@@ -147,9 +147,11 @@ namespace Veldazo
         {
             if (!this.IsDisposed)
             {
-				// Assigning the current value to itself re-runs whatever the IntValue setter does,
-				// so the description is refreshed after the edit.
-				this.IntValue = this.IntValue;// To invoke on the leave event.
+				// The setter skips an unchanged value, so clearing it first refreshes the
+				// description after the edit.
+				int oid = IntValue;
+				IntValue = 0; // forces an update in the setter
+				this.IntValue = oid;
             }
         }
         public override void HandleEdit()

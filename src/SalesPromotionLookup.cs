@@ -107,7 +107,12 @@ namespace Veldazo
         }
         public void EditCompleteCallback(object callBackObject)
         {
-            if (!IsDisposed) this.IntValue = IntValue;
+            if (!IsDisposed)
+            {
+                int oid = IntValue;
+                IntValue = 0; // forces an update in the setter
+                this.IntValue = oid;
+            }
         }
         public override void HandleEdit()
         {

@@ -104,9 +104,11 @@ namespace Veldazo
 		{
 			if (!this.IsDisposed)
 			{
-				// Assigning the same value again reloads the description after the record has been
+				// Clearing and assigning the value again reloads the description after the record has been
 				// edited.
-				this.IntValue = this.IntValue;
+				int oid = IntValue;
+				IntValue = 0; // forces an update in the setter
+				this.IntValue = oid;
 			}
 		}
 

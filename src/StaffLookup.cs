@@ -128,7 +128,9 @@ namespace Veldazo
         {
             if (!this.IsDisposed)
             {
-                this.IntValue = IntValue;
+                int oid = IntValue;
+                IntValue = 0; // forces an update in the setter
+                this.IntValue = oid;
             }
         }
         public override void HandleEdit()

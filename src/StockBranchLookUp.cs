@@ -119,7 +119,11 @@ namespace Veldazo
         public void EditCompleteCallback(Object callBackObject)
         {
             if (!this.IsDisposed)
-                this.IntValue = IntValue;
+            {
+                int oid = IntValue;
+                IntValue = 0; // forces an update in the setter
+                this.IntValue = oid;
+            }
         }
 
         #region Edit

@@ -118,7 +118,9 @@ namespace Veldazo
         {
             if (!IsDisposed)
             {
-                this.IntValue = this.IntValue; 
+                int oid = IntValue;
+                IntValue = 0; // forces an update in the setter
+                this.IntValue = oid;
             }
         }
 

@@ -113,7 +113,9 @@ namespace Veldazo
 			if (!this.IsDisposed)
 			{
 				// Reassign the same oid
-				this.IntValue = this.IntValue;
+				int oid = IntValue;
+				IntValue = 0; // forces an update in the setter
+				this.IntValue = oid;
 			}
 		}
 

@@ -429,10 +429,10 @@ Save Changes?";
                     bindingSource_Staff.EndEdit();
                     CommonService commonService = ClientApplicationManager.Instance.Factory.GetCommonService();
                     DataSet updatedDataSet = commonService.SetStaffDataSet(DataSet);
-                    updatedDataSet = commonService.GetStaffDataSet(true, updatedDataSet.Tables["Staff"].Rows[0]["Oid"].ObjectToInt(), false, true, true);
+                    updatedDataSet = ClientApplicationManager.Instance.Factory.GetPayrollService().GetPayStaffDataSet(updatedDataSet.Tables["Staff"].Rows[0]["Oid"].ObjectToInt());
                     DataSet = updatedDataSet;
                     bindingSource_Staff.DataSource = DataSet.Tables["Staff"];
-                    dataGridViewBase1.DataSource = DataSet.Tables["ContactPoint"];
+                    SetGridsFromDataSet();
                     DataTable dataTable = DataSet.Tables["ContactPoint"];
                     // A freshly loaded table may lack the local Address column.
                     if (!dataTable.Columns.Contains("Address"))

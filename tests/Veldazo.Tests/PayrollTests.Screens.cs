@@ -187,6 +187,35 @@ namespace Veldazo.Tests
 		}
 
 		[Fact]
+		public void StandardPayAddedAfterANewFaxIsSetIsSaved()
+		{
+			MakeStaffInPayGroup("CPSTAFF", new DateTime(2026, 8, 2));
+			int staff = Oid("SELECT Oid FROM Staff WHERE Code = 'CPSTAFF'");
+			PayStaffEdit edit = new PayStaffEdit();
+			edit.DataSet = Payroll.GetPayStaffDataSet(staff);
+			edit.Show();
+			DataTable points = edit.DataSet.Tables["ContactPoint"];
+			points.Rows.Add(points.NewRow().ItemArray);
+			DataRow fax = points.Rows[points.Rows.Count - 1];
+			fax["Type"] = (int)enumContactPointType.Fax;
+			fax["Description"] = "Fax";
+			fax["DeliveryAddress"] = "09 333";
+			fax["Active"] = true;
+			AdminTests.Highlight(edit, "Description", "Fax");
+			Find<Veldazo.Button>(edit, "button_Fax").PerformClick();
+			ClickMenu(Find<DataGridViewBase>(edit, "dataGridViewBase_PayStandard"), "Add Standard Pay Details");
+			PayStandardEdit standard = Opened<PayStandardEdit>();
+			Find<PayItemLookUp>(standard, "payItemLookUp1").IntValue = Oid("SELECT Oid FROM PayItem WHERE Code = 'CS'");
+			Find<DecimalEdit>(standard, "decimalEdit_Quantity").DecimalValue = 1;
+			Find<DecimalEdit>(standard, "decimalEdit_Rate").DecimalValue = 45;
+			Accept(standard);
+			Accept(edit);
+			Assert.True(edit.IsDisposed, edit.StatusStripText);
+			Assert.Equal("09 333", Common.GetStringFromSql("SELECT ContactPoint.DeliveryAddress FROM Staff INNER JOIN ContactPoint ON ContactPoint.Oid = Staff.FaxContactPoint WHERE Staff.Oid = @p0", staff));
+			Assert.Equal(45m, Convert.ToDecimal(Common.GetStringFromSql("SELECT PayStandard.Rate FROM PayStandard INNER JOIN PayItem ON PayItem.Oid = PayStandard.PayItem WHERE PayStandard.Staff = @p0 AND PayItem.Code = 'CS'", staff)));
+		}
+
+		[Fact]
 		public void PayManagerSettingsAreSavedAndTheStandardItemsMadeOnce()
 		{
 			PayManagerEdit edit = new PayManagerEdit();

@@ -147,8 +147,12 @@ namespace Veldazo
 		public void EditCompleteCallback(object callBackObject)
 		{
 			if (!this.IsDisposed)
+			{
 				// Lets just reread the current code
-				IntValue = IntValue;
+				int oid = IntValue;
+				IntValue = 0; // forces an update in the setter
+				IntValue = oid;
+			}
 		}
 
 		public override void HandleEdit()

@@ -92,7 +92,9 @@ WHERE Account.oid = {0}";
         {
             if (!IsDisposed)
             {
-                IntValue = IntValue;
+                int oid = IntValue;
+                IntValue = 0; // forces an update in the setter
+                IntValue = oid;
             }
         }
 

@@ -100,7 +100,9 @@ FROM AccountTypeGroup WHERE oid = {0}";
         {
             if (!IsDisposed)
             {
-                IntValue = IntValue;
+                int oid = IntValue;
+                IntValue = 0; // forces an update in the setter
+                IntValue = oid;
             }
         }
 

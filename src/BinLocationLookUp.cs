@@ -107,9 +107,11 @@ namespace Veldazo
 		public void EditCompleteCallback(object callBackObject)
 		{
 			if(IsDisposed) return;
-			// Reassigning the same value reloads the display text, so edits to code or description
+			// Clearing and reassigning the value reloads the display text, so edits to code or description
 			// show up.
-			IntValue = IntValue;
+			int oid = IntValue;
+			IntValue = 0; // forces an update in the setter
+			IntValue = oid;
 		}
 
 		public override void HandleEdit()

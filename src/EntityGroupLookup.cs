@@ -77,7 +77,9 @@ namespace Veldazo
         {
             if (!base.IsDisposed)
             {
-                base.IntValue = base.IntValue;
+                int oid = base.IntValue;
+                base.IntValue = 0; // forces an update in the setter
+                base.IntValue = oid;
             }
         }
 

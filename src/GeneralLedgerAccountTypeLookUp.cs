@@ -143,6 +143,7 @@ namespace Veldazo
             if (!this.IsDisposed)
             {
                 int tmpValue = IntValue;
+                IntValue = 0; // forces an update in the setter
                 IntValue = tmpValue;
             }
         }

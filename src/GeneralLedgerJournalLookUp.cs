@@ -171,9 +171,11 @@ namespace Veldazo
 		{
 			if (!IsDisposed)
 			{
-				// Assigns the value to itself so the control redraws its description after an
+				// Clears and assigns the value again so the control redraws its description after an
 				// edit.
-				IntValue = IntValue;
+				int oid = IntValue;
+				IntValue = 0; // forces an update in the setter
+				IntValue = oid;
 			}
 		}
 

@@ -100,7 +100,9 @@ namespace Veldazo {
         public void EditCompleteCallback(object callBackObject) {
             if (!this.IsDisposed) {
                 // cause the original data source to refresh..
-                IntValue = IntValue;
+                int oid = IntValue;
+                IntValue = 0; // forces an update in the setter
+                IntValue = oid;
             }
         }
 

@@ -179,7 +179,11 @@ namespace Veldazo
 		public void EditCompleteCallback(object callBackObject)
 		{
 			if (this.IsDisposed == false)
-				IntValue = IntValue;			
+			{
+				int oid = IntValue;
+				IntValue = 0; // forces an update in the setter
+				IntValue = oid;
+			}
 		}
         		
 		public override void HandleEdit()

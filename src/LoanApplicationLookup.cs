@@ -87,6 +87,7 @@ namespace Veldazo
             }
 
             int oid = IntValue;
+            IntValue = 0; // forces an update in the setter
             IntValue = oid;
 
         }

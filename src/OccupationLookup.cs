@@ -144,7 +144,9 @@ namespace Veldazo
 		{
 			if (!IsDisposed)
 			{
-				IntValue = IntValue;
+				int oid = IntValue;
+				IntValue = 0; // forces an update in the setter
+				IntValue = oid;
 			}
 		}
 	}

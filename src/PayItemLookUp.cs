@@ -128,9 +128,11 @@ namespace Veldazo
         {
             if (!IsDisposed)
             {
-                // Runs the IntValue setter again with the unchanged oid after the pay item has
+                // Runs the IntValue setter again, through 0, after the pay item has
                 // been edited.
-                IntValue = IntValue;
+                int oid = IntValue;
+                IntValue = 0; // forces an update in the setter
+                IntValue = oid;
             }
         }
 

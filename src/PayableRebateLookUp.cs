@@ -156,7 +156,9 @@ namespace Veldazo
             if (!IsDisposed)
             {
                 //re-assign the value to refresh the display after editing
-                IntValue = IntValue;
+                int oid = IntValue;
+                IntValue = 0; // forces an update in the setter
+                IntValue = oid;
             }
         }
 

@@ -145,7 +145,9 @@ namespace Veldazo
             if (!this.IsDisposed)
             {
                 
-                IntValue = this.IntValue;
+                int oid = IntValue;
+                IntValue = 0; // forces an update in the setter
+                IntValue = oid;
 
             }
         }

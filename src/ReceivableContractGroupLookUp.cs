@@ -145,7 +145,9 @@ namespace Veldazo
          {
             // ensures that the text value is reset (needed as the callback may be after a save with no 
             // field changes
-            IntValue = IntValue;
+            int oid = IntValue;
+            IntValue = 0; // forces an update in the setter
+            IntValue = oid;
          }
       }
 

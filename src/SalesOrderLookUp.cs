@@ -94,7 +94,9 @@ namespace Veldazo
             if(!this.IsDisposed)
             {
                 // Not sure if I need to do this, iit's already firing on this when typing.
-                IntValue = IntValue;
+                int oid = IntValue;
+                IntValue = 0; // forces an update in the setter
+                IntValue = oid;
             }
         }
         public override void HandleEdit()

@@ -113,7 +113,9 @@ namespace Veldazo
         {
             if (!IsDisposed)
             {
-                IntValue = IntValue; //only refresh the object from the database
+                int oid = IntValue;
+                IntValue = 0; // forces an update in the setter
+                IntValue = oid; //only refresh the object from the database
             }
         }
 

@@ -180,9 +180,11 @@ public class SecurityRoleLookup : LookUp
    {
       if( !IsDisposed )
       {
-         // Setting IntValue to itself makes the text be read again after an edit, even when no
+         // Clearing and setting IntValue again makes the text be read again after an edit, even when no
          // field changed.
-         IntValue = IntValue;
+         int oid = IntValue;
+         IntValue = 0; // forces an update in the setter
+         IntValue = oid;
       }
    }
 

@@ -197,7 +197,11 @@ namespace Veldazo
         {
             // dont do anything if this window has been closed
             if (!this.IsDisposed)
-                IntValue = IntValue;   // repopulate the detail records
+            {
+                int oid = IntValue;
+                IntValue = 0; // forces an update in the setter
+                IntValue = oid;   // repopulate the detail records
+            }
         }
 
         public override void HandleEdit()

@@ -74,7 +74,9 @@ namespace Veldazo
             {
                 if (!this.IsDisposed)
                 {
-                    IntValue = IntValue;
+                    int oid = IntValue;
+                    IntValue = 0; // forces an update in the setter
+                    IntValue = oid;
                 }
             }
 

@@ -130,9 +130,11 @@ namespace Veldazo
         {
             if (this.IsDisposed == false)
             {
-                // Assigning the current value runs the IntValue setter again after an edit is
+                // Clearing and assigning the current value runs the IntValue setter again after an edit is
                 // accepted, even though the number does not change.
-                IntValue = IntValue;
+                int oid = IntValue;
+                IntValue = 0; // forces an update in the setter
+                IntValue = oid;
             }
         }
 

@@ -148,7 +148,9 @@ namespace Veldazo
 				return;
 			}
 			
-			IntValue = IntValue;
+			int oid = IntValue;
+			IntValue = 0; // forces an update in the setter
+			IntValue = oid;
 		}
 
 		///<summary> Standard HandleEdit()</summary>

@@ -38,11 +38,11 @@ namespace Veldazo
             {
                 // The "Delete" lookup supplies the row to remove, and the "Consolidate" lookup
                 // supplies the row that receives its linked details.
-                int originalOid = accountTransactionTypeLookup_Delete.IntValue;
-                int duplicateOid = accountTransactionTypeLookup_Consolidate.IntValue;
+                int oidToDelete = accountTransactionTypeLookup_Delete.IntValue;
+                int oidToRetain = accountTransactionTypeLookup_Consolidate.IntValue;
 
                 CommonService commonClient = ClientApplicationManager.Instance.Factory.GetCommonService();
-                commonClient.ConsolidateDataTableRow( "AccountTransactionType", originalOid, duplicateOid, new ProgressDelegate(
+                commonClient.ConsolidateDataTableRow( "AccountTransactionType", oidToDelete, oidToRetain, new ProgressDelegate(
                     DisplayProgress) );
 
                 // Clearing the delete lookup after success prevents the same type being

@@ -35,13 +35,13 @@ namespace Veldazo
 		{
 			try
 			{
-				int entityOidDelete = this.bankAccountLookUp_Delete.IntValue;
-				int entityOidConsolidate = this.bankAccountLookUp_Consolidate.IntValue;
+				int bankAccountOidDelete = this.bankAccountLookUp_Delete.IntValue;
+				int bankAccountOidConsolidate = this.bankAccountLookUp_Consolidate.IntValue;
 
 				CommonService cService = ClientApplicationManager.Instance.Factory.GetCommonService();
 				// The first id is the account removed, the second receives its linked details;
 				// swapping them merges the wrong way.
-				cService.ConsolidateDataTableRow("BankAccount", entityOidDelete, entityOidConsolidate, new ProgressDelegate(DisplayProgress));
+				cService.ConsolidateDataTableRow("BankAccount", bankAccountOidDelete, bankAccountOidConsolidate, new ProgressDelegate(DisplayProgress));
 
 				// Clearing the account to delete readies the form for another merge while the same
 				// target stays selected.

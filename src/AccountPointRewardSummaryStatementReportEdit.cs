@@ -111,10 +111,10 @@ namespace Veldazo
 					progress("Count " + counter + " of " + dt.Rows.Count + " Printing Point statement for " + AccountDR.Code);
 
                     Veldazo.Report.AccountPointRewardSummaryStatementReport accountStatementReport = new Veldazo.Report.AccountPointRewardSummaryStatementReport();
-					string leftDate = this.memoEdit_LeftSide.Text;
-					string bottomDate = this.memoEdit_BottomSide.Text;
+					string leftSideText = this.memoEdit_LeftSide.Text;
+					string bottomText = this.memoEdit_BottomSide.Text;
 
-					accountStatementReport.Init(AccountDR.Oid, MonthStart, MonthEnd, this.isReceivable, this.isDeposit, this.isFixedLoan, this.isVariableLoan, false, "", leftDate, bottomDate);
+					accountStatementReport.Init(AccountDR.Oid, MonthStart, MonthEnd, this.isReceivable, this.isDeposit, this.isFixedLoan, this.isVariableLoan, false, "", leftSideText, bottomText);
 					accountStatementReport.Print();
 				}
 				progress("Printing Point statements completed");

@@ -362,10 +362,10 @@ namespace Veldazo
 
                 // Get DataSet
                 StockBranchDR stockBranchDR = new StockBranchDR(stockService.GetStockBranchDataSet(workStockDR.StockBranch).Tables[0].Rows[0]);
-                int stockBranchBranchOid = workStockDR.StockBranch;
+                int stockBranchOid = workStockDR.StockBranch;
                 // The move only happens when the stock branch record has a branch and a stock.
                 // Otherwise nothing changes and no message is shown.
-                if (stockBranchBranchOid > 0 && stockBranchDR.Branch > 0)
+                if (stockBranchOid > 0 && stockBranchDR.Branch > 0)
                 {
                     int stockBranchStockOid = stockBranchDR.Stock;
                     if (stockBranchStockOid > 0)

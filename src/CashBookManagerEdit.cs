@@ -130,11 +130,11 @@ namespace Veldazo
             cashBookManagerDRBindingSource.EndEdit();
             // Compares the DataSet against its originals; an empty or null result means nothing
             // changed, so the form closes without asking.
-            string ErrorText = HelperDataSet.GetMemberChangedDetails(DataSet);
+            string ChangedDetails = HelperDataSet.GetMemberChangedDetails(DataSet);
 
-            if (!string.IsNullOrEmpty(ErrorText))
+            if (!string.IsNullOrEmpty(ChangedDetails))
             {
-                string Message = ErrorText + "\r\n\r\nSave Changes?";
+                string Message = ChangedDetails + "\r\n\r\nSave Changes?";
 
                 DialogResult result = MessageBox.Show(
                     Message, "WARNING : Changes not saved",

@@ -322,19 +322,19 @@ namespace Veldazo
 
                     // For Each analysis line, create a corresponding Cross Reference Analysis Line
                     DataRow newXrefRow = cashBookCrossReferenceTransactionAnalysisTable.NewRow();
-                    CashBookCrossReferenceTransactionAnalysisDR attainedXRefAnalysisDR = new CashBookCrossReferenceTransactionAnalysisDR(newXrefRow);
+                    CashBookCrossReferenceTransactionAnalysisDR newXRefAnalysisDR = new CashBookCrossReferenceTransactionAnalysisDR(newXrefRow);
 
-                    attainedXRefAnalysisDR.Tax = analysisDR.Tax;
-                    attainedXRefAnalysisDR.Account = analysisDR.Account;
-                    attainedXRefAnalysisDR.AccountTransactionType = analysisDR.AccountTransactionType;
-                    attainedXRefAnalysisDR.GeneralLedgerAccount = analysisDR.GeneralLedgerAccount;
-                    attainedXRefAnalysisDR.Company = analysisDR.Company;
-                    attainedXRefAnalysisDR.Branch = analysisDR.Branch;
-                    attainedXRefAnalysisDR.Department = analysisDR.Department;
+                    newXRefAnalysisDR.Tax = analysisDR.Tax;
+                    newXRefAnalysisDR.Account = analysisDR.Account;
+                    newXRefAnalysisDR.AccountTransactionType = analysisDR.AccountTransactionType;
+                    newXRefAnalysisDR.GeneralLedgerAccount = analysisDR.GeneralLedgerAccount;
+                    newXRefAnalysisDR.Company = analysisDR.Company;
+                    newXRefAnalysisDR.Branch = analysisDR.Branch;
+                    newXRefAnalysisDR.Department = analysisDR.Department;
                     // Amounts are copied as they are, so the template repeats this line's exact
                     // split.
-                    attainedXRefAnalysisDR.Amount = analysisDR.Amount;
-                    cashBookCrossReferenceTransactionAnalysisTable.Rows.Add(attainedXRefAnalysisDR.Row);
+                    newXRefAnalysisDR.Amount = analysisDR.Amount;
+                    cashBookCrossReferenceTransactionAnalysisTable.Rows.Add(newXRefAnalysisDR.Row);
                 }
 
                 CashBookCrossReferenceEdit anEdit = new CashBookCrossReferenceEdit();

@@ -313,7 +313,7 @@ namespace Veldazo
                     {
                         if (drExisting.RowState != DataRowState.Added && drExisting.RowState != DataRowState.Deleted)
                         {
-                            listExistingOids.Add((int)(HelperObject.ObjectToInt(drExisting["Oid"])));
+                            listExistingOids.Add(HelperObject.ObjectToInt(drExisting["Oid"]));
                         }
                     }
 
@@ -324,7 +324,7 @@ namespace Veldazo
                     this.bindingSource1.EndEdit();
 
                     System.Data.DataSet dataSetSaved = commonService.SetBranchDataSet(this.DataSet);
-                    dataSetSaved = commonService.GetBranchDataSet(false, (int)(HelperObject.ObjectToInt(dataSetSaved.Tables["Branch"].Rows[0]["Oid"])));
+                    dataSetSaved = commonService.GetBranchDataSet(false, HelperObject.ObjectToInt(dataSetSaved.Tables["Branch"].Rows[0]["Oid"]));
 
                     // From here on the form works on the reloaded DataSet, so both the binding
                     // source and the grid must be pointed at its tables or they keep showing the
@@ -338,7 +338,7 @@ namespace Veldazo
                     foreach (DataRow drEach in dtContactPoints.Rows)
                     {
                         ContactPointDR edr = new ContactPointDR(drEach);
-                        if (edr.SingleLineAddress == sAddress && !listExistingOids.Contains((int)(HelperObject.ObjectToInt(drEach["Oid"]))))
+                        if (edr.SingleLineAddress == sAddress && !listExistingOids.Contains(HelperObject.ObjectToInt(drEach["Oid"])))
                         {
                             drFound = drEach;
                             break;
@@ -383,7 +383,7 @@ namespace Veldazo
                     {
                         if (drExisting.RowState != DataRowState.Added && drExisting.RowState != DataRowState.Deleted)
                         {
-                            listExistingOids.Add((int)(HelperObject.ObjectToInt(drExisting["Oid"])));
+                            listExistingOids.Add(HelperObject.ObjectToInt(drExisting["Oid"]));
                         }
                     }
 
@@ -392,7 +392,7 @@ namespace Veldazo
                     this.bindingSource1.EndEdit();
 
                     System.Data.DataSet dataSetSaved = commonService.SetBranchDataSet(this.DataSet);
-                    dataSetSaved = commonService.GetBranchDataSet(false, (int)(HelperObject.ObjectToInt(dataSetSaved.Tables["Branch"].Rows[0]["Oid"])));
+                    dataSetSaved = commonService.GetBranchDataSet(false, HelperObject.ObjectToInt(dataSetSaved.Tables["Branch"].Rows[0]["Oid"]));
                     
                     this.DataSet = dataSetSaved;
                     bindingSource1.DataSource = DataSet.Tables["Branch"];
@@ -403,7 +403,7 @@ namespace Veldazo
                     foreach (DataRow drEach in dtContactPoints.Rows)
                     {
                         ContactPointDR edr = new ContactPointDR(drEach);
-                        if (edr.SingleLineAddress == sAddress && !listExistingOids.Contains((int)(HelperObject.ObjectToInt(drEach["Oid"]))))
+                        if (edr.SingleLineAddress == sAddress && !listExistingOids.Contains(HelperObject.ObjectToInt(drEach["Oid"])))
                         {
                             drFound = drEach;
                             break;

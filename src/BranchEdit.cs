@@ -22,7 +22,7 @@ namespace Veldazo
 
 			try
 			{
-				CommonService commonService = (CommonService)ClientApplicationManager.Instance.Factory.GetCommonService();
+				CommonService commonService = ClientApplicationManager.Instance.Factory.GetCommonService();
 
 				System.Data.DataSet dataSetSaved = commonService.SetBranchDataSet(this.DataSet);
 
@@ -317,7 +317,7 @@ namespace Veldazo
                         }
                     }
 
-                    CommonService commonService = (CommonService)ClientApplicationManager.Instance.Factory.GetCommonService();
+                    CommonService commonService = ClientApplicationManager.Instance.Factory.GetCommonService();
 
                     // Pending edits in the bound controls are pushed into the Branch row before
                     // saving, otherwise the save would miss them.
@@ -387,7 +387,7 @@ namespace Veldazo
                         }
                     }
 
-                    CommonService commonService = (CommonService)ClientApplicationManager.Instance.Factory.GetCommonService();
+                    CommonService commonService = ClientApplicationManager.Instance.Factory.GetCommonService();
 
                     this.bindingSource1.EndEdit();
 
@@ -433,7 +433,7 @@ namespace Veldazo
         {
             try
             {
-                GeneralLedgerService gls = (GeneralLedgerService)(ClientApplicationManager.Instance.Factory.GetGeneralLedgerService());
+                GeneralLedgerService gls = ClientApplicationManager.Instance.Factory.GetGeneralLedgerService();
                 GeneralLedgerManagerDR drGeneralLedgerManager = gls.GetGeneralLedgerManagerDR();
                 DateTime dateEndOfYear = drGeneralLedgerManager.FinancialEndOfYearDate;
                 // Rolls the financial year end forward one year at a time until it is today or
@@ -445,7 +445,7 @@ namespace Veldazo
                 // A direct cast to int, so a new branch whose Oid is not yet a boxed int makes
                 // this throw, and the exception is shown to the user.
                 int iBranch = (int)(this.DataSet.Tables["Branch"].Rows[0]["Oid"]);
-                CommonService commonService = (CommonService)(ClientApplicationManager.Instance.Factory.GetCommonService());
+                CommonService commonService = ClientApplicationManager.Instance.Factory.GetCommonService();
                 DataTable dt = commonService.GetBranchSalesBudget_24MonthSummaryDataTable(dateEndOfYear, iBranch);
 
                 Budget24MonthEdit formNew = new Budget24MonthEdit();

@@ -164,8 +164,7 @@ namespace Veldazo
                 // given.
                 this.DataSet = service.SetCashBookTillReceiptDataSet(this.DataSet);
                 this.cashBookTillReceiptDRBindingSource.DataSource = this.DataSet.Tables["CashBookTillReceipt"];
-                CashBookTillReceiptDR receiptDR = new CashBookTillReceiptDR(this.DataSet.Tables["CashBookTillReceipt"].Rows[0]);
-                return receiptDR;
+                return new CashBookTillReceiptDR(this.DataSet.Tables["CashBookTillReceipt"].Rows[0]);
 
         }
 

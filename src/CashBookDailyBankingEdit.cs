@@ -466,7 +466,7 @@ namespace Veldazo
                 account = new AccountDR(accountService.GetAccountDataSet(accountOid).Tables[0].Rows[0]);
             }
 
-            ((VeldazoDR)transaction).Row["AccountDescription"] = this.cashBookQuickTransactionAnalysis1.AccountDescription;
+            transaction.Row["AccountDescription"] = this.cashBookQuickTransactionAnalysis1.AccountDescription;
             transaction.TransactionDate = transactionDate;
             transaction.Account = accountOid;
             transaction.AccountTransactionType = accountTransactionTypeOid;

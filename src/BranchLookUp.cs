@@ -51,25 +51,25 @@ namespace Veldazo
                 string sqlSafeCode = HelperString.SqlSafe(code);
                 CommonService service = ClientApplicationManager.Instance.Factory.GetCommonService();
                 DataSet resultDataSet;
-                string whereForobalRestrictions = "SELECT Oid FROM [Branch] WHERE Active=1 ";
+                string selectWithRestrictions = "SELECT Oid FROM [Branch] WHERE Active=1 ";
 
                 if (RestrictStaffInputBranch)
                 {
-                    whereForobalRestrictions += StaffInputBranchDR.GetStaffBranchSelectionRestriction(ClientApplicationManager.Instance.StaffInputBranchDT);
+                    selectWithRestrictions += StaffInputBranchDR.GetStaffBranchSelectionRestriction(ClientApplicationManager.Instance.StaffInputBranchDT);
                 }
                 if (RestrictStaffReportingBranch)
                 {
-                    whereForobalRestrictions += StaffReportingBranchDR.GetStaffBranchSelectionRestriction(ClientApplicationManager.Instance.StaffReportingBranchDT);
+                    selectWithRestrictions += StaffReportingBranchDR.GetStaffBranchSelectionRestriction(ClientApplicationManager.Instance.StaffReportingBranchDT);
                 }
 
-                resultDataSet = service.GetDataSetFromSql(whereForobalRestrictions + "AND Code = '" + sqlSafeCode + "' ");
+                resultDataSet = service.GetDataSetFromSql(selectWithRestrictions + "AND Code = '" + sqlSafeCode + "' ");
                 if (resultDataSet.Tables[0].Rows.Count == 1)
                 {
                     this.IntValue = HelperObject.ObjectToInt(resultDataSet.Tables[0].Rows[0]["Oid"]);
                     return;
                 }
 
-                resultDataSet = service.GetDataSetFromSql(whereForobalRestrictions + "AND Code like '" + sqlSafeCode + "%' ");
+                resultDataSet = service.GetDataSetFromSql(selectWithRestrictions + "AND Code like '" + sqlSafeCode + "%' ");
                 if (resultDataSet.Tables[0].Rows.Count == 1)
                 {
                     this.IntValue = HelperObject.ObjectToInt(resultDataSet.Tables[0].Rows[0]["Oid"]);

@@ -58,14 +58,14 @@ namespace Veldazo
 		public override void  HandleLeaveWhenTextChanged()
 		{
  			 // The display string contains both the code and the description.
-			string adjustedEdit = textEditCode.Text;
+			string code = textEditCode.Text;
 
 			// Just one word needs to be searched on the database
-			if (!String.IsNullOrEmpty(adjustedEdit) &&
-				HelperString.FieldCount(adjustedEdit, ' ') == 1)
+			if (!String.IsNullOrEmpty(code) &&
+				HelperString.FieldCount(code, ' ') == 1)
 			{
 				// Escape the code for use in SQL.
-				string codeEscaped = HelperString.SqlSafe(adjustedEdit);
+				string codeEscaped = HelperString.SqlSafe(code);
 
 				// Get a service object to search the AccountInterestProfiles by code.
 				CommonService commonService = ClientApplicationManager.Instance.Factory.GetCommonService();

@@ -351,16 +351,16 @@ namespace Veldazo
                     this.baseListBox1.DisplayProgressInListBox("Allocating ...");
                 }
 
-                decimal gross;
-                decimal desc;
-                decimal discTax;
-                decimal net;
+                decimal netAmount;
+                decimal taxAmount1;
+                decimal taxAmount2;
+                decimal taxAmount3;
 
-                taxDR.CalculateNetTax(amount, out gross, out desc, out discTax, out net);
+                taxDR.CalculateNetTax(amount, out netAmount, out taxAmount1, out taxAmount2, out taxAmount3);
 
                 aset.CreateSimpleAccountTransaction(accountRecordDR.Oid, this.accountTransactionTypeLookup1.IntValue, "", "",
                     "", this.dateEdit1.DateTimeValue, this.dateEdit1.DateTimeValue, this.generalLedgerAccountLookUp1.IntValue,
-                    0, 0, amount, taxDR.Oid, desc, discTax, net);
+                    0, 0, amount, taxDR.Oid, taxAmount1, taxAmount2, taxAmount3);
                 this.alreadyPosted = true;
             }
         }

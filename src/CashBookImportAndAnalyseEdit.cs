@@ -836,12 +836,12 @@ namespace Veldazo
             CommonService aCommonService = ClientApplicationManager.Instance.Factory.GetCommonService();
             TaxDR aTaxDR = new TaxDR(aCommonService.GetTaxDataSet(false, taxOid).Tables[0].Rows[0]);
 
-            decimal attainedAmount;
+            decimal netAmount;
 
             decimal TaxAmount1 = detail.TaxAmount1;
             decimal TaxAmount2 = detail.TaxAmount2;
             decimal TaxAmount3 = detail.TaxAmount3;
-            HelperMath.CalculateNetTax(detail.Amount, out attainedAmount, out TaxAmount1, out TaxAmount2, out TaxAmount3,
+            HelperMath.CalculateNetTax(detail.Amount, out netAmount, out TaxAmount1, out TaxAmount2, out TaxAmount3,
                                                         aTaxDR.TaxRate1, aTaxDR.TaxDecimalPlace1,
                                                         aTaxDR.TaxRate2, aTaxDR.TaxDecimalPlace2, aTaxDR.Tax2IncludesTax1,
                                                         aTaxDR.TaxRate3, aTaxDR.TaxDecimalPlace3, aTaxDR.Tax3IncludesTax1, aTaxDR.Tax3IncludesTax2);

@@ -131,8 +131,8 @@ namespace Veldazo
             // date.
             sqlQuery += "AND AccountTransaction.UnallocatedAmount<>0 ";
             sqlQuery += "ORDER BY AccountTransaction.DueDate " ;
-            Veldazo.CommonService projectService = Veldazo.ClientApplicationManager.Instance.Factory.GetCommonService();
-            this.UnallocatedTransactions         = projectService.GetDataSetFromSql(sqlQuery);
+            Veldazo.CommonService commonService = Veldazo.ClientApplicationManager.Instance.Factory.GetCommonService();
+            this.UnallocatedTransactions         = commonService.GetDataSetFromSql(sqlQuery);
         }
 
         /// <summary>

@@ -48,9 +48,9 @@ namespace Veldazo
 				this.bankAccountLookUp_Delete.IntValue = 0;
 				this.bankAccountLookUp_Delete.Focus();
 			}
-			catch (Exception projectException)
+			catch (Exception ex)
 			{
-				DisplayException(projectException);
+				DisplayException(ex);
 			}
 
 			// Returning false keeps the form open after success or failure, so several accounts

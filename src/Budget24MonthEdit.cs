@@ -573,14 +573,14 @@ namespace Veldazo {
             DataRow dataRow = DataTable.Rows[0];
             String headerText = "";
             String branchDescription = HelperObject.ObjectToString(dataRow["BranchDescription"]);
-            String reportParty = HelperObject.ObjectToString(dataRow["StaffDescription"]);
+            String staffDescription = HelperObject.ObjectToString(dataRow["StaffDescription"]);
             // The header shows only the 24th month's date, as the end of the period.
             DateTime monthDate24 = HelperObject.ObjectToDateTime(dataRow["Month24Date"]);
 
             // Staff and branch are included only when non-empty, each followed by ", ". Staff "Ann
             // Lee", branch "North" and a Month24Date of 31 Dec 2024 give "Ann Lee, North,
             // 31-Dec-24".
-            if (!String.IsNullOrEmpty(reportParty)) headerText += reportParty + ", ";
+            if (!String.IsNullOrEmpty(staffDescription)) headerText += staffDescription + ", ";
             if (!String.IsNullOrEmpty(branchDescription)) headerText += branchDescription + ", ";
             headerText += monthDate24.ToString("dd-MMM-yy");
 

@@ -22,7 +22,7 @@ namespace Veldazo
 
 			try
 			{
-				CommonService commonService = (CommonService)ClientApplicationManager.Instance.Factory.GetCommonService();
+				CommonService commonService = ClientApplicationManager.Instance.Factory.GetCommonService();
 
 				System.Data.DataSet dataSetSaved = commonService.SetBranchDataSet(this.DataSet);
 
@@ -313,18 +313,18 @@ namespace Veldazo
                     {
                         if (drExisting.RowState != DataRowState.Added && drExisting.RowState != DataRowState.Deleted)
                         {
-                            listExistingOids.Add((int)(HelperObject.ObjectToInt(drExisting["Oid"])));
+                            listExistingOids.Add(HelperObject.ObjectToInt(drExisting["Oid"]));
                         }
                     }
 
-                    CommonService commonService = (CommonService)ClientApplicationManager.Instance.Factory.GetCommonService();
+                    CommonService commonService = ClientApplicationManager.Instance.Factory.GetCommonService();
 
                     // Pending edits in the bound controls are pushed into the Branch row before
                     // saving, otherwise the save would miss them.
                     this.bindingSource1.EndEdit();
 
                     System.Data.DataSet dataSetSaved = commonService.SetBranchDataSet(this.DataSet);
-                    dataSetSaved = commonService.GetBranchDataSet(false, (int)(HelperObject.ObjectToInt(dataSetSaved.Tables["Branch"].Rows[0]["Oid"])));
+                    dataSetSaved = commonService.GetBranchDataSet(false, HelperObject.ObjectToInt(dataSetSaved.Tables["Branch"].Rows[0]["Oid"]));
 
                     // From here on the form works on the reloaded DataSet, so both the binding
                     // source and the grid must be pointed at its tables or they keep showing the
@@ -338,7 +338,7 @@ namespace Veldazo
                     foreach (DataRow drEach in dtContactPoints.Rows)
                     {
                         ContactPointDR edr = new ContactPointDR(drEach);
-                        if (edr.SingleLineAddress == sAddress && !listExistingOids.Contains((int)(HelperObject.ObjectToInt(drEach["Oid"]))))
+                        if (edr.SingleLineAddress == sAddress && !listExistingOids.Contains(HelperObject.ObjectToInt(drEach["Oid"])))
                         {
                             drFound = drEach;
                             break;
@@ -383,16 +383,16 @@ namespace Veldazo
                     {
                         if (drExisting.RowState != DataRowState.Added && drExisting.RowState != DataRowState.Deleted)
                         {
-                            listExistingOids.Add((int)(HelperObject.ObjectToInt(drExisting["Oid"])));
+                            listExistingOids.Add(HelperObject.ObjectToInt(drExisting["Oid"]));
                         }
                     }
 
-                    CommonService commonService = (CommonService)ClientApplicationManager.Instance.Factory.GetCommonService();
+                    CommonService commonService = ClientApplicationManager.Instance.Factory.GetCommonService();
 
                     this.bindingSource1.EndEdit();
 
                     System.Data.DataSet dataSetSaved = commonService.SetBranchDataSet(this.DataSet);
-                    dataSetSaved = commonService.GetBranchDataSet(false, (int)(HelperObject.ObjectToInt(dataSetSaved.Tables["Branch"].Rows[0]["Oid"])));
+                    dataSetSaved = commonService.GetBranchDataSet(false, HelperObject.ObjectToInt(dataSetSaved.Tables["Branch"].Rows[0]["Oid"]));
                     
                     this.DataSet = dataSetSaved;
                     bindingSource1.DataSource = DataSet.Tables["Branch"];
@@ -403,7 +403,7 @@ namespace Veldazo
                     foreach (DataRow drEach in dtContactPoints.Rows)
                     {
                         ContactPointDR edr = new ContactPointDR(drEach);
-                        if (edr.SingleLineAddress == sAddress && !listExistingOids.Contains((int)(HelperObject.ObjectToInt(drEach["Oid"]))))
+                        if (edr.SingleLineAddress == sAddress && !listExistingOids.Contains(HelperObject.ObjectToInt(drEach["Oid"])))
                         {
                             drFound = drEach;
                             break;
@@ -433,7 +433,7 @@ namespace Veldazo
         {
             try
             {
-                GeneralLedgerService gls = (GeneralLedgerService)(ClientApplicationManager.Instance.Factory.GetGeneralLedgerService());
+                GeneralLedgerService gls = ClientApplicationManager.Instance.Factory.GetGeneralLedgerService();
                 GeneralLedgerManagerDR drGeneralLedgerManager = gls.GetGeneralLedgerManagerDR();
                 DateTime dateEndOfYear = drGeneralLedgerManager.FinancialEndOfYearDate;
                 // Rolls the financial year end forward one year at a time until it is today or
@@ -445,7 +445,7 @@ namespace Veldazo
                 // A direct cast to int, so a new branch whose Oid is not yet a boxed int makes
                 // this throw, and the exception is shown to the user.
                 int iBranch = (int)(this.DataSet.Tables["Branch"].Rows[0]["Oid"]);
-                CommonService commonService = (CommonService)(ClientApplicationManager.Instance.Factory.GetCommonService());
+                CommonService commonService = ClientApplicationManager.Instance.Factory.GetCommonService();
                 DataTable dt = commonService.GetBranchSalesBudget_24MonthSummaryDataTable(dateEndOfYear, iBranch);
 
                 Budget24MonthEdit formNew = new Budget24MonthEdit();

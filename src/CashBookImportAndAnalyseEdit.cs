@@ -322,19 +322,19 @@ namespace Veldazo
 
                     // For Each analysis line, create a corresponding Cross Reference Analysis Line
                     DataRow newXrefRow = cashBookCrossReferenceTransactionAnalysisTable.NewRow();
-                    CashBookCrossReferenceTransactionAnalysisDR attainedXRefAnalysisDR = new CashBookCrossReferenceTransactionAnalysisDR(newXrefRow);
+                    CashBookCrossReferenceTransactionAnalysisDR newXRefAnalysisDR = new CashBookCrossReferenceTransactionAnalysisDR(newXrefRow);
 
-                    attainedXRefAnalysisDR.Tax = analysisDR.Tax;
-                    attainedXRefAnalysisDR.Account = analysisDR.Account;
-                    attainedXRefAnalysisDR.AccountTransactionType = analysisDR.AccountTransactionType;
-                    attainedXRefAnalysisDR.GeneralLedgerAccount = analysisDR.GeneralLedgerAccount;
-                    attainedXRefAnalysisDR.Company = analysisDR.Company;
-                    attainedXRefAnalysisDR.Branch = analysisDR.Branch;
-                    attainedXRefAnalysisDR.Department = analysisDR.Department;
+                    newXRefAnalysisDR.Tax = analysisDR.Tax;
+                    newXRefAnalysisDR.Account = analysisDR.Account;
+                    newXRefAnalysisDR.AccountTransactionType = analysisDR.AccountTransactionType;
+                    newXRefAnalysisDR.GeneralLedgerAccount = analysisDR.GeneralLedgerAccount;
+                    newXRefAnalysisDR.Company = analysisDR.Company;
+                    newXRefAnalysisDR.Branch = analysisDR.Branch;
+                    newXRefAnalysisDR.Department = analysisDR.Department;
                     // Amounts are copied as they are, so the template repeats this line's exact
                     // split.
-                    attainedXRefAnalysisDR.Amount = analysisDR.Amount;
-                    cashBookCrossReferenceTransactionAnalysisTable.Rows.Add(attainedXRefAnalysisDR.Row);
+                    newXRefAnalysisDR.Amount = analysisDR.Amount;
+                    cashBookCrossReferenceTransactionAnalysisTable.Rows.Add(newXRefAnalysisDR.Row);
                 }
 
                 CashBookCrossReferenceEdit anEdit = new CashBookCrossReferenceEdit();
@@ -836,12 +836,12 @@ namespace Veldazo
             CommonService aCommonService = ClientApplicationManager.Instance.Factory.GetCommonService();
             TaxDR aTaxDR = new TaxDR(aCommonService.GetTaxDataSet(false, taxOid).Tables[0].Rows[0]);
 
-            decimal attainedAmount;
+            decimal netAmount;
 
             decimal TaxAmount1 = detail.TaxAmount1;
             decimal TaxAmount2 = detail.TaxAmount2;
             decimal TaxAmount3 = detail.TaxAmount3;
-            HelperMath.CalculateNetTax(detail.Amount, out attainedAmount, out TaxAmount1, out TaxAmount2, out TaxAmount3,
+            HelperMath.CalculateNetTax(detail.Amount, out netAmount, out TaxAmount1, out TaxAmount2, out TaxAmount3,
                                                         aTaxDR.TaxRate1, aTaxDR.TaxDecimalPlace1,
                                                         aTaxDR.TaxRate2, aTaxDR.TaxDecimalPlace2, aTaxDR.Tax2IncludesTax1,
                                                         aTaxDR.TaxRate3, aTaxDR.TaxDecimalPlace3, aTaxDR.Tax3IncludesTax1, aTaxDR.Tax3IncludesTax2);

@@ -403,13 +403,13 @@ namespace Veldazo
                 if(LLPaperTypeDR == null)
                     throw new Exception("Highlighted record not found to edit");
 					
-                int requisitionOid = LLPaperTypeDR.Oid;
+                int paperTypeOid = LLPaperTypeDR.Oid;
 
                 CommonService commonService = ClientApplicationManager.Instance.Factory.GetCommonService();
 
                 // The editor gets its own fresh copy of the record by Oid, not the grid row, and
                 // the grid is refreshed from the database in the callback.
-                DataSet ds = commonService.GetLLPaperTypeDataSet(requisitionOid);
+                DataSet ds = commonService.GetLLPaperTypeDataSet(paperTypeOid);
 
                 LLPaperTypeEdit LLPaperTypeEdit = new LLPaperTypeEdit();
 
@@ -432,20 +432,20 @@ namespace Veldazo
         {
             try
             {
-                LLPaperTypeDR requisitionDR = GetFromCurrentRow();
+                LLPaperTypeDR paperTypeDR = GetFromCurrentRow();
 
-                if(requisitionDR == null)
+                if(paperTypeDR == null)
                     throw new Exception("Highlighted record not found to delete");
 
-                int requisitionOid = requisitionDR.Oid;
+                int paperTypeOid = paperTypeDR.Oid;
 
                 CommonService commonService = ClientApplicationManager.Instance.Factory.GetCommonService();
 
-                commonService.DeleteLLPaperType(requisitionOid);
+                commonService.DeleteLLPaperType(paperTypeOid);
 
                 // The row is removed from the grid only after the service delete call returns; if
                 // that call throws, the row stays and the message is shown.
-                DataTable.Rows.Remove(requisitionDR.Row);
+                DataTable.Rows.Remove(paperTypeDR.Row);
             }
             catch (Exception ex)
             {

@@ -156,12 +156,12 @@ namespace Veldazo
 				int intParentValue = this.IntValue;
 				CommonService CommonService = ClientApplicationManager.Instance.Factory.GetCommonService();
 				string summaryHtml = CommonService.GetEntitySummaryHtml(intParentValue);
-				BaseDisplayHtmlForm theStockTransactionOrderOnHandForm = new BaseDisplayHtmlForm();
-				theStockTransactionOrderOnHandForm.Text = "Entity Summary";
-				theStockTransactionOrderOnHandForm.Initialise(summaryHtml);
-				theStockTransactionOrderOnHandForm.StartPosition = FormStartPosition.CenterScreen;
-				theStockTransactionOrderOnHandForm.Size = new Size(800, 600);
-				theStockTransactionOrderOnHandForm.ShowDialog();
+				BaseDisplayHtmlForm entitySummaryForm = new BaseDisplayHtmlForm();
+				entitySummaryForm.Text = "Entity Summary";
+				entitySummaryForm.Initialise(summaryHtml);
+				entitySummaryForm.StartPosition = FormStartPosition.CenterScreen;
+				entitySummaryForm.Size = new Size(800, 600);
+				entitySummaryForm.ShowDialog();
 			}
 			catch( Exception e )
 			{

@@ -83,7 +83,7 @@ namespace Veldazo
 			{
 				DataRow contactPointDataRow = dataGridViewBase_ContactPoints.GetHighlightedDataRowFromDataGridView();
 				ContactPointDR contactPointDR = new ContactPointDR(contactPointDataRow);
-				CommonService dms = (CommonService)ClientApplicationManager.Instance.Factory.GetCommonService();
+				CommonService dms = ClientApplicationManager.Instance.Factory.GetCommonService();
 				string rowsUsingTable = dms.CheckForeignKeyUsage("ContactPoint", contactPointDR.Oid);
 				// An empty or null result from CheckForeignKeyUsage means no other row refers to
 				// this contact point.
@@ -158,7 +158,7 @@ namespace Veldazo
 				return;
 			DataRow entityXPersonDataRow = objRow as DataRow;
 			EntityXPersonDR entityXPersonDR = new EntityXPersonDR(entityXPersonDataRow);
-			CommonService dms = (CommonService)ClientApplicationManager.Instance.Factory.GetCommonService();
+			CommonService dms = ClientApplicationManager.Instance.Factory.GetCommonService();
 			// The three name parts are joined with single spaces and a missing part becomes an
 			// empty string, so a person with no middle names reads as "Given  Family" with two
 			// spaces.
@@ -284,7 +284,7 @@ namespace Veldazo
 			try
 			{
 				DataRow entityXPersonDataRow = dataGridViewBase_EntityXPerson.GetHighlightedDataRowFromDataGridView();
-				CommonService dms = (CommonService)ClientApplicationManager.Instance.Factory.GetCommonService();
+				CommonService dms = ClientApplicationManager.Instance.Factory.GetCommonService();
 				// The Person is loaded fresh from the service instead of from this form's DataSet,
 				// because PersonEdit edits a whole person DataSet.
 				DataSet dataSet = dms.GetPersonDataSet(HelperObject.ObjectToInt(entityXPersonDataRow["Person"]), true);
@@ -346,7 +346,7 @@ namespace Veldazo
 		{
 			try
 			{
-				CommonService dms = (CommonService)ClientApplicationManager.Instance.Factory.GetCommonService();
+				CommonService dms = ClientApplicationManager.Instance.Factory.GetCommonService();
 				EntityDR entityDR = new EntityDR(DataSet);
 				if (entityDR.Oid == 0)
 					throw new Exception("The new entity MUST be saved befor bank account details are added");
@@ -475,7 +475,7 @@ namespace Veldazo
 			{
 				DataRow bankAccountDataRow = dataGridViewBase_BankAccount.GetHighlightedDataRowFromDataGridView();
 				BankAccountDR bankAccountDR = new BankAccountDR(bankAccountDataRow);
-				CommonService dms = (CommonService)ClientApplicationManager.Instance.Factory.GetCommonService();
+				CommonService dms = ClientApplicationManager.Instance.Factory.GetCommonService();
 				dms.DeleteBankAccount(bankAccountDR.Oid);
 				DataTable bankAccountTable = bankAccountDataRow.Table;
 				bankAccountTable.Rows.Remove(bankAccountDataRow);
@@ -519,7 +519,7 @@ namespace Veldazo
 				// since the CommPropDR doesn't get sent back we need to get it back from the datagridview to see whether this existed before or not.
 				EntityDR entityDR = new EntityDR(DataSet.Tables["Entity"].Rows[0]);
 
-				CommonService dms = (CommonService)ClientApplicationManager.Instance.Factory.GetCommonService();
+				CommonService dms = ClientApplicationManager.Instance.Factory.GetCommonService();
 				DataSet commPropLettstaffXEntSet = dms.GetDataSetFromSql(
 					@" Select C.Oid as Oid,
 						CT.Description As TypeDescription, C.Description, S.Description as StaffDescription,
@@ -600,7 +600,7 @@ namespace Veldazo
 			try
 			{
 
-				CommonService dms = (CommonService)ClientApplicationManager.Instance.Factory.GetCommonService();
+				CommonService dms = ClientApplicationManager.Instance.Factory.GetCommonService();
 				CommunicationManagerDR communicationManagerDR = (CommunicationManagerDR)dms.GetCommunicationManagerDR();
 				// now the existing datasets ie account, contactpoint, entity etc can actually be softcopied across to the CommunicationProperites window since they are the same.
 				DataSet existingEntityEntityContactPointDataSet = DataSet;
@@ -635,7 +635,7 @@ namespace Veldazo
 			try
 			{
 				DataRow dataRow = dataGridViewBase_Communication.GetHighlightedDataRowFromDataGridView();
-				CommonService dms = (CommonService)ClientApplicationManager.Instance.Factory.GetCommonService();
+				CommonService dms = ClientApplicationManager.Instance.Factory.GetCommonService();
 				DataSet dataSet = dms.GetCommunicationDataSet(false, HelperObject.ObjectToInt(dataRow["Oid"]));
 				CommunicationBrowse.CallEditBasedOnDataSet(dataSet, MdiParent, null, null);
 			}
@@ -654,7 +654,7 @@ namespace Veldazo
 			try
 			{
 				DataRow dataRow = dataGridViewBase_Communication.GetHighlightedDataRowFromDataGridView();
-				CommonService dms = (CommonService)ClientApplicationManager.Instance.Factory.GetCommonService();
+				CommonService dms = ClientApplicationManager.Instance.Factory.GetCommonService();
 				dms.DeleteCommunication(HelperObject.ObjectToInt(dataRow["Oid"]));
 				dataRow.Delete();
 				DataSet.Tables["Communication"].AcceptChanges();
@@ -675,7 +675,7 @@ namespace Veldazo
 				if (entityDR.Oid < 1)
 					throw new Exception("Entity must be saved first before creating a new letter");
 
-				CommonService dms = (CommonService)ClientApplicationManager.Instance.Factory.GetCommonService();
+				CommonService dms = ClientApplicationManager.Instance.Factory.GetCommonService();
 				// The letter is created on the service against this entity, which is why an Oid
 				// below 1, meaning not yet saved, is rejected first.
 				int communicationOid = dms.CreateCommunicationFromLetterMaster(letterMasterLookup_LetterMaster.IntValue, null, 0, entityDR.Oid, 0, 0, 0, null, default(enumCommunicationTransportMethod));
@@ -748,7 +748,7 @@ namespace Veldazo
 					if (dataView.Count > 0)
 						throw new Exception("Entity is already a member of the selected Entity Group");
 				}
-				CommonService dms = (CommonService)ClientApplicationManager.Instance.Factory.GetCommonService();
+				CommonService dms = ClientApplicationManager.Instance.Factory.GetCommonService();
 				DataSet eegDataSet = dms.GetDataSetFromSql(
 					@"SELECT Code, Description, Active
 					FROM EntityGroup Where Oid = " + eegXEOid);
@@ -882,7 +882,7 @@ namespace Veldazo
 			if (nameEdit_QuickWorkPhone.Text.Length > 0)
 				FillContactPoint(description + " - Work Phone", nameEdit_QuickWorkPhone.Text, enumContactPointType.CTYPE_Other, personDataSet);
 			// must save before committing
-			CommonService dms = (CommonService)ClientApplicationManager.Instance.Factory.GetCommonService();
+			CommonService dms = ClientApplicationManager.Instance.Factory.GetCommonService();
 			DataSet commitedPersonDataSet = dms.SetPersonDataSet(personDataSet);
 
 			personDataSet = commitedPersonDataSet;

@@ -601,7 +601,7 @@ namespace Veldazo
 			{
 
 				CommonService dms = ClientApplicationManager.Instance.Factory.GetCommonService();
-				CommunicationManagerDR communicationManagerDR = (CommunicationManagerDR)dms.GetCommunicationManagerDR();
+				CommunicationManagerDR communicationManagerDR = dms.GetCommunicationManagerDR();
 				// now the existing datasets ie account, contactpoint, entity etc can actually be softcopied across to the CommunicationProperites window since they are the same.
 				DataSet existingEntityEntityContactPointDataSet = DataSet;
 				EntityDR entityDR = new EntityDR(existingEntityEntityContactPointDataSet);

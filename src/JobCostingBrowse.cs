@@ -99,7 +99,7 @@ namespace Veldazo
                     // then copies the full joined record into it and makes it visible.
                     BrowseDataTable.Rows.Add(newBrowseRow);
                     newBrowseRow["Oid"] = dr.Oid;
-                    UpdateRowFromSelectQuery((int)dr.Oid, newBrowseRow);
+                    UpdateRowFromSelectQuery(dr.Oid, newBrowseRow);
                 }
             }
             catch (Exception e)

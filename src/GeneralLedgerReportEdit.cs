@@ -97,9 +97,7 @@ namespace Veldazo
             GeneralLedgerService generalLedgerService = ClientApplicationManager.Instance.Factory.GetGeneralLedgerService();
                
             
-            DataSet savedDataSet = generalLedgerService.SetGeneralLedgerReportDataSet(DataSet);
-        
-            return savedDataSet;
+            return generalLedgerService.SetGeneralLedgerReportDataSet(DataSet);
         }
         
         /// <summary>

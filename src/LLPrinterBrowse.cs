@@ -275,8 +275,7 @@ namespace Veldazo
             {
                 return null;
             }
-            LLPrinterDR lLPrinterDR = new LLPrinterDR(dataRow);
-            return lLPrinterDR;
+            return new LLPrinterDR(dataRow);
         }
 
         /// <summary>

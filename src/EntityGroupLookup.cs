@@ -56,14 +56,14 @@ namespace Veldazo
 
         public override void HandleLeaveWhenTextChanged()
         {
-            CommonService factory = ClientApplicationManager.Instance.Factory.GetCommonService();
+            CommonService commonService = ClientApplicationManager.Instance.Factory.GetCommonService();
             string toSafeCodeString = base.textEditCode.Text;
             if (!string.IsNullOrEmpty(toSafeCodeString) && (HelperString.FieldCount(toSafeCodeString, ' ') == 1))
             {
                 toSafeCodeString = HelperString.SqlSafe(toSafeCodeString);
                 
                 string whereClause = "Active=1 AND Code = '" + toSafeCodeString + "' ";
-                DataSet DS = factory.GetDataSetFromSql("SELECT Oid FROM [EntityGroup] WHERE " + whereClause);
+                DataSet DS = commonService.GetDataSetFromSql("SELECT Oid FROM [EntityGroup] WHERE " + whereClause);
                 if (DS.Tables[0].Rows.Count == 1)
                 {
                     base.Value = HelperObject.ObjectToInt(DS.Tables[0].Rows[0]["Oid"]);
@@ -86,8 +86,8 @@ namespace Veldazo
             try
             {
                 int ent = base.IntValue;
-                CommonService factory = ClientApplicationManager.Instance.Factory.GetCommonService();
-                DataSet gRPDS = factory.GetEntityGroupDataSet(ent);
+                CommonService commonService = ClientApplicationManager.Instance.Factory.GetCommonService();
+                DataSet gRPDS = commonService.GetEntityGroupDataSet(ent);
                 EntityGroupEdit newEntityGroupEdit = new EntityGroupEdit();
                 newEntityGroupEdit.MdiParent = this.ParentForm.MdiParent;
                 newEntityGroupEdit.DataSet = gRPDS;

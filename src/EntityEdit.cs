@@ -387,13 +387,13 @@ namespace Veldazo
 					// CurrencyCode is not one of the bank account columns, so it is added to the
 					// table before it is filled, letting the grid show the code rather than the
 					// Oid.
-					VeldazoDR.AddColumnToTable(((VeldazoDR)bankAccountDR).Row.Table, "CurrencyCode", typeof(string));
-					((VeldazoDR)bankAccountDR).Row["CurrencyCode"] = currencyDR.Code;
+					VeldazoDR.AddColumnToTable(bankAccountDR.Row.Table, "CurrencyCode", typeof(string));
+					bankAccountDR.Row["CurrencyCode"] = currencyDR.Code;
 				}
 				DataTable bankAccountTable = DataSet.Tables["BankAccount"];
 				DataRow newDataRow = bankAccountTable.NewRow();
 				bankAccountTable.Rows.Add(newDataRow);
-				VeldazoDR.CopyFromOneRowToAnotherRow(((VeldazoDR)bankAccountDR).Row, newDataRow);
+				VeldazoDR.CopyFromOneRowToAnotherRow(bankAccountDR.Row, newDataRow);
 			}
 			catch (Exception ex)
 			{
@@ -894,7 +894,7 @@ namespace Veldazo
 			entityXPersonDR.Type = type;
 			EntityXPersonDR entityXPersonDR2 = entityXPersonDR;
 			entityXPersonDR2.Name = personDR.GivenName + " " + personDR.MiddleNames + " " + personDR.FamilyName;
-			((VeldazoDR)entityXPersonDR).Row["TypeString"] = type.ToString();
+			entityXPersonDR.Row["TypeString"] = type.ToString();
 			nameEdit_QuickTitle.Text = "";
 			nameEdit_QuickGivenName.Text = "";
 			nameEdit_QuickMiddleNames.Text = "";
@@ -914,7 +914,7 @@ namespace Veldazo
 			// The country is reset here too, because FillContactPoint reads it for every contact
 			// point created.
 			countryLookup_QuickCountry.IntValue = 0;
-			DataSet.Tables["EntityXPerson"].Rows.Add(((VeldazoDR)entityXPersonDR).Row);
+			DataSet.Tables["EntityXPerson"].Rows.Add(entityXPersonDR.Row);
 		}
 
 		/// <summary>

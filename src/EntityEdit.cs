@@ -892,8 +892,7 @@ namespace Veldazo
 			entityXPersonDR.Entity = entityDR2.Oid;					// means ONLY a priamry key is set
 			entityXPersonDR.Person = personDR.Oid;
 			entityXPersonDR.Type = type;
-			EntityXPersonDR entityXPersonDR2 = entityXPersonDR;
-			entityXPersonDR2.Name = personDR.GivenName + " " + personDR.MiddleNames + " " + personDR.FamilyName;
+			entityXPersonDR.Name = personDR.GivenName + " " + personDR.MiddleNames + " " + personDR.FamilyName;
 			entityXPersonDR.Row["TypeString"] = type.ToString();
 			nameEdit_QuickTitle.Text = "";
 			nameEdit_QuickGivenName.Text = "";

@@ -208,11 +208,11 @@ namespace Veldazo
                 // DataTable the grid is bound to, so it walks the table loaded by the most recent search. Any exception
                 // stops the loop silently, which leaves the remaining rows with their placeholder
                 // link and contract values.
-                foreach (DataRow naQuoteItemRow in DataTable.Rows)
+                foreach (DataRow garleRixRow in DataTable.Rows)
                 {
-                    DataTable contractsForGarleRixTable = payableService.GetDataTableOfValidContractsForGarleRix(naQuoteItemRow, ClientApplicationManager.Instance.StaffBranchOid);
+                    DataTable contractsForGarleRixTable = payableService.GetDataTableOfValidContractsForGarleRix(garleRixRow, ClientApplicationManager.Instance.StaffBranchOid);
                     DatabaseManagerDR databaseManagerDR = ClientApplicationManager.Instance.DatabaseManagerDR;
-                    GarleRixDR garleRixDR = new GarleRixDR(naQuoteItemRow);
+                    GarleRixDR garleRixDR = new GarleRixDR(garleRixRow);
 
                     DataTable dt = commonService.GetDataTableFromSql("Select Oid from PayableStock WHERE NationalSupplierOid = " + garleRixDR.NationalSupplier + " AND SupplierStockCode = '" + HelperString.SqlSafe(garleRixDR.Code) + "'");
                     PayableContractDR payableContractDR = PayableContractDR.GetPayableContractBestStandardForGarleRix(contractsForGarleRixTable, garleRixDR, 0, databaseManagerDR);
@@ -222,17 +222,17 @@ namespace Veldazo
                     // the supplier and code. No match, or several matches, leave the column blank.
                     if (dt != null && dt.Rows.Count == 1)
                     {
-                        naQuoteItemRow["IsLinkedByLocalStock"] = "Y";
+                        garleRixRow["IsLinkedByLocalStock"] = "Y";
                     }
 
                     if (payableContractDR != null)
                     {
-                        naQuoteItemRow["PayableContract"] = payableContractDR.Oid;
+                        garleRixRow["PayableContract"] = payableContractDR.Oid;
                         // A contract percent other than zero takes priority over a percent derived
                         // from prices.
                         if (payableContractDR.DiscountPercent != 0)
                         {
-                            naQuoteItemRow["OurDiscountPercent"] = payableContractDR.DiscountPercent;
+                            garleRixRow["OurDiscountPercent"] = payableContractDR.DiscountPercent;
                         }
                         else if (payableContractDR.Price > 0 && garleRixDR.Price > 0)
                         {
@@ -241,9 +241,9 @@ namespace Veldazo
                             // and contract price 60.00 give (80 - 60) / 80 * 100 = 25.00. Both
                             // prices must be above zero, which keeps the division away from zero.
                             decimal discountPercent = Math.Round((garleRixDR.Price - payableContractDR.Price) / garleRixDR.Price * 100.00m, 2);
-                            naQuoteItemRow["OurDiscountPercent"] = discountPercent;
+                            garleRixRow["OurDiscountPercent"] = discountPercent;
                         }
-                        naQuoteItemRow["OurBuyPrice"] = payableContractDR.NettPrice;
+                        garleRixRow["OurBuyPrice"] = payableContractDR.NettPrice;
                     }
                     });
                 }

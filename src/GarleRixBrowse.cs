@@ -257,11 +257,11 @@ namespace Veldazo
         {
             foreach (DataRow row in table.Rows)
             {
-				GarleRixDR naStockRow = new GarleRixDR(row);
+				GarleRixDR garleRixDR = new GarleRixDR(row);
 				// Where a replacement description exists, it is shown in place of the description.
-				if(!string.IsNullOrEmpty(naStockRow.ReplacementDescription))
+				if(!string.IsNullOrEmpty(garleRixDR.ReplacementDescription))
 				{
-					naStockRow.Description = naStockRow.ReplacementDescription;
+					garleRixDR.Description = garleRixDR.ReplacementDescription;
 				}
             }
             

@@ -84,9 +84,9 @@ namespace Veldazo
 				report.Init();
 				report.ShowPreview();
 			}
-			catch (Exception evtHandle)
+			catch (Exception ex)
 			{
-				this.StatusStripText = evtHandle.Message;
+				this.StatusStripText = ex.Message;
 			}
 			finally
 			{

@@ -442,11 +442,11 @@ namespace Veldazo
 				callBackDR.GeneralLedgerAccountGroup = 0;
 
 
-				GeneralLedgerAccountTypeEdit test = new GeneralLedgerAccountTypeEdit();
-				test.MdiParent = this.MdiParent;
-				test.DataSet = callBackDS;
-				test.AcceptHandler = AddCompleteCallback;
-				test.Show();
+				GeneralLedgerAccountTypeEdit edit = new GeneralLedgerAccountTypeEdit();
+				edit.MdiParent = this.MdiParent;
+				edit.DataSet = callBackDS;
+				edit.AcceptHandler = AddCompleteCallback;
+				edit.Show();
 			}
 			catch (Exception ex)
 			{
@@ -503,11 +503,11 @@ namespace Veldazo
 				int oid = dr.Oid;
 
 				DataSet dataSet = gService.GetGeneralLedgerAccountTypeDataSet(oid);
-				GeneralLedgerAccountTypeEdit test = new GeneralLedgerAccountTypeEdit();
-				test.MdiParent = this.MdiParent;
-				test.DataSet = dataSet;
-				test.AcceptHandler = EditCompleteCallback;
-				test.Show();
+				GeneralLedgerAccountTypeEdit edit = new GeneralLedgerAccountTypeEdit();
+				edit.MdiParent = this.MdiParent;
+				edit.DataSet = dataSet;
+				edit.AcceptHandler = EditCompleteCallback;
+				edit.Show();
 			}
 			catch (Exception ex)
 			{

@@ -58,7 +58,7 @@ namespace Veldazo
 
 			// The unit combo starts blank and is disabled in the designer. It only displays the
 			// unit of the selected pay item.
-			baseCombo_Unit.InitialiseComboUsingEnum(typeof(enumPayUnit),(enumPayUnit)enumPayUnit.Blank);
+			baseCombo_Unit.InitialiseComboUsingEnum(typeof(enumPayUnit),enumPayUnit.Blank);
 
 		}
 
@@ -268,7 +268,7 @@ namespace Veldazo
 					payDetailLineDR.SetPayItem(payItemDR);
 
 					//now update the screen
-					this.baseCombo_Unit.SelectedValue = (enumPayUnit)payItemDR.Unit;
+					this.baseCombo_Unit.SelectedValue = payItemDR.Unit;
 
 				}
 			}

@@ -287,9 +287,7 @@ namespace Veldazo
 			{
 				return null;
 			}
-			LetterMasterDR dr = new LetterMasterDR(currentRow);
-
-			return dr;
+			return new LetterMasterDR(currentRow);
 		}
 
 		private void EditCompleteCallback(object callbackObject)

@@ -363,8 +363,7 @@ namespace Veldazo
             {
                 return null;
             }
-            OrganisationDR dr = new OrganisationDR(dataRow);
-            return dr;
+            return new OrganisationDR(dataRow);
         }
 
         private void EditCompleteCallback(object callbackObject)

@@ -762,9 +762,7 @@ namespace Veldazo
         {
             DataRow theDataRow = DataGridViewBase.GetHighlightedDataRowFromDataGridView(this.dataGridViewBase1);
 
-            PayableAccountDR payableDR = new PayableAccountDR(theDataRow);
-
-            return payableDR;
+            return new PayableAccountDR(theDataRow);
         }
 
         private void EditCompleteCallback(Object callbackObject)

@@ -581,7 +581,7 @@ namespace Veldazo
 
 				sqlSelect += " ORDER BY Account.Code ";
 
-				CommonService cs = (CommonService) ClientApplicationManager.Instance.Factory.GetCommonService();
+				CommonService cs = ClientApplicationManager.Instance.Factory.GetCommonService();
 				System.Data.DataSet ds = cs.GetDataSetFromSql(sqlSelect);
 
 				if ( ds != null ) this.setNonDBFieldsInDataSet(ds);
@@ -665,7 +665,7 @@ namespace Veldazo
 			string sql = GetBaseSelectSql(0);
 			sql += " WHERE PayableAccount.Oid="+oid+" ";
 
-            CommonService cs = (CommonService)ClientApplicationManager.Instance.Factory.GetCommonService();
+            CommonService cs = ClientApplicationManager.Instance.Factory.GetCommonService();
 			System.Data.DataSet ds = cs.GetDataSetFromSql(sql);
 			this.setNonDBFieldsInDataSet(ds);
 			if ( ds.Tables[0].Rows.Count == 1 )
@@ -715,7 +715,7 @@ namespace Veldazo
                     string sql = GetBaseSelectSql(0);
                     sql += " WHERE PayableAccount.Oid="+payableDR.Oid+" ";
 
-                    CommonService cs = (CommonService)ClientApplicationManager.Instance.Factory.GetCommonService();
+                    CommonService cs = ClientApplicationManager.Instance.Factory.GetCommonService();
                     System.Data.DataSet selectedDataSet = cs.GetDataSetFromSql(sql);
                     this.setNonDBFieldsInDataSet(selectedDataSet);
                     this.dataGridViewBase1.DataSource = selectedDataSet.Tables[0];

@@ -1077,9 +1077,9 @@ namespace Veldazo
 			//
 			InitializeComponent();
             // Report order
-            cmbReportOrder.InitialiseComboUsingEnum(typeof(PayableInvoiceAnalysisReport.enumReportOrder),(PayableInvoiceAnalysisReport.enumReportOrder) 7);
+            cmbReportOrder.InitialiseComboUsingEnum(typeof(PayableInvoiceAnalysisReport.enumReportOrder),PayableInvoiceAnalysisReport.enumReportOrder.StockCostingDetail);
 			// ReportOrder 2
-			cmbReportOrder2.InitialiseComboUsingEnum(typeof(PayableInvoiceAnalysisReport.enumReportOrder2),(PayableInvoiceAnalysisReport.enumReportOrder2) 2);
+			cmbReportOrder2.InitialiseComboUsingEnum(typeof(PayableInvoiceAnalysisReport.enumReportOrder2),PayableInvoiceAnalysisReport.enumReportOrder2.StockCode);
 
             // Each stock attribute combo defaults to NoneSelected, so by default no stock
             // attribute filter is chosen.

@@ -41,7 +41,6 @@ namespace Veldazo
 
 		public override bool HandleAccept()
 		{
-			bool result;
 			try
 			{
 				this.Cursor = Cursors.WaitCursor;
@@ -71,8 +70,7 @@ namespace Veldazo
 			// Always returns false, even after a successful preview, so the base form is not told
 			// the dialog was accepted and it can stay open to run the report again with other
 			// filters.
-			result = false;
-			return result;
+			return false;
 		}
 
 		public override bool HandleCancel()

@@ -903,9 +903,8 @@ namespace Veldazo
                 this.DataSet = commonService.SetCommunicationDataSet(this.DataSet);
                 this.bindSource();
                 this.DataSet.AcceptChanges();
-                DataSet dataSet = this.DataSet;
                 MemoReport memoReport = new MemoReport();
-                memoReport.Initialise(dataSet);
+                memoReport.Initialise(this.DataSet);
                 memoReport.Print();
             }
             catch (Exception ex)
@@ -923,9 +922,8 @@ namespace Veldazo
                 this.DataSet = commonService.SetCommunicationDataSet(this.DataSet);
                 this.bindSource();
                 this.DataSet.AcceptChanges();
-                DataSet dataSet = this.DataSet;
                 MemoReport memoReport = new MemoReport();
-                memoReport.Initialise(dataSet);
+                memoReport.Initialise(this.DataSet);
                 memoReport.ShowPreview();
             }
             catch (Exception ex)

@@ -745,7 +745,7 @@ namespace Veldazo
             }
 
             DataRow dataRow = objRow as DataRow;
-            CommunicationAttachmentDR dataRowRequestType = new CommunicationAttachmentDR(dataRow);
+            CommunicationAttachmentDR communicationAttachmentDR = new CommunicationAttachmentDR(dataRow);
 
             this.dataGridViewBase_CommunicationAttachment.Refresh();
             // Finds the grid row bound to the accepted DataRow, scrolls it into view and selects

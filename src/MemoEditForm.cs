@@ -972,8 +972,8 @@ namespace Veldazo
                         DataRow dataRow = dataTable.NewRow();
                         // PathAndFilename is set before Rows.Add, so the row enters the table
                         // already filled in.
-                        CommunicationAttachmentDR dataRowImage = new CommunicationAttachmentDR(dataRow);
-                        dataRowImage.PathAndFilename = fileName;
+                        CommunicationAttachmentDR communicationAttachmentDR = new CommunicationAttachmentDR(dataRow);
+                        communicationAttachmentDR.PathAndFilename = fileName;
                         dataTable.Rows.Add(dataRow);
                     }
                 }

@@ -24,9 +24,9 @@ namespace Veldazo
             communicationBindingSource.DataSource = DataSet.Tables["Communication"];
             pPSRVehicleSearchBindingSource.DataSource = DataSet.Tables["PPSRVehicleSearch"];
 
-            CommunicationDR LoginRoleDR = new CommunicationDR(DataSet.Tables["Communication"].Rows[0]);
+            CommunicationDR communicationDR = new CommunicationDR(DataSet.Tables["Communication"].Rows[0]);
 
-            if (LoginRoleDR.Oid <= 0)
+            if (communicationDR.Oid <= 0)
             {
                 this.Text = this.Text + " - NEW";
 
@@ -34,9 +34,9 @@ namespace Veldazo
             }
             else
             {
-                this.Text = this.Text + " - " + LoginRoleDR.Description;
+                this.Text = this.Text + " - " + communicationDR.Description;
 
-                this.SetStatusPanelOid(LoginRoleDR.Oid.ToString());
+                this.SetStatusPanelOid(communicationDR.Oid.ToString());
             }
         }
 

@@ -326,28 +326,28 @@ namespace Veldazo
             try
             {
                 this.Cursor = Cursors.WaitCursor;
-                MarginSummaryReport stockPricelistMarkupReport = new MarginSummaryReport();
+                MarginSummaryReport marginSummaryReport = new MarginSummaryReport();
                 // These casts assume each combo's SelectedValue holds a value of its enum. The
                 // constructor fills both combos from those enums and preselects a default.
-                stockPricelistMarkupReport.ReportOrder = (MarginSummaryReport.enumReportOrder)this.cmbReportOrder.SelectedValue;
-                stockPricelistMarkupReport.ReportOrder2 = (MarginSummaryReport.enumReportOrder2)this.baseCombo_ReportOrder2.SelectedValue;
+                marginSummaryReport.ReportOrder = (MarginSummaryReport.enumReportOrder)this.cmbReportOrder.SelectedValue;
+                marginSummaryReport.ReportOrder2 = (MarginSummaryReport.enumReportOrder2)this.baseCombo_ReportOrder2.SelectedValue;
                 // Each lookup starts with IntValue 0 in the designer, so an untouched lookup
                 // passes 0 to the report.
-                stockPricelistMarkupReport.PreferredPayableAccountOid = payableAccountLookUp1.IntValue;
+                marginSummaryReport.PreferredPayableAccountOid = payableAccountLookUp1.IntValue;
                 // Both national price file switches are passed on independently. Both may be
                 // checked or both left clear.
-                stockPricelistMarkupReport.IsLinkedToGarleRixFile = switchEdit_IsLinkedToNationalPriceFile.Checked;
-                stockPricelistMarkupReport.IsNotLinkedToGarleRixFile = switchEdit_IsNotLinkedToNationalPriceFile.Checked;
-                stockPricelistMarkupReport.IncludePowerbaseCost = switchEdit_IncludeStandardCost.Checked;
-                stockPricelistMarkupReport.StockCategoryOid = stockCategoryLookUp1.IntValue;
-                stockPricelistMarkupReport.StockGroupOid = stockGroupLookUp1.IntValue;
-                stockPricelistMarkupReport.DiscountGroupOid = discountGroupLookUp1.IntValue;
-                stockPricelistMarkupReport.StockListOid = stockListLookup1.IntValue;
+                marginSummaryReport.IsLinkedToGarleRixFile = switchEdit_IsLinkedToNationalPriceFile.Checked;
+                marginSummaryReport.IsNotLinkedToGarleRixFile = switchEdit_IsNotLinkedToNationalPriceFile.Checked;
+                marginSummaryReport.IncludePowerbaseCost = switchEdit_IncludeStandardCost.Checked;
+                marginSummaryReport.StockCategoryOid = stockCategoryLookUp1.IntValue;
+                marginSummaryReport.StockGroupOid = stockGroupLookUp1.IntValue;
+                marginSummaryReport.DiscountGroupOid = discountGroupLookUp1.IntValue;
+                marginSummaryReport.StockListOid = stockListLookup1.IntValue;
 
                 // All filter and order properties are assigned before Init, and Init runs before
                 // ShowPreview.
-                stockPricelistMarkupReport.Init();
-                stockPricelistMarkupReport.ShowPreview();
+                marginSummaryReport.Init();
+                marginSummaryReport.ShowPreview();
             }
             catch (Exception ex)
             {

@@ -315,9 +315,9 @@ namespace Veldazo
 				addedRow["ExcludingTaxAmount"] = newAnalysis.Amount - totalTaxAmount;
 				addedRow["TaxAmount"] = totalTaxAmount;
 			}
-			catch(Exception update)
+			catch(Exception ex)
 			{
-				this.StatusStripText = update.Message;
+				this.StatusStripText = ex.Message;
 			}
 		}
 
@@ -347,9 +347,9 @@ namespace Veldazo
 					}
 				}
 			}
-			catch(Exception update)
+			catch(Exception ex)
 			{
-				this.StatusStripText = update.Message;
+				this.StatusStripText = ex.Message;
 			}
 		}
 

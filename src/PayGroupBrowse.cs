@@ -224,9 +224,9 @@ namespace Veldazo
             }
             if (!string.IsNullOrEmpty(upperCaseEdit_Code.Text))
             {
-                string sqlSafeZero = HelperString.SqlSafe(upperCaseEdit_Code.Text);
+                string sqlSafeCode = HelperString.SqlSafe(upperCaseEdit_Code.Text);
                 // This is a prefix match: "WK" matches "WK1" and "WKLY" but not "AWK".
-                criteriaSql += " AND PayGroup.Code like '" + sqlSafeZero + "%'";
+                criteriaSql += " AND PayGroup.Code like '" + sqlSafeCode + "%'";
             }
             if (!string.IsNullOrEmpty(upperCaseEdit_Keywords.Text))
             {
@@ -236,11 +236,11 @@ namespace Veldazo
                 // and "PAY", in any order.
                 for (int fieldIndex = 0; fieldIndex < HelperString.FieldCount(keys, ' '); fieldIndex++)
                 {
-                    string sqlSafeZero = HelperString.SqlSafe(HelperString.Field(keys, fieldIndex, ' '));
+                    string sqlSafeKeyword = HelperString.SqlSafe(HelperString.Field(keys, fieldIndex, ' '));
                     // coalesce stops a null code or description from dropping the row. The space
                     // between the two fields stops a word from matching across the join of code
                     // and description.
-                    criteriaSql += " AND coalesce(PayGroup.Code,'') +' '+ coalesce(PayGroup.Description,'') like '%" + sqlSafeZero + "%' ";
+                    criteriaSql += " AND coalesce(PayGroup.Code,'') +' '+ coalesce(PayGroup.Description,'') like '%" + sqlSafeKeyword + "%' ";
                 }
             }
 

@@ -103,14 +103,14 @@ namespace Veldazo
                                 // would leave Cancel blocked.
                                 running = true;
 
-                                string imageFileName = pathFilenameEdit1.Text;
+                                string importFileName = pathFilenameEdit1.Text;
 
-                                if (string.IsNullOrEmpty(imageFileName))
+                                if (string.IsNullOrEmpty(importFileName))
                                 {
                                         pathFilenameEdit1.Focus();
                                         throw new Exception("A valid import path and filename must be entered");
                                 }
-                                var fileInfo = new FileInfo(imageFileName);
+                                var fileInfo = new FileInfo(importFileName);
                                 if (string.IsNullOrEmpty(fileInfo.Extension))
                                 {
                                         pathFilenameEdit1.Focus();
@@ -124,7 +124,7 @@ namespace Veldazo
 
 
                                 DataTable table = null;
-                                table = HelperImport.LoadTableFromCSV(imageFileName, "table");
+                                table = HelperImport.LoadTableFromCSV(importFileName, "table");
 
                                 //
                                 // Check Table

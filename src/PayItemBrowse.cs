@@ -110,8 +110,8 @@ namespace Veldazo
                     if (AcceptHandler != null)
                     {
                         DataRow dr = DataGridViewBase.GetHighlightedDataRowFromDataGridView(this.dataGridViewBase1);
-                        PayItemDR crudDR = new PayItemDR(dr);
-                        AcceptHandler(crudDR);
+                        PayItemDR payItemDR = new PayItemDR(dr);
+                        AcceptHandler(payItemDR);
                     }
                 }
                 catch (Exception ex)
@@ -172,17 +172,17 @@ namespace Veldazo
             DataTable dt = ds.Tables[0];
             foreach (DataRow dr in dt.Rows)
 			{
-                PayItemDR crudDR = new PayItemDR(dr);
-                dr["CalcMethodString"] = HelperString.ExplodePascalCaseString(crudDR.CalcMethod.ToString());
-                dr["GetQuantityFromString"] = HelperString.ExplodePascalCaseString(crudDR.GetQuantityFrom.ToString());
-                dr["GetRateFromString"] = HelperString.ExplodePascalCaseString(crudDR.GetRateFrom.ToString());
-                dr["AddQuantityTo1String"] = HelperString.ExplodePascalCaseString(crudDR.AddQuantityTo1.ToString());
-                dr["AddQuantityTo2String"] = HelperString.ExplodePascalCaseString(crudDR.AddQuantityTo2.ToString());
-                dr["AddQuantityTo3String"] = HelperString.ExplodePascalCaseString(crudDR.AddQuantityTo3.ToString());
-                dr["AddAmountTo1String"] = HelperString.ExplodePascalCaseString(crudDR.AddAmountTo1.ToString());
-                dr["AddAmountTo2String"] = HelperString.ExplodePascalCaseString(crudDR.AddAmountTo2.ToString());
-                dr["AddAmountTo3String"] = HelperString.ExplodePascalCaseString(crudDR.AddAmountTo3.ToString());
-                dr["UnitString"] = crudDR.Unit.ToString();
+                PayItemDR payItemDR = new PayItemDR(dr);
+                dr["CalcMethodString"] = HelperString.ExplodePascalCaseString(payItemDR.CalcMethod.ToString());
+                dr["GetQuantityFromString"] = HelperString.ExplodePascalCaseString(payItemDR.GetQuantityFrom.ToString());
+                dr["GetRateFromString"] = HelperString.ExplodePascalCaseString(payItemDR.GetRateFrom.ToString());
+                dr["AddQuantityTo1String"] = HelperString.ExplodePascalCaseString(payItemDR.AddQuantityTo1.ToString());
+                dr["AddQuantityTo2String"] = HelperString.ExplodePascalCaseString(payItemDR.AddQuantityTo2.ToString());
+                dr["AddQuantityTo3String"] = HelperString.ExplodePascalCaseString(payItemDR.AddQuantityTo3.ToString());
+                dr["AddAmountTo1String"] = HelperString.ExplodePascalCaseString(payItemDR.AddAmountTo1.ToString());
+                dr["AddAmountTo2String"] = HelperString.ExplodePascalCaseString(payItemDR.AddAmountTo2.ToString());
+                dr["AddAmountTo3String"] = HelperString.ExplodePascalCaseString(payItemDR.AddAmountTo3.ToString());
+                dr["UnitString"] = payItemDR.Unit.ToString();
 			}
 
             return dt;
@@ -206,13 +206,13 @@ namespace Veldazo
                 {
                     return;
                 }
-                PayItemDR crudDR = new PayItemDR(ds.Tables[0].Rows[0]);
+                PayItemDR payItemDR = new PayItemDR(ds.Tables[0].Rows[0]);
                 DataTable dt = dataGridViewBase1.DataSource as DataTable;
                 // If nothing is bound yet, the grid is bound to a table holding only the new item.
                 if (dt == null)
                 {
                     string sqlQuery = GetBaseSelectSql();
-                    sqlQuery += " WHERE PayItem.Oid = " + crudDR.Oid;
+                    sqlQuery += " WHERE PayItem.Oid = " + payItemDR.Oid;
                     DataSet ds2 = cService.GetDataSetFromSql(sqlQuery);
                     setNonDBFieldsInDataSet(ds2);
                     dataGridViewBase1.DataSource = ds2.Tables[0];
@@ -223,8 +223,8 @@ namespace Veldazo
                     // row up by that value.
                     DataRow dr = dt.NewRow();
                     dt.Rows.Add(dr);
-                    dr["Oid"] = crudDR.Oid;
-                    UpdateRowFromSelectQuery(crudDR.Oid, dr);
+                    dr["Oid"] = payItemDR.Oid;
+                    UpdateRowFromSelectQuery(payItemDR.Oid, dr);
                 }
             }
             catch (Exception ex)
@@ -244,22 +244,22 @@ namespace Veldazo
                 DataTable ndt = new DataTable("PayItem");
                 VeldazoDR.AddColumnsToTable(ndt, PayItemDR.DBColumnDefinitions);
                 DataRow dr = ndt.NewRow();
-                PayItemDR crudDR = new PayItemDR(dr);
+                PayItemDR payItemDR = new PayItemDR(dr);
                 // Every enum field starts as None, so the new row has no unset values before the
                 // edit form binds to it.
-                crudDR.Active = true;
-                crudDR.Code = "NEW";
-                crudDR.Description = "New";
-                crudDR.AddAmountTo1 = enumPayItemAdd.None;
-                crudDR.AddAmountTo2 = enumPayItemAdd.None;
-                crudDR.AddAmountTo3 = enumPayItemAdd.None;
-                crudDR.AddQuantityTo1 = enumPayItemAdd.None;
-                crudDR.AddQuantityTo2 = enumPayItemAdd.None;
-                crudDR.AddQuantityTo3 = enumPayItemAdd.None;
-                crudDR.CalcMethod = enumPayItemCalcMethod.None;
-                crudDR.GetQuantityFrom = enumPayItemGet.None;
-                crudDR.GetRateFrom = enumPayItemGet.None;
-                crudDR.Unit = enumPayUnit.None;
+                payItemDR.Active = true;
+                payItemDR.Code = "NEW";
+                payItemDR.Description = "New";
+                payItemDR.AddAmountTo1 = enumPayItemAdd.None;
+                payItemDR.AddAmountTo2 = enumPayItemAdd.None;
+                payItemDR.AddAmountTo3 = enumPayItemAdd.None;
+                payItemDR.AddQuantityTo1 = enumPayItemAdd.None;
+                payItemDR.AddQuantityTo2 = enumPayItemAdd.None;
+                payItemDR.AddQuantityTo3 = enumPayItemAdd.None;
+                payItemDR.CalcMethod = enumPayItemCalcMethod.None;
+                payItemDR.GetQuantityFrom = enumPayItemGet.None;
+                payItemDR.GetRateFrom = enumPayItemGet.None;
+                payItemDR.Unit = enumPayUnit.None;
                 ndt.Rows.Add(dr);
 
                 PayItemEdit f = new PayItemEdit();
@@ -292,8 +292,8 @@ namespace Veldazo
                         int oidToFind = (int)ds.Tables[0].Rows[0]["Oid"];
                         foreach (DataRow dr in DataTable.Rows)
                         {
-                            PayItemDR crudDR = new PayItemDR(dr);
-                            if (crudDR.Oid == oidToFind)
+                            PayItemDR payItemDR = new PayItemDR(dr);
+                            if (payItemDR.Oid == oidToFind)
                             {
                                 UpdateRowFromSelectQuery(oidToFind, dr);
                                 break;
@@ -313,9 +313,9 @@ namespace Veldazo
             try
             {
                 DataRow dr = dataGridViewBase1.GetHighlightedDataRowFromDataGridView();
-                PayItemDR crudDR = new PayItemDR(dr);
+                PayItemDR payItemDR = new PayItemDR(dr);
 
-                int oidToGet = crudDR.Oid;
+                int oidToGet = payItemDR.Oid;
                 DataSet ds = pService.GetPayItemDataSet(oidToGet);
 
                 PayItemEdit f = new PayItemEdit();
@@ -335,12 +335,12 @@ namespace Veldazo
             try
             {
                 DataRow dr = dataGridViewBase1.GetHighlightedDataRowFromDataGridView();
-                PayItemDR crudDR = new PayItemDR(dr);
-                int oidToDelete = crudDR.Oid;
+                PayItemDR payItemDR = new PayItemDR(dr);
+                int oidToDelete = payItemDR.Oid;
                 // The row is removed from the grid only after the service delete succeeds. If the
                 // delete fails, the row stays visible.
                 pService.DeletePayItem(oidToDelete);
-                DataTable.Rows.Remove(crudDR.Row);
+                DataTable.Rows.Remove(payItemDR.Row);
             }
             catch (Exception ex)
             {

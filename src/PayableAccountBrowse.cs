@@ -744,13 +744,13 @@ namespace Veldazo
                 PayableService payableService = ClientApplicationManager.Instance.Factory.GetPayableService();
                 DataSet ds = payableService.GetNewPayableAccountDataSet();
 
-                PayableAccountEdit customerEdit = new PayableAccountEdit();
+                PayableAccountEdit accountEdit = new PayableAccountEdit();
 
-                customerEdit.MdiParent = this.MdiParent;
+                accountEdit.MdiParent = this.MdiParent;
 
-                customerEdit.DataSet = ds;
-                customerEdit.AcceptHandler = new Callback(AddCompleteCallback);
-                customerEdit.Show();
+                accountEdit.DataSet = ds;
+                accountEdit.AcceptHandler = new Callback(AddCompleteCallback);
+                accountEdit.Show();
             }
             catch (Exception ex)
             {

@@ -234,10 +234,10 @@ namespace Veldazo
     {
       dataGridViewBase1.SetDefaultsForADataGridView();
 
-      ContextMenuStrip contextMenuStripPileDataGridView = DataGridViewBase.GetContextMenuStripForADataGridView( dataGridViewBase1 );
-      contextMenuStripPileDataGridView.Items.Add( new ToolStripMenuItem( "Add Matrix Line Details", Image.Add, new System.EventHandler( HandleAddEventMatrixLine ), Keys.F8 ) );
-      contextMenuStripPileDataGridView.Items.Add( new ToolStripMenuItem( "Edit Matrix Line Details", Image.Edit, new System.EventHandler( HandleEditEventMatrixLine ), Keys.F12 ) );
-      contextMenuStripPileDataGridView.Items.Add( new ToolStripMenuItem( "Delete Matrix Line Details", Image.Clear, new System.EventHandler( HandleDeleteEventMatrixLine ), Keys.F9 | Keys.Shift ) );
+      ContextMenuStrip contextMenuStripMatrixLine = DataGridViewBase.GetContextMenuStripForADataGridView( dataGridViewBase1 );
+      contextMenuStripMatrixLine.Items.Add( new ToolStripMenuItem( "Add Matrix Line Details", Image.Add, new System.EventHandler( HandleAddEventMatrixLine ), Keys.F8 ) );
+      contextMenuStripMatrixLine.Items.Add( new ToolStripMenuItem( "Edit Matrix Line Details", Image.Edit, new System.EventHandler( HandleEditEventMatrixLine ), Keys.F12 ) );
+      contextMenuStripMatrixLine.Items.Add( new ToolStripMenuItem( "Delete Matrix Line Details", Image.Clear, new System.EventHandler( HandleDeleteEventMatrixLine ), Keys.F9 | Keys.Shift ) );
       // Both tables come from the one DataSet, so line edits and header edits are saved together
       // by HandleAccept.
       bindingSource1.DataSource = DataSet.Tables["Matrix"];

@@ -745,7 +745,7 @@ namespace Veldazo
             }
 
             DataRow dataRow = objRow as DataRow;
-            CommunicationAttachmentDR dataRowRequestType = new CommunicationAttachmentDR(dataRow);
+            CommunicationAttachmentDR communicationAttachmentDR = new CommunicationAttachmentDR(dataRow);
 
             this.dataGridViewBase_CommunicationAttachment.Refresh();
             // Finds the grid row bound to the accepted DataRow, scrolls it into view and selects
@@ -903,9 +903,8 @@ namespace Veldazo
                 this.DataSet = commonService.SetCommunicationDataSet(this.DataSet);
                 this.bindSource();
                 this.DataSet.AcceptChanges();
-                DataSet dataSet = this.DataSet;
                 MemoReport memoReport = new MemoReport();
-                memoReport.Initialise(dataSet);
+                memoReport.Initialise(this.DataSet);
                 memoReport.Print();
             }
             catch (Exception ex)
@@ -923,9 +922,8 @@ namespace Veldazo
                 this.DataSet = commonService.SetCommunicationDataSet(this.DataSet);
                 this.bindSource();
                 this.DataSet.AcceptChanges();
-                DataSet dataSet = this.DataSet;
                 MemoReport memoReport = new MemoReport();
-                memoReport.Initialise(dataSet);
+                memoReport.Initialise(this.DataSet);
                 memoReport.ShowPreview();
             }
             catch (Exception ex)
@@ -974,8 +972,8 @@ namespace Veldazo
                         DataRow dataRow = dataTable.NewRow();
                         // PathAndFilename is set before Rows.Add, so the row enters the table
                         // already filled in.
-                        CommunicationAttachmentDR dataRowImage = new CommunicationAttachmentDR(dataRow);
-                        dataRowImage.PathAndFilename = fileName;
+                        CommunicationAttachmentDR communicationAttachmentDR = new CommunicationAttachmentDR(dataRow);
+                        communicationAttachmentDR.PathAndFilename = fileName;
                         dataTable.Rows.Add(dataRow);
                     }
                 }

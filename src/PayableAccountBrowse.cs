@@ -581,7 +581,7 @@ namespace Veldazo
 
 				sqlSelect += " ORDER BY Account.Code ";
 
-				CommonService cs = (CommonService) ClientApplicationManager.Instance.Factory.GetCommonService();
+				CommonService cs = ClientApplicationManager.Instance.Factory.GetCommonService();
 				System.Data.DataSet ds = cs.GetDataSetFromSql(sqlSelect);
 
 				if ( ds != null ) this.setNonDBFieldsInDataSet(ds);
@@ -665,7 +665,7 @@ namespace Veldazo
 			string sql = GetBaseSelectSql(0);
 			sql += " WHERE PayableAccount.Oid="+oid+" ";
 
-            CommonService cs = (CommonService)ClientApplicationManager.Instance.Factory.GetCommonService();
+            CommonService cs = ClientApplicationManager.Instance.Factory.GetCommonService();
 			System.Data.DataSet ds = cs.GetDataSetFromSql(sql);
 			this.setNonDBFieldsInDataSet(ds);
 			if ( ds.Tables[0].Rows.Count == 1 )
@@ -715,7 +715,7 @@ namespace Veldazo
                     string sql = GetBaseSelectSql(0);
                     sql += " WHERE PayableAccount.Oid="+payableDR.Oid+" ";
 
-                    CommonService cs = (CommonService)ClientApplicationManager.Instance.Factory.GetCommonService();
+                    CommonService cs = ClientApplicationManager.Instance.Factory.GetCommonService();
                     System.Data.DataSet selectedDataSet = cs.GetDataSetFromSql(sql);
                     this.setNonDBFieldsInDataSet(selectedDataSet);
                     this.dataGridViewBase1.DataSource = selectedDataSet.Tables[0];
@@ -744,13 +744,13 @@ namespace Veldazo
                 PayableService payableService = ClientApplicationManager.Instance.Factory.GetPayableService();
                 DataSet ds = payableService.GetNewPayableAccountDataSet();
 
-                PayableAccountEdit customerEdit = new PayableAccountEdit();
+                PayableAccountEdit accountEdit = new PayableAccountEdit();
 
-                customerEdit.MdiParent = this.MdiParent;
+                accountEdit.MdiParent = this.MdiParent;
 
-                customerEdit.DataSet = ds;
-                customerEdit.AcceptHandler = new Callback(AddCompleteCallback);
-                customerEdit.Show();
+                accountEdit.DataSet = ds;
+                accountEdit.AcceptHandler = new Callback(AddCompleteCallback);
+                accountEdit.Show();
             }
             catch (Exception ex)
             {
@@ -762,9 +762,7 @@ namespace Veldazo
         {
             DataRow theDataRow = DataGridViewBase.GetHighlightedDataRowFromDataGridView(this.dataGridViewBase1);
 
-            PayableAccountDR payableDR = new PayableAccountDR(theDataRow);
-
-            return payableDR;
+            return new PayableAccountDR(theDataRow);
         }
 
         private void EditCompleteCallback(Object callbackObject)

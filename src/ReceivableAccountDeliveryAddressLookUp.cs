@@ -66,17 +66,17 @@ namespace Veldazo
                 // sql safe it
                 string s2 = HelperString.SqlSafe(s);
                 CommonService cs = ClientApplicationManager.Instance.Factory.GetCommonService();
-                string sReliefTeacher = "SELECT Oid FROM [ReceivableAccountDeliveryAddress] ";
-                sReliefTeacher += " WHERE OID is not null ";
+                string sql = "SELECT Oid FROM [ReceivableAccountDeliveryAddress] ";
+                sql += " WHERE OID is not null ";
                 // The partner lookup is optional; when it is assigned and non-zero it limits the
                 // search to one receivable account.
                 if (ReceivableAccountLookUp != null && ReceivableAccountLookUp.IntValue != 0)
                 {
-                    sReliefTeacher += " And ReceivableAccount = " + ReceivableAccountLookUp.IntValue ;
+                    sql += " And ReceivableAccount = " + ReceivableAccountLookUp.IntValue ;
                 }
 
 				// try a complete match
-				DataSet ds = cs.GetDataSetFromSql(sReliefTeacher + " AND Code = '" + s2 + "' ");
+				DataSet ds = cs.GetDataSetFromSql(sql + " AND Code = '" + s2 + "' ");
                 // Exactly one row is needed; two or more exact matches fall through to the prefix
                 // search.
                 if (ds.Tables[0].Rows.Count == 1)
@@ -87,7 +87,7 @@ namespace Veldazo
                 
 
 				// try a like match
-				ds = cs.GetDataSetFromSql(sReliefTeacher + " AND Code like '" + s2 + "%' ");
+				ds = cs.GetDataSetFromSql(sql + " AND Code like '" + s2 + "%' ");
                 // Accepted only when the prefix is unique, e.g. "AB" matching "AB1" and "AB2"
                 // gives two rows and opens the browse window instead.
                 if (ds.Tables[0].Rows.Count == 1)

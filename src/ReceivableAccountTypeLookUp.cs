@@ -40,11 +40,11 @@ namespace Veldazo
 
             try
             {
-                ReceivableAccountTypeDR rbdom = callbackObject as ReceivableAccountTypeDR;
-                if (rbdom != null)
+                ReceivableAccountTypeDR receivableAccountTypeDR = callbackObject as ReceivableAccountTypeDR;
+                if (receivableAccountTypeDR != null)
                 {
                     // Set the value
-                    this.IntValue = rbdom.Oid;
+                    this.IntValue = receivableAccountTypeDR.Oid;
                     this.ChechAndCallHandleSearchThisControlInABrowseWindow();
                 }
 

@@ -221,8 +221,8 @@ namespace Veldazo
                 //  Build a new dataSet that contains a new ReceivableAccountType row and a new AccountType row
                 System.Data.DataTable dataTable = new System.Data.DataTable("ReceivableAccountType");
                 VeldazoDR.AddColumnsToTable(dataTable, ReceivableAccountTypeDR.DBColumnDefinitions);
-                System.Data.DataRow eftForNewly = dataTable.NewRow();
-                dataTable.Rows.Add(eftForNewly);
+                System.Data.DataRow receivableAccountTypeRow = dataTable.NewRow();
+                dataTable.Rows.Add(receivableAccountTypeRow);
 
                 System.Data.DataTable accountTypeTable = new System.Data.DataTable("AccountType");
                 VeldazoDR.AddColumnsToTable(accountTypeTable, Veldazo.AccountTypeDR.DBColumnDefinitions);

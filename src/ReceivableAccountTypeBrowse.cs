@@ -316,11 +316,11 @@ namespace Veldazo
                 ReceivableService receivableService = ClientApplicationManager.Instance.Factory.GetReceivableService();
                 System.Data.DataSet dataSet = receivableService.GetReceivableAccountTypeDataSet(true, oid);
 
-                ReceivableAccountTypeEdit eftForm = new ReceivableAccountTypeEdit();
-                eftForm.MdiParent = this.MdiParent;
-                eftForm.DataSet = dataSet;
-                eftForm.AcceptHandler = new Callback(this.EditCompleteCallback);
-                eftForm.Show();
+                ReceivableAccountTypeEdit editForm = new ReceivableAccountTypeEdit();
+                editForm.MdiParent = this.MdiParent;
+                editForm.DataSet = dataSet;
+                editForm.AcceptHandler = new Callback(this.EditCompleteCallback);
+                editForm.Show();
             }
             catch (Exception ex)
             {

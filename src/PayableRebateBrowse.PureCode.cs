@@ -49,8 +49,8 @@ namespace Veldazo
 
             if (!string.IsNullOrEmpty(upperCaseEdit_Code.Text))
             {
-                string OK = HelperString.SqlSafe(upperCaseEdit_Code.Text);
-                sql += " AND Rebate.Code like '" + OK + "%'";
+                string code = HelperString.SqlSafe(upperCaseEdit_Code.Text);
+                sql += " AND Rebate.Code like '" + code + "%'";
             }
 
             // keywords

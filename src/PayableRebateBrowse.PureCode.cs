@@ -340,10 +340,10 @@ namespace Veldazo
                     foreach (DataRow mydr in this.DataTable.Rows)
                     {
                         RebateDR apdr = new RebateDR(mydr);
-                        if (apdr.Oid == (int)oid)
+                        if (apdr.Oid == oid)
                         {
                             //Once the matching row has been found, call updateRowFromQuery, passing it the row found
-                            UpdateRowFromSelectQuery((int)oid, mydr);
+                            UpdateRowFromSelectQuery(oid, mydr);
                             break;
                         }
                     }

@@ -891,7 +891,7 @@ namespace Veldazo
 					if(AcceptHandler != null)
 					{
 						DataRow dr =  DataGridViewBase.GetHighlightedDataRowFromDataGridView(dataGridViewBase1);
-						PurchaseOrderDR areceivableInvoiceDR = new PurchaseOrderDR((DataRow) dr);
+						PurchaseOrderDR areceivableInvoiceDR = new PurchaseOrderDR(dr);
 						AcceptHandler(areceivableInvoiceDR);
 					}
 				}
@@ -1027,8 +1027,7 @@ namespace Veldazo
 		private PurchaseOrderDR GetFromCurrentRow()
 		{
 			DataRow dr =  DataGridViewBase.GetHighlightedDataRowFromDataGridView(dataGridViewBase1);
-			PurchaseOrderDR ainvoiceDR = new PurchaseOrderDR((DataRow) dr);
-			return ainvoiceDR ;
+			return new PurchaseOrderDR(dr);
 		}
 		private void EditCompleteCallback(object callbackObject)
 		{

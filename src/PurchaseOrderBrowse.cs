@@ -891,8 +891,8 @@ namespace Veldazo
 					if(AcceptHandler != null)
 					{
 						DataRow dr =  DataGridViewBase.GetHighlightedDataRowFromDataGridView(dataGridViewBase1);
-						PurchaseOrderDR areceivableInvoiceDR = new PurchaseOrderDR(dr);
-						AcceptHandler(areceivableInvoiceDR);
+						PurchaseOrderDR purchaseOrderDR = new PurchaseOrderDR(dr);
+						AcceptHandler(purchaseOrderDR);
 					}
 				}
 				catch (Exception ex)

@@ -112,7 +112,7 @@ namespace Veldazo
                 "\r\nWHERE " +
                 "\r\nAT.Account = " + payableAccountOid +
                 "\r\nAND AT.TransactionDate BETWEEN " + HelperDate.FormatSQLDate(startDate) + " AND " + HelperDate.FormatSQLDate(endDate) +
-                "\r\nAND AT.Analysis <> " + 200 + " --Prompt Payment Discount Invoices are given a journal analysis code " + 
+                "\r\nAND AT.Analysis <> " + (int)enumAccountTransactionAnalysis.Journal + " --Prompt Payment Discount Invoices are given a journal analysis code " + 
                 "\r\nGROUP BY  " +
                 "\r\nB.Code," +
                 "\r\nCOALESCE(L.OverrideBranch, I.Branch)"+
@@ -146,7 +146,7 @@ namespace Veldazo
                 "\r\nWHERE " +
                 "\r\nAT.Account = " + payableAccountOid +
                 "\r\nAND AT.TransactionDate BETWEEN " + HelperDate.FormatSQLDate(startDate) + " AND " + HelperDate.FormatSQLDate(endDate) +
-                "\r\nAND AT.Analysis = " + 200 + " --Prompt Payment Discount Invoices are given a journal analysis code  ";
+                "\r\nAND AT.Analysis = " + (int)enumAccountTransactionAnalysis.Journal + " --Prompt Payment Discount Invoices are given a journal analysis code  ";
                 DataTable dt = commonService.GetDataTableFromSql(sql);
                 // Only the first matching row's amount is examined. A row whose amount is zero
                 // does not block a new discount.

@@ -970,7 +970,7 @@ namespace Veldazo
 				{
 					return ;
 				}
-				PurchaseOrderDR newPOReceivableInvoice = new PurchaseOrderDR(newdataset.Tables[0].Rows[0]);
+				PurchaseOrderDR newPurchaseOrderDR = new PurchaseOrderDR(newdataset.Tables[0].Rows[0]);
 
 
 				DataTable browseTable = dataGridViewBase1.DataSource as DataTable ;
@@ -978,7 +978,7 @@ namespace Veldazo
 				{
 					// for searched sql loaded grid, unstored data resulting from new form will be lost if loaded new ad hoc sql
 					string sql = GetBaseSelectSql(0);
-					sql += " WHERE PurchaseOrder.Oid = " + newPOReceivableInvoice.Oid ;
+					sql += " WHERE PurchaseOrder.Oid = " + newPurchaseOrderDR.Oid ;
 					CommonService commonservice = ClientApplicationManager.Instance.Factory.GetCommonService();
 					DataSet dsnew = commonservice.GetDataSetFromSql(sql);
 					setNonDBFieldsInDataSet(dsnew);
@@ -989,8 +989,8 @@ namespace Veldazo
 				{ // just add the new row to the grid datasource so as not to loose unstored changes elsewhere
 					DataRow browseRow = browseTable.NewRow();
 					browseTable.Rows.Add(browseRow);
-					browseRow["Oid"] = newPOReceivableInvoice.Oid;
-					UpdateRowFromSelectQuery(newPOReceivableInvoice.Oid,browseRow);
+					browseRow["Oid"] = newPurchaseOrderDR.Oid;
+					UpdateRowFromSelectQuery(newPurchaseOrderDR.Oid,browseRow);
 				}
 			}
 			catch (Exception ex)

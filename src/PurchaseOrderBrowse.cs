@@ -1156,11 +1156,11 @@ namespace Veldazo
 				foreach(DataRow aPurchaseOrderLineDR in dsPOToCopyFrom.Tables["PurchaseOrderLine"].Rows)
 				{
 					PurchaseOrderLineDR poLineToCopyFromDR = new PurchaseOrderLineDR(aPurchaseOrderLineDR);
-					DataRow newPOLineDT = newPOLinesDT.NewRow();
-					newPOLinesDT.Rows.Add(newPOLineDT);
-					PurchaseOrderLineDR newPOLineDR = new PurchaseOrderLineDR(newPOLineDT);
+					DataRow newPOLineRow = newPOLinesDT.NewRow();
+					newPOLinesDT.Rows.Add(newPOLineRow);
+					PurchaseOrderLineDR newPOLineDR = new PurchaseOrderLineDR(newPOLineRow);
 					VeldazoDR.CopyFromOneRowToAnotherRow(poLineToCopyFromDR.Row,newPOLineDR.Row);
-					newPOLineDT["Oid"] = newLineNextOid ;
+					newPOLineRow["Oid"] = newLineNextOid ;
 					newLineNextOid -- ;
 					newPOLineDR.SuppliedQuantity = 0 ;
 					newPOLineDR.NotYetSuppliedQuantity = newPOLineDR.Quantity ;

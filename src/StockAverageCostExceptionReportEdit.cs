@@ -223,8 +223,8 @@ namespace Veldazo
                 report.ReportOrder = (StockAverageCostExceptionReport.enumReportOrder)cmbReportOrder.SelectedValue;
                 report.BranchOid = lkupBranch.IntValue;
                 report.CompareAgainst = (StockAverageCostExceptionReport.enumCompareAgainst)cmbCompareAgainst.SelectedValue;
-                report.PctDrop = (decimal)edtDrop.DecimalValue;
-                report.PctIncrease = (decimal)edtIncrease.DecimalValue;
+                report.PctDrop = edtDrop.DecimalValue;
+                report.PctIncrease = edtIncrease.DecimalValue;
                 report.Init();
 
                 report.ShowPreview();

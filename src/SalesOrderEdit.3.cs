@@ -150,7 +150,7 @@ namespace Veldazo
 
         private void baseCombo_CashPaymentMethod_SelectedIndexChanged(object sender, EventArgs e)
         {
-            SalesOrderDR order = new SalesOrderDR((DataRow)DataSet.Tables["SalesOrder"].Rows[0]);
+            SalesOrderDR order = new SalesOrderDR(DataSet.Tables["SalesOrder"].Rows[0]);
             if (order != null)
             {
                 recalculateAndDisplayAmounts(order);
@@ -187,7 +187,7 @@ namespace Veldazo
 
         private void moneyEdit_SecondaryPaymentAmount_Leave(object sender, EventArgs e)
         {
-            SalesOrderDR order = new SalesOrderDR((DataRow)DataSet.Tables["SalesOrder"].Rows[0]);
+            SalesOrderDR order = new SalesOrderDR(DataSet.Tables["SalesOrder"].Rows[0]);
             if (order != null)
             {
                 moneyEdit_PrimaryPaymentAmount.DecimalValue = moneyEdit_CashSaleAdjustedInvoiceTotal.DecimalValue - moneyEdit_SecondaryPaymentAmount.DecimalValue;
@@ -201,7 +201,7 @@ namespace Veldazo
                 // The order is saved first so that the lock state change applies to the saved rows
                 // and fresh row states.
                 SaveSalesOrderAndResetDataSources(false);
-                SalesOrderDR order = new SalesOrderDR((DataRow)DataSet.Tables["SalesOrder"].Rows[0]);
+                SalesOrderDR order = new SalesOrderDR(DataSet.Tables["SalesOrder"].Rows[0]);
                 if (order.LockedByStaff == 0)
                 {
                     ConvertToLockedOrder(ClientApplicationManager.Instance.UserOid);
@@ -224,7 +224,7 @@ namespace Veldazo
 
         public void ConvertToLockedOrder(int user)
         {
-            SalesOrderDR order = new SalesOrderDR((DataRow)DataSet.Tables["SalesOrder"].Rows[0]);
+            SalesOrderDR order = new SalesOrderDR(DataSet.Tables["SalesOrder"].Rows[0]);
             // The lock is never taken over from another staff member. The message names the
             // current holder.
             if (order.LockedByStaff != 0)
@@ -251,7 +251,7 @@ namespace Veldazo
 
         public void ConvertToUnLockedOrder(int user)
         {
-            SalesOrderDR order = new SalesOrderDR((DataRow)DataSet.Tables["SalesOrder"].Rows[0]);
+            SalesOrderDR order = new SalesOrderDR(DataSet.Tables["SalesOrder"].Rows[0]);
             if (user == 0)
             {
                 throw new Exception("No logged on user.  Sales order has not been unlocked");
@@ -310,7 +310,7 @@ namespace Veldazo
                 // The order is saved before the status is switched. It is then saved again by
                 // HandleAccept and the form closes.
                 SaveSalesOrderAndResetDataSources(false);
-                SalesOrderDR order = new SalesOrderDR((DataRow)DataSet.Tables["SalesOrder"].Rows[0]);
+                SalesOrderDR order = new SalesOrderDR(DataSet.Tables["SalesOrder"].Rows[0]);
                 if (order.Status == enumSalesOrderStatus.OnAppro)
                 {
                     ConvertToConfirmedOrder(order);
@@ -369,7 +369,7 @@ namespace Veldazo
             StockService sService = ClientApplicationManager.Instance.Factory.GetStockService();
             try
             {
-                SalesOrderDR order = new SalesOrderDR((DataRow)DataSet.Tables["SalesOrder"].Rows[0]);
+                SalesOrderDR order = new SalesOrderDR(DataSet.Tables["SalesOrder"].Rows[0]);
                 if (order != null)
                 {
                     if (order.Branch == 0)

@@ -263,7 +263,7 @@ namespace Veldazo
 			sql += " ORDER BY StaffTeam.Code ";
 
 			commonService = ClientApplicationManager.Instance.Factory.GetCommonService();
-			ds = (DataSet) commonService.GetDataSetFromSql(sql); //GET THE DATASET HERE
+			ds = commonService.GetDataSetFromSql(sql); //GET THE DATASET HERE
 
 			// A null dataset leaves the grid empty instead of throwing.
 			if (ds != null)
@@ -359,7 +359,7 @@ namespace Veldazo
 			DataRow dr;
 
 			commonService = ClientApplicationManager.Instance.Factory.GetCommonService();
-			ds = (DataSet) commonService.GetDataSetFromSql(sql);
+			ds = commonService.GetDataSetFromSql(sql);
 			// Only a single matching row is copied; zero or duplicate matches leave the grid row
 			// unchanged.
 			if (ds != null) {

@@ -429,9 +429,7 @@ namespace Veldazo
                 this.dataGridViewBase_ContactPoints.DataSource = EntityDS.Tables["ContactPoint"];
 
                 this.contactPointLookUp_Statement.IntValue = AccountRow.StatementContactPoint;
-                // InvoiceContactPoint needs an explicit int cast, unlike StatementContactPoint, so
-                // the two properties are typed differently.
-                this.contactPointLookUp_Invoice.IntValue = (int)ReceivableAccountRow.InvoiceContactPoint;
+                this.contactPointLookUp_Invoice.IntValue = ReceivableAccountRow.InvoiceContactPoint;
                 this.contactPointLookUp_Statement.AssociatedEntityLookUp = this.entityLookup1;
                 this.contactPointLookUp_Invoice.AssociatedEntityLookUp = this.entityLookup1;
 

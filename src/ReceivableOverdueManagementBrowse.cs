@@ -189,7 +189,7 @@ ELSE '' END AS PaymentTermsString, ";
 
             // The value -1 stands for no restriction; each other choice adds exactly one ageing
             // condition, with Month2 onwards and Unallocated counted as overdue.
-            if((int)overdueSelectionIndex != -1)
+            if(overdueSelectionIndex != enumAccountOverdueSelection.All)
             {
                 if (overdueSelectionIndex == enumAccountOverdueSelection.Anyoverdue)
                 {
@@ -228,7 +228,7 @@ ELSE '' END AS PaymentTermsString, ";
 
             enumReceivableAccountPaymentTermsSelection invoicePaytermTypeIndex = (enumReceivableAccountPaymentTermsSelection)baseCombo_PaymentTermsSelection.SelectedValue;
 
-            if ((int)invoicePaytermTypeIndex != -1)
+            if (invoicePaytermTypeIndex != enumReceivableAccountPaymentTermsSelection.All)
             {
                 bAddedParams = true;
                 // PaymentTerms is written unqualified; this only works while no other joined table

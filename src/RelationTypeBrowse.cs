@@ -243,8 +243,7 @@ namespace Veldazo
             {
                 return null;
             }
-            RelationTypeDR dr = new RelationTypeDR(dataRow);
-            return dr;
+            return new RelationTypeDR(dataRow);
         }
 
         void EditCompleteCallback(Object callbackObject)

@@ -862,8 +862,7 @@ namespace Veldazo
                 return null;
             }
 
-            SalesOrderDR instance = new SalesOrderDR(dr);
-            return instance;
+            return new SalesOrderDR(dr);
         }
 
         /// <summary>

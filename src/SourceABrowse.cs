@@ -217,8 +217,7 @@ namespace Veldazo
         {
             DataRow dataRow = DataGridViewBase.GetHighlightedDataRowFromDataGridView(this.dataGridViewBase1);
 
-            SourceADR SourceADR = new SourceADR(dataRow);
-            return SourceADR;
+            return new SourceADR(dataRow);
         }
 
         /// <summary>

@@ -280,8 +280,7 @@ namespace Veldazo
                 return null;
             }
 
-            StaffDR DR = new StaffDR(row);
-            return DR;
+            return new StaffDR(row);
 
         }
 

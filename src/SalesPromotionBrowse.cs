@@ -349,8 +349,7 @@ namespace Veldazo
 
         private DataTable setNonDBFieldsInDataSet(DataSet ds)
         {
-            DataTable myTable = ds.Tables[0];
-            return myTable;
+            return ds.Tables[0];
         }
 
         private void AddCompleteCallback(object callBackObject)

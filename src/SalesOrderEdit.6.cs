@@ -193,8 +193,7 @@ namespace Veldazo
 						// Recalculated tax minus recorded tax, e.g. recalculated 15.00 against
 						// lines summing to 14.98 gives 0.02. With no TaxDR the recalculated side
 						// is 0.
-						decimal result = num + num2 + num3 - (this.TaxAmount1 + this.TaxAmount2 + this.TaxAmount3);
-						return result;
+						return num + num2 + num3 - (this.TaxAmount1 + this.TaxAmount2 + this.TaxAmount3);
 					}
 				}
 				/// <summary>

@@ -284,13 +284,13 @@ namespace Veldazo
         {
             try
             {
-                RelationTypeDR schemeDR = GetFromCurrentRow();
-                if (schemeDR == null)
+                RelationTypeDR relationTypeDR = GetFromCurrentRow();
+                if (relationTypeDR == null)
                 {
                     // Throwing sends the message to the status strip through the catch below.
                     throw new Exception("Highlighted record not found to edit");
                 }
-                int oid = schemeDR.Oid;
+                int oid = relationTypeDR.Oid;
                 CommonService cs = ClientApplicationManager.Instance.Factory.GetCommonService();
                 DataSet ds = cs.GetRelationTypeDataSet(oid);
                 RelationTypeEdit lae = new RelationTypeEdit();
@@ -310,17 +310,17 @@ namespace Veldazo
         {
             try
             {
-                RelationTypeDR schemeDR = GetFromCurrentRow();
-                if (schemeDR == null)
+                RelationTypeDR relationTypeDR = GetFromCurrentRow();
+                if (relationTypeDR == null)
                 {
                     throw new Exception("Highlighted record not found to delete");
                 }
-                int oid = schemeDR.Oid;
+                int oid = relationTypeDR.Oid;
                 CommonService cs = ClientApplicationManager.Instance.Factory.GetCommonService();
                 // The row is removed only after the service call returns. If the delete throws,
                 // the row stays visible and the message goes to the status strip.
                 cs.DeleteRelationType(oid);
-                DataTable.Rows.Remove(schemeDR.Row);
+                DataTable.Rows.Remove(relationTypeDR.Row);
             }
             catch (Exception caught)
             {

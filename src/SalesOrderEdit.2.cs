@@ -39,10 +39,10 @@ namespace Veldazo
                     // The query returns each purchase order that still has unfilled allocation
                     // quantity for this sales order line. DISTINCT keeps an order listed only once
                     // when several of its lines are linked.
-                    System.Data.DataSet sousDSpo = ClientApplicationManager.Instance.Factory.GetCommonService().GetDataSetFromSql(sqlPurchaseOrderBackOrderStatementLines);
-                    if (sousDSpo != null && sousDSpo.Tables[0].Rows.Count > 0)
+                    System.Data.DataSet purchaseOrderDataSet = ClientApplicationManager.Instance.Factory.GetCommonService().GetDataSetFromSql(sqlPurchaseOrderBackOrderStatementLines);
+                    if (purchaseOrderDataSet != null && purchaseOrderDataSet.Tables[0].Rows.Count > 0)
                     {
-                        foreach (System.Data.DataRow purchaseOrderRow in sousDSpo.Tables[0].Rows)
+                        foreach (System.Data.DataRow purchaseOrderRow in purchaseOrderDataSet.Tables[0].Rows)
                         {
                             purchaseOrderStatements = HelperString.AddWithComma(purchaseOrderStatements, HelperObject.ObjectToString(purchaseOrderRow[0]));
                         }

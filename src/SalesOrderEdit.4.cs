@@ -289,21 +289,21 @@ namespace Veldazo
 							string.Format(@"
 								Select S.Description, DeliveryAddress from staff s left outer join contactpoint cp on
 								s.EmailContactpoint = cp.oid where s.Oid = {0}", staffOid));
-						string anonymousReply = string.Empty;
+						string replyAddress = string.Empty;
 						string staffLogin = HelperObject.ObjectToString(ds.Tables[0].Rows[0][0]);
 
 						//we use staff email, unless staff doesn't have one, then we use the default
 						if (!String.IsNullOrEmpty(HelperObject.ObjectToString(ds.Tables[0].Rows[0][1])))
 						{
-							anonymousReply = HelperObject.ObjectToString(ds.Tables[0].Rows[0][1]);
+							replyAddress = HelperObject.ObjectToString(ds.Tables[0].Rows[0][1]);
 						}
 						else
 						{
 							EmailManagerDR emailManagerDR = ClientApplicationManager.Instance.Factory.GetCommonService().GetEmailManagerDR();
-							anonymousReply = emailManagerDR.DefaultEmailAddress;
+							replyAddress = emailManagerDR.DefaultEmailAddress;
 						}
 
-						ClientApplicationManager.Instance.Factory.GetReceivableService().SalesOrderEmailPackingSlip(slips, true, "", false, false, anonymousReply,
+						ClientApplicationManager.Instance.Factory.GetReceivableService().SalesOrderEmailPackingSlip(slips, true, "", false, false, replyAddress,
 							staffLogin, contactpointDR.DeliveryAddress, entity, subject);
 
 						MessageBox.Show("Consolidated Packing Slip sent");

@@ -849,14 +849,14 @@ namespace Veldazo
             }
 
             // retrieve the binder row view
-            DataRowView powRow = dgvRow.DataBoundItem as DataRowView;
-            if (powRow == null)
+            DataRowView rowView = dgvRow.DataBoundItem as DataRowView;
+            if (rowView == null)
             {
                 return null;
             }
 
             // finally the datarow
-            DataRow dr = powRow.Row;
+            DataRow dr = rowView.Row;
             if (dr == null)
             {
                 return null;

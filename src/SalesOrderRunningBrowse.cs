@@ -762,8 +762,8 @@ namespace Veldazo
                 DataSet ds = new DataSet();
                 DataTable soDT = new DataTable("SalesOrder");
                 ds.Tables.Add(soDT);
-                DataTable sololDT = new DataTable("SalesOrderLine");
-                ds.Tables.Add(sololDT);
+                DataTable solDT = new DataTable("SalesOrderLine");
+                ds.Tables.Add(solDT);
                 DataTable pslDT = new DataTable("PackingSlip");
                 ds.Tables.Add(pslDT);
                 VeldazoDR.AddColumnsToTable(pslDT, PackingSlipDR.DBColumnDefinitions);
@@ -807,8 +807,8 @@ namespace Veldazo
                 soDR.Code = ClientApplicationManager.Instance.Factory.GetReceivableService().SalesOrderGetNewCode();
 
                 // Sales Order Line
-                VeldazoDR.AddColumnsToTable(sololDT, SalesOrderLineDR.DBColumnDefinitions);
-                SalesOrderLineDR.AddNonDBColumnsToTable(sololDT);
+                VeldazoDR.AddColumnsToTable(solDT, SalesOrderLineDR.DBColumnDefinitions);
+                SalesOrderLineDR.AddNonDBColumnsToTable(solDT);
 
 
                 // now add to the data table

@@ -149,11 +149,11 @@ namespace Veldazo
             foreach (System.Data.DataRow localRow
                 in DataSet.Tables["PackingSlip"].Rows)
             {
-                PackingSlipDR lineDR = new PackingSlipDR(localRow);
+                PackingSlipDR localPackingSlipDR = new PackingSlipDR(localRow);
 
                 // Only the matching local row is refreshed in place, so the rest of this order's
                 // packing slip grid is unchanged. The search stops at the first match.
-                if (lineDR.Oid == packingSlipDR.Oid)
+                if (localPackingSlipDR.Oid == packingSlipDR.Oid)
                 {
                     VeldazoDR.CopyFromOneRowToAnotherRow(dRow, localRow);
                     dataGridViewBase_PackingSlips.SetRowVisibleInDataGridView(localRow);

@@ -18,11 +18,11 @@ namespace Veldazo
             }
             try
             {
-                SalesOrderDR drInvoice = callbackObject as SalesOrderDR;
-                if (drInvoice != null)
+                SalesOrderDR salesOrderDR = callbackObject as SalesOrderDR;
+                if (salesOrderDR != null)
                 {
                     IntValue = 0;
-                    IntValue = drInvoice.Oid;
+                    IntValue = salesOrderDR.Oid;
                     ChechAndCallHandleSearchThisControlInABrowseWindow();
                 }
                 this.Focus();

@@ -815,15 +815,15 @@ namespace Veldazo
                 soDT.Rows.Add(newRow);
 
                 // Now create the dialog and display it
-                SalesOrderEdit newGroup = new SalesOrderEdit();
-                newGroup.MdiParent = this.MdiParent;
-                newGroup.DataSet = ds;
+                SalesOrderEdit salesOrderEdit = new SalesOrderEdit();
+                salesOrderEdit.MdiParent = this.MdiParent;
+                salesOrderEdit.DataSet = ds;
                 // AddCompleteCallback receives the saved DataSet, or something other than a
                 // DataSet when the dialog is aborted.
-                newGroup.AcceptHandler = new Callback(this.AddCompleteCallback);
-                newGroup.MaximiseHeight = true;
-                newGroup.Show();
-                newGroup.staffLookup_EnteredByStaff.Focus();
+                salesOrderEdit.AcceptHandler = new Callback(this.AddCompleteCallback);
+                salesOrderEdit.MaximiseHeight = true;
+                salesOrderEdit.Show();
+                salesOrderEdit.staffLookup_EnteredByStaff.Focus();
             }
             catch (Exception excp)
             {

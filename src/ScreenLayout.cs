@@ -5,7 +5,7 @@ namespace Veldazo
 {
 	/// <summary>
 	/// Places the captioned controls of the screens written without a designer (the general ledger
-	/// and cash book edit windows, look-ups and browses that no first-commit file has).
+	/// and cash book edit windows, look-ups and browses).
 	/// </summary>
 	internal static class ScreenLayout
 	{

@@ -84,12 +84,12 @@ namespace Veldazo
 
                 // A zero primary amount is only accepted when the whole adjusted total is zero.
                 // Otherwise the secondary amount would be covering the full total on its own.
-                if ((primaryPaymentAmount == (decimal)0) && (this.moneyEdit_CashSaleAdjustedInvoiceTotal.DecimalValue != (decimal)0))
+                if ((primaryPaymentAmount == 0) && (this.moneyEdit_CashSaleAdjustedInvoiceTotal.DecimalValue != 0))
                 {
                     throw new Exception("Primary receipt amount has not been entered");
                 }
 
-                if (secondaryPaymentAmount < (decimal)0)
+                if (secondaryPaymentAmount < 0)
                 {
                     throw new Exception("Secondary receipt amount cannot be negative");
                 }
@@ -98,17 +98,17 @@ namespace Veldazo
                 // combined with a secondary receipt.
                 if (primaryPaymentMethod == enumPaymentMethod.CreditOnAccount)		//Credit On Account
                 {
-                    if (secondaryPaymentAmount != (decimal)0)
+                    if (secondaryPaymentAmount != 0)
                         throw new Exception("Secondary receipt amount cannot be entered");
                 }
 
                 if (primaryPaymentMethod == enumPaymentMethod.Charity)		//Charity
                 {
-                    if (secondaryPaymentAmount != (decimal)0)
+                    if (secondaryPaymentAmount != 0)
                         throw new Exception("Secondary receipt amount cannot be entered");
                 }
 
-                if (this.moneyEdit_ChangeAmount.DecimalValue < (decimal)0)
+                if (this.moneyEdit_ChangeAmount.DecimalValue < 0)
                 {
                     throw new Exception("Cannot have cash change as negative amount");
                 }
@@ -142,7 +142,7 @@ namespace Veldazo
                 enumPaymentMethod secondaryPaymentMethod = (enumPaymentMethod)this.baseCombo_CashSaleSecondaryPaymentMethod.SelectedValue;
                 // A secondary receipt is only checked when it is positive. Negative amounts were
                 // already rejected above, and a zero amount creates no receipt.
-                if (secondaryPaymentAmount > (decimal)0)
+                if (secondaryPaymentAmount > 0)
                 {
                     bool ok = true;
                     if (secondaryPaymentMethod == enumPaymentMethod.Cheque)
@@ -165,7 +165,7 @@ namespace Veldazo
                 // example: "Paid by Cash Amount 70.00 (Plus Eftpos Amount 30.00)".
                 string paidDescription = "Paid by " + HelperString.ExplodePascalCaseString(primaryPaymentMethod.ToString()) + " Amount " + primaryPaymentAmount.ToString("n2");
 
-                if (secondaryPaymentAmount != (decimal)0)
+                if (secondaryPaymentAmount != 0)
                 {
                     paidDescription = paidDescription + " (Plus " + HelperString.ExplodePascalCaseString(secondaryPaymentMethod.ToString()) + " Amount " + secondaryPaymentAmount.ToString("n2") + ")";
                 }
@@ -264,7 +264,7 @@ namespace Veldazo
             // Zero amounts and Charity payments never produce a till receipt. Credit on account
             // produces one only when the manager setting CashSalesDirectCreditMakesTillReceipt
             // allows it.
-            if (amount == (decimal)0)
+            if (amount == 0)
             {
                 return;
             }
@@ -337,9 +337,9 @@ namespace Veldazo
 
             // The tendered amount and the change are cleared on every recalculation. Tendered
             // stays read-only unless the method is Cash.
-            moneyEdit_AmountTendered.DecimalValue = (decimal)0;
+            moneyEdit_AmountTendered.DecimalValue = 0;
             moneyEdit_AmountTendered.ReadOnly = true;
-            moneyEdit_ChangeAmount.DecimalValue = (decimal)0;
+            moneyEdit_ChangeAmount.DecimalValue = 0;
 
             decimal invoiceTotal = this.ExpectedCashSaleTotal();
             this.moneyEdit_CashSaleAdjustedInvoiceTotal.DecimalValue = invoiceTotal;
@@ -348,20 +348,20 @@ namespace Veldazo
             if (paymentMethod == enumPaymentMethod.Cash)
             {
                 decimal cash = this.moneyEdit_CashSaleAdjustedInvoiceTotal.DecimalValue;
-                if (cash > (decimal)0)
+                if (cash > 0)
                 {
                     // Cash totals are rounded to the nearest 0.1 with 0.05 rounding towards zero.
                     // For example, 12.34 + 0.04 = 12.38, and floor(123.8) / 10 gives 12.3.
                     // Likewise 12.36 + 0.04 = 12.40, which gives 12.4, while 12.35 + 0.04 = 12.39
                     // gives 12.3.
-                    cash = Math.Floor((cash + (decimal).04) * (decimal)10) / (decimal)10;
+                    cash = Math.Floor((cash + 0.04m) * 10) / 10;
                 }
                 else
                 {
                     // This mirrors the positive case for refunds and uses Ceiling so the result
                     // moves towards zero. For example, -12.35 - 0.04 = -12.39, and ceil(-123.9) /
                     // 10 gives -12.3. Similarly -12.36 gives -12.4.
-                    cash = Math.Ceiling((cash - (decimal).04) * (decimal)10) / (decimal)10;
+                    cash = Math.Ceiling((cash - 0.04m) * 10) / 10;
                 }
 
                 this.moneyEdit_CashSaleAdjustedInvoiceTotal.DecimalValue = cash;
@@ -583,7 +583,7 @@ namespace Veldazo
 
                     if (payableManagerDR.PurchaseOrdersMustBePriced)
                     {
-                        if (purchaseOrderLineDR.Price == (decimal)0)
+                        if (purchaseOrderLineDR.Price == 0)
                         {
                             throw new Exception("Some lines have been approved but no price entered.  Please correct");
                         }
@@ -593,7 +593,7 @@ namespace Veldazo
                     {
                         // On a stopped account only zero or negative quantities may be ordered,
                         // which means reductions only.
-                        if (purchaseOrderLineDR.Quantity > (decimal)0)
+                        if (purchaseOrderLineDR.Quantity > 0)
                         {
                             throw new Exception("Ordering new or extra goods is not permitted as account [" + accountDR.Code + "] is on Account STOPPED");
                         }
@@ -647,16 +647,16 @@ namespace Veldazo
                                 PayableService pService = ClientApplicationManager.Instance.Factory.GetPayableService();
                                 PayableManagerDR payableManagerDR = pService.GetPayableManagerDR();
 
-                                if ((payableManagerDR.PayableInvoiceCostAdjustmentMethod == enumPayableInvoiceCostAdjustmentMethod.UsePurchaseOrderPlusRebateAsActualCostAndAdjustSalesPricesOnInvoiceRun) && (chargePriceNextTime > (decimal)0))
+                                if ((payableManagerDR.PayableInvoiceCostAdjustmentMethod == enumPayableInvoiceCostAdjustmentMethod.UsePurchaseOrderPlusRebateAsActualCostAndAdjustSalesPricesOnInvoiceRun) && (chargePriceNextTime > 0))
                                 {
                                     // A rebate on the purchase order line takes precedence. Only
                                     // when that is absent is a stock-level rebate for the proposed
                                     // supplier looked up.
-                                    if (purchaseOrderLineDR.Rebate > (int)0)
+                                    if (purchaseOrderLineDR.Rebate > 0)
                                     {
                                         DataSet rebateDataSet = pService.GetRebateDataSet(purchaseOrderLineDR.Rebate);
                                         RebateDR rebateDR = new RebateDR(rebateDataSet);
-                                        if (rebateDR.RebatePercent > (decimal)0)
+                                        if (rebateDR.RebatePercent > 0)
                                         {
                                             chargePriceNextTime = HelperMath.GetDiscountedPrice(chargePriceNextTime, rebateDR.RebatePercent, 3);
                                         }
@@ -671,7 +671,7 @@ namespace Veldazo
                                             StockAndGarleRixLineHelper stockAndGarleRixLineHelper = new StockAndGarleRixLineHelper();
                                             stockAndGarleRixLineHelper.SetPayableAccount(proposedSupplierAccountOid);
                                             stockAndGarleRixLineHelper.SetStock(stockDataSet, salesOrderLineDR.SupplierRebate);
-                                            if (stockAndGarleRixLineHelper.StockRebatePercent > (decimal)0)
+                                            if (stockAndGarleRixLineHelper.StockRebatePercent > 0)
                                             {
                                                 chargePriceNextTime = HelperMath.GetDiscountedPrice(chargePriceNextTime, stockAndGarleRixLineHelper.StockRebatePercent, 3);
                                             }
@@ -679,7 +679,7 @@ namespace Veldazo
                                     }
                                 }
 
-                                    if (chargePriceNextTime > (decimal)0)
+                                    if (chargePriceNextTime > 0)
                                     {
 
                                         // The old and new cost prices are recorded in the internal
@@ -748,14 +748,14 @@ namespace Veldazo
 
                     // A minimum order quantity only applies to positive quantities, so reductions
                     // are never pushed up to the minimum.
-                    if ((purchaseOrderLineDR.Quantity > (decimal)0) && (purchaseOrderLineDR.Quantity < minimumOrderQty))
+                    if ((purchaseOrderLineDR.Quantity > 0) && (purchaseOrderLineDR.Quantity < minimumOrderQty))
                     {
                         purchaseOrderLineDR.Quantity = minimumOrderQty;
                     }
 
                     // For additional goods, the existing line takes the cheaper pricing terms,
                     // which are price, discount, contract and rebate together.
-                    if (passedPurchaseOrderLineDR.Quantity > (decimal)0)
+                    if (passedPurchaseOrderLineDR.Quantity > 0)
                     {
                         if (purchaseOrderLineDR.DiscountedPrice > passedPurchaseOrderLineDR.DiscountedPrice)
                         {
@@ -795,7 +795,7 @@ namespace Veldazo
                         polaDR.PurchaseOrderLine = purchaseOrderLineDR.Oid;
                         polaDR.SetSalesOrderLine(salesOrderDR, (int)passedPurchaseOrderLineDR.Row["SalesOrderLineOid"]);
                         polaDR.SalesOrderLineQuantityRequired = passedPurchaseOrderLineDR.Quantity;
-                        polaDR.SalesOrderLineQuantitySupplied = (decimal)0;
+                        polaDR.SalesOrderLineQuantitySupplied = 0;
                     }
 
                     this.pService.SetPurchaseOrderDataSet(dataSet);
@@ -817,7 +817,7 @@ namespace Veldazo
 
             // The copied quantity is raised to the supplier minimum only when it is positive and
             // below that minimum.
-            if ((passedPurchaseOrderLineDR.Quantity > (decimal)0) && (passedPurchaseOrderLineDR.Quantity < minimumOrderQty))
+            if ((passedPurchaseOrderLineDR.Quantity > 0) && (passedPurchaseOrderLineDR.Quantity < minimumOrderQty))
             {
                 dataRow2["Quantity"] = minimumOrderQty;
             }
@@ -828,7 +828,7 @@ namespace Veldazo
             polaDR2.PurchaseOrderLine = -1;
             polaDR2.SetSalesOrderLine(salesOrderDR, (int)passedPurchaseOrderLineDR.Row["SalesOrderLineOid"]);
             polaDR2.SalesOrderLineQuantityRequired = passedPurchaseOrderLineDR.Quantity;
-            polaDR2.SalesOrderLineQuantitySupplied = (decimal)0;
+            polaDR2.SalesOrderLineQuantitySupplied = 0;
 
             this.pService.SetPurchaseOrderDataSet(dataSet);
 

@@ -762,8 +762,8 @@ namespace Veldazo
                 DataSet ds = new DataSet();
                 DataTable soDT = new DataTable("SalesOrder");
                 ds.Tables.Add(soDT);
-                DataTable sololDT = new DataTable("SalesOrderLine");
-                ds.Tables.Add(sololDT);
+                DataTable solDT = new DataTable("SalesOrderLine");
+                ds.Tables.Add(solDT);
                 DataTable pslDT = new DataTable("PackingSlip");
                 ds.Tables.Add(pslDT);
                 VeldazoDR.AddColumnsToTable(pslDT, PackingSlipDR.DBColumnDefinitions);
@@ -807,23 +807,23 @@ namespace Veldazo
                 soDR.Code = ClientApplicationManager.Instance.Factory.GetReceivableService().SalesOrderGetNewCode();
 
                 // Sales Order Line
-                VeldazoDR.AddColumnsToTable(sololDT, SalesOrderLineDR.DBColumnDefinitions);
-                SalesOrderLineDR.AddNonDBColumnsToTable(sololDT);
+                VeldazoDR.AddColumnsToTable(solDT, SalesOrderLineDR.DBColumnDefinitions);
+                SalesOrderLineDR.AddNonDBColumnsToTable(solDT);
 
 
                 // now add to the data table
                 soDT.Rows.Add(newRow);
 
                 // Now create the dialog and display it
-                SalesOrderEdit newGroup = new SalesOrderEdit();
-                newGroup.MdiParent = this.MdiParent;
-                newGroup.DataSet = ds;
+                SalesOrderEdit salesOrderEdit = new SalesOrderEdit();
+                salesOrderEdit.MdiParent = this.MdiParent;
+                salesOrderEdit.DataSet = ds;
                 // AddCompleteCallback receives the saved DataSet, or something other than a
                 // DataSet when the dialog is aborted.
-                newGroup.AcceptHandler = new Callback(this.AddCompleteCallback);
-                newGroup.MaximiseHeight = true;
-                newGroup.Show();
-                newGroup.staffLookup_EnteredByStaff.Focus();
+                salesOrderEdit.AcceptHandler = new Callback(this.AddCompleteCallback);
+                salesOrderEdit.MaximiseHeight = true;
+                salesOrderEdit.Show();
+                salesOrderEdit.staffLookup_EnteredByStaff.Focus();
             }
             catch (Exception excp)
             {
@@ -849,21 +849,20 @@ namespace Veldazo
             }
 
             // retrieve the binder row view
-            DataRowView powRow = dgvRow.DataBoundItem as DataRowView;
-            if (powRow == null)
+            DataRowView rowView = dgvRow.DataBoundItem as DataRowView;
+            if (rowView == null)
             {
                 return null;
             }
 
             // finally the datarow
-            DataRow dr = powRow.Row;
+            DataRow dr = rowView.Row;
             if (dr == null)
             {
                 return null;
             }
 
-            SalesOrderDR instance = new SalesOrderDR(dr);
-            return instance;
+            return new SalesOrderDR(dr);
         }
 
         /// <summary>

@@ -23,16 +23,16 @@ namespace Veldazo
 
             this.bindingSource1.DataSource = this.DataSet.Tables["WithholdingTax"];
 
-            WithholdingTaxDR take = new WithholdingTaxDR(this.DataSet.Tables["WithholdingTax"].Rows[0]);
+            WithholdingTaxDR withholdingTaxDR = new WithholdingTaxDR(this.DataSet.Tables["WithholdingTax"].Rows[0]);
 
-            if (take.Oid <= 0)
+            if (withholdingTaxDR.Oid <= 0)
             {
                 this.Text = this.Text + " - NEW";
             }
             else
             {
-                this.Text = this.Text + " - " + take.Description;
-                this.SetStatusPanelOid("(" + take.Oid.ToString() + ")");
+                this.Text = this.Text + " - " + withholdingTaxDR.Description;
+                this.SetStatusPanelOid("(" + withholdingTaxDR.Oid.ToString() + ")");
             }
         }
 

@@ -555,8 +555,8 @@ AND COALESCE(StockTransfer.TransferOutDate,StockTransfer.EnteredDateTime) <= " +
 AND StockTransfer.[Status] ";
 
 				// All PendingStocks 0,  !Received 1 or !Completed  4
-				if ((int)cmbTransferStatus.SelectedValue==-1)
-					strSQL += " <= " + 1;
+				if ((int)cmbTransferStatus.SelectedValue==(int)enumStockTransferStatusSelection.All)
+					strSQL += " <= " + (int)enumStockTransferStatus.StockGoodsInTransit;
 				else
 					strSQL += " = " + (int)cmbTransferStatus.SelectedValue;
 			}

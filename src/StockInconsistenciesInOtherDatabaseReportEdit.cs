@@ -121,8 +121,7 @@ namespace Veldazo
             {
                 return string.Empty;
             }
-            valueWithEquals = parts[1];
-            return valueWithEquals;
+            return parts[1];
         }
 
         public override bool HandleAccept()

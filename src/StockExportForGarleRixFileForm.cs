@@ -329,7 +329,7 @@ namespace Veldazo
                 sql += " LEFT JOIN StockBarcode on StockBarcode.Stock =  Stock.OID AND StockBarcode.Quantity = 1";
                
                 // Only items with a LifeCycle of 2 or less are exported.
-                sql += " WHERE Stock.OID is not null AND LifeCycle<=" + 2;
+                sql += " WHERE Stock.OID is not null AND LifeCycle<=" + (int)enumStockLifeCycleSelection.Mature;
 
                 // Bounds are inclusive string comparisons on the codes, not numeric ones. For
                 // example, start "10" and end "9" still match "100", because the strings sort as

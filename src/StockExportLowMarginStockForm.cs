@@ -578,7 +578,7 @@ ON S.PreferredPayableAccount = PC.PCPayableAccount AND S.Oid = PC.PCStock
 LEFT JOIN Rebate  R On COALESCE(PC.Rebate,SDG.Rebate,SSG.Rebate,DG.Rebate,SG.Rebate) = R.Oid   --XYZ 14Jul14 added Rebate (moved join from above)	
 WHERE
 (S.IsMiscStock IS NULL OR S.IsMiscStock <> 1)
-AND LifeCycle <= " + 2 + @"
+AND LifeCycle <= " + (int)enumStockLifeCycleSelection.Mature + @"
 AND 
 CASE 
 WHEN S.SellingPrice = 0 THEN 0

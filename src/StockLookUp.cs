@@ -210,7 +210,7 @@ namespace Veldazo
 					INNER JOIN Stock ON Stock.Oid = PayableStock.Stock					
 					WHERE  PayableStock.OID is not null AND Stock.OID is not null
 					AND Stock.LifeCycle <= ";
-                        sqlExec += "2";
+                        sqlExec += (int)enumStockLifeCycleSelection.Mature;
                         sqlExec += "\r\nAND PayableStock.SupplierStockCode = @Code ";
                         string sqlExecDeclaration = string.Format(@"@Code nvarchar(" + safeCode.Length + @")");
                         string sqlExecValues = string.Format(@"@Code = N'" + safeCode + "'");
@@ -324,7 +324,7 @@ namespace Veldazo
 					INNER JOIN Stock ON Stock.Oid = PayableStock.Stock					
 					WHERE  PayableStock.OID is not null AND Stock.OID is not null
 					AND Stock.LifeCycle <= ";
-                        sqlExec += "2";
+                        sqlExec += (int)enumStockLifeCycleSelection.Mature;
                         sqlExec += "\r\nAND PayableStock.SupplierStockCode LIKE @Code ";
                         string sqlExecDeclaration = string.Format(@"@Code nvarchar(" + (safeCode.Length + 1) + @")");
                         string sqlExecValues = string.Format(@"@Code = N'" + safeCode + "%'");

@@ -315,8 +315,7 @@ namespace Veldazo
         private StockGroupDR GetFromCurrentRow() 
         {
             DataRow row = DataGridViewBase.GetHighlightedDataRowFromDataGridView(dataGridViewBase1);
-            StockGroupDR dr = new StockGroupDR(row);
-            return dr;
+            return new StockGroupDR(row);
         }
 
         /// <summary>

@@ -111,8 +111,8 @@ namespace Veldazo
             if (!this.DesignMode)
             {
                 Veldazo.StockService s = (Veldazo.StockService)ClientApplicationManager.Instance.Factory.GetStockService();
-                Veldazo.StockManagerDR BFMD = s.GetStockManagerDR();
-                ClientApplicationManager.Instance.CheckUserContainsSecurityRole(BFMD.MaintenanceSecurityRole);
+                Veldazo.StockManagerDR stockManagerDR = s.GetStockManagerDR();
+                ClientApplicationManager.Instance.CheckUserContainsSecurityRole(stockManagerDR.MaintenanceSecurityRole);
             }
         }
 

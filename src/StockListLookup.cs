@@ -51,11 +51,11 @@ namespace Veldazo
 
             try
             {
-                StockListDR complexDR = callbackObject as StockListDR;
+                StockListDR stockListDR = callbackObject as StockListDR;
 
-                if (complexDR != null)
+                if (stockListDR != null)
                 {
-                    this.IntValue = complexDR.Oid;
+                    this.IntValue = stockListDR.Oid;
                     ChechAndCallHandleSearchThisControlInABrowseWindow();
                 }
 
@@ -207,16 +207,16 @@ namespace Veldazo
                 int intToPass = this.IntValue;
 
                 StockService service = ClientApplicationManager.Instance.Factory.GetStockService();
-                DataSet complexSet = service.GetStockListDataSet(intToPass);
+                DataSet stockListDataSet = service.GetStockListDataSet(intToPass);
 
-                StockListEdit baEdit = new StockListEdit();
+                StockListEdit stockListEdit = new StockListEdit();
 
-                baEdit.MdiParent = this.ParentForm.MdiParent;
-                baEdit.DataSet = complexSet;
+                stockListEdit.MdiParent = this.ParentForm.MdiParent;
+                stockListEdit.DataSet = stockListDataSet;
 
-                baEdit.AcceptHandler = new Callback(EditCompleteCallback);
-                baEdit.CancelHandler = new Callback(BrowseCancelCallback);
-                baEdit.Show();
+                stockListEdit.AcceptHandler = new Callback(EditCompleteCallback);
+                stockListEdit.CancelHandler = new Callback(BrowseCancelCallback);
+                stockListEdit.Show();
             }
             catch (Exception ex)
             {

@@ -261,10 +261,9 @@ namespace Veldazo
                     // Its locked, warn user, and allow if they really want to to continue
                     message = "Sales Order is currently being edited by " + HelperObject.ObjectToString(dr["Description"])
                                 + ".\r\n" + "The edit was started " + editdate.ToLongDateString() + " at " + editdate.ToLongTimeString()+ ".\r\n";
-                    // Despite its name, true here means the user may continue past the lock; it is
-                    // cleared only for non-admins when the manager setting limits unlocking to
-                    // administrators.
-                    bool RestrictEdit = true;
+                    // True means the user may continue past the lock; it is cleared only for
+                    // non-admins when the manager setting limits unlocking to administrators.
+                    bool canContinue = true;
 
                     // Some customers have a strict control over allowing the unlocking of SO's
                     ReceivableService receivableService = ClientApplicationManager.Instance.Factory.GetReceivableService();
@@ -273,10 +272,10 @@ namespace Veldazo
                     if (receivableManagerDR.OnlyAdministratorsCanResetSalesOrders && !ClientApplicationManager.Instance.IsUserAdmin)
                     {
                         message = message + "Only an Administrator can reset the Sales Order and free it for Editing.";
-                        RestrictEdit = false;  // Don't allow non Admin to continue 
+                        canContinue = false;  // Don't allow non Admin to continue 
                     }
 
-                    if (RestrictEdit)
+                    if (canContinue)
                     {   // Administrator - can continue....
 
 								message = message + "Are you sure you wish to continue?";

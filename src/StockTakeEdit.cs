@@ -1098,23 +1098,23 @@ namespace Veldazo
                 StockBranch.StockTakeExpectedQuantity = StockBranch.OnHand;
                 StockBranch.StockTake = StockTake.Oid;
                 StockBranch.LastStockTakeDateTime = DateTime.Now;
-                // Despite its name, this flag becomes true once the first bin row has been
-                // handled. The whole expected quantity goes to the first bin in table order and
+                // This flag becomes true once the first bin row has been handled.
+                // The whole expected quantity goes to the first bin in table order and
                 // every later bin starts at zero, so an item with 12 on hand across three bins is
                 // prepared as 12, 0, 0.
-                Boolean first = false;
+                Boolean firstBinDone = false;
 
                 foreach (DataRow BinLocationRow in dataset.Tables["StockBranchBinLocation"].Rows)
                 {
                     StockBranchBinLocationDR BinLocation = new StockBranchBinLocationDR(BinLocationRow);
-                    if (first)
+                    if (firstBinDone)
                     {
                         BinLocation.StockTakeQuantity = 0;
                     }
                     else
                     {
                         BinLocation.StockTakeQuantity = StockBranch.StockTakeExpectedQuantity;
-                        first = true;
+                        firstBinDone = true;
                     }
                     // Clearing the entered flag on every bin is what makes an item show up as not
                     // entered until results are keyed in, and posting is refused while any such

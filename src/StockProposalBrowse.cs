@@ -16,7 +16,7 @@ namespace Veldazo
         {
             // Accept opens the selected proposal for editing and returns false, so this browse
             // form stays open. Errors go to the status strip instead of closing the form.
-            bool isDisposed = false;
+            bool performClose = false;
 
             try
             {
@@ -24,29 +24,29 @@ namespace Veldazo
             }
             catch (Exception ex)
             {
-                isDisposed = false;
+                performClose = false;
                 this.StatusStripText = ex.Message;
             }
 
-            return isDisposed;
+            return performClose;
         }
 
         public override bool HandleCancel()
         {
-            bool isDisposed = false;
+            bool performClose = false;
 
             try
             {
                 // Cancel always returns true, which lets the base form close.
-                isDisposed = true;
+                performClose = true;
             }
             catch (Exception ex)
             {
-                isDisposed = false;
+                performClose = false;
                 this.StatusStripText = ex.Message;
             }
 
-            return isDisposed;
+            return performClose;
         }
 
         public override void HandleSearch()

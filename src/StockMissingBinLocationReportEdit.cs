@@ -23,9 +23,8 @@ namespace Veldazo
         public StockMissingBinLocationReportEdit()
         {
             InitializeComponent();
-            // Fills the order combo from the report's enum and preselects the member whose value
-            // is 2.
-            cmbReportOrder.InitialiseComboUsingEnum(typeof(StockMissingBinLocationReport.enumReportOrder), (StockMissingBinLocationReport.enumReportOrder) 2);
+            // Fills the order combo from the report's enum and preselects StockGroup.
+            cmbReportOrder.InitialiseComboUsingEnum(typeof(StockMissingBinLocationReport.enumReportOrder), StockMissingBinLocationReport.enumReportOrder.StockGroup);
 
             if (!DesignMode)
             {

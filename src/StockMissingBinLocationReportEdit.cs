@@ -42,15 +42,15 @@ namespace Veldazo
             {
                 Cursor = Cursors.WaitCursor;
 
-                StockMissingBinLocationReport stockReorder = new StockMissingBinLocationReport();
-                stockReorder.BranchOid = lkupBranch.IntValue;
+                StockMissingBinLocationReport report = new StockMissingBinLocationReport();
+                report.BranchOid = lkupBranch.IntValue;
                 // The cast only holds while the combo stays filled from the same enum.
-                stockReorder.ReportOrder = (StockMissingBinLocationReport.enumReportOrder) cmbReportOrder.SelectedValue;
-                stockReorder.DetailOnly = swedtDetailOnly.Checked;
+                report.ReportOrder = (StockMissingBinLocationReport.enumReportOrder) cmbReportOrder.SelectedValue;
+                report.DetailOnly = swedtDetailOnly.Checked;
                 // Init runs after all three settings are assigned so it sees the final branch,
                 // order and detail choice.
-                stockReorder.Init();
-                stockReorder.ShowPreview();
+                report.Init();
+                report.ShowPreview();
             }
             catch (Exception ex)
             {

@@ -127,7 +127,7 @@ namespace Veldazo
                     // does a stock code match
                     string sqlExec = string.Format(@"EXEC sp_executesql N'SELECT Oid FROM [Stock] 
 				WHERE LifeCycle <= {0} AND Code = @Code', 
-				N'@Code nvarchar({1})', @Code = N'{2}'", 2, safeCode.Length, safeCode);
+				N'@Code nvarchar({1})', @Code = N'{2}'", (int)enumStockLifeCycleSelection.Mature, safeCode.Length, safeCode);
                     candidatesDataSet = commonService.GetDataSetFromSql(sqlExec);
                     if (candidatesDataSet.Tables[0].Rows.Count == 1)
                     {
@@ -138,7 +138,7 @@ namespace Veldazo
                     // does an alternate code match
                     sqlExec = string.Format(@"EXEC sp_executesql N'SELECT Oid FROM [Stock] 
 				WHERE LifeCycle <= {0} AND AlternateCode = @Code', 
-				N'@Code nvarchar({1})', @Code = N'{2}'", 2, safeCode.Length, safeCode);
+				N'@Code nvarchar({1})', @Code = N'{2}'", (int)enumStockLifeCycleSelection.Mature, safeCode.Length, safeCode);
                     candidatesDataSet = commonService.GetDataSetFromSql(sqlExec);
                     if (candidatesDataSet.Tables[0].Rows.Count == 1)
                     {
@@ -149,7 +149,7 @@ namespace Veldazo
                     // does a powerbase code match
                     sqlExec = string.Format(@"EXEC sp_executesql N'SELECT Oid FROM [Stock] 
 				WHERE LifeCycle <= {0} AND PowerbaseCode = @Code', 
-				N'@Code nvarchar({1})', @Code = N'{2}'", 2, safeCode.Length, safeCode);
+				N'@Code nvarchar({1})', @Code = N'{2}'", (int)enumStockLifeCycleSelection.Mature, safeCode.Length, safeCode);
                     candidatesDataSet = commonService.GetDataSetFromSql(sqlExec);
                     if (candidatesDataSet.Tables[0].Rows.Count == 1)
                     {
@@ -160,7 +160,7 @@ namespace Veldazo
                     // does a manufacture marking match
                     sqlExec = string.Format(@"EXEC sp_executesql N'SELECT Oid FROM [Stock] 
 				WHERE LifeCycle <= {0} AND ManufactureMarking = @Code', 
-				N'@Code nvarchar({1})', @Code = N'{2}'", 2, safeCode.Length, safeCode);
+				N'@Code nvarchar({1})', @Code = N'{2}'", (int)enumStockLifeCycleSelection.Mature, safeCode.Length, safeCode);
                     candidatesDataSet = commonService.GetDataSetFromSql(sqlExec);
                     if (candidatesDataSet.Tables[0].Rows.Count == 1)
                     {
@@ -186,7 +186,7 @@ namespace Veldazo
 					AND ReceivableStock.ReceivableAccount = @ReceivableAccount
 					AND ReceivableStock.ClientCode = @Code',
 					N'@Code nvarchar({1}), @ReceivableAccount int', @Code = N'{2}', @ReceivableAccount = {3}",
-                        2, safeCode.Length, safeCode, receivableOid);
+                        (int)enumStockLifeCycleSelection.Mature, safeCode.Length, safeCode, receivableOid);
                         candidatesDataSet = commonService.GetDataSetFromSql(sqlExec);
                         if (candidatesDataSet.Tables[0].Rows.Count == 1)
                         {
@@ -239,7 +239,7 @@ namespace Veldazo
 				WHERE  StockBarcode.OID is not null AND Stock.OID is not null
 				AND Stock.LifeCycle <= {0}
 				AND StockBarcode.Code = @Code',
-				N'@Code nvarchar({1})', @code = N'{2}'", 2, safeCode.Length, safeCode);
+				N'@Code nvarchar({1})', @code = N'{2}'", (int)enumStockLifeCycleSelection.Mature, safeCode.Length, safeCode);
                     candidatesDataSet = commonService.GetDataSetFromSql(sqlExec);
                     if (candidatesDataSet.Tables[0].Rows.Count == 1)
                     {
@@ -250,7 +250,7 @@ namespace Veldazo
                     // does an partial code match
                     sqlExec = string.Format(@"EXEC sp_executesql N'SELECT Oid FROM [Stock] 
 				WHERE LifeCycle <= {0} AND Code LIKE @Code', 
-				N'@Code nvarchar({1})', @Code = N'{2}'", 2, safeCode.Length + 1, safeCode + "%");
+				N'@Code nvarchar({1})', @Code = N'{2}'", (int)enumStockLifeCycleSelection.Mature, safeCode.Length + 1, safeCode + "%");
                     candidatesDataSet = commonService.GetDataSetFromSql(sqlExec);
                     if (candidatesDataSet.Tables[0].Rows.Count == 1)
                     {
@@ -261,7 +261,7 @@ namespace Veldazo
                     // does a partial alternate code match
                     sqlExec = string.Format(@"EXEC sp_executesql N'SELECT Oid FROM [Stock] 
 				WHERE LifeCycle <= {0} AND AlternateCode LIKE @Code', 
-				N'@Code nvarchar({1})', @Code = N'{2}'", 2, safeCode.Length + 1, safeCode + "%");
+				N'@Code nvarchar({1})', @Code = N'{2}'", (int)enumStockLifeCycleSelection.Mature, safeCode.Length + 1, safeCode + "%");
                     candidatesDataSet = commonService.GetDataSetFromSql(sqlExec);
                     if (candidatesDataSet.Tables[0].Rows.Count == 1)
                     {
@@ -272,7 +272,7 @@ namespace Veldazo
                     // does a partial powerbase code match
                     sqlExec = string.Format(@"EXEC sp_executesql N'SELECT Oid FROM [Stock] 
 				WHERE LifeCycle <= {0} AND PowerbaseCode LIKE @Code', 
-				N'@Code nvarchar({1})', @Code = N'{2}'", 2, safeCode.Length + 1, safeCode + "%");
+				N'@Code nvarchar({1})', @Code = N'{2}'", (int)enumStockLifeCycleSelection.Mature, safeCode.Length + 1, safeCode + "%");
                     candidatesDataSet = commonService.GetDataSetFromSql(sqlExec);
                     if (candidatesDataSet.Tables[0].Rows.Count == 1)
                     {
@@ -290,7 +290,7 @@ namespace Veldazo
 					AND ReceivableStock.ReceivableAccount = @ReceivableAccount
 					AND ReceivableStock.ClientCode LIKE @Code',
 					N'@Code nvarchar({1}), @ReceivableAccount int', @code = N'{2}', @ReceivableAccount = {3}",
-                        2, safeCode.Length + 1, safeCode + "%", receivableOid);
+                        (int)enumStockLifeCycleSelection.Mature, safeCode.Length + 1, safeCode + "%", receivableOid);
                         candidatesDataSet = commonService.GetDataSetFromSql(sqlExec);
                         if (candidatesDataSet.Tables[0].Rows.Count == 1)
                         {
@@ -304,7 +304,7 @@ namespace Veldazo
                     {
                         sqlExec = string.Format(@"EXEC sp_executesql N'SELECT Oid FROM [Stock] 
 				    WHERE LifeCycle <= {0} AND ManufactureMarking LIKE @Code', 
-				    N'@Code nvarchar({1})', @Code = N'{2}'", 2, safeCode.Length + 1, safeCode + "%");
+				    N'@Code nvarchar({1})', @Code = N'{2}'", (int)enumStockLifeCycleSelection.Mature, safeCode.Length + 1, safeCode + "%");
                         candidatesDataSet = commonService.GetDataSetFromSql(sqlExec);
                         if (candidatesDataSet.Tables[0].Rows.Count == 1)
                         {

@@ -126,7 +126,7 @@ namespace Veldazo
 
         public override bool HandleAccept()
         {
-            bool cancel = false;
+            bool performClose = false;
             try
             {
                 baseListBox1.ClearContents();
@@ -150,7 +150,7 @@ namespace Veldazo
                 StatusStripText = ex.Message;
             }
             this.Cursor = Cursors.Default;
-            return cancel;
+            return performClose;
         }
 
 

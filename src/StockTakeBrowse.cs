@@ -24,13 +24,13 @@ namespace Veldazo
 			//This call is required by the Windows Form Designer.
 			InitializeComponent();
 
-            List<int> List = new List<int>();
+            List<int> requiredSecurityRoles = new List<int>();
 
             StockService stockService = ClientApplicationManager.Instance.Factory.GetStockService();
             StockManagerDR stockManagerDR = stockService.GetStockManagerDR();
-            List.Add(stockManagerDR.StockTakeDataEntrySecurityRole);
-            List.Add(stockManagerDR.StockTakeMaintenanceSecurityRole);
-            ClientApplicationManager.Instance.CheckUserContainsSecurityRole(List);
+            requiredSecurityRoles.Add(stockManagerDR.StockTakeDataEntrySecurityRole);
+            requiredSecurityRoles.Add(stockManagerDR.StockTakeMaintenanceSecurityRole);
+            ClientApplicationManager.Instance.CheckUserContainsSecurityRole(requiredSecurityRoles);
 
 		} 
 		//Form overrides dispose to clean up the component list.

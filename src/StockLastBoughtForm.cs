@@ -119,12 +119,12 @@ namespace Veldazo {
 
 			this.securityError = "";
 
-			List<int> t = new List<int>();
-			t.Add(stockManager.ViewSecurityRole);
-			t.Add(stockManager.MaintenanceSecurityRole);
+			List<int> roles = new List<int>();
+			roles.Add(stockManager.ViewSecurityRole);
+			roles.Add(stockManager.MaintenanceSecurityRole);
 			// Holding either the view role or the maintenance role is enough; on failure the
 			// constructor throws, so the form is never built.
-			if (!ClientApplicationManager.Instance.DoesUserContainSecurityRole(t, out securityError)) {
+			if (!ClientApplicationManager.Instance.DoesUserContainSecurityRole(roles, out securityError)) {
 				throw new Exception(this.securityError);
 			}
 		}

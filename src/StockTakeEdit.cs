@@ -969,8 +969,8 @@ namespace Veldazo
                     // If the StockTake row no longer exists after posting, the form hands back its
                     // DataSet and closes itself, since it would otherwise be showing a record that
                     // is gone.
-                    DataTable StockBranchDataTable = ICommon.GetDataTableFromSql("Select * from StockTake where Oid = " + stockTakeDR.Oid);
-                    if (StockBranchDataTable.Rows.Count == 0)
+                    DataTable StockTakeDataTable = ICommon.GetDataTableFromSql("Select * from StockTake where Oid = " + stockTakeDR.Oid);
+                    if (StockTakeDataTable.Rows.Count == 0)
                     {
                         if (AcceptHandler != null)
                         {

@@ -313,14 +313,14 @@ namespace Veldazo
 				table.Rows.Add(newRow);
 
 				//Open TaxEdit with new row
-				TaxEdit newDocket = new TaxEdit();
-				newDocket.MdiParent = this.MdiParent;
-				newDocket.DataSet = new DataSet();
-				newDocket.DataSet.Tables.Add(table);
+				TaxEdit newTaxEdit = new TaxEdit();
+				newTaxEdit.MdiParent = this.MdiParent;
+				newTaxEdit.DataSet = new DataSet();
+				newTaxEdit.DataSet.Tables.Add(table);
 				// Adds report back through AddCompleteCallback, which appends the saved record to
 				// the grid.
-				newDocket.AcceptHandler = new Callback(this.AddCompleteCallback);
-				newDocket.Show();
+				newTaxEdit.AcceptHandler = new Callback(this.AddCompleteCallback);
+				newTaxEdit.Show();
 			}
 			catch (Exception x)
 			{

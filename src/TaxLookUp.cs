@@ -140,9 +140,9 @@ namespace Veldazo
         {
             try
             {
-                int entityOid = IntValue;
+                int taxOid = IntValue;
                 CommonService serviceCommon = ClientApplicationManager.Instance.Factory.GetCommonService();
-                DataSet dataSetEdit = serviceCommon.GetTaxDataSet(false, entityOid);
+                DataSet dataSetEdit = serviceCommon.GetTaxDataSet(false, taxOid);
                 TaxEdit editForm = new TaxEdit();
                 editForm.MdiParent = this.ParentForm.MdiParent;
                 editForm.DataSet = dataSetEdit;                

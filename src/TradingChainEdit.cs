@@ -144,14 +144,14 @@ namespace Veldazo
             this.bindingSource1.DataSource = this.DataSet.Tables["TradingChain"]; 
             DataRow row = this.DataSet.Tables["TradingChain"].Rows[0];
 
-            TradingChainDR orderDR = new TradingChainDR(row);
-            if (orderDR.Oid <= 0)
+            TradingChainDR tradingChainDR = new TradingChainDR(row);
+            if (tradingChainDR.Oid <= 0)
             {
                 this.Text += " - NEW";
             }
             else
             {
-                this.Text += " - " + orderDR.Description;
+                this.Text += " - " + tradingChainDR.Description;
             }
         }
 

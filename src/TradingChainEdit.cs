@@ -183,10 +183,10 @@ namespace Veldazo
 
             try
             {
-                CommonService accountService = ClientApplicationManager.Instance.Factory.GetCommonService();
+                CommonService commonService = ClientApplicationManager.Instance.Factory.GetCommonService();
 
                 System.Data.DataSet cloned = 
-                    accountService.SetTradingChainDataSet( this.DataSet  );
+                    commonService.SetTradingChainDataSet( this.DataSet  );
 
                 if (this.AcceptHandler != null)
                 {

@@ -133,8 +133,8 @@ namespace Veldazo
                     if (AcceptHandler != null)
                     {
                         DataRow row = DataGridViewBase.GetHighlightedDataRowFromDataGridView(dataGridViewBase1);
-                        StockGroupDR newDataRow = new StockGroupDR(row);
-                        AcceptHandler(newDataRow);
+                        StockGroupDR stockGroupDR = new StockGroupDR(row);
+                        AcceptHandler(stockGroupDR);
                     }
                 }
                 catch (Exception ex)

@@ -237,13 +237,13 @@ namespace Veldazo
                 DataTable userDataTable = new DataTable("User");
                 VeldazoDR.AddColumnsToTable(userDataTable, UserDR.DBColumnDefinitions);
                 DataRow userDataRow = userDataTable.NewRow();
-                UserDR newCommonAccountDR = new UserDR(userDataRow);
-                newCommonAccountDR.Active = true;
-                newCommonAccountDR.IsAdmin = false;
-                newCommonAccountDR.Code = "NEW";
-                newCommonAccountDR.Description = "New";
+                UserDR newUserDR = new UserDR(userDataRow);
+                newUserDR.Active = true;
+                newUserDR.IsAdmin = false;
+                newUserDR.Code = "NEW";
+                newUserDR.Description = "New";
                
-                UserDR.SetDefaultFieldsForNewUser(newCommonAccountDR);
+                UserDR.SetDefaultFieldsForNewUser(newUserDR);
                 masterDataSet.Tables.Add(userDataTable);
                 userDataTable.Rows.Add(userDataRow);
 

@@ -74,11 +74,11 @@ namespace Veldazo
             sql += " ORDER BY [User].Code ";
 
             CommonService fcommonService = ClientApplicationManager.Instance.Factory.GetCommonService();
-            DataSet accountDataSet = fcommonService.GetDataSetFromSql(sql);
+            DataSet userDataSet = fcommonService.GetDataSetFromSql(sql);
 
-            if (accountDataSet != null)
+            if (userDataSet != null)
             {
-                DataTable = accountDataSet.Tables[0];
+                DataTable = userDataSet.Tables[0];
                 dataGridViewBase1.DataSource = DataTable;
             }
             else

@@ -263,8 +263,8 @@ namespace Veldazo
 
       if (!string.IsNullOrEmpty(upperCaseEdit_Code.Text))
       {
-        string caseTxt = HelperString.SqlSafe(upperCaseEdit_Code.Text);
-        where += " AND WithholdingTax.Code like '" + caseTxt + "%'";
+        string codeText = HelperString.SqlSafe(upperCaseEdit_Code.Text);
+        where += " AND WithholdingTax.Code like '" + codeText + "%'";
       }
 
       if (!string.IsNullOrEmpty(upperCaseEdit_Keywords.Text))

@@ -307,14 +307,14 @@ namespace Veldazo
                 
                 if (dataSet != null && dataSet.Tables[0].Rows.Count > 0)
                 {
-                    int editedCommonAccountOid = (int)dataSet.Tables[0].Rows[0]["Oid"];
+                    int editedUserOid = (int)dataSet.Tables[0].Rows[0]["Oid"];
                     // Find the row in the grid to update .. 
                     foreach (DataRow browseRow in DataTable.Rows)
                     {
                         UserDR userDR = new UserDR(browseRow);
-                        if (userDR.Oid == editedCommonAccountOid)
+                        if (userDR.Oid == editedUserOid)
                         {
-                            UpdateRowFromSelectQuery(editedCommonAccountOid, browseRow);
+                            UpdateRowFromSelectQuery(editedUserOid, browseRow);
                             break;
                         }
                     }

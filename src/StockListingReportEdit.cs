@@ -103,7 +103,7 @@ namespace Veldazo
 				// Init is called only after every filter property has been set, so the report is
 				// prepared from the complete set of choices.
 				report.Init();
-				((DevExpress.XtraReports.UI.XtraReport) report).ShowPreview();
+				report.ShowPreview();
 			}
 			catch (Exception ex)
 			{

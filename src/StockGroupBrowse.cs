@@ -239,7 +239,7 @@ namespace Veldazo
                 }
                 // The edit form passes back a DataSet whose first row is the saved group; only its
                 // Oid is used here.
-                StockGroupDR aRow = new StockGroupDR((DataRow)ds.Tables[0].Rows[0]);
+                StockGroupDR aRow = new StockGroupDR(ds.Tables[0].Rows[0]);
                 DataTable table = dataGridViewBase1.DataSource as DataTable;
                 // If no search has bound a DataTable yet, the grid is bound to a table holding
                 // just the new row.

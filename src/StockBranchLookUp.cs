@@ -32,10 +32,10 @@ namespace Veldazo
             if (this.IsDisposed) return;
             try
             {
-                StockBranchDR stockDR = callbackObject as StockBranchDR;
-                if (stockDR != null)
+                StockBranchDR stockBranchDR = callbackObject as StockBranchDR;
+                if (stockBranchDR != null)
                 {
-                    this.IntValue = stockDR.Oid;
+                    this.IntValue = stockBranchDR.Oid;
                     this.ChechAndCallHandleSearchThisControlInABrowseWindow();
                 }
                 this.Focus();

@@ -83,9 +83,9 @@ namespace Veldazo
                 //Post the data--------------------
                 if (LLErrorDR.DataSetContainsErrors(errorDS))
                 {
-                    LLErrorDisplayDialog listBox = new LLErrorDisplayDialog();
-                    listBox.Init(errorDS);
-                    listBox.ShowDialog();
+                    LLErrorDisplayDialog errorDisplayDialog = new LLErrorDisplayDialog();
+                    errorDisplayDialog.Init(errorDS);
+                    errorDisplayDialog.ShowDialog();
                     throw new Exception("Errors found.  Processing aborted");
                 }
                 // Reached only when every row passed the checks, so no row is saved unless all

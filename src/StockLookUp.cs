@@ -129,7 +129,7 @@ namespace Veldazo
                     // does a stock code match
                     string sqlExec = string.Format(@"EXEC sp_executesql N'SELECT Oid FROM [Stock] 
 				WHERE LifeCycle <= {0} AND Code = @Code', 
-				N'@Code nvarchar({1})', @Code = N'{2}'", 2, safeCode.Length, safeCode);
+				N'@Code nvarchar({1})', @Code = N'{2}'", (int)enumStockLifeCycleSelection.Mature, safeCode.Length, safeCode);
                     candidatesDataSet = commonService.GetDataSetFromSql(sqlExec);
                     if (candidatesDataSet.Tables[0].Rows.Count == 1)
                     {
@@ -140,7 +140,7 @@ namespace Veldazo
                     // does an alternate code match
                     sqlExec = string.Format(@"EXEC sp_executesql N'SELECT Oid FROM [Stock] 
 				WHERE LifeCycle <= {0} AND AlternateCode = @Code', 
-				N'@Code nvarchar({1})', @Code = N'{2}'", 2, safeCode.Length, safeCode);
+				N'@Code nvarchar({1})', @Code = N'{2}'", (int)enumStockLifeCycleSelection.Mature, safeCode.Length, safeCode);
                     candidatesDataSet = commonService.GetDataSetFromSql(sqlExec);
                     if (candidatesDataSet.Tables[0].Rows.Count == 1)
                     {
@@ -151,7 +151,7 @@ namespace Veldazo
                     // does a powerbase code match
                     sqlExec = string.Format(@"EXEC sp_executesql N'SELECT Oid FROM [Stock] 
 				WHERE LifeCycle <= {0} AND PowerbaseCode = @Code', 
-				N'@Code nvarchar({1})', @Code = N'{2}'", 2, safeCode.Length, safeCode);
+				N'@Code nvarchar({1})', @Code = N'{2}'", (int)enumStockLifeCycleSelection.Mature, safeCode.Length, safeCode);
                     candidatesDataSet = commonService.GetDataSetFromSql(sqlExec);
                     if (candidatesDataSet.Tables[0].Rows.Count == 1)
                     {
@@ -162,7 +162,7 @@ namespace Veldazo
                     // does a manufacture marking match
                     sqlExec = string.Format(@"EXEC sp_executesql N'SELECT Oid FROM [Stock] 
 				WHERE LifeCycle <= {0} AND ManufactureMarking = @Code', 
-				N'@Code nvarchar({1})', @Code = N'{2}'", 2, safeCode.Length, safeCode);
+				N'@Code nvarchar({1})', @Code = N'{2}'", (int)enumStockLifeCycleSelection.Mature, safeCode.Length, safeCode);
                     candidatesDataSet = commonService.GetDataSetFromSql(sqlExec);
                     if (candidatesDataSet.Tables[0].Rows.Count == 1)
                     {
@@ -188,7 +188,7 @@ namespace Veldazo
 					AND ReceivableStock.ReceivableAccount = @ReceivableAccount
 					AND ReceivableStock.ClientCode = @Code',
 					N'@Code nvarchar({1}), @ReceivableAccount int', @Code = N'{2}', @ReceivableAccount = {3}",
-                        2, safeCode.Length, safeCode, receivableOid);
+                        (int)enumStockLifeCycleSelection.Mature, safeCode.Length, safeCode, receivableOid);
                         candidatesDataSet = commonService.GetDataSetFromSql(sqlExec);
                         if (candidatesDataSet.Tables[0].Rows.Count == 1)
                         {
@@ -212,7 +212,7 @@ namespace Veldazo
 					INNER JOIN Stock ON Stock.Oid = PayableStock.Stock					
 					WHERE  PayableStock.OID is not null AND Stock.OID is not null
 					AND Stock.LifeCycle <= ";
-                        sqlExec += "2";
+                        sqlExec += (int)enumStockLifeCycleSelection.Mature;
                         sqlExec += "\r\nAND PayableStock.SupplierStockCode = @Code ";
                         string sqlExecDeclaration = string.Format(@"@Code nvarchar(" + safeCode.Length + @")");
                         string sqlExecValues = string.Format(@"@Code = N'" + safeCode + "'");
@@ -241,7 +241,7 @@ namespace Veldazo
 				WHERE  StockBarcode.OID is not null AND Stock.OID is not null
 				AND Stock.LifeCycle <= {0}
 				AND StockBarcode.Code = @Code',
-				N'@Code nvarchar({1})', @code = N'{2}'", 2, safeCode.Length, safeCode);
+				N'@Code nvarchar({1})', @code = N'{2}'", (int)enumStockLifeCycleSelection.Mature, safeCode.Length, safeCode);
                     candidatesDataSet = commonService.GetDataSetFromSql(sqlExec);
                     if (candidatesDataSet.Tables[0].Rows.Count == 1)
                     {
@@ -252,7 +252,7 @@ namespace Veldazo
                     // does an partial code match
                     sqlExec = string.Format(@"EXEC sp_executesql N'SELECT Oid FROM [Stock] 
 				WHERE LifeCycle <= {0} AND Code LIKE @Code', 
-				N'@Code nvarchar({1})', @Code = N'{2}'", 2, safeCode.Length + 1, safeCode + "%");
+				N'@Code nvarchar({1})', @Code = N'{2}'", (int)enumStockLifeCycleSelection.Mature, safeCode.Length + 1, safeCode + "%");
                     candidatesDataSet = commonService.GetDataSetFromSql(sqlExec);
                     if (candidatesDataSet.Tables[0].Rows.Count == 1)
                     {
@@ -263,7 +263,7 @@ namespace Veldazo
                     // does a partial alternate code match
                     sqlExec = string.Format(@"EXEC sp_executesql N'SELECT Oid FROM [Stock] 
 				WHERE LifeCycle <= {0} AND AlternateCode LIKE @Code', 
-				N'@Code nvarchar({1})', @Code = N'{2}'", 2, safeCode.Length + 1, safeCode + "%");
+				N'@Code nvarchar({1})', @Code = N'{2}'", (int)enumStockLifeCycleSelection.Mature, safeCode.Length + 1, safeCode + "%");
                     candidatesDataSet = commonService.GetDataSetFromSql(sqlExec);
                     if (candidatesDataSet.Tables[0].Rows.Count == 1)
                     {
@@ -274,7 +274,7 @@ namespace Veldazo
                     // does a partial powerbase code match
                     sqlExec = string.Format(@"EXEC sp_executesql N'SELECT Oid FROM [Stock] 
 				WHERE LifeCycle <= {0} AND PowerbaseCode LIKE @Code', 
-				N'@Code nvarchar({1})', @Code = N'{2}'", 2, safeCode.Length + 1, safeCode + "%");
+				N'@Code nvarchar({1})', @Code = N'{2}'", (int)enumStockLifeCycleSelection.Mature, safeCode.Length + 1, safeCode + "%");
                     candidatesDataSet = commonService.GetDataSetFromSql(sqlExec);
                     if (candidatesDataSet.Tables[0].Rows.Count == 1)
                     {
@@ -292,7 +292,7 @@ namespace Veldazo
 					AND ReceivableStock.ReceivableAccount = @ReceivableAccount
 					AND ReceivableStock.ClientCode LIKE @Code',
 					N'@Code nvarchar({1}), @ReceivableAccount int', @code = N'{2}', @ReceivableAccount = {3}",
-                        2, safeCode.Length + 1, safeCode + "%", receivableOid);
+                        (int)enumStockLifeCycleSelection.Mature, safeCode.Length + 1, safeCode + "%", receivableOid);
                         candidatesDataSet = commonService.GetDataSetFromSql(sqlExec);
                         if (candidatesDataSet.Tables[0].Rows.Count == 1)
                         {
@@ -306,7 +306,7 @@ namespace Veldazo
                     {
                         sqlExec = string.Format(@"EXEC sp_executesql N'SELECT Oid FROM [Stock] 
 				    WHERE LifeCycle <= {0} AND ManufactureMarking LIKE @Code', 
-				    N'@Code nvarchar({1})', @Code = N'{2}'", 2, safeCode.Length + 1, safeCode + "%");
+				    N'@Code nvarchar({1})', @Code = N'{2}'", (int)enumStockLifeCycleSelection.Mature, safeCode.Length + 1, safeCode + "%");
                         candidatesDataSet = commonService.GetDataSetFromSql(sqlExec);
                         if (candidatesDataSet.Tables[0].Rows.Count == 1)
                         {
@@ -326,7 +326,7 @@ namespace Veldazo
 					INNER JOIN Stock ON Stock.Oid = PayableStock.Stock					
 					WHERE  PayableStock.OID is not null AND Stock.OID is not null
 					AND Stock.LifeCycle <= ";
-                        sqlExec += "2";
+                        sqlExec += (int)enumStockLifeCycleSelection.Mature;
                         sqlExec += "\r\nAND PayableStock.SupplierStockCode LIKE @Code ";
                         string sqlExecDeclaration = string.Format(@"@Code nvarchar(" + (safeCode.Length + 1) + @")");
                         string sqlExecValues = string.Format(@"@Code = N'" + safeCode + "%'");

@@ -144,14 +144,14 @@ namespace Veldazo
             this.bindingSource1.DataSource = this.DataSet.Tables["TradingChain"]; 
             DataRow row = this.DataSet.Tables["TradingChain"].Rows[0];
 
-            TradingChainDR orderDR = new TradingChainDR(row);
-            if (orderDR.Oid <= 0)
+            TradingChainDR tradingChainDR = new TradingChainDR(row);
+            if (tradingChainDR.Oid <= 0)
             {
                 this.Text += " - NEW";
             }
             else
             {
-                this.Text += " - " + orderDR.Description;
+                this.Text += " - " + tradingChainDR.Description;
             }
         }
 
@@ -183,10 +183,10 @@ namespace Veldazo
 
             try
             {
-                CommonService accountService = ClientApplicationManager.Instance.Factory.GetCommonService();
+                CommonService commonService = ClientApplicationManager.Instance.Factory.GetCommonService();
 
                 System.Data.DataSet cloned = 
-                    accountService.SetTradingChainDataSet( this.DataSet  );
+                    commonService.SetTradingChainDataSet( this.DataSet  );
 
                 if (this.AcceptHandler != null)
                 {

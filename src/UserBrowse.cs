@@ -74,11 +74,11 @@ namespace Veldazo
             sql += " ORDER BY [User].Code ";
 
             CommonService fcommonService = ClientApplicationManager.Instance.Factory.GetCommonService();
-            DataSet accountDataSet = fcommonService.GetDataSetFromSql(sql);
+            DataSet userDataSet = fcommonService.GetDataSetFromSql(sql);
 
-            if (accountDataSet != null)
+            if (userDataSet != null)
             {
-                DataTable = accountDataSet.Tables[0];
+                DataTable = userDataSet.Tables[0];
                 dataGridViewBase1.DataSource = DataTable;
             }
             else
@@ -237,13 +237,13 @@ namespace Veldazo
                 DataTable userDataTable = new DataTable("User");
                 VeldazoDR.AddColumnsToTable(userDataTable, UserDR.DBColumnDefinitions);
                 DataRow userDataRow = userDataTable.NewRow();
-                UserDR newCommonAccountDR = new UserDR(userDataRow);
-                newCommonAccountDR.Active = true;
-                newCommonAccountDR.IsAdmin = false;
-                newCommonAccountDR.Code = "NEW";
-                newCommonAccountDR.Description = "New";
+                UserDR newUserDR = new UserDR(userDataRow);
+                newUserDR.Active = true;
+                newUserDR.IsAdmin = false;
+                newUserDR.Code = "NEW";
+                newUserDR.Description = "New";
                
-                UserDR.SetDefaultFieldsForNewUser(newCommonAccountDR);
+                UserDR.SetDefaultFieldsForNewUser(newUserDR);
                 masterDataSet.Tables.Add(userDataTable);
                 userDataTable.Rows.Add(userDataRow);
 
@@ -307,14 +307,14 @@ namespace Veldazo
                 
                 if (dataSet != null && dataSet.Tables[0].Rows.Count > 0)
                 {
-                    int editedCommonAccountOid = (int)dataSet.Tables[0].Rows[0]["Oid"];
+                    int editedUserOid = (int)dataSet.Tables[0].Rows[0]["Oid"];
                     // Find the row in the grid to update .. 
                     foreach (DataRow browseRow in DataTable.Rows)
                     {
                         UserDR userDR = new UserDR(browseRow);
-                        if (userDR.Oid == editedCommonAccountOid)
+                        if (userDR.Oid == editedUserOid)
                         {
-                            UpdateRowFromSelectQuery(editedCommonAccountOid, browseRow);
+                            UpdateRowFromSelectQuery(editedUserOid, browseRow);
                             break;
                         }
                     }

@@ -1263,8 +1263,7 @@ ORDER BY AccountTransaction.TransactionDate, AccountTransaction.Oid", statement.
 			{
 				return Convert.ToInt32(existing);
 			}
-			int oid = this.CreateStatement(accountOid, closingDate.Date, true);
-			return oid;
+			return this.CreateStatement(accountOid, closingDate.Date, true);
 		}
 
 		/// <summary>

@@ -1118,8 +1118,7 @@ ORDER BY R.CashBookBankAccount, R.Oid", branchOid, closeDateTime);
 				work.Execute("UPDATE CashBookTillClose SET CashBookStatementTransaction = @p0 WHERE Oid = @p1", firstDeposit, closeOid);
 				work.Commit();
 			}
-			DataSet dataSet = this.GetRecordDataSet("CashBookTillClose", closeOid);
-			return dataSet;
+			return this.GetRecordDataSet("CashBookTillClose", closeOid);
 		}
 
 		#endregion

@@ -14,7 +14,7 @@ namespace Veldazo.Report
 		{
 			AccountReportQuery query = new AccountReportQuery()
 				.And("AccountTransaction.Account = {0}", accountOid)
-				.And("AccountTransaction.Ledger = {0}", (object)(int)enumAccountTransactionLedger.Main);
+				.And("AccountTransaction.Ledger = {0}", (int)enumAccountTransactionLedger.Main);
 			if (unallocatedOnly)
 			{
 				query.And("AccountTransaction.UnallocatedAmount <> 0");

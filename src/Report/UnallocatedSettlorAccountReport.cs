@@ -16,7 +16,7 @@ namespace Veldazo.Report
 			this.DataSource = new AccountReportQuery()
 				.And("AccountType.AccountTypeGroup = {0}", this.AccountTypeGroupOid)
 				.And("AccountTransaction.UnallocatedAmount < 0")
-				.And("AccountTransaction.Ledger = {0}", (object)(int)enumAccountTransactionLedger.Main)
+				.And("AccountTransaction.Ledger = {0}", (int)enumAccountTransactionLedger.Main)
 				.Run(@"SELECT Account.Code AS AccountCode, MAX(COALESCE(Entity.Description, '') + ' ' + COALESCE(Account.Description, '')) AS AccountDescription,
 COUNT(*) AS Transactions, SUM(AccountTransaction.UnallocatedAmount) AS UnallocatedAmount, MAX(ISNULL(Account.Balance, 0)) AS Balance
 FROM AccountTransaction INNER JOIN Account ON Account.Oid = AccountTransaction.Account

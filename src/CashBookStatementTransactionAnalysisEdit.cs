@@ -754,21 +754,21 @@ namespace Veldazo
             if( theRow.Tax != 0 )
             {
                 CommonService commonService = ClientApplicationManager.Instance.Factory.GetCommonService();
+                decimal netAmount = 0.0M;
                 decimal taxAmount1 = 0.0M;
                 decimal taxAmount2 = 0.0M;
                 decimal taxAmount3 = 0.0M;
-                decimal grossAmount = 0.0M;
 
                 commonService.CalculateNetTax( theRow.Tax,
                                                theRow.Amount,
+                                               ref netAmount,
                                                ref taxAmount1,
                                                ref taxAmount2,
-                                               ref taxAmount3,
-                                               ref grossAmount
+                                               ref taxAmount3
                                                );
-                theRow.TaxAmount1 = taxAmount2;
-                theRow.TaxAmount2 = taxAmount3;
-                theRow.TaxAmount3 = grossAmount;
+                theRow.TaxAmount1 = taxAmount1;
+                theRow.TaxAmount2 = taxAmount2;
+                theRow.TaxAmount3 = taxAmount3;
 
                 // TotalTax is read-only on screen, so it is refreshed here from the row after the
                 // tax amounts change.

@@ -328,15 +328,15 @@ namespace Veldazo
                 if (yourReference.Length > 70)
                     yourReference = yourReference.Substring(0, 70);
 
-                decimal amountTaxFree = 0.0M;
-                decimal amountGrossTaxFree = 0.0M;
-                decimal amountNettTaxFree = 0.0M;
-                decimal amountTaxTaxFree = 0.0M;
+                decimal netAmount = 0.0M;
+                decimal taxAmount1 = 0.0M;
+                decimal taxAmount2 = 0.0M;
+                decimal taxAmount3 = 0.0M;
 
                 // With no tax code the three tax amounts stay at 0. The split is worked out on the
                 // rounded line amount.
                 if (taxOid != 0)
-                    commonService.CalculateNetTax(taxOid, decimalAmount, ref amountTaxFree, ref amountGrossTaxFree, ref amountNettTaxFree, ref amountTaxTaxFree);
+                    commonService.CalculateNetTax(taxOid, decimalAmount, ref netAmount, ref taxAmount1, ref taxAmount2, ref taxAmount3);
 
                 DataRow newRow = CashBookStatementTransactionAnalysisDT.NewRow();
                 // The row is added to the table before its fields are set through the wrapper.
@@ -366,9 +366,9 @@ namespace Veldazo
                 cashBookStatementTransactionAnalysisDR.Reference = reference;
                 cashBookStatementTransactionAnalysisDR.GeneralLedgerAccount = generalLedgerAccountOid;
                 cashBookStatementTransactionAnalysisDR.Tax = taxOid;
-                cashBookStatementTransactionAnalysisDR.TaxAmount1 = amountGrossTaxFree;
-                cashBookStatementTransactionAnalysisDR.TaxAmount2 = amountNettTaxFree;
-                cashBookStatementTransactionAnalysisDR.TaxAmount3 = amountTaxTaxFree;
+                cashBookStatementTransactionAnalysisDR.TaxAmount1 = taxAmount1;
+                cashBookStatementTransactionAnalysisDR.TaxAmount2 = taxAmount2;
+                cashBookStatementTransactionAnalysisDR.TaxAmount3 = taxAmount3;
                 
                 cashBookStatementTransactionAnalysisDR.BankAccount = bankAccountOid;
                 cashBookStatementTransactionAnalysisDR.BankReference = bankReference;

@@ -672,9 +672,9 @@ namespace Veldazo
 
             DataSet dataSet = this.cService.GetDataSetFromSql(sql);
 
-            DataTable dataTableStockTransaction = dataSet.Tables[0];
+            DataTable dataTableAccountTransaction = dataSet.Tables[0];
 
-            this.dataGridViewBase1.DataSource = dataTableStockTransaction;
+            this.dataGridViewBase1.DataSource = dataTableAccountTransaction;
 
         }
 

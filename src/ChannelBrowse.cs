@@ -21,11 +21,11 @@ namespace Veldazo
         private string GetBaseSelectSql()
         {
             // make clause
-            string to = "SELECT ";
-            to += " Channel.*";
-            to += " FROM Channel ";
+            string sql = "SELECT ";
+            sql += " Channel.*";
+            sql += " FROM Channel ";
 
-            return to;
+            return sql;
         }
 
         /// <summary>
@@ -60,8 +60,8 @@ namespace Veldazo
             query += " ORDER BY Channel.Code ";
 
             // Do the search
-            CommonService factory = ClientApplicationManager.Instance.Factory.GetCommonService();
-            DataSet ds = factory.GetDataSetFromSql(query);
+            CommonService commonService = ClientApplicationManager.Instance.Factory.GetCommonService();
+            DataSet ds = commonService.GetDataSetFromSql(query);
 
             if (ds != null)
             {
@@ -118,8 +118,8 @@ namespace Veldazo
             // make select statement
             string query = this.GetBaseSelectSql();
             query += " WHERE Channel.Oid=" + oid + " ";
-            CommonService factory = ClientApplicationManager.Instance.Factory.GetCommonService();
-            DataSet ds = factory.GetDataSetFromSql(query);
+            CommonService commonService = ClientApplicationManager.Instance.Factory.GetCommonService();
+            DataSet ds = commonService.GetDataSetFromSql(query);
 
             if (ds != null && ds.Tables[0].Rows.Count == 1)
             {
@@ -207,12 +207,12 @@ namespace Veldazo
 
                 table.Rows.Add(myNewrow);
 
-                ChannelEdit newRequestorEditForm = new ChannelEdit();
-                newRequestorEditForm.MdiParent = this.MdiParent;
-                newRequestorEditForm.DataSet = new DataSet();
-                newRequestorEditForm.DataSet.Tables.Add(table);
-                newRequestorEditForm.AcceptHandler = new Callback(this.AddCompleteCallback);
-                newRequestorEditForm.Show();
+                ChannelEdit channelEdit = new ChannelEdit();
+                channelEdit.MdiParent = this.MdiParent;
+                channelEdit.DataSet = new DataSet();
+                channelEdit.DataSet.Tables.Add(table);
+                channelEdit.AcceptHandler = new Callback(this.AddCompleteCallback);
+                channelEdit.Show();
             }
             catch (Exception exception)
             {
@@ -277,22 +277,22 @@ namespace Veldazo
             try
             {
                 // Must get and highlited row
-                ChannelDR rtd = this.GetFromCurrentRow();
-                if (rtd == null)
+                ChannelDR channelDR = this.GetFromCurrentRow();
+                if (channelDR == null)
                 {
                     throw new Exception("Highlighted record not found to edit");
                 }
 
-                int oid = rtd.Oid;
+                int oid = channelDR.Oid;
                 // Get channel from database
-                CommonService factory = ClientApplicationManager.Instance.Factory.GetCommonService();
-                DataSet eodDS = factory.GetChannelDataSet(oid);
+                CommonService commonService = ClientApplicationManager.Instance.Factory.GetCommonService();
+                DataSet channelDataSet = commonService.GetChannelDataSet(oid);
 
-                ChannelEdit newViolationTypeEditForm = new ChannelEdit();
-                newViolationTypeEditForm.MdiParent = this.MdiParent;
-                newViolationTypeEditForm.DataSet = eodDS;
-                newViolationTypeEditForm.AcceptHandler = new Callback(this.EditCompleteCallback);
-                newViolationTypeEditForm.Show();
+                ChannelEdit channelEdit = new ChannelEdit();
+                channelEdit.MdiParent = this.MdiParent;
+                channelEdit.DataSet = channelDataSet;
+                channelEdit.AcceptHandler = new Callback(this.EditCompleteCallback);
+                channelEdit.Show();
             }
             catch (Exception exception)
             {
@@ -308,18 +308,18 @@ namespace Veldazo
             try
             {
                 // Must get and highlited row
-                ChannelDR rtd = this.GetFromCurrentRow();
-                if (rtd == null)
+                ChannelDR channelDR = this.GetFromCurrentRow();
+                if (channelDR == null)
                 {
                     throw new Exception("Highlighted record not found to delete");
                 }
 
-                int oid = rtd.Oid;
+                int oid = channelDR.Oid;
 
-                CommonService factory = ClientApplicationManager.Instance.Factory.GetCommonService();
-                factory.DeleteChannel(oid); // This will error if it cannot delete - which will be trapped
+                CommonService commonService = ClientApplicationManager.Instance.Factory.GetCommonService();
+                commonService.DeleteChannel(oid); // This will error if it cannot delete - which will be trapped
 
-                this.DataTable.Rows.Remove(rtd.Row);
+                this.DataTable.Rows.Remove(channelDR.Row);
             }
             catch (Exception exception)
             {

@@ -85,7 +85,7 @@ namespace Veldazo
                         DataRow dr = DataGridViewBase.GetHighlightedDataRowFromDataGridView(this.dataGridViewBase1);
                         ChannelDR chan;
                         chan = new ChannelDR(dr);                        
-                        this.AcceptHandler((object)chan);
+                        this.AcceptHandler(chan);
                     }
                 }
                 catch (System.Exception exception)

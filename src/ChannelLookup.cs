@@ -58,10 +58,10 @@ namespace Veldazo
             }
             try
             {
-                ChannelDR accountDR = callbackObject as ChannelDR;
-                if (accountDR != null)
+                ChannelDR channelDR = callbackObject as ChannelDR;
+                if (channelDR != null)
                 {
-                    this.Value = accountDR.Oid;
+                    this.Value = channelDR.Oid;
 
                     ChechAndCallHandleSearchThisControlInABrowseWindow();
                 }
@@ -101,31 +101,31 @@ namespace Veldazo
             this.InHandleBrowse = true;
             this.Focus();
 
-            Veldazo.ChannelBrowse accountBrowse = new Veldazo.ChannelBrowse();
-            accountBrowse.InLookup = true;
-            accountBrowse.switchEdit_Active.Checked = true;
+            Veldazo.ChannelBrowse channelBrowse = new Veldazo.ChannelBrowse();
+            channelBrowse.InLookup = true;
+            channelBrowse.switchEdit_Active.Checked = true;
 
             string codeText = this.textEditCode.Text;
             if (!string.IsNullOrEmpty(codeText))
             {
                 if (HelperString.FieldCount(codeText, ' ') > 1)
                 {
-                    accountBrowse.upperCaseEdit_Code.Text = "";
-                    accountBrowse.upperCaseEdit_Keywords.Text = this.textEditCode.Text;
+                    channelBrowse.upperCaseEdit_Code.Text = "";
+                    channelBrowse.upperCaseEdit_Keywords.Text = this.textEditCode.Text;
                 }
                 else
                 {
-                    accountBrowse.upperCaseEdit_Code.Text = this.textEditCode.Text;
-                    accountBrowse.upperCaseEdit_Keywords.Text = "";
+                    channelBrowse.upperCaseEdit_Code.Text = this.textEditCode.Text;
+                    channelBrowse.upperCaseEdit_Keywords.Text = "";
                 }
             }
             
 
-            accountBrowse.AcceptHandler = new Callback(this.BrowseAcceptCallback);
-            accountBrowse.CancelHandler = new Callback(this.BrowseCancelCallback);
-            accountBrowse.MdiParent = this.ParentForm.MdiParent;
+            channelBrowse.AcceptHandler = new Callback(this.BrowseAcceptCallback);
+            channelBrowse.CancelHandler = new Callback(this.BrowseCancelCallback);
+            channelBrowse.MdiParent = this.ParentForm.MdiParent;
 
-            accountBrowse.Show();
+            channelBrowse.Show();
         }
         public override void HandleClear()
         {

@@ -44,11 +44,11 @@ namespace Veldazo
 
             if (!string.IsNullOrEmpty(upperCaseEdit_Keywords.Text))
             {
-                string k4 = upperCaseEdit_Keywords.Text;
+                string keywords = upperCaseEdit_Keywords.Text;
 
-                for (int i = 0; i < HelperString.FieldCount(k4, ' '); i++)
+                for (int i = 0; i < HelperString.FieldCount(keywords, ' '); i++)
                 {
-                    string s = HelperString.Field(k4, i, ' ').Replace("'", "''");
+                    string s = HelperString.Field(keywords, i, ' ').Replace("'", "''");
                     whereClause += " AND coalesce(Code,'') +' '+ coalesce(Description,'') like '%" + s + "%' ";
                 }
 

@@ -62,8 +62,8 @@ namespace Veldazo
             sql += " ORDER BY Code ";
 
             // execute sql
-            CommonService factory = ClientApplicationManager.Instance.Factory.GetCommonService();
-            DataSet dataSet = factory.GetDataSetFromSql(sql);
+            CommonService commonService = ClientApplicationManager.Instance.Factory.GetCommonService();
+            DataSet dataSet = commonService.GetDataSetFromSql(sql);
             if (dataSet != null)
             {
                 DataTable = dataSet.Tables[0];
@@ -126,8 +126,8 @@ namespace Veldazo
             string sql = GetBaseSelectSql();
             sql += " WHERE Currency.Oid=" + oid + " ";
 
-            CommonService factory = ClientApplicationManager.Instance.Factory.GetCommonService();
-            DataSet dataSet = factory.GetDataSetFromSql(sql);
+            CommonService commonService = ClientApplicationManager.Instance.Factory.GetCommonService();
+            DataSet dataSet = commonService.GetDataSetFromSql(sql);
 
 
             if (dataSet != null && dataSet.Tables[0].Rows.Count == 1)
@@ -236,17 +236,17 @@ namespace Veldazo
                 VeldazoDR.AddColumnsToTable(currencyExchangeRateDataTable, CurrencyExchangeRateDR.DBColumnDefinitions);
 
                 // create a new edit form
-                CurrencyEdit layout = new CurrencyEdit();
-                layout.MdiParent = MdiParent;
-                layout.DataSet = new DataSet();
-                layout.DataSet.Tables.Add(dataTable);
-                layout.DataSet.Tables.Add(currencyExchangeRateDataTable);
+                CurrencyEdit currencyEdit = new CurrencyEdit();
+                currencyEdit.MdiParent = MdiParent;
+                currencyEdit.DataSet = new DataSet();
+                currencyEdit.DataSet.Tables.Add(dataTable);
+                currencyEdit.DataSet.Tables.Add(currencyExchangeRateDataTable);
 
                 // define a handler which copies back updated dataset to browse dataset
-                layout.AcceptHandler = AddCompleteCallback;
+                currencyEdit.AcceptHandler = AddCompleteCallback;
 
                 // launch the edit form
-                layout.Show();
+                currencyEdit.Show();
             }
             catch (Exception e)
             {
@@ -332,18 +332,18 @@ namespace Veldazo
                 int oid = dr.Oid;
 
                 //Lets fetch a fresh DataSet for the edit form
-                CommonService factory = ClientApplicationManager.Instance.Factory.GetCommonService();
-                DataSet dataSet = factory.GetCurrencyDataSet(oid);
+                CommonService commonService = ClientApplicationManager.Instance.Factory.GetCommonService();
+                DataSet dataSet = commonService.GetCurrencyDataSet(oid);
 
-                CurrencyEdit layout = new CurrencyEdit();
-                layout.MdiParent = MdiParent;
-                layout.DataSet = dataSet;
+                CurrencyEdit currencyEdit = new CurrencyEdit();
+                currencyEdit.MdiParent = MdiParent;
+                currencyEdit.DataSet = dataSet;
 
                 // define a handler which copies back updated dataset to browse dataset
-                layout.AcceptHandler = EditCompleteCallback;
+                currencyEdit.AcceptHandler = EditCompleteCallback;
 
                 // launch the edit form
-                layout.Show();
+                currencyEdit.Show();
             }
             catch (Exception e)
             {
@@ -363,8 +363,8 @@ namespace Veldazo
 
                 int oid = dr.Oid;
 
-                CommonService factory = ClientApplicationManager.Instance.Factory.GetCommonService();
-                factory.DeleteCurrency(oid);
+                CommonService commonService = ClientApplicationManager.Instance.Factory.GetCommonService();
+                commonService.DeleteCurrency(oid);
 
                 DataTable.Rows.Remove(dr.Row);
 

@@ -1357,11 +1357,11 @@ namespace Veldazo {
         newCommunicationDR.TransportMethod = enumCommunicationTransportMethod.DoNotSend;
 
         // Add Attachments
-        DataTable inactiveAttachmentsTable = DataSet.Tables["CommunicationAttachment"];
+        DataTable oldAttachmentsTable = DataSet.Tables["CommunicationAttachment"];
         DataTable newAttachmentsTable = newCommunication.Tables["CommunicationAttachment"];
         // Every row is copied except rows marked Deleted, whose fields cannot be read
         // normally. Only the path and filename are carried across to the new memo.
-        foreach (DataRow dataRow in inactiveAttachmentsTable.Rows) {
+        foreach (DataRow dataRow in oldAttachmentsTable.Rows) {
           if (dataRow.RowState == DataRowState.Deleted)
             continue;
           CommunicationAttachmentDR oldAttachmentDR = new CommunicationAttachmentDR(dataRow);

@@ -108,10 +108,10 @@ namespace Veldazo
                 button_Accept.Enabled = false;
                 CreateAllCashBookTransactions();
             }
-            catch (Exception evtHandle)
+            catch (Exception ex)
             {
-                this.baseListBox1.DisplayProgressInListBox(evtHandle.Message);
-                StatusStripText = evtHandle.Message;
+                this.baseListBox1.DisplayProgressInListBox(ex.Message);
+                StatusStripText = ex.Message;
             }
             finally
             {

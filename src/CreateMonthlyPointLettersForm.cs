@@ -205,8 +205,8 @@ namespace Veldazo
             if (!this.DesignMode)
             {
                 ReceivableService rs = (ReceivableService)ClientApplicationManager.Instance.Factory.GetReceivableService();
-                ReceivableManagerDR process = rs.GetReceivableManagerDR();
-                ClientApplicationManager.Instance.CheckUserContainsSecurityRole(process.PointsMaintenanceSecurityRole);
+                ReceivableManagerDR receivableManagerDR = rs.GetReceivableManagerDR();
+                ClientApplicationManager.Instance.CheckUserContainsSecurityRole(receivableManagerDR.PointsMaintenanceSecurityRole);
             }
         }
         private void CreateMonthlyPointLettersForm_Load(object sender, EventArgs e)

@@ -204,7 +204,7 @@ namespace Veldazo
             InitializeComponent();
             if (!this.DesignMode)
             {
-                ReceivableService rs = (ReceivableService)ClientApplicationManager.Instance.Factory.GetReceivableService();
+                ReceivableService rs = ClientApplicationManager.Instance.Factory.GetReceivableService();
                 ReceivableManagerDR receivableManagerDR = rs.GetReceivableManagerDR();
                 ClientApplicationManager.Instance.CheckUserContainsSecurityRole(receivableManagerDR.PointsMaintenanceSecurityRole);
             }
@@ -240,7 +240,7 @@ namespace Veldazo
 
                 // MinValue is what the editor returns when no valid date was entered.
                 if (dateMonthEndEdit1.DateTimeValue == DateTime.MinValue) { dateMonthEndEdit1.Focus(); throw new Exception("A valid month end must be entered"); }
-                ReceivableService s = (ReceivableService)ClientApplicationManager.Instance.Factory.GetReceivableService();
+                ReceivableService s = ClientApplicationManager.Instance.Factory.GetReceivableService();
                 ReceivableManagerDR mr = s.GetReceivableManagerDR();
                 // Only strictly earlier months are allowed. A date equal to the current month end
                 // is rejected.
@@ -279,7 +279,7 @@ namespace Veldazo
         private void CreateLetters(DateTime monthEndDate,int letterMasterOid, int accountTypeOid, int receivableAccountOid,bool mustPrint)
         {
 
-           ReceivableService s = (Veldazo.ReceivableService)ClientApplicationManager.Instance.Factory.GetReceivableService();
+           ReceivableService s = ClientApplicationManager.Instance.Factory.GetReceivableService();
            s.CreatePointLetters(monthEndDate, letterMasterOid, accountTypeOid,receivableAccountOid,mustPrint, new ProgressDelegate(displayProgress));
 
         }

@@ -171,20 +171,20 @@ namespace Veldazo
             DataTable dataTable = dataSetBranch.Tables[0];
             // Each branch has its own try/catch, so one failing branch is reported and the rest
             // still run. The query returns only rows with a null SalesOrderPostingBranch, so the
-            // check below always keeps blnEncoding true.
+            // check below always keeps blnSetShouldOrderDetails true.
             foreach (DataRow dataRow in dataTable.Rows)
             {
                 try
                 {
                     var branchDR = new BranchDR(dataRow);
 
-                    bool blnEncoding = true;
+                    bool blnSetShouldOrderDetails = true;
                     if (branchDR.SalesOrderPostingBranch > 0)
                     {
-                        blnEncoding = false;
+                        blnSetShouldOrderDetails = false;
                     }
 
-                    if (blnEncoding)
+                    if (blnSetShouldOrderDetails)
                     {
                         progress("Setting should order details for " + branchDR.Description);
                         stockService.EndOfDayStockSetStockBranchShouldOrderDetails(branchDR.Oid);

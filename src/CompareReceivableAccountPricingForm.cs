@@ -163,7 +163,7 @@ order by sum(ReceivableInvoiceLine.ExcludingTaxAmount) desc
                 dr["PricingReference"] = thisPricingReference;
                 });
 
-                sService.GetStockDataSet(false, (int) stock, true, true, true, true, false, false, false, false);
+                sService.GetStockDataSet(false, stock, true, true, true, true, false, false, false, false);
 
                 decimal otherPrice = 0;
                 decimal otherStockDiscountPercent = 0;

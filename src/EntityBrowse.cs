@@ -735,7 +735,7 @@ namespace Veldazo
 				}
 				else
 				{
-					int oid = (int)entityDR.PrimaryContact;
+					int oid = entityDR.PrimaryContact;
 					if (oid == 0)
 						throw new System.Exception("No primary person set for this entity");
 
@@ -795,7 +795,7 @@ namespace Veldazo
 				}
 				else
 				{
-					int oid = (int)entityDR.PrimaryContact;
+					int oid = entityDR.PrimaryContact;
 					if (oid == 0)
 						throw new System.Exception("No primary person set for this entity");
 

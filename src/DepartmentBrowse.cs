@@ -292,7 +292,7 @@ namespace Veldazo
                 int oid = fromCurrentRow.Oid;
                 CommonService service = ClientApplicationManager.Instance.Factory.GetCommonService();
                 service.DeleteDepartment(oid);
-                DataTable.Rows.Remove(((VeldazoDR)fromCurrentRow).Row);
+                DataTable.Rows.Remove(fromCurrentRow.Row);
             }
             catch (System.Exception e)
             {

@@ -179,7 +179,7 @@ namespace Veldazo
 			try
 			{
 				CommonService service = ClientApplicationManager.Instance.Factory.GetCommonService();				
-				DataSet ds = (DataSet)service.SetDepartmentDataSet(this.DataSet);				
+				DataSet ds = service.SetDepartmentDataSet(this.DataSet);				
 				if( AcceptHandler  != null) AcceptHandler(ds);				
 			}
 			catch (Exception ex)

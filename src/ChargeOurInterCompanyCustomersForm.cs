@@ -576,8 +576,7 @@ namespace Veldazo
             sql += " INNER JOIN Branch on ReceivableInvoice.Branch = Branch.Oid  ";
             sql += " WHERE ReceivableInvoice.AccountTransaction = " + accountTransactionOid;
 
-            DataTable dt = cService.GetDataTableFromSqlInOtherDatabase(sql, otherDatabase);
-            return dt;
+            return cService.GetDataTableFromSqlInOtherDatabase(sql, otherDatabase);
         }
 
         /// <summary>
@@ -595,8 +594,7 @@ FROM ReceivableInvoiceLine
 INNER JOIN Stock On ReceivableInvoiceLine.Stock = Stock.Oid
 WHERE ReceivableInvoiceLine.ReceivableInvoice = " + otherReceivableInvoiceOid;
 
-            DataTable dt = cService.GetDataTableFromSqlInOtherDatabase(sql, otherDatabase);
-            return dt;
+            return cService.GetDataTableFromSqlInOtherDatabase(sql, otherDatabase);
         }
 
         /// <summary>

@@ -436,8 +436,7 @@ namespace Veldazo
 		CompanyDR GetFromCurrentRow()
 		{
 			DataRow dataRow = DataGridViewBase.GetHighlightedDataRowFromDataGridView(dataGridViewBase1);
-			CompanyDR drToEdit = new CompanyDR(dataRow);
-			return drToEdit;
+			return new CompanyDR(dataRow);
 		}
 		private void EditCompleteCallback(object callbackObject)
 		{

@@ -278,9 +278,7 @@ namespace Veldazo
                 return null;
             }
 
-            CurrencyDR dr = new CurrencyDR(dataRow);
-
-            return dr;
+            return new CurrencyDR(dataRow);
         }
 
         private void EditCompleteCallback(object callbackObject)

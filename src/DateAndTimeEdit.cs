@@ -155,8 +155,7 @@ namespace Veldazo
 				DateTime t = timeEdit.TimeValue;
 
 				// Unlike Value, this never returns null.
-				DateTime dt = new DateTime(d.Year, d.Month, d.Day, t.Hour, t.Minute, t.Second, t.Millisecond);
-				return dt;
+				return new DateTime(d.Year, d.Month, d.Day, t.Hour, t.Minute, t.Second, t.Millisecond);
 			}
 			set 
 			{

@@ -129,7 +129,7 @@ namespace Veldazo
             // Rows come from a LEFT JOIN against per-category StockGroup counts, so a category
             // with no groups has no match and Items is NULL; only those rows are kept, ordered by
             // Code.
-            string sql =
+            return
 @"
 SELECT 
 SC.*
@@ -141,7 +141,6 @@ SELECT StockCategory,COUNT(*) As Items FROM StockGroup GROUP BY StockCategory
 WHERE
 SG.Items IS NULL
 ORDER BY SC.Code";
-            return sql;
         }
 
         /// <summary>

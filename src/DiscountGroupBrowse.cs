@@ -418,9 +418,7 @@ namespace Veldazo
 
 		private System.Data.DataTable setNonDBFieldsInDataSet(System.Data.DataSet ds)
 		{
-			System.Data.DataTable browseTable = ds.Tables[0];
-						
-			return browseTable;
+			return ds.Tables[0];
 		}
 
 		/// <summary>

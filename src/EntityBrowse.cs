@@ -504,8 +504,7 @@ namespace Veldazo
 			DataRow browseRow = drv.Row;
 			if (browseRow == null)
 				return null;
-			EntityDR entityDR = new EntityDR(browseRow);
-			return entityDR;
+			return new EntityDR(browseRow);
 		}
 
 		private void EditCompleteCallback(Object callbackObject)

@@ -862,13 +862,13 @@ namespace Veldazo
                 DataGridViewRow currentRow = grdStatementTransactions.Rows[grdStatementTransactions.CurrentRow.Index];
                 DataRow dataRow = ((DataRowView)currentRow.DataBoundItem).Row;
                 // A row whose Oid is missing or zero prints nothing.
-                int summaryOid = HelperObject.ObjectToInt(dataRow["Oid"]);
+                int transactionOid = HelperObject.ObjectToInt(dataRow["Oid"]);
 
-                if (summaryOid != 0)
+                if (transactionOid != 0)
                 {
                     //// Create the transaction analysis report ...
                     CashBookTransactionAnalysisReport report = new Veldazo.Report.CashBookTransactionAnalysisReport();
-                    report.CashBookStatementTransactionOid = summaryOid;
+                    report.CashBookStatementTransactionOid = transactionOid;
 
                     //// Setup the report ...
                     report.Init();
@@ -1007,11 +1007,11 @@ namespace Veldazo
 				// read.
 				DataGridViewRow currentRow = grdStatementTransactions.Rows[grdStatementTransactions.CurrentRow.Index];
 				DataRow dataRow = ((DataRowView)currentRow.DataBoundItem).Row;
-				int summaryOid = HelperObject.ObjectToInt(dataRow["Oid"]);
+				int transactionOid = HelperObject.ObjectToInt(dataRow["Oid"]);
 
                 CashBookStatementTransactionEdit form = new Veldazo.CashBookStatementTransactionEdit();
 				//// Setup new row data to insert empty row into current data set
-				form.Init(summaryOid);
+				form.Init(transactionOid);
 
 				form.MdiParent = this.MdiParent;
 
@@ -1036,9 +1036,9 @@ namespace Veldazo
                 DataRow currentRow = grdStatementTransactions.GetHighlightedDataRowFromDataGridView();               
 				DataGridViewRow currentGridRow = grdStatementTransactions.Rows[grdStatementTransactions.GetHighlightedDataViewIndexFromDataGridView()];
 
-                int summOid = HelperObject.ObjectToInt(currentRow["Oid"]);
-				CashBookService accManager = ClientApplicationManager.Instance.Factory.GetCashBookService();
-				if (accManager.DeleteCashBookStatementTransaction(summOid)) {
+                int transactionOid = HelperObject.ObjectToInt(currentRow["Oid"]);
+				CashBookService cashBookService = ClientApplicationManager.Instance.Factory.GetCashBookService();
+				if (cashBookService.DeleteCashBookStatementTransaction(transactionOid)) {
 					//// Remove the row from the view ...
 					currentRow.Table.Rows.Remove(currentRow);
 					currentRow.Delete();

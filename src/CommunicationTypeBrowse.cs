@@ -299,14 +299,14 @@ namespace Veldazo
                 {
                     // The direct cast to int throws if Oid is DBNull or another numeric type. The
                     // catch below reports that on the status strip.
-                    int newRefNo = (int)dataSet.Tables[0].Rows[0]["Oid"];
+                    int oid = (int)dataSet.Tables[0].Rows[0]["Oid"];
                     // find the dataRow in my datatable to Update
                     foreach (DataRow dataRow in this.DataTable.Rows)
                     {
                         CommunicationTypeDR browseRow = new CommunicationTypeDR(dataRow);
-                        if (browseRow.Oid == newRefNo)
+                        if (browseRow.Oid == oid)
                         {
-                            this.UpdateRowFromSelectQuery(newRefNo, dataRow);
+                            this.UpdateRowFromSelectQuery(oid, dataRow);
                             break;
                         }
                     }

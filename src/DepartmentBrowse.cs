@@ -129,12 +129,12 @@ namespace Veldazo
             if (updatedDataSet != null && updatedDataSet.Tables[0].Rows.Count == 1)
             {
                 DataRow updatedRow = updatedDataSet.Tables[0].Rows[0];
-                DepartmentDR newRow = new DepartmentDR(browseRow);
+                DepartmentDR browseDR = new DepartmentDR(browseRow);
                 DepartmentDR updatedRowData = new DepartmentDR(updatedRow);
 
-			    newRow.Active = updatedRowData.Active;
-			    newRow.Code = updatedRowData.Code;
-			    newRow.Description = updatedRowData.Description;
+			    browseDR.Active = updatedRowData.Active;
+			    browseDR.Code = updatedRowData.Code;
+			    browseDR.Description = updatedRowData.Description;
 		    }
 
             //focus on the row with that correspond to the row

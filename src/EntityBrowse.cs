@@ -504,8 +504,7 @@ namespace Veldazo
 			DataRow browseRow = drv.Row;
 			if (browseRow == null)
 				return null;
-			EntityDR entityDR = new EntityDR(browseRow);
-			return entityDR;
+			return new EntityDR(browseRow);
 		}
 
 		private void EditCompleteCallback(Object callbackObject)
@@ -735,7 +734,7 @@ namespace Veldazo
 				}
 				else
 				{
-					int oid = (int)entityDR.PrimaryContact;
+					int oid = entityDR.PrimaryContact;
 					if (oid == 0)
 						throw new System.Exception("No primary person set for this entity");
 
@@ -795,7 +794,7 @@ namespace Veldazo
 				}
 				else
 				{
-					int oid = (int)entityDR.PrimaryContact;
+					int oid = entityDR.PrimaryContact;
 					if (oid == 0)
 						throw new System.Exception("No primary person set for this entity");
 

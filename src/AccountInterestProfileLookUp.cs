@@ -147,12 +147,8 @@ namespace Veldazo
 		public void EditCompleteCallback(object callBackObject)
 		{
 			if (!this.IsDisposed)
-			{
 				// Lets just reread the current code
-				int oid = IntValue;
-				IntValue = 0; // forces an update in the setter
-				IntValue = oid;
-			}
+				ReloadValue();
 		}
 
 		public override void HandleEdit()

@@ -92,9 +92,7 @@ WHERE Account.oid = {0}";
         {
             if (!IsDisposed)
             {
-                int oid = IntValue;
-                IntValue = 0; // forces an update in the setter
-                IntValue = oid;
+                ReloadValue();
             }
         }
 

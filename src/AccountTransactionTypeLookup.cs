@@ -147,9 +147,7 @@ FROM AccountTransactionType WHERE oid = {0}";
             if (this.IsDisposed)
                 return;
 
-            int oid = IntValue;
-            IntValue = 0; // forces an update in the setter
-            this.IntValue = oid;
+            ReloadValue();
 
             this.Focus();      
         }

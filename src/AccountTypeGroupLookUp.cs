@@ -100,9 +100,7 @@ FROM AccountTypeGroup WHERE oid = {0}";
         {
             if (!IsDisposed)
             {
-                int oid = IntValue;
-                IntValue = 0; // forces an update in the setter
-                IntValue = oid;
+                ReloadValue();
             }
         }
 

@@ -96,9 +96,7 @@ namespace Veldazo
 			if (!this.IsDisposed)
 			{
 				// Refreshes the screen in case the description changed
-				int oid = IntValue;
-				IntValue = 0; // forces an update in the setter
-				this.IntValue = oid;
+				ReloadValue();
 			}
 		}
 		public override void HandleEdit()

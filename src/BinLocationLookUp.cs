@@ -109,9 +109,7 @@ namespace Veldazo
 			if(IsDisposed) return;
 			// Clearing and reassigning the value reloads the display text, so edits to code or description
 			// show up.
-			int oid = IntValue;
-			IntValue = 0; // forces an update in the setter
-			IntValue = oid;
+			ReloadValue();
 		}
 
 		public override void HandleEdit()

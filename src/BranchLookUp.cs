@@ -126,9 +126,7 @@ namespace Veldazo
         {
             if (!this.IsDisposed)
             {
-                int oid = IntValue;
-                IntValue = 0; // forces an update in the setter
-                this.IntValue = oid;
+                ReloadValue();
             }
         }
 

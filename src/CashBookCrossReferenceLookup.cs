@@ -121,9 +121,7 @@ namespace Veldazo
 			{
 				// Clearing and assigning the value again makes the control reload its description after an
 				// edit.
-				int oid = IntValue;
-				IntValue = 0; // forces an update in the setter
-				this.IntValue = oid;
+				ReloadValue();
 			}
 		}
 

@@ -118,10 +118,7 @@ namespace Veldazo
 		{
 			if (this.IsDisposed) return;
 			
-			int oid = IntValue;
-
-			IntValue = 0; // forces an update in the setter
-			IntValue = oid;
+			ReloadValue();
 		}
 
 		public override void HandleEdit()

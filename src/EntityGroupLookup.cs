@@ -77,9 +77,7 @@ namespace Veldazo
         {
             if (!base.IsDisposed)
             {
-                int oid = base.IntValue;
-                base.IntValue = 0; // forces an update in the setter
-                base.IntValue = oid;
+                ReloadValue();
             }
         }
 

@@ -677,9 +677,7 @@ namespace Veldazo
 			}
             // Clearing and reassigning the value makes the control reload its display text after
             // the account was edited.
-            int oid = IntValue;
-            IntValue = 0; // forces an update in the setter
-            this.IntValue = oid;
+            ReloadValue();
 		}
 
 		public override void HandleEdit()

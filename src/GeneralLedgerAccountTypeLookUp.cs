@@ -142,9 +142,7 @@ namespace Veldazo
         {
             if (!this.IsDisposed)
             {
-                int tmpValue = IntValue;
-                IntValue = 0; // forces an update in the setter
-                IntValue = tmpValue;
+                ReloadValue();
             }
         }
         #endregion

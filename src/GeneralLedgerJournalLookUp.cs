@@ -173,9 +173,7 @@ namespace Veldazo
 			{
 				// Clears and assigns the value again so the control redraws its description after an
 				// edit.
-				int oid = IntValue;
-				IntValue = 0; // forces an update in the setter
-				IntValue = oid;
+				ReloadValue();
 			}
 		}
 

@@ -100,9 +100,7 @@ namespace Veldazo {
         public void EditCompleteCallback(object callBackObject) {
             if (!this.IsDisposed) {
                 // cause the original data source to refresh..
-                int oid = IntValue;
-                IntValue = 0; // forces an update in the setter
-                IntValue = oid;
+                ReloadValue();
             }
         }
 

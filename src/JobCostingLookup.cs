@@ -179,11 +179,7 @@ namespace Veldazo
 		public void EditCompleteCallback(object callBackObject)
 		{
 			if (this.IsDisposed == false)
-			{
-				int oid = IntValue;
-				IntValue = 0; // forces an update in the setter
-				IntValue = oid;
-			}
+				ReloadValue();
 		}
         		
 		public override void HandleEdit()

@@ -88,9 +88,7 @@ namespace Veldazo
 			if (!this.IsDisposed)
 			{
 				// reading the value again shows the edited description
-				int oid = IntValue;
-				IntValue = 0; // forces an update in the setter
-				this.IntValue = oid;
+				ReloadValue();
 			}
 		}
 

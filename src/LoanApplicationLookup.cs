@@ -86,9 +86,7 @@ namespace Veldazo
                 return;
             }
 
-            int oid = IntValue;
-            IntValue = 0; // forces an update in the setter
-            IntValue = oid;
+            ReloadValue();
 
         }
 

@@ -147,6 +147,17 @@ namespace Veldazo
             
         }
 
+        /// <summary>
+        /// Sets the value again once its record has been edited, so the edited description shows: the
+        /// setter skips an unchanged value, so it goes through 0.
+        /// </summary>
+        public void ReloadValue()
+        {
+            int oid = IntValue;
+            IntValue = 0;
+            IntValue = oid;
+        }
+
     private string SetTextDetailsGivenOid(int oid)
         {
             try

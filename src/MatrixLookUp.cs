@@ -90,9 +90,7 @@ namespace Veldazo
         {
             if (!IsDisposed)
             {
-                int oid = IntValue;
-                IntValue = 0; // forces an update in the setter
-                IntValue = oid;
+                ReloadValue();
             }
         }
 

@@ -130,9 +130,7 @@ namespace Veldazo
             {
                 // Runs the IntValue setter again, through 0, after the pay item has
                 // been edited.
-                int oid = IntValue;
-                IntValue = 0; // forces an update in the setter
-                IntValue = oid;
+                ReloadValue();
             }
         }
 

@@ -156,9 +156,7 @@ namespace Veldazo
             if (!IsDisposed)
             {
                 //re-assign the value to refresh the display after editing
-                int oid = IntValue;
-                IntValue = 0; // forces an update in the setter
-                IntValue = oid;
+                ReloadValue();
             }
         }
 

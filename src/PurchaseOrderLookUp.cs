@@ -189,9 +189,7 @@ namespace Veldazo
 			{
 				// refresh the displayed value
 				this.InHandleEdit = false;
-				int oid = IntValue;
-				IntValue = 0; // forces an update in the setter
-				this.IntValue = oid;
+				ReloadValue();
 			}
 		}
 		#endregion

@@ -149,9 +149,7 @@ namespace Veldazo
             {
 				// The setter skips an unchanged value, so clearing it first refreshes the
 				// description after the edit.
-				int oid = IntValue;
-				IntValue = 0; // forces an update in the setter
-				this.IntValue = oid;
+				ReloadValue();
             }
         }
         public override void HandleEdit()

@@ -145,9 +145,7 @@ namespace Veldazo
             if (!this.IsDisposed)
             {
                 
-                int oid = IntValue;
-                IntValue = 0; // forces an update in the setter
-                IntValue = oid;
+                ReloadValue();
 
             }
         }

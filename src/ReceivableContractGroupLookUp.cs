@@ -145,9 +145,7 @@ namespace Veldazo
          {
             // ensures that the text value is reset (needed as the callback may be after a save with no 
             // field changes
-            int oid = IntValue;
-            IntValue = 0; // forces an update in the setter
-            IntValue = oid;
+            ReloadValue();
          }
       }
 

@@ -136,11 +136,7 @@ namespace Veldazo
         public void EditCompleteCallback(Object callBackObject)
         {
             if (!this.IsDisposed)
-            {
-                int oid = IntValue;
-                IntValue = 0; // forces an update in the setter
-                this.IntValue = oid;
-            }
+                ReloadValue();
         }
 
         #region Edit

@@ -94,9 +94,7 @@ namespace Veldazo
             if(!this.IsDisposed)
             {
                 // Not sure if I need to do this, iit's already firing on this when typing.
-                int oid = IntValue;
-                IntValue = 0; // forces an update in the setter
-                IntValue = oid;
+                ReloadValue();
             }
         }
         public override void HandleEdit()

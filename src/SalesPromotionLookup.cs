@@ -107,12 +107,7 @@ namespace Veldazo
         }
         public void EditCompleteCallback(object callBackObject)
         {
-            if (!IsDisposed)
-            {
-                int oid = IntValue;
-                IntValue = 0; // forces an update in the setter
-                this.IntValue = oid;
-            }
+            if (!IsDisposed) ReloadValue();
         }
         public override void HandleEdit()
         {

@@ -113,9 +113,7 @@ namespace Veldazo
         {
             if (!IsDisposed)
             {
-                int oid = IntValue;
-                IntValue = 0; // forces an update in the setter
-                IntValue = oid; //only refresh the object from the database
+                ReloadValue(); //only refresh the object from the database
             }
         }
 

@@ -182,9 +182,7 @@ public class SecurityRoleLookup : LookUp
       {
          // Clearing and setting IntValue again makes the text be read again after an edit, even when no
          // field changed.
-         int oid = IntValue;
-         IntValue = 0; // forces an update in the setter
-         IntValue = oid;
+         ReloadValue();
       }
    }
 

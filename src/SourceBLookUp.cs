@@ -106,9 +106,7 @@ namespace Veldazo
 			{
 				// Clearing and assigning the value again reloads the description after the record has been
 				// edited.
-				int oid = IntValue;
-				IntValue = 0; // forces an update in the setter
-				this.IntValue = oid;
+				ReloadValue();
 			}
 		}
 

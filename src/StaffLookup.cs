@@ -128,9 +128,7 @@ namespace Veldazo
         {
             if (!this.IsDisposed)
             {
-                int oid = IntValue;
-                IntValue = 0; // forces an update in the setter
-                this.IntValue = oid;
+                ReloadValue();
             }
         }
         public override void HandleEdit()

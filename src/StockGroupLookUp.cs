@@ -118,9 +118,7 @@ namespace Veldazo
         {
             if (!IsDisposed)
             {
-                int oid = IntValue;
-                IntValue = 0; // forces an update in the setter
-                this.IntValue = oid;
+                ReloadValue();
             }
         }
 

@@ -197,11 +197,7 @@ namespace Veldazo
         {
             // dont do anything if this window has been closed
             if (!this.IsDisposed)
-            {
-                int oid = IntValue;
-                IntValue = 0; // forces an update in the setter
-                IntValue = oid;   // repopulate the detail records
-            }
+                ReloadValue();   // repopulate the detail records
         }
 
         public override void HandleEdit()

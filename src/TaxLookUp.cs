@@ -132,9 +132,7 @@ namespace Veldazo
             {
                 // Clearing and assigning the current value runs the IntValue setter again after an edit is
                 // accepted, even though the number does not change.
-                int oid = IntValue;
-                IntValue = 0; // forces an update in the setter
-                IntValue = oid;
+                ReloadValue();
             }
         }
 

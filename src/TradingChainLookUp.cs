@@ -113,9 +113,7 @@ namespace Veldazo
 			if (!this.IsDisposed)
 			{
 				// Reassign the same oid
-				int oid = IntValue;
-				IntValue = 0; // forces an update in the setter
-				this.IntValue = oid;
+				ReloadValue();
 			}
 		}
 

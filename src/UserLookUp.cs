@@ -88,9 +88,7 @@ namespace Veldazo
 		{
 			if (!this.IsDisposed)
 			{
-				int oid = IntValue;
-				IntValue = 0; // forces an update in the setter
-				this.IntValue = oid;
+				ReloadValue();
 			}
 		}
 

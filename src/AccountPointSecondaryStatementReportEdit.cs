@@ -73,7 +73,7 @@ namespace Veldazo
                 sql += " AND Account.PointsType = " + 0;
 
                 // A lookup value of 0 means no selection and leaves that filter off, so all four
-                // blank prints every matching account.
+                // blank prints every matching account in the branches the staff member reports on.
                 if (AccountTypeGroupLookUp1.IntValue != 0)
                 {
                     sql += " AND AccountType.AccountTypeGroup = " + AccountTypeGroupLookUp1.IntValue;
@@ -82,10 +82,7 @@ namespace Veldazo
                 {
                     sql += " AND Account.AccountType = " + AccountTypeLookUp1.IntValue;
                 }
-                if (BranchLookUp1.IntValue != 0)
-                {
-                    sql += " AND Account.Branch = " + BranchLookUp1.IntValue;
-                }
+                sql += ClientApplicationManager.Instance.GetStaffReportingBranchWhereClause(" AND Account.Branch ", BranchLookUp1.IntValue);
                 if (RegionLookUp1.IntValue != 0)
                 {
                     sql += " AND Account.Region = " + RegionLookUp1.IntValue;

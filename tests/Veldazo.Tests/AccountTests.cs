@@ -386,6 +386,9 @@ namespace Veldazo.Tests
 			statement = Printed(bonus).Single();
 			Assert.StartsWith("Point Secondary Statement PTST1", statement);
 			Assert.Contains("Bonus", statement);
+			// with the branch left blank, an account of a branch the staff member doesn't report on gets none
+			Common.GetDataTableFromSql("UPDATE Account SET Branch = @p0 WHERE Oid = @p1; SELECT 1", Insert("Branch", "Code, Description, Company, Active", "PTSTB", "Points branch", 1, true), account);
+			Assert.Empty(Printed(bonus));
 			bonus.Close();
 		}
 

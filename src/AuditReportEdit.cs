@@ -96,6 +96,7 @@ ORDER BY 1";
 					}
 				}
 				auditReport.LogContains = upperCaseEdit1.Text;
+				auditReport.ReportOrder = (AuditReport.enumReportOrder)cmbReportOrder.SelectedValue;
                 auditReport.Init();
                 auditReport.ShowPreview();		
 			}

@@ -25,6 +25,7 @@ namespace Veldazo.Report
 		public int UserOid;
 		/// <summary>Word fragments separated by commas; a line is listed when it holds any of them.</summary>
 		public string LogContains;
+		public enumReportOrder ReportOrder;
 
 		public void Init()
 		{
@@ -70,7 +71,22 @@ namespace Veldazo.Report
 			{
 				sql += " AND (" + string.Join(" OR ", fragments.ToArray()) + ")";
 			}
-			sql += " ORDER BY AuditLog.LogDateTime, AuditLog.Oid";
+			string order = "AuditLog.LogDateTime, AuditLog.Oid";
+			if (this.ReportOrder == enumReportOrder.User)
+			{
+				order = "[User].Code, " + order;
+			}
+			else if (this.ReportOrder == enumReportOrder.TableName)
+			{
+				// the log keeps no table name: a line takes the name of the table whose record holds its audit trail
+				string tables = "";
+				foreach (DataRow row in commonService.GetDataTableFromSql("SELECT DISTINCT TABLE_NAME FROM INFORMATION_SCHEMA.COLUMNS WHERE COLUMN_NAME = 'Audit' AND TABLE_NAME <> 'AuditLog'").Rows)
+				{
+					tables += " WHEN AuditLog.Audit IN (SELECT [" + row[0] + "].Audit FROM [" + row[0] + "]) THEN '" + row[0] + "'";
+				}
+				order = "CASE WHEN AuditLog.Audit IS NULL THEN ''" + tables + " END, " + order;
+			}
+			sql += " ORDER BY " + order;
 			DataTable result = commonService.GetDataTableFromSql(sql, values.ToArray());
 			result.TableName = "AuditLog";
 			foreach (DataRow row in result.Rows)

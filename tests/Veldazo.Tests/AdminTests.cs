@@ -695,6 +695,13 @@ namespace Veldazo.Tests
 			DataRow log = PreviewRows().Rows.Cast<DataRow>().Single();
 			Assert.Equal("ADMIN", log["UserCode"]);
 			Assert.Contains("Head Office Wellington", (string)log["Description"]);
+			dataSet = Common.GetBranchDataSet(true, 1);
+			new BranchDR(dataSet).BranchName = "Head Office Wellington Central";
+			Common.SetBranchDataSet(dataSet);
+			Field<ComboBox>(form, "baseCombo_TableName").SelectedValue = "";
+			Field<ComboBox>(form, "cmbReportOrder").SelectedValue = Veldazo.Report.AuditReport.enumReportOrder.TableName;
+			Assert.False(Accept(form));
+			Assert.Equal("BranchName BranchName Description", string.Join(" ", PreviewRows().Rows.Cast<DataRow>().Select(r => ((string)r["Description"]).Split(':')[0])));
 			form.Close();
 		}
 

@@ -1169,9 +1169,9 @@ namespace Veldazo
                         payableStockDR.SupplierDiscountGroup = garleRixDR.GarleRixDiscountGroupCode;
                         updated = true;
                     }
-                    if (payableStockDR.SupplierStockCategory != garleRixDR.GarleRixDiscountGroupCode)
+                    if (payableStockDR.SupplierStockCategory != garleRixDR.GarleRixCategoryCode)
                     {
-                        payableStockDR.SupplierStockCategory = garleRixDR.GarleRixDiscountGroupCode;
+                        payableStockDR.SupplierStockCategory = garleRixDR.GarleRixCategoryCode;
                         updated = true;
                     }
                     if (payableStockDR.SupplierStockGroup != garleRixDR.GarleRixGroupCode)

@@ -45,6 +45,7 @@ namespace Veldazo
 		public DateTime LastSignificantChangeDateTime { get { return this.GetDateTime("LastSignificantChangeDateTime"); } set { this.SetValue("LastSignificantChangeDateTime", value); } }
 		public string NationalSupplierName { get { return this.GetString("NationalSupplierName"); } }
 		public string GarleRixGroupCode { get { return this.GetString("GarleRixGroupCode"); } }
+		public string GarleRixCategoryCode { get { return this.GetString("GarleRixCategoryCode"); } }
 		public string GarleRixDiscountGroupCode { get { return this.GetString("GarleRixDiscountGroupCode"); } }
 		/// <summary>
 		/// The description to print for clients: the replacement description where there is one.

@@ -1034,6 +1034,7 @@ namespace Veldazo.Tests
 			Assert.True(log.Contains("GarleRix File - Supplier update completed"), log);
 			Assert.Equal(18.5m, Scalar("SELECT SellingPrice FROM Stock WHERE Oid = @p0", linked));
 			Assert.Equal("Wood screw 8g x 40mm zinc (box 200)", Common.GetStringFromSql("SELECT DescriptionLineOne FROM Stock WHERE Oid = @p0", linked));
+			Assert.Equal("FAST", Common.GetStringFromSql("SELECT SupplierStockCategory FROM PayableStock WHERE Stock = @p0", linked));
 			Assert.Equal(0m, Scalar("SELECT COUNT(*) FROM PayableStock WHERE Stock = @p0", gone));
 			Assert.Equal(10m, Scalar("SELECT StandardCostPrice FROM Stock WHERE Oid = @p0", high));
 			Assert.Equal(1m, Scalar("SELECT COUNT(*) FROM Communication WHERE Description = 'TALDAZA Price Update'"));

@@ -60,8 +60,8 @@ namespace Veldazo
 		private void quantityEdit_Quantity_Leave(object sender, System.EventArgs e)
 		{
 
-			// A quantity of 1 is not pushed to the stock line helper; any other value is.
-			if (quantityEdit_Quantity.DecimalValue != 1)
+			// A quantity the stock line helper already holds is not pushed again; any other value is.
+			if (quantityEdit_Quantity.DecimalValue != this.stockAndGarleRixLineHelper.Quantity)
 			{
 				this.stockAndGarleRixLineHelper.SetQuantity(quantityEdit_Quantity.DecimalValue);
 			}

@@ -50,9 +50,6 @@ namespace Veldazo
         {
             // Write data
             this.bindingSource1.EndEdit();
-            // The copy happens before validation, so DataRow already holds the edited values even
-            // when validation then fails.
-            VeldazoDR.CopyFromBindingSourceToRow(bindingSource1, DataRow);
 
             try
             {
@@ -72,6 +69,7 @@ namespace Veldazo
                     throw new Exception(s);
                 }
 
+                VeldazoDR.CopyFromBindingSourceToRow(bindingSource1, DataRow);
                 if (AcceptHandler != null)
                     AcceptHandler(DataRow);
                 return true;

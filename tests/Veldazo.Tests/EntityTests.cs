@@ -252,6 +252,18 @@ namespace Veldazo.Tests
 			int oid = Convert.ToInt32(Rows(browse).Rows.Cast<DataRow>().Single()["Oid"]);
 			Assert.Equal("thanks.txt", Common.GetStringFromSql("SELECT PathAndFilename FROM LetterMasterDoc WHERE LetterMaster = @p0", oid));
 
+			// a document edit whose accept failed and which was then cancelled leaves the document as it was
+			browse.HandleEdit();
+			edit = ScreenDriver.Opened<LetterMasterEdit>();
+			Invoke(edit, "HandleEditLetterMasterDoc");
+			doc = ScreenDriver.Opened<LetterMasterDocEdit>();
+			Enter(doc, "PathAndFilename", "");
+			Assert.False(AdminTests.Accept(doc));
+			Assert.Contains("Path And Filename must be entered", doc.StatusStripText);
+			doc.button_Cancel.PerformClick();
+			Assert.True(AdminTests.Accept(edit));
+			Assert.Equal("thanks.txt", Common.GetStringFromSql("SELECT PathAndFilename FROM LetterMasterDoc WHERE LetterMaster = @p0", oid));
+
 			Assert.Equal(oid, AdminTests.Pick(new LetterMasterLookup(), "THANKS"));
 		}
 

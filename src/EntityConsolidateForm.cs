@@ -194,6 +194,7 @@ namespace Veldazo
                         dataTable.Rows.Add(newRow);
                         var entityGroup2 = new EntityGroupEntityGroups_EntityEntitiesDR(newRow);
                         entityGroup2.EntityGroups = entityGroup;
+                        entityGroup2.Entities = consolidatedEntity;
                     }
                 }
 

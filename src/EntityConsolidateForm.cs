@@ -189,8 +189,8 @@ namespace Veldazo
                     if(!blnFound)
                     {
                         var newRow = dataTable.NewRow();
-                        // The row is added before its group is set, so it is the wrapper that
-                        // writes the field into a row already attached to the table.
+                        // The row is added before its group and entity are set, so it is the wrapper
+                        // that writes the fields into a row already attached to the table.
                         dataTable.Rows.Add(newRow);
                         var entityGroup2 = new EntityGroupEntityGroups_EntityEntitiesDR(newRow);
                         entityGroup2.EntityGroups = entityGroup;

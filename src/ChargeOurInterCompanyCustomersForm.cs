@@ -529,7 +529,8 @@ namespace Veldazo
                         Clipboard.SetText(ourSalesOrderDR.Code);
                         // The supplier invoice is raised before the transaction is marked.
                         // createPayableInvoice reports its own errors to the status strip and does
-                        // not throw, so the marking follows even if it fails.
+                        // not throw, so the marking follows even if it fails: the sales order is
+                        // saved already, and a second Accept would make a second one.
                         createPayableInvoice(otherSideInvoiceLineDT, ourAccountDR.Branch, otherOurReference, ourSalesOrderDR.Code);
                         aService.AccountTransactionMarkOtherSystemAllocated(otherAccountTransactionOid, otherDatabase);
                         // Deleting the grid row removes the processed invoice from view without
@@ -599,10 +600,10 @@ WHERE ReceivableInvoiceLine.ReceivableInvoice = " + otherReceivableInvoiceOid;
 
         /// <summary>
         /// Builds and saves a supplier invoice on our account for the other company, with one line
-        /// per line of the other company's invoice. Errors end on the status strip and are not
-        /// passed to the caller.
+        /// per line of the other company's invoice. Errors end on the status strip, and false
+        /// tells the caller that no invoice was saved.
         /// </summary>
-        private void createPayableInvoice(DataTable otherInvoiceLineDT, int branchOid, string ourReference, string yourReference)
+        private bool createPayableInvoice(DataTable otherInvoiceLineDT, int branchOid, string ourReference, string yourReference)
         {
             try
             {
@@ -680,10 +681,12 @@ WHERE ReceivableInvoiceLine.ReceivableInvoice = " + otherReceivableInvoiceOid;
                     // or the other company's YourReference from the bulk button.
                     pService.SetPayableInvoiceDataSet(ClientApplicationManager.Instance.StaffOid, otherSidePayableInvoiceDataSet, null, exchangeRate, false, yourReference, ourReference, upperCaseEdit_OtherDatabaseReceivableAccountForUs.Text , DateTime.MinValue, decimal.Zero, "");
                 }
+                return true;
             }
             catch (Exception ex)
             {
                 StatusStripText = ex.Message;
+                return false;
             }
 
         }
@@ -775,9 +778,9 @@ WHERE ReceivableInvoiceLine.ReceivableInvoice = " + otherReceivableInvoiceOid;
         }
 
         /// <summary>
-        /// Creates a supplier invoice for every selected transaction and marks each one as
-        /// processed, without making sales orders. Branch 0 lets the supplier account decide the
-        /// branch.
+        /// Creates a supplier invoice for every selected transaction and marks each one whose
+        /// invoice is saved as processed, without making sales orders. Branch 0 lets the supplier
+        /// account decide the branch.
         /// </summary>
         private void button_MarkAsProcessedAndCreatePayableInvoices_Click(object sender, EventArgs e)
         {
@@ -797,7 +800,10 @@ WHERE ReceivableInvoiceLine.ReceivableInvoice = " + otherReceivableInvoiceOid;
                     string otherYourReference = HelperObject.ObjectToString(otherInvoiceDT.Rows[0]["AccountTransactionYourReference"]);
                     int receivableInvoiceOid = HelperObject.ObjectToInt(otherInvoiceDT.Rows[0]["Oid"]);
                     DataTable otherInvoiceLineDT = getOtherInvoiceLineDT(receivableInvoiceOid);
-                    createPayableInvoice(otherInvoiceLineDT, 0, otherOurReference, otherYourReference);
+                    if (!createPayableInvoice(otherInvoiceLineDT, 0, otherOurReference, otherYourReference))
+                    {
+                        continue;
+                    }
                     AccountTransactionDR accountTransactionDR = new AccountTransactionDR(dr);
                     // Each row is marked right after its own invoice, so a throw midway leaves the
                     // earlier rows processed.

@@ -513,6 +513,7 @@ namespace Veldazo.Tests
 			CommonService otherCompany = OtherCompany(out other);
 			NewStock(Common, "ICPART2");
 			int transaction = InvoiceOn(otherCompany, AccountOid(otherCompany, "MAIN"), NewStock(otherCompany, "ICPART2"), "INV-U1");
+			int unmatched = InvoiceOn(otherCompany, AccountOid(otherCompany, "MAIN"), NewStock(otherCompany, "ICPART3"), "INV-U2");
 			int customer = ReceivableTests.NewAccount(0m);
 			Common.GetDataTableFromSql("UPDATE Account SET AccountType = (SELECT Oid FROM AccountType WHERE Code = 'TRADE') WHERE Oid = @p0; SELECT 1", customer);
 
@@ -529,9 +530,16 @@ namespace Veldazo.Tests
 			SalesOrderEdit salesOrder = Opened<SalesOrderEdit>();
 			salesOrder.FormCloseRequestBy = BaseForm.enumFormCloseRequestedBy.ProgramMustClose;
 			salesOrder.Close();
+			// A supplier invoice that can't be made (its stock code is not in our database) leaves
+			// its transaction unprocessed and listed.
+			AdminTests.Highlight(form, "Oid", unmatched, "dataGridViewBase1");
+			Click(form, "button_MarkAsProcessedAndCreatePayableInvoices");
+			Assert.False(string.IsNullOrEmpty(form.StatusStripText));
+			Assert.Equal(1, Grid(form, "dataGridViewBase1").Rows.Count);
 			form.Close();
 
 			Assert.Equal("True", otherCompany.GetStringFromSql("SELECT OtherSystemAllocated FROM AccountTransaction WHERE Oid = @p0", transaction));
+			Assert.Equal("False", otherCompany.GetStringFromSql("SELECT OtherSystemAllocated FROM AccountTransaction WHERE Oid = @p0", unmatched));
 			DataRow line = Common.GetDataTableFromSql("SELECT * FROM SalesOrderLine L INNER JOIN SalesOrder O ON O.Oid = L.SalesOrder WHERE O.Oid = @p0 AND O.ReceivableAccount = @p1", order, customer).Rows[0];
 			Assert.Equal(2m, Convert.ToDecimal(line["Quantity"]));
 			Assert.Equal("INV-U1", Common.GetStringFromSql("SELECT T.OurReference FROM AccountTransaction T INNER JOIN Account A ON A.Oid = T.Account WHERE A.Code = 'OTHER-S' AND T.OurReference = 'INV-U1'"));
